@@ -1,0 +1,25 @@
+using TeltaTro.Types;
+
+namespace DriveTime.View
+{
+	using System.Windows;
+	using System.Windows.Controls;
+	using System.Windows.Controls.Primitives;
+	using System.Windows.Media.Animation;
+
+	using ScratchCommon;
+	using ScratchCommon.ViewModel;
+
+	/// <summary>
+	/// Interaction logic for DriveTimeMainPanelView.xaml
+	/// </summary>
+	public partial class DriveTimeMainPanelView : UserControl
+	{
+		public DriveTimeMainPanelView()
+		{
+			// Named fields, including the public InputObjectsComboBox, stay null until this loads
+			// the XAML.
+			InitializeComponent();
+		}
+	}
+}

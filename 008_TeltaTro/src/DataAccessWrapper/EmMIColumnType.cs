@@ -1,0 +1,19 @@
+using TeltaTro.DataAccessWrapper;
+using TeltaTro.Runtime;
+using TeltaTro.Wrappers;
+namespace TeltaTro.DataAccessWrapper
+{
+	/// <summary>
+	/// Summary description for EmMIColumnType.
+	/// </summary>
+	public enum EmMIColumnType
+	{
+		/// <summary>
+		/// Codes shared with native code. Keep the values.
+		/// </summary>
+		eColTypePHYSICAL = 0,
+		eColTypeTEMPORARY_PHYSICAL = 1,
+		eColTypeEXPRESSION = 2,
+		eColTypePSEUDO = 3
+	}
+}

@@ -1,0 +1,19 @@
+using TeltaTro.DataAccessWrapper;
+using TeltaTro.Runtime;
+using TeltaTro.Wrappers;
+
+namespace TeltaTro.DataAccessWrapper
+{
+	/// <summary>
+	/// DBMS::mBeginAccessType
+	/// </summary>
+	public enum mBeginAccessType
+	{
+		/// <summary>
+		/// Codes shared with native code. Keep the values.
+		/// </summary>
+		mBeginAccessNone		= 0,
+		mBeginAccessRead		= 1,
+		mBeginAccessWrite		= 2
+	}
+}

@@ -1,0 +1,25 @@
+using TeltaTro.GeoObjectDocWrapper;
+using TeltaTro.Runtime;
+using TeltaTro.ThematicsWrapper;
+using TeltaTro.Wrappers;
+
+namespace TeltaTro.GeoObjectDocWrapper
+{
+	/// <summary>
+	/// Summary description for IIndValueThemeLabelModifierCallback.
+	/// </summary>
+	internal	interface	IIndValueThemeLabelModifierCallback	:	IThemeLabelModifierCallback
+	{
+		#region Accessors
+
+		/// <summary>
+		/// Narrows the base callback to an individual-value label theme.
+		/// </summary>
+		mIndValueLabelTheme	Theme
+		{
+			get;
+		}
+
+		#endregion Accessors
+	}
+}

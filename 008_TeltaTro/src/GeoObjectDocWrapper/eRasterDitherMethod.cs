@@ -1,0 +1,15 @@
+using TeltaTro.GeoObjectDocWrapper;
+using TeltaTro.Runtime;
+using TeltaTro.Wrappers;
+
+namespace TeltaTro.GeoObjectDocWrapper
+{
+	public	enum 	eRasterDitherMethod
+	{
+		/// <summary>
+		/// Numbering starts at 1, so zero is not a valid method.
+		/// </summary>
+		RASTER_DITHER_METHOD_HALFTONE = 1,
+		RASTER_DITHER_METHOD_ERRORDIFFUSION = 2
+	}
+}

@@ -1,0 +1,12 @@
+namespace TeltaTro.GeoObjectWrapper
+{
+	internal enum eLabelAlong
+	{
+		/// <summary>
+		/// Zero means the label is not placed along the line at all.
+		/// </summary>
+		LABEL_ALONG_MULTI_SEGMENTS = 2,
+		LABEL_ALONG_ONE_SEGMENT = 1,
+		LABEL_ALONG_NONE = 0
+	}
+}

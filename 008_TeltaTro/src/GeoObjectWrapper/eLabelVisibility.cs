@@ -1,0 +1,13 @@
+// Created by COMtoDotNet v3.1
+namespace TeltaTro.GeoObjectWrapper
+{
+	internal enum eLabelVisibility
+	{
+		/// <summary>
+		/// Zero shows labels by zoom range; -1 always hides them.
+		/// </summary>
+		LABEL_VIS_ON_ZOOM = 0,
+		LABEL_VIS_ON = 1,
+		LABEL_VIS_OFF = -1
+	}
+}

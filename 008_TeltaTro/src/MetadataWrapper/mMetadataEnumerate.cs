@@ -1,0 +1,36 @@
+#pragma warning disable 1591		// Inhibit no xmldoc warnings
+
+// NOTE: legacy EMP 4.2 code does not conform to all .NET guidelines
+#pragma warning disable 1591			// avoid "No XML" warnings
+#pragma warning disable 108, 114		// avoid protected member should be new inheritence warnings
+
+using System;
+
+using C = TeltaTro.Engine;
+
+namespace TeltaTro.MetadataWrapper
+{
+	public partial class mMetadataEnumerate:IDisposable
+	{
+		internal unsafe mMetadataEnumerate(MetadataEnumerate * pInternal)
+		{
+			m_pInternal = null;
+			// The pointer is stored as given, not cloned; Dispose runs __dtor to release whatever
+			// the wrapper holds.
+			m_pInternal = pInternal;
+		}
+		
+		internal unsafe MetadataEnumerate * getInternal()
+		{
+			return m_pInternal;
+		}
+		
+		public virtual void Dispose()
+		{
+			__dtor();
+		}
+		//	  member variables
+		unsafe private MetadataEnumerate * m_pInternal;
+
+	}
+}

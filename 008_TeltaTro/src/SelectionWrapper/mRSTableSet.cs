@@ -1,0 +1,70 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace TeltaTro.SelectionWrapper
+{
+    internal class mRSTableSet
+    {
+        /// <summary>
+        /// pmTable is null when the native event carries no result-set table.
+        /// </summary>
+        public delegate void SelectionChangedEventHandler(mKeyList pmKeyList, bool bSelect, TeltaTro.DataAccessWrapper.mMITable pmTable);
+
+        private SelectionChangedEventHandler m_pSelectionChanged;
+        private unsafe MIRSTableSet* m_pInternal;
+        private unsafe MISelectionEventSink* m_pSink;
+        private unsafe MIRSTableSetSelectionEventSink* m_pLocalSink;
+        private TeltaTro.DataAccessWrapper.mMIDataAccessEngine m_pmDAE;
+        internal unsafe MIRSTableSet* GetUnManagedInternal()
+        {
+            return m_pInternal;
+        }
+        internal TeltaTro.DataAccessWrapper.mMIDataAccessEngine GetDAEngine()
+        {
+            return this.m_pmDAE;
+        }
+        /// <summary>
+        /// Called from native code when a selection changes; it does nothing when no handler is
+        /// attached, so no wrappers are built.
+        /// </summary>
+        internal unsafe void _OnSelectionChanged(MITable* table, SelectionSet* selection,
+            [MarshalAs(UnmanagedType.U1)] bool bSelect, MITable* pResultSetTable)
+        {
+            if (null != this.m_pSelectionChanged)
+            {
+                TeltaTro.DataAccessWrapper.mMITable pmTable;
+                // A fresh key list wrapper is built for every event over the native selection
+                // passed in.
+                mKeyList pmKeyList = new mKeyList(m_pmDAE, table, selection);
+                pmTable = null;
+                if (pResultSetTable != null)
+                {
+                    pmTable = new TeltaTro.DataAccessWrapper.mMITable(pResultSetTable, m_pmDAE);
+                }
+                this.raise_OnSelectionChanged(pmKeyList, bSelect, pmTable);
+                GC.KeepAlive(this);
+            }
+        }
+        public event SelectionChangedEventHandler OnSelectionChanged
+        {
+            // Add, remove and raise all lock this instance, so handler changes cannot interleave
+            // with a raise.
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add { m_pSelectionChanged = (SelectionChangedEventHandler)Delegate.Combine(m_pSelectionChanged, value); }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove { m_pSelectionChanged = (SelectionChangedEventHandler)Delegate.Remove(m_pSelectionChanged, value); }
+        }
+
+        [MethodImpl(MethodImplOptions.Synchronized)]
+        protected void raise_OnSelectionChanged(mKeyList pmKeyList, bool bSelect, TeltaTro.DataAccessWrapper.mMITable pmTable)
+        {
+            // Checked again under the lock because a handler may have been removed since the
+            // unsynchronized check in _OnSelectionChanged.
+            if (m_pSelectionChanged != null)
+            {
+                m_pSelectionChanged.Invoke(pmKeyList, bSelect, pmTable);
+            }
+        }
+    }
+}

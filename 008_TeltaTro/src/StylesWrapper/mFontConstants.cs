@@ -1,0 +1,14 @@
+// Created by COMtoDotNet v3.1
+namespace TeltaTro.StylesWrapper
+{
+	internal enum mFontConstants
+	{
+		/// <summary>
+		/// Size ranges from 1 to 999; zero is not a valid size.
+		/// </summary>
+		MaxFontStyle = 32767,
+		MinFontStyle = 0,
+		MaxFontSize = 999,
+		MinFontSize = 1
+	}
+}

@@ -1,0 +1,16 @@
+// Created by COMtoDotNet v3.1
+namespace TeltaTro.StylesWrapper
+{
+	internal enum mSymbolConstants
+	{
+		/// <summary>
+		/// The angle range of -3600 to 3600 suggests tenths of a degree, so 900 would be 90.0.
+		/// </summary>
+		MaxSymbolAngle = 3600,
+		MinSymbolAngle = -3600,
+		MaxSymbolSize = 240,
+		MinSymbolSize = 1,
+		MaxSymbolCode = 32767,
+		MinSymbolCode = 0
+	}
+}

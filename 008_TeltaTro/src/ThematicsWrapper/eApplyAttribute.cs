@@ -1,0 +1,14 @@
+// Created by COMtoDotNet v3.1
+namespace TeltaTro.ThematicsWrapper
+{
+	internal enum eApplyAttribute
+	{
+		/// <summary>
+		/// All is 15, which covers bits beyond Color plus Size (3).
+		/// </summary>
+		All = 15,
+		Size = 2,
+		Color = 1,
+		None = 0
+	}
+}

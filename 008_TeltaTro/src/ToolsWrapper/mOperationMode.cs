@@ -1,0 +1,17 @@
+// Created by COMtoDotNet v3.1
+namespace TeltaTro.ToolsWrapper
+{
+	internal enum mOperationMode
+	{
+		/// <summary>
+		/// Node operations are 4 to 6 and whole-feature operations are 0 to 3.
+		/// </summary>
+		NodeDelete = 6,
+		NodeAdd = 5,
+		NodeMove = 4,
+		FeatureDelete = 3,
+		FeatureRotate = 2,
+		FeatureResize = 1,
+		FeatureMove = 0
+	}
+}

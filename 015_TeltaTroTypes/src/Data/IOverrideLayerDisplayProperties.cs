@@ -1,0 +1,8 @@
+namespace TeltaTro.Types.Data
+{
+    [MapBasicExclude]
+    public interface IOverrideLayerDisplayProperties: IDisplayOvrLayerDisplayProperties, ILayerDisplayProperties
+    {
+        OverrideDisplayMode OverrideDisplayMode { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TeltaTro.Types.Data
+{
+    [MapBasicExclude]
+    public interface IThemeCategoryLayer : ILayer
+    {
+        ThemeValue ThemeValue { get; }
+
+        ThemeRange ThemeRange { get; }
+    }
+}

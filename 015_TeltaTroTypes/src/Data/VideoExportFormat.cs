@@ -1,0 +1,10 @@
+namespace TeltaTro.Types.Data
+{
+    [MapBasicExclude]
+    public enum VideoExportFormat
+    {
+        AVI,
+
+        MP4
+    }
+}

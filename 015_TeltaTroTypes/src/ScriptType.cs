@@ -1,0 +1,17 @@
+namespace TeltaTro.Types
+{
+  /// <summary>
+  /// Numeric values are explicit. Keep them stable in case scripts are stored by number.
+  /// </summary>
+  [MapBasicExclude]
+  public enum ScriptType
+  {
+    Select = 0,
+    Insert = 1,
+    Update = 2,
+    Delete = 3,
+    MapBasic = 4,
+    Python = 5,
+    DbmsSelect = 6
+  }
+}

@@ -1,0 +1,12 @@
+using System.Xml.Serialization;
+
+using System.Xml.Schema;
+
+namespace com.teltatro.miaware.clientsdk.stub {
+    /// <remarks/>
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ResponseType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RequestType))]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.opengis.net/xls")]
+    public abstract class AbstractBodyType {
+    }
+}

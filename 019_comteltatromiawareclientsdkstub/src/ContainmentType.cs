@@ -1,0 +1,19 @@
+using System.Xml.Serialization;
+
+using System.Xml.Schema;
+
+namespace com.teltatro.miaware.clientsdk.stub {
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.teltatro.com/xls")]
+    public enum ContainmentType {
+        
+        /// <remarks/>
+        inside,
+        
+        /// <remarks/>
+        outside,
+        
+        /// <remarks/>
+        boundary,
+    }
+}

@@ -1,0 +1,22 @@
+using System.Xml.Serialization;
+
+using System.Xml.Schema;
+
+namespace com.teltatro.miaware.clientsdk.stub {
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.teltatro.com/xls")]
+    public enum DistributionType {
+        
+        /// <remarks/>
+        EqualCount,
+        
+        /// <remarks/>
+        EqualRanges,
+        
+        /// <remarks/>
+        StandardDeviation,
+        
+        /// <remarks/>
+        NaturalBreak,
+    }
+}

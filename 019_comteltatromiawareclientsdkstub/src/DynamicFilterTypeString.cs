@@ -1,0 +1,31 @@
+using System.Xml.Serialization;
+
+using System.Xml.Schema;
+
+namespace com.teltatro.miaware.clientsdk.stub {
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.teltatro.com/xls")]
+    public enum DynamicFilterTypeString {
+        
+        /// <remarks/>
+        Contains,
+        
+        /// <remarks/>
+        Distance,
+        
+        /// <remarks/>
+        Logical,
+        
+        /// <remarks/>
+        Nearest,
+        
+        /// <remarks/>
+        Overlap,
+        
+        /// <remarks/>
+        SimpleAttribute,
+        
+        /// <remarks/>
+        Within,
+    }
+}

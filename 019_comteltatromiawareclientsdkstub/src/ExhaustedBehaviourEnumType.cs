@@ -1,0 +1,16 @@
+using System.Xml.Serialization;
+
+using System.Xml.Schema;
+
+namespace com.teltatro.miaware.clientsdk.stub {
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://component.teltatro.com/cmc")]
+    public enum ExhaustedBehaviourEnumType {
+        
+        /// <remarks/>
+        Fail,
+        
+        /// <remarks/>
+        Wait,
+    }
+}

@@ -1,0 +1,16 @@
+using System.Xml.Serialization;
+
+using System.Xml.Schema;
+
+namespace com.teltatro.miaware.clientsdk.stub {
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.teltatro.com/xls")]
+    public enum FilterDefinitionType {
+        
+        /// <remarks/>
+        @static,
+        
+        /// <remarks/>
+        @dynamic,
+    }
+}

@@ -1,0 +1,14 @@
+using System.Xml.Serialization;
+
+using System.Xml.Schema;
+
+namespace com.teltatro.miaware.clientsdk.stub {
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.opengis.net/xls")]
+    public class TimeType : TimeStampType {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="integer")]
+        public string utcOffset;
+    }
+}

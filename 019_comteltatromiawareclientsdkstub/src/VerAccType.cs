@@ -1,0 +1,13 @@
+using System.Xml.Serialization;
+
+using System.Xml.Schema;
+
+namespace com.teltatro.miaware.clientsdk.stub {
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.opengis.net/xls")]
+    public class VerAccType {
+        
+        /// <remarks/>
+        public DistanceType Distance;
+    }
+}

@@ -1,0 +1,11 @@
+namespace Lanbevel.Oidc.Wpf.Wrapper
+{
+    /// <summary>
+    /// Tells whether a browser exchange is for signing in or signing out.
+    /// </summary>
+    public enum AuthRequestType
+    {
+        Login,
+        Logout
+    }
+}

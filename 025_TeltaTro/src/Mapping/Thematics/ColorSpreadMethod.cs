@@ -1,0 +1,20 @@
+namespace TeltaTro.Mapping.Thematics
+{
+	/// <summary>
+	/// Defines how colors are generated between the start and end color of a thematic.
+	/// </summary>
+	public enum ColorSpreadMethod
+	{
+		/// <summary>
+		/// Compute the range colors using an interpolation between the RGB values of the
+		/// first and last range colors in the thematic.
+		/// </summary>
+		Rgb = 0,
+
+		/// <summary>
+		/// Compute the range colors using an interpolation between the HSV values of
+		/// the first and last range colors in the thematic.
+		/// </summary>
+		Hsv = 1
+	}
+}

@@ -1,0 +1,17 @@
+namespace TeltaTro.Mapping.Thematics
+{
+	/// <summary>
+	/// Defines how sizes are generated between the low and high sizes of a thematic.
+	/// </summary>
+	public enum SizeSpreadMethod
+	{
+		/// <summary>Logarithmic interpolation.</summary>
+		Log = 0,
+
+		/// <summary>Square root interpolation.</summary>
+		Sqrt = 1,
+
+		/// <summary>Constant interpolation.</summary>
+		Constant = 2
+	}
+}

@@ -1,0 +1,21 @@
+namespace TeltaTro.Mapping.Thematics
+{
+	/// <summary>
+	/// Defines which attributes of a style a ranged thematic spreads.
+	/// </summary>
+	public enum SpreadByPart
+	{
+		/// <summary>
+		/// Neither color nor size is spread.
+		/// </summary>
+		None = 0,
+		/// <summary>
+		/// Only color is spread.
+		/// </summary>
+		Color = 1,
+		/// <summary>
+		/// Only size is spread.
+		/// </summary>
+		Size = 2
+	}
+}

@@ -1,0 +1,26 @@
+namespace TeltaTro.Persistence
+{
+	/// <summary>
+	/// Defines which resources are saved by name.
+	/// </summary>
+	[System.Flags]
+	public enum NameResourcePreference
+	{
+		/// <summary>
+		/// Flag values are OR-ed together.
+		/// </summary>
+		PreferNamedTables = 1,
+		PreferNamedLayers = 2,
+		PreferNamedMaps = 4,
+		PreferNamedStyles = 8,
+		/// <summary>
+		/// 22 is 0x16, so it also sets the PreferNamedLayers and PreferNamedMaps bits.
+		/// </summary>
+		PreferNamedConnection = 22,
+		None = 0,
+		/// <summary>
+		/// 255 sets all eight low bits.
+		/// </summary>
+		All = 255
+	}
+}

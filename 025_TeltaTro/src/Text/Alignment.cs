@@ -1,0 +1,53 @@
+namespace TeltaTro.Text
+{
+	/// <summary>
+	/// Possible label orientations with respect to a label's anchor point.
+	/// </summary>
+	public enum Alignment
+	{
+        /// <summary>
+        /// Sets Alignment to CenterCenter.
+        /// </summary>
+        CenterCenter = 0,
+
+        /// <summary>
+        /// Sets Alignment to TopLeft.
+        /// </summary>
+        TopLeft = 1,
+		
+        /// <summary>
+        /// Sets Alignment to TopCenter.
+        /// </summary>
+        TopCenter = 2,
+		
+        /// <summary>
+        /// Sets Alignment to TopRight.
+        /// </summary>
+        TopRight = 3,
+		
+        /// <summary>
+        /// Sets Alignment to CenterLeft.
+        /// </summary>
+        CenterLeft = 4,
+		
+        /// <summary>
+        /// Sets Alignment to CenterRight.
+        /// </summary>
+        CenterRight = 5,
+		
+        /// <summary>
+        /// Sets Alignment to BottomLeft.
+        /// </summary>
+        BottomLeft = 6,
+		
+        /// <summary>
+        /// Sets Alignment to BottomCenter.
+        /// </summary>
+        BottomCenter = 7,
+		
+        /// <summary>
+        /// Sets Alignment to BottomRight.
+        /// </summary>
+        BottomRight = 8
+	}
+}

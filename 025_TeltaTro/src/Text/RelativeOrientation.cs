@@ -1,0 +1,19 @@
+namespace TeltaTro.Text
+{
+	/// <summary>
+	/// Defines an enumeration that defines the relative orientation of the text with
+	/// respect to the reference geometry.
+	/// </summary>
+	public enum RelativeOrientation
+	{
+		/// <summary>
+		/// Sets RelativeOrientation to Parallel.
+		/// </summary>
+		Parallel = 1,
+
+		/// <summary>
+		/// Sets RelativeOrientation to FollowPath.
+		/// </summary>
+		FollowPath = 2
+	}
+}

@@ -1,0 +1,15 @@
+namespace TeltaTro.Text
+{
+	/// <summary>Defines the space between multiple lines of text.</summary>
+	public enum Spacing
+	{
+		/// <summary>The space between lines of text or TeltaTro.Mapping.ILabelProperties.</summary>
+		Single = 0,
+		
+		/// <summary>1.5 times the single line space between lines of text.</summary>
+		OnePointFive = 1,
+		
+		/// <summary>Two times the single line space between lines of text.</summary>
+		Double = 2
+	}
+}

@@ -1,0 +1,48 @@
+using System.Windows.Forms;
+using TeltaTro.Geometry;
+using TeltaTro.Data;
+ 
+namespace TeltaTro.Tools
+{
+	/// <summary>
+	/// NodeChangingEventArgs provides information about an ending node editing program event.
+	/// </summary>
+	public class NodeChangingEventArgs : ToolEndingEventArgs
+	{
+		/// <summary>
+		/// Set once in the constructor and read-only afterwards, so handlers cannot change the mode
+		/// of a node edit that is still ending.
+		/// </summary>
+		private NodeChangeMode _NodeChangeMode;
+		//Constructors
+		internal NodeChangingEventArgs (string toolName, MouseButtons buttonTool, DPoint currentMapCoordinate,
+			System.Drawing.PointF currentClientCoordinate, System.Collections.Generic.List<DPoint> startMapCoordinate, System.Collections.Generic.List<System.Drawing.PointF> startClientCoordinate,
+            bool shiftKey, bool ctrlKey, NodeChangeMode NodeChangeMode)
+			: base(toolName,buttonTool,currentMapCoordinate,currentClientCoordinate,startMapCoordinate,startClientCoordinate,shiftKey,ctrlKey)
+		{
+			_NodeChangeMode = NodeChangeMode;
+		}
+
+		/// <summary>
+		/// Returns the NodeChangeMode for the tool
+		/// </summary>
+		public NodeChangeMode NodeChangeMode 
+		{
+			get
+			{
+				return _NodeChangeMode;
+			}
+		}
+
+		/// <summary>
+		/// Provides the current application status with respect to the use of a
+		/// tool. Data returned varies depending on the user's application.
+		/// </summary>
+		public override string ToString()
+		{
+			// The mode is placed before the base text, matching the other tool event arguments.
+			string toolData=_NodeChangeMode.ToString() + " " + base.ToString();
+			return toolData;
+		}
+	}
+}

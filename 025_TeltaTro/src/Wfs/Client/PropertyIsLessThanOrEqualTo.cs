@@ -1,0 +1,31 @@
+using TeltaTro.Engine;
+using TeltaTro.Wfs.Client;
+
+namespace TeltaTro.Wfs.Client
+{
+	/// <summary>
+	/// PropertyIsLessThanOrEqualTo
+	/// </summary>
+	public class PropertyIsLessThanOrEqualTo : AbstractBinaryExpression
+	{
+        /// <summary>
+        /// PropertyIsLessThanOrEqualTo
+        /// </summary>
+        /// <param name="expression1"></param>
+        /// <param name="expression2"></param>
+		public PropertyIsLessThanOrEqualTo(IFilter expression1, IFilter expression2)
+			: base(expression1, expression2)
+		{
+		}
+		
+		/// <summary>
+		/// FilterType
+		/// </summary>
+		public override FilterType FilterType
+		{
+			// This tests Expression1 less than or equal to Expression2, so the order of the
+			// operands matters.
+			get{return FilterType.PropertyIsLessThanOrEqualTo;}
+		}		
+	}
+}

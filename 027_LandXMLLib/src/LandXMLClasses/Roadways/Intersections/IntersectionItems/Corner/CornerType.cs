@@ -1,0 +1,13 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Roadways.Intersections.IntersectionItems.Corner
+{
+    [Serializable]
+    [XmlType(Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.8812")]
+    public enum CornerType
+    {
+        unknown,
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Roadways.RoadwayItems.CrashData
+{
+    [Serializable]
+    [XmlType(Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.8812")]
+    public enum CrashSeverityType
+    {
+        /// <remarks/>
+        fatal,
+        /// <remarks/>
+        [XmlEnum("nonfatal ")]
+        nonfatal,
+        /// <remarks/>
+        [XmlEnum("propery-damage-only")]
+        properydamageonly,
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Roadways.RoadwayItems.DecisionSightDistance
+{
+    [Serializable]
+    [XmlType(Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.8812")]
+    public enum ManeuverType
+    {
+        /// <remarks/>
+        [XmlEnum("A-stop-on-rural-road")]
+        Astoponruralroad,
+        /// <remarks/>
+        [XmlEnum("C-speed-path-direction-change-on-rural-road")]
+        Cspeedpathdirectionchangeonruralroad,
+    }
+}

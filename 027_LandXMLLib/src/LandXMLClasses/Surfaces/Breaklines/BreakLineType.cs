@@ -1,0 +1,22 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Surfaces.Breaklines
+{
+    /// <remarks/>
+    [Serializable]
+    [XmlType(Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.8812")]
+
+    public enum BreakLineType
+    {
+        /// <remarks/>
+        standard,
+        /// <remarks/>
+        wall,
+        /// <remarks/>
+        proximity,
+        /// <remarks/>
+        nondestructive,
+    }
+}

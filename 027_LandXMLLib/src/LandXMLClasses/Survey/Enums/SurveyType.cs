@@ -1,0 +1,18 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Survey.Enums
+{
+    [Serializable]
+    [XmlType(Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.8812")]
+    public enum SurveyType
+    {
+        /// <remarks/>
+        compiled,
+        /// <remarks/>
+        computed,
+        /// <remarks/>
+        surveyed,
+    }
+}

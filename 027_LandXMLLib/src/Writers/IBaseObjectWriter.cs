@@ -1,0 +1,10 @@
+namespace LandXmlLib.Writers
+{
+	/// <summary>
+	/// Counterpart of the reader interface for output objects.
+	/// </summary>
+	interface IBaseObjectWriter
+	{
+		void Write();
+	}
+}

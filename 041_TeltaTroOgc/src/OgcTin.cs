@@ -1,0 +1,55 @@
+#if !MAPBASIC
+
+namespace TeltaTro.Ogc
+{
+    internal class OgcTin : OgcGeometry
+    {
+        PointListStack _pointListStack;
+        Dimensions _dimensions;
+        MultiPointLists _multiPointLists = new MultiPointLists();
+
+        public OgcTin(PointListStack pointListStack)
+        {
+            _pointListStack = pointListStack;
+        }
+
+        public override OgcGeometryType GeometryType
+        {
+            get
+            {
+                return OgcGeometryType.TIN;
+            }
+        }
+
+        public Dimensions Dimensions
+        {
+            get
+            {
+                return _dimensions;
+            }
+            set
+            {
+                _dimensions = value;
+            }
+        }
+
+        public MultiPointLists MultiPointLists
+        {
+            get
+            {
+                return _multiPointLists;
+            }
+        }
+
+        public override void Dispose()
+        {
+            if (!Disposed)
+            {
+                _multiPointLists.ReturnPointLists(_pointListStack);
+                _multiPointLists = null;
+            }
+            base.Dispose();
+        }
+    }
+}
+#endif

@@ -1,0 +1,85 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security.Permissions;
+using System.Web;
+using TeltaTro.ApplicationWrapper;
+using TeltaTro.Data;
+using TeltaTro.MetadataWrapper;
+using TeltaTro.Styles;
+using TeltaTro.Wms.Client;
+using TeltaTro.AllTypeWrapper;
+using TeltaTro.AreaStyleWrapper;
+using TeltaTro.AreaStyleWrapper.Fill;
+using TeltaTro.AreaStyleWrapper.Finish;
+using TeltaTro.AreaStyleWrapper.FinishMargin;
+using TeltaTro.DataAccessWrapper;
+using TeltaTro.GeoDictionaryWrapper;
+using TeltaTro.GeoObjectWrapper;
+using TeltaTro.GeosetWrapper;
+using TeltaTro.GeosetXMLWrapper;
+using TeltaTro.LegendWrapper;
+using TeltaTro.LineStyleWrapper;
+using TeltaTro.Mapper3DWrapper;
+using TeltaTro.MapperWrapper;
+using TeltaTro.PointStyleWrapper;
+using TeltaTro.RasterWrapper;
+using TeltaTro.RasterWrapper.Processing;
+using TeltaTro.RegionWrapper;
+using TeltaTro.SymbolStyleWrapper;
+using TeltaTro.TextStyleWrapper;
+
+
+
+
+namespace TeltaTro.DBMSWrapper
+{
+	public partial class mDBMSColumnEnumerator : IDisposable
+	{
+  
+		/// <summary>
+		/// Native column enumerator, released through FreeUm.
+		/// </summary>
+		private unsafe EnumDBMSColumns*	m_pEnumColumns;
+
+		unsafe internal mDBMSColumnEnumerator(EnumDBMSColumns * pEnumColumns)
+		{			
+		
+			m_pEnumColumns = pEnumColumns;
+		}
+
+
+		private void Free()
+		{
+			FreeUm();
+		}
+ 
+		/// <summary>
+		/// Both branches call FreeUm, so the finalizer path also releases the native enumerator.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions()]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]
+        bool disposing)
+		{
+			if (disposing)
+			{
+					FreeUm();
+			}
+			else
+			{
+				FreeUm();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// Prevents a second FreeUm from the finalizer.
+			GC.SuppressFinalize(this);
+		}
+
+
+	}
+
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+
+
+
+namespace TeltaTro.DBMSWrapper
+{
+	public partial class mDBMSConnectionEnumerator : IDisposable	
+	{ 
+
+		/// <summary>
+		/// Native connection enumerator.
+		/// </summary>
+		private unsafe EnumDBMSConnections*	m_pEnumConnections;
+		
+
+		unsafe internal mDBMSConnectionEnumerator(EnumDBMSConnections * pEnumConnections)
+		{
+			
+			m_pEnumConnections = pEnumConnections;
+			
+		}
+
+		private void Free()
+		{
+			FreeUm();
+		}   
+		
+
+		/// <summary>
+		/// Both branches call FreeUm, so the finalizer path also releases the native enumerator.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions()]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]
+        bool disposing)
+		{
+			if (disposing)
+			{
+					FreeUm();
+			}
+			else
+			{
+				FreeUm();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+
+	}
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Runtime.InteropServices;
+using TeltaTro.AllTypeWrapper;
+using TeltaTro.Data;
+using TeltaTro.Styles;
+using TeltaTro.AreaStyleWrapper.FinishMargin;
+using TeltaTro.Wms.Client;
+using TeltaTro.ApplicationWrapper;
+using TeltaTro.PointStyleWrapper;
+using TeltaTro.RegionWrapper;
+using TeltaTro.LabelingWrapper;
+using TeltaTro.AreaStyleWrapper;
+using TeltaTro.AreaStyleWrapper.Fill;
+using TeltaTro.AreaStyleWrapper.Finish;
+using TeltaTro.Mapper3DWrapper;
+using TeltaTro.SymbolStyleWrapper;
+using TeltaTro.LineStyleWrapper;
+using TeltaTro.TextStyleWrapper;
+using TeltaTro.RasterWrapper;
+using TeltaTro.RasterWrapper.Processing;
+using TeltaTro.GeosetXMLWrapper;
+using TeltaTro.GeosetWrapper;
+using TeltaTro.MapperWrapper;
+using TeltaTro.LegendWrapper;
+using TeltaTro.MetadataWrapper;
+
+
+
+namespace TeltaTro.DBMSWrapper
+{
+/// <summary>
+/// Holds a native event data pointer without owning it, because disposal does nothing to it.
+/// </summary>
+public class mMIConnectionEventData : IDisposable
+{					
+          
+        protected unsafe Ixbemex.MIConnectionEventData * m_pData = null;
+                
+		/// <summary>
+		/// The pointer is stored as given. Null is accepted.
+		/// </summary>
+		unsafe public mMIConnectionEventData(Ixbemex.MIConnectionEventData * pData)
+        {			
+            m_pData = pData;
+        }
+
+        /// <summary>
+        /// Leaves m_pData null.
+        /// </summary>
+        public mMIConnectionEventData()
+        {			
+        }
+        
+		private void FreeUm()
+		{
+			
+		}
+				
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]
+        bool disposing)
+		{
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

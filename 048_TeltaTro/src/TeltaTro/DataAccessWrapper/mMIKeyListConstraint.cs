@@ -1,0 +1,101 @@
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using Ixbemex;
+using TeltaTro.AllTypeWrapper;
+
+namespace TeltaTro.DataAccessWrapper
+{
+
+  internal partial class mMIKeyListConstraint : mMIConstraint
+  {
+    ArrayList m_pKeyList;
+    unsafe Ixbemex.MIKeyListConstraint* m_pKeyListConstraint;
+
+    void Destroy()
+    {
+      Release();
+    }
+
+    /// <summary>
+    /// An empty list returns at once; every element must be an mMIDataKey or the cast throws.
+    /// </summary>
+    public void AddKeys(ArrayList pKeyList)
+    {
+      IEnumerator enumerator = pKeyList.GetEnumerator();
+      if (!enumerator.MoveNext())
+        return;
+      do
+      {
+        AddKey((mMIDataKey)enumerator.Current);
+      }
+      while (enumerator.MoveNext());
+    }
+
+    /// <summary>
+    /// Same rules as AddKeys: empty does nothing, non-key entries throw on the cast.
+    /// </summary>
+    public void RemoveKeys(ArrayList pKeyList)
+    {
+      IEnumerator enumerator = pKeyList.GetEnumerator();
+      if (!enumerator.MoveNext())
+        return;
+      do
+      {
+        RemoveKey((mMIDataKey)enumerator.Current);
+      }
+      while (enumerator.MoveNext());
+    }
+
+    /// <summary>
+    /// Clears the passed list itself before AddKeys runs, so AddKeys sees an empty list.
+    /// </summary>
+    public void SetConstraintKeyList(ArrayList pKeyList)
+    {
+      pKeyList.RemoveRange(0, pKeyList.Count);
+      AddKeys(pKeyList);
+    }
+
+    /// <summary>
+    /// Returns the stored list, not a copy.
+    /// </summary>
+    public ArrayList GetConstraintKeyList()
+    {
+      ArrayList keyList = m_pKeyList;
+      return keyList;
+    }
+
+    public override mMIConstraintType ConstraintType()
+    {
+      mMIConstraintType constraintType = mMIConstraintType.MIConstraintTypeKeyList;
+      return constraintType;
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          Release();
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        try
+        {
+          Release();
+        }
+        finally
+        {
+          base.Dispose(false);
+        }
+      }
+    }
+  }
+}

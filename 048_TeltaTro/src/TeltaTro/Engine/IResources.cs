@@ -1,0 +1,10 @@
+namespace TeltaTro.Engine
+{
+    public interface IResources
+    {
+        /// <summary>
+        /// Looks up a string by resource table name and resource name.
+        /// </summary>
+        string GetTableString(string resourceTable, string resName);
+    }
+}

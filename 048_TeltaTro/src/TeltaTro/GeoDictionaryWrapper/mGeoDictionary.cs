@@ -1,0 +1,97 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security.Permissions;
+using System.Web;
+using TeltaTro.ApplicationWrapper;
+using TeltaTro.Data;
+using TeltaTro.MetadataWrapper;
+using TeltaTro.Styles;
+using TeltaTro.Wms.Client;
+using TeltaTro.AllTypeWrapper;
+using TeltaTro.AreaStyleWrapper;
+using TeltaTro.AreaStyleWrapper.Fill;
+using TeltaTro.AreaStyleWrapper.Finish;
+using TeltaTro.AreaStyleWrapper.FinishMargin;
+using TeltaTro.DataAccessWrapper;
+using TeltaTro.DBMSWrapper;
+using TeltaTro.GeoObjectWrapper;
+using TeltaTro.GeosetWrapper;
+using TeltaTro.GeosetXMLWrapper;
+using TeltaTro.LegendWrapper;
+using TeltaTro.LineStyleWrapper;
+using TeltaTro.Mapper3DWrapper;
+using TeltaTro.MapperWrapper;
+using TeltaTro.PointStyleWrapper;
+using TeltaTro.RasterWrapper;
+using TeltaTro.RasterWrapper.Processing;
+using TeltaTro.RegionWrapper;
+using TeltaTro.SymbolStyleWrapper;
+using TeltaTro.TextStyleWrapper;
+
+
+
+
+namespace TeltaTro.GeoDictionaryWrapper
+{
+	internal partial class mGeoDictionary : IDisposable	
+	{		
+    
+		/// <summary>
+		/// Owned native dictionary, created in the constructor and released through FreeUm.
+		/// </summary>
+		unsafe private GeoDictionary *	m_pInternal;
+		
+		private string m_FilePath;
+
+		/// <summary>
+		/// The native dictionary is created with a null argument, and the file path stays null
+		/// until it is set elsewhere.
+		/// </summary>
+		unsafe internal mGeoDictionary()			
+		{			
+			m_pInternal = global::UnsafeNativeMethods.__cNewGeoDictionary(null);
+			m_FilePath = null;
+			System.GC.KeepAlive(this);
+
+		}
+
+		private void Free()
+		{
+			FreeUm();
+		}
+
+		public string GetFilePath()
+		{
+			return m_FilePath;
+		}
+
+		/// <summary>
+		/// Both branches call FreeUm, so the native dictionary is released even without an explicit
+		/// Dispose.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions()]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]
+        bool disposing)
+		{
+			if (disposing)
+			{
+				FreeUm();
+			}
+			else
+			{
+				FreeUm();
+			}
+		}
+
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+
+	}
+
+}

@@ -1,0 +1,14 @@
+namespace TeltaTro.StylesWrapper
+{
+    /// <summary>
+    /// Provides access to symbol properties.
+    /// </summary>
+    public interface ISymbol
+    {
+        /// <summary>
+        /// Returns a raw unmanaged pointer, so callers need an unsafe context.
+        /// </summary>
+        unsafe void* GetUnManagedcSymbolInternal();
+        mSymbolType SymbolType();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace TeltaTro.Windows.Controls
+{
+	/// <summary>
+	/// Summary description for BrowserSizeChangedEventHandler.
+	/// </summary>
+	public delegate void BrowserSizeChangedEventHandler(Object sender, BrowserSizeChangedEventArgs e);
+}

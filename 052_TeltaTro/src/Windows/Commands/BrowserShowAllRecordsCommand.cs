@@ -1,0 +1,91 @@
+using System;
+using System.Windows.Forms;
+using TeltaTro.Windows.Framework;
+using TeltaTro.L10N;
+using TeltaTro.Browser.Windows.Application;
+using TeltaTro.Data;
+
+namespace TeltaTro.Windows.Commands
+{
+	/// <summary>
+	/// Shows all records of the current document, ignoring its filter.
+	/// </summary>
+	public class BrowserShowAllRecordsCommand : BrowserCommand
+	{
+		/// <summary>
+		/// A shared instance whose Enable depends on the current document's filter state.
+		/// </summary>
+		public static readonly BrowserShowAllRecordsCommand Instance = new BrowserShowAllRecordsCommand();
+		
+		/// <summary>
+		/// Initialize an instance of the command.
+		/// </summary>
+		private BrowserShowAllRecordsCommand() : base()
+		{
+		}
+
+		protected override void UnsubscribeBrowserControlEvents()
+		{
+			BrowserDocumentView.BrowserControl.Data.FilterChanged -= new EventHandler(BrowserDocumentView_FilterChanged);
+			BrowserDocumentView.BrowserControl.Data.ApplyFilterChanged -= new EventHandler(BrowserDocumentView_ApplyFilterChanged);
+		}
+
+		protected override void SubscribeBrowserControlEvents()
+		{
+			BrowserDocumentView.BrowserControl.Data.FilterChanged += new EventHandler(BrowserDocumentView_FilterChanged);
+			BrowserDocumentView.BrowserControl.Data.ApplyFilterChanged += new EventHandler(BrowserDocumentView_ApplyFilterChanged);
+		}
+
+		/// <summary>
+		/// Enabled only when a filter exists and is applied, which is the opposite of
+		/// BrowserShowFilterCommand.
+		/// </summary>
+		protected override bool Enable
+		{ 
+			get 
+			{ 
+				// We should only be able to activate this command if there is an 
+				// active filter and we are not already showing all records.
+				return (BrowserDocumentView != null && BrowserDocumentView.BrowserControl.Data.Filter != null && BrowserDocumentView.BrowserControl.Data.ApplyFilter);
+			}
+		}
+
+		/// <summary>
+		/// Handles the execution of the command. 
+		/// </summary>
+		public override void Execute()
+		{					
+			if (BrowserDocumentView != null)
+			{
+				// Removing the filter may reload many records, so a wait cursor is shown and
+				// always restored.
+				Cursor.Current = Cursors.WaitCursor;
+			
+				try
+				{
+					BrowserDocumentView.BrowserControl.Data.ApplyFilter = false;
+
+					SetUndoStatus(UndoStatus.CannotUndo);				
+				}
+				finally
+				{
+					Cursor.Current = Cursors.Default;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Both events can change the outcome of Enable.
+		/// </summary>
+		private void BrowserDocumentView_ApplyFilterChanged(object sender, EventArgs e)
+		{
+			SetEnabled(Enable);
+		}
+
+		private void BrowserDocumentView_FilterChanged(object sender, EventArgs e)
+		{
+			SetEnabled(Enable);
+		}
+	}
+
+}

@@ -1,0 +1,17 @@
+namespace TeltaTro.MapBasic.Program
+{
+	/// <summary>
+	/// Node with no operands; all output comes from the target's overload.
+	/// </summary>
+	public class DialogPreserveCommand : Statement
+	{
+		public DialogPreserveCommand()
+		{
+		}
+		public override void Gen(Targets.Target target)
+		{
+			target.Gen(this);
+		}
+
+	}
+}

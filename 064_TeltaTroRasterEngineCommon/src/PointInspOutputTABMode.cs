@@ -1,0 +1,17 @@
+namespace TeltaTro.RasterEngine.Common
+{
+    /// <summary>
+    /// PointInspOutputTABMode
+    /// </summary>
+    public enum PointInspOutputTABMode
+    {
+        /// <summary>
+        /// CreateOutputTAB
+        /// </summary>
+        CreateOutputTAB = 0,
+        /// <summary>
+        /// EditInputTAB
+        /// </summary>
+        EditInputTAB = 1
+    }
+}

@@ -1,0 +1,28 @@
+namespace TeltaTro.RasterEngine.Common
+{
+    /// <summary>
+    /// Specifies the type of a raster band.
+    /// </summary>
+    public enum RasterBandType
+    {
+        /// <summary>
+        /// The normal type of band in a dataset.
+        /// </summary>
+        Concrete = 0, 
+        
+        /// <summary>
+        /// A component band of a multi-component band.
+        /// </summary>
+        Component = 1, 
+        
+        /// <summary>
+        /// A band taken from a table field.
+        /// </summary>
+        TableField = 2, 
+        
+        /// <summary>
+        /// A component band taken from a table field.
+        /// </summary>
+        TableFieldComponent = 3
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Reflection;
+
+namespace TeltaTro.RasterEngine.UI.ViewModels
+{
+    /// <summary>
+    /// Copies objects by reflection, property by property.
+    /// </summary>
+    public static class ObjectExtension
+    {
+        /// <summary>
+        /// Provides deep copy, creates a new instance of the type and copies all the properties.
+        /// </summary>
+        public static object CloneObject(this object objSource)
+        {
+            //get the type of source object and create a new instance of that type
+            Type typeSource = objSource.GetType();
+            // The source type needs a public parameterless constructor, or CreateInstance throws.
+            object objTarget = Activator.CreateInstance(typeSource);
+            //Get all the properties of source object type
+            PropertyInfo[] propertyInfo = typeSource.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (PropertyInfo property in propertyInfo)
+            {
+                //Passed property is of the simple type?
+                if (property.CanWrite)
+                {
+                    // Value types, enums and strings are copied as they are. Other types are
+                    // cloned recursively, so an object graph that refers back to itself never
+                    // ends.
+                    if (property.PropertyType.IsValueType || property.PropertyType.IsEnum || property.PropertyType.Equals(typeof(string)))
+                        property.SetValue(objTarget, property.GetValue(objSource, null), null);
+                    else
+                    {
+                        // Read-only properties are skipped, so anything set only in constructors
+                        // or fields keeps the new instance's defaults.
+                        object objPropertyValue = property.GetValue(objSource, null); if (objPropertyValue == null)
+                        {
+                            property.SetValue(objTarget, null, null);
+                        }
+                        else
+                        {
+                            property.SetValue(objTarget, objPropertyValue.CloneObject(), null);
+                        }
+                    }
+                }
+            }
+            return objTarget;
+        }
+    }
+}

@@ -1,0 +1,3 @@
+using System.Reflection;
+
+[assembly:AssemblyAlgorithmId(System.Configuration.Assemblies.AssemblyHashAlgorithm.SHA1)]

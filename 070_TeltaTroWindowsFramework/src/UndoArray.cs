@@ -1,0 +1,30 @@
+namespace TeltaTro.Windows.Framework
+{
+	/// <summary>
+	/// Represents the method that handles a change of the undo stack.
+	/// </summary>
+	public delegate void UndoStackChangedHandler( object sender, UndoStackChangedEventArgs args);
+
+	/// <summary>
+	/// Benign marks an action that changes nothing undoable, unlike NotUndoable.
+	/// </summary>
+	public enum UndoStatus
+	{
+		Undoable, Benign, NotUndoable
+	};
+
+	/// <summary>
+	/// The reason for the undo stack being changed
+	///	</summary>
+	public enum UndoStackChangedReason
+	{
+		/// <summary>
+		/// Tells UndoStackChanged subscribers why the stack changed.
+		/// </summary>
+		UndoStackCleared,
+		UndoRecordAdded,
+		UndoExecuted,
+		RedoExecuted,
+		RecordsRemoved
+	};
+}

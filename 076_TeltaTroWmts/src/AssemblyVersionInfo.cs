@@ -1,0 +1,16 @@
+using System.Net.Sockets;
+using System.Security.Cryptography;
+
+using TeltaTro.Engine;
+using TeltaTro.Geometry;
+
+namespace TeltaTro.Wmts
+{
+    class AssemblyVersionInfo
+    {
+        public const string MajorVersion = "19";
+        public const string MinorVersion = "0";
+        public const string BuildNumber = "27";
+        public const string Revision = "0";
+    }
+}
