@@ -121,7 +121,8 @@ namespace TeltaTro.JallaVik
         private string GetAuthorizationToken()
         {
             string _AuthorizationToken = string.Empty;
-            var request = (HttpWebRequest)WebRequest.Create("https://api.pitneybowes.com/oauth/token");
+            // The appSetting "PBAPI.TokenUrl" points the request at another token endpoint.
+            var request = (HttpWebRequest)WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["PBAPI.TokenUrl"] ?? "https://api.pitneybowes.com/oauth/token");
 
             string data = string.Format("grant_type=client_credentials");
             var contentType = "application/x-www-form-urlencoded";

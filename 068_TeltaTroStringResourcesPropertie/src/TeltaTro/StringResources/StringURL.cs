@@ -60,6 +60,16 @@ namespace TeltaTro.StringResources
 		}
 
         /// <summary>
+        /// This method gets the string from the desktop string resources.
+        /// </summary>
+        /// <param name="id">ID of the string resource MI_StringResources.S_MI_*</param>
+        /// <returns>the string that the id points to</returns>
+        public static String GetString(Int32 id)
+        {
+            return GetString(id, 0);
+        }
+
+        /// <summary>
         /// This method gets the string from the .NET dialog string resources.
         /// </summary>
         /// <param name="id">ID of the string resource MI_StringResources.S_MI_DLG_*</param>
