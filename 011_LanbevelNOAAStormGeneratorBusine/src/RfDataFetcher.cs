@@ -1,10 +1,14 @@
 using System;
+using System.Configuration;
 using System.Threading.Tasks;
 
 namespace Lanbevel.NOAAStormGenerator.Business
 {
     public class RfDataFetcher
     {
+        // The appSetting "NOAA.Host" points the requests at another rainfall data server.
+        private static string Host => ConfigurationManager.AppSettings["NOAA.Host"] ?? "https://hdsc.nws.noaa.gov";
+
         /// <summary>
         /// Enum names are lower-cased into the query string, so renaming an enum member changes the
         /// request.
@@ -13,7 +17,7 @@ namespace Lanbevel.NOAAStormGenerator.Business
         {
             // The coordinates are formatted using the current culture, so a comma decimal
             // separator would change the query.
-            string parameters = "https://hdsc.nws.noaa.gov/cgi-bin/hdsc/new/cgi_readH5.py?" +
+            string parameters = Host + "/cgi-bin/hdsc/new/cgi_readH5.py?" +
                     String.Format("lat={0}&", latitude) +
                     String.Format("lon={0}&", longitude) +
                     "type=" + precipType.ToString().ToLower() + "&" +
@@ -47,7 +51,7 @@ namespace Lanbevel.NOAAStormGenerator.Business
                 area = DistributionArea.General.ToString().ToLower();
             }
 
-            string parameters = "https://hdsc.nws.noaa.gov/pub/hdsc/data/" + volumeRegion + "/" + region + "_" + area + "_" + String.Format("{0}h_temporal.csv", duration);
+            string parameters = Host + "/pub/hdsc/data/" + volumeRegion + "/" + region + "_" + area + "_" + String.Format("{0}h_temporal.csv", duration);
             WebReader wr = new WebReader(parameters);
             string result = await wr.ReadAsync();
 

@@ -86,9 +86,7 @@ namespace Lanbevel.NOAAStormGenerator.Business
 
         private void ClearErrors()
         {
-            // This also clears the friendly default message, so after a failure without an inner
-            // exception ErrorMessage is empty.
-            _errorMessage = "";
+            // The friendly default message stays, so a failure without an inner exception shows it.
             _errorOccurred = false;
         }
 

@@ -266,7 +266,7 @@ namespace Lanbevel.NOAAStormGenerator.Presentation.ViewModels
             _ARI = new ObservableCollection<CheckBox>();
             // The list is filled from either the ARI or the AEP table, depending on the rainfall
             // data type, so the stored selections must use the same labels as that table.
-            if (_parent.NOAAData.RainfallData._timeSeriesType == TSType.ARI)
+            if (_parent.NOAAData.RainfallData._timeSeriesType == TSType.PartialDuration)
             {
                 foreach (var element in LookupData._ARI)
                 {

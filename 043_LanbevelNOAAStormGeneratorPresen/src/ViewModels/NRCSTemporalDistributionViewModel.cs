@@ -1,6 +1,5 @@
 using Lanbevel.NOAAStormGenerator.Business;
 using Lanbevel.NOAAStormGenerator.Presentation.Views;
-using Lanbevel.NOAAStormGenerator.Presentation.ViewsAndCommands;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -1,6 +1,5 @@
 using Lanbevel.NOAAStormGenerator.Business;
 using Lanbevel.NOAAStormGenerator.Presentation.Views;
-using Lanbevel.NOAAStormGenerator.Presentation.ViewsAndCommands;
 using Newtonsoft.Json;
 using System;
 using System.Collections.ObjectModel;
@@ -129,7 +128,7 @@ namespace Lanbevel.NOAAStormGenerator.Presentation.ViewModels
             _ARI = new ObservableCollection<CheckBox>();
             // Partial-duration series list ARI values; every other series type lists AEP values.
             // The labels change to match.
-            if (_parent.NOAAData.RainfallData._timeSeriesType == TSType.Partial_Duration)
+            if (_parent.NOAAData.RainfallData._timeSeriesType == TSType.PartialDuration)
             {
                 foreach (var kvp in LookupData._ARI)
                 {

@@ -1,6 +1,5 @@
 using Lanbevel.NOAAStormGenerator.Business;
 using Lanbevel.NOAAStormGenerator.Presentation.Views;
-using Lanbevel.NOAAStormGenerator.Presentation.ViewsAndCommands;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -224,7 +223,7 @@ namespace Lanbevel.NOAAStormGenerator.Presentation.ViewModels
             ss.Append(string.Format("Longitude\n{0:0.0000}\n\n", _parent.NOAAData.RainfallData._longitude));
             ss.Append(string.Format("Precipitation type\n{0}\n\n", _parent.NOAAData.RainfallData._precipitationType == PrecipType.Precipitation ? "Precipitation" : "Rainfall"));
             ss.Append(string.Format("Data type\n{0}\n\n", _parent.NOAAData.RainfallData._dataType));
-            ss.Append(string.Format("Timeseries type\n{0}\n\n", _parent.NOAAData.RainfallData._timeSeriesType == TSType.Annual_Maximum ? "Annual maximum" : "Partial duration"));
+            ss.Append(string.Format("Timeseries type\n{0}\n\n", _parent.NOAAData.RainfallData._timeSeriesType == TSType.AnnualMaximum ? "Annual maximum" : "Partial duration"));
             ss.Append(string.Format("Unit\n{0}\n\n", _parent.NOAAData.RainfallData._unit));
 
             return ss.ToString();
