@@ -15,13 +15,15 @@ namespace LandXmlLib.Exporter
             // Overwrites any existing output file.
             using (StreamWriter writer = new StreamWriter(outFileName))
             {
+                // -1 means no polyline has been started yet.
+                int prevPolyId = -1;
                 foreach (var file in filesToBeConsolidated)
                 {
                     using (StreamReader reader = new StreamReader(file))
                     {
-                        // Reset for each file, so a polyline never carries on across a file
-                        // boundary; -1 means no polyline has been started yet.
-                        int prevPolyId = -1;
+                        // A file's first row always starts a new polyline, so a polyline never
+                        // carries on across a file boundary.
+                        var firstRow = true;
                         while (!reader.EndOfStream)
                         {
                             var line = reader.ReadLine();
@@ -53,13 +55,14 @@ namespace LandXmlLib.Exporter
                             // ENDLINE is written only when the id changes, so rows with the same
                             // id must be next to each other; negative 2D ids such as -2 then 2
                             // count as separate lines.
-                            if (prevPolyId != polyId)
+                            if (prevPolyId != polyId || firstRow)
                             {
                                 if (prevPolyId != -1)
                                 {
                                     writer.WriteLine("ENDLINE");
                                 }
                                 prevPolyId = polyId;
+                                firstRow = false;
                             }
 
                             // The id column is dropped from the output, and the original

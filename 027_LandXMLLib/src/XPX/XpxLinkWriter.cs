@@ -87,13 +87,13 @@ namespace LandXmlLib.XPX
             writer.Write("\"" + xpName + "\" ");    // Name fixup
             ExportRef(writer, context, link.RefStart, "StartUnkn");
             ExportRef(writer, context, link.RefEnd, "EndUnkn");
+            writer.WriteLine();
             // A description is written only when a "LUnk" name had to be made up, which happens
             // only when the link has no name. It records the made-up name so the object still has
             // a readable label.
             if (xpName != link.Name)
             {
-                // This is the first DATA line, so the LINK declaration before it must already be
-                // on its own line. That line is ended only by the WriteLine that follows.
+                // This is the first DATA line; the LINK declaration before it is on its own line.
                 ExportDataLinePreamble(writer, "OBJ_DESC", xpName, 0, 1);
                 writer.WriteLine("\"" + xpName + "\" ");
             }

@@ -1,4 +1,3 @@
-using LandXmlLib.LandXMLClasses.Survey.GPS.TypedValues;
 using System;
 using System.Xml.Serialization;
 
