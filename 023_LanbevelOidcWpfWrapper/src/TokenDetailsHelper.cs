@@ -76,8 +76,8 @@ namespace Lanbevel.Oidc.Wpf.Wrapper
             var encryptedTokenDetails = Encrypt(tokenDetails, salt);
             if (hasTokenFileAccess || GetTokenFileAccess(fileName))
             {
-                // Disposing here closes the held stream. hasTokenFileAccess stays true afterwards,
-                // so a later save would try to reuse the closed stream.
+                // Disposing here closes the held stream, so the access is given up with it and a
+                // later save takes it again.
                 using (fileStream)
                 {
                     using (StreamWriter objWriter = new StreamWriter(fileStream, Encoding.ASCII))
@@ -87,6 +87,7 @@ namespace Lanbevel.Oidc.Wpf.Wrapper
                         objWriter.Write(encryptedTokenDetails);
                     }
                 }
+                hasTokenFileAccess = false;
             }
             else throw new System.IO.IOException("The process cannot access the file because it is being used by another process.");
         }

@@ -11,7 +11,7 @@ namespace Lanbevel.Oidc.Wpf.Wrapper.Helpers
     /// </summary>
     public static class TokenResponseHelper
     {
-        public static AuthLoginResponse ToLoginResponse(LoginResult loginResult)
+        public static AuthLoginResponse ToLoginResponse(this LoginResult loginResult)
         {
             var loginResponse = new AuthLoginResponse()
             {
@@ -36,7 +36,7 @@ namespace Lanbevel.Oidc.Wpf.Wrapper.Helpers
             return loginResponse;
         }
 
-        public static AuthLoginResponse ToLoginResponse(ForgeLoginResult loginResult)
+        public static AuthLoginResponse ToLoginResponse(this ForgeLoginResult loginResult)
         {
             var loginResponse = new AuthLoginResponse()
             {
@@ -66,7 +66,7 @@ namespace Lanbevel.Oidc.Wpf.Wrapper.Helpers
         /// <summary>
         /// A refresh response has no authentication time, so only the expiry is converted.
         /// </summary>
-        public static AuthRefreshTokenResponse ToRefreshTokenResponse(RefreshTokenResult refreshTokenResult)
+        public static AuthRefreshTokenResponse ToRefreshTokenResponse(this RefreshTokenResult refreshTokenResult)
         {
             var refreshTokenResponse = new AuthRefreshTokenResponse()
             {
@@ -88,7 +88,7 @@ namespace Lanbevel.Oidc.Wpf.Wrapper.Helpers
             return refreshTokenResponse;
         }
 
-        public static AuthRefreshTokenResponse ToRefreshTokenResponse(ForgeRefreshTokenResult refreshTokenResult)
+        public static AuthRefreshTokenResponse ToRefreshTokenResponse(this ForgeRefreshTokenResult refreshTokenResult)
         {
             var refreshTokenResponse = new AuthRefreshTokenResponse()
             {
@@ -111,7 +111,7 @@ namespace Lanbevel.Oidc.Wpf.Wrapper.Helpers
             return refreshTokenResponse;
         }
 
-        public static AuthLogoutResult ToLogoutResult(BrowserResultType result)
+        public static AuthLogoutResult ToLogoutResult(this BrowserResultType result)
         {
             switch (result)
             {

@@ -41,47 +41,25 @@ namespace DriveTimeApi.CapabilitiesModel {
         public String Type { get; set; }
     }
 
-    public class DataSet {
+    public partial class DataSet {
         [JsonProperty("ext")]
         public Ext Ext { get; set; }
     }
 
-    public class Database {
-        /// <summary>
-        /// Left as plain objects because the entries are not bound to a fixed shape here; callers
-        /// must convert them themselves.
-        /// </summary>
-        [JsonProperty("dataSets")]
-        public List<object> DataSets { get; set; }
+    public partial class Database {
         [JsonProperty("name")]
         public String Name { get; set; }
     }
 
-    public class DataBaseRoot {
-        [JsonProperty("databases")]
-        public List<Database> Databases { get; set; }
-    }
-
-    public class DataSetRoot {
-        [JsonProperty("dataSets")]
-        public List<DataSet> DataSets { get; set; }
-    }
-    
     /// <summary>
     /// Root of the capability description; properties absent from the reply stay null, so each list
     /// may be null rather than empty.
     /// </summary>
-    public class Capabilities {
+    public partial class Capabilities {
         [JsonProperty("serviceIdentification")]
         public ServiceIdentification ServiceIdentification { get; set; }
 
         [JsonProperty("operationsMetadata")]
         public List<OperationsMetadata> OperationsMetadata { get; set; }
-
-        /// <summary>
-        /// Also untyped; DataBaseRoot is the typed shape for reading database entries by name.
-        /// </summary>
-        [JsonProperty("databases")]
-        public List<object> Databases { get; set; }
     }
 }

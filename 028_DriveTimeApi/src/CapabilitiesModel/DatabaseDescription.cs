@@ -29,7 +29,7 @@ namespace DriveTimeApi.CapabilitiesModel
     }
 
     [DataContract]
-    public class DataSet
+    public partial class DataSet
     {
         /// <summary>
         /// Gets or Sets DataSetMetadatas

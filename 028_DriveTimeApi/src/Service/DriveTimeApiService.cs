@@ -38,7 +38,7 @@ namespace DriveTimeApi.Service
         /// Overloaded constructor to create a DriveTimeService 
         /// </summary>
         /// <param name="description">the description of the service</param>
-        /// <param name="serviceType">defines the service type - PrecliseZones or LiApi(for azure based LI APIs pointed to the SS runtime)</param>
+        /// <param name="serviceType">defines the service type - LiApi (the cloud zones API) or SpatialServer</param>
         /// <param name="basePath">the base path for the service</param>
         /// <param name="drivingDb">the name of the database to use for the travel boundary by time and distance requests</param>
         /// <param name="walkingDb">the name of the database to use for the walktime and walkdistance requests</param>
@@ -60,7 +60,7 @@ namespace DriveTimeApi.Service
 
             switch (ServiceType)
             {
-                case ServiceType.PrecliseZones:
+                case ServiceType.LiApi:
                     _apiServiceEndpointDriving = _apiServiceEndpointWalking = new ZonesServiceApi(ZoneApiBaseUrl);
 
                     BasePath = ZoneApiBaseUrl;
@@ -148,7 +148,7 @@ namespace DriveTimeApi.Service
                             throw new Exception(Resources.Invalid_Authentication_Information_Exception_String);
                         }
 
-                        if (ServiceType == ServiceType.PrecliseZones)
+                        if (ServiceType == ServiceType.LiApi)
                         {
                             if (authForCall.AccessToken == null) {
                                 throw new Exception(Resources.Invalid_Authentication_Information_Exception_String);
@@ -223,7 +223,7 @@ namespace DriveTimeApi.Service
                             };
                         }
 
-                        action.Invoke(param.Cost.Where(d => !double.IsNaN(d)).Take(ServiceType == ServiceType.PrecliseZones ? 3 : param.Cost.Count));
+                        action.Invoke(param.Cost.Where(d => !double.IsNaN(d)).Take(ServiceType == ServiceType.LiApi ? 3 : param.Cost.Count));
                     }
                     retried = false;
                 }
