@@ -442,6 +442,11 @@ namespace TeltaTro.Wms
         /// Size of the buffer used to copy response streams, in bytes.
         /// </summary>
         private const int _bufSize = 2048; // 2K bytes Buffer Size
+
+        /// <summary>
+        /// The URI and authentication type of each credential AddCredential put in the manager's cache.
+        /// </summary>
+        private static readonly System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Uri, string>> _addedCredentials = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Uri, string>>();
         
         /// <summary>
         /// Flush the TeltaTro.MiPro.calvidor.CredentialManager.DefaultCredentialManager credential cache.
@@ -449,7 +454,13 @@ namespace TeltaTro.Wms
         /// </summary>
         public static void FlushCredentialCache()
         {
-            TeltaTro.MelsaNex.calvidor.CredentialManager.DefaultCredentialManager.FlushCredentialCache();  
+            // The manager's cache offers no Clear, so the entries added here are removed one by one.
+            lock (_addedCredentials)
+            {
+                foreach (System.Collections.Generic.KeyValuePair<Uri, string> added in _addedCredentials)
+                    TeltaTro.MelsaNex.calvidor.CredentialManager.DefaultCredentialManager.Credentials.Remove(added.Key, added.Value);
+                _addedCredentials.Clear();
+            }
         }
 
         /// <summary>
@@ -460,7 +471,19 @@ namespace TeltaTro.Wms
         {
             bool addedCredential = false;
             if (wmsRequest.Credentials != null)
-                addedCredential = TeltaTro.MelsaNex.calvidor.CredentialManager.DefaultCredentialManager.AddCredentials(wmsRequest.Credentials, webRequest.RequestUri, wmsRequest.AuthenticationType, replace);
+            {
+                CredentialCache cache = TeltaTro.MelsaNex.calvidor.CredentialManager.DefaultCredentialManager.Credentials;
+                bool present = cache.GetCredential(webRequest.RequestUri, wmsRequest.AuthenticationType) != null;
+                if (present && replace)
+                    cache.Remove(webRequest.RequestUri, wmsRequest.AuthenticationType);
+                if (!present || replace)
+                {
+                    cache.Add(webRequest.RequestUri, wmsRequest.AuthenticationType, wmsRequest.Credentials);
+                    lock (_addedCredentials)
+                        _addedCredentials.Add(new System.Collections.Generic.KeyValuePair<Uri, string>(webRequest.RequestUri, wmsRequest.AuthenticationType));
+                    addedCredential = true;
+                }
+            }
 
             return addedCredential;
         }
@@ -480,8 +503,8 @@ namespace TeltaTro.Wms
             // When prompting is off, a failed authentication is cancelled rather than shown to the
             // user.
             bool cancelOnFailed = !wmsRequest.PromptForCredentials;
-            HttpWebResponse webResponse = TeltaTro.MelsaNex.calvidor.CredentialManager.DefaultCredentialManager.Authenticate(IntPtr.Zero, webRequest.RequestUri, timeout, timeout, cancelOnFailed);
-            if (TeltaTro.MelsaNex.calvidor.CredentialManager.DefaultCredentialManager.HasCredentials(webRequest.RequestUri, wmsRequest.AuthenticationType))
+            HttpWebResponse webResponse = TeltaTro.MelsaNex.calvidor.CredentialManager.DefaultCredentialManager.MakeRequest(IntPtr.Zero, webRequest.RequestUri, timeout, timeout, cancelOnFailed);
+            if (TeltaTro.MelsaNex.calvidor.CredentialManager.DefaultCredentialManager.Credentials.GetCredential(webRequest.RequestUri, wmsRequest.AuthenticationType) != null)
             {
                 // Credentials are attached only when the manager holds some for this URI and
                 // authentication type, and are sent up front with PreAuthenticate.
