@@ -142,8 +142,8 @@ namespace TeltaTro.RasterEngine.Common
             return new CombinedEventsInternals
             {
                 eventType = this.Event,
-                startTime = MIRasterHelper.GetUnixTime(this.EventTime),
-                endTime = MIRasterHelper.GetUnixTime(this.EventTime),
+                startTime = MIRasterHelper.GetUnixTime(this.EventTime, long.MinValue),
+                endTime = MIRasterHelper.GetUnixTime(this.EventTime, long.MaxValue),
                 bandCount = (uint)this.OutputRasterBandDetails.Length,
                 combinedBandsInternal = this._combinedBandsInternalPtr
             };

@@ -19,6 +19,17 @@ namespace TeltaTro.RasterEngine.Common
         internal const int InvalidBand = 143;
         /// <summary>Invalid File Extension was provided.</summary>
         internal const int InvalidFileExtensionError = 42;
+        /// <summary>(143) An index was out of bounds; the same code as InvalidBand.</summary>
+        internal const int MIR_E_OUTOFBOUNDS = InvalidBand;
+
+        /// <summary>
+        /// Error codes under their native names.
+        /// </summary>
+        internal static class StatusCode
+        {
+            /// <summary>(7) An argument was not valid; the same code as InvalidArgs.</summary>
+            internal const int MIR_E_BAD_ARGUMENT = InvalidArgs;
+        }
 
         /// <summary>
         /// Verify operation return values.

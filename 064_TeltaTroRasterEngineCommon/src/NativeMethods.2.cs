@@ -415,7 +415,7 @@ namespace TeltaTro.RasterEngine.Common
                 case RasterBandDataType.RealDouble:
                 // Complex doubles are read as plain doubles, one per cell. Only nCells doubles are
                 // copied, not the pairs.
-                case RasterBandDataType.RealDoubleComplex:
+                case RasterBandDataType.ComplexRealDouble:
                     double[] outDataDbl = new double[nCells];
                     Marshal.Copy(pTempData, outDataDbl, 0, nCells);
                     outDataArray = ConvertAll<double, T>(outDataDbl, db => db.ChangeType<double, T>());

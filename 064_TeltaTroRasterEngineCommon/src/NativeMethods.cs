@@ -835,7 +835,7 @@ namespace TeltaTro.RasterEngine.Common
       [In, MarshalAs(UnmanagedType.LPWStr)] string clippingRasterFilePath, UInt32 nClippingField, UInt32 nClippingBand, [MarshalAs(UnmanagedType.I1)] bool bClipOutside,
       [In, MarshalAs(UnmanagedType.LPWStr)] string outputFilePath,
       [In, MarshalAs(UnmanagedType.LPWStr)] string outputFileDriver,
-      CreationOptionsInternal creationOptions, RasterClipExtent clipExtent, FinalizationOptionsInternal finalizationOptions, UInt32 nTrackerHandle = UInt32.MaxValue);
+      CreationOptionsInternal creationOptions, ClipExtentInternal clipExtent, FinalizationOptionsInternal finalizationOptions, UInt32 nTrackerHandle = UInt32.MaxValue);
 
     [DllImport("MIRasterAPI.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
     public static extern int MIR_FilterGeneral([In, MarshalAs(UnmanagedType.LPWStr)] string inputFilePath, [In, MarshalAs(UnmanagedType.LPWStr)] string outputFilePath,

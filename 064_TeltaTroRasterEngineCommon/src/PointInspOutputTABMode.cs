@@ -12,6 +12,10 @@ namespace TeltaTro.RasterEngine.Common
         /// <summary>
         /// EditInputTAB
         /// </summary>
-        EditInputTAB = 1
+        EditInputTAB = 1,
+        /// <summary>
+        /// InMemoryBuffer: no output TAB file is written
+        /// </summary>
+        InMemoryBuffer = 2
     }
 }

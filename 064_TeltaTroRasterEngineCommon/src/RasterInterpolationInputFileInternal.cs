@@ -348,6 +348,10 @@ namespace TeltaTro.RasterEngine.Common
 	public enum RasterInterpolationType
 	{
 		/// <summary>
+		/// No particular method: defaults that suit any of them.
+		/// </summary>
+		Unknown = -1,
+		/// <summary>
 		/// Triangulation.
 		/// </summary>
 		Triangulation = 0,

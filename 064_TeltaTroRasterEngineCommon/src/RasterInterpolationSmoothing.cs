@@ -30,7 +30,7 @@ namespace TeltaTro.RasterEngine.Common
                 var clip = new RasterInterpolationSmoothingInternal()
                 {
                     nType = (uint)Type,
-                    nLevel = Level
+                    nFilterSize = (byte)Level
                 };
                 return clip;
 

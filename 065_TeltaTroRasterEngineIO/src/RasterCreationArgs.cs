@@ -13,7 +13,7 @@ namespace TeltaTro.RasterEngine.IO
         /// </summary>
         public RasterCreationArgs()
         {
-            CacheMode = RasterCacheMode.RasterCacheModeBase;
+            CacheMode = RasterCacheMode.Base;
             ProgressTracker = null;
         }
     } 

@@ -428,7 +428,7 @@ namespace TeltaTro.RasterEngine.IO
         /// If the provided band index inside the field is not valid, it throws a<br/>
         /// <see cref="RasterException">RasterException</see> with error code as MIR_E_OUTOFBOUNDS (143).
         /// </returns>
-        public Statistics GetStatistics(uint fieldIndex = 0u, uint bandIndex = 0u, int resolution = 0, RasterStatisticsMode statisticsMode = RasterStatisticsMode.RasterStatisticsModeHistogram, bool recalculateIfInvalid = false, uint binCount = uint.MaxValue, IRasterProgressTracker progressTracker = null)
+        public Statistics GetStatistics(uint fieldIndex = 0u, uint bandIndex = 0u, int resolution = 0, RasterStatisticsMode statisticsMode = RasterStatisticsMode.Advanced, bool recalculateIfInvalid = false, uint binCount = uint.MaxValue, IRasterProgressTracker progressTracker = null)
         {
             if (uint.MaxValue != _datasetHandle)
             {
@@ -477,7 +477,7 @@ namespace TeltaTro.RasterEngine.IO
         /// If the provided band index inside the field is not valid, it throws a<br/>
         /// <see cref="RasterException">RasterException</see> with error code as MIR_E_OUTOFBOUNDS (143).
         /// </returns>
-        public Statistics ComputeStatistics(uint fieldIndex = 0u, uint bandIndex = 0u, int resolution = 0, RasterStatisticsMode statisticsMode = RasterStatisticsMode.RasterStatisticsModeHistogram, uint binCount = uint.MaxValue, IRasterProgressTracker progressTracker = null)
+        public Statistics ComputeStatistics(uint fieldIndex = 0u, uint bandIndex = 0u, int resolution = 0, RasterStatisticsMode statisticsMode = RasterStatisticsMode.Advanced, uint binCount = uint.MaxValue, IRasterProgressTracker progressTracker = null)
         {
             if (uint.MaxValue != _datasetHandle)
             {

@@ -103,7 +103,7 @@ namespace TeltaTro.RasterEngine.IO
             uint itHandle;
             // Only IMODE_READ uses the time range and resolution. Any other mode starts a write
             // iteration and ignores them.
-            var retVal = _ItMode == IteratorMode.IMODE_READ
+            var retVal = _ItMode == IteratorMode.Read
                 ? NativeMethods.MIR_STCI_BeginRead(_datasetHandle,
                                                    out itHandle,
                                                    _FieldId,

@@ -703,26 +703,26 @@ namespace TeltaTro.RasterEngine.IO
         /// blocksize defaults to 1 when it is not given.
         /// </summary>
         string GetMRDCellIterator(string crs, double coordX, double coordY,int fieldIndex ,int bandindex, double scale, uint blocksize = 1);
-        RasterSequentialTileIterator GetSequentialTileIterator(int resolution = 0, IteratorMode mode = IteratorMode.Fast);
+        RasterSequentialTileIterator GetSequentialTileIterator(int resolution = 0, IteratorMode mode = IteratorMode.Read);
         RasterSequentialTileIterator GetSequentialTileIterator(IteratorMode mode);
-        RasterSequentialTileIterator GetSequentialTileIterator(uint fieldIndex, DateTime? startTime = null, DateTime? endTime = null, int resolution = 0, IteratorMode mode = IteratorMode.Fast);
-        RasterSequentialTileIterator GetSequentialTileIterator(DateTime? startTime, DateTime? endTime, IteratorMode mode = IteratorMode.Fast);
-        RasterRandomIterator GetRandomIterator(int resolution = 0, IteratorMode mode = IteratorMode.Fast, bool useGridCellCoordinates = false);
+        RasterSequentialTileIterator GetSequentialTileIterator(uint fieldIndex, DateTime? startTime = null, DateTime? endTime = null, int resolution = 0, IteratorMode mode = IteratorMode.Read);
+        RasterSequentialTileIterator GetSequentialTileIterator(DateTime? startTime, DateTime? endTime, IteratorMode mode = IteratorMode.Read);
+        RasterRandomIterator GetRandomIterator(int resolution = 0, IteratorMode mode = IteratorMode.Read, bool useGridCellCoordinates = false);
         RasterRandomIterator GetRandomIterator(IteratorMode mode, bool useGridCellCoordinates = false);
-        RasterRandomIterator GetRandomIterator(uint fieldIndex, DateTime? startTime = null, DateTime? endTime = null, int resolution = 0, IteratorMode mode = IteratorMode.Fast, bool useGridCellCoordinates = false);
-        RasterRandomIterator GetRandomIterator(DateTime? startTime, DateTime? endTime, IteratorMode mode = IteratorMode.Fast, bool useGridCellCoordinates = false);
-        RasterRandomTileIterator GetRandomTileIterator(int resolution = 0, IteratorMode mode = IteratorMode.Fast, bool bDOptimized = false);
+        RasterRandomIterator GetRandomIterator(uint fieldIndex, DateTime? startTime = null, DateTime? endTime = null, int resolution = 0, IteratorMode mode = IteratorMode.Read, bool useGridCellCoordinates = false);
+        RasterRandomIterator GetRandomIterator(DateTime? startTime, DateTime? endTime, IteratorMode mode = IteratorMode.Read, bool useGridCellCoordinates = false);
+        RasterRandomTileIterator GetRandomTileIterator(int resolution = 0, IteratorMode mode = IteratorMode.Read, bool bDOptimized = false);
         RasterRandomTileIterator GetRandomTileIterator(IteratorMode mode, bool bDOptimized = false);
-        RasterRandomTileIterator GetRandomTileIterator(uint fieldIndex, DateTime? startTime = null, DateTime? endTime = null, int resolution = 0, IteratorMode mode = IteratorMode.Fast, bool bDOptimized = false);
-        RasterRandomTileIterator GetRandomTileIterator(DateTime? startTime, DateTime? endTime, IteratorMode mode = IteratorMode.Fast, bool bDOptimized = false);
-        RasterBlockIterator GetBlockIterator(int resolution = 0, IteratorMode mode = IteratorMode.Fast);
+        RasterRandomTileIterator GetRandomTileIterator(uint fieldIndex, DateTime? startTime = null, DateTime? endTime = null, int resolution = 0, IteratorMode mode = IteratorMode.Read, bool bDOptimized = false);
+        RasterRandomTileIterator GetRandomTileIterator(DateTime? startTime, DateTime? endTime, IteratorMode mode = IteratorMode.Read, bool bDOptimized = false);
+        RasterBlockIterator GetBlockIterator(int resolution = 0, IteratorMode mode = IteratorMode.Read);
         RasterBlockIterator GetBlockIterator(IteratorMode mode);
-        RasterBlockIterator GetBlockIterator(uint fieldIndex, DateTime? startTime = null, DateTime? endTime = null, int resolution = 0, IteratorMode mode = IteratorMode.Fast);
-        RasterBlockIterator GetBlockIterator(DateTime? startTime, DateTime? endTime, IteratorMode mode = IteratorMode.Fast);
-        RasterRegionTileIterator GetRegionTileIterator(uint fieldIndex, long columnIndex, long rowIndex, ulong numColumns, ulong numRows, DateTime? startTime = null, DateTime? endTime = null, int resolution = 0, IteratorMode mode = IteratorMode.Fast);
+        RasterBlockIterator GetBlockIterator(uint fieldIndex, DateTime? startTime = null, DateTime? endTime = null, int resolution = 0, IteratorMode mode = IteratorMode.Read);
+        RasterBlockIterator GetBlockIterator(DateTime? startTime, DateTime? endTime, IteratorMode mode = IteratorMode.Read);
+        RasterRegionTileIterator GetRegionTileIterator(uint fieldIndex, long columnIndex, long rowIndex, ulong numColumns, ulong numRows, DateTime? startTime = null, DateTime? endTime = null, int resolution = 0, IteratorMode mode = IteratorMode.Read);
         R2RInterpolator GetR2RInterpolator(IRasterDataset datasetDest,
                                             uint fieldIndexSrc = 0, uint fieldIndexDest = 0,
-                                            RasterResampleMethod pointInterpolation = RasterResampleMethod.ResampleCubicBSpline,
+                                            RasterResampleMethod pointInterpolation = RasterResampleMethod.Bicubic,
                                             InterpolationNullHandlingMode nullHandlingMode = InterpolationNullHandlingMode.NullHandlingIfInputContainsNull,
                                             bool forceInterpolationFromBaseLevel = false);
         IRasterBand GetBand(uint fieldIndex = 0, uint bandIndex = 0, int resolution = 0, DateTime? startTime = null, DateTime? endTime = null);
@@ -730,8 +730,8 @@ namespace TeltaTro.RasterEngine.IO
         /// Get can reuse stored statistics, while ComputeStatistics below always recalculates. A
         /// binCount of uint.MaxValue is the default passed through to the native call.
         /// </summary>
-        Statistics GetStatistics(uint fieldIndex = 0, uint bandIndex = 0, int resolution = 0, RasterStatisticsMode statisticsMode = RasterStatisticsMode.ExactMode, bool recalculateIfInvalid = false, uint binCount = uint.MaxValue, IRasterProgressTracker progressTracker = null);
-        Statistics ComputeStatistics(uint fieldIndex = 0, uint bandIndex = 0, int resolution = 0, RasterStatisticsMode statisticsMode =  RasterStatisticsMode.ExactMode, uint binCount = uint.MaxValue, IRasterProgressTracker progressTracker = null);
+        Statistics GetStatistics(uint fieldIndex = 0, uint bandIndex = 0, int resolution = 0, RasterStatisticsMode statisticsMode = RasterStatisticsMode.Advanced, bool recalculateIfInvalid = false, uint binCount = uint.MaxValue, IRasterProgressTracker progressTracker = null);
+        Statistics ComputeStatistics(uint fieldIndex = 0, uint bandIndex = 0, int resolution = 0, RasterStatisticsMode statisticsMode =  RasterStatisticsMode.Advanced, uint binCount = uint.MaxValue, IRasterProgressTracker progressTracker = null);
         RasterBoundingBox GetRasterBounds(int resolution = 0);
         int GetLowestResolutionLevel(uint fieldIndex = 0);
         void GetCellOffsetFromSource(IRasterDataset srcRaster, out long offsetX, out long offsetY, uint srcFieldIndex = 0, uint dstFieldIndex = 0);

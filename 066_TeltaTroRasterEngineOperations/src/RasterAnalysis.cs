@@ -526,7 +526,7 @@ namespace TeltaTro.RasterEngine.Operations
             LogUtility.WriteLog("RasterAnalysis.SurfaceAnalysis", inputParams);
 
             // With no options given, the defaults are Profile curvature and slope in Degrees.
-            SurfaceAnalysisOptionsInternal internalOptions = new SurfaceAnalysisOptionsInternal(CurvatureType.Profile, SlopeType.Degrees);
+            SurfaceAnalysisOptionsInternal internalOptions = new SurfaceAnalysisOptionsInternal(CurvatureType.Profile, SlopeType.Degree);
             if (analysisOptions != null)
             {
                 internalOptions = analysisOptions.GetMarshalData();

@@ -295,7 +295,7 @@ namespace TeltaTro.RasterEngine.Operations
             string outputFileDriver,
             string outputFileCoordSys,
             ControlPoint[] controlPoints,
-            WarpTransformType transformType = WarpTransformType.Polynomial2,
+            WarpTransformType transformType = WarpTransformType.Polynomial_O2,
             double[] affineParams = null,
             bool senseTopDown = false,
             OutputCellSizeOptions outputCellSizeOptions = null,
@@ -329,7 +329,7 @@ namespace TeltaTro.RasterEngine.Operations
             bool bUsecontrolPts = false;
 
             //for Affine leave ctrlPoints null;
-            if (transformType == WarpTransformType.Unverified &&
+            if (transformType == WarpTransformType.Affine &&
                 affineParams != null)
             {
                 nPoints = (uint)affineParams.Length;
@@ -520,7 +520,7 @@ namespace TeltaTro.RasterEngine.Operations
         /// <param name="progressTracker">Progress tracker that enables the API to report progress amd is able to be cancel API operation</param> 
 		/// <exception cref="RasterEngineException">Thrown when the set is null, has IsRetained false for all elements, includes bandIndex &gt;= nBands, or &gt;nElements</exception>
 		public static void Combine(RasterOutputFieldDetails[] outputRasterFieldDetails, string outputRasterFilePath, string outputRasterDriverID,
-            RasterFinalizationOptions finalizationOptions = null, RasterResampleMethod interpolationMethod = RasterResampleMethod.ResampleMethodCubicConvolution,
+            RasterFinalizationOptions finalizationOptions = null, RasterResampleMethod interpolationMethod = RasterResampleMethod.Bicubic,
             IRasterProgressTracker progressTracker = null)
         {
             // Per the documented exception, a null set is rejected before logging or marshalling.
@@ -779,7 +779,7 @@ namespace TeltaTro.RasterEngine.Operations
         /// <param name="progressTracker">Progress tracker that enables the API to report progress amd is able to be cancel API operation</param>
 		public static void Merge(string[] inputRasterFilePaths, uint primaryRasterIndex, string outputRasterFilePath, string outputRasterDriverID, float[] mergeOffsets,
 			MergeOperator mergeOperator, MergeType mergeType, RasterResampleMethod interpolationMethod,
-            bool outputMultiResolution = false, MergeMultiResolutionMode MergeMultiResolutionMode = MergeMultiResolutionMode.MergeMultiResolutionModeContinuePastMinThreshold,
+            bool outputMultiResolution = false, MergeMultiResolutionMode MergeMultiResolutionMode = MergeMultiResolutionMode.OptimumMaximum,
             RasterEnvelope mergeRectangle = null, RasterApiOptions apiOptions = null, IRasterProgressTracker progressTracker = null)
         {
             uint numRasters = (uint)inputRasterFilePaths.Length;
@@ -876,7 +876,7 @@ namespace TeltaTro.RasterEngine.Operations
 
 		public static void Merge(string[] inputRasterFilePaths, uint PrimaryRasterIndex, string outputRasterFilePath, string outputRasterDriverID,
 			MergeOperator mergeOperator, MergeType mergeType, RasterResampleMethod interpolationMethod,
-			bool outputMultiResolution = false, MergeMultiResolutionMode MergeMultiResolutionMode = MergeMultiResolutionMode.MergeMultiResolutionModeContinuePastMinThreshold,
+			bool outputMultiResolution = false, MergeMultiResolutionMode MergeMultiResolutionMode = MergeMultiResolutionMode.OptimumMaximum,
 			RasterEnvelope mergeRectangle = null, RasterApiOptions apiOptions = null, IRasterProgressTracker progressTracker = null)
 		{
 			// This overload sends null offsets, so no per-raster offsets are applied.
@@ -923,7 +923,7 @@ namespace TeltaTro.RasterEngine.Operations
             string outputRasterDriverID,
             double cellSizeX = 0,
             double cellSizeY = 0,
-            RasterResampleMethod interpolationMethod = RasterResampleMethod.ResampleMethodCubicConvolution,
+            RasterResampleMethod interpolationMethod = RasterResampleMethod.Bicubic,
             InterpolationNullHandlingMode nullHandlingMode = InterpolationNullHandlingMode.DefaultNull,
             bool forceInterpolationFromBaseLevel = false,
             RasterApiOptions apiOptions = null,
@@ -1144,9 +1144,9 @@ namespace TeltaTro.RasterEngine.Operations
             string outputRasterFilePath, string outputRasterDriverID,
             string[] expressions, char decimalSeparator, char argumentSeparator,
             string[] variableNames = null, double[] variableValues = null,
-            bool overrideFieldType = false, RasterFieldType outputFieldType = RasterFieldType.Complex64,
-            bool overrideDataType = false, RasterBandDataType outputDataType = RasterBandDataType.BandDataTypeReal32,
-            RasterResampleMethod resampleMethod = RasterResampleMethod.ResampleMethodNearestNeighbor,
+            bool overrideFieldType = false, RasterFieldType outputFieldType = RasterFieldType.Default,
+            bool overrideDataType = false, RasterBandDataType outputDataType = RasterBandDataType.RealSingle,
+            RasterResampleMethod resampleMethod = RasterResampleMethod.Nearest,
             bool strictNullHandling = true, bool outputExtentsCoverAllInputs = false,
             RasterApiOptions apiOptions = null, IRasterProgressTracker progressTracker = null)
         {
@@ -1216,7 +1216,7 @@ namespace TeltaTro.RasterEngine.Operations
         public static void ValidateCalculatorExpression(RasterExpressionInputs[] inputRasters, uint primaryRasterIndex, string[] expressions, char decimalSeparator,
             char argumentSeparator,
             string[] variableNames = null, double[] variableValues = null, bool overrideFieldType = false,
-            RasterFieldType outputFieldType = RasterFieldType.Complex64, bool strictNullHandling = true,
+            RasterFieldType outputFieldType = RasterFieldType.Default, bool strictNullHandling = true,
             bool outputExtentsCoverAllInputs = false,
             IRasterProgressTracker progressTracker = null)
         {
@@ -1236,7 +1236,7 @@ namespace TeltaTro.RasterEngine.Operations
                 new KeyValuePair<string, object>("variableValues", variableValues),
                 new KeyValuePair<string, object>("overrideFieldType", overrideFieldType),
                 new KeyValuePair<string, object>("outputFieldType", outputFieldType),
-                new KeyValuePair<string, object>("eResampleType", RasterResampleMethod.ResampleMethodNearestNeighbor),
+                new KeyValuePair<string, object>("eResampleType", RasterResampleMethod.Nearest),
                 new KeyValuePair<string, object>("strictNullHandling", strictNullHandling),
                 new KeyValuePair<string, object>("outputExtentsCoverAllInputs", outputExtentsCoverAllInputs),
                 new KeyValuePair<string, object>("finalize", "null")
@@ -1257,8 +1257,8 @@ namespace TeltaTro.RasterEngine.Operations
             MIRasterError.VerifyRetValue(NativeMethods.MIR_Calculate(numInputFiles, inputRasters, primaryRasterIndex,
                 "dummy.mrr", "MI_MRR", (uint)expressions.Length, expressions,
                 decimalSeparator, argumentSeparator, numVariables, variableNames, variableValues, validateOnly,
-                overrideFieldType, outputFieldType, reserved, overrideDataType, RasterBandDataType.BandDataTypeUnknown,
-                RasterResampleMethod.ResampleMethodNearestNeighbor,
+                overrideFieldType, outputFieldType, reserved, overrideDataType, RasterBandDataType.UndefinedData,
+                RasterResampleMethod.Nearest,
                 strictNullHandling, outputExtentsCoverAllInputs, GetCreationOptions(null).GetMarshalData(), clipExtent.GetMarshalData(),
                 GetFinalizationOptions(null).GetMarshalData(), RasterProgressFactory.GetHandle(progressTracker)));
         }
@@ -1298,7 +1298,7 @@ namespace TeltaTro.RasterEngine.Operations
             // Output path, driver and option parts come from the marshalled output details rather
             // than from separate parameters.
             MIRasterError.VerifyRetValue(TeltaTro.RasterEngine.Common.NativeMethods.MIR_ClipRasterToRaster(rasterToClip.RasterFilePath, rasterToClip.FieldIndex,
-                clippingRaster.RasterFilePath, clippingRaster.FieldIndex, clippingRaster.BandIndex, retainInsideRaster, marshalOutputRaster.RasterPath, marshalOutputRaster.DriverId, marshalOutputRaster.creationOptions, new RasterClipExtent(),
+                clippingRaster.RasterFilePath, clippingRaster.FieldIndex, clippingRaster.BandIndex, retainInsideRaster, marshalOutputRaster.RasterPath, marshalOutputRaster.DriverId, marshalOutputRaster.creationOptions, new RasterClipExtent().GetMarshalData(),
                 marshalOutputRaster.finalizationOptions, RasterProgressFactory.GetHandle(progressTracker)));
         }
 
@@ -2081,7 +2081,7 @@ namespace TeltaTro.RasterEngine.Operations
 
             // The dataset is opened read-only just to read its info. It is closed after all
             // conversions.
-            IRasterDataset inputDataSet = RasterDatasetFactory.Open(inputRasterFilePath, new RasterOpenArgs() { CacheMode = RasterCacheMode.Original, AccessMode = RasterAccessMode.ReadOnly });
+            IRasterDataset inputDataSet = RasterDatasetFactory.Open(inputRasterFilePath, new RasterOpenArgs() { CacheMode = RasterCacheMode.Native, AccessMode = RasterAccessMode.Read });
             RasterInfo inputRasterInfo = inputDataSet.Info;
 
             if (outputRasterDriverID == null)
@@ -2112,7 +2112,7 @@ namespace TeltaTro.RasterEngine.Operations
                 var numBands = inputRasterInfo.FieldInfo[iField].BandInfo.Count;
 
                 // Non-RGB fields produce one output each. RGB fields produce one output per band.
-                if (inputRasterInfo.FieldInfo[iField].Type != RasterFieldType.RGB)
+                if (inputRasterInfo.FieldInfo[iField].Type != RasterFieldType.Imagery)
                 {
                     numBands = 1;
                 }
@@ -2169,7 +2169,7 @@ namespace TeltaTro.RasterEngine.Operations
 		public static void Extract(string inputRasterFilePath, uint fieldIndex, string outputRasterDriverID = null, string outputRasterFilePath = null, RasterCreationOptions creationOptions = null, RasterFinalizationOptions finalizationOptions = null, IRasterProgressTracker progressTracker = null)
         {
 
-            IRasterDataset inputDataSet = RasterDatasetFactory.Open(inputRasterFilePath, new RasterOpenArgs() { CacheMode = RasterCacheMode.Original, AccessMode = RasterAccessMode.ReadOnly });
+            IRasterDataset inputDataSet = RasterDatasetFactory.Open(inputRasterFilePath, new RasterOpenArgs() { CacheMode = RasterCacheMode.Native, AccessMode = RasterAccessMode.Read });
             RasterInfo inputRasterInfo = inputDataSet.Info;
 
             if (outputRasterDriverID == null)
@@ -2225,7 +2225,7 @@ namespace TeltaTro.RasterEngine.Operations
 		public static void Extract(string inputRasterFilePath, uint[] fieldIndexes, string outputRasterDriverID = null, string[] outputRasterFilePaths = null, RasterCreationOptions creationOptions = null, RasterFinalizationOptions finalizationOptions = null, IRasterProgressTracker progressTracker = null)
         {
 
-            IRasterDataset inputDataSet = RasterDatasetFactory.Open(inputRasterFilePath, new RasterOpenArgs() { CacheMode = RasterCacheMode.Original, AccessMode = RasterAccessMode.ReadOnly });
+            IRasterDataset inputDataSet = RasterDatasetFactory.Open(inputRasterFilePath, new RasterOpenArgs() { CacheMode = RasterCacheMode.Native, AccessMode = RasterAccessMode.Read });
             RasterInfo inputRasterInfo = inputDataSet.Info;
 
             if (outputRasterDriverID == null)
@@ -2290,7 +2290,7 @@ namespace TeltaTro.RasterEngine.Operations
 		public static void Extract(string inputRasterFilePath, uint fieldIndex, uint[] BandIndexes, string outputRasterDriverID = null, string outputRasterFilePath = null, RasterCreationOptions creationOptions = null, RasterFinalizationOptions finalizationOptions = null, IRasterProgressTracker progressTracker = null)
         {
 
-            IRasterDataset inputDataSet = RasterDatasetFactory.Open(inputRasterFilePath, new RasterOpenArgs() { CacheMode = RasterCacheMode.Original, AccessMode = RasterAccessMode.ReadOnly });
+            IRasterDataset inputDataSet = RasterDatasetFactory.Open(inputRasterFilePath, new RasterOpenArgs() { CacheMode = RasterCacheMode.Native, AccessMode = RasterAccessMode.Read });
             RasterInfo inputRasterInfo = inputDataSet.Info;
 
             if (outputRasterDriverID == null)
@@ -2427,7 +2427,7 @@ namespace TeltaTro.RasterEngine.Operations
             }
 
             //Random chunking iterator for input
-            IRasterDataset inputDataset = RasterDatasetFactory.Open(inputRasterFilePath, new RasterOpenArgs() { CacheMode = RasterCacheMode.Original, AccessMode = RasterAccessMode.ReadOnly });
+            IRasterDataset inputDataset = RasterDatasetFactory.Open(inputRasterFilePath, new RasterOpenArgs() { CacheMode = RasterCacheMode.Native, AccessMode = RasterAccessMode.Read });
             RasterInfo inputInfo = inputDataset.Info;
 
             if (outputRasterDriverID == null)

@@ -1,0 +1,6 @@
+using System.Runtime.CompilerServices;
+
+// NativeMethods, MIRasterError, the marshalling structs and the GetMarshalData methods are
+// internal to this assembly and called from the IO and Operations assemblies.
+[assembly: InternalsVisibleTo("TeltaTro.RasterEngine.IO")]
+[assembly: InternalsVisibleTo("TeltaTro.RasterEngine.Operations")]
