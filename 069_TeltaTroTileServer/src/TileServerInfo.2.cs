@@ -4,13 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using TeltaTro.Globalization;
-using TeltaTro.Wmt.Net;
 using TeltaTro.Wmts.Client;
 
 namespace TeltaTro.TileServer
 {
-    using Size = TeltaTro.Geometry.Size;
+    using Size = System.Drawing.Size;
 
     /// <summary>
     /// Signature for handlers raised when a tile download exceeds its timeout; the sender is

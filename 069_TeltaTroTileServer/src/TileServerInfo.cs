@@ -5,7 +5,7 @@ using System.Xml;
 using System.Xml.Schema;
 using System.IO;
 using TeltaTro.Wmts.Client;
-using Size = TeltaTro.CoreTypes.Size;
+using Size = System.Drawing.Size;
 using DRect = TeltaTro.Geometry.DRect;
 using Controllers = TeltaTro.TileServer.Controllers;
 
@@ -629,7 +629,7 @@ namespace TeltaTro.TileServer
                 // With no Width, both dimensions come from Height, e.g. Height="512" gives a 512 x
                 // 512 size.
                 return sWidth == null ? new Size(int.Parse(sHeight), int.Parse(sHeight)) :
-                    new Size(int.Parse(sHeight), int.Parse(sWidth));
+                    new Size(int.Parse(sWidth), int.Parse(sHeight));
             }
             set
             {
@@ -1068,7 +1068,7 @@ namespace TeltaTro.TileServer
             return element;
         }
 
-        protected string GetElementFromParams(string sTag, bool bOptional)
+        protected string GetElementFromParams(string sTag, bool bOptional = true)
         {
             string sValue;
             // A missing key throws only when bOptional is false; otherwise null is returned.
@@ -1078,7 +1078,7 @@ namespace TeltaTro.TileServer
             return sValue;
         }
 
-        protected string GetElementValue(XmlElement root, string sTag, bool bOptional)
+        protected string GetElementValue(XmlElement root, string sTag, bool bOptional = true)
         {
             string sValue = null;
 

@@ -208,7 +208,7 @@ namespace TeltaTro.TileServer
                 if (_root != null)
                     return !Enum.TryParse(GetElementValue(_root, _tagOverrideCoordinateOrder, true), out WmtsOverrideCoordinateOrderSetting setting) ? WmtsOverrideCoordinateOrderSetting.AutoDetect : setting;
 
-                return !Enum.TryParse(GetElementFromParams(_tagOverrideCoordinateOrder, true), out setting) ? WmtsOverrideCoordinateOrderSetting.AutoDetect : setting;
+                return !Enum.TryParse(GetElementFromParams(_tagOverrideCoordinateOrder, true), out WmtsOverrideCoordinateOrderSetting paramSetting) ? WmtsOverrideCoordinateOrderSetting.AutoDetect : paramSetting;
             }
             set {
                 if (_root != null)

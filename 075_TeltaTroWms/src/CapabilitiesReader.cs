@@ -540,6 +540,7 @@ namespace TeltaTro.Wms
 			ArrayList styles = new ArrayList();
 			ArrayList layers = new ArrayList();
 			bool foundBound = false;
+			bool foundGeographicBounds = false;
 			// Which attribute holds a bounding box's reference system; it becomes "CRS" once a CRS
 			// list applies to this version.
 			string srs = "SRS";
@@ -570,6 +571,7 @@ namespace TeltaTro.Wms
 					case "LatLonBoundingBox":
 					case "EX_GeographicBoundingBox":
 						AddLayerBounds(result, version);
+						foundGeographicBounds = true;
 						break;
 					case "SRS":
 					case "CRS":
@@ -864,8 +866,9 @@ namespace TeltaTro.Wms
 				result.Layers = (WmsLayer[])layers.ToArray(typeof(WmsLayer));
 
 			// Called on the end tag, so neither box element matches and the whole-world box in the
-			// version's geographic system is always added as well.
-			AddLayerBounds(result, version);
+			// version's geographic system is added, for a layer that has no geographic box of its own.
+			if (!foundGeographicBounds)
+				AddLayerBounds(result, version);
 
 			// Consumes this layer's end tag; the caller resumes at the next sibling.
 			_reader.ReadEndElement();

@@ -1,7 +1,6 @@
 using System.Net.Sockets;
 using System.Security.Cryptography;
 
-using TeltaTro.Engine;
 using TeltaTro.Geometry;
 
 namespace TeltaTro.Wmts

@@ -11,17 +11,21 @@ namespace TeltaTro.Wmts
     public enum WmtsServiceMode
     {
         Kvp,
-        Rest
+        Rest,
+        RESTful = Rest
     };
 
     /// <summary>
     /// Off keeps tile matrix set coordinates in the order read from the capabilities; On requests
-    /// the override.
+    /// the override; Auto swaps them where the EPSG code has latitude first.
     /// </summary>
     enum WmtsOverrideCoordinateOrderSetting
     { 
         Off,
-        On
+        On,
+        Auto,
+        AutoDetect = Auto,
+        OverrideWithLatLonOrder = On
     };
 
     /// <summary>

@@ -2,13 +2,7 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 
 using TeltaTro.Data;
-using TeltaTro.Engine;
-using TeltaTro.Internal;
-using TeltaTro.IO;
 using TeltaTro.Geometry;
-using TeltaTro.Mapping;
-using TeltaTro.Runtime;
-using TeltaTro.Styles;
 
 namespace TeltaTro.Wmts
 {

@@ -192,7 +192,7 @@ namespace TeltaTro.Wmts
                 int timeout = timeOut * 1000;
 
                 //Authenticate using DefaultCredetialManager
-                serverCredentialResponse = CredentialManager.DefaultCredentialManager.Authenticate(
+                serverCredentialResponse = CredentialManager.DefaultCredentialManager.MakeRequest(
                                     IntPtr.Zero, new Uri(uri),
                                     timeout,
                                     timeout,
