@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
-using TeltaTro.Tab;
 using System.Drawing;
 using System.ComponentModel;
 using System.Xaml;

@@ -1,0 +1,13 @@
+using System;
+
+namespace galnebex.Annotations
+{
+    /// <summary>
+    /// Marks a parameter, field or result that is never null.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter | AttributeTargets.Property |
+                    AttributeTargets.Delegate | AttributeTargets.Field | AttributeTargets.Event)]
+    public sealed class NotNullAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace TeltaTro.MelsaNex.NativeInterop
+{
+    /// <summary>
+    /// A window handle as the Win32 calls of the host take it.
+    /// </summary>
+    public struct HWND : IEquatable<HWND>
+    {
+        private readonly IntPtr _handle;
+
+        public static readonly HWND NULL = new HWND(IntPtr.Zero);
+
+        public HWND(IntPtr handle)
+        {
+            _handle = handle;
+        }
+
+        public IntPtr DangerousGetHandle()
+        {
+            return _handle;
+        }
+
+        public bool Equals(HWND other) => _handle == other._handle;
+        public override bool Equals(object obj) => obj is HWND other && Equals(other);
+        public override int GetHashCode() => _handle.GetHashCode();
+        public static bool operator ==(HWND a, HWND b) => a._handle == b._handle;
+        public static bool operator !=(HWND a, HWND b) => a._handle != b._handle;
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    public struct RECT
+    {
+        public int left;
+        public int top;
+        public int right;
+        public int bottom;
+    }
+
+    public enum GWL
+    {
+        GWL_STYLE = -16,
+        GWL_EXSTYLE = -20
+    }
+
+    [Flags]
+    public enum WS : uint
+    {
+        WS_MAXIMIZEBOX = 0x00010000,
+        WS_MINIMIZEBOX = 0x00020000,
+        WS_POPUP = 0x80000000
+    }
+
+    [Flags]
+    public enum EXSTYLE : uint
+    {
+        WS_EX_DLGMODALFRAME = 0x00000001
+    }
+
+    public enum WM
+    {
+        WM_SETICON = 0x0080
+    }
+
+    [Flags]
+    public enum SWP : uint
+    {
+        SWP_NOSIZE = 0x0001,
+        SWP_NOMOVE = 0x0002,
+        SWP_NOZORDER = 0x0004,
+        SWP_FRAMECHANGED = 0x0020
+    }
+
+    /// <summary>
+    /// The user32 and gdi32 calls that the host's WPF helpers make.
+    /// </summary>
+    public static class NativeMethods
+    {
+        [DllImport("user32.dll", EntryPoint = "GetWindowLong")]
+        public static extern int GetWindowLong(HWND hwnd, GWL index);
+
+        [DllImport("user32.dll", EntryPoint = "SetWindowLong")]
+        public static extern int SetWindowLong(HWND hwnd, GWL index, int newLong);
+
+        [DllImport("user32.dll")]
+        public static extern IntPtr SendMessage(HWND hwnd, WM msg, IntPtr wParam, IntPtr lParam);
+
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool SetWindowPos(HWND hwnd, HWND insertAfter, int x, int y, int cx, int cy, SWP flags);
+
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool IsWindowEnabled(HWND hwnd);
+
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool EnableWindow(HWND hwnd, [MarshalAs(UnmanagedType.Bool)] bool enable);
+
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool GetWindowRect(HWND hwnd, ref RECT rect);
+
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool DeleteObject(IntPtr hObject);
+    }
+}
