@@ -22,6 +22,16 @@ namespace TeltaTro.Windows.Framework
 	/// </example>
 	internal class DockProperties : IDockProperties
 	{
+		/// <summary>
+		/// The control is only registered with the docking manager by the first Dock or Float.
+		/// </summary>
+		public DockProperties(Control control, Syncfusion.Windows.Forms.Tools.DockingManager dockingManager)
+		{
+			_control = control;
+			_dockingManager = dockingManager;
+			SubscribeToDmEvents(true);
+		}
+
 		public bool AutoHideButtonVisible
 		{
 			get	{
