@@ -19,11 +19,6 @@ public  class DetermineRouteRequestTypeEx : com.teltatro.miaware.clientsdk.stub.
 
 /// <remarks/>
  [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.teltatro.com/xls")]
-public  class DetermineRouteResponseTypeEx : com.teltatro.miaware.clientsdk.stub.DetermineRouteResponseType {
-}
-
-/// <remarks/>
- [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.teltatro.com/xls")]
  [System.Xml.Serialization.XmlIncludeAttribute(typeof(com.teltatro.miaware.clientsdk.stub.IsoPreferencesType))]
  [System.Xml.Serialization.XmlIncludeAttribute(typeof(com.teltatro.miaware.clientsdk.stub.MatrixRoutePreferencesType))]
  [System.Xml.Serialization.XmlIncludeAttribute(typeof(com.teltatro.miaware.clientsdk.stub.RoutingPreferencesType))]

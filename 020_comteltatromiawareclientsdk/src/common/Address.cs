@@ -405,7 +405,7 @@ namespace com.teltatro.miaware.clientsdk.common {
         /// <returns>an AbstractLocationType Stub-code generated object.
         /// that corresponds to this object.
         /// </returns>
-        public com.teltatro.miaware.clientsdk.stub.AbstractLocationType toXLS() {
+        public override com.teltatro.miaware.clientsdk.stub.AbstractLocationType toXLS() {
             com.teltatro.miaware.clientsdk.stub.AddressType returnValue = null;
 
             ///Chow if we need an AddressTypeExType

@@ -20,22 +20,22 @@ namespace com.teltatro.miaware.clientsdk.common
 			
 			// Harbour is both the default and the first match, so an unmatched code and a harbour
 			// code give the same result.
-			NamedPlaceClassification nameClass = NamedPlaceClassification.harbour;
-			if (NamedPlaceClassificationProperty.Equals((System.Int16) NamedPlaceClassification.harbour))
+			NamedPlaceClassification nameClass = NamedPlaceClassification.CountrySubdivision;
+			if (NamedPlaceClassificationProperty.Equals((System.Int16) NamedPlaceClassification.CountrySubdivision))
 			{
-				nameClass = NamedPlaceClassification.harbour;
+				nameClass = NamedPlaceClassification.CountrySubdivision;
 			}
-			if (NamedPlaceClassificationProperty.Equals((System.Int16) NamedPlaceClassification.railwaystation))
+			if (NamedPlaceClassificationProperty.Equals((System.Int16) NamedPlaceClassification.CountrySecondarySubdivision))
 			{
-				nameClass = NamedPlaceClassification.railwaystation;
+				nameClass = NamedPlaceClassification.CountrySecondarySubdivision;
 			}
-			if (NamedPlaceClassificationProperty.Equals((System.Int16) NamedPlaceClassification.airport))
+			if (NamedPlaceClassificationProperty.Equals((System.Int16) NamedPlaceClassification.Municipality))
 			{
-				nameClass = NamedPlaceClassification.airport;
+				nameClass = NamedPlaceClassification.Municipality;
 			}
-			if (NamedPlaceClassificationProperty.Equals((System.Int16) NamedPlaceClassification.carferry))
+			if (NamedPlaceClassificationProperty.Equals((System.Int16) NamedPlaceClassification.MunicipalitySubdivision))
 			{
-				nameClass = NamedPlaceClassification.carferry;
+				nameClass = NamedPlaceClassification.MunicipalitySubdivision;
 			}
 			
 			return nameClass;
@@ -48,13 +48,13 @@ namespace com.teltatro.miaware.clientsdk.common
 		public static RoutePreferenceType mapRoutePreference (short RoutePreferenceProperty)
 		{
 			
-			RoutePreferenceType routePreference = RoutePreferenceType.PREFERENCE_FASTEST;
+			RoutePreferenceType routePreference = RoutePreferenceType.Fastest;
 			if (RoutePreferenceProperty.Equals(RoutePreference.PREFERENCE_FASTEST))
-				routePreference = RoutePreferenceType.PREFERENCE_FASTEST;
+				routePreference = RoutePreferenceType.Fastest;
 			if (RoutePreferenceProperty.Equals(RoutePreference.TRANSPORT_PEDESTRIAN))
-				routePreference = RoutePreferenceType.TRANSPORT_PEDESTRIAN;
+				routePreference = RoutePreferenceType.Pedestrian;
 			if (RoutePreferenceProperty.Equals(RoutePreference.PREFERENCE_SHORTEST))
-				routePreference = RoutePreferenceType.PREFERENCE_SHORTEST;
+				routePreference = RoutePreferenceType.Shortest;
 			
 			return routePreference;
 		}
@@ -66,26 +66,26 @@ namespace com.teltatro.miaware.clientsdk.common
 		public static DistanceUnitType mapDistanceUnit (short DistanceUnitProperty)
 		{
 			
-			DistanceUnitType distanceUnit = DistanceUnitType.Kilometres;
-			if (DistanceUnitProperty.Equals((System.Int16) DistanceUnitType.Meters))
+			DistanceUnitType distanceUnit = DistanceUnitType.KM;
+			if (DistanceUnitProperty.Equals((System.Int16) DistanceUnitType.M))
 			{
-				distanceUnit = DistanceUnitType.Meters;
+				distanceUnit = DistanceUnitType.M;
 			}
-			if (DistanceUnitProperty.Equals((System.Int16) DistanceUnitType.Nautical_Mile_UK))
+			if (DistanceUnitProperty.Equals((System.Int16) DistanceUnitType.FT))
 			{
-				distanceUnit = DistanceUnitType.Nautical_Mile_UK;
+				distanceUnit = DistanceUnitType.FT;
 			}
-			if (DistanceUnitProperty.Equals((System.Int16) DistanceUnitType.Kilometres))
+			if (DistanceUnitProperty.Equals((System.Int16) DistanceUnitType.KM))
 			{
-				distanceUnit = DistanceUnitType.Kilometres;
+				distanceUnit = DistanceUnitType.KM;
 			}
-			if (DistanceUnitProperty.Equals((System.Int16) DistanceUnitType.Miles))
+			if (DistanceUnitProperty.Equals((System.Int16) DistanceUnitType.MI))
 			{
-				distanceUnit = DistanceUnitType.Miles;
+				distanceUnit = DistanceUnitType.MI;
 			}
-			if (DistanceUnitProperty.Equals((System.Int16) DistanceUnitType.Yards))
+			if (DistanceUnitProperty.Equals((System.Int16) DistanceUnitType.YD))
 			{
-				distanceUnit = DistanceUnitType.Yards;
+				distanceUnit = DistanceUnitType.YD;
 			}
 			
 			return distanceUnit;
@@ -98,7 +98,7 @@ namespace com.teltatro.miaware.clientsdk.common
         /// </summary>
         public static DistanceUnitType MapDistanceUnit(System.String unit)
         {
-            DistanceUnitType distanceUnit = DistanceUnitType.Meters;
+            DistanceUnitType distanceUnit = DistanceUnitType.M;
             if (unit != null)
             {
                 if (unit.IndexOf(":") != -1)
@@ -106,37 +106,37 @@ namespace com.teltatro.miaware.clientsdk.common
                     System.String lcUnit = unit.ToLower();
                     if (lcUnit.Equals("epsg:9093"))
                     {
-                        distanceUnit = DistanceUnitType.Miles;
+                        distanceUnit = DistanceUnitType.MI;
                     }
                     else
                     {
                         if (lcUnit.Equals("epsg:9002"))
                         {
-                            distanceUnit = DistanceUnitType.Nautical_Mile_UK;
+                            distanceUnit = DistanceUnitType.FT;
                         }
                         else
                         {
                             if (lcUnit.Equals("epsg:9036"))
                             {
-                                distanceUnit = DistanceUnitType.Kilometres;
+                                distanceUnit = DistanceUnitType.KM;
                             }
                             else
                             {
                                 if (lcUnit.Equals("epsg:9001"))
                                 {
-                                    distanceUnit = DistanceUnitType.Meters;
+                                    distanceUnit = DistanceUnitType.M;
                                 }
                                 else
                                 {
                                     if (lcUnit.Equals("teltatro:linearunit4"))
                                     {
-                                        distanceUnit = DistanceUnitType.Yards;
+                                        distanceUnit = DistanceUnitType.YD;
                                     }
                                     else
                                     {
                                         if (lcUnit.Equals("teltatro:linearunit6"))
                                         {
-                                            distanceUnit = DistanceUnitType.Miles_US_survey;
+                                            distanceUnit = DistanceUnitType.MI;
                                         }
                                     }
                                 }
@@ -163,25 +163,21 @@ namespace com.teltatro.miaware.clientsdk.common
             System.String unit = null;
             switch ((int)du)
             {
-                case (int)DistanceUnitType.Nautical_Mile_UK:
+                case (int)DistanceUnitType.FT:
 
                     unit = "epsg:9002";
                     break;
-                case (int)DistanceUnitType.Kilometres:
+                case (int)DistanceUnitType.KM:
 
                     unit = "epsg:9036";
                     break;
-                case (int)DistanceUnitType.Meters:
+                case (int)DistanceUnitType.M:
 
                     unit = "epsg:9001";
                     break;
-                case (int)DistanceUnitType.Yards:
+                case (int)DistanceUnitType.YD:
 
                     unit = "teltatro:linearunit4";
-                    break;
-                case (int)DistanceUnitType.Miles_US_survey:
-
-                    unit = "teltatro:linearunit6";
                     break;
 
                 // Miles and every unlisted unit map to "epsg:9093", which the string overload

@@ -271,7 +271,7 @@ namespace com.teltatro.miaware.clientsdk.common
                     if (xlsMapType.ZoomLevel.unit != null)
                         ZoomLevelUnit = xlsMapType.ZoomLevel.unit;
                     if (xlsMapType.ZoomLevel.Radius != null)
-                        ZoomLevelRadius = (double)xlsMapType.ZoomLevel.Radius;
+                        ZoomLevelRadius = (double)xlsMapType.ZoomLevel.Radius.Value;
                 }
                 // As in the other constructor, the bounding box wins over the center when both are
                 // present.

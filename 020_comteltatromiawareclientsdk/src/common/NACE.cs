@@ -87,7 +87,7 @@ namespace com.teltatro.miaware.clientsdk.common
 		/// </summary>	
 		/// <returns> The XLS element.
 		/// </returns>
-		public virtual stub.AbstractNamedReferenceSystem toXLS()
+		public override stub.AbstractNamedReferenceSystem toXLS()
 		{
 			// Only non-null fields are copied, so unset fields keep NACEType's defaults. The
 			// return type is the abstract base so the result can go into a mixed reference-system

@@ -76,7 +76,7 @@ namespace com.teltatro.miaware.clientsdk.common
 		/// </summary>	
 		/// <returns> The XLS element.
 		/// </returns>
-		public virtual stub.AbstractNamedReferenceSystem toXLS()
+		public override stub.AbstractNamedReferenceSystem toXLS()
 		{
 			// Each field is written only when set, so unset values keep NAICSType's defaults. The
 			// checks read the backing fields and the assignments use the properties, which return

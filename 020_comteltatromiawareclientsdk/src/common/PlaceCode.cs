@@ -4,7 +4,7 @@ namespace com.teltatro.miaware.clientsdk.common
 
     /// <summary>
     /// This class holds the name or value of a PlaceCode.  An example is 
-    /// FIPS or GNIS.  Used in the flexible address model.
+    /// FCode or GNIS.  Used in the flexible address model.
     /// </summary>
     /// <seealso cref="IPlaceNameCode">
     /// </seealso>
@@ -26,9 +26,9 @@ namespace com.teltatro.miaware.clientsdk.common
         }
 
         /// <summary>
-        /// Defaults to FIPS, so a code built without a type is sent as FIPS.
+        /// Defaults to FCode, so a code built without a type is sent as FCode.
         /// </summary>
-        private stub.PlaceCodeTypeName m_PlaceCodeType = stub.PlaceCodeTypeName.FIPS;
+        private stub.PlaceCodeTypeName m_PlaceCodeType = stub.PlaceCodeTypeName.FCode;
         public stub.PlaceCodeTypeName PlaceCodeType
         {
             get

@@ -229,7 +229,7 @@ namespace com.teltatro.miaware.clientsdk.common
 
         }
 
-        public stub.AbstractLocationType toXLS()
+        public override stub.AbstractLocationType toXLS()
         {
             stub.PointOfInterestType poiType = new stub.PointOfInterestType();
             if (ID != null)

@@ -1,5 +1,4 @@
 using com.teltatro.miaware.clientsdk.common;
-using com.teltatro.miaware.clientsdk.common.exception;
 using com.teltatro.miaware.clientsdk.common.geometry;
 using com.teltatro.miaware.clientsdk.stub;
 using com.teltatro.miaware.clientsdk.uom;
@@ -190,7 +189,7 @@ namespace com.teltatro.miaware.clientsdk.common
         /// This returns a new PositionType. The internal overload below fills one the caller
         /// supplies, so both must change together when a member is added.
         /// </summary>
-        public AbstractLocationType toXLS() 
+        public override AbstractLocationType toXLS() 
         {
             PositionType xlsPT = new PositionType();
 

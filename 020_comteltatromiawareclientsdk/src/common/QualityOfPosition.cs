@@ -1,5 +1,4 @@
 using System;
-using com.teltatro.miaware.clientsdk.common.exception;
 using com.teltatro.miaware.clientsdk.stub;
 using com.teltatro.miaware.clientsdk.uom;
 
@@ -20,9 +19,9 @@ namespace com.teltatro.miaware.clientsdk.common
         private Distance distance = null;
         private string responseTimer = null;
         /// <summary>
-        /// The response requirement defaults to fast, and toXLS always writes it.
+        /// The response requirement defaults to No_Delay, and toXLS always writes it.
         /// </summary>
-        private responseReqType m_responseReqType = responseReqType.fast;
+        private responseReqType m_responseReqType = responseReqType.No_Delay;
         private Boolean hasm_responseReqType = true;
 
         /// <summary>

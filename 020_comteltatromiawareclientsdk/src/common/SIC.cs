@@ -54,7 +54,7 @@ namespace com.teltatro.miaware.clientsdk.common {
         /// <summary>
         /// Converts SIC to a SIC Type suitable for XML serialization
         /// </summary>
-        public virtual AbstractNamedReferenceSystem toXLS() {
+        public override AbstractNamedReferenceSystem toXLS() {
             SICType sicType = new SICType();
             if (Category != null) {
                 sicType.category = Category;

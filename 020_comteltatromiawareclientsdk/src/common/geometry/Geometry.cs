@@ -41,7 +41,7 @@ namespace com.teltatro.miaware.clientsdk.common.geometry
 		private uom.Length m_Radius;
 		private DirectPosition m_DirectPosition;
 		private string m_numArc = null;
-		private stub.CurveInterpolationType m_CurveInterpolationType = stub.CurveInterpolationType.circularArc;
+		private stub.CurveInterpolationType m_CurveInterpolationType = stub.CurveInterpolationType.circularArcCenterPointWithRadius;
 		private uom.Angle m_endAngle = null;
 		private uom.Angle m_startAngle = null;
 
@@ -123,7 +123,7 @@ namespace com.teltatro.miaware.clientsdk.common.geometry
 		private uom.Length m_InnerRadius;
 		private DirectPosition m_DirectPosition;
 		private string m_numArc = null;
-		private stub.CurveInterpolationType m_CurveInterpolationType = stub.CurveInterpolationType.circularArc;
+		private stub.CurveInterpolationType m_CurveInterpolationType = stub.CurveInterpolationType.circularArcCenterPointWithRadius;
 		private uom.Angle m_endAngle = null;
 		private uom.Angle m_startAngle = null;
 

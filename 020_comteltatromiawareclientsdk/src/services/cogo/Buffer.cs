@@ -41,7 +41,7 @@ namespace com.teltatro.miaware.clientsdk.services.cogo
         /// <summary>
         /// Defaults to meters, and toXLS always sends a unit even when no distance was set.
         /// </summary>
-        private DistanceUnitType m_distanceUnit = DistanceUnitType.meter;
+        private DistanceUnitType m_distanceUnit = DistanceUnitType.M;
         /// <summary>
         /// Held as text because the stub takes a string; the default "4" means four intervals per
         /// quarter circle at each corner.

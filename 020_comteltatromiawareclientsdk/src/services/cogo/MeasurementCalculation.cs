@@ -7,8 +7,8 @@ namespace com.teltatro.miaware.clientsdk.services.cogo
 {
     /// <summary>
     /// This class represents measurement calculation in the SDK.
-    /// A measurement can be of types measureArea for measuring the area,
-    /// measurePerimeter for measuring the parameter or measureVolume
+    /// A measurement can be of types area for measuring the area,
+    /// perimeter for measuring the parameter or volume
     /// for measuring the volume.
     /// <see cref="MeasurementCalculationType"/>
     /// </summary>
@@ -18,7 +18,7 @@ namespace com.teltatro.miaware.clientsdk.services.cogo
         /// Defaults to perimeter; measurementTypeSpecified is always sent as true, so this value
         /// always goes out.
         /// </summary>
-        private MeasurementCalculationType _MeasurementCalculationType = MeasurementCalculationType.measurePerimeter;
+        private MeasurementCalculationType _MeasurementCalculationType = MeasurementCalculationType.perimeter;
         /// <summary>
         /// The default is the enum's zero member, which is sent when no unit is set.
         /// </summary>
@@ -27,7 +27,7 @@ namespace com.teltatro.miaware.clientsdk.services.cogo
         /// <summary>
         /// Sent only for area measurements; perimeter and volume requests leave the dimension off.
         /// </summary>
-        private DimensionType m_dimensionType = DimensionType.twoD;
+        private DimensionType m_dimensionType = DimensionType.Item2;
 
         private CircularArc m_CircularArc = null;
         private Ellipse m_Ellipse = null;
@@ -166,7 +166,7 @@ namespace com.teltatro.miaware.clientsdk.services.cogo
             req.distanceUnit = DistanceUnit;
             // Changing the measurement type to perimeter or volume drops the dimension even if one
             // was set.
-            if (req.measurementType == MeasurementCalculationType.measureArea)
+            if (req.measurementType == MeasurementCalculationType.area)
             {
                 req.dimension = DimensionType;
             }

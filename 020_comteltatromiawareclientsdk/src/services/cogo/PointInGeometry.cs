@@ -37,7 +37,7 @@ namespace com.teltatro.miaware.clientsdk.services.cogo
         /// <summary>
         /// Defaults to two dimensions and is always sent.
         /// </summary>
-        private DimensionType m_dimension = DimensionType.twoD;
+        private DimensionType m_dimension = DimensionType.Item2;
 
         /// <summary>
         /// Constructs a point in geometry object.

@@ -21,7 +21,7 @@ namespace com.teltatro.miaware.clientsdk.services.cogo
         private Point m_StartPoint = null;
         private Point m_EndPoint = null;
 
-        private DimensionType m_dimension = DimensionType.twoD;
+        private DimensionType m_dimension = DimensionType.Item2;
 
         /// <summary>
         /// Constructs a PointToPointDistance object.

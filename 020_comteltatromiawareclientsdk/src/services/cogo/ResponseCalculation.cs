@@ -71,19 +71,19 @@ namespace com.teltatro.miaware.clientsdk.services.cogo
                         // set to Measurement even if none is present.
                         if (rc.Measurement.Area != null)
                         {
-                            m_value = rc.Measurement.Area.value;
+                            m_value = (double)rc.Measurement.Area.value;
                             m_unit = "" + rc.Measurement.Area.uom;
                         }
                         else
                             if (rc.Measurement.Perimeter != null)
                             {
-                                m_value = rc.Measurement.Perimeter.value;
+                                m_value = (double)rc.Measurement.Perimeter.value;
                                 m_unit = "" + rc.Measurement.Perimeter.uom;
                             }
                             else
                                 if (rc.Measurement.Volume != null)
                                 {
-                                    m_value = rc.Measurement.Volume.value;
+                                    m_value = (double)rc.Measurement.Volume.value;
                                     m_unit = "" + rc.Measurement.Volume.uom;
                                 }
                         ResponseCalculationType = ResponseCalculationType.Measurement;

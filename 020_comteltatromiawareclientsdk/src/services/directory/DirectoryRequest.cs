@@ -5,7 +5,6 @@ namespace com.teltatro.miaware.clientsdk.services.directory
 	using System.Xml.Serialization;
 
 	using com.teltatro.miaware.clientsdk.common;
-	using com.teltatro.miaware.clientsdk.services.common;
 	using com.teltatro.miaware.clientsdk.stub;
 	using com.teltatro.miaware.clientsdk.uom;
 
@@ -35,7 +34,7 @@ namespace com.teltatro.miaware.clientsdk.services.directory
 		private String m_DirectoryType;
 		private Point m_UserReferencePoint;
 		private String m_SortCriteriaType = null;
-		private SortDirectionType m_SortDirectionType = SortDirectionType.ascending;
+		private SortDirectionType m_SortDirectionType = SortDirectionType.Ascending;
 		private FilterCriteria[] m_FilterCriteria;
 		private RequestInfo[] m_RequestInfo;
 		private bool m_isNearestCriterionTypeExtension = false;
@@ -619,7 +618,7 @@ namespace com.teltatro.miaware.clientsdk.services.directory
             withinBound = new com.teltatro.miaware.clientsdk.stub.WithinBoundaryType();
           }
 
-          withinBound.AOI = (com.teltatro.miaware.clientsdk.stub.AOIType)this.WithinBoundary.toXLS();
+          withinBound.AOI = (com.teltatro.miaware.clientsdk.stub.AreaOfInterestType)this.WithinBoundary.toXLS();
           POILocation.WithinBoundary = withinBound;
         }
 

@@ -10,7 +10,7 @@ namespace com.teltatro.miaware.clientsdk.services.directory
   /// </summary>
   public class FilterQuery
   {
-    private LogicalOperatorType m_operator = LogicalOperatorType.NULL;
+    private LogicalOperatorType m_operator = LogicalOperatorType.unknown;
     private TemplateFilter m_templateFilter = null;
     private IFilter m_filter = null;
 
@@ -86,7 +86,7 @@ namespace com.teltatro.miaware.clientsdk.services.directory
 
       // NULL marks an operator that is not set. The operator is written, and marked specified,
       // only for any other value.
-      if(m_operator != LogicalOperatorType.NULL)
+      if(m_operator != LogicalOperatorType.unknown)
       {
         xlsFilterQuery.@operator = m_operator;
         xlsFilterQuery.operatorSpecified = true;

@@ -1,5 +1,6 @@
 using System;
 using com.teltatro.miaware.clientsdk.stub;
+using Filter = com.teltatro.miaware.clientsdk.services.webfeature.Filter;
 namespace com.teltatro.miaware.clientsdk.services.directory
 {
 

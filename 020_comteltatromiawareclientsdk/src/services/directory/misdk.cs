@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using com.teltatro.miaware.clientsdk.debug;
+using Filter = com.teltatro.miaware.clientsdk.services.webfeature.Filter;
 namespace  com.teltatro.miaware.clientsdk.services.directory
 {
 	/// <summary>
@@ -159,7 +159,7 @@ namespace  com.teltatro.miaware.clientsdk.services.directory
 	/// </summary>
 	public class CombineTemplateFilter:TemplateFilter
 	{
-		private com.teltatro.miaware.clientsdk.stub.LogicalOperatorType m_operator = com.teltatro.miaware.clientsdk.stub.LogicalOperatorType.NONE;
+		private com.teltatro.miaware.clientsdk.stub.LogicalOperatorType m_operator = com.teltatro.miaware.clientsdk.stub.LogicalOperatorType.unknown;
 
 		private TemplateFilter[] m_templateFilter;
 		public virtual com.teltatro.miaware.clientsdk.stub.LogicalOperatorType Operator
@@ -185,8 +185,8 @@ namespace  com.teltatro.miaware.clientsdk.services.directory
 		public override com.teltatro.miaware.clientsdk.stub.AbstractTemplateFilterType toXLS()
 		{
 			com.teltatro.miaware.clientsdk.stub.CombineTemplateFilterType ctf = new com.teltatro.miaware.clientsdk.stub.CombineTemplateFilterType();
-			// NONE means no operator was chosen, so the operator stays unset in the output.
-			if (m_operator != com.teltatro.miaware.clientsdk.stub.LogicalOperatorType.NONE)
+			// unknown means no operator was chosen, so the operator stays unset in the output.
+			if (m_operator != com.teltatro.miaware.clientsdk.stub.LogicalOperatorType.unknown)
 			{
 				ctf.@operator = m_operator;
 			}

@@ -15,7 +15,7 @@ namespace com.teltatro.miaware.clientsdk.services.gateway
 		/// </summary>
 		private QualityOfPosition m_qop = null;
 		private InputMSInformation m_MSInfo = null;
-		private priorityType m_priorityType = priorityType.Standard;
+		private priorityType m_priorityType = priorityType.NORMAL;
 		private bool m_LocationTypeSpecified = false;
 		private locationType m_locationType = locationType.CURRENT;
 		private string m_RequestedSRSName = null;

@@ -11,7 +11,7 @@ namespace com.teltatro.miaware.clientsdk.services.gateway
 		private string m_ID;
 		private locationType m_locationType = locationType.CURRENT;
 		private string m_RequestedSRSName = null;
-		private priorityType m_priorityType = priorityType.Standard;
+		private priorityType m_priorityType = priorityType.NORMAL;
 		private QualityOfPosition m_qop = null;
 		private OutputMSInformation m_OutputMSInformation;
 

@@ -18,21 +18,21 @@ namespace com.teltatro.miaware.clientsdk.services.locationutility
         /// For example, 7 gives None and 2 gives PreferAD.
         /// </summary>
         internal static stub.DictionaryUsagePreferenceType toXLS(short type) {
-            stub.DictionaryUsagePreferenceType dupT = stub.DictionaryUsagePreferenceType.None;
+            stub.DictionaryUsagePreferenceType dupT = stub.DictionaryUsagePreferenceType.UNKNOWN;
             if (type == AD_AND_UD){
-                dupT = stub.DictionaryUsagePreferenceType.ADAndUD;
+                dupT = stub.DictionaryUsagePreferenceType.AD_AND_UD;
             }
             else if(type == AD_ONLY){
-                dupT = stub.DictionaryUsagePreferenceType.ADOnly;
+                dupT = stub.DictionaryUsagePreferenceType.AD_ONLY;
             }
             else if (type == PREFER_AD) {
-                dupT = stub.DictionaryUsagePreferenceType.PreferAD;
+                dupT = stub.DictionaryUsagePreferenceType.PREFER_AD;
             }
             else if (type == PREFER_UD) {
-                dupT = stub.DictionaryUsagePreferenceType.PreferUD;
+                dupT = stub.DictionaryUsagePreferenceType.PREFER_UD;
             }
             else if (type == UD_ONLY) {
-                dupT = stub.DictionaryUsagePreferenceType.UDOnly;
+                dupT = stub.DictionaryUsagePreferenceType.UD_ONLY;
             }
             return dupT;
         }

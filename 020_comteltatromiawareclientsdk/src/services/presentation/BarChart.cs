@@ -20,15 +20,15 @@ namespace com.teltatro.miaware.clientsdk.services.presentation{
 		internal static com.teltatro.miaware.clientsdk.stub.BarChartType toXLS(short type)
 		{
 			com.teltatro.miaware.clientsdk.stub.BarChartType bcType = 
-				com.teltatro.miaware.clientsdk.stub.BarChartType.DEFAULT;
+				com.teltatro.miaware.clientsdk.stub.BarChartType.Unknown;
 			
 			if(type == BarChart.STACKED)
 			{
-				bcType = com.teltatro.miaware.clientsdk.stub.BarChartType.STACKED;
+				bcType = com.teltatro.miaware.clientsdk.stub.BarChartType.Stacked;
 			}
 			else if( type == BarChart.SIDEBYSIDE)
 			{
-				bcType = com.teltatro.miaware.clientsdk.stub.BarChartType.SIDEBYSIDE;
+				bcType = com.teltatro.miaware.clientsdk.stub.BarChartType.SideBySide;
 			}
 			return bcType;
 		}

@@ -99,10 +99,10 @@ namespace com.teltatro.miaware.clientsdk.services.presentation {
 		private string m_name;
 		private string m_order;
 		/// <summary>
-		/// Defaults to LayerTypeFilter.Default, so a new Basemap sends that filter unless another
+		/// Defaults to LayerTypeFilter.Include, so a new Basemap sends that filter unless another
 		/// one is assigned.
 		/// </summary>
-		private com.teltatro.miaware.clientsdk.stub.LayerTypeFilter filter = com.teltatro.miaware.clientsdk.stub.LayerTypeFilter.Default;
+		private com.teltatro.miaware.clientsdk.stub.LayerTypeFilter filter = com.teltatro.miaware.clientsdk.stub.LayerTypeFilter.Include;
 		private Layer[] layer;  
 		private GenericLayer[] m_LayerExtension;
 		#endregion

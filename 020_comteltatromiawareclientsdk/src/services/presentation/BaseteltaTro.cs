@@ -141,7 +141,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 			{
 				bTeltaTro.Layer = new com.teltatro.miaware.clientsdk.stub.LayerInfoType[m_layer.Length];
 				for(int i = 0; i < this.m_layer.Length; i++)
-					bTeltaTro.Layer[i] = this.m_layer[i].toXLS();
+					bTeltaTro.Layer[i] = (com.teltatro.miaware.clientsdk.stub.LayerInfoType)this.m_layer[i].toXLS(new com.teltatro.miaware.clientsdk.stub.LayerInfoType());
 			}
             if (this.m_bBoxContext != null)
             {

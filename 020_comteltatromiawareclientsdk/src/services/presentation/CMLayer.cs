@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using stub = com.teltatro.miaware.clientsdk.stub;
 using com.teltatro.miaware.clientsdk.common;
-using com.teltatro.miaware.clientsdk.common.util;
 using com.teltatro.miaware.clientsdk.dac.expr;
 
 using com.teltatro.miaware.clientsdk.dac.expr.impl;

@@ -56,43 +56,43 @@ namespace com.teltatro.miaware.clientsdk.services.presentation{
 		public static com.teltatro.miaware.clientsdk.stub.ChartPositionType toXLS(short type)
 		{
 			com.teltatro.miaware.clientsdk.stub.ChartPositionType position = 
-				com.teltatro.miaware.clientsdk.stub.ChartPositionType.DEFAULT;
+				com.teltatro.miaware.clientsdk.stub.ChartPositionType.Unknown;
 
 			if(type == CENTER)
 			{
-				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.CENTER;
+				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.Center;
 			}
 			else if(type == LEFT)
 			{
-				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.LEFT;
+				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.Left;
 			}
 			else if(type == LOWERLEFT)
 			{
-				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.LOWERLEFT;
+				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.LowerLeft;
 			}
 			else if(type == UPPERLEFT)
 			{
-				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.UPPERLEFT;
+				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.UpperLeft;
 			}
 			else if(type == RIGHT)
 			{
-				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.RIGHT;
+				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.Right;
 			}
 			else if(type == LOWERRIGHT)
 			{
-				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.LOWERRIGHT;
+				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.LowerRight;
 			}
 			else if(type == UPPERRIGHT)
 			{
-				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.UPPERRIGHT;
+				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.UpperRight;
 			}
 			else if(type == TOP)
 			{
-				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.TOP;
+				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.Top;
 			}
 			else if(type == BOTTOM)
 			{
-				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.BOTTOM;
+				position = com.teltatro.miaware.clientsdk.stub.ChartPositionType.Bottom;
 			}
 			return position;
 		}

@@ -32,7 +32,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 			
 		}
         /// <summary>
-        /// Reads as SFE_TRANSPARENT when no mode has been assigned, so callers never get an unset
+        /// Reads as NoValue when no mode has been assigned, so callers never get an unset
         /// value.
         /// </summary>
         public virtual com.teltatro.miaware.clientsdk.stub.StyleFilterEffectType BGmode
@@ -42,15 +42,15 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
                 if (m_BGmode != null)
                     return (com.teltatro.miaware.clientsdk.stub.StyleFilterEffectType)m_BGmode;
                 else
-                    return com.teltatro.miaware.clientsdk.stub.StyleFilterEffectType.SFE_TRANSPARENT;
+                    return com.teltatro.miaware.clientsdk.stub.StyleFilterEffectType.NoValue;
             }
 
             set
             {
                 m_BGmode = value;
-                // Only a non-transparent mode turns BGmodeSpecified on. Assigning SFE_TRANSPARENT
+                // Only a non-transparent mode turns BGmodeSpecified on. Assigning NoValue
                 // leaves the flag as it was, and this setter never clears it.
-                if (m_BGmode != null && BGmode != com.teltatro.miaware.clientsdk.stub.StyleFilterEffectType.SFE_TRANSPARENT)
+                if (m_BGmode != null && BGmode != com.teltatro.miaware.clientsdk.stub.StyleFilterEffectType.NoValue)
                 {
                     isBGModeSpecified = true;
                 }
@@ -190,8 +190,8 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 				xlsFont.BGcolor = BGcolor;
 
             // Transparent is never sent. The mode and its Specified flag are written only when a
-            // mode was assigned and it is not SFE_TRANSPARENT.
-            if ((m_BGmode != null) && BGmode != com.teltatro.miaware.clientsdk.stub.StyleFilterEffectType.SFE_TRANSPARENT)
+            // mode was assigned and it is not NoValue.
+            if ((m_BGmode != null) && BGmode != com.teltatro.miaware.clientsdk.stub.StyleFilterEffectType.NoValue)
             {
                 xlsFont.BGmodeSpecified = true;
                 xlsFont.BGmode = BGmode;

@@ -12,23 +12,23 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 		}
 		
 		/// <summary>
-		/// Maps 0, 1 and 2 to CONSTANT, LOG and SQRT. Any other value, e.g. 7, gives LINEAR, which
+		/// Maps 0, 1 and 2 to Constant, Log and SquareRoot. Any other value, e.g. 7, gives Unknown, which
 		/// has no constant of its own here.
 		/// </summary>
 		public static com.teltatro.miaware.clientsdk.stub.GraduationMethodsType toXLS(short type)
 		{
-			com.teltatro.miaware.clientsdk.stub.GraduationMethodsType temp = com.teltatro.miaware.clientsdk.stub.GraduationMethodsType.LINEAR;
+			com.teltatro.miaware.clientsdk.stub.GraduationMethodsType temp = com.teltatro.miaware.clientsdk.stub.GraduationMethodsType.Unknown;
 			if (type == CONSTANT)
 			{
-				temp = com.teltatro.miaware.clientsdk.stub.GraduationMethodsType.CONSTANT;
+				temp = com.teltatro.miaware.clientsdk.stub.GraduationMethodsType.Constant;
 			}
 			else if (type == LOG)
 			{
-				temp = com.teltatro.miaware.clientsdk.stub.GraduationMethodsType.LOG;
+				temp = com.teltatro.miaware.clientsdk.stub.GraduationMethodsType.Log;
 			}
 			else if (type == SQUAREROOT)
 			{
-				temp = com.teltatro.miaware.clientsdk.stub.GraduationMethodsType.SQRT;
+				temp = com.teltatro.miaware.clientsdk.stub.GraduationMethodsType.SquareRoot;
 			}
 			return temp;
 		}

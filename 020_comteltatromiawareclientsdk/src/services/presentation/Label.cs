@@ -96,8 +96,8 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 		{
 			get
 			{
-				// An unset mode reads as LabelMultilineModeType.All.
-				return m_multiLineMode != null ? (LabelMultilineModeType) m_multiLineMode : LabelMultilineModeType.All;
+				// An unset mode reads as LabelMultilineModeType.NoValue.
+				return m_multiLineMode != null ? (LabelMultilineModeType) m_multiLineMode : LabelMultilineModeType.NoValue;
 			}
 
 			set
@@ -198,9 +198,9 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 				}
 				else
 				{
-					// When the reply gives no mode, All is stored explicitly, which makes
+					// When the reply gives no mode, NoValue is stored explicitly, which makes
 					// m_multiLineMode non-null.
-					this.MultilineMode = LabelMultilineModeType.All;
+					this.MultilineMode = LabelMultilineModeType.NoValue;
 				}
 				if(xlsLT.DisplayRange != null)
 				{
@@ -251,9 +251,9 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 
 			if(m_multiLineMode != null)
 			{
-				// All is treated as the default and is never sent. multilineModeSpecified stays
+				// NoValue is treated as the default and is never sent. multilineModeSpecified stays
 				// false for it.
-				if(MultilineMode != LabelMultilineModeType.All)
+				if(MultilineMode != LabelMultilineModeType.NoValue)
 				{
 					xLT.multilineModeSpecified = true;
 					xLT.multilineMode = MultilineMode;

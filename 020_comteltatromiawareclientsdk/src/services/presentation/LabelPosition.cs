@@ -26,10 +26,10 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 		private bool m_labelModeSpecified = false;
 
 		/// <summary>Specify the vertical alignment of a label</summary>
-		private VerticalAlignmentType m_verticalAlignment = VerticalAlignmentType.Normal;
+		private VerticalAlignmentType m_verticalAlignment = VerticalAlignmentType.Baseline;
 		
 		/// <summary>Specify the horizontal alignment of a label</summary>
-		private HorizontalAlignmentType m_horizontalAlignment = HorizontalAlignmentType.left;
+		private HorizontalAlignmentType m_horizontalAlignment = HorizontalAlignmentType.Left;
 
 		/// <summary>Specify label offset from the point to display the label</summary> 
 		private double m_offsetX;

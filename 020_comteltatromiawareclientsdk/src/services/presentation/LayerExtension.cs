@@ -35,7 +35,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 				{
 					if(xlsLE.FeatureTheme.OverrideTheme != null)
 					{
-						FeatureTheme = new ThemeStyle(xlsLE.FeatureTheme.OverrideTheme);
+						FeatureTheme = new OverrideTheme(new ThemeStyle(xlsLE.FeatureTheme.OverrideTheme));
 					}
 					else if(xlsLE.FeatureTheme.RangedTheme != null)
 					{
@@ -51,7 +51,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 					// Label themes follow the same order as feature themes.
 					if(xlsLE.LabelTheme.OverrideTheme != null)
 					{
-						LabelTheme = new ThemeStyle(xlsLE.LabelTheme.OverrideTheme);
+						LabelTheme = new OverrideTheme(new ThemeStyle(xlsLE.LabelTheme.OverrideTheme));
 					}
 					else if(xlsLE.LabelTheme.RangedTheme != null)
 					{

@@ -20,7 +20,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation{
 		/// </summary>
 		/// <param name="xlsLegend">The miAware stub LegendType used to initialize the legend.</param>
 		public Legend(com.teltatro.miaware.clientsdk.stub.LegendType xlsLegend) {
-			// A null stub leaves every property at its default: CARTO content, DEFAULT geometry
+			// A null stub leaves every property at its default: Data content, NoValue geometry
 			// and label order, and not transparent.
 			if (xlsLegend != null) {
 				this.Title = xlsLegend.Title;
@@ -38,7 +38,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation{
 				this.BGcolor = xlsLegend.BGcolor;
 				m_transparent = xlsLegend.transparent;
 				// Geometry type and label order are taken only when the stub marks them as
-				// specified. Otherwise the DEFAULT values stay, and InitializeLegendType will not
+				// specified. Otherwise the NoValue values stay, and InitializeLegendType will not
 				// send them back.
 				if(xlsLegend.geometryTypeSpecified)
 				{
@@ -113,20 +113,20 @@ namespace com.teltatro.miaware.clientsdk.services.presentation{
 			if (this.Format != null) legendType.format = this.Format.ToString();
 			if (this.Title != null) legendType.Title = this.Title.ToString(); 
 			if (this.BGcolor != null) legendType.BGcolor = this.BGcolor;
-			// DEFAULT means not chosen. The geometry type and its Specified flag are written only
+			// NoValue means not chosen. The geometry type and its Specified flag are written only
 			// for another value.
-			if(this.LegendGeometryType != com.teltatro.miaware.clientsdk.stub.LegendGeometryType.DEFAULT)
+			if(this.LegendGeometryType != com.teltatro.miaware.clientsdk.stub.LegendGeometryType.NoValue)
 			{
 				legendType.geometryTypeSpecified = true;
 				legendType.geometryType = this.LegendGeometryType;
 			}
 			
-			// content is always sent, and it is CARTO unless set.
+			// content is always sent, and it is Data unless set.
 			legendType.content=this.ContentType;
 
 			// Label order follows the same rule as geometry type: it is written only when not
-			// DEFAULT.
-			if(this.LegendLabelOrderType != com.teltatro.miaware.clientsdk.stub.LegendLabelOrderType.DEFAULT)
+			// NoValue.
+			if(this.LegendLabelOrderType != com.teltatro.miaware.clientsdk.stub.LegendLabelOrderType.NoValue)
 			{
 				legendType.labelOrderSpecified = true;
 				legendType.labelOrder = this.LegendLabelOrderType;
@@ -304,15 +304,15 @@ namespace com.teltatro.miaware.clientsdk.services.presentation{
 		private string m_title;
 		private string m_bgColor;
 		/// <summary>
-		/// With CARTO as the default, a legend built without a content type asks for cartographic
-		/// content.
+		/// With Data as the default, a legend built without a content type asks for the image
+		/// data itself.
 		/// </summary>
 		private com.teltatro.miaware.clientsdk.stub.presentationContentType 
-			m_content = com.teltatro.miaware.clientsdk.stub.presentationContentType.CARTO;
+			m_content = com.teltatro.miaware.clientsdk.stub.presentationContentType.Data;
 		private com.teltatro.miaware.clientsdk.stub.LegendGeometryType 
-			m_legendGeometryType = com.teltatro.miaware.clientsdk.stub.LegendGeometryType.DEFAULT;
+			m_legendGeometryType = com.teltatro.miaware.clientsdk.stub.LegendGeometryType.NoValue;
 		private com.teltatro.miaware.clientsdk.stub.LegendLabelOrderType 
-			m_label = com.teltatro.miaware.clientsdk.stub.LegendLabelOrderType.DEFAULT;
+			m_label = com.teltatro.miaware.clientsdk.stub.LegendLabelOrderType.NoValue;
 		private Font m_titleStyle;
 		private Font m_keyStyle;
 		#endregion

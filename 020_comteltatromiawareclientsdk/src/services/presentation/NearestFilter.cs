@@ -3,7 +3,6 @@ using com.teltatro.miaware.clientsdk.services.presentation;
 using com.teltatro.miaware.clientsdk.common.geometry;
 using com.teltatro.miaware.clientsdk.common;
 using Geometry = com.teltatro.miaware.clientsdk.common.geometry.Geometry;
-using com.teltatro.miaware.clientsdk.common.feature.simple;
 using com.teltatro.miaware.clientsdk.stub;
 using Convert= System.Convert;
 using com.teltatro.miaware.clientsdk.uom;

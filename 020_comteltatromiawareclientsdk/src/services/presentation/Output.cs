@@ -525,9 +525,9 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 		{
 			get
 			{
-				// Reports CST_ZOOM while no radius type has been set. isZoomRadiusSpecified stays
+				// Reports Inner while no radius type has been set. isZoomRadiusSpecified stays
 				// false until the setter runs, so the default itself is never sent.
-				return m_ZoomRadiusType != null ? (com.teltatro.miaware.clientsdk.stub.ZoomRadiusType)m_ZoomRadiusType : com.teltatro.miaware.clientsdk.stub.ZoomRadiusType.CST_ZOOM; 
+				return m_ZoomRadiusType != null ? (com.teltatro.miaware.clientsdk.stub.ZoomRadiusType)m_ZoomRadiusType : com.teltatro.miaware.clientsdk.stub.ZoomRadiusType.Inner; 
 			}
 			
 			set

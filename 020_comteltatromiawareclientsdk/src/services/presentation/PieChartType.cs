@@ -32,14 +32,14 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 		public static com.teltatro.miaware.clientsdk.stub.PieChartTypeType toXLS(short type)
 		{
 			// Only FULL (0) and HALF (1) are mapped. Any other value, such as 2, yields NONE.
-			PieChartTypeType typeType = PieChartTypeType.NONE;
+			PieChartTypeType typeType = PieChartTypeType.Unknown;
 			if(type == FULL)
 			{
-				typeType = PieChartTypeType.FULL;
+				typeType = PieChartTypeType.Full;
 			} 
 			else if (type == HALF)
 			{
-				typeType = PieChartTypeType.HALF;
+				typeType = PieChartTypeType.Half;
 			}
 			return typeType;
 		}

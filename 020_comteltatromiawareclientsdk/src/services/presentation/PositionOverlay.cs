@@ -159,7 +159,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 			if (QualityOfPosition != null)
 				tempPos.QoP = QualityOfPosition.toXLS();
 			if (LevelOfConf != null)
-				tempPos.levelOfConf = (float) LevelOfConf;
+				tempPos.levelOfConf = LevelOfConf;
 			if (Time != null)
 				tempPos.Time = Time.toXLS();
 			if (Speed != null)

@@ -17,20 +17,20 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 		
 		public static RefLayerType toXLS(short type)
 		{
-			// Any code other than 0, 1 or 2 falls back to OVERLAYLAYER, which has no constant of
+			// Any code other than 0, 1 or 2 falls back to Unknown, which has no constant of
 			// its own here.
-			RefLayerType result = RefLayerType.OVERLAYLAYER;
+			RefLayerType result = RefLayerType.Unknown;
 			if (type == NAMEDLAYER)
 			{
-				result = RefLayerType.NAMEDLAYER;
+				result = RefLayerType.NamedLayer;
 			}
 			else if (type == DYNAMICLAYER)
 			{
-				result = RefLayerType.DYNAMICLAYER;
+				result = RefLayerType.DynamicLayer;
 			}
 			else if (type == BASEMAPLAYER)
 			{
-				result = RefLayerType.BASEMAPLAYER;
+				result = RefLayerType.BasemapLayer;
 			}
 			
 			return result;

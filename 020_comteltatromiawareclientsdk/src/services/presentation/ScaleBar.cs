@@ -126,9 +126,9 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 		
 		private System.String m_format = null;
 		/// <summary>
-		/// The content type defaults to IMAGE and is always sent.
+		/// The content type defaults to Data and is always sent.
 		/// </summary>
-		private presentationContentType m_content = presentationContentType.IMAGE;
+		private presentationContentType m_content = presentationContentType.Data;
 		private DistanceUnitType m_unit;
 		
 		private Font m_font = null;

@@ -1,7 +1,6 @@
 using com.teltatro.miaware.clientsdk.stub;
 using com.teltatro.miaware.clientsdk.common;
 using com.teltatro.miaware.clientsdk.common.geometry;
-using com.teltatro.miaware.clientsdk.common.util;
 using com.teltatro.miaware.clientsdk.uom;
 
 namespace com.teltatro.miaware.clientsdk.services.presentation

@@ -23,9 +23,9 @@ namespace com.teltatro.miaware.clientsdk.services.presentation {
 		/// <param name="type">a short constant, one of DITHERFS or THRESHOLD</param>
 		/// <returns>a WBMPTypeType enum for use with webservice calls</returns>
 		public static com.teltatro.miaware.clientsdk.stub.WBMPTypeType toXLS(short type) {
-			// Any value other than DITHERFS or THRESHOLD falls through to ORDERED, which has no
+			// Any value other than DITHERFS or THRESHOLD falls through to Unknown, which has no
 			// short constant in this class.
-			com.teltatro.miaware.clientsdk.stub.WBMPTypeType XLSType = com.teltatro.miaware.clientsdk.stub.WBMPTypeType.ORDERED;
+			com.teltatro.miaware.clientsdk.stub.WBMPTypeType XLSType = com.teltatro.miaware.clientsdk.stub.WBMPTypeType.Unknown;
 			// A WBMPContext whose type was never set holds 0 and so maps to DITHERFS.
 			if (type == WBMPType.DITHERFS) {
 				XLSType = com.teltatro.miaware.clientsdk.stub.WBMPTypeType.DITHERFS;

@@ -60,27 +60,27 @@ namespace com.teltatro.miaware.clientsdk.services.route
 		public AreaType(AreaTypeEx ate)
 		{
 			// need to convert from enumerated value
-			if (AreaTypeEx.All == ate)
+			if (AreaTypeEx.all == ate)
 			{
 				m_type = AreaType.ALL;
 			}
-			else if (AreaTypeEx.DenseUrban == ate)
+			else if (AreaTypeEx.dense_urban == ate)
 			{
 				m_type = AreaType.DENSE_URBAN;
 			}
-			else if (AreaTypeEx.Rural == ate)
+			else if (AreaTypeEx.rural == ate)
 			{
 				m_type = AreaType.RURAL;
 			}
-			else if (AreaTypeEx.Suburban == ate)
+			else if (AreaTypeEx.suburban == ate)
 			{
 				m_type = AreaType.SUBURBAN;
 			}
-			else if (AreaTypeEx.Unknown == ate)
+			else if (AreaTypeEx.unknown == ate)
 			{
 				m_type = AreaType.UNKNOWN;
 			}
-			else if (AreaTypeEx.Urban == ate)
+			else if (AreaTypeEx.urban == ate)
 			{
 				m_type = AreaType.URBAN;
 			}
@@ -105,24 +105,24 @@ namespace com.teltatro.miaware.clientsdk.services.route
 			switch (type)
 			{
 				case ALL:
-					ate = AreaTypeEx.All;
+					ate = AreaTypeEx.all;
 					break;
 				case DENSE_URBAN:
-					ate = AreaTypeEx.DenseUrban;
+					ate = AreaTypeEx.dense_urban;
 					break;
 				case RURAL:
-					ate = AreaTypeEx.Rural;
+					ate = AreaTypeEx.rural;
 					break;
 
 				case SUBURBAN:
-					ate = AreaTypeEx.Suburban;
+					ate = AreaTypeEx.suburban;
 					break;
 				case URBAN:
-					ate = AreaTypeEx.Urban;
+					ate = AreaTypeEx.urban;
 					break;
 				case UNKNOWN:
 				default:
-					ate = AreaTypeEx.Unknown;
+					ate = AreaTypeEx.unknown;
 					break;
 			}
 			return ate;

@@ -136,7 +136,7 @@ namespace com.teltatro.miaware.clientsdk.services.route
             }
 			else if(m_routePreference == RoutePreference.TRANSPORT_PEDESTRIAN)
 			{
-				request.RoutePreference = com.teltatro.miaware.clientsdk.stub.RoutePreferenceType.Pedestrians;
+				request.RoutePreference = com.teltatro.miaware.clientsdk.stub.RoutePreferenceType.Pedestrian;
 				request.RoutePreferenceSpecified = true;
 			}
 			else

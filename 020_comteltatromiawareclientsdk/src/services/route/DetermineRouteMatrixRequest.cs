@@ -35,8 +35,8 @@ namespace com.teltatro.miaware.clientsdk.services.route
         /// The defaults, meters and minutes, match the class documentation. They are sent even when
         /// the caller never sets them.
         /// </summary>
-        private DistanceUnitType m_distanceUnit = DistanceUnitType.Meter;
-        private TimeUnitType m_timeUnit = TimeUnitType.Minute;
+        private DistanceUnitType m_distanceUnit = DistanceUnitType.M;
+        private TimeUnitType m_timeUnit = TimeUnitType.MIN;
         private bool m_bProvideRouteHandle = false;
         private MatrixRoutePreference m_advanceRoutePreferences = null;
         /// <summary>

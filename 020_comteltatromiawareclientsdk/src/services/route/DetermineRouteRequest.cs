@@ -30,7 +30,7 @@ namespace com.teltatro.miaware.clientsdk.services.route
 		/// Sent only once hasTimeUnit is true, which the TimeUnit setter switches on; the minute
 		/// default alone is never sent.
 		/// </summary>
-		private TimeUnitType m_timeUnit = TimeUnitType.TIMEUNIT_MINUTE;
+		private TimeUnitType m_timeUnit = TimeUnitType.MIN;
 		//7
 		private RouteMapRequest[] m_routeMapRequest;
 		//7x	
@@ -44,7 +44,7 @@ namespace com.teltatro.miaware.clientsdk.services.route
 		private bool m_isviaPointStylePrefixSpecified = false;
 
 		//8
-		private DistanceUnitType m_distanceUnit = DistanceUnitType.DISTANCEUNIT_KM;
+		private DistanceUnitType m_distanceUnit = DistanceUnitType.KM;
 		/// <summary>
 		/// Left at its enum default until InitBlock runs, so both constructors set it to fastest.
 		/// </summary>
@@ -77,7 +77,7 @@ namespace com.teltatro.miaware.clientsdk.services.route
 
 		private void  InitBlock()
 		{
-			RoutePreferenceProperty = RoutePreferenceType.ROUTEPREFERENCE_FASTEST;
+			RoutePreferenceProperty = RoutePreferenceType.Fastest;
 		}
 
 		/// <summary>

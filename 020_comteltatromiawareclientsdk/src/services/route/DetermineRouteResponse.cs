@@ -19,8 +19,8 @@ namespace com.teltatro.miaware.clientsdk.services.route
 		private RouteGeometry m_routeGeometry;
 		private RouteInstructionsList m_routeInstructionsList;
 		private com.teltatro.miaware.clientsdk.common.Map[] m_routeMap;
-		private DistanceUnitType m_distanceUnit = DistanceUnitType.DISTANCEUNIT_KM;
-		private TimeUnitType m_timeUnit = TimeUnitType.TIMEUNIT_MINUTE;
+		private DistanceUnitType m_distanceUnit = DistanceUnitType.KM;
+		private TimeUnitType m_timeUnit = TimeUnitType.MIN;
 		/// <summary>
 		/// Kept so toXLS can hand back the exact object this response was read from.
 		/// </summary>
@@ -305,15 +305,15 @@ namespace com.teltatro.miaware.clientsdk.services.route
 
 				// Only these three preferences are mapped; any other value keeps the fastest
 				// default.
-				if (((DetermineRouteResponseTypeEx)_rrt).routePreference == RoutePreferenceType.ROUTEPREFERENCE_FASTEST) 
+				if (((DetermineRouteResponseTypeEx)_rrt).routePreference == RoutePreferenceType.Fastest) 
 				{
 					m_routePreference = com.teltatro.miaware.clientsdk.common.RoutePreference.PREFERENCE_FASTEST;					
 				} 
-				 else if (((DetermineRouteResponseTypeEx)_rrt).routePreference == RoutePreferenceType.ROUTEPREFERENCE_SHORTEST) 
+				 else if (((DetermineRouteResponseTypeEx)_rrt).routePreference == RoutePreferenceType.Shortest) 
 				{
 					m_routePreference = com.teltatro.miaware.clientsdk.common.RoutePreference.PREFERENCE_SHORTEST;					
 				} 
-				 else if (((DetermineRouteResponseTypeEx)_rrt).routePreference == RoutePreferenceType.ROUTEPREFERENCE_TRANSPORT_PEDESTRIAN) 
+				 else if (((DetermineRouteResponseTypeEx)_rrt).routePreference == RoutePreferenceType.Pedestrian) 
 				{	
 					m_routePreference = com.teltatro.miaware.clientsdk.common.RoutePreference.TRANSPORT_PEDESTRIAN; 
 				}

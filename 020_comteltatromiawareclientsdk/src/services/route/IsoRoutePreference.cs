@@ -1,6 +1,5 @@
 using System;
 using com.teltatro.miaware.clientsdk.common;
-using com.teltatro.miaware.clientsdk.error;
 using com.teltatro.miaware.clientsdk.stub;
 using com.teltatro.miaware.clientsdk.uom;
 

@@ -1,9 +1,6 @@
 using System;
-using com.teltatro.miaware.clientsdk.sessions;
-using com.teltatro.miaware.clientsdk.utils;
 using com.teltatro.miaware.clientsdk.stub;
 using com.teltatro.miaware.clientsdk.common;
-using com.teltatro.miaware.clientsdk.error;
 using com.teltatro.miaware.clientsdk.uom;
 
 namespace com.teltatro.miaware.clientsdk.services.route

@@ -1,12 +1,7 @@
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
-using com.teltatro.miaware.clientsdk.addressing;
 using com.teltatro.miaware.clientsdk.common;
-using com.teltatro.miaware.clientsdk.format;
-using com.teltatro.miaware.clientsdk.sessions;
-using com.teltatro.miaware.clientsdk.utils;
 using com.teltatro.miaware.clientsdk.stub;
-using com.teltatro.miaware.clientsdk.error;
 using com.teltatro.miaware.clientsdk.uom;
 
 
@@ -37,15 +32,15 @@ namespace com.teltatro.miaware.clientsdk.services.route
 
 		internal ReturnTurnIconType toXLS() {
 			// Unknown codes fall through to None, so they are sent the same as OFF.
-			ReturnTurnIconType ret = ReturnTurnIconType.None;
+			ReturnTurnIconType ret = ReturnTurnIconType.off;
 			if(this.m_ReturnTurnIcon == m_off) {
-				ret = ReturnTurnIconType.None;
+				ret = ReturnTurnIconType.off;
 			}
 			else if(this.m_ReturnTurnIcon == m_url) {
-				ret = ReturnTurnIconType.URL;
+				ret = ReturnTurnIconType.url;
 			}
 			else if(this.m_ReturnTurnIcon == m_base64) {
-				ret = ReturnTurnIconType.BASE64BITMAP;
+				ret = ReturnTurnIconType.base64;
 			}
 
 			return ret;

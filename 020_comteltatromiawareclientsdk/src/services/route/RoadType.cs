@@ -144,64 +144,64 @@ namespace com.teltatro.miaware.clientsdk.services.route
 			// service survives a round trip through toXLS unchanged.
 			switch (rte)
 			{
-				case stub.RoadTypeEx.BACKROAD:
+				case stub.RoadTypeEx.back_road:
 					m_type = RoadType.BACK_ROAD;
 					break;
-				case stub.RoadTypeEx.FOOT_PATH:
+				case stub.RoadTypeEx.foot_path:
 					m_type = RoadType.FOOT_PATH;
 					break;
-				case stub.RoadTypeEx.LOCAL_ROAD:
+				case stub.RoadTypeEx.local_road:
 					m_type = RoadType.LOCAL_ROAD;
 					break;
-				case stub.RoadTypeEx.PRIMARY_HWY:
+				case stub.RoadTypeEx.primary_highway:
 					m_type = RoadType.PRIMARY_HIGHWAY;
 					break;
-				case stub.RoadTypeEx.SECONDARY_HWY:
+				case stub.RoadTypeEx.secondary_highway:
 					m_type = RoadType.SECONDARY_HIGHWAY;
 					break;
-				case stub.RoadTypeEx.RAMP:
+				case stub.RoadTypeEx.ramp:
 					m_type = RoadType.RAMP;
 					break;
-				case stub.RoadTypeEx.LIMITED_ACCESS:
+				case stub.RoadTypeEx.limit_access:
 					m_type = RoadType.LIMIT_ACCESS;
 					break;
-				case stub.RoadTypeEx.NORMALROAD:
+				case stub.RoadTypeEx.normal_road:
 					m_type = RoadType.NORMAL_ROAD;
 					break;
-				case stub.RoadTypeEx.MINORLOCALROAD:
+				case stub.RoadTypeEx.minor_local_road:
 					m_type = RoadType.MINOR_LOCAL_ROAD;
 					break;
-				case stub.RoadTypeEx.MAJORLOCALROAD:
+				case stub.RoadTypeEx.major_local_road:
 					m_type = RoadType.MAJOR_LOCAL_ROAD;
 					break;
-				case stub.RoadTypeEx.MAJORROAD:
+				case stub.RoadTypeEx.major_road:
 					m_type = RoadType.MAJOR_ROAD;
 					break;
-				case stub.RoadTypeEx.ALL:
+				case stub.RoadTypeEx.all:
 					m_type = RoadType.ALL;
 					break;
-				case stub.RoadTypeEx.ACCESSWAY:
+				case stub.RoadTypeEx.access_way:
 					m_type = RoadType.ACCESS_WAY;
 					break;
-				case stub.RoadTypeEx.CONNECTOR:
+				case stub.RoadTypeEx.connector:
 					m_type = RoadType.CONNECTOR;
 					break;
-				case stub.RoadTypeEx.FERRY:
+				case stub.RoadTypeEx.ferry:
 					m_type = RoadType.FERRY;
 					break;
-				case stub.RoadTypeEx.RAMP_LIMITEDACCESS:
+				case stub.RoadTypeEx.ramp_limited_access:
 					m_type = RoadType.RAMP_LIMITED_ACCESS;
 					break;
-				case stub.RoadTypeEx.RAMP_MAJORROAD:
+				case stub.RoadTypeEx.ramp_major_road:
 					m_type = RoadType.RAMP_MAJOR_ROAD;
 					break;
-				case stub.RoadTypeEx.RAMP_PRIMARYHWY:
+				case stub.RoadTypeEx.ramp_primary_highway:
 					m_type = RoadType.RAMP_PRIMARY_HIGHWAY;
 					break;
-				case stub.RoadTypeEx.RAMP_SECONDARYHWY:
+				case stub.RoadTypeEx.ramp_secondary_highway:
 					m_type = RoadType.RAMP_SECONDARY_HIGHWAY;
 					break;
-				case stub.RoadTypeEx.UNKNOWN:
+				case stub.RoadTypeEx.unknown:
 					m_type = RoadType.UNKNOWN;
 					break;
 				// Only reached for an enum value with no case above, such as a stub member added
@@ -233,67 +233,67 @@ namespace com.teltatro.miaware.clientsdk.services.route
 			switch (type)
 			{
 				case RoadType.BACK_ROAD:
-					result = stub.RoadTypeEx.BACKROAD;
+					result = stub.RoadTypeEx.back_road;
 					break;
 				case RoadType.FOOT_PATH:
-					result = stub.RoadTypeEx.FOOT_PATH;
+					result = stub.RoadTypeEx.foot_path;
 					break;
 				case RoadType.LOCAL_ROAD:
-					result = stub.RoadTypeEx.LOCAL_ROAD;
+					result = stub.RoadTypeEx.local_road;
 					break;
 				case RoadType.PRIMARY_HIGHWAY:
-					result = stub.RoadTypeEx.PRIMARY_HWY;
+					result = stub.RoadTypeEx.primary_highway;
 					break;
 				case RoadType.SECONDARY_HIGHWAY:
-					result = stub.RoadTypeEx.SECONDARY_HWY;
+					result = stub.RoadTypeEx.secondary_highway;
 					break;				
 				case RoadType.RAMP:
-					result = stub.RoadTypeEx.RAMP;
+					result = stub.RoadTypeEx.ramp;
 					break;
 				case RoadType.LIMIT_ACCESS:
-					result = stub.RoadTypeEx.LIMITED_ACCESS;
+					result = stub.RoadTypeEx.limit_access;
 					break;
 				case RoadType.NORMAL_ROAD:
-					result = stub.RoadTypeEx.NORMALROAD;
+					result = stub.RoadTypeEx.normal_road;
 					break;
 				case RoadType.MINOR_LOCAL_ROAD:
-					result = stub.RoadTypeEx.MINORLOCALROAD;
+					result = stub.RoadTypeEx.minor_local_road;
 					break;
 				case RoadType.MAJOR_LOCAL_ROAD:
-					result = stub.RoadTypeEx.MAJORLOCALROAD;
+					result = stub.RoadTypeEx.major_local_road;
 					break;
 				case RoadType.MAJOR_ROAD:
-					result = stub.RoadTypeEx.MAJORROAD;
+					result = stub.RoadTypeEx.major_road;
 					break;
 				case RoadType.ALL:
-					result = stub.RoadTypeEx.ALL;
+					result = stub.RoadTypeEx.all;
 					break;
 				case RoadType.ACCESS_WAY:
-					result = stub.RoadTypeEx.ACCESSWAY;
+					result = stub.RoadTypeEx.access_way;
 					break;
 				case RoadType.CONNECTOR:
-					result = stub.RoadTypeEx.CONNECTOR;
+					result = stub.RoadTypeEx.connector;
 					break;
 				case RoadType.FERRY:
-					result = stub.RoadTypeEx.FERRY;
+					result = stub.RoadTypeEx.ferry;
 					break;
 				case RoadType.RAMP_LIMITED_ACCESS:
-					result = stub.RoadTypeEx.RAMP_LIMITEDACCESS;
+					result = stub.RoadTypeEx.ramp_limited_access;
 					break;
 				case RoadType.RAMP_MAJOR_ROAD:
-					result = stub.RoadTypeEx.RAMP_MAJORROAD;
+					result = stub.RoadTypeEx.ramp_major_road;
 					break;
 				case RoadType.RAMP_PRIMARY_HIGHWAY:
-					result = stub.RoadTypeEx.RAMP_PRIMARYHWY;
+					result = stub.RoadTypeEx.ramp_primary_highway;
 					break;
 				case RoadType.RAMP_SECONDARY_HIGHWAY:
-					result = stub.RoadTypeEx.RAMP_SECONDARYHWY;
+					result = stub.RoadTypeEx.ramp_secondary_highway;
 					break;
 				// Unlike the stub constructor, unknown codes do not throw here: any unlisted
 				// short, for example 10 or -1, is sent as UNKNOWN.
 				case RoadType.UNKNOWN:
 				default:
-					result = stub.RoadTypeEx.UNKNOWN;
+					result = stub.RoadTypeEx.unknown;
 					break;
 			}
 			return result;

@@ -2,7 +2,6 @@ using System;
 using com.teltatro.miaware.clientsdk.common;
 using com.teltatro.miaware.clientsdk.stub;
 using com.teltatro.miaware.clientsdk.uom;
-using com.teltatro.runtime;
 
 namespace com.teltatro.miaware.clientsdk.services.route
 {

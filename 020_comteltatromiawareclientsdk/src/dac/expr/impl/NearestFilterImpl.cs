@@ -137,7 +137,7 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
             Geometry = geometry;
             // With no distance given, the search is unbounded, marked by Double.MaxValue
             // kilometres.
-            Distance = new Distance(Double.MaxValue, DistanceUnitType.Kilometer);
+            Distance = new Distance(Double.MaxValue, DistanceUnitType.KM);
             NumCandidates = numCandidates;
             GeometryAttributeColumn = geometryAttribute;
         }

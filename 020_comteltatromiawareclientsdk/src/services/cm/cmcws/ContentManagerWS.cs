@@ -5,7 +5,6 @@ using com.teltatro.miaware.clientsdk.dac.expr;
 using com.teltatro.miaware.clientsdk.stub;
 using com.teltatro.miaware.clientsdk.services.cm.cmcws;
 using com.teltatro.miaware.clientsdk.services.cm.cmcws.helpers;
-using com.teltatro.miaware.clientsdk.services.cm.spatial;
 
 namespace com.teltatro.miaware.clientsdk.services.cm.cmcws
 {

@@ -72,7 +72,7 @@ namespace com.teltatro.miaware.clientsdk.services.cm.cmcws.helpers
 					{ 
 						// The error code is left out for a password failure and kept for every
 						// other error, so such a message reads, for example, "SOME_CODE text".
-						if (error.errorCode != ErrorCodeType.INVALID_PASSWORD) 
+						if (error.errorCode != ErrorCodeType.SecurityFailure) 
 						{ 
 							sb.Append(error.errorCode).Append(' '); 
 						} 
