@@ -1,5 +1,4 @@
 using System.Collections;
-using TeltaTro.MapBasic.ParseTree;
 
 /// <summary>
 /// Static fields, so every parse in the process shares these tables.

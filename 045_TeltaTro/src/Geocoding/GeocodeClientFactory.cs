@@ -7,8 +7,6 @@ using System.Resources;
 using System.Reflection;
 using TeltaTro.Data;
 using TeltaTro.Engine;
-using TeltaTro.Geocoding.Data;
-using TeltaTro.Geocoding.DBMS;
 using TeltaTro.Geocoding.XML;
 
 
@@ -27,11 +25,11 @@ namespace TeltaTro.Geocoding
 		}
         public static IGeocodeClient GetEnvinsaLocationUtilityService(string url)
         {
-            return new TeltaTro.Geocoding.DBMS.miAwareGeocodeClient(url);
+            return new miAwareGeocodeClient(url);
         }
         public static IGeocodeClient GetEnvinsaLocationUtilityService(string url, string username, string password)
         {
-            return new TeltaTro.Geocoding.DBMS.miAwareGeocodeClient(url, username, password);
+            return new miAwareGeocodeClient(url, username, password);
         }
         #region GeocodeClient
 

@@ -110,7 +110,7 @@ namespace TeltaTro.Geocoding {
 					if(response.Response[0].ResponseHasErrors) {
 						ErrorListType errList = response.Response[0].ErrorList;
 						ErrorType[] errorsArray;
-						if (errList.highestSeverity == SeverityType.ERROR) {
+						if (errList.highestSeverity == SeverityType.Error) {
 							errorsArray = errList.Error;
 							string errorString = "";
 							if(errorsArray != null && errorsArray.Length > 0) {
@@ -130,94 +130,94 @@ namespace TeltaTro.Geocoding {
 							GeocodePreferenceClassification prefType = cr.GeocodePreferenceType[i].type;
 							string prefValue = cr.GeocodePreferenceType[i].Value;
 							switch (prefType) {								
-								case GeocodePreferenceClassification.CLOSE_MATCH_ONLY:
+								case GeocodePreferenceClassification.closeMatchesOnly:
 									if(prefValue.Equals("true")) { gc.CloseMatchesOnly  = true; 
 									} else { 
 										gc.CloseMatchesOnly  = false; 
 									}
 									break;
-								case GeocodePreferenceClassification.MUST_MATCH_ADDRNUM:
+								case GeocodePreferenceClassification.MustMatchAddrNum:
 									if(prefValue.Equals("true")) { gc.MustMatchAddressNumber  = true; 
 									} else { 
 										gc.MustMatchAddressNumber  = false; 
 									}
 									break;
-								case GeocodePreferenceClassification.MUST_MATCH_ROAD:
+								case GeocodePreferenceClassification.MustMatchMainAddr:
 									if(prefValue.Equals("true")) { gc.MustMatchMainAddress  = true; 
 									} else { 
 										gc.MustMatchMainAddress  = false; 
 									}
 									break;
-								case GeocodePreferenceClassification.MUST_MATCH_STATE:
+								case GeocodePreferenceClassification.MustMatchCountrySubdivision:
 									if(prefValue.Equals("true")) { gc.MustMatchCountrySubdivision  = true; 
 									} else { 
 										gc.MustMatchCountrySubdivision  = false; 
 									}
 									break;
-								case GeocodePreferenceClassification.MUST_MATCH_COUNTY:
+								case GeocodePreferenceClassification.MustMatchCountrySecondarySubdivision:
 									if(prefValue.Equals("true")) { gc.MustMatchCountrySecondarySubdivision = true; 
 									} else { 
 										gc.MustMatchCountrySecondarySubdivision = false;
 									}
 									break;
-								case GeocodePreferenceClassification.MUST_MATCH_CITY:
+								case GeocodePreferenceClassification.MustMatchMunicipality:
 									if(prefValue.Equals("true")) { gc.MustMatchMunicipality  = true; 
 									} else { 
 										gc.MustMatchMunicipality  = false; 
 									}
 									break;
-								case GeocodePreferenceClassification.MUST_MATCH_MCD:
+								case GeocodePreferenceClassification.MustMatchMunicipalitySubdivision:
 									if(prefValue.Equals("true")) { gc.MustMatchMunicipalitySubdivision = true; 
 									} else { 
 										gc.MustMatchMunicipalitySubdivision = false; 
 									}
 									break;
-								case GeocodePreferenceClassification.MUST_MATCH_COUNTRY:
+								case GeocodePreferenceClassification.MustMatchCountry:
 									if(prefValue.Equals("true")) { gc.MustMatchCountry = true; 
 									} else { 
 										gc.MustMatchCountry = false; 
 									}
 									break;
-								case GeocodePreferenceClassification.MUST_MATCH_POSTCODE:
+								case GeocodePreferenceClassification.MustMatchPostalCode:
 									if(prefValue.Equals("true")) { gc.MustMatchPostalCode = true; 
 									} else { 
 										gc.MustMatchPostalCode = false; 
 									}
 									break;
-								case GeocodePreferenceClassification.MUST_MATCH_INPUT:
+								case GeocodePreferenceClassification.MustMatchInput:
 									if(prefValue.Equals("true")) { gc.MustMatchInput = true; 
 									} else { 
 										gc.MustMatchInput = false; 
 									}
 									break;
-								case GeocodePreferenceClassification.FALLBACK_TO_PREF:
+								case GeocodePreferenceClassification.fallbackToPostal:
 									if(prefValue.Equals("true")) { gc.FallbackToPostal = true; 
 									} else { 
 										gc.FallbackToPostal = false; 
 									}
 									break;
-								case GeocodePreferenceClassification.FALLBACK_TO_GEO:
+								case GeocodePreferenceClassification.fallbackToGeographic:
 									if(prefValue.Equals("true")) { gc.FallbackToGeographic= true; 
 									} else { 
 										gc.FallbackToGeographic = false; 
 									}
 									break;
-								case GeocodePreferenceClassification.MAX_RANGES:
+								case GeocodePreferenceClassification.maxRanges:
 									gc.MaxRanges = Convert.ToInt32(prefValue,_defaultCulture);
 									break;
-								case GeocodePreferenceClassification.MAX_RANGE_UNIT:
+								case GeocodePreferenceClassification.maxRangeUnits:
 									gc.MaxRangeUnits = Convert.ToInt32(prefValue,_defaultCulture);
 									break;
-								case GeocodePreferenceClassification.CORNER_OFFSET:
+								case GeocodePreferenceClassification.OffsetFromCorner:
 									frmC.Value = Convert.ToInt32(prefValue,_defaultCulture);
 									break;
-								case GeocodePreferenceClassification.CORNER_OFFSET_UNITS:
+								case GeocodePreferenceClassification.cornerOffsetUnits:
 									frmC.Unit = TeltaTro.Geometry.CoordSys.DistanceUnitFromKeyword(prefValue);
 									break;
-								case GeocodePreferenceClassification.STREET_OFFSET:
+								case GeocodePreferenceClassification.OffsetFromStreet:
 									frmS.Value = Convert.ToInt32(prefValue,_defaultCulture);
 									break;
-								case GeocodePreferenceClassification.STREET_OFFSET_UNITS:
+								case GeocodePreferenceClassification.streetOffsetUnits:
 									frmS.Unit = TeltaTro.Geometry.CoordSys.DistanceUnitFromKeyword(prefValue);
 									break;
 								default:
@@ -658,7 +658,7 @@ namespace TeltaTro.Geocoding {
 				if(response.Response[0].ResponseHasErrors) {
 					ErrorListType errList = response.Response[0].ErrorList;
 					ErrorType[] errorsArray;
-					if (errList.highestSeverity == SeverityType.ERROR) {
+					if (errList.highestSeverity == SeverityType.Error) {
 						errorsArray = errList.Error;
 						string errorString = "";
 						if(errorsArray != null && errorsArray.Length > 0) {
@@ -750,6 +750,7 @@ namespace TeltaTro.Geocoding {
 		
 			try {
 				HttpWebResponse response = (HttpWebResponse) req.GetResponse();
+				response.Close();
 			}	catch (WebException ex) { 
 					throw new GeocodingException(
 						string.Format((new ResourceManager("TeltaTro.Services.Resources.GeocodeStrings", Assembly.GetExecutingAssembly())).GetString("UnableToAuthenticate", CultureInfo.CurrentCulture),url,username,"****"));

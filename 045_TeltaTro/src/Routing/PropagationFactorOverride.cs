@@ -1,5 +1,4 @@
 using TeltaTro.Geometry;
-using TeltaTro.Graphics;
 using TeltaTro.Engine;
 
 namespace TeltaTro.Routing

@@ -6,7 +6,6 @@ using TeltaTro.Data;
 using TeltaTro.Mapping;
 using TeltaTro.Geometry;
 using TeltaTro.Styles;
-using TeltaTro.Data.Collections;
 
 namespace TeltaTro.Routing
 {

@@ -459,6 +459,7 @@ namespace TeltaTro.Routing
             try
             {
                 HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
+                resp.Close();
             }
             catch (WebException)
             {

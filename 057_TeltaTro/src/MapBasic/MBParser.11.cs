@@ -3,7 +3,6 @@ using System.Security.AccessControl;
 using System.Security.Cryptography;
 using System.Security.Principal;
 using TeltaTro.MapBasic;
-using TeltaTro.MapBasic.ParseTree;
 using System.Reflection.Emit;
 using System.Diagnostics.Tracing;
 using System.Diagnostics.CodeAnalysis;

@@ -5,8 +5,6 @@ using System.Globalization;
 
 namespace TeltaTro.MapBasic{
 public partial class MBParser: IParser {
-	private DoLoop _currentDoLoop;
-
 	/// <summary>
 	/// Parses comparisons, LIKE and IN over spatial operands. A leading NOT wraps the whole result,
 	/// including any comparison that follows, rather than only the first operand.
@@ -104,10 +102,8 @@ public partial class MBParser: IParser {
 			}
 			}
 			// The right operand is parsed here only for plain comparisons. LIKE sets e2 to its
-			// escape operand, so this is skipped and expr stays the LikeOp. When isNot is set, the
-			// right side is never parsed, so binOp is dropped and expr keeps the left operand
-			// alone.
-			if (e2 == null  &&  !isNot) {
+			// escape operand, so this is skipped and expr stays the LikeOp.
+			if (e2 == null) {
 				if (binOp != null) binOp.CheckLHS(this);
 				GeologicalExpression( out e2);
 				if (binOp != null) {

@@ -1223,7 +1223,7 @@ public partial class MBParser : IParser {
 				Expression fileExp;
 				StringExpression(out fileExp);
 				graphCommand.TemplateFile = fileExp;
-				while (StartOf(17)) {
+				while (StartOf(91)) {
 					if (lookahead.kind == 386) {
 						Get();
 						graphCommand.Restore = true;

@@ -11,13 +11,6 @@ namespace TeltaTro.MapBasic
 
 public partial class MBParser : IParser
 {
-	uint _errorCount;
-
-	TeltaTro.MapBasic.Program.ParseTree _parseTree;	// Product of parsing
-
-	bool[,] set;
-
-
 	public TeltaTro.MapBasic.Program.Block Parse (string source)
 	{
 		_sourceBuffer = source.ToCharArray();

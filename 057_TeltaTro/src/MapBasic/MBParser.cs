@@ -101,6 +101,23 @@ namespace TeltaTro.MapBasic
         {
         
         }
+
+        /// <summary>
+        /// Parses source decoded with the given encoding. The parse tree gets one module, whose
+        /// symbols are the top-level scope, and the implicit main sub that takes top-level statements.
+        /// </summary>
+        public MBParser(System.Text.Encoding mbEncoding)
+        {
+            _mbEncoding = mbEncoding;
+            _parseTree = new Program.ParseTree();
+            _globalSyms = _parseTree.Globals;
+            _module = new Program.Module(_parseTree, null);
+            _moduleSyms = _module.Symbols;
+            _localSyms = _moduleSyms;
+            _implicitMainSub = _parseTree.MainSub;
+            _mainSub = _implicitMainSub;
+            _currentCallable = _mainSub;
+        }
         #endregion
 
         #region Additional methods

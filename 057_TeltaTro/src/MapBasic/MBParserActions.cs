@@ -9,10 +9,6 @@ namespace TeltaTro.MapBasic
     /// </summary>
     public partial class MBParser : IParser
     {
-        private uint _errorCount;
-
-        private TeltaTro.MapBasic.Program.ParseTree _parseTree;
-
         #region Special Statement Parsing Rules (Delegates)
 
         /// <summary>

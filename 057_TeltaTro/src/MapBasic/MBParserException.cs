@@ -25,6 +25,18 @@ namespace TeltaTro.MapBasic
 	}
 
 	/// <summary>
+	/// The general Exception thrown for an "End" statement whose keyword ends none of the blocks
+	/// that have their own exception.
+	/// </summary>
+	public class MBParserEndException: MBParserException
+	{
+		public MBParserEndException(string message)
+			: base(message)
+		{
+		}
+	}
+
+	/// <summary>
 	/// The Exception thrown when the "End Case" statement is found.
 	/// </summary>
 	public class MBParserEndCaseException: MBParserException

@@ -1,4 +1,3 @@
-using TeltaTro.MapBasic.Parser.Tree;
 using TeltaTro.MapBasic.Symbols;
 using TeltaTro.MapBasic.Targets;
 

@@ -1,5 +1,4 @@
 using System;
-using TeltaTro.MapBasic.Expressions;
 
 namespace TeltaTro.MapBasic.Program
 {

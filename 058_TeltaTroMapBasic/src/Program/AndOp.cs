@@ -1,7 +1,5 @@
-using TeltaTro.MapBasic.Parser;
 using TeltaTro.MapBasic.Targets;
 using TeltaTro.MapBasic.Symbols;
-using TeltaTro.MapBasic.Expressions;
 
 namespace TeltaTro.MapBasic.Program
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Text;
-using TeltaTro.MapBasic.Parser;
 using TeltaTro.MapBasic.Targets;
 using TeltaTro.MapBasic.Symbols;
-using TeltaTro.MapBasic.Expressions;
 
 namespace TeltaTro.MapBasic.Program
 {

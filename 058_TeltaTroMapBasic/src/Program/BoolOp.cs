@@ -1,8 +1,6 @@
 using System;
-using TeltaTro.MapBasic.Parser;
 using TeltaTro.MapBasic.Targets;
 using TeltaTro.MapBasic.Symbols;
-using TeltaTro.MapBasic.Expressions;
 
 namespace TeltaTro.MapBasic.Program
 {

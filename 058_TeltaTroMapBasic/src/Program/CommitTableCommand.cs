@@ -1,7 +1,6 @@
 using System;
 
 using TeltaTro.MapBasic.Targets;
-using TeltaTro.MapBasic.Tools.Errors;
 using TeltaTro.MapBasic.Symbols;
 
 namespace TeltaTro.MapBasic.Program

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 
 using TeltaTro.MapBasic.Targets;
-using TeltaTro.MapBasic.Tools.Errors;
 using TeltaTro.MapBasic.Symbols;
 using TeltaTro.MapBasic.Program;
 

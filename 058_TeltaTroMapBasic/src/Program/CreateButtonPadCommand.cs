@@ -1,6 +1,5 @@
 using System.Collections;
 using TeltaTro.MapBasic.Targets;
-using TeltaTro.MapBasic.Errors;
 using TeltaTro.MapBasic.Symbols;
 
 namespace TeltaTro.MapBasic.Program

@@ -1,5 +1,4 @@
 using TeltaTro.MapBasic.Targets;
-using TeltaTro.MapBasic.Errors;
 using TeltaTro.MapBasic.Symbols;
 
 namespace TeltaTro.MapBasic.Program

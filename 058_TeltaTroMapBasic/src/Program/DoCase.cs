@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using TeltaTro.CoreEngine;
 using TeltaTro.MapBasic.Symbols;
 namespace TeltaTro.MapBasic.Program
 {

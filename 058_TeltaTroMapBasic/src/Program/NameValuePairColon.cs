@@ -1,5 +1,4 @@
 using TeltaTro.MapBasic.Symbols;
-using TeltaTro.MapBasic.Parsing;
 using TeltaTro.MapBasic.Targets;
 
 

@@ -124,10 +124,9 @@ namespace TeltaTro.MapBasic.Program
 				// reason, I am using reflection to get at the value of charPos within the reader.
 				// Once that value is grabbed, the input stream can be moved appropriately.
 				Type type = reader.GetType();
-				// Reads the reader's private charPos field by reflection; this depends on
-				// StreamReader keeping that field name and fails with a null reference if it does
-				// not.
-				System.Reflection.FieldInfo fi = type.GetField("charPos", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance);
+				// Reads the reader's private charPos field by reflection (named _charPos on Mono).
+				System.Reflection.FieldInfo fi = type.GetField("charPos", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance)
+					?? type.GetField("_charPos", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance);
 				
 				// charPos counts characters in the reader's buffer; it only matches a byte offset
 				// because the header is single-byte ASCII and the buffer was filled from position

@@ -1,6 +1,5 @@
 using System;
 
-using TeltaTro.MapBasic.Util;
 
 namespace TeltaTro.MapBasic.Symbols
 {

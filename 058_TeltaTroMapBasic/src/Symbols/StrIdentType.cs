@@ -1,4 +1,3 @@
-using TeltaTro.MapBasic.Util;
 
 namespace TeltaTro.MapBasic.Symbols
 {

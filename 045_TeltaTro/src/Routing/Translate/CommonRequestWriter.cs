@@ -395,13 +395,13 @@ namespace TeltaTro.Routing.Translate
 		/// </summary>
 		internal static SpeedUnitType toEnvinsaSpeedUnitType(VelocityUnit unit)
 		{
-			SpeedUnitType envinsaUnit = SpeedUnitType.Kph;
-			if (VelocityUnit.Default == unit || VelocityUnit.Default == unit)
-				envinsaUnit = SpeedUnitType.Kph;
-			else if (VelocityUnit.Kph == unit)
-				envinsaUnit = SpeedUnitType.Mps;
+			SpeedUnitType envinsaUnit = SpeedUnitType.KPH;
+			if (VelocityUnit.Kph == unit)
+				envinsaUnit = SpeedUnitType.KPH;
+			else if (VelocityUnit.Mph == unit)
+				envinsaUnit = SpeedUnitType.MPH;
 			else if (VelocityUnit.Mtps == unit)
-				envinsaUnit = SpeedUnitType.Mtps;
+				envinsaUnit = SpeedUnitType.MPS;
 			else
 				throw new RoutingException(new ResourceManager("TeltaTro.Services.Resources.RouteStrings", Assembly.GetExecutingAssembly()).GetString("InvalidVelocityUnit"));
 			return envinsaUnit;
@@ -447,9 +447,9 @@ namespace TeltaTro.Routing.Translate
             try
             {
                 if (RoutePreference.Fastest.Equals(pref))
-                    envinsaEnum = RoutePreferenceType.FASTEST;
+                    envinsaEnum = RoutePreferenceType.Fastest;
                 else if (RoutePreference.Shortest.Equals(pref))
-                    envinsaEnum = RoutePreferenceType.SHORTEST;
+                    envinsaEnum = RoutePreferenceType.Shortest;
                 else
                     throw new RoutingException(new ResourceManager("TeltaTro.Services.Resources.RouteStrings", Assembly.GetExecutingAssembly()).GetString("InvalidRoutePreference"));
             }
@@ -649,7 +649,7 @@ namespace TeltaTro.Routing.Translate
 		{
 			try
 			{
-				if (RoadType.ALL == roadType)
+				if (RoadType.ACCESS_WAY == roadType)
 				{
 					envinsaAreaType = 0;
 					envinsaRoadType = 24;
@@ -927,11 +927,11 @@ namespace TeltaTro.Routing.Translate
 		{
 			switch (dU)
 			{
-				case TeltaTro.Geometry.DistanceUnit.Mile: return DistanceUnitType.DistanceUnitMile;
-				case TeltaTro.Geometry.DistanceUnit.Kilometer: return DistanceUnitType.DistanceUnitKm;
-				case TeltaTro.Geometry.DistanceUnit.Meter: return DistanceUnitType.DistanceUnitMeter;
-				case TeltaTro.Geometry.DistanceUnit.Yard: return DistanceUnitType.DistanceUnitYard;
-				case TeltaTro.Geometry.DistanceUnit.Foot: return DistanceUnitType.DistanceUnitFoot;
+				case TeltaTro.Geometry.DistanceUnit.Mile: return DistanceUnitType.MI;
+				case TeltaTro.Geometry.DistanceUnit.Kilometer: return DistanceUnitType.KM;
+				case TeltaTro.Geometry.DistanceUnit.Meter: return DistanceUnitType.M;
+				case TeltaTro.Geometry.DistanceUnit.Yard: return DistanceUnitType.YD;
+				case TeltaTro.Geometry.DistanceUnit.Foot: return DistanceUnitType.FT;
 				default:
 					throw new RoutingException(new ResourceManager("TeltaTro.Services.Resources.RouteStrings", Assembly.GetExecutingAssembly()).GetString("InvalidDistanceUnit"));
 			}
@@ -945,11 +945,11 @@ namespace TeltaTro.Routing.Translate
 			switch (unit)
 			{
 				case TimeUnit.Hour:
-					return TimeUnitType.TimeUnitHour;
+					return TimeUnitType.HRS;
 				case TimeUnit.Minute:
-					return TimeUnitType.TimeUnitMinute;
+					return TimeUnitType.MIN;
 				case TimeUnit.Second:
-					return TimeUnitType.TimeUnitSecond;
+					return TimeUnitType.SEC;
                 default:
                     throw new RoutingException(new ResourceManager("TeltaTro.Services.Resources.RouteStrings", Assembly.GetExecutingAssembly()).GetString("InvalidTimeUnit"));
 			}

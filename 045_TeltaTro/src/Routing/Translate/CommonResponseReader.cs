@@ -7,10 +7,10 @@ using System.Text;
 using com.teltatro.miaware.clientsdk.services.route;
 using com.teltatro.miaware.clientsdk.common.geometry;
 using com.teltatro.miaware.clientsdk.uom;
-using com.teltatro.miaware.clientsdk.imgservices;
 using com.teltatro.miaware.clientsdk.common;
 using TeltaTro.Engine;
 using TeltaTro.Geometry;
+using DistanceUnit = TeltaTro.Geometry.DistanceUnit;
 
 namespace TeltaTro.Routing.Translate
 {
@@ -36,15 +36,15 @@ namespace TeltaTro.Routing.Translate
 		{
 			switch(distUnit)
 			{
-				case com.teltatro.miaware.clientsdk.stub.DistanceUnitType.KILOMETER:
+				case com.teltatro.miaware.clientsdk.stub.DistanceUnitType.KM:
 					return DistanceUnit.Kilometer;
-				case com.teltatro.miaware.clientsdk.stub.DistanceUnitType.METER:
+				case com.teltatro.miaware.clientsdk.stub.DistanceUnitType.M:
 					return DistanceUnit.Meter;
-				case com.teltatro.miaware.clientsdk.stub.DistanceUnitType.MILE:
+				case com.teltatro.miaware.clientsdk.stub.DistanceUnitType.MI:
 					return DistanceUnit.Mile;
-				case com.teltatro.miaware.clientsdk.stub.DistanceUnitType.FOOT:
+				case com.teltatro.miaware.clientsdk.stub.DistanceUnitType.FT:
 					return DistanceUnit.Foot;
-				case com.teltatro.miaware.clientsdk.stub.DistanceUnitType.YARD:
+				case com.teltatro.miaware.clientsdk.stub.DistanceUnitType.YD:
 					return DistanceUnit.Yard;
 				default:
 					throw new RoutingException(new ResourceManager("TeltaTro.Services.Resources.RouteStrings", Assembly.GetExecutingAssembly()).GetString("InvalidDistanceUnit"));				
@@ -58,11 +58,11 @@ namespace TeltaTro.Routing.Translate
 		{
 			switch(unit)
 			{
-				case com.teltatro.miaware.clientsdk.stub.TimeUnitType.HOUR:
+				case com.teltatro.miaware.clientsdk.stub.TimeUnitType.HRS:
 					return TimeUnit.Hour;
-				case com.teltatro.miaware.clientsdk.stub.TimeUnitType.MINUTE:
+				case com.teltatro.miaware.clientsdk.stub.TimeUnitType.MIN:
 					return TimeUnit.Minute;
-				case com.teltatro.miaware.clientsdk.stub.TimeUnitType.SECOND:
+				case com.teltatro.miaware.clientsdk.stub.TimeUnitType.SEC:
 					return TimeUnit.Second;
 				default:
 					throw new RoutingException(new ResourceManager("TeltaTro.Services.Resources.RouteStrings", Assembly.GetExecutingAssembly()).GetString("InvalidTimeUnit"));
@@ -133,11 +133,11 @@ namespace TeltaTro.Routing.Translate
 		{
 			switch(unit)
 			{
-				case com.teltatro.miaware.clientsdk.stub.SpeedUnitType.KILOMETER_PER_HOUR:
+				case com.teltatro.miaware.clientsdk.stub.SpeedUnitType.KPH:
 					return VelocityUnit.Kph;
-				case com.teltatro.miaware.clientsdk.stub.SpeedUnitType.MILE_PER_HOUR:
+				case com.teltatro.miaware.clientsdk.stub.SpeedUnitType.MPH:
 					return VelocityUnit.Mph;
-				case com.teltatro.miaware.clientsdk.stub.SpeedUnitType.METER_PER_SECOND:
+				case com.teltatro.miaware.clientsdk.stub.SpeedUnitType.MPS:
 					return VelocityUnit.Mtps;
 				default:
 					throw new RoutingException(new ResourceManager("TeltaTro.Services.Resources.RouteStrings", Assembly.GetExecutingAssembly()).GetString("InvalidVelocityUnit"));
@@ -345,7 +345,7 @@ namespace TeltaTro.Routing.Translate
 			
 			double x = 0;
 			double y = 0;
-			DPoint point = null;
+			DPoint point = new DPoint();
 			TeltaTro.Geometry.MultiPoint geom = null;
 			ArrayList pointList = new ArrayList();
 
@@ -383,7 +383,7 @@ namespace TeltaTro.Routing.Translate
 			
 			double x = 0;
 			double y = 0;
-			DPoint point = null;
+			DPoint point = new DPoint();
 			TeltaTro.Geometry.MultiCurve geom = null;
 			ArrayList pointList = new ArrayList();
 
@@ -488,11 +488,11 @@ namespace TeltaTro.Routing.Translate
 
 			if(type == com.teltatro.miaware.clientsdk.stub.OnewayType.BIDIRECTIONAL)
 				mxtType = OneWayType.BiDirectional;
-			else if(type == com.teltatro.miaware.clientsdk.stub.OnewayType.FROMTO)
+			else if(type == com.teltatro.miaware.clientsdk.stub.OnewayType.FROM_TO)
 				mxtType = OneWayType.FromTo;
-			else if(type == com.teltatro.miaware.clientsdk.stub.OnewayType.TOFROM)
+			else if(type == com.teltatro.miaware.clientsdk.stub.OnewayType.TO_FROM)
 				mxtType = OneWayType.ToFrom;
-			else if(type == com.teltatro.miaware.clientsdk.stub.OnewayType.NOTRAVERSABLE)
+			else if(type == com.teltatro.miaware.clientsdk.stub.OnewayType.NON_TRAVERSABLE)
 				mxtType = OneWayType.NonTraversable;
 			else
 				throw new RoutingException(new ResourceManager("TeltaTro.Services.Resources.RouteStrings", Assembly.GetExecutingAssembly()).GetString("InvalidOneWayType"));

@@ -174,7 +174,7 @@ namespace TeltaTro.Routing.Xml
 			writer.WriteStartElement("metresPerUnit");
 			// Converts 1 metre into the target unit. For km this gives 0.001, so despite its name
 			// the value holds units per metre.
-			writer.WriteString(TeltaTro.Geometry.CoordSys.ConvertDistanceUnits(TeltaTro.Geometry.DistanceUnit.m, 1, du).ToString(CultureInfo.CurrentCulture));
+			writer.WriteString(TeltaTro.Geometry.CoordSys.ConvertDistanceUnits(TeltaTro.Geometry.DistanceUnit.Meter, 1, du).ToString(CultureInfo.CurrentCulture));
 			writer.WriteEndElement();
 			
 			writer.WriteEndElement();
@@ -185,24 +185,24 @@ namespace TeltaTro.Routing.Xml
 			writer.WriteStartElement("VelocityUnit");
 			
 			// These defaults are overwritten by each branch; an unknown unit throws instead.
-			TeltaTro.Geometry.DistanceUnit du = TeltaTro.Geometry.DistanceUnit.mil;
+			TeltaTro.Geometry.DistanceUnit du = TeltaTro.Geometry.DistanceUnit.Mile;
 			TimeUnit tu = TimeUnit.Hour;
 
 			// Each velocity unit is split into a distance unit and a time unit: Mph is miles per
 			// hour, Kph is kilometres per hour, and Mtps is metres per second.
 			if (unit == VelocityUnit.Mph)
 			{
-				du = TeltaTro.Geometry.DistanceUnit.mil;
+				du = TeltaTro.Geometry.DistanceUnit.Mile;
 				tu = TimeUnit.Hour;
 			}
 			else if (unit == VelocityUnit.Kph)
 			{
-				du = TeltaTro.Geometry.DistanceUnit.km;
+				du = TeltaTro.Geometry.DistanceUnit.Kilometer;
 				tu = TimeUnit.Hour;
 			}
 			else if (unit == VelocityUnit.Mtps)
 			{
-				du = TeltaTro.Geometry.DistanceUnit.m;
+				du = TeltaTro.Geometry.DistanceUnit.Meter;
 				tu = TimeUnit.Second;
 			}
 			else
