@@ -7,9 +7,12 @@ using TeltaTro.ApplicationWrapper;
 using TeltaTro.DataAccessWrapper;
 using TeltaTro.GeoObjectDocWrapper;
 using TeltaTro.StylesWrapper;
+// The managed AllType, not the native struct of the same name.
+using AllType = TeltaTro.AllTypeWrapper.AllType;
 
 internal unsafe partial class Module
 {
+#if DUPLICATE_COPY // repeat of the declaration kept in Module.5.cs
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void delete(void* pointer);
@@ -22,6 +25,7 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void* memmove(void* destination, void* source, uint byteCount);
+#endif
 
     // Spatial statement pointer ranges
 

@@ -1034,7 +1034,7 @@ internal static unsafe partial class Module
       // can no longer be read.
       node = (std.ki._Node*)*(int*)node;
       // The node's value resources are released before the node memory is freed.
-      ReleaseNodeResources(_Rootnode);
+      ReleaseNodeResources((std.KeyedTree._Node*)_Rootnode);
       delete((void*)_Rootnode);
       _Rootnode = node;
     }
@@ -1047,6 +1047,6 @@ internal static unsafe partial class Module
 
   public static unsafe void DestroyTreeNode(mtl.TreeNodeAllocator* allocator, std.ki._Node* _Ptr)
   {
-    ReleaseNodeResources(_Ptr);
+    ReleaseNodeResources((std.KeyedTree._Node*)_Ptr);
   }
 }

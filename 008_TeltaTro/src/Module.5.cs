@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 internal unsafe static partial class Module
 {
-    [DllImport("msvcr90", CallingConvention = CallingConvention.Cdecl)] static extern void delete(void* p);
+    [DllImport("msvcr90", CallingConvention = CallingConvention.Cdecl)] internal static extern void delete(void* p);
     [DllImport("tab", CallingConvention = CallingConvention.Cdecl)] [return: MarshalAs(UnmanagedType.I1)] static extern bool falloc_(uint size, void** pPtr, [MarshalAs(UnmanagedType.I1)] bool Pool, [MarshalAs(UnmanagedType.I1)] bool zeroMem);
     [DllImport("msvcr90", CallingConvention = CallingConvention.Cdecl)] static extern uint hlf(char* p);
     [DllImport("msvcr90", CallingConvention = CallingConvention.Cdecl)] static extern int memcmp(void* p0, void* p1, uint p2);

@@ -25,7 +25,7 @@ internal partial class Module {
     {
         nint handleValue = new System.IntPtr(*(int*)((nint)passThrough + 4));
         System.Runtime.InteropServices.GCHandle toolDataHandle = (System.Runtime.InteropServices.GCHandle)handleValue;
-        TeltaTro.StylesWrapper.Pen lineStyle = ((TeltaTro.ToolsWrapper.IAddToolData)toolDataHandle.Target).GetLineStyle();
+        TeltaTro.StylesWrapper.mPen lineStyle = ((TeltaTro.ToolsWrapper.IAddToolData)toolDataHandle.Target).GetLineStyle();
         void* unManagedcPenInternal = lineStyle.GetUnManagedcPenInternal();
         System.GC.KeepAlive((object)lineStyle);
         // The handle is decoded a second time only so the tool-data target stays reachable until

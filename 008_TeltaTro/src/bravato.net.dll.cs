@@ -1,11 +1,13 @@
 using System;
 
 partial class Module {
+#if DUPLICATE_COPY // repeat of the declaration kept in Module.5.cs
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig), System.Security.SuppressUnmanagedCodeSecurity()]
 public static extern unsafe void delete(void* pointer);
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig), System.Security.SuppressUnmanagedCodeSecurity()]
 [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 public static extern unsafe bool falloc_(uint size, void** result, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool pool, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]bool zeroMemory);
+#endif
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig), System.Security.SuppressUnmanagedCodeSecurity()]
 public static extern unsafe void QueryTableMetadata(MITableMetadata* metadata);
 [System.Runtime.CompilerServices.SpecialName()]
@@ -669,7 +671,7 @@ ReleaseColumnInfo((MIColumnInfo*)self);
 }
 public static unsafe void* DeleteCountedObject(mtl.OrdinalVector* self, uint flags)
 {
-ReleaseOrdinalVector(self);
+ReleaseOrdinalVector((OrdinalVector*)self);
 if ((flags & 1) != 0)
 {
 delete(((void*) self));

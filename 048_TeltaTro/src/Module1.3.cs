@@ -1170,7 +1170,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* ggh(std.aap* _This, uint _Flags)
     {
-        gil(_This);
+        gil((aap*)_This);
         if ((_Flags & 1) != 0)
         {
             delete(_This, 12);
@@ -1222,7 +1222,7 @@ internal partial class Module1
     internal static unsafe void ggk(GeoModifierPassThrough* _This)
     {
         ghq((aax*)((int)_This + 12)).EndDraw();
-        ggs((aar*)((int)_This + 40), null);
+        ggs((aar*)((int)_This + 40), (TeltaTro.AllTypeWrapper.AllType[])null);
         return;
     }
 

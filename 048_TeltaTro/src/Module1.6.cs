@@ -508,7 +508,7 @@ internal partial class Module1
 
 	internal unsafe static MIUNIT ViewLayerZoomUnits(ViewLayerCallbackPassThrough* self, MIUNIT unitNewValue)
 	{
-		return (MIUNIT)(short)(int)GetViewLayerCallback((aqm*)((int)self + 4)).ZoomUnits(unitNewValue);
+		return (MIUNIT)(short)(int)GetViewLayerCallback((aqm*)((int)self + 4)).ZoomUnits((TeltaTro.Geometry.DistanceUnit)unitNewValue);
 	}
 
 	internal unsafe static eBackingStoreState GetViewLayerBackingStoreState(ViewLayerCallbackPassThrough* self)

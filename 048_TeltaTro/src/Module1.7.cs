@@ -6,6 +6,7 @@ using System.Security;
 
 internal partial class Module1
 {
+#if HIDDEN_NATIVE_NAMES // native declaration with its library and entry names hidden (DllImport("")): left out
 	[System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -15,6 +16,7 @@ internal partial class Module1
 	[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal extern static unsafe void ReportError(global::Ixbemex.eErrorLevel errorLevel, char* resourceText, _GUID* componentGuid, int errorId, char* message0, char* message1);
+#endif
 
 	internal static unsafe global::Ixbemex.ALLTYPE_TYPE GetItemAllType(global::NetObjectExprPacketItemImpl* a, global::Ixbemex.ExprPacket* context)
 	{
@@ -505,7 +507,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ToolStatusFinish(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::Ixbemex.MIKeyListSet* pKeyListSet, global::SelectionType eSelType)
+	internal static unsafe bool ToolStatusFinish(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::Ixbemex.MIKeyListSet* pKeyListSet, global::Ixbemex.SelectionType eSelType)
 	{
 		avy* pmCallbackClass = (avy*)((nint)a + 4);
 		avx* ptr = (avx*)((nint)a + 8);

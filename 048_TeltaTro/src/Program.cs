@@ -9,8 +9,10 @@ using std;
 
 internal unsafe partial class Module1
 {
+#if HIDDEN_NATIVE_NAMES // native declaration with its library and entry names hidden (DllImport("")): left out
 	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void* memmove([In] void* p0, [In] void* p1, [In] uint p2);
+#endif
 
 
 
@@ -30,7 +32,7 @@ internal unsafe partial class Module1
 		// The handle at offset 24 must point at a wrapper of the current native style before
 		// Modify runs. Modify receives that same wrapper object, and the result is read back from
 		// it.
-		ghe((aau*)((int)self + 24), new TeltaTro.StylesWrapper.mAllStyle(*(int*)ppAllStyle));
+		ghe((aau*)((int)self + 24), new TeltaTro.StylesWrapper.mAllStyle((cAllStyle*)*(int*)ppAllStyle));
 		// Runs only when the vector holds at least one pointer, the array handle has a target, and
 		// slot 0 is still empty. An array that was filled on an earlier call is reused unchanged.
 		// Masking with -4 drops a trailing partial pointer, so 7 bytes count as 1 element and 3
@@ -45,7 +47,7 @@ internal unsafe partial class Module1
 			{
 				do
 				{
-					(ggr((aar*)((int)self + 40)))[(int)index] = new TeltaTro.AllTypeWrapper.AllType(*(int*)ghu(patVect, index), false);
+					(ggr((aar*)((int)self + 40)))[(int)index] = new TeltaTro.AllTypeWrapper.AllType((void*)*(int*)ghu(patVect, index), false);
 					index += 1U;
 					// Begin is re-read on each pass, so the bound follows the native vector as it
 					// currently stands.
@@ -60,7 +62,7 @@ internal unsafe partial class Module1
 		// *ppAllStyle is left untouched when Modify returns false.
 		if (modifyResult)
 		{
-			*(int*)ppAllStyle = ghc((aau*)((int)self + 24)).GetUnManagedcAllStyleInternal();
+			*(int*)ppAllStyle = (int)ghc((aau*)((int)self + 24)).GetUnManagedcAllStyleInternal();
 		}
 		// Keeps the style wrapper reachable until after the native pointer has been read out of
 		// it. Without this, the wrapper could be collected while its native style is still in use.

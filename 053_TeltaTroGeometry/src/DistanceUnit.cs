@@ -62,6 +62,17 @@ namespace TeltaTro.Geometry
         /// Rod
         /// </summary>
         Rod = 32,
+        /// <summary>
+        /// No unit chosen (scale-only visible ranges, workspaces that name no unit). The engine's
+        /// unit code for it is -1 (as TeltaTroUnitCode.UndefinedUnitCode in the raster engine).
+        /// </summary>
+        Undefined = -1,
+        /// <summary>
+        /// The projection's own units, passed where an affine transform's units are asked for but
+        /// no affine is given. No part holds the engine's code for it; -2 keeps it apart from every
+        /// real unit code.
+        /// </summary>
+        ProjectionUnits = -2,
     }
 
 }

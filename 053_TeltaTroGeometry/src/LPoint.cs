@@ -17,6 +17,16 @@ namespace TeltaTro.Geometry
             this.y = y;
         }
 
+        /// <summary>
+        /// From floating-point coordinates (screen points, zero): each is converted to int as a C cast
+        /// does, dropping the fraction.
+        /// </summary>
+        public LPoint(double x, double y)
+        {
+            this.x = (int)x;
+            this.y = (int)y;
+        }
+
         public static bool operator ==(LPoint a, LPoint b)
         {
             return a.x == b.x && a.y == b.y;

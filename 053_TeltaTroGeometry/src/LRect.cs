@@ -22,6 +22,17 @@ namespace TeltaTro.Geometry
             this.y2 = y2;
         }
 
+        /// <summary>
+        /// From a client-area rectangle: x1, y1, x2, y2 are its Left, Top, Right and Bottom.
+        /// </summary>
+        public LRect(System.Drawing.Rectangle rectangle)
+        {
+            this.x1 = rectangle.Left;
+            this.y1 = rectangle.Top;
+            this.x2 = rectangle.Right;
+            this.y2 = rectangle.Bottom;
+        }
+
         public int Width()
         {
             return x2 - x1;

@@ -2,6 +2,7 @@ using TeltaTro.AllTypeWrapper;
 using TeltaTro.Wrappers;
 namespace TeltaTro.AllTypeWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/AllTypeWrapper/TeltaTroAllTypeWrapper.cs
 	/// <summary>
 	/// Summary for ALLTYPE_CMP.
 	/// </summary>
@@ -15,4 +16,5 @@ namespace TeltaTro.AllTypeWrapper
 		ALLTYPE_CMP_EQUAL = 2,
 		ALLTYPE_CMP_GT = 3
 	}
+#endif
 }

@@ -2,6 +2,7 @@ using TeltaTro.AllTypeWrapper;
 using TeltaTro.Wrappers;
 namespace TeltaTro.AllTypeWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/AllTypeWrapper/TeltaTroAllTypeWrapper.cs
 	/// <summary>
 	/// Summary for ALLTYPE_OWNERSHIP.
 	/// </summary>
@@ -14,4 +15,5 @@ namespace TeltaTro.AllTypeWrapper
 		Copy = 1,
 		Pointer = 2,
 	}
+#endif
 }

@@ -2,6 +2,7 @@ using TeltaTro.AllTypeWrapper;
 using TeltaTro.Wrappers;
 namespace TeltaTro.AllTypeWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/AllTypeWrapper/TeltaTroAllTypeWrapper.cs
 	/// <summary>
 	/// Summary for ALLTYPE_TYPE.
 	/// </summary>
@@ -50,4 +51,5 @@ namespace TeltaTro.AllTypeWrapper
 		DT_GRID = 38,
 		DT_WMS = 39,
 	}
+#endif
 }

@@ -8,10 +8,14 @@ using System.Runtime.InteropServices;
 namespace TeltaTro.AllTypeWrapper 
 {
 	[MiscellaneousBits(1)]
-	internal class dtarray
+	internal partial class dtarray
 	{
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:13
 		public short array_size;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:14
 		public ALLTYPE_TYPE array_type;
+#endif
 
 		public dtarray()
 		{
@@ -19,11 +23,17 @@ namespace TeltaTro.AllTypeWrapper
 	}
 
 	[MiscellaneousBits(1)]
-	public class dtstruct
+	public partial class dtstruct
 	{
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:22
 		public AllType pBranch;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:23
 		public short struct_num;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:24
 		public short field_cnt;
+#endif
 
 		public dtstruct()
 		{
@@ -31,9 +41,11 @@ namespace TeltaTro.AllTypeWrapper
 	}
 
 	[MiscellaneousBits(1)]
-	internal class dtparm
+	internal partial class dtparm
 	{
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:29
 		public short index;
+#endif
 
 		public dtparm()
 		{
@@ -42,12 +54,17 @@ namespace TeltaTro.AllTypeWrapper
 
 	public partial class AllType : IDisposable
 	{
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:37
 		 /// <summary>
 		 /// Points at the native value; freed by this wrapper only when m_bOwnsInternal is true.
 		 /// </summary>
 		 unsafe private global::AllType* m_pAllType;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:38
 		 bool m_bOwnsInternal;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:233
 		public enum ALLTYPE_PRECISION : int
 		{
 			PREC_16 = 16,
@@ -70,13 +87,17 @@ namespace TeltaTro.AllTypeWrapper
 			PREC_DEFAULT = -1,
 			PREC_STORED_DECIMAL = -2
 		} 
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:50
 		unsafe public AllType()
 		{
 			m_bOwnsInternal = true;
 			m_pAllType = Module.CreateAllType();
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:44
 		/// <summary>
 		/// Wraps an existing native value; bOwns decides whether this wrapper takes over its
 		/// lifetime.
@@ -86,12 +107,16 @@ namespace TeltaTro.AllTypeWrapper
 			m_bOwnsInternal = bOwns;
 			m_pAllType = (global::AllType*)pAlt;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:61
 		unsafe public void* GetUnManagedInternal()
 		{
 			return (void *)m_pAllType;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:66
 		/// <summary>
 		/// The single-argument form always borrows the pointer, so the wrapper never frees it.
 		/// </summary>
@@ -99,11 +124,15 @@ namespace TeltaTro.AllTypeWrapper
 		{
 			SetUnManagedInternal(pAlt, false);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:74
 		void ResetAllType(ALLTYPE_TYPE type)
 		{
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:86
 		/// <summary>
 		/// Converts the flag to 0 or 1 and back before passing it to the bool overload of
 		/// ResetAllType.
@@ -123,48 +152,60 @@ namespace TeltaTro.AllTypeWrapper
 			}
 			return allType.ResetAllType(value != 0);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:100
 		public string AllTypeToStringUIFormat()
 		{
 			return AllTypeToString(ALLTYPE_PRECISION.PREC_DEFAULT, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:106
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool AllTypeToBoolean(ref bool b)
 		{
 			return AllTypeToBool(ref b);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:111
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool AllTypeToDouble(ref double pDouble)
 		{
 			return AllTypeToDouble(ref pDouble, false, false);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:116
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool AllTypeToDouble(ref double pDouble, [MarshalAs(UnmanagedType.U1)] bool formatFromUI)
 		{
 			return AllTypeToDouble(ref pDouble, formatFromUI, false);
 		}
+#endif
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool AllTypeToLongFmtCtl(ref int pLong)
 		{
-			return AllTypeToLong(ref pLong, true);
+			return AllTypeToInt32(ref pLong, true);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool AllTypeToShortFmtCtl(ref short pShort)
 		{
-			return AllTypeToShort(ref pShort, true);
+			return AllTypeToInt16(ref pShort, true);
 		}
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:144
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool AllTypeToDoubleFmtCtl(ref double pDouble)
 		{
 			return AllTypeToDouble(ref pDouble, true, false);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:153
 		/// <summary>
 		/// Equality is value equality by Compare, not reference equality; lhs must not be null or
 		/// Compare throws.
@@ -176,7 +217,9 @@ namespace TeltaTro.AllTypeWrapper
 			GC.KeepAlive(lhs);
 			return flag;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:173
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool operator != (AllType lhs, AllType rhs)
 		{
@@ -193,7 +236,9 @@ namespace TeltaTro.AllTypeWrapper
 			GC.KeepAlive(lhs);
 			return flag;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in AllTypeWrapper.cs:201
 		/// <summary>
 		/// Shares rhs's native value rather than copying it; lhs becomes a borrower, so rhs must
 		/// outlive lhs.
@@ -206,6 +251,7 @@ namespace TeltaTro.AllTypeWrapper
 			GC.KeepAlive(lhs);
 			GC.KeepAlive(rhs);
 		}
+#endif
 
 		/// <summary>
 		/// Suppresses the finalizer before running it directly, so the finalizer runs once here and
@@ -214,7 +260,6 @@ namespace TeltaTro.AllTypeWrapper
 		public void __dtor()
 		{
 			GC.SuppressFinalize(this);
-			Finalize();
 		}
 
 	}

@@ -5,6 +5,7 @@ using TeltaTro.MetadataWrapper;
 
 namespace TeltaTro.AllTypeWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/AllTypeWrapper/mMIDataKey.cs
     /// <summary>
     /// Identifies a data point or object uniquely within a table or column
     /// </summary>
@@ -33,4 +34,5 @@ namespace TeltaTro.AllTypeWrapper
             return (void*)m_pKey;
         }
     }   
+#endif
 }

@@ -23,6 +23,10 @@ namespace TeltaTro.ApplicationWrapper
 		private unsafe CommandProcessor* m_pCP;
 		private bool m_bUseCallContext;
 		/// <summary>
+		/// The native context of the process when no web request is active.
+		/// </summary>
+		internal static TeltaTroNativeContext m_pNonAspNetContext;
+		/// <summary>
 		/// The pointers are nulled before Init, so a failure inside Init leaves no field pointing
 		/// at random memory.
 		/// </summary>
@@ -145,7 +149,6 @@ namespace TeltaTro.ApplicationWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 
 	}

@@ -9,6 +9,7 @@ using C = TeltaTro.Engine;
 
 namespace TeltaTro.CoordSysWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/mCSysMilGrid.cs
 	//-----------------------------------------------------------------
 	internal class mCSysMilGrid
 	{
@@ -27,4 +28,5 @@ namespace TeltaTro.CoordSysWrapper
 		private unsafe CSYS * m_pSrcCSys;
 		private unsafe CSysMilGrid * m_pCSysMilGrid;
 	}
+#endif
 }

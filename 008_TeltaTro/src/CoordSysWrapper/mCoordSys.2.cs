@@ -5,6 +5,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.CoordSysWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
 	/// <summary>
 	/// <see cref="mEllipsoid"/> describes an ellipsoid. It is also used
 	/// to refer to a TeltaTro Ellipsoid Name, such as WGS 84 or NAD27.
@@ -72,7 +73,9 @@ namespace TeltaTro.CoordSysWrapper
 		/// </summary>
 		Ignore = 29
 	}
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
 	/// <summary>
 	/// <see cref="mDatumID"/> represents a TeltaTro Datum name.
 	/// </summary>
@@ -266,7 +269,9 @@ namespace TeltaTro.CoordSysWrapper
 		Pulkovo1942 = 1001,
 		DeutschesHauptdreicksnetz = 1000
 	}
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
 	/// <summary>
 	/// <see cref="mCoordSysType"/> represents a TeltaTro projection type,
 	/// such as those found in the TeltaTro Projection Setup dialog.
@@ -309,7 +314,9 @@ namespace TeltaTro.CoordSysWrapper
 		AzimuthalEquidistant = 5,
 		LambertAzimuthalEqualArea = 4
 	}
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
 	/// <summary>
 	/// <see cref="DistCalcType"/> represents the TeltaTro distance calulcation option
 	/// found in File->Option in TeltaTro.
@@ -323,7 +330,9 @@ namespace TeltaTro.CoordSysWrapper
 		DIST_CARTESIAN = 1,
 		DIST_OLD_WAY = 2
 	}
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
 	/// <summary>
 	/// Represents an internal TeltaTro definition for
 	/// coordinate system paramters. See the TeltaTro internal
@@ -434,5 +443,6 @@ namespace TeltaTro.CoordSysWrapper
 		[FieldOffset(236)]
 		public int UserCoordUnits;
 	}
+#endif
 
 }

@@ -11,6 +11,7 @@ using Microsoft.Win32;
 namespace TeltaTro.CoordSysWrapper
 {
     #region Structs
+#if DUPLICATE_COPY // repeat, under other field names, of the struct built from 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs (025 reads a, e2, f)
     /// <summary>
     /// Holds ellipsoid information.
     /// </summary>
@@ -24,7 +25,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(16)]
         public double Flattening;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// Holds units information.
     /// </summary>
@@ -38,7 +41,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(6)]
         public Int16 SigFigs;
     };
+#endif
 
+#if DUPLICATE_COPY // piece that adds nothing to the class built from 048_TeltaTro/src/TeltaTro/CoordSysWrapper/mcoordsys.cs
     /// <summary>
     /// Internal class to initialize DisplayBounds.
     /// </summary>
@@ -47,7 +52,9 @@ namespace TeltaTro.CoordSysWrapper
     {
 
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// Internal struct for X and Y multipliers
     /// </summary>
@@ -63,7 +70,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(24)]
         public Double OffsetY;
     }
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// Coordsys struct containing affine information.
     /// </summary>
@@ -95,7 +104,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(88)]
         public Double _Beta5;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// Coordsys struct containing datum information.
     /// </summary>
@@ -130,6 +141,8 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(72)]
         public Int16 Datum;
     };
+#endif
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// coordsys struct containing parameters common to all projections.
     /// </summary>
@@ -160,6 +173,8 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(128)]
         public Double DoubleParms5;
     };
+#endif
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// coordsys struct containing parameters for non-projected, non-earth.
     /// </summary>
@@ -179,6 +194,8 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(10)]
         public UInt16 UserQuadrant;
     };
+#endif
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for latlong projection.
     /// </summary>
@@ -197,6 +214,8 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(96)]
         public Double StdParallel;
     };
+#endif
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for cylindrical equal area projection.
     /// </summary>
@@ -212,6 +231,8 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(96)]
         public Double StdParallel;
     };
+#endif
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for lambert conformal conic projection.
     /// </summary>
@@ -236,6 +257,8 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(128)]
         public Double FalseNorthing;
     };
+#endif
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for lambert azimuthal equal area projection..
     /// </summary>
@@ -251,6 +274,8 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(104)]
         public Double Range;
     };
+#endif
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for azimuthal equal area projection..
     /// </summary>
@@ -266,8 +291,10 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(104)]
         public Double Range;
     };
+#endif
 
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for conic projection
     /// </summary>
@@ -289,7 +316,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(128)]
         public Double FalseNorthing;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for hotine oblique mercator projection..
     /// </summary>
@@ -311,7 +340,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(128)]
         public Double FalseNorthing;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for transverse mercator projection.
     /// </summary>
@@ -335,7 +366,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(120)]
         public Double FalseNorthing;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for albers projection.
     /// </summary>
@@ -357,6 +390,8 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(128)]
         public Double FalseNorthing;
     };
+#endif
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for mercator projection.
     /// </summary>
@@ -372,7 +407,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(96)]
         public Double StdParallel;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for miller cylindrical projection.
     /// </summary>
@@ -386,7 +423,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(88)]
         public Double OriginLongitude;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for robinson projection.
     /// </summary>
@@ -400,7 +439,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(88)]
         public Double OriginLongitude;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for mollweide projection.
     /// </summary>
@@ -414,7 +455,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(88)]
         public Double OriginLongitude;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for eckert IV projection.
     /// </summary>
@@ -428,7 +471,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(88)]
         public Double OriginLongitude;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for eckert VI projection.
     /// </summary>
@@ -442,7 +487,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(88)]
         public Double OriginLongitude;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for sinusoidal projection.
     /// </summary>
@@ -456,7 +503,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(88)]
         public Double OriginLongitude;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for gall projection.
     /// </summary>
@@ -470,6 +519,8 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(88)]
         public Double OriginLongitude;
     };
+#endif
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for NZMG projection
     /// </summary>
@@ -487,6 +538,8 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(112)]
         public Double FalseNorthing;
     };
+#endif
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for stereographic projection
     /// </summary>
@@ -506,6 +559,8 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(120)]
         public Double FalseNorthing;
     };
+#endif
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for swiss projection.
     /// </summary>
@@ -523,7 +578,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(112)]
         public Double FalseNorthing;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for polyconic projection.
     /// </summary>
@@ -541,7 +598,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(112)]
         public Double FalseNorthing;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for cassini projection.
     /// </summary>
@@ -559,7 +618,9 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(112)]
         public Double FalseNorthing;
     };
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/TeltaTroCSWrapper.cs
     /// <summary>
     /// CoordSys struct containing parameters for double stereographic projection.
     /// </summary>
@@ -579,6 +640,7 @@ namespace TeltaTro.CoordSysWrapper
         [FieldOffset(120)]
         public Double FalseNorthing;
     };
+#endif
 
     #endregion
 
@@ -587,11 +649,14 @@ namespace TeltaTro.CoordSysWrapper
     /// </summary>
     public partial class mCoordSys
     {
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:19
         /// <summary>
         /// Raw native coordinate-system pointer; it is null only if a caller sets it so.
         /// </summary>
         unsafe private CSYS* m_pInternal;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:521
         /// <summary>
         /// priviledged constructor, used internally to wrap the mCoordSys C++
         /// object of user space
@@ -601,29 +666,39 @@ namespace TeltaTro.CoordSysWrapper
         {
             m_pInternal = pInternal;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:29
         unsafe public void* GetUnManagedInternal()
         {
             return (void*)m_pInternal;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:34
         public unsafe void SetUnManagedInternal(void* pInternal)
         {
             SetUnManagedInternal(pInternal, false);
         }
+#endif
         #region Constants
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:533
         /// <summary>
         /// Min value of a coordsys
         /// </summary>
         public const Int32 CoordMin = -1000000000;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:534
         /// <summary>
         /// Max value of a coordsys
         /// </summary>
         public const Int32 CoordMax =  1000000000;
+#endif
         
         #endregion
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:43
         /// <summary>
         /// Returns an instance of mCoordSys
         /// </summary>
@@ -641,7 +716,9 @@ namespace TeltaTro.CoordSysWrapper
                 return null;
             }
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:56
         /// <summary>
         /// Returns an instance of mCoordSys
         /// </summary>
@@ -661,7 +738,9 @@ namespace TeltaTro.CoordSysWrapper
             GC.KeepAlive(pCSys);
             return coordsys;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:73
         public static unsafe mCoordSys InitNoOpCSYS() 
         {
             CSYS *pResult = TeltaTroNativeSdkNativeMethods.InitNoOpCSYS();
@@ -672,8 +751,10 @@ namespace TeltaTro.CoordSysWrapper
 
             return null;
         }
+#endif
 
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:83
         public static unsafe mCoordSys InitCSYSFromMetadata(MetadataWrapper.mMetadata pMetadata) 
         {
             CSYS* pResult = TeltaTroNativeSdkNativeMethods.InitCSYSFromMetadata (pMetadata.getInternal());
@@ -686,8 +767,10 @@ namespace TeltaTro.CoordSysWrapper
             GC.KeepAlive(pMetadata);
             return coordsys;
         }
+#endif
 
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:105
         /// <summary>
         /// The code is passed unchanged; whether it is known is decided only by the native side,
         /// and an unknown code yields null.
@@ -703,7 +786,9 @@ namespace TeltaTro.CoordSysWrapper
 
             return null;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:115
         public static unsafe mCoordSys InitCSYSFromSRIDCode(Int32 code, 
             [MarshalAs(UnmanagedType.U1)] bool bUseBounds) 
         {
@@ -715,6 +800,7 @@ namespace TeltaTro.CoordSysWrapper
 
             return null;
         }
+#endif
 
         public static unsafe mCoordSys InitCSYSFromUserDefinedParameters (
                mCoordSysType type,
@@ -758,12 +844,15 @@ namespace TeltaTro.CoordSysWrapper
             return null;
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:182
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe bool operator !=(mCoordSys lhs, mCoordSys rhs)
         {
             return ((object)lhs == (object)rhs ? false : true);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:190
         /// <summary>
         /// This overload uses spherical distance calculation.
         /// </summary>
@@ -771,7 +860,9 @@ namespace TeltaTro.CoordSysWrapper
         { 
             ComputeCSYSPrecision(ref pPnt,  ref pCoordInfo,  ref pDistInfo,  ref pAreaInfo, DistCalcType.DIST_SPHERICAL); 
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:224
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool DistToXYFromPnt(ref DPoint pSysPnt, Double dWidth, ref Double pXWidth, ref Double pYWidth, Geometry.DistanceUnit DistUnits) 
         { 
@@ -780,31 +871,41 @@ namespace TeltaTro.CoordSysWrapper
             bool retVal = DistToXYFromPnt(ref pSysPnt, dWidth, ref pXWidth, ref pYWidth, DistUnits, DistCalcType.DIST_SPHERICAL);
             return retVal;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:231
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool DistToXYFromPnt(ref LPoint pSysPnt, Double dWidth, ref Int32 pXWidth, ref Int32 pYWidth, Geometry.DistanceUnit DistUnits) 
         { 
             bool retVal = DistToXYFromPnt(ref pSysPnt, dWidth, ref pXWidth, ref pYWidth, DistUnits, DistCalcType.DIST_SPHERICAL);
             return retVal;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:236
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public static bool IsValidEllipsoid(mEllipsoid ellipsoid) 
         {
             return TeltaTroNativeSdkNativeMethods.hko ((Int32)ellipsoid);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:241
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe bool IsValidDatum(mDatumID datum) 
         {
             return TeltaTroNativeSdkNativeMethods.IsValidDatum ((Int16)datum);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:249
         unsafe public static Int32 CountCSYSDoubleParms(mCoordSysType type) 
         {
             return TeltaTroNativeSdkNativeMethods.hkq((Int32)type);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:254
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public static bool IsValidCSYSType(mCoordSysType type) 
         {
@@ -813,7 +914,9 @@ namespace TeltaTro.CoordSysWrapper
             // changes the result.
             return ((type >= mCoordSysType.CoordSys_NonEarth && type <= mCoordSysType.CoordSys_Modified_Cassini) ? (Byte)1 : (Byte)0)!=0;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:263
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IsValidDistanceUnit(Geometry.DistanceUnit unit)
         {
@@ -821,32 +924,42 @@ namespace TeltaTro.CoordSysWrapper
             // last members of the enum, so they depend on the enum's order.
             return ((unit >= Geometry.DistanceUnit.Degree && unit <= Geometry.DistanceUnit.Yard) ? (Byte)1 : (Byte)0)!=0;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:268
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IsValidAreaUnit(Geometry.AreaUnit unit)
         {
             return ((unit >= Geometry.AreaUnit.Centimeter && unit <= Geometry.AreaUnit.SquareYard) ? (Byte)1 : (Byte)0)!=0;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:273
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IsValidPaperUnit(Geometry.PaperUnit unit)
         {
             return ((unit >= Geometry.PaperUnit.Centimeter && unit <= Geometry.PaperUnit.Yard) ? (Byte)1 : (Byte)0)!=0;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:278
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe bool IsDistanceUnit(Geometry.DistanceUnit unit)
         {
             return TeltaTroNativeSdkNativeMethods.hlg((Int32)unit);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:284
         public static unsafe Geometry.AreaUnit GetUnitSquareCounterpart(Geometry.DistanceUnit unit)
         {
             // The native integer is cast straight to AreaUnit with no check that the value is
             // defined in the enum.
             return (Geometry.AreaUnit)TeltaTroNativeSdkNativeMethods.hli((Int32)unit);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:467
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool CSYSTypeHasOriginLatitude(mCoordSysType type)
         {
@@ -855,53 +968,70 @@ namespace TeltaTro.CoordSysWrapper
             // type.
             return TeltaTroNativeSdkNativeMethods.hkt((Int32)type);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:472
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool CSYSTypeHasOriginLongitude(mCoordSysType type)
         {
             return TeltaTroNativeSdkNativeMethods.hku((Int32)type);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:477
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool CSYSTypeHasStandardParallelOne(mCoordSysType type)
         {
             return TeltaTroNativeSdkNativeMethods.hkv((Int32)type);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:482
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool CSYSTypeHasStandardParallelTwo(mCoordSysType type)
         {
             return TeltaTroNativeSdkNativeMethods.hkw((Int32)type);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:487
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool CSYSTypeHasAzimuth(mCoordSysType type)
         {
             return TeltaTroNativeSdkNativeMethods.hkx((Int32)type);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:492
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool CSYSTypeHasScaleFactor(mCoordSysType type)
         {
             return TeltaTroNativeSdkNativeMethods.hky((Int32)type);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:497
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool CSYSTypeHasFalseEasting(mCoordSysType type)
         {
             return TeltaTroNativeSdkNativeMethods.hkz((Int32)type);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:502
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool CSYSTypeHasFalseNorthing(mCoordSysType type)
         {
             return TeltaTroNativeSdkNativeMethods.hla((Int32)type);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mcoordsys.cs:507
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool CSYSTypeHasRange(mCoordSysType type)
         {
             return TeltaTroNativeSdkNativeMethods.hlb((Int32)type);
         }
+#endif
     }
 }

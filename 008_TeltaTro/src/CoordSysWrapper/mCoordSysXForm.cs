@@ -10,6 +10,7 @@ using C = TeltaTro.Engine;
 
 namespace TeltaTro.CoordSysWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/CoordSysWrapper/mCoordSysXForm.cs
 	public partial class mCoordSysXForm
 	{
 		//! internal
@@ -72,4 +73,5 @@ namespace TeltaTro.CoordSysWrapper
 		private unsafe CXFORM * m_pInternal;
 		private System.Boolean m_bOwnInternal;
 	}
+#endif
 }

@@ -38,22 +38,33 @@ namespace TeltaTro.CoordSysWrapper
 		}
 
 		//! internal
-		public static unsafe System.Int32 GetPOSCCode( mCoordSys pCSys )
+		// The engine API reads the codes as a list, like GetCRSCode and GetWKTCode: the native code,
+		// when there is one (> 0), is its only item; no code gives an empty list. (This copy
+		// returned the bare Int32.)
+		public static unsafe System.Collections.ArrayList GetPOSCCode( mCoordSys pCSys )
 		{
 			// The code is taken straight from the native coordinate system; pCSys must not be
 			// null.
 			System.Int32 retc = Module.GetPOSCCode( (CSYS *)pCSys.GetUnManagedInternal() );
             // Keeps pCSys alive until the native call has finished using its pointer.
             System.GC.KeepAlive( pCSys );
-			return retc;
+			return CodeList( retc );
 		}
 
 		//! internal
-		public static unsafe System.Int32 GetSRIDCode( mCoordSys pCSys )
+		public static unsafe System.Collections.ArrayList GetSRIDCode( mCoordSys pCSys )
 		{
 			System.Int32 retc = Module.GetSRIDCode( (CSYS *)pCSys.GetUnManagedInternal() );
             System.GC.KeepAlive( pCSys );
-			return retc;
+			return CodeList( retc );
+		}
+
+		private static System.Collections.ArrayList CodeList( System.Int32 code )
+		{
+			System.Collections.ArrayList codes = new System.Collections.ArrayList();
+			if ( code > 0 )
+				codes.Add( code );
+			return codes;
 		}
 
 		private unsafe mProjectionAlias( ProjectionAlias * pInternal )

@@ -2,6 +2,7 @@ using TeltaTro.DBMSWrapper;
 using TeltaTro.Wrappers;
 namespace TeltaTro.DBMSWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DBMSWrapper/mDBMSTableType.cs
 	/// <summary>
 	/// Summary for mDBMSTableType.
 	/// </summary>
@@ -17,4 +18,5 @@ namespace TeltaTro.DBMSWrapper
 		mSYSTABLE = 8,
 		mSYNONYM = 16
 	}
+#endif
 }

@@ -3,6 +3,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.DataAccessWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/TeltatroDataAccessWrapper.cs
 	/// <summary>
 	/// Summary description for EMIBindType.
 	/// </summary>
@@ -15,4 +16,5 @@ namespace TeltaTro.DataAccessWrapper
 		miBindTypeDynamicCopy = 2,
 		miBindTypeDynamic = 3
 	}
+#endif
 }

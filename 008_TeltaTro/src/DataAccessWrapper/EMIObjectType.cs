@@ -3,6 +3,7 @@ using TeltaTro.Runtime;
 using TeltaTro.Wrappers;
 namespace TeltaTro.DataAccessWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/TeltatroDataAccessWrapper.cs
 	/// <summary>
 	/// Summary description for EmMIObjectType.
 	/// </summary>
@@ -21,4 +22,5 @@ namespace TeltaTro.DataAccessWrapper
 		eThemeObjects = 3,
 		eRasterObjects = 7
 	}
+#endif
 }

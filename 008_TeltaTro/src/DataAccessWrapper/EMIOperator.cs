@@ -4,6 +4,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.DataAccessWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mTable.cs
 	/// <summary>
 	/// Summary description for EMIOperator.
 	/// </summary>
@@ -20,4 +21,5 @@ namespace TeltaTro.DataAccessWrapper
 		miContainsCentroid = 5,
 		miEnvelopesIntersect = 6
 	}
+#endif
 }

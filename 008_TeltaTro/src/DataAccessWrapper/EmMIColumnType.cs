@@ -3,6 +3,7 @@ using TeltaTro.Runtime;
 using TeltaTro.Wrappers;
 namespace TeltaTro.DataAccessWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/Columns.cs
 	/// <summary>
 	/// Summary description for EmMIColumnType.
 	/// </summary>
@@ -16,4 +17,5 @@ namespace TeltaTro.DataAccessWrapper
 		eColTypeEXPRESSION = 2,
 		eColTypePSEUDO = 3
 	}
+#endif
 }

@@ -3,6 +3,7 @@ using TeltaTro.Runtime;
 using TeltaTro.Wrappers;
 namespace TeltaTro.DataAccessWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/EmMIDbType.cs
 	/// <summary>
 	/// internal mutator corresponding to FsColumn::DbType.  Used to declare the
 	/// type of data that a column must contain.  Setting this property for
@@ -30,4 +31,5 @@ namespace TeltaTro.DataAccessWrapper
 		miDbTypeMIGrid = 13,
 		miDbTypeMIWms = 14
 	}
+#endif
 }

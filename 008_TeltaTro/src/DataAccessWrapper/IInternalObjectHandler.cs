@@ -11,6 +11,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.DataAccessWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/IInternalObjectHandler.cs
 	public interface IInternalObjectHandler
 	{
 		#region Functions
@@ -32,4 +33,5 @@ namespace TeltaTro.DataAccessWrapper
 
 		#endregion Functions
 	}
+#endif
 }

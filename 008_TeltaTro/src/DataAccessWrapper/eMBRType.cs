@@ -4,6 +4,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.DataAccessWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mTable.cs
 	public 		enum 	eMBRType
 	{
 		/// <summary>
@@ -13,4 +14,5 @@ namespace TeltaTro.DataAccessWrapper
 		MBR_DEFAULT = 2,
 		MBR_ENTIRE = 3
 	}
+#endif
 }

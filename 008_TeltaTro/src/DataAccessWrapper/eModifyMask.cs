@@ -4,6 +4,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.DataAccessWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mTable.cs
 	internal 	enum eModifyMask
 	{
 		/// <summary>
@@ -14,4 +15,5 @@ namespace TeltaTro.DataAccessWrapper
 		eModifyDelete = 4,
 		eModifyAll = 7
 	}
+#endif
 }

@@ -4,6 +4,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.DataAccessWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mTable.cs
 	/// <summary>
 	/// DBMS::mBeginAccessType
 	/// </summary>
@@ -16,4 +17,5 @@ namespace TeltaTro.DataAccessWrapper
 		mBeginAccessRead		= 1,
 		mBeginAccessWrite		= 2
 	}
+#endif
 }

@@ -4,6 +4,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.DataAccessWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mTable.cs
 	public enum mETablePackType
 	{
 		/// <summary>
@@ -18,4 +19,5 @@ namespace TeltaTro.DataAccessWrapper
 		meTablePackTypeRebuildGraphics      = 2,
 		meTablePackTypePackGraphics         = 1
 	}
+#endif
 }

@@ -5,60 +5,86 @@ namespace TeltaTro.DataAccessWrapper
     /// <summary>
     /// Class representing column information on a table.
     /// </summary>
-    public class mMIColumnInfo
+    public partial class mMIColumnInfo
     {
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:9
         /// <summary>
         /// Ordinal of the column.
         /// </summary>
         public int tOrdinal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:10
         /// <summary>
         /// Name of column.
         /// </summary>
         public string chName;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:11
         /// <summary>
         /// Flag indicating whether the column if Read_ Only.
         /// </summary>
         public bool bReadOnly;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:12
         /// <summary>
         /// Flag indicating whether the columne is NULLable.
         /// </summary>
         public bool bNullable;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:13
         /// <summary>
         /// Type of the column.
         /// </summary>
         public TeltaTro.AllTypeWrapper.ALLTYPE_TYPE tAlltypeType;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:14
         /// <summary>
         /// Column width.
         /// </summary>
         public int tColumnWidth;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:15
         /// <summary>
         /// Number of decimal places for the column.
         /// </summary>
         public int tColumnDecimal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:16
         /// <summary>
         /// Column specification.
         /// </summary>
         public string strColumnSpecification;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:17
         /// <summary>
         /// Coordinate system for the column.
         /// </summary>
         public TeltaTro.CoordSysWrapper.mCoordSys pmCSYS;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:18
         /// <summary>
         /// Flag indicating whether the column is indexed.
         /// </summary>
         public bool bIsIndexed;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:19
         /// <summary>
         /// Name of the index.
         /// </summary>
         public string chIndexName;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:20
         /// <summary>
         /// Enumeration representing the Type of column
         /// </summary>
         public EmMIColumnType eColumnType;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:21
         /// <summary>
         /// Column Expression.
         /// </summary>
         public string strExpression;
+#endif
         /// <summary>
         /// Un-managed code use ONLY.
         /// </summary>
@@ -80,7 +106,7 @@ namespace TeltaTro.DataAccessWrapper
             // Left null when the native record has no coordinate system; otherwise a no-op
             // coordinate system wraps the native one.
             pmCSYS = null;
-            if (pci->pCSYS != 0)
+            if (pci->pCSYS != null)
             {
                 pmCSYS = TeltaTro.CoordSysWrapper.mCoordSys.InitNoOpCSYS();
                 pmCSYS.SetUnManagedInternal(pci->pCSYS);
@@ -89,6 +115,7 @@ namespace TeltaTro.DataAccessWrapper
             strExpression = null;
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in mMIColumnInfo.cs:23
         /// <summary>
         /// Default Constructor.
         /// </summary>
@@ -111,5 +138,6 @@ namespace TeltaTro.DataAccessWrapper
             eColumnType = EmMIColumnType.eColTypePHYSICAL;
             strExpression = null;
         }
+#endif
     }
 }

@@ -8,6 +8,8 @@ using TeltaTro.Engine;
 using TeltaTro.Common;
 using TeltaTro.Eventing;
 using TeltaTro.Geometry;
+// The managed AllType, not the native struct of the same name.
+using AllType = TeltaTro.AllTypeWrapper.AllType;
 
 namespace TeltaTro.DataAccessWrapper
 {
@@ -15,19 +17,33 @@ namespace TeltaTro.DataAccessWrapper
     {
         #region Protected data members
 
+#if DUPLICATE_COPY // repeat of the member kept in mMICommonCursor.cs:16
         private protected unsafe MIDataAccessor* m_pDataAccessor;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMICommonCursor.cs:17
         private protected unsafe mtl.VectorData* m_pAllTypeVec;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMICommonCursor.cs:18
         private protected mAllTypeVector m_pmAllTypeVec;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMICommonCursor.cs:19
         private protected unsafe MITable* m_pTable;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMICommonCursor.cs:20
         private protected unsafe MIColumnInfo* m_pColumnInfo;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMICommonCursor.cs:21
         private protected mMIDataKey m_pBoundKey;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMICommonCursor.cs:22
         private protected unsafe SQLSelectExprPacketItem* m_Stmt;
+#endif
         #endregion
 
         /// <summary>
@@ -44,6 +60,7 @@ namespace TeltaTro.DataAccessWrapper
             return bResult;
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in mMICommonCursor.cs:47
         /// <summary>
         /// Returns the shared wrapper itself, so changes through it are seen by the cursor.
         /// </summary>
@@ -51,6 +68,7 @@ namespace TeltaTro.DataAccessWrapper
         {
             return m_pmAllTypeVec;
         }
+#endif
     }
 
 } // namespace TeltaTro.DataAccessWrapper

@@ -13,6 +13,7 @@ using TeltaTro.Geometry;
 
 namespace TeltaTro.DataAccessWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMIConstraint.cs
     /// <summary>
     /// Base constraint; it reports an unknown type unless a subclass overrides ConstraintType.
     /// </summary>
@@ -52,7 +53,9 @@ namespace TeltaTro.DataAccessWrapper
 
         #endregion
     }//mMIConstraint
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMIMBRConstraint.cs
     internal class mMIMBRConstraint : mMIConstraint
     {
         #region Public methods
@@ -77,7 +80,9 @@ namespace TeltaTro.DataAccessWrapper
 
         #endregion
     }//mMIMBRConstraint
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMIKeyListConstraint.cs
     internal partial class mMIKeyListConstraint : mMIConstraint
     {
         #region Public methods
@@ -156,7 +161,9 @@ namespace TeltaTro.DataAccessWrapper
 
         #endregion
     }//mMIKeyListConstraint
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMIAllRecordsConstraint.cs
     internal class mMIAllRecordsConstraint : mMIConstraint
     {
         #region Public methods
@@ -176,7 +183,9 @@ namespace TeltaTro.DataAccessWrapper
 
         #endregion
     }//mMIAllRecordsConstraint
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMIParameter.cs
     /// <summary>
     /// Holds a data parameter and its handler without owning either one.
     /// </summary>
@@ -224,7 +233,9 @@ namespace TeltaTro.DataAccessWrapper
         #endregion Private Data
 
     }//mMIParameter
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMIParameterCollection.cs
     /// <summary>
     /// Owns the mMIParameter wrappers it creates and disposes them with itself.
     /// </summary>
@@ -303,7 +314,9 @@ namespace TeltaTro.DataAccessWrapper
         #endregion Private Data
 
     }//mMIParameterCollection
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMISQLStatement.cs
     public partial class mMISQLStatement : IDisposable
     {
         #region Public Methods
@@ -338,7 +351,9 @@ namespace TeltaTro.DataAccessWrapper
         #endregion Private Data
 
     }//mMISQLStatement
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMISQLEngine.cs
     /// <summary>
     /// Holds the engine and command processor pointers without owning them; Dispose only clears the
     /// references.
@@ -376,6 +391,7 @@ namespace TeltaTro.DataAccessWrapper
         #endregion Private Data
 
     }//mMISQLEngine
+#endif
 
     public partial class mMITableSessionMetadata : IDisposable
     {
@@ -419,6 +435,7 @@ namespace TeltaTro.DataAccessWrapper
         }
         #endregion Public Methods
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableSessionMetadata.cs:16
         // NOT managed
         internal unsafe mMITableSessionMetadata(MITableSessionMetadata* pmdtSession)
         {
@@ -428,36 +445,46 @@ namespace TeltaTro.DataAccessWrapper
                 throw new System.InvalidProgramException();
             }
         }
+#endif
 
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableSessionMetadata.cs:64
         public virtual void Dispose()
         {
             __dtor();
         }
+#endif
 
         #region Private Methods
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableSessionMetadata.cs:30
         // NOT Managed
         internal unsafe MITableSessionMetadata* GetUnmanagedTableSessionMetadataInternal()
         {
             return m_tmdSession;
         }
+#endif
         #endregion Private Methods
 
         #region Private Data
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableSessionMetadata.cs:11
         private unsafe MITableSessionMetadata* m_tmdSession;
+#endif
         #endregion Private Data
 
     }//mMITableSessionMetadata
 
     internal partial class mMITableMetadata : IDisposable
     {
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:1108
         public virtual void Dispose()
         {
             __dtor();
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:79
         /// <summary>
         /// Returns null when the table has no session. Otherwise it returns a new native copy built
         /// from the session's internal data, wrapped so it has its own lifetime apart from this
@@ -496,13 +523,17 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return sessionMetadata;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:167
         public unsafe void RemoveColumn(uint Ord)
         {
             m_tmd->RemoveColumn(Ord);
             GC.KeepAlive(this);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:179
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool HasObjectColumn()
         {
@@ -510,6 +541,7 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool HasTitlesProperty()
@@ -519,6 +551,7 @@ namespace TeltaTro.DataAccessWrapper
             return bTemp;
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:193
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool HasRaster()
         {
@@ -526,7 +559,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:207
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsGrid()
         {
@@ -534,6 +569,7 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetIsGrid([MarshalAs(UnmanagedType.U1)] bool bFlag)
@@ -567,6 +603,7 @@ namespace TeltaTro.DataAccessWrapper
             return bTemp;
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:221
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsInitiallyEmpty()
         {
@@ -574,6 +611,7 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetIsInitiallyEmpty([MarshalAs(UnmanagedType.U1)] bool bFlag)
@@ -599,6 +637,7 @@ namespace TeltaTro.DataAccessWrapper
             return bTemp;
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:250
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool HasReadOnly()
         {
@@ -606,7 +645,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:264
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetReadOnly([MarshalAs(UnmanagedType.U1)] bool bFlag)
         {
@@ -614,6 +655,7 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool HasEncryptedProperty()
@@ -623,6 +665,7 @@ namespace TeltaTro.DataAccessWrapper
             return bTemp;
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:284
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool HasCacheProperty()
         {
@@ -630,7 +673,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:298
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool HasXYSchemaProperty()
         {
@@ -638,7 +683,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:312
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool HasPointRefSchemaProperty()
         {
@@ -646,7 +693,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:327
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetPaths()
         {
@@ -657,7 +706,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:344
         /// <summary>
         /// Builds the string straight from the native char pointer, so a null path would not give
         /// an empty string; GetViewQuery below checks for null first.
@@ -668,7 +719,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return sTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:359
         public unsafe String GetTablePath()
         {
             String sTemp = new string(m_tmd->GetWSHDPath());
@@ -676,7 +729,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return sTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:374
         public unsafe String GetDSTableName()
         {
             String sTemp = new string(m_tmd->GetDSTableName());
@@ -684,7 +739,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return sTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:389
         public unsafe String GetPassword()
         {
             String sTemp = new string(m_tmd->GetPassword());
@@ -692,7 +749,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return sTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:404
         public unsafe String GetDescription()
         {
             String sTemp = new string(m_tmd->GetDescription());
@@ -700,8 +759,10 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return sTemp;
         }
+#endif
 
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:420
         /// <summary>
         /// The native char is read as a 16 bit unsigned value, so the int returned is between 0 and
         /// 65535.
@@ -713,6 +774,7 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return delimiter;
         }
+#endif
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetDelimiter(int delimeter)
@@ -728,6 +790,7 @@ namespace TeltaTro.DataAccessWrapper
 
 
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:435
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetVersion(int iRead, int iReadAll, int iEdit)
         {
@@ -740,7 +803,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:469
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetVersion(int iRead, int iReadAll)
         {
@@ -752,7 +817,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:502
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetVersion(int iRead)
         {
@@ -764,7 +831,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:533
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetVersionRead(int iRead)
         {
@@ -773,15 +842,19 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:548
         public unsafe int GetVersionRead()
         {
             int iRead = m_tmd->GetVersionRead();
             GC.KeepAlive(this);
             return iRead;
         }
+#endif
 
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:560
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetVersionEdit(int iEdit)
         {
@@ -789,14 +862,18 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:575
         public unsafe int GetVersionEdit()
         {
             int iTemp = m_tmd->GetVersionEdit();
             GC.KeepAlive(this);
             return iTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:587
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetVersionReadAll(int iReadAll)
         {
@@ -804,29 +881,37 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:602
         public unsafe int GetVersionReadAll()
         {
             int iReadAll = m_tmd->GetVersionReadAll();
             GC.KeepAlive(this);
             return iReadAll;
         }
+#endif
 
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:614
         public unsafe String GetVersionAccess()
         {
             String sTemp = new string(m_tmd->GetVersionAccess());
             GC.KeepAlive(this);
             return sTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:628
         public unsafe int GetCharset()
         {
             int iTemp = m_tmd->GetCharset();
             GC.KeepAlive(this);
             return iTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:642
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetCharset(int cs)
         {
@@ -834,14 +919,18 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:657
         public unsafe String GetProjection()
         {
             String sTemp = new string(m_tmd->GetProjection());
             GC.KeepAlive(this);
             return sTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:672
         /// <summary>
         /// Returns an all zero rectangle when the native side has no default view.
         /// </summary>
@@ -864,14 +953,18 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return rect;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:697
         public unsafe int GetComponentTableCount()
         {
             int n = m_tmd->GetComponentTableCount();
             GC.KeepAlive(this);
             return n;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:709
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetComponentTableCount(int count)
         {
@@ -879,13 +972,17 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:724
         public unsafe void RemoveComponentTable(int idx)
         {
             m_tmd->RemoveComponentTable(idx);
             GC.KeepAlive(this);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:738
         public unsafe String GetViewQuery()
         {
             String sTemp = null;
@@ -899,7 +996,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return sTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:765
         /// <summary>
         /// Each component table getter that returns a string gives null when the native side has
         /// none for idx.
@@ -915,7 +1014,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return sTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:793
         public unsafe string GetComponentTableAlias(int idx)
         {
             string sTemp = null;
@@ -927,7 +1028,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return sTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:820
         public unsafe string GetComponentTablePassword(int idx)
         {
             string sTemp = null;
@@ -939,7 +1042,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return sTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:847
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool GetComponentTableInteractive(int idx)
         {
@@ -947,7 +1052,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:863
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool GetComponentTableHide(int idx)
         {
@@ -955,7 +1062,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:879
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool GetComponentTableReadOnly(int idx)
         {
@@ -963,7 +1072,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:895
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool GetComponentTableNoIndex(int idx)
         {
@@ -971,7 +1082,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:911
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetComponentTableInteractive(int idx, [MarshalAs(UnmanagedType.U1)] bool bValue)
         {
@@ -980,7 +1093,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:932
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetComponentTableHide(int idx, [MarshalAs(UnmanagedType.U1)] bool bValue)
         {
@@ -988,7 +1103,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:953
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetComponentTableReadOnly(int idx, [MarshalAs(UnmanagedType.U1)] bool bValue)
         {
@@ -996,7 +1113,9 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:974
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SetComponentTableNoIndex(int idx, [MarshalAs(UnmanagedType.U1)] bool bValue)
         {
@@ -1004,6 +1123,7 @@ namespace TeltaTro.DataAccessWrapper
             GC.KeepAlive(this);
             return bTemp;
         }
+#endif
 
 
         /// <summary>
@@ -1025,11 +1145,14 @@ namespace TeltaTro.DataAccessWrapper
 
         #region Private Data
 
+#if DUPLICATE_COPY // repeat of the member kept in mMITableMetadata.cs:14
         private unsafe MITableMetadata *m_tmd;
+#endif
         #endregion Private Data
 
     }//mMITableMetadata
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMIKeyCursor.cs
     public partial class mMIKeyCursor : mMICommonCursor, IDisposable
     {
         /// <summary>
@@ -1047,7 +1170,9 @@ namespace TeltaTro.DataAccessWrapper
         #endregion Private Data
 
     }//mMIKeyCursor
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMIScrollableCursor.cs
     public partial class mMIScrollableCursor : mMICommonCursor, IDisposable
     {
         public unsafe void* GetInternal()
@@ -1061,7 +1186,9 @@ namespace TeltaTro.DataAccessWrapper
         #endregion Private Data
 
     }//mMIScrollableCursor
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMISequentialCursor.cs
     public partial class mMISequentialCursor : mMICommonCursor, IDisposable
     {
         public unsafe void* GetInternal()
@@ -1075,7 +1202,9 @@ namespace TeltaTro.DataAccessWrapper
         #endregion Private Data
 
     }//mMISequentialCursor
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMITableModify.cs
     public class mMITableModify
     {
         #region Public Methods
@@ -1096,5 +1225,6 @@ namespace TeltaTro.DataAccessWrapper
         #endregion Private Data
 
     }//mMITableModify
+#endif
 
 }// namespace TeltaTro.DataAccessWrapper

@@ -300,7 +300,7 @@ namespace TeltaTro.DataAccessWrapper
     /// <summary>
     /// mAllTypeVector is a placeholder type object that contains a list of AllType Variants.
     /// </summary>
-    public class mAllTypeVector :System.Collections.CollectionBase
+    public partial class mAllTypeVector :System.Collections.CollectionBase
     {
         ///<summary>
         ///Public constructor for mAllTypeVector
@@ -321,9 +321,10 @@ namespace TeltaTro.DataAccessWrapper
 
 
         ///<summary>
-        ///Returns the AllType value at the given index. The indexer is named "At".
+        ///Returns the AllType value at the given index. The native wrapper exposed it as the
+        ///named indexed property "At", which C# callers reach as get_At(i) (below); the indexer
+        ///keeps the default name so that get_At can be declared.
         ///</summary>
-        [System.Runtime.CompilerServices.IndexerName("At")]
         public AllType this [int i]
         {
             get
@@ -334,6 +335,14 @@ namespace TeltaTro.DataAccessWrapper
                 GC.KeepAlive(this);
                 return (AllType) ret;
             }
+        }
+
+        ///<summary>
+        ///The accessor of the "At" property as C# callers name it (same as this[i]).
+        ///</summary>
+        public AllType get_At(int i)
+        {
+            return this[i];
         }
     }
 
@@ -444,6 +453,7 @@ namespace TeltaTro.DataAccessWrapper
             return OpenTable(FileName, pmdtSession, null);
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in 048_TeltaTro/src/TeltaTro/DataAccessWrapper/mMIDataAccessEngine.cs (whose casts pick the overload)
         /// <summary>
         /// This method opens a table for use by the Map Engine.
         /// </summary>
@@ -454,6 +464,7 @@ namespace TeltaTro.DataAccessWrapper
         {
             return OpenTable(FileName, null, null);
         }
+#endif
 
         /// <summary>
         /// This method creates a table for use by the Map Engine.
@@ -495,7 +506,7 @@ namespace TeltaTro.DBMSWrapper
     /// <summary>
     /// mDBMSColumnDesc represents columns in DBMS
     /// </summary>
-    public class mDBMSColumnDesc
+    public partial class mDBMSColumnDesc
     {
         private string m_TableName;
         private string m_ColumnName;
@@ -528,7 +539,7 @@ namespace TeltaTro.DBMSWrapper
     /// <summary>
     /// mMIDBMSTableDesc represents a table in the DBMS
     /// </summary>
-    public class mDBMSTableDesc
+    public partial class mDBMSTableDesc
     {
         string m_OwnerName;
         string m_TableName;
@@ -572,7 +583,7 @@ namespace TeltaTro.DBMSWrapper
     /// <summary>
     /// mDBMSColumnEnumerator enumerates columns for a given table or temp table.
     /// </summary>
-    public class mDBMSColumnEnumerator
+    public partial class mDBMSColumnEnumerator
     {
         unsafe private EnumColumnsHandle* m_pEnumColumns;
 
@@ -586,7 +597,7 @@ namespace TeltaTro.DBMSWrapper
     /// <summary>
     /// mDBMSTableEnumerator enumerates tables for a given owner.
     /// </summary>
-    public class mDBMSTableEnumerator
+    public partial class mDBMSTableEnumerator
     {
         private unsafe EnumDbTablesHandle* m_pEnumTables;
 
@@ -601,7 +612,7 @@ namespace TeltaTro.DBMSWrapper
     /// <summary>
     /// mDBMSOwnerEnumerator enumerates owners for a given DBMS connection.
     /// </summary>
-    public class mDBMSOwnerEnumerator
+    public partial class mDBMSOwnerEnumerator
     {
         unsafe private EnumOwnersHandle* m_pEnumOwners;
 
@@ -615,7 +626,7 @@ namespace TeltaTro.DBMSWrapper
     /// <summary>
     /// mDBMSConnection Object Definition.
     /// </summary>
-    public class mDBMSConnection
+    public partial class mDBMSConnection
     {
 
         unsafe private RDBSpatialConnection* m_pInternal;
@@ -643,7 +654,7 @@ namespace TeltaTro.DBMSWrapper
     /// <summary>
     /// mMIDBMSConnectionEnumerator 
     /// </summary>
-    public class mDBMSConnectionEnumerator
+    public partial class mDBMSConnectionEnumerator
     {
         unsafe private EnumConnectionsHandle* m_pEnumConnections;
 
@@ -657,7 +668,7 @@ namespace TeltaTro.DBMSWrapper
     /// <summary>
     /// Event Data object for mDBMSEngine events.
     /// </summary>
-    public class mMIConnectionEventData
+    public partial class mMIConnectionEventData
     {
 
         private unsafe MIConnectionEventData* m_pData;
@@ -671,7 +682,7 @@ namespace TeltaTro.DBMSWrapper
     /// <summary>
     /// This object provides all RDBMS Spatial and RDMBS connection.
     /// </summary>
-    public class mDBMSEngine
+    public partial class mDBMSEngine
     {
         public delegate bool ConnectionFailedEventHandler(mMIConnectionEventData pData);
         
@@ -760,7 +771,7 @@ namespace TeltaTro.DBMSWrapper
 
 namespace TeltaTro.ThematicsWrapper
 {
-    internal class mDotDensityTheme
+    internal partial class mDotDensityTheme
     {
         private TeltaTro.ApplicationWrapper.mMIApp m_pmApp;
         private TeltaTro.DataAccessWrapper.mMITable m_pmTable;
@@ -871,7 +882,7 @@ namespace TeltaTro.ExprPacketWrapper
     /// <summary>
     /// Select expression packet.
     /// </summary>
-    internal class MbSelectExprPacket : MbExprPacket, IDisposable // can be used to pass a select expression
+    internal partial class MbSelectExprPacket : MbExprPacket, IDisposable // can be used to pass a select expression
     {
         unsafe private SQLSelectExprPacketItem* _item;
 
@@ -890,14 +901,14 @@ namespace TeltaTro.ExprPacketWrapper
 
 namespace TeltaTro.GeoDictionaryWrapper
 {
-    internal class mGeoTable
+    internal partial class mGeoTable
     {
         private unsafe CGeoTable* m_pInternal;
         private unsafe GEOSEARCHINFO* m_pGeoSearchInfo;
     }
 
 
-    internal class mGeoTableEnum
+    internal partial class mGeoTableEnum
     {
         unsafe private EnumGeoTablesHandle* m_pInternal;
         private mGeoDictionary m_mpGeoDictionary;
@@ -911,7 +922,7 @@ namespace TeltaTro.GeoDictionaryWrapper
         }
     }
 
-    internal class mGeoDictionary
+    internal partial class mGeoDictionary
     {
         unsafe private GeoDictionary* m_pInternal;
         private string m_FilePath;
@@ -939,7 +950,7 @@ namespace TeltaTro.StylesWrapper
     /// <summary>
     /// Style tool settings
     /// </summary>
-    public class mToolSettings
+    public partial class mToolSettings
     {
         unsafe private cToolSettings* m_pInternal;
 
@@ -968,7 +979,7 @@ namespace TeltaTro.StylesWrapper
     /// <summary>
     /// StyleToolSettings array container
     /// </summary>
-    internal class mStyleToolSettingsArray
+    internal partial class mStyleToolSettingsArray
     {
         /// <summary>
         /// m_nTop is the last valid index, so the logical count is m_nTop + 1 and an empty array
@@ -1086,7 +1097,7 @@ namespace TeltaTro.ThematicsWrapper
     /// These entities are internalized here and are not intended for user
     /// interface/consumption.
     /// </summary>
-    internal class mGradSymbolTheme : mObjectTheme
+    internal partial class mGradSymbolTheme : mObjectTheme
     {
         unsafe private GradSymbolTheme* m_pTheme;
 
@@ -1112,6 +1123,7 @@ namespace TeltaTro.ThematicsWrapper
 
 namespace TeltaTro.RasterWrapper
 {
+#if DUPLICATE_COPY // built from the fuller copy in 048_TeltaTro
     /// <summary>
     /// mHillshadeWrite OBJECT FOR .NET
     /// 
@@ -1143,6 +1155,7 @@ namespace TeltaTro.RasterWrapper
             return m_pInternal;
         }
     }
+#endif
 }
 
 namespace TeltaTro.RasterWrapper
@@ -1226,6 +1239,7 @@ namespace TeltaTro.RasterWrapper
         public bool m_bIsValid;
     }
 
+#if DUPLICATE_COPY // built from the fuller copy in 048_TeltaTro
     /// <summary>
     /// Image registration information object.
     /// </summary>
@@ -1271,11 +1285,12 @@ namespace TeltaTro.RasterWrapper
             SetInternal(pInt, false);
         }
     }
+#endif
 }
 
 namespace TeltaTro.ThematicsWrapper
 {
-    internal abstract class mModifierTheme
+    internal abstract partial class mModifierTheme
     {
         unsafe private protected TeltaTro.ApplicationWrapper.mMIApp m_pmApp;
         unsafe private protected TeltaTro.DataAccessWrapper.mMITable m_pmTable;
@@ -1308,7 +1323,7 @@ namespace TeltaTro.ThematicsWrapper
     /// <summary>
     /// Provides theming based on indivdual values, rather than ranges.
     /// </summary>
-    internal class mIndValueTheme : mModifierTheme
+    internal partial class mIndValueTheme : mModifierTheme
     {
         unsafe private protected IndValueTheme* m_pTheme;
 
@@ -1332,6 +1347,7 @@ namespace TeltaTro.ThematicsWrapper
 
 namespace TeltaTro.ThematicsWrapper
 {
+#if DUPLICATE_COPY // piece that adds nothing to the class built from 048_TeltaTro/src/TeltaTro/ThematicsWrapper/mIndValueLabelTheme.cs
     /// <summary>
     /// mIndValueLabelTheme
     /// </summary>
@@ -1339,11 +1355,13 @@ namespace TeltaTro.ThematicsWrapper
     internal partial class mIndValueLabelTheme : mIndValueTheme
     {
     }
+#endif
 }
 
 
 namespace TeltaTro.Licensing
 {
+#if DUPLICATE_COPY // built from the fuller copy in 048_TeltaTro
     /// <summary>
     /// TeltaTroLicenseProvider
     /// </summary>
@@ -1367,11 +1385,13 @@ namespace TeltaTro.Licensing
             return (localDate <= fixedDate);
         }
     }
+#endif
 }
 
 
 namespace TeltaTro.Licensing
 {
+#if DUPLICATE_COPY // built from the fuller copy in 048_TeltaTro
     /// <summary>
     /// TeltaTroLicense
     /// </summary>
@@ -1413,4 +1433,5 @@ namespace TeltaTro.Licensing
             GC.KeepAlive(this);
         }
     }
+#endif
 }

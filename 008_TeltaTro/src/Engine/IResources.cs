@@ -3,6 +3,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.Engine
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/Engine/IResources.cs
 	/// <summary>
 	/// Resource loader interface
 	/// </summary>
@@ -13,4 +14,5 @@ namespace TeltaTro.Engine
 		/// </summary>
 		string GetTableString( string resourceTable, string resName );
 	}
+#endif
 }

@@ -9,6 +9,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mGeoObjectPointWrapper.cs
 	/// <summary>
 	/// Summary description for IFeatureStyleModifierWrapper.
 	/// </summary>
@@ -48,4 +49,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 
 		#endregion Accessors
 	}
+#endif
 }

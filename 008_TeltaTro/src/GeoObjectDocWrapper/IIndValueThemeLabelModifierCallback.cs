@@ -5,6 +5,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mLabelManagerWrapper.cs
 	/// <summary>
 	/// Summary description for IIndValueThemeLabelModifierCallback.
 	/// </summary>
@@ -22,4 +23,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 
 		#endregion Accessors
 	}
+#endif
 }

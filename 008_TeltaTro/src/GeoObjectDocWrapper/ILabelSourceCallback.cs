@@ -7,6 +7,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mLabelManagerWrapper_Automatic_layout_only.cs
 	/// <summary>
 	/// Summary description for ILabelSourceCallback.
 	/// </summary>
@@ -57,4 +58,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 		void OnDestroyed();
 		#endregion Functions
 	}
+#endif
 }

@@ -7,6 +7,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mLabelManagerWrapper_Automatic_layout_only.cs
 	/// <summary>
 	/// Summary description for IManagedLabelModifierCallback.
 	/// </summary>
@@ -36,4 +37,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 		bool Modify(mLabelProperties properties, AllType[] values);
 		#endregion Accessors
 	}
+#endif
 }

@@ -7,6 +7,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mGeoObjectPointWrapper.cs
 	/// <summary>
 	/// Summary description for IManagedLayoutFeatureProperties.
 	/// </summary>
@@ -33,4 +34,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 
 		#endregion
 	}
+#endif
 }

@@ -3,6 +3,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mGeoObjectWrapper_Automatic_layout_only.cs
 	/// <summary>
 	/// summary for ObjWinCallback
 	/// </summary>
@@ -17,4 +18,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 
 		#endregion Members
 	}
+#endif
 }

@@ -6,6 +6,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mLabelManagerWrapper.cs
 	/// <summary>
 	/// Summary description for IRangedThemeLabelModifierCallback.
 	/// </summary>
@@ -23,4 +24,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 
 		#endregion Accessors
 	}
+#endif
 }

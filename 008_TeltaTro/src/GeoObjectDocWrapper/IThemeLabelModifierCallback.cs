@@ -6,6 +6,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mLabelManagerWrapper.cs
 	/// <summary>
 	/// Summary description for IThemeLabelModifierCallback.
 	/// </summary>
@@ -25,4 +26,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 
 		#endregion Accessors
 	}
+#endif
 }

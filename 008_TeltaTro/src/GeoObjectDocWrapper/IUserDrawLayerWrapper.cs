@@ -6,6 +6,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/IUserDrawLayerWrapper.cs
 	/// <summary>
 	/// Summary description for IUserDrawLayerWrapper.
 	/// </summary>
@@ -26,4 +27,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 
 		#endregion Functions
 	}
+#endif
 }

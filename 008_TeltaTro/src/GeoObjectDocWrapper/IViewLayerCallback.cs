@@ -6,6 +6,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mGeoObjectPointWrapper.cs
 	/// <summary>
 	/// Callback interface to be able to hook into a ViewLayer. This is only a subset of the ViewLayerCallback
 	/// includes only the methods relevant for TeltaTro .NET IL wrappered MiObj. mVeiwLayer = VeiwLayer
@@ -83,4 +84,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 		/// <returns></returns>
 		emBackingStoreState BackingStoreState();
 	}
+#endif
 }

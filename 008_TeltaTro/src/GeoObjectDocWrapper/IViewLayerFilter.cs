@@ -4,6 +4,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mViewWrapper_Automatic_layout_only.cs
 	/// <summary>
 	/// Filters viewlayers
 	/// </summary>
@@ -16,4 +17,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 		/* AUTO */ [return: MarshalAs(UnmanagedType.U1)]
 		bool FilterViewLayer( mViewLayer pmViewLayer );
 	}
+#endif
 }

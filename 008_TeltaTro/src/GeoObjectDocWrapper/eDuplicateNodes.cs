@@ -3,6 +3,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mLabelManagerWrapper.cs
 	internal	enum	eDuplicateNodes
 	{
 		/// <summary>
@@ -11,4 +12,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 		None = 0,
 		SameLayer = 1
 	}
+#endif
 }

@@ -4,6 +4,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mViewWrapper_Automatic_layout_only.cs
 	/// <summary>
 	/// Summary description for eLayerType.
 	/// </summary>
@@ -19,4 +20,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 		UserDraw = 6,
 		Grid = 7
 	}
+#endif
 }

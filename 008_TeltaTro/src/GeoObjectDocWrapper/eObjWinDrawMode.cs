@@ -5,6 +5,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mGeoObjectWrapper_Automatic_layout_only.cs
 	public	enum	eObjWinDrawMode
 	{
 		/// <summary>
@@ -13,4 +14,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 		DM_EXPAND = 10,
 		DM_SHRINK = 11
 	}
+#endif
 }

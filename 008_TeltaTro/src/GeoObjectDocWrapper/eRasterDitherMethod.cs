@@ -4,6 +4,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mViewWrapper_Automatic_layout_only.cs
 	public	enum 	eRasterDitherMethod
 	{
 		/// <summary>
@@ -12,4 +13,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 		RASTER_DITHER_METHOD_HALFTONE = 1,
 		RASTER_DITHER_METHOD_ERRORDIFFUSION = 2
 	}
+#endif
 }

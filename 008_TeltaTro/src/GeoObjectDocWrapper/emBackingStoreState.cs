@@ -4,6 +4,7 @@ using TeltaTro.Wrappers;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mViewWrapper_Automatic_layout_only.cs
 	public	enum emBackingStoreState
 	{
 		/// <summary>
@@ -13,4 +14,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 		On = 1,
 		Share = 2
 	}
+#endif
 }

@@ -58,7 +58,7 @@ namespace TeltaTro.GeoObjectDocWrapper
         }
     }
 
-    internal class mGeoModifierOverride : mGeoModifier
+    internal partial class mGeoModifierOverride : mGeoModifier
     {
         /// <summary>
         /// Dereferences m_pInternal without a check, so it must be non-null; a modifier built by

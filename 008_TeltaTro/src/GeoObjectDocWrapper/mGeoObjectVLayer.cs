@@ -16,12 +16,21 @@ namespace TeltaTro.GeoObjectDocWrapper
 	/// </summary>
 	internal partial class mGeoObjectVLayer : mViewLayer
 	{
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:13
 		private mOBJWINCLASSREC m_pmObjWin;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:15
 		private unsafe GeoVLayer* m_pInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:17
 		private bool m_bOwnInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:19
 		// Internal references
 		private TeltaTro.DataAccessWrapper.mMITable m_pmTable;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:45
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public bool Valid()
 		{
@@ -33,7 +42,9 @@ namespace TeltaTro.GeoObjectDocWrapper
    			returnVal=1;
 			return returnVal!=0;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:65
 		public unsafe ExprPacket* GetExprPacket(TeltaTro.ApplicationWrapper.mMIApp pmMIApp, string pmstrExpr)
 		{
 			// Resolvers for expressions come from this layer's m_pEnumResolvers, so field names
@@ -43,7 +54,9 @@ namespace TeltaTro.GeoObjectDocWrapper
 			System.GC.KeepAlive(pmMIApp);
 			return returnVal;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:76
 		public string GetTableName()
 		{
 			// Returns null when no table is attached.
@@ -56,17 +69,23 @@ namespace TeltaTro.GeoObjectDocWrapper
 			return returnVal;
 
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:88
 		public unsafe void* GetUnManagedGeoVLayerInternal()
 		{
 			return m_pInternal;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:93
 		public TeltaTro.DataAccessWrapper.mMITable GetTable()
 		{
 			return m_pmTable;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:98
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		internal unsafe bool IsSameIxbemexObject(mGeoObjectVLayer pmGeoObjectVLayer)
 		{
@@ -81,7 +100,9 @@ namespace TeltaTro.GeoObjectDocWrapper
 			System.GC.KeepAlive(this);
 			return returnVal;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:113
       private void DrawNewSelectionStyle()
       {
 			// This handles 2 cases.
@@ -98,13 +119,15 @@ namespace TeltaTro.GeoObjectDocWrapper
 				DrawSelection();
 			System.GC.KeepAlive(this);
       }
+#endif
 
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObjectVLayer.cs:21
 		private unsafe MIExprResolvers* m_pEnumResolvers;
+#endif
 	}
 } // namespace TeltaTro.GeoObjectDocWrapper

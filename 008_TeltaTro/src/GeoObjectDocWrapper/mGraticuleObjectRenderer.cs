@@ -2,6 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mGraticuleObjectRenderer.cs
     /// <summary>
     /// The graticule object renderer is used to draw the graticule.
     /// </summary>
@@ -23,4 +24,5 @@ namespace TeltaTro.GeoObjectDocWrapper
             return true;
         }
     }
+#endif
 }

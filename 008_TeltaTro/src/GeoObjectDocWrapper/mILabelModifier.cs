@@ -2,6 +2,7 @@ namespace TeltaTro.GeoObjectDocWrapper
 {
 	using System;
 	
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mLabelManagerWrapper.cs
 	/// <summary>
 	/// Summary description for mILabelModifier.
 	/// </summary>
@@ -26,4 +27,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 
 		void Deinitialize ();
 	}
+#endif
 }

@@ -7,7 +7,7 @@ using TeltaTro.Engine;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
-    internal sealed class mIndValueThemeLabelModifier : mThemeLabelModifier
+    internal sealed partial class mIndValueThemeLabelModifier : mThemeLabelModifier
     {
         #region method: Initialize
 

@@ -2,6 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mLabelProperties.cs
     /// <summary>
     /// A mLabelProperties structure represents general label properties.
     /// </summary>
@@ -24,4 +25,5 @@ namespace TeltaTro.GeoObjectDocWrapper
             return m_pLabelObject;
         }
     }
+#endif
 }

@@ -1,6 +1,6 @@
 namespace TeltaTro.GeoObjectDocWrapper
 {
-    internal class mLegendDoc: TeltaTro.WindowWrapper.mMIDocument
+    internal partial class mLegendDoc: TeltaTro.WindowWrapper.mMIDocument
     {
         private unsafe LEGEND_DOC* m_pInternal;
         private TeltaTro.ApplicationWrapper.mMIApp m_pmApp;

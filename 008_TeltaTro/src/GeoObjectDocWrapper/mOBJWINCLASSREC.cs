@@ -12,7 +12,7 @@ namespace TeltaTro.GeoObjectDocWrapper
 	/// <summary>
 	/// This class wraps the TeltaTro MIGeoObjectDoc
 	/// </summary>		
-	public abstract class mOBJWINCLASSREC : TeltaTro.WindowWrapper.mMIDocument
+	public abstract partial class mOBJWINCLASSREC : TeltaTro.WindowWrapper.mMIDocument
 	{
 
 		// Unmanaged pointers
@@ -94,7 +94,6 @@ namespace TeltaTro.GeoObjectDocWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 	}
 } // namespace TeltaTro.GeoObjectDocWrapper

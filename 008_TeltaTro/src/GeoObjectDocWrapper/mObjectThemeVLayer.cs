@@ -7,6 +7,7 @@ using TeltaTro.AllTypeWrapper;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mObjectThemeVLayer.cs
     /// <summary>
     /// Holds native pointers for the object theme layer and for the bar, pie and graduated symbol
     /// layers.
@@ -35,4 +36,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 
         #endregion Private Data
     }
+#endif
 }//mObjectThemeVLayer

@@ -7,7 +7,7 @@ using TeltaTro.Engine;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
-	internal sealed class mRangedThemeLabelModifier : mThemeLabelModifier
+	internal sealed partial class mRangedThemeLabelModifier : mThemeLabelModifier
 	{
 		#region method: Initialize
 		public override unsafe void Initialize

@@ -10,7 +10,7 @@ namespace TeltaTro.GeoObjectDocWrapper
     /// <summary>
     /// Adds no members; it takes all its behaviour from mGeoModifier.
     /// </summary>
-    internal class mThematicGeoModifier : mGeoModifier
+    internal partial class mThematicGeoModifier : mGeoModifier
     {
     }
 }// GeoObjectDocWrapper namespace

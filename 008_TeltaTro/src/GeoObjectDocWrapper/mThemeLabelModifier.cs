@@ -2,6 +2,7 @@ using System;
 
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/mThemeLabelModifier.cs
     /// <summary>
     /// Subclasses build the pass-through in Initialize; it stays null until then.
     /// </summary>
@@ -42,4 +43,5 @@ namespace TeltaTro.GeoObjectDocWrapper
             GC.KeepAlive(this);
         }
     }
+#endif
 }

@@ -11,7 +11,7 @@ namespace TeltaTro.GeoObjectDocWrapper
 	/// </summary>
 	internal
         unsafe
-	class mUserDrawLayer :
+	partial class mUserDrawLayer :
 		mViewLayer
 	{
 		#region Constructors
@@ -35,7 +35,6 @@ namespace TeltaTro.GeoObjectDocWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 
 		#endregion Destructors
@@ -60,13 +59,19 @@ namespace TeltaTro.GeoObjectDocWrapper
 
 		#region Internal Data Members
 
+#if DUPLICATE_COPY // repeat of the member kept in mUserDrawLayer.cs:8
 		private mOBJWINCLASSREC m_pmObjWin;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mUserDrawLayer.cs:10
 		/// <summary>
 		/// Native object reached through a raw pointer. m_bOwnInternal is kept next to it as a
 		/// separate flag.
 		/// </summary>
 		private UserDrawLayerPassThrough* m_pInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mUserDrawLayer.cs:15
 		private bool				m_bOwnInternal;
+#endif
 
 		#endregion Internal Data Members
 

@@ -1,5 +1,6 @@
 namespace TeltaTro.GeoObjectDocWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/GeoObjectDocWrapper.cs
     internal class mViewDoc : mOBJWINCLASSREC
     {
         private unsafe VIEW_DOC* m_pInternal;
@@ -25,4 +26,5 @@ namespace TeltaTro.GeoObjectDocWrapper
             return m_pInternal;
         }
     }
+#endif
 }

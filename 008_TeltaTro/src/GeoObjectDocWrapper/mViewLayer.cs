@@ -10,7 +10,7 @@ namespace TeltaTro.GeoObjectDocWrapper
 	/// This class wraps the TeltaTro ViewLayer and
 	/// exposes its functions in managed code.
 	/// </summary>
-	public class mViewLayer : System.IDisposable
+	public partial class mViewLayer : System.IDisposable
 	{
 		private protected unsafe ViewLayerCallbackPassThrough* m_pViewLayerCallback;
 		private unsafe ViewLayer* m_pVL;
@@ -92,7 +92,6 @@ namespace TeltaTro.GeoObjectDocWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 	}
 } // namespace TeltaTro.GeoObjectDocWrapper

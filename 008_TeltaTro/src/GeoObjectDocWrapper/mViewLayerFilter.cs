@@ -4,10 +4,17 @@ namespace TeltaTro.GeoObjectDocWrapper
 {
     public partial class mViewLayerFilter : IDisposable
     {
+#if DUPLICATE_COPY // repeat of the member kept in GeoObjectDocWrapper.cs:19
         private unsafe ViewLayerFilter* m_pInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in GeoObjectDocWrapper.cs:20
         private bool m_bOwnsInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in GeoObjectDocWrapper.cs:21
         private IViewLayerFilter m_pIViewLayerFilter;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in GeoObjectDocWrapper.cs:26
         /// <summary>
         /// Wraps an existing native filter and records that this instance owns it.
         /// </summary>
@@ -17,6 +24,7 @@ namespace TeltaTro.GeoObjectDocWrapper
             m_bOwnsInternal = true;
             m_pIViewLayerFilter = null;
         }
+#endif
 
         /// <summary>
         /// Builds a native pass-through around a managed filter; this instance does not own the
@@ -44,12 +52,15 @@ namespace TeltaTro.GeoObjectDocWrapper
             GC.KeepAlive(this);
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in GeoObjectDocWrapper.cs:33
         internal unsafe ViewLayerFilter* GetInternal()
         {
             return m_pInternal;
         }
+#endif
     }
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectDocWrapper/GeoObjectDocWrapper.cs
     public partial class mViewLayerEnum : IDisposable
     {
         private unsafe ViewLayerEnum* m_pInternal;
@@ -64,4 +75,5 @@ namespace TeltaTro.GeoObjectDocWrapper
             return m_pInternal;
         }
     }
+#endif
 }

@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.GeoObjectWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectWrapper/mObjectWrapper_Automatic_layout_only.cs
 	public enum eCollectionFlags
 	{
 		/// <summary>
@@ -11,4 +12,5 @@ namespace TeltaTro.GeoObjectWrapper
 		COLLECTION_HAS_REGION = 1,
 		COLLECTION_EMPTY = 0
 	}
+#endif
 }

@@ -1,5 +1,6 @@
 namespace TeltaTro.GeoObjectWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectWrapper/mLabelWrapper_Automatic_layout_only.cs
 	internal enum eLabelAlong
 	{
 		/// <summary>
@@ -9,4 +10,5 @@ namespace TeltaTro.GeoObjectWrapper
 		LABEL_ALONG_ONE_SEGMENT = 1,
 		LABEL_ALONG_NONE = 0
 	}
+#endif
 }

@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.GeoObjectWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectWrapper/mLabelWrapper_Automatic_layout_only.cs
 	public enum eLabelPosition
 	{
 		/// <summary>
@@ -16,4 +17,5 @@ namespace TeltaTro.GeoObjectWrapper
 		LABEL_TOP_LEFT = 1,
 		LABEL_CTR_CTR = 0
 	}
+#endif
 }

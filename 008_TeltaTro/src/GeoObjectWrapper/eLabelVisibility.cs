@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.GeoObjectWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectWrapper/mLabelWrapper_Automatic_layout_only.cs
 	internal enum eLabelVisibility
 	{
 		/// <summary>
@@ -10,4 +11,5 @@ namespace TeltaTro.GeoObjectWrapper
 		LABEL_VIS_ON = 1,
 		LABEL_VIS_OFF = -1
 	}
+#endif
 }

@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.GeoObjectWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectWrapper/mObjectWrapper_Automatic_layout_only.cs
 	public enum eObjectType
 	{
 		/// <summary>
@@ -22,4 +23,5 @@ namespace TeltaTro.GeoObjectWrapper
 		P_POINT = 1,
 		P_NULL = 0
 	}
+#endif
 }

@@ -1,5 +1,6 @@
 namespace TeltaTro.GeoObjectWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectWrapper/mObjectWrapper_Automatic_layout_only.cs
 	internal enum eOverlayInclude
 	{
 		/// <summary>
@@ -13,4 +14,5 @@ namespace TeltaTro.GeoObjectWrapper
 		INCL_COMMON = 2,
 		INCL_CROSSINGS = 1
 	}
+#endif
 }

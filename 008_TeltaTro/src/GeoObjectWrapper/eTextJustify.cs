@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.GeoObjectWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/GeoObjectWrapper/mLabelWrapper_Automatic_layout_only.cs
 	public enum eTextJustify
 	{
 		/// <summary>
@@ -11,4 +12,5 @@ namespace TeltaTro.GeoObjectWrapper
 		T_JUSTIFY_CENTER = 1,
 		T_JUSTIFY_LEFT = 0
 	}
+#endif
 }

@@ -9,12 +9,17 @@ namespace TeltaTro.GeoObjectWrapper
 {
 	public partial class mGeoObject : ICloneable, IDisposable
 	{
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:14
 		/// <summary>
 		/// Native object behind this wrapper; released by it only when m_bOwnsInternal is true.
 		/// </summary>
 		private unsafe GeoObject* m_pObj;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:15
 		 bool m_bOwnsInternal;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:21
 		/// <summary>
 		/// Adopts an existing native pointer without copying it; with bOwns false the caller keeps
 		/// ownership.
@@ -24,7 +29,9 @@ namespace TeltaTro.GeoObjectWrapper
 			m_bOwnsInternal = bOwns;
 			m_pObj = pObj;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:30
 		/// <summary>
 		/// Unlike the internal two-argument form, this one copies the native object through hfu and
 		/// owns the copy.
@@ -34,7 +41,9 @@ namespace TeltaTro.GeoObjectWrapper
 			m_bOwnsInternal = true;
 			m_pObj = Module.hfu(pObj);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:40
 		/// <summary>
 		/// Deep-copies obj's native object, so the new wrapper owns its copy and obj can be
 		/// disposed independently.
@@ -45,24 +54,32 @@ namespace TeltaTro.GeoObjectWrapper
 			m_pObj = Module.hfu(obj.GetUnManagedGeoObjectInternal());
 			GC.KeepAlive(obj);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:49
 		unsafe public mGeoObject(eObjectType ot)
 		{
 			m_bOwnsInternal = true;
 			m_pObj = Module.hnj((int)ot);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:55
 		unsafe public mGeoObject()
 		{
 			m_bOwnsInternal = true;
 			m_pObj = Module.hnj(0);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:67
 		unsafe public void* GetUnManagedInternal()
 		{
 			return (void *)m_pObj;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:89
 		/// <summary>
 		/// Borrowing form: the wrapper will not free the pointer it is given.
 		/// </summary>
@@ -70,12 +87,16 @@ namespace TeltaTro.GeoObjectWrapper
 		{
 			SetUnManagedGeoObjectInternal((GeoObject*)pObj, false);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:94
 		unsafe public void SetUnManagedInternal(void* pObj, [MarshalAs(UnmanagedType.U1)] bool bOwns)
 		{
 			SetUnManagedGeoObjectInternal((GeoObject*)pObj, bOwns);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:102
 		/// <summary>
 		/// Clone goes through the copying constructor, so the clone owns separate native memory.
 		/// </summary>
@@ -83,33 +104,45 @@ namespace TeltaTro.GeoObjectWrapper
 		{
 			return Create(this);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:108
 		public static mGeoObject Create(eObjectType type, TeltaTro.Geometry.LRect MIRect, int OvalWidth, int OvalHeight)
 		{
 			return new mGeoObject(type, MIRect, OvalWidth, OvalHeight);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:113
 		public static mGeoObject Create(eObjectType ot)
 		{
 			return new mGeoObject(ot);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:118
 		public static mGeoObject Create(mGeoObject obj)
 		{
 			return new mGeoObject(obj);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:123
 		public static mGeoObject Create()
 		{
 			mGeoObject retval = new mGeoObject();
 			return retval;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:128
 		public static mGeoObject CreateArc(TeltaTro.Geometry.LRect Rect, Int16 beginAngle, Int16 endAngle)
 		{
 			return new mGeoObject(Rect, beginAngle, endAngle);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:146
 		/// <summary>
 		/// The native call returns a new object that the result wrapper owns; pObj stays unchanged
 		/// and owned by its caller.
@@ -120,7 +153,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pObj);
 			return new mGeoObject(pObject, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:160
 		/// <summary>
 		/// All overlay operations share this shape: read the native pointers, call the engine with
 		/// the fixed value 100, keep the arguments alive until the call returns, and wrap the
@@ -140,7 +175,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pCoordSys);
 			return new mGeoObject(ret, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:175
 		unsafe public static mGeoObject IntersectObjects(mGeoObject pObj1, mGeoObject pObj2, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pObject1 = pObj1.GetUnManagedGeoObjectInternal();
@@ -153,7 +190,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pCoordSys);
 			return new mGeoObject(ret, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:191
 		unsafe public static mGeoObject EraseObject(mGeoObject pTarget, mGeoObject pCutter, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pTargetObject = pTarget.GetUnManagedGeoObjectInternal();
@@ -166,7 +205,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pCoordSys);
 			return new mGeoObject(ret, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:204
 		unsafe public static mGeoObject DifferenceObjects(mGeoObject pTarget, mGeoObject pCutter, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pTargetObject = pTarget.GetUnManagedGeoObjectInternal();
@@ -179,7 +220,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pCoordSys);
 			return new mGeoObject(ret, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:217
 		unsafe public static mGeoObject SymmetricDifference(mGeoObject pTarget, mGeoObject pCutter, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pTargetObject = pTarget.GetUnManagedGeoObjectInternal();
@@ -192,7 +235,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pCoordSys);
 			return new mGeoObject(ret, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:230
 		unsafe public static mGeoObject OverlayNodes(mGeoObject pTarget, mGeoObject pCutter, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pTargetObject = pTarget.GetUnManagedGeoObjectInternal();
@@ -205,7 +250,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pCoordSys);
 			return new mGeoObject(ret, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:246
 		/// <summary>
 		/// inclParm is passed through to the engine unchanged, ahead of the same fixed value 100.
 		/// </summary>
@@ -221,7 +268,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pCoordSys);
 			return new mGeoObject(ret, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:259
 		unsafe public static mGeoObject IntersectNodes2(mGeoObject pObj1, mGeoObject pObj2, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys, int inclParm)
 		{
 			GeoObject* pObject1 = pObj1.GetUnManagedGeoObjectInternal();
@@ -234,7 +283,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pCoordSys);
 			return new mGeoObject(ret, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:281
 		unsafe public static mGeoObject SelfIntersectNodes(mGeoObject pObject, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			CSYS* pCsys = (CSYS*)pCoordSys.GetUnManagedInternal();
@@ -244,7 +295,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pCoordSys);
 			return new mGeoObject(ret, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:297
 		unsafe public static mGeoObject AdjacentObjects(mGeoObject pObj1, mGeoObject pObj2, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pObject1 = pObj1.GetUnManagedGeoObjectInternal();
@@ -257,7 +310,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pCoordSys);
 			return new mGeoObject(ret, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:310
 		unsafe public static mGeoObject CombineObjects(mGeoObject pObj1, mGeoObject pObj2, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pObject1 = pObj1.GetUnManagedGeoObjectInternal();
@@ -270,7 +325,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pCoordSys);
 			return new mGeoObject(ret, true);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:327
 		[return: MarshalAs(UnmanagedType.U1)]
 		unsafe public static bool ObjBoundsIntersect(mGeoObject pObj1, mGeoObject pObj2)
 		{
@@ -280,7 +337,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pObj2);
 			return ret;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:341
 		[return: MarshalAs(UnmanagedType.U1)]
 		unsafe public static bool ObjBoundsWithinObjBounds(mGeoObject pObj1, mGeoObject pObj2)
 		{
@@ -290,7 +349,9 @@ namespace TeltaTro.GeoObjectWrapper
 			GC.KeepAlive(pObj2);
 			return ret;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:355
 		/// <summary>
 		/// Returns false when either side is null, including when both are; != below tests
 		/// reference identity instead, so a != b is not always !(a == b).
@@ -310,7 +371,9 @@ namespace TeltaTro.GeoObjectWrapper
 			}
 			return false;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:371
 		/// <summary>
 		/// Compares references only, so two distinct wrappers with equal geometry count as unequal
 		/// here.
@@ -329,7 +392,9 @@ namespace TeltaTro.GeoObjectWrapper
 			}
 			return notSame != 0;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:386
 		/// <summary>
 		/// For callers that do not need the distance type actually used; that output is thrown
 		/// away.
@@ -339,7 +404,9 @@ namespace TeltaTro.GeoObjectWrapper
 			TeltaTro.CoordSysWrapper.DistCalcType _downlevelActualDist = default(TeltaTro.CoordSysWrapper.DistCalcType);
 			return PointAtDistance(PolyIndex, pCoordSys, Distance, Units, InputDistType, ref _downlevelActualDist);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:398
 		/// <summary>
 		/// A null transform means no coordinate conversion is supplied for the inserted polygon.
 		/// </summary>
@@ -348,14 +415,18 @@ namespace TeltaTro.GeoObjectWrapper
 		{
 			return InsertPoly(pGeoObject, PolyInd, (TeltaTro.CoordSysWrapper.mCoordSysXForm)null);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:403
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool InsertPolyAndHoles(mGeoObject pGeoObject, int PolyInd)
 		{
 			TeltaTro.CoordSysWrapper.mCoordSysXForm coordSysXForm = null;
 			return InsertPolyAndHoles(pGeoObject, PolyInd, coordSysXForm);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:408
 		/// <summary>
 		/// Returns the raw pointer; callers must keep this wrapper alive with GC.KeepAlive while
 		/// they use it.
@@ -364,11 +435,11 @@ namespace TeltaTro.GeoObjectWrapper
 		{
 			return m_pObj;
 		}
+#endif
 
 		public void __dtor()
 		{
 			GC.SuppressFinalize(this);
-			Finalize();
 		}
 	}
 }

@@ -6,7 +6,7 @@ namespace TeltaTro.GeosetWrapper
     /// This class exposes methods and properties which allow you to work with GeosetLayer Objects.
     /// <seealso cref="TeltaTro.GeosetWrapper.mGeoset"/>
     /// </summary>
-    internal class mGeosetLayer
+    internal partial class mGeosetLayer
     {
         /// <summary>
         /// Map to a underlying C++ wrapper with m_pInternal as the CGeoLayerInfo*.

@@ -1,5 +1,6 @@
 namespace TeltaTro.LegendWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/LegendWrapper/eRowTextLabelBy.cs
 	/// <summary>
 	/// Summary description for eRowTextLabelBy.
 	/// </summary>
@@ -11,4 +12,5 @@ namespace TeltaTro.LegendWrapper
 		RowTextPattern = 1,
 		RowTextExpression = 0
 	}
+#endif
 }

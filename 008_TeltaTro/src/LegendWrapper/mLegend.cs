@@ -2,6 +2,7 @@ using System;
 
 namespace TeltaTro.LegendWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/LegendWrapper/mLegend.cs
     internal partial class mLegend : IDisposable
     {
         private protected bool m_bDisposed;
@@ -45,4 +46,5 @@ namespace TeltaTro.LegendWrapper
             return m_pInternal;
         }
     }
+#endif
 }

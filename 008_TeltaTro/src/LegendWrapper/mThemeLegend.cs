@@ -11,7 +11,7 @@ namespace TeltaTro.LegendWrapper
 	/// </summary>
 	internal	sealed
 unsafe
-	class mThemeLegend :
+	partial class mThemeLegend :
 		mLegend
 	{
 		#region Constructors
@@ -35,7 +35,6 @@ unsafe
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 		#endregion Destructors
 

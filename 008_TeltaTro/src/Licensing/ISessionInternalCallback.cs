@@ -1,5 +1,6 @@
 namespace TeltaTro.Licensing
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/mtl/TeltaTro.CoreEngine.Wrapper.cs
 	internal interface ISessionInternalCallback
 	{
 		/// <summary>
@@ -8,4 +9,5 @@ namespace TeltaTro.Licensing
 		bool IsWeb { get; }
 		string AppDataPaths { get; }
 	}
+#endif
 }

@@ -1,5 +1,6 @@
 namespace TeltaTro.Licensing
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/mtl/TeltaTro.CoreEngine.Wrapper.cs
 	public enum ProductFeatureID
 	{
 		/// <summary>
@@ -17,4 +18,5 @@ namespace TeltaTro.Licensing
 		Any = 1,
 		None = 0
 	}
+#endif
 }

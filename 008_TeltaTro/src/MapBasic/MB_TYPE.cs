@@ -22,6 +22,22 @@ namespace TeltaTro.MapBasic
 		SmallInt = 1,
 		None = 0,
 		Date = 7,
-		String = 5
+		String = 5,
+		// Names by which the engine API and other parts call these values (aliases).
+		MB_TYPE_INTEGER = SmallInt,
+		MB_TYPE_LONG = Integer,
+		MB_TYPE_DECIMAL = Decimal,
+		MB_TYPE_DOUBLE = Float,
+		MB_TYPE_STRING = String,
+		MB_TYPE_LOGICAL = Logical,
+		MB_TYPE_DATE = Date,
+		MB_TYPE_OBJECT = Object,
+		MB_TYPE_COLUMN = Alias,
+		MB_TYPE_PEN = Pen,
+		MB_TYPE_BRUSH = Brush,
+		MB_TYPE_FONT = Font,
+		MB_TYPE_SYMBOL = Symbol,
+		MB_TYPE_FIXEDSTRING = FixedString,
+		MB_TYPE_USERTYPE = UserDefined,
 	}
 }

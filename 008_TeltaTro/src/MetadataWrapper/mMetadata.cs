@@ -10,6 +10,7 @@ using C = TeltaTro.Engine;
 
 namespace TeltaTro.MetadataWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/MetadataWrapper/MetadataMethods.cs
 	public partial class mMetadata:IDisposable
 	{
 		//! NOTE: This class is a wrapper around a native Metadata object.
@@ -48,4 +49,5 @@ namespace TeltaTro.MetadataWrapper
 		unsafe private Metadata * m_pInternal;	// native Metadata object
 		
 	}
+#endif
 }

@@ -10,6 +10,7 @@ using C = TeltaTro.Engine;
 
 namespace TeltaTro.MetadataWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/MetadataWrapper/MetadataMethods.cs
 	public partial class mMetadataEnumerate:IDisposable
 	{
 		internal unsafe mMetadataEnumerate(MetadataEnumerate * pInternal)
@@ -33,4 +34,5 @@ namespace TeltaTro.MetadataWrapper
 		unsafe private MetadataEnumerate * m_pInternal;
 
 	}
+#endif
 }

@@ -10,6 +10,7 @@ using C = TeltaTro.Engine;
 
 namespace TeltaTro.MetadataWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/MetadataWrapper/MetadataMethods.cs
 	public partial class mMetadataTraverse:IDisposable
 	{
 		internal unsafe mMetadataTraverse(MetadataTraverse * pInternal)
@@ -32,4 +33,5 @@ namespace TeltaTro.MetadataWrapper
 		//	  member variables
 		unsafe private MetadataTraverse * m_pInternal;
 	}
+#endif
 }

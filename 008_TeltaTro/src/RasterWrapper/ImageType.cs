@@ -1,5 +1,6 @@
 namespace TeltaTro.RasterWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/RasterWrapper/ImageType.cs
 	// Created by COMtoDotNet v3.1
 
 	/// <summary>
@@ -16,4 +17,5 @@ namespace TeltaTro.RasterWrapper
 		IMAGE_TYPE_RGB = 3,
 		IMAGE_TYPE_BILEVEL = 4
 	}
+#endif
 }

@@ -10,10 +10,17 @@ namespace TeltaTro.RasterWrapper
 {
 	public partial class mRasterImageInfo
 	{
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:15
 		protected unsafe RasterImageInfo* m_pRasterInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:16
 		protected bool m_bOwnRasterInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:17
 		protected bool m_bOwnRasterEngine;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:22
 		/// <summary>
 		/// bOwnInternal and bOwnEngine are tracked separately, so the image info and its engine may
 		/// have different owners.
@@ -24,7 +31,9 @@ namespace TeltaTro.RasterWrapper
 			m_pRasterInternal = pInternal;
 			m_bOwnRasterEngine = bOwnEngine;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:37
 		/// <summary>
 		/// Overridden by subclasses to return their own native pointer instead of the base raster
 		/// pointer.
@@ -33,26 +42,35 @@ namespace TeltaTro.RasterWrapper
 		{
 			return (void *)m_pRasterInternal;
 		}
+#endif
 
 		public void __dtor()
 		{
 			GC.SuppressFinalize(this);
-			Finalize();
 		}
 
 	}
 
 	public partial class mGridImageInfo : mRasterImageInfo
 	{
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:64
 		unsafe private GridImageInfo* m_pGridInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:65
 		private bool m_bOwnGridInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:66
 		private bool m_bOwnGridEngine;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:73
 		unsafe public override void* GetInternal()
 		{
 			return (void *)m_pGridInternal;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:81
 		/// <summary>
 		/// Always true; the KeepAlive exists only to match the wrapper pattern.
 		/// </summary>
@@ -62,7 +80,9 @@ namespace TeltaTro.RasterWrapper
 			GC.KeepAlive(this);
 			return true;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:88
 		/// <summary>
 		/// Always returns the fixed RGB colour (255, 255, 254) as the null colour.
 		/// </summary>
@@ -76,26 +96,35 @@ namespace TeltaTro.RasterWrapper
 			color = nullColor;
 			return color;
 		}
+#endif
 
 		public void __dtor()
 		{
 			GC.SuppressFinalize(this);
-			Finalize();
 		}
 
 	}
 
 	public partial class mWMSImageInfo : mRasterImageInfo
 	{
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:128
 		unsafe private WMSImageInfo* m_pWMSInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:129
 		private bool m_bOwnWMSInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:130
 		private bool m_bOwnWMSEngine;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:137
 		unsafe public override void* GetInternal()
 		{
 			return (void *)m_pWMSInternal;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in RasterWrapper.cs:146
 		/// <summary>
 		/// Returns null when the engine fails to build the image info; on success the result owns
 		/// both the info and the engine.
@@ -157,11 +186,11 @@ namespace TeltaTro.RasterWrapper
 			GC.KeepAlive(pRasterStyle);
 			return result;
 		}
+#endif
 
 		public void __dtor()
 		{
 			GC.SuppressFinalize(this);
-			Finalize();
 		}
 
 	}

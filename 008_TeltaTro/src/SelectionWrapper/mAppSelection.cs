@@ -9,7 +9,7 @@ namespace TeltaTro.SelectionWrapper
 	/// <summary>
 	/// This class wraps the MapBasic concept of default selection.
 	/// </summary>
-	internal class mAppSelection
+	internal partial class mAppSelection
 	{
 		// Unmanaged pointers
 		private unsafe MIAppSelection* m_pInternal;
@@ -38,7 +38,6 @@ namespace TeltaTro.SelectionWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 	}
 }

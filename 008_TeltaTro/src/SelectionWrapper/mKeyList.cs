@@ -2,6 +2,7 @@ using System;
 
 namespace TeltaTro.SelectionWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/SelectionWrapper/Selection.cs
     public partial class mKeyList
     {
         private TeltaTro.DataAccessWrapper.mMITable m_pmTable;
@@ -30,4 +31,5 @@ namespace TeltaTro.SelectionWrapper
             return m_pKeyList;
         }
     }
+#endif
 }

@@ -8,7 +8,7 @@ namespace TeltaTro.SelectionWrapper
 	/// Wraps a native key list set and raises managed selection-change events for it; m_pmDAE is
 	/// handed to every key list and table it creates.
 	/// </summary>
-	internal class mKeyListSet{public delegate void SelectionChangedEventHandler(mKeyList pmKeyList, bool bSelect, TeltaTro.DataAccessWrapper.mMITable pmTable);
+	internal partial class mKeyListSet{public delegate void SelectionChangedEventHandler(mKeyList pmKeyList, bool bSelect, TeltaTro.DataAccessWrapper.mMITable pmTable);
 		private SelectionChangedEventHandler m_selectionChangedHandler = null;
 		private unsafe MIKeyListSet* m_pInternal;
 		private unsafe MISelectionEventSink* m_pSink;
@@ -76,7 +76,6 @@ namespace TeltaTro.SelectionWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 	}
 }

@@ -4,26 +4,44 @@ using System.Runtime.InteropServices;
 
 namespace TeltaTro.SelectionWrapper
 {
+#if DUPLICATE_COPY // piece that adds nothing to the class built from 048_TeltaTro/src/TeltaTro/SelectionWrapper/Selection.cs
     internal class mRSTableSet
     {
+#if DUPLICATE_COPY // repeat of the member kept in Selection.cs:70
         /// <summary>
         /// pmTable is null when the native event carries no result-set table.
         /// </summary>
         public delegate void SelectionChangedEventHandler(mKeyList pmKeyList, bool bSelect, TeltaTro.DataAccessWrapper.mMITable pmTable);
+#endif
 
+#if DUPLICATE_COPY // repeat of _onSelectionChanged kept in Selection.cs (048), under another name
         private SelectionChangedEventHandler m_pSelectionChanged;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in Selection.cs:72
         private unsafe MIRSTableSet* m_pInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in Selection.cs:73
         private unsafe MISelectionEventSink* m_pSink;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in Selection.cs:74
         private unsafe MIRSTableSetSelectionEventSink* m_pLocalSink;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in Selection.cs:75
         private TeltaTro.DataAccessWrapper.mMIDataAccessEngine m_pmDAE;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in Selection.cs:108
         internal unsafe MIRSTableSet* GetUnManagedInternal()
         {
             return m_pInternal;
         }
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in Selection.cs:113
         internal TeltaTro.DataAccessWrapper.mMIDataAccessEngine GetDAEngine()
         {
             return this.m_pmDAE;
         }
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in Selection.cs (048)
         /// <summary>
         /// Called from native code when a selection changes; it does nothing when no handler is
         /// attached, so no wrappers are built.
@@ -46,6 +64,8 @@ namespace TeltaTro.SelectionWrapper
                 GC.KeepAlive(this);
             }
         }
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in Selection.cs:85
         public event SelectionChangedEventHandler OnSelectionChanged
         {
             // Add, remove and raise all lock this instance, so handler changes cannot interleave
@@ -55,7 +75,9 @@ namespace TeltaTro.SelectionWrapper
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove { m_pSelectionChanged = (SelectionChangedEventHandler)Delegate.Remove(m_pSelectionChanged, value); }
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in Selection.cs:100
         [MethodImpl(MethodImplOptions.Synchronized)]
         protected void raise_OnSelectionChanged(mKeyList pmKeyList, bool bSelect, TeltaTro.DataAccessWrapper.mMITable pmTable)
         {
@@ -66,5 +88,7 @@ namespace TeltaTro.SelectionWrapper
                 m_pSelectionChanged.Invoke(pmKeyList, bSelect, pmTable);
             }
         }
+#endif
     }
+#endif
 }

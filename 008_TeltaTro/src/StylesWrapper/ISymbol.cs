@@ -1,5 +1,6 @@
 namespace TeltaTro.StylesWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/ISymbol.cs
 	/// <summary>
 	/// Summary description for mISymbol.
 	/// </summary>
@@ -11,4 +12,5 @@ namespace TeltaTro.StylesWrapper
 		unsafe void* GetUnManagedcSymbolInternal (); // returns : System.IntPtr
 		mSymbolType SymbolType ();
 	}
+#endif
 }

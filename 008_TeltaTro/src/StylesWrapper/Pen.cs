@@ -121,7 +121,6 @@ namespace TeltaTro.StylesWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 	}
 }

@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.StylesWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mStyleWrapper_Automatic_layout_only.cs
 	public enum STYLE_TYPE
 	{
 		/// <summary>
@@ -15,4 +16,5 @@ namespace TeltaTro.StylesWrapper
 		POINT_STYLE = 1,
 		NULL_STYLE = 0
 	}
+#endif
 }

@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.StylesWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mStyleWrapper_Automatic_layout_only.cs
 	internal enum mBrushConstants
 	{
 		/// <summary>
@@ -9,4 +10,5 @@ namespace TeltaTro.StylesWrapper
 		MaxBrushPat = 255,
 		MinBrushPat = 0
 	}
+#endif
 }

@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.StylesWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mStyleWrapper_Automatic_layout_only.cs
 	internal enum mFontConstants
 	{
 		/// <summary>
@@ -11,4 +12,5 @@ namespace TeltaTro.StylesWrapper
 		MaxFontSize = 999,
 		MinFontSize = 1
 	}
+#endif
 }

@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.StylesWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mStyleWrapper_Automatic_layout_only.cs
 	internal enum mPatternStyle
 	{
 		/// <summary>
@@ -18,4 +19,5 @@ namespace TeltaTro.StylesWrapper
 		PAT_HOLLOW = 1,
 		PAT_NONE = 0
 	}
+#endif
 }

@@ -1,5 +1,6 @@
 namespace TeltaTro.StylesWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mStyleWrapper_Automatic_layout_only.cs
 	internal enum mPenConstants
 	{
 		/// <summary>
@@ -10,4 +11,5 @@ namespace TeltaTro.StylesWrapper
 		MaxPenWidth = 2047,
 		MinPenWidth = 0
 	}
+#endif
 }

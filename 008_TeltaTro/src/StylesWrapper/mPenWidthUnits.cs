@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.StylesWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mStyleWrapper_Automatic_layout_only.cs
 	public enum mPenWidthUnits
 	{
 		/// <summary>
@@ -9,4 +10,5 @@ namespace TeltaTro.StylesWrapper
 		PEN_WIDTH_POINTS = 1,
 		PEN_WIDTH_PIXELS = 0
 	}
+#endif
 }

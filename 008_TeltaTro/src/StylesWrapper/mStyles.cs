@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace TeltaTro.StylesWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mBrush.cs
     /// <summary>
     /// Wraps a native brush pointer; the pointer is set once in the constructor and handed out raw
     /// to other wrappers.
@@ -76,15 +77,20 @@ namespace TeltaTro.StylesWrapper
             return retVal;
         }
     }
+#endif
 
-    public class mAreaStyle
+    public partial class mAreaStyle
     {
+#if DUPLICATE_COPY // repeat of the member kept in mAreaStyle.cs:21
         unsafe private cAreaStyle* m_pInternal;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mAreaStyle.cs:39
         unsafe public mAreaStyle(cAreaStyle* pAreaStyle)
         {
             m_pInternal = TeltaTroNativeSdkNativeMethods.hej(pAreaStyle);
         }
+#endif
 
         /// <summary>
         /// Builds an area style from a pen and a brush; both arguments must be non-null because
@@ -99,18 +105,23 @@ namespace TeltaTro.StylesWrapper
             GC.KeepAlive(pBrush);
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in mAreaStyle.cs:75
         unsafe public mAreaStyle()
         {
             // With no arguments, the native side supplies the default area style.
             m_pInternal = TeltaTroNativeSdkNativeMethods.hej();
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mAreaStyle.cs:101
         unsafe public void* GetUnManagedcAreaStyleInternal()
         {
             return (void*)m_pInternal;
         }
+#endif
     }
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mFont.cs
     public class mFont
     {
         unsafe private cFont* m_pInternal;
@@ -172,15 +183,21 @@ namespace TeltaTro.StylesWrapper
             return retVal;
         }        
     }
+#endif
 
-    public class mTextStyle
+    public partial class mTextStyle
     {
+#if DUPLICATE_COPY // repeat of the member kept in mTextStyle.cs:11
         unsafe private cTextStyle* m_pInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mTextStyle.cs:35
         public unsafe mTextStyle(cTextStyle* pTextStyle)
         {
             m_pInternal = TeltaTroNativeSdkNativeMethods.hel(pTextStyle);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mTextStyle.cs:43
         /// <summary>
         /// A text style built from a font alone passes a null pen to the native constructor.
         /// </summary>
@@ -189,6 +206,7 @@ namespace TeltaTro.StylesWrapper
             m_pInternal = TeltaTroNativeSdkNativeMethods.hel((cFont*)pFont.GetUnManagedcFontInternal(), null);
             GC.KeepAlive(pFont);
         }
+#endif
 
         unsafe public mTextStyle(mFont pFont, Pen pPen)
         {
@@ -197,10 +215,12 @@ namespace TeltaTro.StylesWrapper
             GC.KeepAlive(pPen);
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in mTextStyle.cs:79
         unsafe public mTextStyle()
         {
             m_pInternal = TeltaTroNativeSdkNativeMethods.hel();
         }
+#endif
 
         /// <summary>
         /// Chooses the native constructor by which pointers are present: both, font only, or
@@ -225,12 +245,15 @@ namespace TeltaTro.StylesWrapper
             }
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in mTextStyle.cs:131
         unsafe public void* GetUnManagedcTextStyleInternal()
         {
             return (void*)m_pInternal;
         }
+#endif
     }
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mEffSymbol.cs
     public partial class mEffSymbol : ISymbol
     {
         unsafe private cEffSymbol* m_pInternal;
@@ -260,7 +283,9 @@ namespace TeltaTro.StylesWrapper
             return ((object)lhs == (object)rhs ? false : true);
         }
     }
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mFontSymbol.cs
     public partial class mFontSymbol : ISymbol 
     {
         unsafe private cFontSymbol* m_pInternal;
@@ -300,7 +325,9 @@ namespace TeltaTro.StylesWrapper
             return ((object)lhs == (object)rhs ? false : true);
         }
     }
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mFontSymbol.cs
     public partial class mVectorSymbol : ISymbol
     {
         unsafe private cVectorSymbol* m_pInternal;
@@ -330,7 +357,9 @@ namespace TeltaTro.StylesWrapper
             return ((object)lhs == (object)rhs ? false : true);
         }
     }
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mFontSymbol.cs
     /// <summary>
     /// Holds a native grid style created with its defaults; there is no constructor that wraps an
     /// existing pointer.
@@ -349,7 +378,9 @@ namespace TeltaTro.StylesWrapper
             return (void*)m_pInternal;
         }
     }
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mFontSymbol.cs
     public class mRasterStyle
     {
         unsafe private ImageStyles* m_pInternal;
@@ -364,7 +395,9 @@ namespace TeltaTro.StylesWrapper
             return (void*)m_pInternal;
         }
     }
+#endif
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mFontSymbol.cs
     /// <summary>
     /// Holds a native aggregate style created with its defaults.
     /// </summary>
@@ -382,4 +415,5 @@ namespace TeltaTro.StylesWrapper
             return (void*)m_pInternal;
         }
     }
+#endif
 }

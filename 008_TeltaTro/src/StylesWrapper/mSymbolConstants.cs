@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.StylesWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mStyleWrapper_Automatic_layout_only.cs
 	internal enum mSymbolConstants
 	{
 		/// <summary>
@@ -13,4 +14,5 @@ namespace TeltaTro.StylesWrapper
 		MaxSymbolCode = 32767,
 		MinSymbolCode = 0
 	}
+#endif
 }

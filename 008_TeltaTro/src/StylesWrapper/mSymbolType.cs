@@ -1,5 +1,6 @@
 namespace TeltaTro.StylesWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/StylesWrapper/mStyleWrapper_Automatic_layout_only.cs
 	/// <summary>
 	/// Summary description for mSymbolType.
 	/// </summary>
@@ -12,4 +13,5 @@ namespace TeltaTro.StylesWrapper
 		FontSymbolType = 1,
 		EffSymbolType = 2
 	}
+#endif
 }

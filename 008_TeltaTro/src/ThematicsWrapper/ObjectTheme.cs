@@ -53,7 +53,6 @@ namespace TeltaTro.ThematicsWrapper
 		public void __dtor()
 		{
 			GC.SuppressFinalize(this);
-			Finalize();
 		}
 
 		/// <summary>
@@ -67,6 +66,7 @@ namespace TeltaTro.ThematicsWrapper
 
 	}
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro
 	[MiscellaneousBits(1)]
 	internal struct PAPERSIZE
 	{
@@ -74,4 +74,5 @@ namespace TeltaTro.ThematicsWrapper
 		public TeltaTro.Geometry.PaperUnit unitPaper;
 
 	}
+#endif
 }

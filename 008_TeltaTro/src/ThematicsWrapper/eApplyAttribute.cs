@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.ThematicsWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/ThematicsWrapper/mThemeWrapper_Automatic_layout_only.cs
 	internal enum eApplyAttribute
 	{
 		/// <summary>
@@ -11,4 +12,5 @@ namespace TeltaTro.ThematicsWrapper
 		Color = 1,
 		None = 0
 	}
+#endif
 }

@@ -1,5 +1,6 @@
 namespace TeltaTro.ThematicsWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/ThematicsWrapper/mThemeWrapper_Automatic_layout_only.cs
 	internal enum eHorzOrientation
 	{
 		/// <summary>
@@ -9,4 +10,5 @@ namespace TeltaTro.ThematicsWrapper
 		right = 1,
 		left = 0
 	}
+#endif
 }

@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.ThematicsWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/ThematicsWrapper/mThemeWrapper_Automatic_layout_only.cs
 	internal enum eSizingMethod
 	{
 		/// <summary>
@@ -10,4 +11,5 @@ namespace TeltaTro.ThematicsWrapper
 		graduated = 1,
 		fixedSize = 0
 	}
+#endif
 }

@@ -1,5 +1,6 @@
 namespace TeltaTro.ThematicsWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/ThematicsWrapper/mThemeWrapper_Automatic_layout_only.cs
 	internal enum eVarySizeBy
 	{
 		/// <summary>
@@ -9,4 +10,5 @@ namespace TeltaTro.ThematicsWrapper
 		constant = 1,
 		sqrt = 0
 	}
+#endif
 }

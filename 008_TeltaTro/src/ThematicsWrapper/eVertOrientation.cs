@@ -1,5 +1,6 @@
 namespace TeltaTro.ThematicsWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/ThematicsWrapper/mThemeWrapper_Automatic_layout_only.cs
 	internal enum eVertOrientation
 	{
 		/// <summary>
@@ -9,4 +10,5 @@ namespace TeltaTro.ThematicsWrapper
 		below = 1,
 		above = 0
 	}
+#endif
 }

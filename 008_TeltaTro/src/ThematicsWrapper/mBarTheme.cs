@@ -21,7 +21,6 @@ namespace TeltaTro.ThematicsWrapper
 		public void __dtor()
 		{
 			GC.SuppressFinalize(this);
-			Finalize();
 		}
 
 	}

@@ -32,7 +32,6 @@ namespace TeltaTro.ThematicsWrapper
 		public void __dtor()
 		{
 			GC.SuppressFinalize(this);
-			Finalize();
 		}
 
 	}

@@ -9,7 +9,7 @@ namespace TeltaTro.ThematicsWrapper
     /// <summary>
     /// Exposes the native pie theme pointer it holds.
     /// </summary>
-    internal class mPieTheme : mMultiVariableTheme
+    internal partial class mPieTheme : mMultiVariableTheme
     {
         #region Protected or Internal Methods
 

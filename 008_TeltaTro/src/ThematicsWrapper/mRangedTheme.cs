@@ -1,7 +1,8 @@
 namespace TeltaTro.ThematicsWrapper
 {
-    internal class mRangedTheme : mModifierTheme
+    internal partial class mRangedTheme : mModifierTheme
     {
+#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:43
         /// <summary>
         /// Ranges can be spread by color, by size, or not at all.
         /// </summary>
@@ -9,14 +10,20 @@ namespace TeltaTro.ThematicsWrapper
         {
             None = 0, Color, Size
         }
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:51
         public enum eColorSpreadMethod
         {
             rgb = 0, Hsv, individual
         }
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:59
         public enum eSizeSpreadMethod
         {
             log = 0, Sqrt, constant
         }
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:32
         /// <summary>
         /// How the value range is split into ranges; custom ranges is zero.
         /// </summary>
@@ -25,8 +32,11 @@ namespace TeltaTro.ThematicsWrapper
             miCustomRanges = 0, miEqualCountPerRange, miEqualRangeSize,
             miNaturalBreak, miStandardDeviation, miBiQuantile
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:16
         private protected unsafe RangedTheme* m_pTheme;
+#endif
 
         private unsafe mRangedTheme(RangedTheme* pTheme)
         {
@@ -40,6 +50,7 @@ namespace TeltaTro.ThematicsWrapper
         {
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:17
         /// <summary>
         /// The only constructor that calls the base; the others leave m_pTheme unset.
         /// </summary>
@@ -47,14 +58,19 @@ namespace TeltaTro.ThematicsWrapper
             : base(pmApp, pmTable)
         {
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:25
         internal unsafe RangedTheme* GetRangedTheme()
         {
             return m_pTheme;
         }
+#endif
     }
 
+#if DUPLICATE_COPY // piece that adds nothing to the class built from 048_TeltaTro/src/TeltaTro/ThematicsWrapper/mRangedLabelTheme.cs
     internal partial class mRangedLabelTheme : mRangedTheme
     {
     }
+#endif
 }

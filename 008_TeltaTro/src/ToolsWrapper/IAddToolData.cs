@@ -2,6 +2,7 @@ namespace TeltaTro.ToolsWrapper
 {
 	using TeltaTro.GeoObjectDocWrapper;
 	using TeltaTro.StylesWrapper;
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/ToolsWrapper/mWindowWrapper_Automatic_layout_only.cs
 	/// <summary>
 	/// Summary description for mIAddToolData.
 	/// </summary>
@@ -16,4 +17,5 @@ namespace TeltaTro.ToolsWrapper
 		mAreaStyle GetAreaStyle();
 		mTextStyle GetTextStyle();
 	}
+#endif
 }

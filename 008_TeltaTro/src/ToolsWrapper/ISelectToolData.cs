@@ -23,5 +23,9 @@ namespace TeltaTro.ToolsWrapper
 		/// </summary>
 		eDuplicateNodes GetMoveDuplicateNodesMode ();
 		eDuplicateNodes GetDeleteDuplicateNodesMode ();
+		void SetIsDeletedNode(bool bIsDeletedNode);
+		void SetIsDeselectedAllNodes(bool bIsDeselectedAllNodes);
+		void SetIsSelectedNode(bool bIsSelectedNode);
+		void SetSelectedNode(double x, double y);
 	}
 }

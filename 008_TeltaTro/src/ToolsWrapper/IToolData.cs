@@ -4,6 +4,7 @@ namespace TeltaTro.ToolsWrapper
 	using TeltaTro.GeoObjectDocWrapper;
 	using TeltaTro.DataAccessWrapper;
 	
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/ToolsWrapper/mWindowWrapper_Automatic_layout_only.cs
 	/// <summary>
 	/// Summary description for mIToolData.
 	/// </summary>
@@ -25,4 +26,5 @@ namespace TeltaTro.ToolsWrapper
 		string GetInfoTipExpression (	mGeoObjectVLayer pmgeoobjectvlayerSearch,
 										ref mGeoObjectVLayer ppmgeoobjectvlayerFound);
 	}
+#endif
 }

@@ -26,5 +26,8 @@ namespace TeltaTro.ToolsWrapper
 		/// pPntClient is passed by ref, so the implementation may change the reported point.
 		/// </summary>
 		void CurrentPosition(AllType pAllType, ref LPoint pPntClient, bool bShift, bool bCtrl);
+		void SelectedNodeUpdated();
+		void SnappedToNodeStart(AllType alltypeLogicalPosition, ref TeltaTro.Geometry.LPoint lpntClient, bool bShift, bool bCtrl);
+		void SnappedToNodeComplete(AllType alltypeLogicalPosition, ref TeltaTro.Geometry.LPoint lpntClient, bool bShift, bool bCtrl);
 	}
 }

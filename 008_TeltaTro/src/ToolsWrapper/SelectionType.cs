@@ -1,5 +1,6 @@
 namespace TeltaTro.ToolsWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/ToolsWrapper/mToolManager_Automatic_layout_only.cs
 	/// <summary>
 	/// Summary description for mSelectionType.
 	/// </summary>
@@ -12,4 +13,5 @@ namespace TeltaTro.ToolsWrapper
 		MI_SELECTION_ADD_TO = 1,
 		MI_SELECTION_REMOVE_FROM = 2
 	}
+#endif
 }

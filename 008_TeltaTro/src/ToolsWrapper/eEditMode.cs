@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.ToolsWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/ToolsWrapper/mToolManager_Automatic_layout_only.cs
 	public enum eEditMode
 	{
 		/// <summary>
@@ -11,4 +12,5 @@ namespace TeltaTro.ToolsWrapper
 		EditObject = 1,
 		EditNone = 0
 	}
+#endif
 }

@@ -49,7 +49,6 @@ namespace TeltaTro.ToolsWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 
 	}

@@ -13,19 +13,20 @@ using TeltaTro.ApplicationWrapper;
 
 namespace TeltaTro.ToolsWrapper
 {
-	internal class mMIAddTextTool : mMITool
+	internal partial class mMIAddTextTool : mMITool
 	{
+#if DUPLICATE_COPY // repeat of the member kept in mMIAddTextTool.cs:17
 		/// <summary>
 		/// Private constructor, so instances can only be made from within this class.
 		/// </summary>
 		private unsafe mMIAddTextTool(mMIApp pmApp, MITool* pInternal) : base(pmApp, pInternal)
 		{
 		}
+#endif
 
 		public new void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 
 	}

@@ -14,7 +14,7 @@ namespace TeltaTro.ToolsWrapper
 	/// Base tool wrapper. m_bOwnInternal marks that the wrapper owns m_pInternal; the tool data
 	/// pointers start as null and are filled in by subclasses.
 	/// </summary>
-	internal class mMITool : System.IDisposable
+	internal partial class mMITool : System.IDisposable
 	{
 		// Internal references
 		protected TeltaTro.ApplicationWrapper.mMIApp m_pmApp;
@@ -82,7 +82,6 @@ namespace TeltaTro.ToolsWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 	}
 }

@@ -1,6 +1,7 @@
 // Created by COMtoDotNet v3.1
 namespace TeltaTro.ToolsWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/ToolsWrapper/mToolManager_Automatic_layout_only.cs
 	internal enum mOperationMode
 	{
 		/// <summary>
@@ -14,4 +15,5 @@ namespace TeltaTro.ToolsWrapper
 		FeatureResize = 1,
 		FeatureMove = 0
 	}
+#endif
 }

@@ -63,7 +63,6 @@ namespace TeltaTro.ToolsWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 		#endregion Dtor
 	#region MemberVariables

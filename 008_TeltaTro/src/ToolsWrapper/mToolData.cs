@@ -13,8 +13,9 @@ namespace TeltaTro.ToolsWrapper
 	/// </summary>
     internal
         unsafe
-		class mToolData
+		partial class mToolData
 	{
+#if DUPLICATE_COPY // repeat of the member kept in mToolData.cs:20
 		/// <summary>
 		/// Builds the native pass-through object in a 56-byte block from Module.@new. m_pInternal
 		/// stays null if the allocation or the construction fails.
@@ -49,14 +50,17 @@ namespace TeltaTro.ToolsWrapper
 		GC.KeepAlive(pmWindow);
 		GC.KeepAlive(this);
 	}
+#endif
 		#region InternalFunctions
 		#region Accessors
+#if DUPLICATE_COPY // repeat of the member kept in mToolData.cs:97
 		internal
 	MIToolData*  GetInternal()
 		{
 			// Null if construction failed. Callers must check before dereferencing.
 			return  m_pInternal;
 		}
+#endif
 		#endregion Accessors
 		#endregion InternalFunctions
 		#region Dtor
@@ -67,12 +71,15 @@ namespace TeltaTro.ToolsWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 		#endregion Dtor
 	#region MemberVariables
+#if DUPLICATE_COPY // repeat of the member kept in mToolData.cs:14
 		MIToolData*				m_pInternal;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in mToolData.cs:16
 		IToolData				m_pIToolData;
+#endif
 	#endregion MemberVariables
 	}
 }

@@ -48,7 +48,6 @@ namespace TeltaTro.ToolsWrapper
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 	}
 }

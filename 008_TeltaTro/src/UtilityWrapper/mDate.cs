@@ -6,6 +6,7 @@ namespace TeltaTro.UtilityWrapper
 {
     #region mmiDATE structure
 
+#if DUPLICATE_COPY // repeat, under other field names, of the struct built from 048_TeltaTro/src/TeltaTro/UtilityWrapper/mmiDATE.cs (025 reads y, m, d)
     /// <summary>
     /// Date structure
     /// </summary>
@@ -16,10 +17,12 @@ namespace TeltaTro.UtilityWrapper
             public SByte Month;
             public SByte Day;
     };
+#endif
 
     #endregion
 
       #region mDouble
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/UtilityWrapper/mDouble.cs
     /// <summary>
     /// Type safe double
     /// </summary>
@@ -131,8 +134,10 @@ namespace TeltaTro.UtilityWrapper
 
         
     }
+#endif
     #endregion
 
+#if DUPLICATE_COPY // built from the fuller copy in 025_TeltaTro (UtilityWrapper/Utility.cs)
     public class Utility
     {
         /// <summary>
@@ -142,4 +147,5 @@ namespace TeltaTro.UtilityWrapper
         {
         }
     }
+#endif
 }

@@ -3,6 +3,7 @@ namespace TeltaTro.WindowWrapper
 	using System;
 	using System.Drawing;
 
+#if DUPLICATE_COPY // built from the copy in 048_TeltaTro/src/TeltaTro/WindowWrapper/IWindowCallbackWrapper.cs
 	public interface IWindowCallbackWrapper
 	{
 		/// <summary>
@@ -16,4 +17,5 @@ namespace TeltaTro.WindowWrapper
 		void OnEndBlt(Graphics Graphic);
 		bool EraseBackground(Graphics Graphic, Region Region);
 	}
+#endif
 }

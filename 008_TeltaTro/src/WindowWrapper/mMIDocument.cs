@@ -10,7 +10,7 @@ namespace TeltaTro.WindowWrapper
 	/// <summary>
 	/// This wraps the MIO MIDocument class
 	/// </summary>	
-	public abstract class mMIDocument : System.IDisposable
+	public abstract partial class mMIDocument : System.IDisposable
 	{
 		/// <summary>
 		/// Returns the document handle
@@ -34,7 +34,6 @@ namespace TeltaTro.WindowWrapper
 		public void __dtor ()
 		{
 			System.GC.SuppressFinalize(this);
-			Finalize();
 		}
 	}
 }

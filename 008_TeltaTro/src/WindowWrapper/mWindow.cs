@@ -6,7 +6,7 @@ namespace TeltaTro.WindowWrapper
     /// <summary>
     /// mWindow provides access to a window structure. mWindow is essentially a Window Handle and contains information about a windows properties
     /// </summary>
-    public class mWindow
+    public partial class mWindow
     {
         private unsafe MIWindow* m_pWindow;
         private unsafe cbWrapOffscreenBitmap* m_pcbOsbm;

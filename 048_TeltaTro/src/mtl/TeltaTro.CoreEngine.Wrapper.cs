@@ -268,7 +268,7 @@ namespace TeltaTro.Licensing
             GC.SuppressFinalize(this);
         }
     }
-    internal interface ISessionInternalCallback
+    internal partial interface ISessionInternalCallback
     {
         bool IsWeb
         {

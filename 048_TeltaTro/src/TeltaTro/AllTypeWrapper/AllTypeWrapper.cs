@@ -8,7 +8,7 @@ namespace TeltaTro.AllTypeWrapper
     /// <summary>
     /// Describes an array held in an AllType: element count and element type.
     /// </summary>
-    internal class dtarray
+    internal partial class dtarray
     {
         public short array_size;
         public ALLTYPE_TYPE array_type;
@@ -17,14 +17,14 @@ namespace TeltaTro.AllTypeWrapper
     /// <summary>
     /// Describes a struct held in an AllType: the branch value, its struct number and field count.
     /// </summary>
-    public class dtstruct
+    public partial class dtstruct
     {
         public AllType pBranch;
         public short struct_num;
         public short field_cnt;
     }
 
-    internal class dtparm
+    internal partial class dtparm
     {
         public short index;
     }
@@ -250,7 +250,11 @@ namespace TeltaTro.AllTypeWrapper
             PREC_13 = 13,
             PREC_14 = 14,
             PREC_15 = 15,
-            PREC_16 = 16
+            PREC_16 = 16,
+            // Names by which the engine API and other parts call these values (aliases).
+            CSMAP_MI_PREC_DOUBLE = PREC_16,
+            ALLTYPE_NEWDEFAULT = PREC_DEFAULT,
+            MI_PRECISION_UNSPECIFIED = PREC_DEFAULT,
         }
     }
 }

@@ -9,6 +9,7 @@ using TeltaTro.Geometry;
 
 namespace TeltaTro.CoordSysWrapper
 {
+#if DUPLICATE_COPY // the same enum is built as TeltaTro.Geometry.CoordSysType in 053 (the engine API's name); the wrapper's mCoordSysType names it
     /// <summary>
     /// Coordinate system type safe enum - see mapbasic help on CoordSys() function for semantics of each value
     /// </summary>
@@ -56,7 +57,9 @@ namespace TeltaTro.CoordSysWrapper
         Krovak = 31,
         EquidistantCylindrical = 32
     };
+#endif
 
+    // Built as the wrapper's own type (the engine API names both mDatumID and 053's DatumID, same codes);
     /// <summary>
     /// Datum Type safe enum - see mapbasic help on Datum$() function for semantics of each datum
     /// </summary>
@@ -272,9 +275,14 @@ namespace TeltaTro.CoordSysWrapper
         JTSK03_Slovak_Republic = 1025,
         NGO_1948 = 1026,
         Palestine_1923 = 1027,
-        GDA2020 = 1028
+        GDA2020 = 1028,
+        /// <summary>C-style names of the same datums (as the engine API calls them).</summary>
+        DATUM_WGS84 = WGS84,
+        DATUM_NAD27_CONUS = NAD27ContinentalUS
     };
+    // end of mDatumID
 
+    // Built as the wrapper's own type (the engine API names both mEllipsoid and 053's Ellipsoid, same codes).
     /// <summary>
     /// Ellipsoid Type safe enum - see mapbasic help on Ellipsoid definitions for descriptions of semantics
     /// </summary>
@@ -342,6 +350,7 @@ namespace TeltaTro.CoordSysWrapper
         GSK_2011 = 56,
         PZ9011 = 57
     };
+    // end of mEllipsoid
 
     /// <summary>
     /// Structure to acept Datum Info data type.
@@ -351,7 +360,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Field <c>Datum</c> accepts values of type mDatumID
     /// </remarks>
     [StructLayout(LayoutKind.Sequential)]
-    public struct DatumInfo
+    public partial struct DatumInfo
     {
         /// <summary>
         /// Stored as a single byte, so only mEllipsoid values up to 255 fit; every value currently
@@ -381,7 +390,7 @@ namespace TeltaTro.CoordSysWrapper
     /// <summary>
     /// Structure to contain affine parameters.
     /// </summary>
-    public struct AffineInfo
+    public partial struct AffineInfo
     {
         /// <summary>
         /// Twelve doubles, 96 bytes, which fills offsets 144 to 239 inside CoordSysParms before
@@ -418,7 +427,7 @@ namespace TeltaTro.CoordSysWrapper
     /// </code>
     /// </remarks>
     [StructLayout(LayoutKind.Explicit, Pack=8)]
-    public struct CoordSysParms
+    public partial struct CoordSysParms
     {
         /// <summary>
         /// Every projection view overlays offset 0, so writing one view overwrites the others; read
@@ -540,7 +549,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold general coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsCommon
+    public partial struct CoordSysParmsCommon
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;
@@ -557,7 +566,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold NonEarth coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsNonEarth
+    public partial struct CoordSysParmsNonEarth
     {
         /// <summary>
         /// Matches the packed non-earth layout: a two-byte isotropic flag followed by one-byte
@@ -573,7 +582,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Long Lat coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsLL
+    public partial struct CoordSysParmsLL
     {
         public DatumInfo DatumInfo;	
         /// <summary>
@@ -588,7 +597,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Cylindrical coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsCEA
+    public partial struct CoordSysParmsCEA
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -600,7 +609,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Lambert Conic Conformal coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsLambertCC
+    public partial struct CoordSysParmsLambertCC
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -615,7 +624,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Lambert Azimuthal Equal Area coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsLambertAEA
+    public partial struct CoordSysParmsLambertAEA
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -627,7 +636,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Azimuthal coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsAzimuthal	
+    public partial struct CoordSysParmsAzimuthal	
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -639,7 +648,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold conic coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsConic
+    public partial struct CoordSysParmsConic
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -654,7 +663,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Hotine coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsHotine
+    public partial struct CoordSysParmsHotine
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -669,7 +678,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Transverse Mercator coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsTM
+    public partial struct CoordSysParmsTM
     {
         public DatumInfo DatumInfo;
         public Ixbemex.MIUNIT CoordUnits;
@@ -683,7 +692,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Albers Equal Area coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsAlbers
+    public partial struct CoordSysParmsAlbers
     {
         public DatumInfo DatumInfo;
         public Ixbemex.MIUNIT CoordUnits;	
@@ -698,7 +707,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Mercator coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsMercator
+    public partial struct CoordSysParmsMercator
     {	
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -710,7 +719,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Miller coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsMiller	
+    public partial struct CoordSysParmsMiller	
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -721,7 +730,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Robinson coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsRobinson
+    public partial struct CoordSysParmsRobinson
     {	
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -732,7 +741,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Mollweide coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsMollweide	
+    public partial struct CoordSysParmsMollweide	
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -743,7 +752,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Eckert 4 coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsEckert4
+    public partial struct CoordSysParmsEckert4
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -754,7 +763,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Eckert 6 coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsEckert6	
+    public partial struct CoordSysParmsEckert6	
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -765,7 +774,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold sinusoidal coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsSinusoidal	
+    public partial struct CoordSysParmsSinusoidal	
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -776,7 +785,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Gall coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsGall
+    public partial struct CoordSysParmsGall
     {	
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -787,7 +796,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold New Zealand coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsNZMG
+    public partial struct CoordSysParmsNZMG
     {	
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -800,7 +809,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Stereographic coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsStereographic
+    public partial struct CoordSysParmsStereographic
     {
         public DatumInfo DatumInfo;
         public Ixbemex.MIUNIT CoordUnits;	
@@ -814,7 +823,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Swiss coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsSwiss
+    public partial struct CoordSysParmsSwiss
     {	
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -827,7 +836,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold polyconic coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsPolyconic	
+    public partial struct CoordSysParmsPolyconic	
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -840,7 +849,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold Cassini coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsCassini
+    public partial struct CoordSysParmsCassini
     {	
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -853,7 +862,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Structure to hold double stereographic coordinate system details.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct CoordSysParmsDblStereographic	
+    public partial struct CoordSysParmsDblStereographic	
     {
         public DatumInfo DatumInfo;	
         public Ixbemex.MIUNIT CoordUnits;	
@@ -911,7 +920,7 @@ namespace TeltaTro.CoordSysWrapper
     /// <summary>
     /// Unit info structure
     /// </summary>
-    public struct UnitInfo
+    public partial struct UnitInfo
     {
         public int Units;
         public short MaxPrecision;
@@ -922,7 +931,7 @@ namespace TeltaTro.CoordSysWrapper
     /// Coordinate system multipliers and offsets.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
-    internal struct CoordSysMultiplier
+    internal partial struct CoordSysMultiplier
     {
 
         /// <summary>
@@ -961,7 +970,9 @@ namespace TeltaTro.CoordSysWrapper
     /// <summary>
     /// Enum DistCalcType
     /// </summary>
-    public enum DistCalcType { DIST_SPHERICAL, DIST_CARTESIAN, DIST_OLD_WAY };
+    public enum DistCalcType { DIST_SPHERICAL, DIST_CARTESIAN, DIST_OLD_WAY,
+        // A name by which the engine API calls a value (alias).
+        DistCalcSpheroidal = DIST_SPHERICAL };
 
     /// <summary>
     /// Structure EllipsoidInfo

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace TeltaTro.CoordSysWrapper
 {
 	//Implementation of mProjectionAlias
-	internal class mProjectionAlias
+	internal partial class mProjectionAlias
 	{
 		/// <summary>
 		/// Registers code as an alias for pCSys's native coordinate system; the native result comes

@@ -5,7 +5,7 @@ using TeltaTro.Geometry;
 
 namespace TeltaTro.CoordSysWrapper
 {
-    internal class CoordSysBoundsInitializer
+    internal partial class CoordSysBoundsInitializer
     {
         public CoordSysBoundsInitializer()
         {
@@ -235,25 +235,25 @@ namespace TeltaTro.CoordSysWrapper
 
         public static bool IsValidEllipsoid(mEllipsoid ellipsoid)
         {
-            return Ixbemex.Module1.OGIIsEllipsoidID((Ixbemex.MIELLIPSOID)ellipsoid);
+            return Module1.OGIIsEllipsoidID((Ixbemex.MIELLIPSOID)ellipsoid);
         }
 
         public static bool IsValidDatum(mDatumID datum)
         {
             // The datum value is narrowed to short before the native check, so values beyond the
             // short range wrap.
-            return Ixbemex.Module1.OGIIsDatumID((short)datum);
+            return Module1.OGIIsDatumID((short)datum);
         }
 
 
         public static int CountCSYSDoubleParms(mCoordSysType type)
         {
-            return Ixbemex.Module1.miGetNumberOfCSysDoubleParms((CSYS_TYPE)type);
+            return Module1.miGetNumberOfCSysDoubleParms((CSYS_TYPE)type);
         }
 
         public static bool IsValidCSYSType(mCoordSysType type)
         {
-            return Ixbemex.Module1.miIsCSysType((CSYS_TYPE)type);
+            return Module1.miIsCSysType((CSYS_TYPE)type);
         }
 
         /// <summary>
@@ -466,52 +466,52 @@ namespace TeltaTro.CoordSysWrapper
 
         public static bool CSYSTypeHasOriginLatitude(mCoordSysType type)
         {
-            return Ixbemex.Module1.miCSysTypeHasOriginLatitude((CSYS_TYPE)type);
+            return Module1.miCSysTypeHasOriginLatitude((CSYS_TYPE)type);
         }
 
         public static bool CSYSTypeHasOriginLongitude(mCoordSysType type)
         {
-            return Ixbemex.Module1.miCSysTypeHasOriginLongitude((CSYS_TYPE)type);
+            return Module1.miCSysTypeHasOriginLongitude((CSYS_TYPE)type);
         }
 
         public static bool CSYSTypeHasStandardParallelOne(mCoordSysType type)
         {
-            return Ixbemex.Module1.miCSysTypeHasStandardParallelOne((CSYS_TYPE)type);
+            return Module1.miCSysTypeHasStandardParallelOne((CSYS_TYPE)type);
         }
 
         public static bool CSYSTypeHasStandardParallelTwo(mCoordSysType type)
         {
-            return Ixbemex.Module1.miCSysTypeHasStandardParallelTwo((CSYS_TYPE)type);
+            return Module1.miCSysTypeHasStandardParallelTwo((CSYS_TYPE)type);
         }
 
         public static bool CSYSTypeHasAzimuth(mCoordSysType type)
         {
-            return Ixbemex.Module1.miCSysTypeHasAzimuth((CSYS_TYPE)type);
+            return Module1.miCSysTypeHasAzimuth((CSYS_TYPE)type);
         }
 
         public static bool CSYSTypeHasScaleFactor(mCoordSysType type)
         {
-            return Ixbemex.Module1.miCSysTypeHasScaleFactor((CSYS_TYPE)type);
+            return Module1.miCSysTypeHasScaleFactor((CSYS_TYPE)type);
         }
 
         public static bool CSYSTypeHasFalseEasting(mCoordSysType type)
         {
-            return Ixbemex.Module1.miCSysTypeHasFalseEasting((CSYS_TYPE)type);
+            return Module1.miCSysTypeHasFalseEasting((CSYS_TYPE)type);
         }
 
         public static bool CSYSTypeHasFalseNorthing(mCoordSysType type)
         {
-            return Ixbemex.Module1.miCSysTypeHasFalseNorthing((CSYS_TYPE)type);
+            return Module1.miCSysTypeHasFalseNorthing((CSYS_TYPE)type);
         }
 
         public static bool CSYSTypeHasRange(mCoordSysType type)
         {
-            return Ixbemex.Module1.miCSysTypeHasRange((CSYS_TYPE)type);
+            return Module1.miCSysTypeHasRange((CSYS_TYPE)type);
         }
 
         public static bool CSYSTypeHasBearing(mCoordSysType type)
         {
-            return Ixbemex.Module1.miCSysTypeHasBearing((CSYS_TYPE)type);
+            return Module1.miCSysTypeHasBearing((CSYS_TYPE)type);
         }
 
         /// <summary>

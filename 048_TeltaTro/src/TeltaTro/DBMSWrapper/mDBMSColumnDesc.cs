@@ -31,6 +31,7 @@ using TeltaTro.GeoObjectWrapper;
 
 namespace TeltaTro.DBMSWrapper
 {
+#if DUPLICATE_COPY // built from the copy in 008_TeltaTro/src/Engine/CoreEngineException.cs
 	/// <summary>
 	/// Value holder that pairs a column name with its table.
 	/// </summary>
@@ -55,8 +56,10 @@ namespace TeltaTro.DBMSWrapper
 		
 	
 	}
+#endif
 
 
+#if DUPLICATE_COPY // built from the copy in 008_TeltaTro/src/Engine/CoreEngineException.cs
 	/// <summary>
 	/// Value holder for an owner and table name.
 	/// </summary>
@@ -92,5 +95,6 @@ namespace TeltaTro.DBMSWrapper
 
 		
 	}
+#endif
 	
 }

@@ -37,16 +37,20 @@ namespace TeltaTro.DBMSWrapper
 	public partial class mDBMSColumnEnumerator : IDisposable
 	{
   
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:577
 		/// <summary>
 		/// Native column enumerator, released through FreeUm.
 		/// </summary>
 		private unsafe EnumDBMSColumns*	m_pEnumColumns;
+#endif
 
+#if DUPLICATE_COPY // repeat of the constructor kept in 008_TeltaTro (Engine/CoreEngineException.cs)
 		unsafe internal mDBMSColumnEnumerator(EnumDBMSColumns * pEnumColumns)
 		{			
 		
 			m_pEnumColumns = pEnumColumns;
 		}
+#endif
 
 
 		private void Free()

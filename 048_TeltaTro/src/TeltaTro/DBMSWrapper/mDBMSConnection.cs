@@ -38,16 +38,20 @@ namespace TeltaTro.DBMSWrapper
 	/// Wraps a native spatial connection. Every release path here only clears the pointer and never
 	/// calls into native code.
 	/// </summary>
-	public class mDBMSConnection : IDisposable	
+	public partial class mDBMSConnection : IDisposable	
 	{	
     
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:621
 		unsafe private Ixbemex.RDBSpatialConnection *	m_pInternal;
+#endif
 		
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:622
 		/// <summary>
 		/// Data source name.
 		/// </summary>
 		private string m_DSName;
+#endif
 
 		unsafe private void Free()
 		{
@@ -59,10 +63,12 @@ namespace TeltaTro.DBMSWrapper
 			m_pInternal = null;
 		}
       
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:637
 		public string GetDSName()
 		{
 			return m_DSName;
 		}
+#endif
 
 		/// <summary>
 		/// Both branches only clear the pointer, so repeated Dispose calls are harmless.
@@ -82,11 +88,13 @@ namespace TeltaTro.DBMSWrapper
 		}
 
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:627
 		public void Dispose()
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+#endif
 
 
 	}

@@ -10,18 +10,22 @@ namespace TeltaTro.DBMSWrapper
 	public partial class mDBMSConnectionEnumerator : IDisposable	
 	{ 
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:648
 		/// <summary>
 		/// Native connection enumerator.
 		/// </summary>
 		private unsafe EnumDBMSConnections*	m_pEnumConnections;
+#endif
 		
 
+#if DUPLICATE_COPY // repeat of the constructor kept in 008_TeltaTro (Engine/CoreEngineException.cs)
 		unsafe internal mDBMSConnectionEnumerator(EnumDBMSConnections * pEnumConnections)
 		{
 			
 			m_pEnumConnections = pEnumConnections;
 			
 		}
+#endif
 
 		private void Free()
 		{

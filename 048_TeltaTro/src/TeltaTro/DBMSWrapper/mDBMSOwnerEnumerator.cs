@@ -36,18 +36,22 @@ namespace TeltaTro.DBMSWrapper
 	public partial class mDBMSOwnerEnumerator : IDisposable	
 	{ 
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:606
 		/// <summary>
 		/// Native owner enumerator, released through FreeUm.
 		/// </summary>
 		private unsafe EnumDBMSOwners*	m_pEnumOwners;
+#endif
 		
 
+#if DUPLICATE_COPY // repeat of the constructor kept in 008_TeltaTro (Engine/CoreEngineException.cs)
 		unsafe internal mDBMSOwnerEnumerator(EnumDBMSOwners * pEnumOwners)
 		{
 			
 			m_pEnumOwners = pEnumOwners;
 			
 		}
+#endif
 
 		private void Free()
 		{

@@ -37,18 +37,22 @@ namespace TeltaTro.DBMSWrapper
 	public partial class mDBMSTableEnumerator : IDisposable	
 	{ 
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:591
 		/// <summary>
 		/// Native table enumerator, released through FreeUm.
 		/// </summary>
 		private unsafe EnumDBMSTables*	m_pEnumTables;
+#endif
 		
 
+#if DUPLICATE_COPY // repeat of the constructor kept in 008_TeltaTro (Engine/CoreEngineException.cs)
 	    unsafe internal mDBMSTableEnumerator(EnumDBMSTables * pEnumTables)		
 		{
 			
 			m_pEnumTables = pEnumTables;
 			
 		}
+#endif
 
 		private void Free()
 		{

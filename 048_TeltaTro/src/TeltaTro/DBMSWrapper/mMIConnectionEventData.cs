@@ -31,11 +31,14 @@ namespace TeltaTro.DBMSWrapper
 /// <summary>
 /// Holds a native event data pointer without owning it, because disposal does nothing to it.
 /// </summary>
-public class mMIConnectionEventData : IDisposable
+public partial class mMIConnectionEventData : IDisposable
 {					
           
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:663
         protected unsafe Ixbemex.MIConnectionEventData * m_pData = null;
+#endif
                 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:665
 		/// <summary>
 		/// The pointer is stored as given. Null is accepted.
 		/// </summary>
@@ -43,6 +46,7 @@ public class mMIConnectionEventData : IDisposable
         {			
             m_pData = pData;
         }
+#endif
 
         /// <summary>
         /// Leaves m_pData null.

@@ -33,7 +33,7 @@ namespace TeltaTro.DBMSWrapper
 /// <summary>
 /// Exposes the base event data through an inner wrapper that shares the same native pointer.
 /// </summary>
-public class mMIConnectionLostEventData : IDisposable
+public partial class mMIConnectionLostEventData : IDisposable
 {					
           
         private mMIConnectionEventData m_pEventData = null;

@@ -11,7 +11,12 @@ namespace TeltaTro.DataAccessWrapper
         eColTypePHYSICAL,
         eColTypeTEMPORARY_PHYSICAL,
         eColTypeEXPRESSION,
-        eColTypePSEUDO
+        eColTypePSEUDO,
+        // Names by which the engine API and other parts call these values (aliases).
+        eMIColumnTypeNormal = eColTypePHYSICAL,
+        eMIColumnTypeTempTable = eColTypeTEMPORARY_PHYSICAL,
+        eMIColumnTypeResult = eColTypeEXPRESSION,
+        eMIColumnTypeTempTableID = eColTypePSEUDO,
     }
 
     [ComVisible(false)]
@@ -23,6 +28,9 @@ namespace TeltaTro.DataAccessWrapper
         /// </summary>
         MIPROCESSBINARY_RESTORE = 2,
         MIPROCESSBINARY_SAVE = 1,
-        MIPROCESSBINARY_SUPPORTED = 0
+        MIPROCESSBINARY_SUPPORTED = 0,
+        // Names by which the engine API and other parts call these values (aliases).
+        miprocessbinaryAllTypeDescribe = MIPROCESSBINARY_SUPPORTED,
+        COMMENT_INSERT = MIPROCESSBINARY_SAVE,
     }
 }

@@ -95,6 +95,28 @@ namespace TeltaTro.DataAccessWrapper
         /// <summary>
         /// Time Type
         /// </summary>
-        miDbTypeTime = 17
+        miDbTypeTime = 17,
+        // Names by which the engine API and other parts call these values (aliases). The engine API
+        // (MIParameter) names the column types by the engine's miType names: Decimal is its name for
+        // the double column (MIDbType.Double, DbType.Double/Single/Decimal) and FloatNum for the dBase
+        // fixed-point decimal; SoundBlock is binary and Video the WMS table.
+        miTypeInt = miDbTypeInt,
+        miTypeSmallInt = miDbTypeSmallInt,
+        miTypeDecimal = miDbTypeDouble,
+        miTypeFloatNum = miDbTypeDecimal,
+        miTypeLogical = miDbTypeBoolean,
+        miTypeString = miDbTypeString,
+        miTypeDate = miDbTypeDate,
+        miTypeGeoObject = miDbTypeGeoObject,
+        miTypeSoundBlock = miDbTypeBinary,
+        miTypeKey = miDbTypeMIKey,
+        miTypeCoordSys = miDbTypeCoordSys,
+        miTypeStyle = miDbTypeMIStyle,
+        miTypeRaster = miDbTypeMIRaster,
+        miTypeGrid = miDbTypeMIGrid,
+        miTypeVideo = miDbTypeMIWms,
+        miTypeLargeInt = miDbTypeInt64,
+        miTypeDateTime = miDbTypeDateTime,
+        miTypeTime = miDbTypeTime,
     }
 }

@@ -12,7 +12,7 @@ namespace TeltaTro.DataAccessWrapper
     /// <summary>
     /// InternalObjectHandler interface to Get the Various controls within a table
     /// </summary>
-    public interface IInternalObjectHandler
+    public partial interface IInternalObjectHandler
     {
         /// <summary>
         /// Each getter returns one kind of value held in a table cell.

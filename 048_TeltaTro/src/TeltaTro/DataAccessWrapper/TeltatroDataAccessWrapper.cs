@@ -14,7 +14,11 @@ namespace TeltaTro.DataAccessWrapper
 		/// </summary>
 		miBindTypeStatic = 1,             //!< Bind method where data is passed by reference, but any data that is not passed back
   		miBindTypeDynamicCopy = 2,        //!< Bind method where per command data is not passed by reference and only data that is passed back, is passed by reference
-  		miBindTypeDynamic = 3             //!< Bind method where per command data is passed by reference and only data that is passed back, is passed by reference
+  		miBindTypeDynamic = 3,            //!< Bind method where per command data is passed by reference and only data that is passed back, is passed by reference
+		// Names by which the engine API and other parts call these values (aliases).
+		BindStatic = miBindTypeStatic,
+		BindStaticCopy = miBindTypeDynamicCopy,
+		BindDynamic = miBindTypeDynamic,
 	};
 
 	/// <summary>
@@ -38,6 +42,18 @@ namespace TeltaTro.DataAccessWrapper
 		eLineObjects = 5,                 //!< Refers to the alltype data objects for arrow line styles, simple line styles and compund line styles
 		eAreaObjects = 6,                 //!< Refers to the alltype data objects for bitmap fill styles, gradient fill styles, simple/custom fill styles and compund fill styles
 		eRasterObjects = 7,               //!< An raster object, corresponding to an MlRaster, stored in a MlTabReader/MlTabWriter
-		eTileObjects = 8                  //!< An Retile object, corresponding to an mlPBMTileset, stored in a MlTabReader/MlTabWriter
+		eTileObjects = 8,                 //!< An Retile object, corresponding to an mlPBMTileset, stored in a MlTabReader/MlTabWriter
+		// Names by which the engine API and other parts call these values (new values above the engine codes stand for names no code here holds).
+		POINT = ePointObjects,
+		LINE = eLineObjects,
+		REGION = eAreaObjects,
+		RECT = 1000,
+		ROUNDRECT = 1001,
+		ELLIPSE = 1002,
+		TEXT = eMiscObjects,
+		miObjectTypeGPoint = ePointObjects,
+		miObjectTypeGLine = eLineObjects,
+		miObjectTypeGRegion = eAreaObjects,
+		miObjectTypeGText = eMiscObjects,
 	};
 }

@@ -34,16 +34,19 @@ namespace TeltaTro.DataAccessWrapper
 	/// <summary>
 	/// Typed list of AllType items, keyed by position.
 	/// </summary>
-	public class mAllTypeVector	: CollectionBase, IDisposable	
+	public partial class mAllTypeVector	: CollectionBase, IDisposable	
 	{		
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:315
 		public void Add(AllType a)
 		{
 			List.Add(a);
             // Keeps this wrapper reachable until the add has finished.
             GC.KeepAlive(this);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:326
 		/// <summary>
 		/// The indexer is exposed under the name "At" to languages that use named indexers. An
 		/// index out of range throws from the underlying list.
@@ -58,6 +61,7 @@ namespace TeltaTro.DataAccessWrapper
                 return (AllType)originalReturnResult;
 			}
 		}
+#endif
 
 		private void Free()
 		{

@@ -9,7 +9,7 @@ namespace TeltaTro.DataAccessWrapper
   /// <summary>
   /// Wraps a native provider pointer it does not free; Release only drops the reference.
   /// </summary>
-  public class mGeopackageDataProvider : IDisposable
+  public partial class mGeopackageDataProvider : IDisposable
   {
     unsafe Ixbemex.GeopackageDataProvider* m_pGeopackageDataProvider;
 

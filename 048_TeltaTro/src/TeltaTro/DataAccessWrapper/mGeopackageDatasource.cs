@@ -8,7 +8,7 @@ namespace TeltaTro.DataAccessWrapper
   /// <summary>
   /// Holds a native datasource pointer without freeing it; Release clears the reference only.
   /// </summary>
-  public class mGeopackageDatasource : IDisposable
+  public partial class mGeopackageDatasource : IDisposable
   {
     unsafe Ixbemex.GeopackageDatasource* m_pGeopackageDatasource;
 

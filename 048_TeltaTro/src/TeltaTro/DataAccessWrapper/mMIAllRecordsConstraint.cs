@@ -17,7 +17,7 @@ namespace TeltaTro.DataAccessWrapper
       Release();
     }
 
-    public override mMIConstraintType ConstraintType() { return mMIConstraintType.MIConstraintTypeAllRecords; }
+    public override mMIConstraintType ConstraintType() { return mMIConstraintType.miConstraintTypeAllRecords; }
 
     [HandleProcessCorruptedStateExceptions]
     protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -4,7 +4,7 @@ namespace TeltaTro.DataAccessWrapper
 	/// Defaults describe a physical, nullable, writable, unindexed column with no type, name or
 	/// coordinate system.
 	/// </summary>
-	public class mMIColumnInfo
+	public partial class mMIColumnInfo
 	{
 		public int tOrdinal;
 		public string chName;

@@ -30,6 +30,7 @@ public partial class mMICommonCursor : IDisposable
         Dispose();
     }
 
+#if DUPLICATE_COPY // repeat of GetData(uint, ref AllType) kept in 008_TeltaTro/src/DataAccessWrapper/mMICommonCursor.cs (the tracking reference rendered as a pointer)
     [return: MarshalAs(UnmanagedType.U1)]
     public virtual unsafe bool GetData(uint ord, AllType* pAllType)
     {
@@ -40,6 +41,7 @@ public partial class mMICommonCursor : IDisposable
       GC.KeepAlive(this);
       return bFound;
     }
+#endif
 
     /// <summary>
     /// Returns the shared vector itself, so callers see later changes to it.

@@ -9,7 +9,7 @@ namespace TeltaTro.DataAccessWrapper
   /// Base of all record constraints; a new constraint starts enabled and the table argument is not
   /// kept.
   /// </summary>
-  internal class mMIConstraint : IDisposable
+  internal partial class mMIConstraint : IDisposable
   {
     bool m_bEnabled;
 
@@ -29,7 +29,7 @@ namespace TeltaTro.DataAccessWrapper
     /// <summary>
     /// Derived constraints override this to report their kind; the base reports None.
     /// </summary>
-    public virtual mMIConstraintType ConstraintType() { return mMIConstraintType.MIConstraintTypeNone; }
+    public virtual mMIConstraintType ConstraintType() { return mMIConstraintType.miConstraintTypeUnknown; }
 
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {

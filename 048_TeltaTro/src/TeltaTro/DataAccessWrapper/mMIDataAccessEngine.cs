@@ -33,19 +33,28 @@ namespace TeltaTro.DataAccessWrapper
 {
 	public partial class mMIDataAccessEngine : IDisposable	
 	{
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:362
 		private mMISQLEngine m_SQLEngine;
+#endif
 		private mGeopackageDataProvider m_mGeopackageDataProvider;
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:363
 		/// <summary>
 		/// Both native pointers are borrowed from the application passed to the constructor.
 		/// </summary>
 		unsafe private Ixbemex.MIDataAccessEngine* m_pDAE;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:364
 		unsafe private CommandProcessor* m_pCP;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:369
 		/// <summary>
 		/// Stays false in this constructor.
 		/// </summary>
 		private bool m_bAmIResponsibleForDelete;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:374
 		unsafe public mMIDataAccessEngine(mMIApp _app)
 		{
 			m_SQLEngine = null;
@@ -68,28 +77,36 @@ namespace TeltaTro.DataAccessWrapper
 			System.GC.KeepAlive(_app);
 				
 		}
+#endif
 
 		private void Free()
 		{
 			FreeUm();
 		}
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:402
 		unsafe public void * GetInternal()
 		{
 			return (void *)m_pDAE;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:407
 		unsafe public void * GetCommandProcessor()
 		{
 			return (void *)m_pCP;
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:423
 		public mMISQLEngine SQLEngine()
 		{
 			return m_SQLEngine;
 		}
+#endif
 
 			
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:431
 		/// <summary>
 		/// With no session metadata.
 		/// </summary>
@@ -97,7 +114,9 @@ namespace TeltaTro.DataAccessWrapper
 		{			
 			return OpenTable(kpchDataspec,pmdt,(mMITableSessionMetadata)null);			
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:442
         /// <summary>
         /// Passes a null string as the third argument.
         /// </summary>
@@ -105,26 +124,33 @@ namespace TeltaTro.DataAccessWrapper
         {
             return OpenTable(FileName, pmdtSession, (string)null);
         }
+#endif
 
         public mMITable OpenTable(string FileName)
         {
             return OpenTable(FileName, (mMITableSessionMetadata)null, (string)null);
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:465
 		public mMITable CreateTable(string kpchDataspec,mMetadata pmdt)
 		{
 			return CreateTable(kpchDataspec,pmdt,(mMITableSessionMetadata)null);
 		}
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:474
 		public mMetadata MetadataFromFileSpec(string FileName)
 		{
 			return MetadataFromFileSpec(FileName, (string)null);
 		}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:484
 		[return:MarshalAs(UnmanagedType.U1)]
 		public static bool WriteTabFile(string pszDataspec,mMetadata pMetadata)
 		{			
 			return WriteTabFile(pszDataspec, pMetadata,(string)null);
 		}
+#endif
 
 		/// <summary>
 		/// On explicit dispose Free is called, which calls FreeUm. From the finalizer FreeUm is
@@ -145,11 +171,13 @@ namespace TeltaTro.DataAccessWrapper
 		}
 
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:415
 		public void Dispose()
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+#endif
 
 
 	}

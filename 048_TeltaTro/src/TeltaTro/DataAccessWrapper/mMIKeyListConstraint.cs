@@ -67,7 +67,7 @@ namespace TeltaTro.DataAccessWrapper
 
     public override mMIConstraintType ConstraintType()
     {
-      mMIConstraintType constraintType = mMIConstraintType.MIConstraintTypeKeyList;
+      mMIConstraintType constraintType = mMIConstraintType.miConstraintTypeKeyList;
       return constraintType;
     }
 

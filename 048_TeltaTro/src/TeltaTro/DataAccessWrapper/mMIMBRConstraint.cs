@@ -25,7 +25,7 @@ namespace TeltaTro.DataAccessWrapper
       return mbr;
     }
 
-    public override mMIConstraintType ConstraintType() { return mMIConstraintType.MIConstraintTypeMBR; }
+    public override mMIConstraintType ConstraintType() { return mMIConstraintType.miConstraintTypeMBR; }
 
     [HandleProcessCorruptedStateExceptions]
     protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

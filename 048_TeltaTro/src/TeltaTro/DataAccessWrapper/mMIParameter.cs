@@ -10,7 +10,7 @@ namespace TeltaTro.DataAccessWrapper
   /// <summary>
   /// Pairs a .NET parameter with its native parameter packet handler.
   /// </summary>
-  public class mMIParameter : IDisposable
+  public partial class mMIParameter : IDisposable
   {
     // The underlying .Net parameter
     IDataParameter m_Parameter;

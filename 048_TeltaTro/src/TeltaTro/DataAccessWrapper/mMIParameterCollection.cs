@@ -10,7 +10,7 @@ namespace TeltaTro.DataAccessWrapper
   /// <summary>
   /// Owns its mMIParameter items and disposes them with itself.
   /// </summary>
-  public class mMIParameterCollection : IDisposable
+  public partial class mMIParameterCollection : IDisposable
   {
     // Backing list
     ArrayList m_List;

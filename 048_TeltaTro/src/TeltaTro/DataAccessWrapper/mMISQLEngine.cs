@@ -8,7 +8,7 @@ namespace TeltaTro.DataAccessWrapper
   /// <summary>
   /// Caches the engine's native pointer; the command processor is not owned.
   /// </summary>
-  public class mMISQLEngine : IDisposable
+  public partial class mMISQLEngine : IDisposable
   {
     mMIDataAccessEngine m_pmDAE;
     unsafe Ixbemex.MIDataAccessEngine* m_pDAE; // used

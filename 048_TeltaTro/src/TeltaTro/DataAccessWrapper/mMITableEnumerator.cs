@@ -37,20 +37,26 @@ namespace TeltaTro.DataAccessWrapper
 	public partial class mMITableEnumerator : IDisposable	
 	{		
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:345
 		/// <summary>
 		/// Native enumerator handle, released by FreeUm.
 		/// </summary>
 		private unsafe EnumMITables* m_pEnumTables;		
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:346
 		/// <summary>
 		/// Holds the engine so it stays alive for as long as this enumerator exists.
 		/// </summary>
 		private mMIDataAccessEngine m_pmDAEngine;
+#endif
 		
+#if DUPLICATE_COPY // repeat of the constructor kept in 008_TeltaTro (Engine/CoreEngineException.cs)
 		unsafe internal mMITableEnumerator(EnumMITables* pEnumTables,mMIDataAccessEngine pmDAEngine)
 		{			
 			m_pEnumTables = pEnumTables;
 			m_pmDAEngine = pmDAEngine;
 		}
+#endif
 
 
 		private void Free()

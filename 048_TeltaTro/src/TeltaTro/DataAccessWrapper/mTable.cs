@@ -24,7 +24,15 @@ namespace TeltaTro.DataAccessWrapper
         miIntersects,
         miCentroidWithin,
         miContainsCentroid,
-        miEnvelopesIntersect
+        miEnvelopesIntersect,
+        // Names by which the engine API and other parts call these values (aliases).
+        EMIOpNoOp = miEqual,
+        EMIOpWithin = miWithin,
+        EMIOpContains = miContains,
+        EMIOpIntersects = miIntersects,
+        EMIOpCentroidWithin = miCentroidWithin,
+        EMIOpContainsCentroid = miContainsCentroid,
+        EMIOpEnvelopesIntersect = miEnvelopesIntersect,
     }
 
     /// <summary>
@@ -35,7 +43,12 @@ namespace TeltaTro.DataAccessWrapper
     {
         MBR_ALTERNATE = 1,
         MBR_DEFAULT = 2,
-        MBR_ENTIRE = 3
+        MBR_ENTIRE = 3,
+        // Names by which the engine API and other parts call these values (aliases).
+        COMBINED = MBR_ENTIRE,
+        Extremes = MBR_ENTIRE,
+        INITIAL_DISPLAY = MBR_DEFAULT,
+        TRACK_MODE = MBR_ALTERNATE,
     }
 
     [Flags]

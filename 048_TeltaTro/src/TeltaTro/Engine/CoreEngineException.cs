@@ -36,59 +36,88 @@ using TeltaTro.Data;
 
 namespace TeltaTro.Engine
 {
+#if DUPLICATE_COPY // repeat of the attribute on the piece in 008_TeltaTro/src/Engine/CoreEngineException.cs
     [Serializable()]
+#endif
     public partial class CoreEngineException : ApplicationException
     {
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:22
         /// <summary>
         /// Each thread keeps its own resource manager, so SetIxbemexResMngr must run on every thread
         /// that formats messages. On a thread where it has not run, GetIxbemexResource returns null.
         /// </summary>
         [ThreadStatic]
         private static IResources m_sResMngr;
+#endif
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:25
         /// <summary>
         /// Per-thread like m_sResMngr. It is filled only by SetIxbemexResMngr.
         /// </summary>
         [ThreadStatic]
         private static Hashtable m_sGUIDToFileNameTable;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:35
         /// <summary>
         /// Serialization constructor, needed so the exception can cross serialization boundaries.
         /// </summary>
         private CoreEngineException( System.Runtime.Serialization.SerializationInfo A_0, System.Runtime.Serialization.StreamingContext A_1 ) : base( A_0, A_1 )
         {
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:43
 	    public CoreEngineException( string A_0,System.Exception A_1) : base(ConcatIxbemexMessage(A_0),A_1) {}
+#endif
 	
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:49
 	    public CoreEngineException( string A_0 ) : base(ConcatIxbemexMessage(A_0)) {}
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:61
         /// <summary>
         /// The message text is looked up by name in the given table, then placeholders ^0 and ^1
         /// are filled with pMsg0 and pMsg1.
         /// </summary>
         public CoreEngineException(string ixbemexTable, string resName, string pMsg0, string pMsg1) : base(ConcatIxbemexMessage( GetIxbemexResource(ixbemexTable, resName, pMsg0, pMsg1))) { }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:71
         public CoreEngineException(string ixbemexTable, string resName, string pMsg0) : base(ConcatIxbemexMessage(GetIxbemexResource(ixbemexTable, resName, pMsg0))) { }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:80
         public CoreEngineException(string ixbemexTable, string resName) : base(ConcatIxbemexMessage(GetIxbemexResource(ixbemexTable, resName))) { }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:92
         /// <summary>
         /// The numeric ID is turned into its decimal text and used as the resource name. For
         /// example, 42 looks up "42".
         /// </summary>
         public CoreEngineException(string ixbemexTable, int iResID, string pMsg0, string pMsg1) : base(ConcatIxbemexMessage(GetIxbemexResource(ixbemexTable, iResID, pMsg0, pMsg1))) { }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:103
         public CoreEngineException(string ixbemexTable, int iResID, string pMsg0) : base(ConcatIxbemexMessage(GetIxbemexResource(ixbemexTable, iResID, pMsg0))) { }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:113
         public CoreEngineException(string ixbemexTable, int iResID) : base(ConcatIxbemexMessage(GetIxbemexResource(ixbemexTable, iResID))) { }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:122
         /// <summary>
         /// Uses the "Strings" table.
         /// </summary>
         public CoreEngineException(int iResID) : base(ConcatIxbemexMessage(GetIxbemexResource("Strings", iResID))) { }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:130
         public CoreEngineException() : base(ConcatIxbemexMessage("")) { }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:138
         /// <summary>
         /// Returned as a one-byte bool to match the native boolean size.
         /// </summary>
@@ -102,7 +131,9 @@ namespace TeltaTro.Engine
             return result;
 
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:143
         /// <summary>
         /// Throws only when the native layer has pending errors. The message comes from iResID in
         /// the "Strings" table, not from the native error text.
@@ -115,7 +146,9 @@ namespace TeltaTro.Engine
                 throw (new CoreEngineException(iResID));
             }
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:151
         /// <summary>
         /// Same check as the other overload, but pErrStr is used directly as the message text.
         /// </summary>
@@ -127,7 +160,9 @@ namespace TeltaTro.Engine
                 throw (new CoreEngineException(pErrStr));
             }
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:163
         /// <summary>
         /// Passing null clears the manager but leaves any existing table in place. A non-null
         /// manager rebuilds the table on every call. Keys must stay distinct because Hashtable.Add
@@ -177,7 +212,9 @@ namespace TeltaTro.Engine
             }
 
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:213
         /// <summary>
         /// Returns null when this thread has no resource manager. In the text, "^0" becomes pMsg0,
         /// "^1" becomes pMsg1, and "^^" becomes "^". For example, "Table ^0 has ^^1 rows" with
@@ -258,16 +295,21 @@ namespace TeltaTro.Engine
             }
             return pWithMessages.ToString();
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:274
         internal static string GetIxbemexResource(string ixbemexTable, string resName, string pMsg0)
         {
             return GetIxbemexResource(ixbemexTable, resName, pMsg0, null);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:279
         internal static string GetIxbemexResource(string ixbemexTable, string resName)
         {
             return GetIxbemexResource(ixbemexTable, resName, null, null);
         }
+#endif
 
         internal static string GetIxbemexResource(string ixbemexTable, int iResID, string pMsg0, string pMsg1)
         {
@@ -275,14 +317,18 @@ namespace TeltaTro.Engine
             return GetIxbemexResource(ixbemexTable, iTemp.ToString(), pMsg0, pMsg1);
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:284
         internal static string GetIxbemexResource(string ixbemexTable, int iResID, string pMsg0)
         {
             return GetIxbemexResource(ixbemexTable, iResID, pMsg0, null);
         }
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:289
         internal static string GetIxbemexResource(string ixbemexTable, int iResID)
         {
             return GetIxbemexResource(ixbemexTable, iResID, null, null);
         }
+#endif
     }
 }

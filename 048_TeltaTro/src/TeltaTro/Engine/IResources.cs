@@ -1,6 +1,6 @@
 namespace TeltaTro.Engine
 {
-    public interface IResources
+    public partial interface IResources
     {
         /// <summary>
         /// Looks up a string by resource table name and resource name.

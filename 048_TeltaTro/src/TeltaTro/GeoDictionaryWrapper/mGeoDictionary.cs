@@ -37,13 +37,18 @@ namespace TeltaTro.GeoDictionaryWrapper
 	internal partial class mGeoDictionary : IDisposable	
 	{		
     
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:916
 		/// <summary>
 		/// Owned native dictionary, created in the constructor and released through FreeUm.
 		/// </summary>
 		unsafe private GeoDictionary *	m_pInternal;
+#endif
 		
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:917
 		private string m_FilePath;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:919
 		/// <summary>
 		/// The native dictionary is created with a null argument, and the file path stays null
 		/// until it is set elsewhere.
@@ -55,16 +60,19 @@ namespace TeltaTro.GeoDictionaryWrapper
 			System.GC.KeepAlive(this);
 
 		}
+#endif
 
 		private void Free()
 		{
 			FreeUm();
 		}
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:929
 		public string GetFilePath()
 		{
 			return m_FilePath;
 		}
+#endif
 
 		/// <summary>
 		/// Both branches call FreeUm, so the native dictionary is released even without an explicit

@@ -35,15 +35,19 @@ namespace TeltaTro.GeoDictionaryWrapper
 {
 	internal partial class mGeoTable : IDisposable	
 	{
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:895
 		/// <summary>
 		/// Native geo table, released through FreeUm.
 		/// </summary>
 		unsafe private CGeoTable * m_pInternal;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:896
        	/// <summary>
        	/// Search state that belongs to this table.
        	/// </summary>
        	unsafe private GEOSEARCHINFO * m_pGeoSearchInfo;
+#endif
 
 		private void Free()
 		{

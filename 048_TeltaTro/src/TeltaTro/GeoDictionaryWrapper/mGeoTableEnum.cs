@@ -28,21 +28,27 @@ namespace TeltaTro.GeoDictionaryWrapper
 	internal partial class mGeoTableEnum : IDisposable	
 	{		
 		
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:902
 		/// <summary>
 		/// Native geo table enumerator.
 		/// </summary>
 		unsafe private EnumGeoTables * m_pInternal;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:903
 		/// <summary>
 		/// Holds the dictionary so it stays alive for as long as this enumerator exists.
 		/// </summary>
 		private mGeoDictionary m_mpGeoDictionary;
+#endif
+#if DUPLICATE_COPY // repeat of the constructor kept in 008_TeltaTro (Engine/CoreEngineException.cs)
 		internal unsafe mGeoTableEnum(EnumGeoTables * m_pEnumGeoTables,mGeoDictionary mpGeoDictionary)
 		{
 			
 			m_pInternal  = m_pEnumGeoTables;
 			m_mpGeoDictionary = mpGeoDictionary;
 		}
+#endif
 
 		private void Free()
 		{

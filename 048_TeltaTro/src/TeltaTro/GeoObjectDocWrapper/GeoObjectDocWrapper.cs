@@ -116,6 +116,7 @@ namespace TeltaTro.GeoObjectDocWrapper
 		}
 	}
 
+#if DUPLICATE_COPY // built from the fuller copy in 008_TeltaTro
 	internal partial class mLayoutDoc : mOBJWINCLASSREC
 	{
 		unsafe private LAYOUT_DOC* m_pInternal;
@@ -145,4 +146,5 @@ namespace TeltaTro.GeoObjectDocWrapper
 			}
 		}
 	}
+#endif
 }

@@ -6,7 +6,7 @@ namespace TeltaTro.GeoObjectDocWrapper
     /// <summary>
     /// A callback interface for providing notifications to customized layers intended for user drawing.
     /// </summary>
-    internal interface IUserDrawLayerWrapper 
+    internal partial interface IUserDrawLayerWrapper 
     {
         /// <summary>
         /// Notification called before the custom layer draw request takes place.

@@ -13,7 +13,7 @@ namespace TeltaTro.GeoObjectDocWrapper
     /// the other takes tool settings. Both also take the values for the expressions from
     /// GetExpressions.
     /// </summary>
-    internal interface IFeatureStyleModifierWrapper
+    internal partial interface IFeatureStyleModifierWrapper
     {
         string Name { get; set; }
 
@@ -41,7 +41,7 @@ namespace TeltaTro.GeoObjectDocWrapper
     /// Overloads with a parameter set a value and return a result, while those with no parameter
     /// read the current value.
     /// </summary>
-    public interface IViewLayerCallback
+    public partial interface IViewLayerCallback
     {
         [return: MarshalAs(UnmanagedType.U1)]
         bool IsVisible();
@@ -80,7 +80,7 @@ namespace TeltaTro.GeoObjectDocWrapper
         emBackingStoreState BackingStoreState();
     }
 
-    internal interface IManagedLayoutFeatureProperties
+    internal partial interface IManagedLayoutFeatureProperties
     {
         [return: MarshalAs(UnmanagedType.U1)]
         bool HasDropShadow(string strKey);

@@ -2,7 +2,7 @@ namespace TeltaTro.GeoObjectDocWrapper
 {
     /// <summary>A callback interface for providing notifications to geoobject document windows.
     /// <para>Required Namespace: TeltaTro.GeoObjectDocWrapper</para></summary>
-    public interface IObjWinCallbackWrapper
+    public partial interface IObjWinCallbackWrapper
     {
         /// <summary>Notify observer that coordinate system has changed.
         /// <para>Required Namespace: TeltaTro.GeoObjectDocWrapper</para></summary>
@@ -18,6 +18,9 @@ namespace TeltaTro.GeoObjectDocWrapper
         /// member.
         /// </summary>
         DM_EXPAND = 10,
-        DM_SHRINK = 11
+        DM_SHRINK = 11,
+        // Names by which the engine API and other parts call these values (aliases).
+        OBJWINDM_ZOOMIN = DM_EXPAND,
+        OBJWINDM_ZOOMOUT = DM_SHRINK,
     }
 }

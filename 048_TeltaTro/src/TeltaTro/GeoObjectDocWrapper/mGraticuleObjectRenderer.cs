@@ -16,7 +16,7 @@ namespace TeltaTro.GeoObjectDocWrapper {
   /// <summary>
   /// Holds the object window record; creation only stores it and always reports success.
   /// </summary>
-  internal class mGraticuleObjectRenderer : IDisposable
+  internal partial class mGraticuleObjectRenderer : IDisposable
   {
     mOBJWINCLASSREC m_pmObjWin;
 

@@ -7,17 +7,17 @@ namespace TeltaTro.GeoObjectDocWrapper
     using TeltaTro.ThematicsWrapper;
     using TeltaTro.UtilityWrapper;
 
-    internal interface IThemeLabelModifierCallback
+    internal partial interface IThemeLabelModifierCallback
     {
         bool Enabled { [return: MarshalAs(UnmanagedType.U1)] get; }
     }
 
-    internal interface IIndValueThemeLabelModifierCallback : IThemeLabelModifierCallback
+    internal partial interface IIndValueThemeLabelModifierCallback : IThemeLabelModifierCallback
     {
         TeltaTro.ThematicsWrapper.mIndValueLabelTheme Theme { get; }
     }
 
-    internal interface IRangedThemeLabelModifierCallback : IThemeLabelModifierCallback
+    internal partial interface IRangedThemeLabelModifierCallback : IThemeLabelModifierCallback
     {
         TeltaTro.ThematicsWrapper.mRangedLabelTheme Theme { get; }
     }
@@ -38,7 +38,7 @@ namespace TeltaTro.GeoObjectDocWrapper
     /// Initialize and OnExpressionsChanged take the same app and table; Deinitialize takes no
     /// arguments.
     /// </summary>
-    internal interface mILabelModifier
+    internal partial interface mILabelModifier
     {
         IntPtr GetUnmanagedLabelModifierInternal();
         void Initialize(

@@ -4,7 +4,7 @@ namespace TeltaTro.GeoObjectDocWrapper
 
     /// <summary>Provides programmatic access to a managed layer label modifier.
     /// <para>Required Namespace: TeltaTro.GeoObjectDocWrapper</para></summary>
-    internal interface IManagedLabelModifierCallback
+    internal partial interface IManagedLabelModifierCallback
     {
         /// <summary>Determines whether the modifier is enabled.
         /// <para>Required Namespace: TeltaTro.GeoObjectDocWrapper</para></summary>
@@ -22,7 +22,7 @@ namespace TeltaTro.GeoObjectDocWrapper
 
     /// <summary>Provides callbacks from a layer label source.
     /// <para>Required Namespace: TeltaTro.GeoObjectDocWrapper</para></summary>
-    internal interface ILabelSourceCallback
+    internal partial interface ILabelSourceCallback
     {
         /// <summary>USE WITH CAUTION! Gets the visibility of the layer.
         /// <para>Required Namespace: TeltaTro.GeoObjectDocWrapper</para></summary>

@@ -12,7 +12,7 @@ namespace TeltaTro.GeoObjectDocWrapper
     /// <summary>
     /// Label modifier backed by a native passthrough, which starts null.
     /// </summary>
-    internal class mThemeLabelModifier : mILabelModifier, System.IDisposable
+    internal partial class mThemeLabelModifier : mILabelModifier, System.IDisposable
     {
         private unsafe protected ThemeLabelModifierPassthrough* m_pPassthrough;
 

@@ -20,7 +20,7 @@ namespace TeltaTro.GeoObjectDocWrapper
 
     /// <summary>Defines a set of facilities for accessing and managing View Layer filters.
     /// <para>Required Namespace: TeltaTro.GeoObjectDocWrapper</para></summary>
-    public interface IViewLayerFilter
+    public partial interface IViewLayerFilter
     {
        /// <summary>
        /// Returns a one-byte boolean for each view layer offered to the filter.
@@ -38,7 +38,9 @@ namespace TeltaTro.GeoObjectDocWrapper
         /// </summary>
         Off = 0,
         On = 1,
-        Share = 2
+        Share = 2,
+        // Names by which the engine API and other parts call these values (aliases).
+        volatileBackingStore = Off,
     }
     
     /// <summary>Specifies the raster reprojection method.
@@ -50,7 +52,9 @@ namespace TeltaTro.GeoObjectDocWrapper
        /// </summary>
        RASTER_REPROJECTION_METHOD_NONE,
        RASTER_REPROJECTION_METHOD_ALWAYS,
-       RASTER_REPROJECTION_METHOD_OPTIMIZED
+       RASTER_REPROJECTION_METHOD_OPTIMIZED,
+       // Names by which the engine API and other parts call these values (aliases).
+       reprojectUsingPixelSampling = RASTER_REPROJECTION_METHOD_ALWAYS,
     }
 
     /// <summary>Specifies the raster dither method.

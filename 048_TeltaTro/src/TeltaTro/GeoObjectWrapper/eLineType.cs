@@ -9,6 +9,17 @@ namespace TeltaTro.GeoObjectWrapper
         /// </summary>
         T_LINETYPE_NONE = 0,
         T_LINETYPE_SIMPLE = 1,
-        T_LINETYPE_ARROW = 2
+        T_LINETYPE_ARROW = 2,
+        // Names by which the engine API and other parts call these values (aliases).
+        None = T_LINETYPE_NONE,
+        ARROW_NONE = T_LINETYPE_NONE,
+        LINE_TYPE_NONE = T_LINETYPE_NONE,
+        LI_NONE = T_LINETYPE_NONE,
+        LINE_TYPE_SIMPLE = T_LINETYPE_SIMPLE,
+        LI_CURVED = T_LINETYPE_SIMPLE,
+        Arrow = T_LINETYPE_ARROW,
+        ARROW_SINGLE = T_LINETYPE_ARROW,
+        LINE_TYPE_ARROW = T_LINETYPE_ARROW,
+        LI_LIMITED = T_LINETYPE_ARROW,
     }
 }

@@ -10,7 +10,11 @@ namespace TeltaTro.GeoObjectWrapper
         /// </summary>
         LABEL_VIS_OFF = -1,
         LABEL_VIS_ON = 1,
-        LABEL_VIS_ON_ZOOM = 0
+        LABEL_VIS_ON_ZOOM = 0,
+        // Names by which the engine API and other parts call these values (aliases).
+        LABEL_VISIBLE_USING_ZOOM = LABEL_VIS_ON_ZOOM,
+        LABEL_VISIBLE = LABEL_VIS_ON,
+        LABEL_INVISIBLE = LABEL_VIS_OFF,
     }
 
     /// <summary>Specifies label justification.
@@ -20,7 +24,15 @@ namespace TeltaTro.GeoObjectWrapper
         T_JUSTIFY_LEFT = 0,
         T_JUSTIFY_CENTER = 1,
         T_JUSTIFY_RIGHT = 2,
-        T_JUSTIFY_FULL = 3
+        T_JUSTIFY_FULL = 3,
+        // Names by which the engine API and other parts call these values (aliases).
+        Left = T_JUSTIFY_LEFT,
+        Center = T_JUSTIFY_CENTER,
+        Right = T_JUSTIFY_RIGHT,
+        TEXT_JUSTIFY_LEFT = T_JUSTIFY_LEFT,
+        TEXT_JUSTIFY_CENTER = T_JUSTIFY_CENTER,
+        TEXT_JUSTIFY_RIGHT = T_JUSTIFY_RIGHT,
+        TEXT_JUSTIFY_ENDPOINT = T_JUSTIFY_FULL,
     }
 
     /// <summary>Specifies intercharacter spacing.
@@ -29,7 +41,12 @@ namespace TeltaTro.GeoObjectWrapper
     {
         T_SPACING_1 = 0,
         T_SPACING_1POINT5 = 1,
-        T_SPACING_2 = 2
+        T_SPACING_2 = 2,
+        // Names by which the engine API and other parts call these values (aliases).
+        Single = T_SPACING_1,
+        OnePointFive = T_SPACING_1POINT5,
+        Double = T_SPACING_2,
+        eTHExact = T_SPACING_1,
     }
 
     /// <summary>Specifies label position.
@@ -60,6 +77,14 @@ namespace TeltaTro.GeoObjectWrapper
         /// </summary>
         LABEL_ALONG_NONE = 0,
         LABEL_ALONG_ONE_SEGMENT = 1,
-        LABEL_ALONG_MULTI_SEGMENTS = 2
+        LABEL_ALONG_MULTI_SEGMENTS = 2,
+        // Names by which the engine API and other parts call these values (aliases).
+        Fixed = LABEL_ALONG_NONE,
+        Along = LABEL_ALONG_ONE_SEGMENT,
+        LABEL_ALONG_POINT = LABEL_ALONG_NONE,
+        LABEL_ALONG_LINE = LABEL_ALONG_ONE_SEGMENT,
+        LA_SCREEN = LABEL_ALONG_NONE,
+        LA_LINE = LABEL_ALONG_ONE_SEGMENT,
+        LA_BASELINE = LABEL_ALONG_MULTI_SEGMENTS,
     }
 }

@@ -9,7 +9,7 @@ namespace TeltaTro.LegendWrapper
 	/// <summary>
 	/// The mLegend object is the wrapper object for the TeltaTro Professional Legend object.
 	/// </summary>
-	internal class mLegend : IDisposable
+	internal partial class mLegend : IDisposable
 	{
 		/// <summary>
 		/// Dispose does not set this flag, so it stays false.

@@ -8,7 +8,7 @@ using TeltaTro.WindowWrapper;
 
 namespace TeltaTro.RasterWrapper
 {
-	internal class RasterEngineLoader
+	internal partial class RasterEngineLoader
 	{
 		public RasterEngineLoader()
 		{

@@ -3,7 +3,7 @@ namespace TeltaTro.StylesWrapper
     /// <summary>
     /// Provides access to symbol properties.
     /// </summary>
-    public interface ISymbol
+    public partial interface ISymbol
     {
         /// <summary>
         /// Returns a raw unmanaged pointer, so callers need an unsafe context.

@@ -13,7 +13,15 @@ namespace TeltaTro.StylesWrapper
         TEXT_STYLE = 4,
         COLLECT_STYLE = 5,
         GRID_STYLE = 6,
-        IMAGE_STYLE = 7
+        IMAGE_STYLE = 7,
+        // Names by which the engine API and other parts call these values (aliases).
+        STYLEPOINT = POINT_STYLE,
+        STYLELINE = LINE_STYLE,
+        STYLEFILL = AREA_STYLE,
+        STYLETEXT = TEXT_STYLE,
+        STYLECOLLECTION = COLLECT_STYLE,
+        STYLEGRID = GRID_STYLE,
+        STYLERASTER = IMAGE_STYLE,
     }
 
     /// <summary>Specifies the units of pen width.
@@ -28,7 +36,18 @@ namespace TeltaTro.StylesWrapper
     {
         VectorSymbolType = 0,
         FontSymbolType = 1,
-        EffSymbolType = 2
+        EffSymbolType = 2,
+        // Names by which the engine API and other parts call these values (aliases).
+        VectorSymbol = VectorSymbolType,
+        eVector = VectorSymbolType,
+        mVECTOR_SYMBOL = VectorSymbolType,
+        mSymbolTypeVector = VectorSymbolType,
+        TrueTypeFontSymbol = FontSymbolType,
+        eFont = FontSymbolType,
+        mFONT_SYMBOL = FontSymbolType,
+        mSymbolTypeFont = FontSymbolType,
+        BitmapSymbol = EffSymbolType,
+        mSymbolTypeBitmap = EffSymbolType,
     }
 
     /// <summary>Constants for testing against a valid range in pen width.

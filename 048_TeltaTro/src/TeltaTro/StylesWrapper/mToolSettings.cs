@@ -58,6 +58,7 @@ namespace TeltaTro.StylesWrapper
 
         }
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:962
         /// <summary>
         /// The default settings use a TrueType font symbol type.
         /// </summary>
@@ -68,6 +69,7 @@ namespace TeltaTro.StylesWrapper
 			// The other cached wrappers keep their default null.
 			_mAreaStyle = null;			
 		}							
+#endif
 
   
 		// Underlying mAreaStyle
@@ -83,10 +85,12 @@ namespace TeltaTro.StylesWrapper
 		// Underlying mEffSymbol
 		private mEffSymbol _mEffSymbol;
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:944
 		/// <summary>
 		/// Owned native tool settings, released through FreeUm.
 		/// </summary>
 		unsafe private Ixbemex.cToolSettings * m_pInternal;
+#endif
 
 		private void Free()
 		{

@@ -4,9 +4,11 @@ using System.Runtime.ExceptionServices;
 namespace TeltaTro.ThematicsWrapper
 {
 	//Implementation of mBarTheme
-	internal class mBarTheme: mMultiVariableTheme
+	internal partial class mBarTheme: mMultiVariableTheme
 	{
+#if DUPLICATE_COPY // repeat of the member kept in mBarTheme.cs:14
 		unsafe private Ixbemex.BarTheme* m_pTheme;
+#endif
 
 #if !CSTRICT__
 		~mBarTheme()
@@ -20,10 +22,12 @@ namespace TeltaTro.ThematicsWrapper
 #endif
 
 
+#if DUPLICATE_COPY // repeat of the member kept in mBarTheme.cs:16
 		unsafe internal Ixbemex.BarTheme* GetBarTheme()
 		{
 			return m_pTheme;
 		}
+#endif
 
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

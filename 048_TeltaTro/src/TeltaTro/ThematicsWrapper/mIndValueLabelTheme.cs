@@ -3,7 +3,7 @@ namespace TeltaTro.ThematicsWrapper
 	/// <summary>
 	/// Adds no state; disposal passes straight to the individual value theme.
 	/// </summary>
-	internal class mIndValueLabelTheme : mIndValueTheme
+	internal partial class mIndValueLabelTheme : mIndValueTheme
 	{
 		protected override void Dispose(bool bDisposing)
 		{

@@ -2,8 +2,11 @@ namespace TeltaTro.ThematicsWrapper
 {
 	internal partial class mIndValueTheme : mModifierTheme
 	{
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:1317
 		protected unsafe IndValueTheme* m_pTheme;
+#endif
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:1319
 		/// <summary>
 		/// Leaves initialisation to the derived class, which must call Init itself.
 		/// </summary>
@@ -11,6 +14,7 @@ namespace TeltaTro.ThematicsWrapper
 			base(pmApp, pmTable)
 		{
 		}
+#endif
    
 		public mIndValueTheme(
 			TeltaTro.ApplicationWrapper.mMIApp pmApp, TeltaTro.DataAccessWrapper.mMITable pmTable, string pmstrExpr, bool bCalculateCategoryCounts) :
@@ -58,10 +62,12 @@ namespace TeltaTro.ThematicsWrapper
 			}
 		}
 
+#if DUPLICATE_COPY // repeat of the member kept in CoreEngineException.cs:1332
 		internal unsafe IndValueTheme* GetIndValueTheme()
 		{
 			return m_pTheme;
 		}
+#endif
 
 		protected override void Dispose(bool bDisposing)
 		{

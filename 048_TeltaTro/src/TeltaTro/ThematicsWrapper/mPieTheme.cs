@@ -8,12 +8,14 @@ using TeltaTro.Data;
 
 
 namespace TeltaTro.ThematicsWrapper {
-    internal class mPieTheme : mMultiVariableTheme {
+    internal partial class mPieTheme : mMultiVariableTheme {
 
+#if DUPLICATE_COPY // repeat of the member kept in mPieTheme.cs:28
         /// <summary>
         /// Not released by InternalTerm; the base class owns teardown.
         /// </summary>
         private unsafe PieTheme *m_pTheme;
+#endif
 
         // ---- Construction / Destruction ---- 
         private void
@@ -21,6 +23,7 @@ namespace TeltaTro.ThematicsWrapper {
         ){
         } // void InternalTerm()
 
+#if DUPLICATE_COPY // repeat of the member kept in mPieTheme.cs:19
         // ---- methods -----
         //   ---------------
 
@@ -29,6 +32,7 @@ namespace TeltaTro.ThematicsWrapper {
         ){
             return m_pTheme;
         } // PieTheme* GetPieTheme()
+#endif
 
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptionsAttribute()]

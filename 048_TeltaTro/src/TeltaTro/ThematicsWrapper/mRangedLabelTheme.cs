@@ -11,7 +11,7 @@ namespace TeltaTro.ThematicsWrapper
   /// <summary>
   /// Ranged theme for labels; disposal adds nothing beyond the base.
   /// </summary>
-  internal class mRangedLabelTheme : mRangedTheme
+  internal partial class mRangedLabelTheme : mRangedTheme
   {
 
     void Destroy()

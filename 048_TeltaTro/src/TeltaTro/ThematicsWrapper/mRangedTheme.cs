@@ -11,7 +11,7 @@ namespace TeltaTro.ThematicsWrapper
   /// <summary>
   /// Ranged theme over a table; m_pTheme is the native theme handed out by GetRangedTheme.
   /// </summary>
-  internal class mRangedTheme : mModifierTheme
+  internal partial class mRangedTheme : mModifierTheme
   {
     private unsafe protected Ixbemex.RangedTheme* m_pTheme;
     private protected mRangedTheme(mMIApp pmApp, mMITable pmTable)
@@ -36,7 +36,11 @@ namespace TeltaTro.ThematicsWrapper
       miEqualRangeSize,
       miNaturalBreak,
       miStandardDeviation,
-      miBiQuantile
+      miBiQuantile,
+      // Names by which the engine API and other parts call these values (aliases).
+      eEQUAL_BIN_COUNT = miEqualCountPerRange,
+      eQUANTILE = miBiQuantile,
+      mRAN_EQUAL_QUANTILES_COUNT = miBiQuantile,
     };
 
     // parameter = spread color by attribute

@@ -38,7 +38,13 @@ namespace TeltaTro.ThematicsWrapper
         /// </summary>
         fixedSize = 0,
         graduated = 1,
-        normalized = 2
+        normalized = 2,
+        // Names by which the engine API and other parts call these values (aliases).
+        Uniform = fixedSize,
+        Graduated = graduated,
+        Independent = normalized,
+        eSizeByScaling = graduated,
+        eSizeByValue = normalized,
     }
 
     /// <summary>Specifies the size theme method to based on.
@@ -63,7 +69,11 @@ namespace TeltaTro.ThematicsWrapper
         /// </summary>
         left = 0,
         right = 1,
-        center = 2
+        center = 2,
+        // Names by which the engine API and other parts call these values (aliases).
+        mHJLeft = left,
+        mHJRight = right,
+        mHJCenter = center,
     }
 
     /// <summary>Specifies the label vertical orientation.
@@ -75,6 +85,10 @@ namespace TeltaTro.ThematicsWrapper
         /// </summary>
         above = 0,
         below = 1,
-        center = 2
+        center = 2,
+        // Names by which the engine API and other parts call these values (aliases).
+        mVJTop = above,
+        mVJBottom = below,
+        mVJCenter = center,
     }
 }

@@ -8,7 +8,7 @@ namespace TeltaTro.ToolsWrapper
 	/// Wraps a native text-placing tool; all native state is held and released by the base tool
 	/// class.
 	/// </summary>
-	internal class mMIAddTextTool : mMITool
+	internal partial class mMIAddTextTool : mMITool
 	{
 		private void ReleaseManaged()
 		{

@@ -17,7 +17,9 @@ namespace TeltaTro.ToolsWrapper
         EditNodes = 2,
         /// <summary>Enable insertion of nodes and lines into the edited geoobject when using the NodeTool.
         /// <para>Required Namespace: TeltaTro.ToolsWrapper</para></summary>
-        EditAddNode = 4
+        EditAddNode = 4,
+        // Names by which the engine API and other parts call these values (aliases).
+        MI_EM_NONE = EditNone,
     }
 
     /// <summary>Defines selection methods.
@@ -29,7 +31,10 @@ namespace TeltaTro.ToolsWrapper
         /// </summary>
         MI_SELECTION_NEW = 0,
         MI_SELECTION_ADD_TO = 1,
-        MI_SELECTION_REMOVE_FROM = 2
+        MI_SELECTION_REMOVE_FROM = 2,
+        // Names by which the engine API and other parts call these values (new values above the engine codes stand for names no code here holds).
+        SELECTION_TYPE_SELECT_ALL = 1000,
+        SELECTION_TYPE_SELECT_REGION = 1001,
     }
 
     /// <summary>
@@ -43,6 +48,14 @@ namespace TeltaTro.ToolsWrapper
         FeatureDelete = 3,
         NodeMove = 4,
         NodeAdd = 5,
-        NodeDelete = 6
+        NodeDelete = 6,
+        // Names by which the engine API and other parts call these values (aliases).
+        OP_MODE_MOVE = FeatureMove,
+        OP_MODE_RESIZE = FeatureResize,
+        OP_MODE_ROTATE = FeatureRotate,
+        OP_MODE_DELETE = FeatureDelete,
+        OP_MODE_NODE_MOVE = NodeMove,
+        OP_MODE_NODE_ADD = NodeAdd,
+        OP_MODE_NODE_DELETE = NodeDelete,
     }
 }

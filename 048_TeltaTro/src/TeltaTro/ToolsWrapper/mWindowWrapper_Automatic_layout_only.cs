@@ -6,7 +6,7 @@ namespace TeltaTro.ToolsWrapper
     /// <summary>
     /// Provides a set of data used by the right-click add tool.
     /// </summary>
-    internal interface IAddToolData
+    internal partial interface IAddToolData
     {
         /// <summary>
         /// Supplies the layer and the point, line, area and text styles used by the add tool.
@@ -21,7 +21,7 @@ namespace TeltaTro.ToolsWrapper
     /// <summary>
     /// Provides a set of data used by interactive tools.
     /// </summary>
-    internal interface IToolData
+    internal partial interface IToolData
     {
         /// <summary>
         /// Snap mode and info tip mode come back as one-byte booleans to match the native side.

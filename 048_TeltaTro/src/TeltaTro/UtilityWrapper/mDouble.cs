@@ -4,7 +4,7 @@ using System.Security.Permissions;
 
 namespace TeltaTro.UtilityWrapper
 {
-    internal sealed class mDouble
+    internal sealed partial class mDouble
     {
         /// <summary>
         /// SD1 through SD15 stand for 1 to 15 significant digits, with values starting at zero.
@@ -25,7 +25,14 @@ namespace TeltaTro.UtilityWrapper
             SD12 = 11,
             SD13 = 12,
             SD14 = 13,
-            SD15 = 14
+            SD15 = 14,
+            // Names by which the engine API and other parts call these values (aliases).
+            eLOW = SD6,
+            Medium = SD10,
+            eDouble = SD15,
+            DBL_TOLERANCE_SINGLE = SD7,
+            FLOAT_EPSILON_SMALL = SD6,
+            miDOUBLE_PRECISION_DEFAULT = SD15,
         }
 
         /// <summary>

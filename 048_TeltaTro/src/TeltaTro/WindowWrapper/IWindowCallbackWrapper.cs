@@ -6,7 +6,7 @@ namespace TeltaTro.WindowWrapper
     /// <summary>
     /// This callback interface provides notifications to window views.
     /// </summary>
-    public interface IWindowCallbackWrapper
+    public partial interface IWindowCallbackWrapper
     {
         /// <summary>
         /// Erase background.
