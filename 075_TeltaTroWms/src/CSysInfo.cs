@@ -1,6 +1,8 @@
 using System;
 using System.Xml;
 using System.Collections.Concurrent;
+// The engine (025) sets the coordinate system file location when its session starts.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("TeltaTro.Engine")]
 namespace TeltaTro.Wms 
 {
     /// <summary>

@@ -57,6 +57,9 @@ namespace LocationServicesServer
         /// <summary>The base address; the geocoder answers under LocationUtility, the router under Route.</summary>
         public string Url { get; private set; }
 
+        /// <summary>The method names of the requests answered so far.</summary>
+        public readonly List<string> Served = new List<string>();
+
         public void AddStreet(StreetRange street)
         {
             lock (_streets) _streets.Add(street);
@@ -116,6 +119,7 @@ namespace LocationServicesServer
             for (int i = 0; i < request._Body.Length; i++)
             {
                 RequestType req = (RequestType)request._Body[i];
+                lock (Served) Served.Add(req.methodName);
                 ResponseType res = new ResponseType { requestID = req.requestID, version = req.version, numberOfResponses = "1" };
                 if (!signedIn)
                     res.ErrorList = Errors(ErrorCodeType.SecurityFailure, "Unknown client or wrong password");

@@ -726,6 +726,15 @@ namespace TeltaTro.Data
 		}
 
         /// <summary>
+        /// The engine opens a tile server through its TAB file: a tile server table without one is
+        /// reported as a tile server error, as a failed open is.
+        /// </summary>
+        void HandleTileServerWithoutTabFile(TableInfo tableInfo)
+        {
+            OnTileServerError(Session.Current.Resources.GetString("TeltaTro.Data.OpenTable") + " " + tableInfo.Alias);
+        }
+
+        /// <summary>
         /// get ServerToolkit from ConnectionMethod
         /// </summary>
         /// <param name="method"></param>

@@ -349,7 +349,7 @@ namespace TeltaTro.Data
 			}
 
 			// Note: if we want to return one closest, and no closest was found, the Value of result will return null.
-			if (multiFeatureCollection != null && ((_options &  ClosestSearchOptions.ReturnClosest) > 0))
+			if (multiFeatureCollection != null && ((_options &  ClosestSearchOptions.ReturnClosestOnly) > 0))
 			{
 				if (_localClosestDistance != -1 && (_closestDistance < 0 || _localClosestDistance < _closestDistance))
 				{
@@ -360,7 +360,7 @@ namespace TeltaTro.Data
 					features.Clear();
 			} 
 			// StopWhenClosest ends processing at the first table that produced any candidate.
-			if ((_options & ClosestSearchOptions.StopWhenClosest) > 0)
+			if ((_options & ClosestSearchOptions.StopAtFirstMatch) > 0)
 				return (_localClosestDistance == -1);
 
 			return true;

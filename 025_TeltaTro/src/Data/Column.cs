@@ -224,12 +224,12 @@ namespace TeltaTro.Data
 		/// </summary>
 		public ColumnType ColumnType
 		{
-			get { return m_ci.eColumnType; }
+			get { return (ColumnType)m_ci.eColumnType; }
 			set 
 			{
 				         
 				CheckAllowSetOperation();
-				m_ci.eColumnType = value; 
+				m_ci.eColumnType = (TeltaTro.DataAccessWrapper.EmMIColumnType)value; 
 			}
 		}
 		/// <summary>
@@ -499,7 +499,7 @@ namespace TeltaTro.Data
 		public bool Temporary
 		{
 			// True for every column type other than Physical.
-			get { return m_ci.eColumnType != ColumnType.Physical; }
+			get { return (ColumnType)m_ci.eColumnType != ColumnType.Physical; }
 		}
 
 		/// <summary>

@@ -5,22 +5,6 @@ using TeltaTro.Engine;
 namespace TeltaTro.Data
 {
 	/// <summary>
-	/// Lookup surface over a column collection, by alias or by position, returned as IColumn.
-	/// </summary>
-	public interface IColumns: ICloneable, IEnumerable
-	{
-		/// <summary>
-		/// Gets the IColumn for a given alias.
-		/// </summary>
-		IColumn this[string columnAlias] { get; }
-
-		/// <summary>
-		/// Gets the IColumn for a given index number.
-		/// </summary>
-		IColumn this[int index] { get; }
-	}
-
-	/// <summary>
 	/// Represents a collection of <see cref="Column"/> objects.
 	/// </summary>
 	/// <remarks>Column objects are created with the <see cref="ColumnFactory"/>.</remarks>
@@ -30,7 +14,7 @@ namespace TeltaTro.Data
 	///table.Columns.Add(nameColumn);
 	///</code>
 	/// </example>
-	public sealed class Columns : MarshalByRefObject, IColumns
+	public sealed class Columns : MarshalByRefObject, IColumns, ICloneable
 	{
 		/// <summary>
 		/// Holds Column objects in insertion order. The position in this list is the ordinal that

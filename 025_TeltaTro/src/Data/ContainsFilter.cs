@@ -44,7 +44,7 @@ namespace TeltaTro.Data
 			// no where clause.
 			switch (_searchType)
 			{
-				case ContainsType.All:
+				case ContainsType.Geometry:
 				// Here the parameter geometry has to contain the row geometry, so the order of the
 				// operands matters.
 				return paramName + " Contains MI_Geometry";

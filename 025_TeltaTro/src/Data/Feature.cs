@@ -348,7 +348,7 @@ namespace TeltaTro.Data
     /// </summary>
     /// <param name="table">The Table object to refer to.</param>
     /// <param name="key">The Key in the Table to represent.</param>
-    public Feature(Table table, Key key) : this(table, key, null)
+    public Feature(Table table, Key key) : this(table, key, (Columns)null)
     {
     }
 
@@ -387,7 +387,7 @@ namespace TeltaTro.Data
     /// </summary>
     /// <param name="geometry">The geometry this feature consists of.</param>
     /// <param name="style">A valid style object with CoordSys unset.</param>
-    public Feature(FeatureGeometry geometry, TeltaTro.Styles.Style style)
+    public Feature(TeltaTro.Geometry.FeatureGeometry geometry, TeltaTro.Styles.Style style)
     {
       Columns columns = new Columns();
       // weed out a null geometry.

@@ -99,5 +99,10 @@ namespace TeltaTro.Data
 		}
 
 		#endregion
+
+		// The key list belongs to the table, so there is nothing of its own to release.
+		public void Dispose()
+		{
+		}
 	}
 }

@@ -141,7 +141,7 @@ namespace TeltaTro.Data
 			}
 		}
 
-		internal FeatureGeometry GetTransientFeatureGeometry( int colIdx, AllType allt )
+		internal FeatureGeometry GetTransientFeatureGeometry( int colIdx, TeltaTro.AllTypeWrapper.AllType allt )
 		{
 			// Create m_TransColumns only for transient tables
 			if ( m_TransColumns == null && FieldCount > 0 )
@@ -231,7 +231,7 @@ namespace TeltaTro.Data
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
 			bool result = false;
-			AllType allt = m_AllTypeValues.get_At( i );
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At( i );
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] {"GetBoolean"}) );
@@ -249,7 +249,7 @@ namespace TeltaTro.Data
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
 			short result = 0;
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetByte" }));
@@ -268,7 +268,7 @@ namespace TeltaTro.Data
 		{
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetBytes" }));
@@ -288,7 +288,7 @@ namespace TeltaTro.Data
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
 
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetChar" }));
@@ -311,7 +311,7 @@ namespace TeltaTro.Data
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
 			
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetChars" }));
@@ -342,7 +342,7 @@ namespace TeltaTro.Data
 			this.CheckValidIndex(i);
 			Date result = new Date( System.DateTime.MinValue );
 			
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetMIDate" }));
@@ -369,7 +369,7 @@ namespace TeltaTro.Data
 			this.CheckValidIndex(i);
 			System.DateTime result = System.DateTime.MinValue;
 			
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetDateTime" }));
@@ -395,7 +395,7 @@ namespace TeltaTro.Data
 			Time result = new Time(0L);
 			mmiTime mmitime = null;
 
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetTime" }));
@@ -429,7 +429,7 @@ namespace TeltaTro.Data
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
 			double result = 0;
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetDouble" }));
@@ -447,7 +447,7 @@ namespace TeltaTro.Data
 			this.CheckValidIndex(i);
 			// The value is read as a double and narrowed, so precision beyond float is lost.
 			double result = 0;
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetFloat" }));
@@ -463,7 +463,7 @@ namespace TeltaTro.Data
 		{
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetFeatureGeometry" }));
@@ -483,7 +483,7 @@ namespace TeltaTro.Data
 		{
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetStyle" }));
@@ -500,7 +500,7 @@ namespace TeltaTro.Data
 		{
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetRasterInfo" }));
@@ -517,7 +517,7 @@ namespace TeltaTro.Data
 		{
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetGridInfo" }));
@@ -534,7 +534,7 @@ namespace TeltaTro.Data
 		{
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetWmsClient" }));
@@ -562,7 +562,7 @@ namespace TeltaTro.Data
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
 			short result = 0;
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetInt16" }));
@@ -581,7 +581,7 @@ namespace TeltaTro.Data
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
 			int result = 0;
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetInt32" }));
@@ -600,7 +600,7 @@ namespace TeltaTro.Data
 			this.CheckValidIndex(i);
 			// The value is read through the 32-bit conversion and widened to long.
 			int result = 0;
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetInt64" }));
@@ -619,7 +619,7 @@ namespace TeltaTro.Data
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
 
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetKey" }));
@@ -638,13 +638,13 @@ namespace TeltaTro.Data
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
 			
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetString" }));
 			string result = null;
 			if ( allt.IsString() )
-				result = allt.AllTypeToString( AllType.ALLTYPE_PRECISION.MI_PRECISION_UNSPECIFIED, true );
+				result = allt.AllTypeToString( TeltaTro.AllTypeWrapper.AllType.ALLTYPE_PRECISION.MI_PRECISION_UNSPECIFIED, true );
 			if ( result == null )
 				throw new System.InvalidCastException( CoreEngineException.ConcatIxbemexMessage( "GetString" ) );
 			
@@ -659,7 +659,7 @@ namespace TeltaTro.Data
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
 			object result = System.DBNull.Value;
-			AllType allt = m_AllTypeValues.get_At(i);
+			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 
 			if ( !allt.IsNull() )
 			{

@@ -7,6 +7,7 @@ namespace TeltaTro.Data
     using TeltaTro.Styles;
     using TeltaTro.Raster;
     using TeltaTro.Wms;
+    using TeltaTro.DataAccessWrapper;
 
     public sealed class MIParameter : MarshalByRefObject, IDbDataParameter, IDataParameter, ICloneable
     {
@@ -131,7 +132,7 @@ namespace TeltaTro.Data
 		/// <summary>
 		/// Returns the internal Object handler.
 		/// </summary>
-		internal IInternalObjectHandler ObjectHandler
+		internal TeltaTro.DataAccessWrapper.IInternalObjectHandler ObjectHandler
 		{
 			get { return this.m_ioh; }
 		}

@@ -148,16 +148,16 @@ namespace TeltaTro.Data
 				mAllTypeVector at = m_Curs.AllTypes();
 				// Column order in the source-rows table is source key, bind key, then an optional
 				// refine key.
-				source = at.get_At(0).AllTypeToString(AllType.ALLTYPE_PRECISION.ALLTYPE_NEWDEFAULT, true);
+				source = at.get_At(0).AllTypeToString(TeltaTro.AllTypeWrapper.AllType.ALLTYPE_PRECISION.ALLTYPE_NEWDEFAULT, true);
 				if (source == null)
 					throw new InvalidCastException(CoreEngineException.ConcatIxbemexMessage("Current"));
-				bind = at.get_At(1).AllTypeToString(AllType.ALLTYPE_PRECISION.ALLTYPE_NEWDEFAULT, true);
+				bind = at.get_At(1).AllTypeToString(TeltaTro.AllTypeWrapper.AllType.ALLTYPE_PRECISION.ALLTYPE_NEWDEFAULT, true);
 				if (bind == null)
 					throw new InvalidCastException(CoreEngineException.ConcatIxbemexMessage("Current"));
 				// Refine stays null for two-column tables.
 				if (m_Curs.GetColumnCount() > 2) // Not single attribute case - single attribute will just build source without refine
 				{
-					refine = at.get_At(2).AllTypeToString(AllType.ALLTYPE_PRECISION.ALLTYPE_NEWDEFAULT, true);
+					refine = at.get_At(2).AllTypeToString(TeltaTro.AllTypeWrapper.AllType.ALLTYPE_PRECISION.ALLTYPE_NEWDEFAULT, true);
 					if (refine == null)
 						throw new InvalidCastException(CoreEngineException.ConcatIxbemexMessage("Current"));
 				}

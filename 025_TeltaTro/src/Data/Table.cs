@@ -7,14 +7,11 @@ using System.Collections.Generic;
 using System.Text;
 using TeltaTro.Geometry;
 using TeltaTro.Engine;
-using TeltaTro.ADOData;
 using TeltaTro.DataAccessWrapper;
 using TeltaTro.Styles;
-using TeltaTro.Data.Converter;
 using TeltaTro.Persistence;
 using System.Data;
 using TeltaTro.Data.Provider;
-using TeltaTro.PbUtil;
 using TeltaTro.AllTypeWrapper;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -23,7 +20,6 @@ using System.Xml;
 using ALLTYPE_TYPE = TeltaTro.AllTypeWrapper.ALLTYPE_TYPE;
 using mMIDataKey = TeltaTro.AllTypeWrapper.mMIDataKey;
 using TeltaTro.JallaVik;
-using TeltaTro.Engine.XYZGrid;
 
 
 namespace TeltaTro.Data
@@ -861,7 +857,7 @@ namespace TeltaTro.Data
 		{
 			validateCatalog();
 			ValidateTable();
-			return m_Table.SupportsPack(packType);
+			return m_Table.SupportsPack((TeltaTro.DataAccessWrapper.mETablePackType)packType);
 		}
 
 		/// <summary>
@@ -873,7 +869,7 @@ namespace TeltaTro.Data
 			validateCatalog();
 			ValidateTable();
 
-			if (m_Table.Pack(packType) == false)
+			if (m_Table.Pack((TeltaTro.DataAccessWrapper.mETablePackType)packType) == false)
 				throw new TableException(Engine.CoreEngineException.ConcatIxbemexMessage(Session.Current.Resources.GetString("TeltaTro.Data.TablePack")));
 		}
 		#endregion
@@ -892,7 +888,7 @@ namespace TeltaTro.Data
 
 			// A false result is only an error when the engine recorded one. Otherwise it simply
 			// means the mode is unsupported.
-			if (m_Table.SupportsBeginAccess(mode) == false)
+			if (m_Table.SupportsBeginAccess((TeltaTro.DataAccessWrapper.mBeginAccessType)mode) == false)
 			{
 				if (Engine.CoreEngineException.HaveErrors())
 					throw new System.ArgumentException(Engine.CoreEngineException.ConcatIxbemexMessage(Session.Current.Resources.GetString("TeltaTro.Data.SupportsBeginAccess")));
@@ -912,7 +908,7 @@ namespace TeltaTro.Data
 			validateCatalog();
 			ValidateTable();
 
-			if (m_Table.BeginAccess(mode) == false)
+			if (m_Table.BeginAccess((TeltaTro.DataAccessWrapper.mBeginAccessType)mode) == false)
 				throw new TableException(Engine.CoreEngineException.ConcatIxbemexMessage(Session.Current.Resources.GetString("TeltaTro.Data.BeginAccess")));
 		}
 
@@ -939,7 +935,7 @@ namespace TeltaTro.Data
 			{
 				validateCatalog();
 				ValidateTable();
-				return m_Table.CurrentAccessType();
+				return (TeltaTro.Data.TableAccessMode)m_Table.CurrentAccessType();
 			}
 		}
 		#endregion

@@ -12,8 +12,6 @@ using TeltaTro.StylesWrapper;
 
 using TeltaTro.DataAccessWrapper;
 using TeltaTro.Engine;
-using TeltaTro.ExceptionsWrapper;
-using TeltaTro.MapxJallaVik;
 
 using TeltaTro.MetadataWrapper;
 using TeltaTro.CoordSysWrapper;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using TeltaTro.Engine;
 using TeltaTro.DataAccessWrapper;
-using TeltaTro.Internal;
 
 namespace TeltaTro.Data
 {

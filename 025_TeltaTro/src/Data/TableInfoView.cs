@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using TeltaTro.Engine;
 using TeltaTro.DataAccessWrapper;
-using TeltaTro.Internal;
 
 namespace TeltaTro.Data
 {

@@ -5,7 +5,6 @@ using TeltaTro.CoordSysWrapper;
 using TeltaTro.Data;
 using TeltaTro.Geometry;
 using TeltaTro.Mapping;
-using CsMapNameSpace;
 using TeltaTro.Engine;
 using TeltaTro.Styles;
 using TeltaTro.StylesWrapper;
@@ -13,6 +12,7 @@ using TeltaTro.RasterWrapper;
 using TeltaTro.Raster;
 using TeltaTro.Wms;
 using TeltaTro.UtilityWrapper;
+using AllType = TeltaTro.AllTypeWrapper.AllType;
 
 namespace TeltaTro.Engine
 {

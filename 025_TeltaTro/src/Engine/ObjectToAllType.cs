@@ -1,10 +1,10 @@
 using System;
-using TeltaTro.Wrapper;
 using TeltaTro.UtilityWrapper;
 using TeltaTro.Mapping;
 using TeltaTro.Data;
 using TeltaTro.Geometry;
 using TeltaTro.AllTypeWrapper;
+using AllType = TeltaTro.AllTypeWrapper.AllType;
 
 namespace TeltaTro.Engine
 {

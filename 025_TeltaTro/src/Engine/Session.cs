@@ -26,6 +26,8 @@ using TeltaTro.TileServer;
 using TeltaTro.ApplicationWrapper;
 using TeltaTro.CoordSysWrapper;
 using TeltaTro.UtilityWrapper;
+using TeltaTro.Licensing;
+using System.ComponentModel;
 
 namespace TeltaTro.Engine {
   /// <summary>
@@ -52,6 +54,7 @@ namespace TeltaTro.Engine {
   /// </summary>
   public sealed class Session {
     [Serializable]
+    [LicenseProvider(typeof(TeltaTroLicenseProvider))]
     internal sealed class SessionInternal : ISession, ISerializable, ISessionInternal, IDisposable, ISessionInternalCallback {
       private static ReaderWriterLock _sessionsLock = new ReaderWriterLock();
       private static ArrayList _sessions = new ArrayList();        // static for multi-app domain support for ASP.NET
@@ -141,6 +144,13 @@ namespace TeltaTro.Engine {
 
         try {
           InitAppDataPaths();
+
+          // The engine runs only under a licence: the provider asks this session for its data
+          // paths and throws a LicenseException when no licence is granted.
+          _license = LicenseManager.Validate(typeof(SessionInternal), this);
+          TeltaTroLicense teltaTroLicense = _license as TeltaTroLicense;
+          if (teltaTroLicense != null)
+            _TrialLicenseDaysRemaining = teltaTroLicense.TriaLicenseDaysRemaining;
 
           _resources = new Resources(this.GetType().Assembly, "TeltaTro.CoreEngine.Resources");
           CoreEngineException.SetIxbemexResMngr(_resources);
@@ -314,6 +324,11 @@ namespace TeltaTro.Engine {
           if (_mmiapp != null) {
             _mmiapp.Dispose();
             _mmiapp = null;
+          }
+          // The licence is checked in once the engine is gone.
+          if (_license != null) {
+            _license.Dispose();
+            _license = null;
           }
         } finally {
           Session.Deactivate();
@@ -641,6 +656,7 @@ namespace TeltaTro.Engine {
       /// The value -1 stands for no trial count known.
       /// </summary>
       private long _TrialLicenseDaysRemaining = -1;
+      private License _license;
 
       #region App Settings and Path Configuration
       /// <summary>

@@ -5,20 +5,13 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using Microsoft.Win32;
 
-using CsMapNameSpace;
 
 using TeltaTro.Data;
-using TeltaTro.Engine.AssemblySupport;
 using TeltaTro.Geometry;
 using TeltaTro.Mapping;
-using TeltaTro.Mapping.Serialization;
-using TeltaTro.RasterNative;
 using TeltaTro.Raster;
-using TeltaTro.Services;
 using TeltaTro.Styles;
-using TeltaTro.Tables;
 using TeltaTro.Wms;
-using TeltaTro.Tools.Publics;
 using TeltaTro.Wfs;
 using TeltaTro.Wfs.Client;
 

@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Web;
 using System.Web.SessionState;
-using TeltaTro.Wrapper;
 
 namespace TeltaTro.Engine
 {

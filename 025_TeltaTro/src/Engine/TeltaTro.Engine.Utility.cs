@@ -3,27 +3,10 @@ using System.Web;
 using TeltaTro.ApplicationWrapper;
 using TeltaTro.Data;
 using TeltaTro.DataAccessWrapper;
-using TeltaTro.FeatureWrapper;
-using TeltaTro.GeometryWrapper;
-using TeltaTro.GridWrapper;
-using TeltaTro.LegendDescriptor;
-using TeltaTro.MapCatalogWrapper;
-using TeltaTro.MapMarkerWrapper;
-using TeltaTro.MapperWrapper;
-using TeltaTro.MapperLegendWrapper;
-using TeltaTro.RecordsetWrapper;
 using TeltaTro.SelectionWrapper;
-using TeltaTro.SemanticTypeMatcherWrapper;
-using TeltaTro.SemanticTypeMatcher;
 using TeltaTro.Persistence;
-using TeltaTro.RasterStyles;
-using TeltaTro.TableStyles;
-using TeltaTro.ThemeRendering;
 using TeltaTro.UtilityWrapper;
-using TeltaTro.ImageUtilities;
-using TeltaTro.Internal;
 using TeltaTro.Geometry;
-using TeltaTro.Layers;
 using TeltaTro.Engine;
 
 namespace TeltaTro.Engine

@@ -395,7 +395,7 @@ namespace TeltaTro.Engine
 		/// </summary>
 		void IHttpModule.Init(HttpApplication context)
 		{
-			if (SessionSettings.State == SessionState.Manual)
+			if (SessionSettings.State == SessionSettings.StateType.Manual)
 			{
 				_activator = new ManualStateSessionActivator(context);
 				return;

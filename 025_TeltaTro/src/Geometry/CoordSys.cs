@@ -283,7 +283,7 @@ namespace TeltaTro.Geometry
             if (!Enum.IsDefined(typeof(DistanceUnit), unit))
                 throw new ArgumentOutOfRangeException();
             // This assignment needs DistanceType to convert implicitly to DistCalcType.
-            DistCalcType distType = type;
+            DistCalcType distType = (DistCalcType)type;
             // distType starts out equal to the requested type and is passed by reference, so the
             // engine may write back the method it used. That value is discarded and only the
             // distance is returned. The result is in the requested unit, and the points are read
@@ -373,7 +373,7 @@ namespace TeltaTro.Geometry
         {
             // The placeholder is returned only if the engine reports a match. Otherwise the
             // unknown keyword becomes the exception message.
-            PaperUnit unit = PaperUnit.Ciceros;
+            PaperUnit unit = PaperUnit.Point;
             if (mCoordSys.MatchPaperUnitKeyword(unitKeyword, ref unit))
                 return unit;
             throw new ArgumentException(unitKeyword);
@@ -760,7 +760,7 @@ namespace TeltaTro.Geometry
                 if (cparams.bProjAffine != 0) // this one is affine
                 {
                     t.AffineInfo = cparams.ProjAffineInfo;
-                    t.SetUnits(cparams.UserCoordUnits);
+                    t.SetUnits((DistanceUnit)cparams.UserCoordUnits);
                 }
                 else
                     switch (Type)
@@ -768,7 +768,7 @@ namespace TeltaTro.Geometry
                         case CoordSysType.NonEarth:
                             // NonEarth units live in the NonEarth part of the parameters, not in
                             // Common.
-                            t.SetUnits(cparams.NonEarth.CoordUnits);
+                            t.SetUnits((DistanceUnit)cparams.NonEarth.CoordUnits);
                             break;
                         // LongLat systems always report degrees, whatever the common parameters
                         // hold.
@@ -776,7 +776,7 @@ namespace TeltaTro.Geometry
                             t.SetUnits(DistanceUnit.Degree);
                             break;
                         default:
-                            t.SetUnits(cparams.Common.CoordUnits);
+                            t.SetUnits((DistanceUnit)cparams.Common.CoordUnits);
                             break;
                     }
                 return t;
@@ -1060,7 +1060,7 @@ namespace TeltaTro.Geometry
             if (!Enum.IsDefined(typeof(DistanceType), type))
                 throw new ArgumentOutOfRangeException();
 
-            DistCalcType distType = type;
+            DistCalcType distType = (DistCalcType)type;
             // The engine may overwrite distType with the method it actually used, but that value
             // is not returned. Points are taken in this system's Units.
             return GetInternal().Distance(ref point1, ref point2, unit, Units, false, type, ref distType);

@@ -522,7 +522,7 @@ namespace TeltaTro.Geometry
 			// A separate factory is used only for parsing and element creation. Its own document
 			// is never filled or saved.
 			CoordSysFactory csf = new CoordSysFactory();
-			Session s = Session.Current;
+			ISession s = Session.Current;
 			InitXmlDoc( doc );
 
 			XmlElement root = doc.DocumentElement;

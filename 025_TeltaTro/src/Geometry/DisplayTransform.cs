@@ -146,12 +146,12 @@ namespace TeltaTro.Geometry
 		/// </summary>
 		/// <param name="srcRect">Origin rectangle</param>
 		/// <param name="destRect">Transformed rectangle</param>
-		public void ToDisplay(DRect srcRect, out Rectangle destRect)
+		public void ToDisplay(DRect srcRect, out System.Drawing.Rectangle destRect)
 		{
 			ToDisplay(ref srcRect);
 			// Casting to int truncates toward zero and does not round. For example, x1 = 10.7 and
 			// x2 = 20.2 give X = 10 and Width = (int)9.5 = 9.
-			destRect = new Rectangle((int)srcRect.x1, (int)srcRect.y1,
+			destRect = new System.Drawing.Rectangle((int)srcRect.x1, (int)srcRect.y1,
 				(int)(srcRect.x2-srcRect.x1), (int)(srcRect.y2-srcRect.y1));
 		}
 		/// <summary>
@@ -173,13 +173,13 @@ namespace TeltaTro.Geometry
 		/// </summary>
 		/// <param name="pntSrc">Original points</param>
 		/// <param name="pntDest">Transformed points</param>
-		public void ToDisplay(DPoint[] pntSrc, out Point[] pntDest)
+		public void ToDisplay(DPoint[] pntSrc, out System.Drawing.Point[] pntDest)
 		{
 			int iLen;
 			iLen = pntSrc.GetLength(0);
 
 			// Each coordinate is truncated to int. For example, (3.9, -2.9) becomes (3, -2).
-			pntDest = new Point[iLen];
+			pntDest = new System.Drawing.Point[iLen];
 
 			DPoint[] pntDest2 = null;
 			ToDisplay(pntSrc, out pntDest2);
@@ -217,12 +217,12 @@ namespace TeltaTro.Geometry
 		/// </summary>
 		/// <param name="pntSrc">The Original User Coordinates</param>
 		/// <param name="pntDest">The destination Display Coordinate</param>
-		public void ToDisplay(DPoint pntSrc, out Point pntDest)
+		public void ToDisplay(DPoint pntSrc, out System.Drawing.Point pntDest)
 		{
 			// The same truncation to int applies here as in the array overload.
 			DPoint pnt = ToDisplay(pntSrc);
 
-			pntDest = new Point((int)pnt.x, (int)pnt.y);
+			pntDest = new System.Drawing.Point((int)pnt.x, (int)pnt.y);
 		}
 		/// <summary>
 		/// Transform a point from user coordinates to display coordinates
@@ -317,7 +317,7 @@ namespace TeltaTro.Geometry
 		/// </summary>
 		/// <param name="pntSrc">Original display coordinates</param>
 		/// <param name="pntDest">Transformed user coordinates</param>
-		public void FromDisplay(Point[] pntSrc, out DPoint[] pntDest)
+		public void FromDisplay(System.Drawing.Point[] pntSrc, out DPoint[] pntDest)
 		{
 			int iLen;
 			iLen = pntSrc.GetLength(0);
@@ -361,7 +361,7 @@ namespace TeltaTro.Geometry
 		/// </summary>
 		/// <param name="pntSrc">Original display coordinates</param>
 		/// <param name="pntDest">Transformed user coordinates</param>
-		public void FromDisplay(Point pntSrc, out DPoint pntDest)
+		public void FromDisplay(System.Drawing.Point pntSrc, out DPoint pntDest)
 		{
 			pntDest = new DPoint(pntSrc.X, pntSrc.Y);
 			// The display value is overwritten by the converted user coordinate.
@@ -384,7 +384,7 @@ namespace TeltaTro.Geometry
 		/// </summary>
 		/// <param name="srcRect">Origin rectangle in display coordinates</param>
 		/// <param name="destRect">Transformed rectangle in user coordinates</param>
-		public void FromDisplay(Rectangle srcRect, out DRect destRect)
+		public void FromDisplay(System.Drawing.Rectangle srcRect, out DRect destRect)
 		{
 			// Left, Top, Right and Bottom become the corners. For example, (X=5, Y=8, W=10, H=4)
 			// becomes the corners (5,8) to (15,12).

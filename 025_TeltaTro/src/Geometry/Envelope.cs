@@ -4,7 +4,6 @@ using System.IO;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 
-using TeltaTro.AppWrapper;
 
 namespace TeltaTro.Geometry
 {

@@ -3,6 +3,7 @@ using System.Text;
 
 using TeltaTro.Engine;
 using TeltaTro.GeoObjectWrapper;
+using TeltaTro.CoordSysWrapper;
 
 namespace TeltaTro.Geometry
 {

@@ -166,6 +166,19 @@ using System.Linq;
 		}
 
 		/// <summary>
+		/// Adds a geometry to the collection: it is merged into the part of its kind, as the
+		/// constructor merges its inputs.
+		/// </summary>
+		internal void Add(FeatureGeometry featureGeometry)
+		{
+			CheckValid();
+			int revision = m_Revision;
+			FeatureGeometryCollection merged = new FeatureGeometryCollection(CoordSys, new FeatureGeometry[] { this, featureGeometry });
+			Initialize(merged.GetInternal());
+			m_Revision = revision + 1;
+		}
+
+		/// <summary>
 		/// Removes the part at the given index from the collection.
 		/// </summary>
 		internal void Remove(int index)

@@ -3,10 +3,8 @@ using System.Text;
 using System.Resources;
 using TeltaTro.Engine;
 using TeltaTro.CoordSysWrapper;
-using TeltaTro.TextWrapper;
 using TeltaTro.GeoObjectWrapper;
 using TeltaTro.Text;
-using TeltaTro.GenericException;
 namespace TeltaTro.Geometry
 {
 	/// <summary>

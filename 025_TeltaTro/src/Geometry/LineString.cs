@@ -1356,6 +1356,34 @@ namespace TeltaTro.Geometry
         }
 
         /// <summary>
+        /// Returns the control points with points added every 'spacing' along the line, as
+        /// CurveSegmentList.SamplePoints does for a whole curve.
+        /// </summary>
+        public override DPoint[] SamplePoints(double spacing, DistanceUnit units, DistanceType type)
+        {
+            CheckValid();
+            DPoint[] nodes = GetControlPoints();
+            System.Collections.Generic.List<DPoint> points = new System.Collections.Generic.List<DPoint>();
+            if (nodes.Length == 0)
+                return points.ToArray();
+            double distanceWanted = 0.0;
+            double lastLength = 0.0;
+            points.Add(nodes[0]);
+            for (int i = 1; i < nodes.Length; i++)
+            {
+                double totalLength = CoordSys.Distance(type, units, nodes[i - 1], nodes[i]) + lastLength;
+                for ( ; totalLength > spacing; totalLength -= spacing)
+                {
+                    distanceWanted += spacing;
+                    points.Add(PointForDistance(distanceWanted, units, type));
+                }
+                lastLength = totalLength;
+                points.Add(nodes[i]);
+            }
+            return points.ToArray();
+        }
+
+        /// <summary>
         /// Returns original z values for this LineString. If no z values provided on construction
         /// returns null.
         /// </summary>

@@ -1,6 +1,7 @@
 using System;
 using TeltaTro.Engine;
 using TeltaTro.GeoObjectWrapper;
+using TeltaTro.CoordSysWrapper;
 
 namespace TeltaTro.Geometry
 {

@@ -2,7 +2,6 @@
 
 using System;
 using TeltaTro.CoordSysWrapper;
-using TeltaTro.CoreEngine.Wrapper;
 using TeltaTro.GeoObjectWrapper;
 
 namespace TeltaTro.Geometry

@@ -18,8 +18,8 @@ namespace TeltaTro.Geometry
                 return 0;
             
             // The unit only needs to be the same for both rings; equal areas compare as 0.
-            double a1 = ring1.Area(AreaUnit.Kilometer);
-            double a2 = ring2.Area(AreaUnit.Kilometer);
+            double a1 = ring1.Area(AreaUnit.SquareKilometer);
+            double a2 = ring2.Area(AreaUnit.SquareKilometer);
             if (a1 > a2)
                 return -1;
             else

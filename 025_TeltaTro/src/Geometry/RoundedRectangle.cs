@@ -2,7 +2,6 @@ using System;
 
 using TeltaTro.CoordSysWrapper;
 using TeltaTro.GeoObjectWrapper;
-using TeltaTro.SRef;
 
 namespace TeltaTro.Geometry 
 {

@@ -9,9 +9,7 @@ using TeltaTro.Engine;
 using TeltaTro.WindowWrapper;
 using TeltaTro.Styles;
 
-using MVisibilityContainer = TeltaTro.Wrapper.mVisibilityContainer;
-using MLayerContainer = TeltaTro.Wrapper.mLayerContainer;
-using MLayer = TeltaTro.Wrapper.mLayer;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace TeltaTro.Mapping
 {
@@ -37,7 +35,7 @@ namespace TeltaTro.Mapping
         /// A 0-to-0 range is harmless by default because _visibleRangeEnabled starts false, so the
         /// range is not consulted.
         /// </summary>
-        private VisibleRange _visibleRange = new VisibleRange(0, 0, DistanceUnit.mi);
+        private VisibleRange _visibleRange = new VisibleRange(0, 0, DistanceUnit.Mile);
         private LayerVolatilityHint _volatilityHint = LayerVolatilityHint.Normal;
         /// <summary>
         /// By default every overridable property is imposed on the layers this group holds.

@@ -9,6 +9,7 @@ using TeltaTro.Data;
 using TeltaTro.Engine;
 using TeltaTro.Geometry;
 using TeltaTro.GeoObjectDocWrapper;
+using AllType = TeltaTro.AllTypeWrapper.AllType;
 
 namespace TeltaTro.Mapping
 {
@@ -336,7 +337,7 @@ namespace TeltaTro.Mapping
         /// <param name="properties">Rendering properties of the label.</param>
         /// <param name="values">Values of the expressions for the label.</param>
         /// <returns>True if the changed properties are to be applied.</returns>
-        public abstract bool Modify(LabelProperties properties, object[] values);
+        public virtual bool Modify(LabelProperties properties, object[] values) { return false; }
 		#region Changed Event
 		/// <summary>
 		/// Adds a <see cref="Changed"/> Event handler (called when modifier is changed).
@@ -879,7 +880,7 @@ namespace TeltaTro.Mapping
 		/// <summary>
 		/// Create an <see cref="SelectionLabelModifier"/>.
 		/// </summary>
-		public SelectionLabelModifier() : this(null, null)
+		public SelectionLabelModifier() : this((string)null, (string)null)
 		{
 		}
 

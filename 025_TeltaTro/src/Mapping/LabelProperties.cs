@@ -893,17 +893,17 @@ namespace TeltaTro.Mapping
         {
             Caption = properties.Caption;
             Layout.Offset = properties.OffsetX;
-            Layout.Alignment = properties.Position;
+            Layout.Alignment = (TeltaTro.Text.Alignment)properties.Position;
             // Screen alignment means no relative orientation; baseline maps to Perpendicular and
             // any other non-screen value to Parallel.
             Layout.UseRelativeOrientation = properties.Along != TeltaTro.GeoObjectWrapper.eLabelAlong.LA_SCREEN;
             Layout.Angle = properties.Angle;
-            Layout.RelativeOrientation = properties.Along == TeltaTro.GeoObjectWrapper.eLabelAlong.LA_BASELINE ? RelativeOrientation.Perpendicular : RelativeOrientation.Parallel;
+            Layout.RelativeOrientation = properties.Along == TeltaTro.GeoObjectWrapper.eLabelAlong.LA_BASELINE ? RelativeOrientation.FollowPath : RelativeOrientation.Parallel;
 
             CalloutLine.Use = properties.LineType != TeltaTro.GeoObjectWrapper.eLineType.LI_NONE;
             // Any line type other than LI_LIMITED, including LI_NONE, becomes Simple; Use carries
             // the none case.
-            CalloutLine.Type = (properties.LineType == TeltaTro.GeoObjectWrapper.eLineType.LI_LIMITED) ? CalloutLineType.Limited : CalloutLineType.Simple;
+            CalloutLine.Type = (properties.LineType == TeltaTro.GeoObjectWrapper.eLineType.LI_LIMITED) ? CalloutLineType.Arrow : CalloutLineType.Simple;
 
             TeltaTro.Geometry.CoordSys coordSys  = new TeltaTro.Geometry.CoordSys(mcsys);
             // The target is always set, even when the native record has no line end; GetTo then
@@ -951,7 +951,7 @@ namespace TeltaTro.Mapping
         {
             properties.Caption = Caption;
             properties.OffsetX = Layout.Offset;
-            properties.Position = Layout.Alignment;
+            properties.Position = (int)Layout.Alignment;
             // The inverse of the mapping in SetFrom: screen when relative orientation is off, else
             // Parallel to LA_LINE and Perpendicular to LA_BASELINE.
             properties.Along = (!Layout.UseRelativeOrientation) ? TeltaTro.GeoObjectWrapper.eLabelAlong.LA_SCREEN :

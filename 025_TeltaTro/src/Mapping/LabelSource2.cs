@@ -292,10 +292,10 @@ namespace TeltaTro.Mapping
                 {
                     _visibleRange = new VisibleRange(
                         rangeStart,
-                        rangeEnd,
-                        unit,
                         startInclusive,
-                        endInclusive
+                        rangeEnd,
+                        endInclusive,
+                        unit
                         );
 
                 }
@@ -303,8 +303,8 @@ namespace TeltaTro.Mapping
                 {
                     _visibleRange = new VisibleRange(
                         rangeStart,
-                        rangeEnd,
                         startInclusive,
+                        rangeEnd,
                         endInclusive
                         );
                 }
@@ -315,18 +315,18 @@ namespace TeltaTro.Mapping
                 {
                     _defaultLabelProperties.Visibility.VisibleRange = new VisibleRange(
                         rangeStart,
-                        rangeEnd,
-                        unit,
                         startInclusive,
-                        endInclusive
+                        rangeEnd,
+                        endInclusive,
+                        unit
                         );
                 }
                 else
                 {
                     _defaultLabelProperties.Visibility.VisibleRange = new VisibleRange(
                         rangeStart,
-                        rangeEnd,
                         startInclusive,
+                        rangeEnd,
                         endInclusive
                         );
                 }
@@ -335,11 +335,11 @@ namespace TeltaTro.Mapping
                 SyncLabelPropertiesVisibleRange();
                 _defaultLabelProperties.Caption = _source.DecompileCaptionExpression();
                 _defaultLabelProperties.Layout.Offset = _source.LabelOffset;
-                _defaultLabelProperties.Layout.Alignment = _source.LabelPosition;
+                _defaultLabelProperties.Layout.Alignment = (TeltaTro.Text.Alignment)_source.LabelPosition;
                 _defaultLabelProperties.Layout.UseRelativeOrientation = (_source.LabelAlong != eLabelAlong.LABEL_ALONG_NONE);
                 _defaultLabelProperties.Layout.Angle = _source.Angle;
                 _defaultLabelProperties.Layout.RelativeOrientation = (_source.LabelAlong == eLabelAlong.LABEL_ALONG_LINE ?
-                    RelativeOrientation.Parallel : RelativeOrientation.Perpendicular);
+                    RelativeOrientation.Parallel : RelativeOrientation.FollowPath);
                 _defaultLabelProperties.CalloutLine.Use = (_source.LabelLineType != eLineType.LINE_TYPE_NONE);
                 _defaultLabelProperties.CalloutLine.Type = (_source.LabelLineType == eLineType.LINE_TYPE_ARROW ? CalloutLineType.Arrow : CalloutLineType.Simple);
                 _defaultLabelProperties.ReferencePosition.Geometry = null;
@@ -514,7 +514,7 @@ namespace TeltaTro.Mapping
         private void SyncLabelPropertiesLayoutAlignment()
         {
             if (_source != null)
-                _source.LabelPosition = DefaultLabelProperties.Layout.Alignment;
+                _source.LabelPosition = (TeltaTro.GeoObjectWrapper.eLabelPosition)DefaultLabelProperties.Layout.Alignment;
         }
 
         private void SyncLabelPropertiesLayoutUseRelativeOrientation()
@@ -541,13 +541,13 @@ namespace TeltaTro.Mapping
 
         private void SyncLabelPropertiesLayoutMultiLineJustification()
         {
-            if (_defaultLabelProperties.Layout.MultiLine.Justification != MultiLineJustification.Left)
+            if (_defaultLabelProperties.Layout.MultiLine.Justification != TeltaTro.Text.Justification.Left)
                 throw new NotSupportedException();
         }
 
         private void SyncLabelPropertiesLayoutMultiLineSpacing()
         {
-            if (_defaultLabelProperties.Layout.MultiLine.Spacing != MultiLineSpacing.Single)
+            if (_defaultLabelProperties.Layout.MultiLine.Spacing != TeltaTro.Text.Spacing.Single)
                 throw new NotSupportedException();
         }
 
@@ -571,7 +571,7 @@ namespace TeltaTro.Mapping
                 SyncLabelPropertiesEnabled();
             if ((attributes & LabelAttribute.VisibilityRangeEnabled) > 0)
                 SyncLabelPropertiesVisibleRangeEnabled();
-            if ((attributes & LabelAttribute.VisibilityRangeValue) > 0)
+            if ((attributes & LabelAttribute.VisibilityRange) > 0)
                 SyncLabelPropertiesVisibleRange();
             if ((attributes & LabelAttribute.VisibilityAllowOverlap) > 0)
                 SyncLabelPropertiesVisibilityAllowOverlap();
@@ -581,7 +581,7 @@ namespace TeltaTro.Mapping
                 SyncLabelPropertiesVisibilityAllowOutOfView();
             if ((attributes & LabelAttribute.Style) > 0)
                 SyncLabelPropertiesStyle();
-            if ((attributes & LabelAttribute.ReferenceGeometry) > 0)
+            if ((attributes & LabelAttribute.ReferencePositionGeometry) > 0)
                 SyncLabelPropertiesReferencePositionGeometry();
             if ((attributes & LabelAttribute.CalloutLineUse) > 0)
                 SyncLabelPropertiesCalloutLineUse();
@@ -591,7 +591,7 @@ namespace TeltaTro.Mapping
                 SyncLabelPropertiesLayoutOffset();
             if ((attributes & LabelAttribute.LayoutAlignment) > 0)
                 SyncLabelPropertiesLayoutAlignment();
-            if ((attributes & (LabelAttribute.LayoutUseRelativeOrientation | LabelAttribute.LayoutAngle | LabelAttribute.LayoutRelativeOrientation)) > 0)
+            if ((attributes & LabelAttribute.LayoutRelativeOrientation) > 0)
             {
                 SyncLabelPropertiesLayoutUseRelativeOrientation();
                 SyncLabelPropertiesLayoutAngle();

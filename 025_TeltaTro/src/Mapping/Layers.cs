@@ -8,7 +8,6 @@ using TeltaTro.GeoObjectDocWrapper;
 using MapWrapper = TeltaTro.GeoObjectDocWrapper;
 
 using TeltaTro.Geometry;
-using TeltaTro.CoreTypes;
 using TeltaTro.Engine;
 using TeltaTro.Data; 
 

@@ -3,7 +3,6 @@ namespace TeltaTro.Mapping
     using TeltaTro.Data;
     using TeltaTro.Engine;
     using TeltaTro.Geometry;
-    using TeltaTro.Internal;
     using TeltaTro.Mapping.Legends;
     using TeltaTro.Tools;
     using System;
@@ -15,6 +14,7 @@ namespace TeltaTro.Mapping
     using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
     using Point = System.Drawing.Point;
+    using Rectangle = System.Drawing.Rectangle;
 
     /// <summary>
     /// A Map is a Viewer for vector Feature data such as Tables or Features.
@@ -60,7 +60,7 @@ namespace TeltaTro.Mapping
         //indicates whether to preserve zoom or pan
         private ResizeMethod _resizeMethod = TeltaTro.Mapping.ResizeMethod.PreserveZoom;
         //default Zoom for view is 1 mile or sthing
-        private TeltaTro.Geometry.Distance _zoom = null;
+        private TeltaTro.Geometry.Distance _zoom;
         private string _uniqueId = null;
 
         internal Rectangle WatermarkExtent;
@@ -118,7 +118,7 @@ namespace TeltaTro.Mapping
             {
                 // Visibility is checked first. The volatility hint comes from the overriding
                 // layer, not directly from mlayer.
-                if (mlayer.IsVisible && mlayer.GetOverridingLayer(OverriddenLayerProperties.VolatilityHint).VolatilityHint == VolatilityHint.Animation)
+                if (mlayer.IsVisible && mlayer.GetOverridingLayer(OverriddenLayerProperties.VolatilityHint).VolatilityHint == LayerVolatilityHint.Animate)
                 {
                     return true;
                 }
@@ -150,7 +150,7 @@ namespace TeltaTro.Mapping
             bool bWMS = false;
             // The raster scan runs only when something can still change: reprojection is Never, or
             // anti-aliasing is not yet on.
-            if (this.RasterReprojectionMethod == ReprojectionMethod.Never
+            if (this.RasterReprojectionMethod == ReprojectionMethod.None
                 || this.DrawingAttributes.SmoothingMode != SmoothingMode.AntiAlias)
             {
                 // only perform this check if neccessary				
@@ -347,7 +347,7 @@ namespace TeltaTro.Mapping
         {
             get
             {
-                return this._pViewDoc.RasterReprojectionMethod();
+                return (TeltaTro.Mapping.ReprojectionMethod)this._pViewDoc.RasterReprojectionMethod();
             }
             set
             {
@@ -358,9 +358,9 @@ namespace TeltaTro.Mapping
                 }
                 // The view is invalidated only on an actual change, so assigning the current
                 // method does not cause a redraw.
-                if (this._pViewDoc.RasterReprojectionMethod() != value)
+                if ((ReprojectionMethod)this._pViewDoc.RasterReprojectionMethod() != value)
                 {
-                    this._pViewDoc.RasterReprojectionMethod(this.Window, value);
+                    this._pViewDoc.RasterReprojectionMethod(this.Window, (TeltaTro.GeoObjectDocWrapper.eRasterReprojectionMethod)value);
                     Invalidate();
                 }
             }

@@ -10,7 +10,6 @@ using TeltaTro.Mapping.Legends ;
 using TeltaTro.Geometry;
 using Leadtools;
 using Leadtools.Drawing;
-using TeltaTro.Mapping.Formats;
 using Session = TeltaTro.Engine.Session;
 
 namespace TeltaTro.Mapping

@@ -134,7 +134,7 @@ namespace TeltaTro.Mapping
 			}
 			else if (IsWindowsExportFormat())
 			{
-				_windowsBitmap = new Bitmap(_exportSize.PixelSize.Width, _exportSize.PixelSize.Height, PixelFormat.Format32bppArgb);
+				_windowsBitmap = new Bitmap(_exportSize.PixelSize.Width, _exportSize.PixelSize.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 				_windowsBitmap.SetResolution(_exportSize.Resolution, _exportSize.Resolution);
 				graphics = Graphics.FromImage(_windowsBitmap);
 			}

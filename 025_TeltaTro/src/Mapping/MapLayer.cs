@@ -7,10 +7,9 @@ using TeltaTro.GeoObjectDocWrapper;
 using MapWrapper = TeltaTro.GeoObjectDocWrapper;
 
 using TeltaTro.Geometry;
-using TeltaTro.CoreTypes;
 using TeltaTro.Engine;
+using Rectangle = System.Drawing.Rectangle;
 
-using teltatro.jallavik.eng;
 
 namespace TeltaTro.Mapping
 {
@@ -489,7 +488,7 @@ namespace TeltaTro.Mapping
         {
             // The volatility hint is returned directly as the backing store state, which depends
             // on the two enums lining up member for member.
-            return InheritedVolatilityHint;
+            return (emBackingStoreState)InheritedVolatilityHint;
         }
 
         #endregion

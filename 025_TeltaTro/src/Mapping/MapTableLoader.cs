@@ -4,7 +4,6 @@ using System.IO;
 using System.Security;
 
 using TeltaTro.Data;
-using TeltaTro.Viewers;
 using TeltaTro.Geometry;
 using TeltaTro.Engine;
 
@@ -301,7 +300,7 @@ namespace TeltaTro.Mapping
                     if (_layerName != null)
                         featureLayer.Name = _layerName;
 
-					if(this.EnableLayers == EnableLayers.None)
+					if(this.EnableLayers == EnableLayers.Disable)
 						featureLayer.Enabled = false;
 
 					// index grows only for layers actually added, so skipped or failed tables

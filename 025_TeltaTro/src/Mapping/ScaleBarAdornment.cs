@@ -6,6 +6,8 @@ using System.Runtime.InteropServices;
 using TeltaTro.Engine;
 using TeltaTro.Geometry;
 using TeltaTro.CoordSysWrapper;
+using Point = System.Drawing.Point;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace TeltaTro.Mapping
 {

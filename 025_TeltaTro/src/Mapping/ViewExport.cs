@@ -358,7 +358,7 @@ namespace TeltaTro.Mapping
 
 		internal Metafile CreateMetafile(Stream stream, Rectangle r)
 		{
-			Graphics g = Graphics.FromHwnd(Win32.GetDesktopWindow());
+			Graphics g = Graphics.FromHwnd(new IntPtr(Win32.GetDesktopWindow()));
 			System.IntPtr hdc = g.GetHdc();
 			EmfType emfType = (_pWindow.RenderUsingGdiplus == true) ? EmfType.EmfOnly : EmfType.EmfPlusDual;
 

@@ -406,7 +406,7 @@ namespace TeltaTro.Persistence
                     // Only Dynamic groups produce computed columns; Static and DynamicCopy groups
                     // hold physical temporary columns.
                     column.ColumnType = tempColumnInfo.ColumnBindType == BindType.Dynamic ?
-                            ColumnType.TemporaryComputed : ColumnType.TemporaryPhysical;
+                            ColumnType.Expression : ColumnType.TemporaryPhysical;
                     tempColumnInfo.TempColumns.Add(column);
                     ParseExpression(column, eTemporary);
                     continue;
@@ -584,7 +584,7 @@ namespace TeltaTro.Persistence
             string url = info.WmsMapRequestUrl;
             if ( info.WmsCapabilitiesRequestUrl != null && info.WmsCapabilitiesRequestUrl.Length > 7 )
                 url = info.WmsCapabilitiesRequestUrl;
-            TeltaTro.Wms.WmsCapabilities cap = WmsClientUtilities.GetCapabilities(url, version);
+            TeltaTro.Wms.ICapabilities cap = WmsClientUtilities.GetCapabilities(url, version);
             WmsClient wmsClient = new WmsClient(cap);
             wmsClient.Srs = srsName;
             wmsClient.MimeType = mimeType;

@@ -11,15 +11,12 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 
 using TeltaTro.Styles;
-using TeltaTro.Styles.Serialization;
 using TeltaTro.Data;
 using TeltaTro.Geometry;
 using TeltaTro.Wms;
 using TeltaTro.TileServer;
 using TeltaTro.Engine;
-using TeltaTro.Serialization;
 
-using TeltaTro.Data.GML;
 
 namespace TeltaTro.Persistence
 {
@@ -207,7 +204,7 @@ namespace TeltaTro.Persistence
                 TableInfoServer tableInfoServer = sessionInfo.Table.TableInfo as TableInfoServer;
                 // ODBC tables store an ODBC connect string. Every other toolkit is stored as an
                 // OCI connect string.
-                if (tableInfoServer.Toolkit == ServerToolkitType.Odbc)
+                if (tableInfoServer.Toolkit == ServerToolkit.Odbc)
                     elNode = CreateElement(tagODBCConnectionString);
                 else
                     elNode = CreateElement(tagOCIConnectionString);
@@ -456,7 +453,7 @@ namespace TeltaTro.Persistence
                 SaveSpatialSchemaPointRef(elNode, info);
             }
             SaveDefaultStyle(elNode, info.SpatialSchema.DefaultStyle);
-            if (info.SpatialSchema.StyleType != SpatialStyleType.Default)
+            if (info.SpatialSchema.StyleType != StyleType.None)
             {
                 SaveStyleColumn(elNode, info.SpatialSchema.StyleColumn);
             }
@@ -1499,7 +1496,7 @@ namespace TeltaTro.Persistence
                         // matching by connect string.
                         ConnectionMethod tempMethod = ConnectionMethod.OracleOci;
 
-                        if (tSI.Toolkit == ServerToolkitType.Odbc)
+                        if (tSI.Toolkit == ServerToolkit.Odbc)
                             tempMethod = ConnectionMethod.Odbc;
 
                         if (TeltaTro.Engine.Session.Current.Catalog.NamedConnections.FindNamedConnection(tSI.ConnectString, tempMethod, out ncInfo))
@@ -1828,7 +1825,7 @@ namespace TeltaTro.Persistence
             // location bit is set in the preference, and when no serialization is running.
             // Serialization always writes full definitions.
             if (TeltaTro.Engine.Session.Current.NamedResourceResolver != null
-                && ((int)this.PreferenceForNamedResource & (int)NamedResourceLocation.FIRST) > 0
+                && ((int)this.PreferenceForNamedResource & (int)NameResourcePreference.PreferNamedTables) > 0
                 && !this.Serializing)
             {
                 node = TeltaTro.Engine.Session.Current.NamedResourceResolver.GetResourceName(table);

@@ -1,8 +1,6 @@
 using System;
 using TeltaTro.Data;
-using TeltaTro.Data.Query;
 using TeltaTro.Engine;
-using TeltaTro.Data.Expressions;
 using System.Xml;
 using TeltaTro.Data.Provider;
 

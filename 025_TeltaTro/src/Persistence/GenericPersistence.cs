@@ -6,18 +6,13 @@ using TeltaTro;
 using TeltaTro.Engine;
 using System.Drawing.Drawing2D;
 using TeltaTro.Data;
-using TeltaTro.Tables;
 using TeltaTro.Mapping;
 using TeltaTro.Mapping.Legends;
 using TeltaTro.Styles;
 using System.Collections;
-using TeltaTro.Styles.AdvancedStyles;
 using TeltaTro.Geometry;
 using System.Globalization;
-using TeltaTro.Display;
-using TeltaTro.Stdtab;
 using TeltaTro.Tools;
-using CSTeltaTro;
 
 namespace TeltaTro.Persistence
 {
@@ -47,7 +42,7 @@ namespace TeltaTro.Persistence
 		/// <summary>
 		/// Property to get and set the preference for Named Resource
 		/// </summary>
-		public TeltaTro.Engine.NameResourcePreference PreferenceForNamedResource
+		public NameResourcePreference PreferenceForNamedResource
 		{
 			get{ return _preferenceForNamedResource;}
 			set{ _preferenceForNamedResource = value;}
@@ -248,7 +243,7 @@ namespace TeltaTro.Persistence
 		protected XmlElement GetResourceXml(NameResourcePreference typeResource, NamedResourceType namedResourceType, object resource, XmlElement parentNode)
 		{
 			// Get the named map resolver from the session
-			TeltaTro.Engine.INamedResourceResolver nameResourceResolver = TeltaTro.Engine.Session.Current.NamedResourceResolver;
+			TeltaTro.Persistence.INamedResourceResolver nameResourceResolver = TeltaTro.Engine.Session.Current.NamedResourceResolver;
 			XmlNode node = null;
 
 			// if the resolver exists
@@ -294,7 +289,7 @@ namespace TeltaTro.Persistence
 		/// <returns>Returns the xml element that represents the style</returns>
 		public System.Xml.XmlElement SaveStyle(IMxpPersistenceServices services, TeltaTro.Styles.Style style)
 		{
-			TeltaTro.Engine.INamedResourceResolver nameResourceResolver = TeltaTro.Engine.Session.Current.NamedResourceResolver;
+			TeltaTro.Persistence.INamedResourceResolver nameResourceResolver = TeltaTro.Engine.Session.Current.NamedResourceResolver;
 			XmlNode xmlnde = null;
 			// While the object is serializing, resource names are never looked up, so the full
 			// style is always written out.
@@ -340,7 +335,7 @@ namespace TeltaTro.Persistence
 			if(!(lineStyle is TeltaTro.Styles.SimpleLineStyle))
 				throw new NotImplementedException(Session.Current.Resources.GetString("TeltaTro.Styles.NotImplemented"));
 
-			TeltaTro.Engine.INamedResourceResolver nameResourceResolver = TeltaTro.Engine.Session.Current.NamedResourceResolver;
+			TeltaTro.Persistence.INamedResourceResolver nameResourceResolver = TeltaTro.Engine.Session.Current.NamedResourceResolver;
 			XmlElement xmlelStyle = null;
 			if(nameResourceResolver != null && !this.Serializing)
 				xmlelStyle = this.GetResourceXml(NameResourcePreference.PreferNamedStyles, NamedResourceType.Style, lineStyle, parentNode);
@@ -1072,7 +1067,7 @@ namespace TeltaTro.Persistence
 			TeltaTro.Styles.Font fontResource = new TeltaTro.Styles.Font(systemFont.Name, (double)systemFont.SizeInPoints);
 			fontResource.ForeColor = systemFontColor;
 			fontResource.FontWeight = systemFont.Bold ? TeltaTro.Styles.FontWeight.Bold : TeltaTro.Styles.FontWeight.Normal;
-			fontResource.FontFaceStyle = systemFont.Italic ? TeltaTro.Styles.FontFaceStyle.Italic: TeltaTro.Styles.FontFaceStyle.Regular;
+			fontResource.FontFaceStyle = systemFont.Italic ? TeltaTro.Styles.FontFaceStyle.Italic: TeltaTro.Styles.FontFaceStyle.Normal;
 			// Strikeout is combined with any underline, so a font with both keeps both
 			// decorations.
 			if(systemFont.Underline)
@@ -1128,7 +1123,7 @@ namespace TeltaTro.Persistence
 
 					XmlElement range = null;
 					// Only zoom ranges carry a distance unit; scale ranges are unitless.
-					if(constraint.VisibleRange.Type == TeltaTro.Mapping.RangeType.Zoom)
+					if(constraint.VisibleRange.Type == TeltaTro.Mapping.VisibleRangeType.Zoom)
 					{
 						range = this.CreateElement(tagZoomRange);
 						range.SetAttribute(attrUOM, string.Format("{0}:{1} {2}", TELTATRO, catLength, DistanceUnitMap.GetDistanceUnitCode(constraint.VisibleRange.Unit)));

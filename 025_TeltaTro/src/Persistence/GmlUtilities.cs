@@ -15,6 +15,11 @@ namespace TeltaTro.Persistence
         public const string DEFAULT_GML_PREFIX = "gml";
 
         /// <summary>
+        /// Separator between a feature name and its generated id
+        /// </summary>
+        public const char UnderbarChar = '_';
+
+        /// <summary>
         /// GML namespace, this constant begins with gml, when the gml document root namespace is defined mixed with GML and GML3, still default gml namespace prefix applies to gml
         /// </summary>
         public const string GML_NAMESPACE_URI = "http://www.opengis.net/gml";

@@ -1,7 +1,6 @@
 using System;
 using TeltaTro.Mapping;
 using TeltaTro.Data;
-using TeltaTro.Data.Expressions;
 using TeltaTro.Engine;
 using TeltaTro.Geometry;
 

@@ -2,17 +2,13 @@ using System;
 using System.Collections;
 using System.Xml;
 
-using TeltaTro.Analysis;
 using TeltaTro.Data;
-using TeltaTro.Expressions;
 using TeltaTro.Geometry;
 using TeltaTro.Mapping;
 using TeltaTro.Mapping.Thematics;
 using TeltaTro.Styles;
-using TeltaTro.Tab;
 using TeltaTro.Text;
 
-using miExpressions = TeltaTro.Expressions;
 using Colors = System.Drawing.Color;
 using Fonts = System.Drawing.Font;
 using TeltaTro.Engine;

@@ -207,7 +207,7 @@ namespace TeltaTro.Persistence
             grat_layer.DrawMajorLabels = GetAttribute(nodeMajorLabels, attrVisible, false);
 
 			XmlNode nodeFontStyle = GetStyleOrNamedStyleNode(nodeMajorLabels, tagFontStyle, nsMXPString);
-			ushort usFontIndex = LoadFontStyle(nodeFontStyle);
+			TeltaTro.Styles.Font usFontIndex = LoadFontStyle(nodeFontStyle);
 
 			// *** legacy: FontStyle was replced with TextStyle in 5.0
 			grat_layer.MajorLineTextStyle = new TextStyle(usFontIndex);
@@ -245,7 +245,7 @@ namespace TeltaTro.Persistence
             grat_layer.DrawMinorLabels = GetAttribute(nodeMinorLabels, attrVisible, false);
 
 			XmlNode nodeMinorFontStyle = GetStyleOrNamedStyleNode(nodeMinorLabels, tagFontStyle, nsMXPString);
-			ushort usMinorFontIndex = LoadFontStyle(nodeMinorFontStyle);
+			TeltaTro.Styles.Font usMinorFontIndex = LoadFontStyle(nodeMinorFontStyle);
 
             // *** legacy: FontStyle was replced with TextStyle in 5.0
             grat_layer.MinorLineTextStyle = new TextStyle(usMinorFontIndex);

@@ -5,7 +5,6 @@ using System.Xml;
 using TeltaTro.Engine;
 using TeltaTro.Geometry;
 using TeltaTro.Mapping;
-using TeltaTro.Tables;
 
 namespace TeltaTro.Persistence
 {
@@ -80,11 +79,11 @@ namespace TeltaTro.Persistence
                 SetAttribute(elLayerGroupOverrides, attrVolatility, false);
                 return;
             }
-            if ((OverriddenLayerProperties.Visibility & prop) == OverriddenLayerProperties.Visibility)
+            if ((OverriddenLayerProperties.Enabled & prop) == OverriddenLayerProperties.Enabled)
                 SetAttribute(elLayerGroupOverrides, attrVisibility, true);
             if ((OverriddenLayerProperties.VisibleRange & prop) == OverriddenLayerProperties.VisibleRange)
                 SetAttribute(elLayerGroupOverrides, attrVisibleRange, true);
-            if ((OverriddenLayerProperties.Volatility & prop) == OverriddenLayerProperties.Volatility)
+            if ((OverriddenLayerProperties.VolatilityHint & prop) == OverriddenLayerProperties.VolatilityHint)
                 SetAttribute(elLayerGroupOverrides, attrVolatility, true);
         }
 

@@ -7,7 +7,6 @@ using TeltaTro.Engine;
 using System.Drawing;
 using TeltaTro.Geometry;
 
-using TeltaTro.Persistence.Utils;
 using TeltaTro.Mapping.Thematics;
 namespace TeltaTro.Persistence
 {
@@ -79,7 +78,7 @@ namespace TeltaTro.Persistence
 		{
 			// The attributes showBorder, compact and visible are read with no null check, so a
 			// frame node missing any of them throws.
-			frame.Border = XmlConvert.ToBoolean(nodeFrame.Attributes[attrShowBorder].Value) ? LegendFrameBorder.Rectangle : LegendFrameBorder.None;
+			frame.Border = XmlConvert.ToBoolean(nodeFrame.Attributes[attrShowBorder].Value) ? LegendFrameBorder.On : LegendFrameBorder.Off;
 
 			frame.Compact = XmlConvert.ToBoolean(nodeFrame.Attributes[attrCompact].Value);
 
@@ -242,7 +241,7 @@ namespace TeltaTro.Persistence
 
 				// Token text gives a string expression; no tokens, or a value expression that
 				// comes last, gives plain values.
-				sourceType = tokenized ? RowTextSourceType.StringExpression : RowTextSourceType.UseValues;
+				sourceType = tokenized ? RowTextSourceType.StyleNamePattern : RowTextSourceType.Expression;
 				string valueExpression = LoadTeltaTroExpression(nodeUniqueRow[tagLegendRowValueExpression, nsMXPString]);
 				if (frame == null)
 					frame = LegendFrameFactory.CreateCartographicLegendFrame (title, alias, lyr, valueExpression, userSpecifed, sourceType);
@@ -255,7 +254,7 @@ namespace TeltaTro.Persistence
 				if (nodeListBounded != null)
 					userSpecifed = LoadStringTokenList (nodeListBounded, out tokenized);
 
-				sourceType = tokenized ? RowTextSourceType.StringExpression : RowTextSourceType.UseValues;
+				sourceType = tokenized ? RowTextSourceType.StyleNamePattern : RowTextSourceType.Expression;
 			
 				if (frame == null)
 					frame = LegendFrameFactory.CreateCartographicLegendFrame (title, alias, lyr, userSpecifed, sourceType);

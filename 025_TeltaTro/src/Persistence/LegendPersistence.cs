@@ -10,7 +10,6 @@ using TeltaTro.Mapping;
 using TeltaTro.Mapping.Legends;
 using TeltaTro.Mapping.Thematics;
 using TeltaTro.Styles;
-using TeltaTro.Data.Csv;
 
 namespace TeltaTro.Persistence
 {

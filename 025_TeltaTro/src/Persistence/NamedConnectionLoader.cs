@@ -2,7 +2,6 @@ using System;
 using TeltaTro.Engine;
 using TeltaTro.Data;
 using System.Xml;
-using TeltaTro.Data.Csv;
 
 namespace TeltaTro.Persistence
 {

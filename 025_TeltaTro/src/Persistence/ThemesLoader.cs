@@ -577,7 +577,7 @@ namespace TeltaTro.Persistence
 			XmlNode nodePointStyle = GetStyleOrNamedStyleNode(nodeDotStyle, tagPointStyle, nsMXPString);
 			TeltaTro.Styles.SimpleVectorPointStyle style = (TeltaTro.Styles.SimpleVectorPointStyle)LoadPointStyle(nodePointStyle);
 			// A point size of exactly 1 means small dots. Any other size means large dots.
-			DotDensitySize size = (style.PointSize == 1 ? DotDensitySize.SmallDot : DotDensitySize.LargeDot);
+			DotDensitySize size = (style.PointSize == 1 ? DotDensitySize.Small : DotDensitySize.Large);
 
 			// Create a new theme or use the theme passed in
 			DotDensityTheme theme = themeApply;
@@ -616,7 +616,7 @@ namespace TeltaTro.Persistence
 			LoadFeatureStyleModifierSettings(nodeModifier, modifier);
 
 			// Override type
-			modifier.OverrideType = GetAttribute(nodeModifier, attrMergeStyle, true) ? OverrideStyleType.MergeExisting : OverrideStyleType.FlattenUnderlying;
+			modifier.OverrideType = GetAttribute(nodeModifier, attrMergeStyle, true) ? OverrideStyleType.Apply : OverrideStyleType.AddNew;
 
 			// Style
 			XmlNode nodeStyle = FindCompositeStyleNode(nodeModifier);

@@ -356,7 +356,7 @@ namespace TeltaTro.Persistence
 
 			// Value constraints are written only for generated distributions. Manually entered
 			// bins store just their limits.
-			if (theme.Distribution != DistributionMethod.None)
+			if (theme.Distribution != DistributionMethod.CustomRanges)
 			{
 				XmlElement elConstraints = CreateElement(tagRangeThemeBinValueConstraints);
 				
@@ -1087,7 +1087,7 @@ namespace TeltaTro.Persistence
 			XmlElement chartEffectElement;
 			// The effect element is written only for a non-default effect; its absence means
 			// NoEffect.
-			if (theme.ChartEffect != ChartEffect.NoEffect)
+			if (theme.ChartEffect != ChartEffectType.None)
 			{
 				chartEffectElement = NewElement(tagChartEffectType, theme.ChartEffect.GetValue());
 				elBarLayout.AppendChild(chartEffectElement);
@@ -1193,7 +1193,7 @@ namespace TeltaTro.Persistence
 
 			//ChartEffect 
 			XmlElement chartEffectElement;
-			if (theme.ChartEffect != ChartEffect.NoEffect)
+			if (theme.ChartEffect != ChartEffectType.None)
 			{
 				chartEffectElement = NewElement(tagChartEffectType, theme.ChartEffect.GetValue());
 				elPieLayout.AppendChild(chartEffectElement);

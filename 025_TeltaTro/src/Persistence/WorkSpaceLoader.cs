@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Xml;
 using System.Collections;
-using TeltaTro.Drawing;
 using TeltaTro.Engine;
 using TeltaTro.Data;
 using TeltaTro.Geometry;
@@ -175,7 +174,7 @@ namespace TeltaTro.Persistence
 				return _dictionary;
 			}
 		}
-		private TeltaTro.Geometry.DistanceUnit _unitPrefered = DistanceUnit.Unspecified;
+		private TeltaTro.Geometry.DistanceUnit _unitPrefered = DistanceUnit.Undefined;
 
 		private ObjDictionary _dictionary;
 
@@ -383,15 +382,15 @@ namespace TeltaTro.Persistence
 			double x = 0, y = 0;
 			foreach (XmlNode node in nodeDisplayConditions.ChildNodes)
 			{
-				if (this.tagMapSize.Equals(node.LocalName) && this.nsMXPString.Equals(node.NamespaceURI))
+				if (tagMapSize.Equals(node.LocalName) && nsMXPString.Equals(node.NamespaceURI))
 				{
 					int width = 0, height = 0;
 
 					foreach (XmlNode imageSize in node.ChildNodes)
 					{
-						if (this.tagImageWidth.Equals(imageSize.LocalName) && this.nsMXPString.Equals(imageSize.NamespaceURI))
+						if (tagImageWidth.Equals(imageSize.LocalName) && nsMXPString.Equals(imageSize.NamespaceURI))
 							width = XmlConvert.ToInt32(imageSize.InnerText);
-						else if (this.tagImageHeight.Equals(imageSize.LocalName) && this.nsMXPString.Equals(imageSize.NamespaceURI))
+						else if (tagImageHeight.Equals(imageSize.LocalName) && nsMXPString.Equals(imageSize.NamespaceURI))
 							height = XmlConvert.ToInt32(imageSize.InnerText);
 					}
 
@@ -404,17 +403,17 @@ namespace TeltaTro.Persistence
 						map.Size = new Size(width, height);
 					continue;
 				} //End of tagMapSize
-				else if (this.tagZoomAndCenter.Equals(node.LocalName) && this.nsMXPString.Equals(node.NamespaceURI))
+				else if (tagZoomAndCenter.Equals(node.LocalName) && nsMXPString.Equals(node.NamespaceURI))
 				{
 					double zoomval = 0.0;
-					DistanceUnit zoomUnit = DistanceUnit.Unspecified;
+					DistanceUnit zoomUnit = DistanceUnit.Undefined;
 					foreach (XmlNode zoomAndCenter in node.ChildNodes)
 					{
-						if (this.tagPoint.Equals(zoomAndCenter.LocalName) && this.nsGMLString.Equals(zoomAndCenter.NamespaceURI))
+						if (tagPoint.Equals(zoomAndCenter.LocalName) && nsGMLString.Equals(zoomAndCenter.NamespaceURI))
 						{
-							if (zoomAndCenter.Attributes[this.attrSrsName] != null)
+							if (zoomAndCenter.Attributes[attrSrsName] != null)
 							{
-								string csysHref = zoomAndCenter.Attributes[this.attrSrsName].Value;
+								string csysHref = zoomAndCenter.Attributes[attrSrsName].Value;
 								// The point's srsName attribute replaces the display coordinate
 								// system, and the replacement carries over to any later view
 								// element.
@@ -423,13 +422,13 @@ namespace TeltaTro.Persistence
 							LoadPoint(',', zoomAndCenter, ref x, ref y);
 
 						}
-						else if (this.tagMapZoom.Equals(zoomAndCenter.LocalName) && this.nsMXPString.Equals(zoomAndCenter.NamespaceURI))
+						else if (tagMapZoom.Equals(zoomAndCenter.LocalName) && nsMXPString.Equals(zoomAndCenter.NamespaceURI))
 						{
 							char charpattern = ' ';
 							// The UOM attribute is split at its first space and only the second
 							// part is read as the unit, so a value without a space throws
 							// IndexOutOfRangeException.
-							string[] splitAttributes = zoomAndCenter.Attributes[this.attrUOM].Value.Split(new char[] { charpattern }, 2);
+							string[] splitAttributes = zoomAndCenter.Attributes[attrUOM].Value.Split(new char[] { charpattern }, 2);
 							zoomval = XmlConvert.ToDouble(zoomAndCenter.InnerText);
 							zoomUnit = DistanceUnitMap.GetDistanceUnit(splitAttributes[1]);
 						}
@@ -441,47 +440,47 @@ namespace TeltaTro.Persistence
 					map.SetView(new DPoint(x, y), coordsys, new Distance(zoomval, zoomUnit));
 					continue;
 				} //End of tagZoomAndCenter
-				else if (this.tagScaleAndCenter.Equals(node.LocalName) && this.nsMXPString.Equals(node.NamespaceURI))
+				else if (tagScaleAndCenter.Equals(node.LocalName) && nsMXPString.Equals(node.NamespaceURI))
 				{
 					double scaleval = 0.0;
 					foreach (XmlNode scaleAndCenter in node.ChildNodes)
 					{
-						if (this.tagPoint.Equals(scaleAndCenter.LocalName) && this.nsGMLString.Equals(scaleAndCenter.NamespaceURI))
+						if (tagPoint.Equals(scaleAndCenter.LocalName) && nsGMLString.Equals(scaleAndCenter.NamespaceURI))
 						{
-							if (scaleAndCenter.Attributes[this.attrSrsName] != null)
+							if (scaleAndCenter.Attributes[attrSrsName] != null)
 							{
-								string csysHref = scaleAndCenter.Attributes[this.attrSrsName].Value;
+								string csysHref = scaleAndCenter.Attributes[attrSrsName].Value;
 								coordsys = TeltaTro.Engine.Session.Current.CoordSysFactory.CreateCoordSys(csysHref);
 							}
 							LoadPoint(',', scaleAndCenter, ref x, ref y);
 						}
-						else if (this.tagMapScale.Equals(scaleAndCenter.LocalName) && this.nsMXPString.Equals(scaleAndCenter.NamespaceURI))
+						else if (tagMapScale.Equals(scaleAndCenter.LocalName) && nsMXPString.Equals(scaleAndCenter.NamespaceURI))
 							scaleval = XmlConvert.ToDouble(scaleAndCenter.InnerText);
 					}
 					map.SetView(new DPoint(x, y), coordsys, scaleval);
 					continue;
 				}
-				else if (this.tagEnvelope.Equals(node.LocalName) && this.nsGMLString.Equals(node.NamespaceURI))
+				else if (tagEnvelope.Equals(node.LocalName) && nsGMLString.Equals(node.NamespaceURI))
 				{
 					Envelope env = GmlReader.ParseEnvelope(new XmlNodeReader(node), null);
 					map.SetView(env.Bounds, env.CoordSys);
 					continue;
 				}
-				else if (this.tagResizeMethod.Equals(node.LocalName) && this.nsMXPString.Equals(node.NamespaceURI))
+				else if (tagResizeMethod.Equals(node.LocalName) && nsMXPString.Equals(node.NamespaceURI))
 					map.ResizeMethod = (ResizeMethod)(node.InnerText.Equals(valPreserveScale) ? ResizeMethod.PreserveScale : ResizeMethod.PreserveZoom);
-				else if (this.tagMapRotation.Equals(node.LocalName) && this.nsMXPString.Equals(node.NamespaceURI))
+				else if (tagMapRotation.Equals(node.LocalName) && nsMXPString.Equals(node.NamespaceURI))
 					map.Rotation = XmlConvert.ToDouble(node.InnerText);
-				else if (this.tagRasterConditions.Equals(node.LocalName) && this.nsMXPString.Equals(node.NamespaceURI))
+				else if (tagRasterConditions.Equals(node.LocalName) && nsMXPString.Equals(node.NamespaceURI))
 				{
 					string ditherMethod = GetAttribute(node, attrDither, null);
 					string rasterOpt = GetAttribute(node, attrOptimizeRasterLayers, null);
 					string vectorOpt = GetAttribute(node, attrOptimizeVectorLayers, null);
 					string reprojection = GetAttribute(node, attrRasterReprojection, "none");
-					string resamplingMethod = GetAttribute(node, attrRasterReprojectionResampling, this.valNearestNeighbor);
+					string resamplingMethod = GetAttribute(node, attrRasterReprojectionResampling, valNearestNeighbor);
 					TeltaTro.Mapping.DrawingAttributes attrs = new TeltaTro.Mapping.DrawingAttributes();
 					// Any dither value other than the half-tone value selects error diffusion; a
 					// missing attribute gives null and throws here.
-					attrs.RasterDitherMethod = (ditherMethod.Equals(valHalfTone) ? DitherMethod.HalfToneDithering : DitherMethod.ErrorDiffusionDithering);
+					attrs.RasterDitherMethod = (ditherMethod.Equals(valHalfTone) ? DitherMethod.HalfTone : DitherMethod.ErrorDiffusion);
 					if (reprojection.Equals(valAlways))
 						map.RasterReprojectionMethod = ReprojectionMethod.Always;
 					else if (reprojection.Equals(valOptimized))
@@ -489,7 +488,7 @@ namespace TeltaTro.Persistence
 					else
 						map.RasterReprojectionMethod = ReprojectionMethod.None;
 
-					attrs.RasterReprojectionResamplingMethod = (resamplingMethod.Equals(valCubicConvolution) ? ReprojectionResamplingMethod.CubicConvolution : ReprojectionResamplingMethod.NearestNeightbor);
+					attrs.RasterReprojectionResamplingMethod = (resamplingMethod.Equals(valCubicConvolution) ? ReprojectionResamplingMethod.CubicConvolution : ReprojectionResamplingMethod.NearestNeighbor);
 					attrs.TrueColorRaster = GetAttribute(node, attrTrueColor, true);
 					// A missing optimize attribute gives null and makes Equals throw, so both
 					// optimize attributes are required whenever raster conditions are present.
@@ -500,7 +499,7 @@ namespace TeltaTro.Persistence
 					// after raster conditions in the file to survive.
 					map.DrawingAttributes = attrs;
 				} // End of tagRasterConditions
-				else if (this.tagRenderingOptions.Equals(node.LocalName) && this.nsMXPString.Equals(node.NamespaceURI))
+				else if (tagRenderingOptions.Equals(node.LocalName) && nsMXPString.Equals(node.NamespaceURI))
 				{
 					bool opacity = GetAttribute(node, attrEnableOpacity, false);
 					map.DrawingAttributes.EnableTranslucency = opacity;
@@ -719,7 +718,7 @@ namespace TeltaTro.Persistence
 		/// <param name="map"></param>
 		internal void ResetMapPreferences(Map map)
 		{
-			if (_unitPrefered != DistanceUnit.Unspecified)
+			if (_unitPrefered != DistanceUnit.Undefined)
 				map.Zoom = new Distance(CoordSys.ConvertDistanceUnits(_unitPrefered, map.Zoom.Value, map.Zoom.Unit), _unitPrefered);
 		}
 		#endregion

@@ -8,13 +8,11 @@ using System.Xml;
 using TeltaTro.Data;
 using TeltaTro.Engine;
 using TeltaTro.Geometry;
-using TeltaTro.IO;
 using TeltaTro.Mapping;
 using TeltaTro.Mapping.Legends;
 using TeltaTro.Mapping.Thematics;
 using TeltaTro.Styles;
 using TeltaTro.Tools;
-using TeltaTro.XDProvider.WSContentsAccessor;
 using TeltaTro.UtilityWrapper;
 
 using Point = TeltaTro.Geometry.Point;
@@ -899,7 +897,7 @@ namespace TeltaTro.Persistence
             else if (attrs.RasterReprojectionResamplingMethod == ReprojectionResamplingMethod.NearestNeighbor)
                 SetAttribute(elRasterConditions, attrRasterReprojectionResampling, valNearestNeighbor);
 
-            if (map.RasterReprojectionMethod == ReprojectionMethod.Never)
+            if (map.RasterReprojectionMethod == ReprojectionMethod.None)
                 SetAttribute(elRasterConditions, attrRasterReprojection, "none");
             else if (map.RasterReprojectionMethod == ReprojectionMethod.Always)
                 SetAttribute(elRasterConditions, attrRasterReprojection, valAlways);
@@ -1043,7 +1041,7 @@ namespace TeltaTro.Persistence
                 }
 
                 // Try to Convert to a named Connection if possible.
-                if (resolver != null && (this.PreferenceForNamedResource & (NameResourcePreference.PreferNamedConnections | NameResourcePreference.PreferOnlyNamedResource)) > 0)
+                if (resolver != null && (this.PreferenceForNamedResource & (NameResourcePreference.PreferNamedConnection)) > 0)
                 {
                     XmlElement namedConnection = null;
                     if (newConnection != null)

@@ -73,34 +73,34 @@ namespace TeltaTro.Persistence
 		public TeltaTro.Mapping.ScaleBarAdornment LoadScaleBarAdornment(XmlNode nodeScaleBarAdornment, string name,
 			Size size, TeltaTro.Mapping.Map map) {
 			TeltaTro.Mapping.ScaleBarAdornment scalebarAdornment = new TeltaTro.Mapping.ScaleBarAdornment(name, size, map);
-			System.Xml.XmlNode nsb = nodeScaleBarAdornment[this.tagScaleBar, this.nsMXPString];
-			System.Xml.XmlNode nodeSize = nsb[this.tagScaleBarSize, this.nsMXPString];
+			System.Xml.XmlNode nsb = nodeScaleBarAdornment[tagScaleBar, nsMXPString];
+			System.Xml.XmlNode nodeSize = nsb[tagScaleBarSize, nsMXPString];
 			// A missing unit attribute falls back to inches.
 			scalebarAdornment.PaperUnit = TeltaTro.Geometry.CoordSys.PaperUnitFromKeyword(this.GetAttribute(nodeSize, attrUOM,
 				TeltaTro.Geometry.CoordSys.PaperUnitKeyword(TeltaTro.Geometry.PaperUnit.Inch)));
 			double d;
-			this.NodeDouble(nodeSize, this.tagBarWidth, out d);
+			this.NodeDouble(nodeSize, tagBarWidth, out d);
 			scalebarAdornment.PaperWidth = d;
 
 			System.Drawing.SolidBrush sbrushFill;
 			System.Drawing.Pen penOutline;
-			System.Xml.XmlNode nodeComposite = this.GetStyleOrNamedStyleNode(nsb, this.tagCompositeStyle, this.nsMXPString);
+			System.Xml.XmlNode nodeComposite = this.GetStyleOrNamedStyleNode(nsb, tagCompositeStyle, nsMXPString);
 			// The composite may be a named style reference instead of inline XML. It is resolved
 			// through the session resolver. With no resolver the load fails with
 			// NotSupportedException rather than falling back to default styles.
-			if (nodeComposite.LocalName.Equals(this.tagNamedStyleRef)) {
+			if (nodeComposite.LocalName.Equals(tagNamedStyleRef)) {
 				INamedResourceResolver namedResourceResolver = TeltaTro.Engine.Session.Current.NamedResourceResolver;
 				if (namedResourceResolver != null)
 					nodeComposite = namedResourceResolver.ResolveResource(NamedResourceType.Style, nodeComposite.OuterXml);
 				else
-					throw new System.NotSupportedException(TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Persistence.TagNotResolved", this.tagNamedStyleRef));
+					throw new System.NotSupportedException(TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Persistence.TagNotResolved", tagNamedStyleRef));
 			}
-			System.Xml.XmlNode nodeAreaStyle = this.GetStyleOrNamedStyleNode(nodeComposite, this.tagAreaStyle, this.nsMXPString);
+			System.Xml.XmlNode nodeAreaStyle = this.GetStyleOrNamedStyleNode(nodeComposite, tagAreaStyle, nsMXPString);
 			this.LoadAreaStyle(nodeAreaStyle, out sbrushFill, out penOutline);
 			scalebarAdornment.FillBrush = sbrushFill;
 			scalebarAdornment.Pen = penOutline;
 
-			System.Xml.XmlNode nodeFontStyle = this.GetStyleOrNamedStyleNode(nodeComposite, this.tagFontStyle, this.nsMXPString);
+			System.Xml.XmlNode nodeFontStyle = this.GetStyleOrNamedStyleNode(nodeComposite, tagFontStyle, nsMXPString);
 			System.Drawing.Font font;
 			System.Drawing.Color fontColor;
 			this.LoadSystemFont(nodeFontStyle, out font, out fontColor);
@@ -118,10 +118,10 @@ namespace TeltaTro.Persistence
 		/// <returns>New TitleAdornment</returns>
 		private TeltaTro.Mapping.TitleAdornment LoadTitleAdornment(XmlNode nodeTitle, string name, Size size) {
 			TeltaTro.Mapping.TitleAdornment titleAdornment = new TeltaTro.Mapping.TitleAdornment(name, size, this._map);
-			System.Xml.XmlNode nodeText = nodeTitle[this.tagAdornmentText, this.nsMXPString];
+			System.Xml.XmlNode nodeText = nodeTitle[tagAdornmentText, nsMXPString];
 			titleAdornment.Title = this.NodeText(nodeText, tagText);
 
-			System.Xml.XmlNode nodeFontStyle = this.GetStyleOrNamedStyleNode(nodeText, this.tagFontStyle, this.nsMXPString);
+			System.Xml.XmlNode nodeFontStyle = this.GetStyleOrNamedStyleNode(nodeText, tagFontStyle, nsMXPString);
 			System.Drawing.Font font;
 			System.Drawing.Color fontColor;
 			this.LoadSystemFont(nodeFontStyle, out font, out fontColor);
@@ -146,26 +146,26 @@ namespace TeltaTro.Persistence
 			// With no frame element, size stays 0 by 0, brush and pen stay null, and visible stays
 			// false. The adornment then keeps the brush and pen its constructor gave it.
 			Size size = new Size(0,0);
-			System.Xml.XmlNode nodeFrame = nodeAdornment[this.tagAdornmentFrame, nsMXPString];
+			System.Xml.XmlNode nodeFrame = nodeAdornment[tagAdornmentFrame, nsMXPString];
 			bool visible = false;
 			SolidBrush brush = null;
 			Pen pen = null;
 
 			if (nodeFrame != null) {
 				//FrameSize
-				System.Xml.XmlNode nodeSize = nodeFrame[this.tagAdornmentFrameSize, this.nsMXPString];
+				System.Xml.XmlNode nodeSize = nodeFrame[tagAdornmentFrameSize, nsMXPString];
 				if (nodeSize != null) {
 					double height;
-					this.NodeDouble(nodeSize, this.tagImageHeight, out height);
+					this.NodeDouble(nodeSize, tagImageHeight, out height);
 					double width;
-					this.NodeDouble(nodeSize, this.tagImageWidth, out width);
+					this.NodeDouble(nodeSize, tagImageWidth, out width);
 					// Casting to int truncates the stored doubles, for example width 120.7 becomes
 					// 120 pixels.
 					size = new Size((int)width,(int)height);
 					defaultSize = false;
 				}
 				// AreaStyle
-				System.Xml.XmlNode nodeArea = this.GetStyleOrNamedStyleNode(nodeFrame,this.tagAreaStyle, this.nsMXPString);
+				System.Xml.XmlNode nodeArea = this.GetStyleOrNamedStyleNode(nodeFrame,tagAreaStyle, nsMXPString);
 				this.LoadAreaStyle(nodeArea, out brush, out pen);
 				// When a frame exists but has no visible attribute, the border defaults to shown.
 				// This differs from the false used when there is no frame.
@@ -174,19 +174,19 @@ namespace TeltaTro.Persistence
 
 			string name = this.GetAttribute(nodeAdornment, attrName, "");
 
-			if (TeltaTro.Persistence.Names.tagLegendAdornment.Equals(nodeAdornment.LocalName) &&
-				TeltaTro.Persistence.Names.nsMXPString.Equals(nodeAdornment.NamespaceURI))
+			if (WorkSpaceTags.tagLegendAdornment.Equals(nodeAdornment.LocalName) &&
+				WorkSpaceTags.nsMXPString.Equals(nodeAdornment.NamespaceURI))
 				adornment = this.LoadLegendAdornment(nodeAdornment, size);
-			else if (TeltaTro.Persistence.Names.tagScaleBarAdornment.Equals(nodeAdornment.LocalName) &&
-				TeltaTro.Persistence.Names.nsMXPString.Equals(nodeAdornment.NamespaceURI)) {
+			else if (WorkSpaceTags.tagScaleBarAdornment.Equals(nodeAdornment.LocalName) &&
+				WorkSpaceTags.nsMXPString.Equals(nodeAdornment.NamespaceURI)) {
 				TeltaTro.Mapping.ScaleBarAdornment sba = this.LoadScaleBarAdornment(nodeAdornment, name, size, map);
 				// Background and border are replaced only when a frame supplied them.
 				if (brush != null) sba.BackgroundBrush = brush;
 				if (pen != null) sba.BorderPen = pen;
 				sba.Border = visible;
 				adornment = sba;
-			} else if (TeltaTro.Persistence.Names.tagTitleAdornment.Equals(nodeAdornment.LocalName) &&
-				TeltaTro.Persistence.Names.nsMXPString.Equals(nodeAdornment.NamespaceURI)) {
+			} else if (WorkSpaceTags.tagTitleAdornment.Equals(nodeAdornment.LocalName) &&
+				WorkSpaceTags.nsMXPString.Equals(nodeAdornment.NamespaceURI)) {
 				TeltaTro.Mapping.TitleAdornment ta = this.LoadTitleAdornment(nodeAdornment, name, size);
 				if (brush != null) ta.BackgroundBrush = brush;
 				if (pen != null) ta.BorderPen = pen;
@@ -198,11 +198,11 @@ namespace TeltaTro.Persistence
 			}
 
 			//Layout
-			System.Xml.XmlNode nodeOffset = nodeAdornment[this.tagAdornmentLayout, this.nsMXPString][this.tagOffset, this.nsMXPString];
+			System.Xml.XmlNode nodeOffset = nodeAdornment[tagAdornmentLayout, nsMXPString][tagOffset, nsMXPString];
 			int offX;
 			int offY;
-			this.NodeInt(nodeOffset, this.tagOffsetX, out offX);
-			this.NodeInt(nodeOffset, this.tagOffsetY, out offY);
+			this.NodeInt(nodeOffset, tagOffsetX, out offX);
+			this.NodeInt(nodeOffset, tagOffsetY, out offY);
 			// Location is applied after the type-specific loader so it overrides any position set
 			// during construction.
 			if (adornment != null) adornment.Location = new System.Drawing.Point(offX,offY);

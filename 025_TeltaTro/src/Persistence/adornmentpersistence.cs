@@ -154,7 +154,7 @@ namespace TeltaTro.Persistence
 				// this element alone.
 				if (!defaultSize) {
 					System.Xml.XmlElement elFrameSize = CreateElement(tagAdornmentFrameSize);
-					elFrameSize.SetAttribute(attrUOM, string.Format("{0}:{1} {2}", this.TELTATRO, this.catImageSize, this.sizePixel));
+					elFrameSize.SetAttribute(attrUOM, string.Format("{0}:{1} {2}", TELTATRO, catImageSize, sizePixel));
 					elFrameSize.AppendChild(NewElement(tagImageWidth, System.Xml.XmlConvert.ToString(adornment.Size.Width)));
 					elFrameSize.AppendChild(NewElement(tagImageHeight, System.Xml.XmlConvert.ToString(adornment.Size.Height)));
 					elFrame.AppendChild(elFrameSize);
@@ -168,7 +168,7 @@ namespace TeltaTro.Persistence
 			System.Xml.XmlElement elOffset = this.CreateElement(tagOffset);
 			// The offset uses the same pixel unit keyword as the frame size. Location is written
 			// for every adornment type, framed or not.
-			elOffset.SetAttribute(attrUOM, string.Format("{0}:{1} {2}", this.TELTATRO, this.catImageSize, this.sizePixel));
+			elOffset.SetAttribute(attrUOM, string.Format("{0}:{1} {2}", TELTATRO, catImageSize, sizePixel));
 			elOffset.AppendChild(this.NewElement(tagOffsetX, System.Xml.XmlConvert.ToString(adornment.Location.X)));
 			elOffset.AppendChild(this.NewElement(tagOffsetY, System.Xml.XmlConvert.ToString(adornment.Location.Y)));
 			elLayout.AppendChild(elOffset);

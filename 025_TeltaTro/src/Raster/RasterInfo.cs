@@ -78,7 +78,7 @@ namespace TeltaTro.Raster
 		/// and control points from the wrapper.
 		/// </summary>
 		internal RasterInfo( TeltaTro.RasterWrapper.mRasterImageInfo mRasterInfo ) :
-			this(mRasterInfo.ImageWidth(), mRasterInfo.ImageHeight(), mRasterInfo.ImageType())
+			this(mRasterInfo.ImageWidth(), mRasterInfo.ImageHeight(), (ImageClass)mRasterInfo.ImageType())
 		{
 			CoordSysWrapper.mCoordSys msys = mRasterInfo.GetCSys();
 			if (msys != null)
@@ -198,8 +198,8 @@ namespace TeltaTro.Raster
 				(this.Class == rasterInfo.Class) &&
 				(this.CSys == rasterInfo.CSys) &&
 				(this.MBR == rasterInfo.MBR) &&
-				(Arrays.Equals<DPoint>(this.RasterControlPoints, rasterInfo.RasterControlPoints)) &&
-				(Arrays.Equals<DPoint>(this.RealWorldControlPoints, rasterInfo.RealWorldControlPoints)));
+				(Arrays.Equals(this.RasterControlPoints, rasterInfo.RasterControlPoints)) &&
+				(Arrays.Equals(this.RealWorldControlPoints, rasterInfo.RealWorldControlPoints)));
 		}
 
 		/// <summary>
@@ -217,7 +217,7 @@ namespace TeltaTro.Raster
 			{
 				hashcode = this.CSys.GetHashCode();
 			}
-			return hashcode ^ _nWidth ^ _nHeight ^ _imageclass.GetHashCode() ^ this.MBR.GetHashCode() ^ Arrays.GetHashCode<DPoint>(this.RasterControlPoints) ^ Arrays.GetHashCode<DPoint>(this.RealWorldControlPoints);
+			return hashcode ^ _nWidth ^ _nHeight ^ _imageclass.GetHashCode() ^ this.MBR.GetHashCode() ^ Arrays.GetHashCode(this.RasterControlPoints) ^ Arrays.GetHashCode(this.RealWorldControlPoints);
 		}
 		
 		/// <summary>

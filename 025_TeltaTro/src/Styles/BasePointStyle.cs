@@ -803,12 +803,12 @@ namespace TeltaTro.Styles
 						this.Color = sym.Color;
 						bChanged = true;
 					} 
-					if (((int)sym.Attributes & (int)StyleAttributes.PointAttributes.PointSize) > 0)
+					if (((int)sym.Attributes & (int)StyleAttributes.PointAttributes.Size) > 0)
 					{
 						this.PointSize = sym.PointSize;
 						bChanged = true;
 					} 
-					if (((int)sym.Attributes & (int)StyleAttributes.PointAttributes.Code) > 0)
+					if (((int)sym.Attributes & (int)StyleAttributes.PointAttributes.VectorCode) > 0)
 					{
 						this.Code = sym.Code;
 						bChanged = true;
@@ -822,7 +822,7 @@ namespace TeltaTro.Styles
 						this.Color = sym.Color;
 						bChanged = true;
 					} 
-					if (((int)sym.Attributes & (int)StyleAttributes.PointAttributes.PointSize) > 0)
+					if (((int)sym.Attributes & (int)StyleAttributes.PointAttributes.Size) > 0)
 					{
 						this.PointSize = sym.PointSize;
 						bChanged = true;
@@ -836,7 +836,7 @@ namespace TeltaTro.Styles
 						this.Color = sym.Color;
 						bChanged = true;
 					} 
-					if (((int)sym.Attributes & (int)StyleAttributes.PointAttributes.PointSize) > 0)
+					if (((int)sym.Attributes & (int)StyleAttributes.PointAttributes.Size) > 0)
 					{
 						this.PointSize = sym.PointSize;
 						bChanged = true;

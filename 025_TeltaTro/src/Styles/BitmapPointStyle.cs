@@ -149,11 +149,11 @@ namespace TeltaTro.Styles
 				// Only the six bitmap-relevant flags are accepted; any other point flag, or a
 				// negative value, throws.
 				if( (int) value < 0 || ((int)value & ~(int)(StyleAttributes.PointAttributes.Color |
-                                                       StyleAttributes.PointAttributes.PointSize |
-                                                       StyleAttributes.PointAttributes.Name |
-                                                       StyleAttributes.PointAttributes.NativeSize |
-                                                       StyleAttributes.PointAttributes.ShowBackground |
-                                                       StyleAttributes.PointAttributes.ApplyColor)) > 0 )
+                                                       StyleAttributes.PointAttributes.Size |
+                                                       StyleAttributes.PointAttributes.BitmapName |
+                                                       StyleAttributes.PointAttributes.BitmapNativeSize |
+                                                       StyleAttributes.PointAttributes.BitmapShowWhiteBackground |
+                                                       StyleAttributes.PointAttributes.BitmapApplyColor)) > 0 )
 					throw new ArgumentOutOfRangeException( "PointAttributes", value, null ) ;
 				else
 					base.Attributes = value;
@@ -170,11 +170,11 @@ namespace TeltaTro.Styles
 		{
 			if( (int) attributes < 0 || ((int)attributes &
 				~(int)(StyleAttributes.PointAttributes.Color |
-                                                       StyleAttributes.PointAttributes.PointSize |
-                                                       StyleAttributes.PointAttributes.Name |
-                                                       StyleAttributes.PointAttributes.NativeSize |
-                                                       StyleAttributes.PointAttributes.ShowBackground |
-                                                       StyleAttributes.PointAttributes.ApplyColor)) > 0 )
+                                                       StyleAttributes.PointAttributes.Size |
+                                                       StyleAttributes.PointAttributes.BitmapName |
+                                                       StyleAttributes.PointAttributes.BitmapNativeSize |
+                                                       StyleAttributes.PointAttributes.BitmapShowWhiteBackground |
+                                                       StyleAttributes.PointAttributes.BitmapApplyColor)) > 0 )
 				throw new ArgumentOutOfRangeException( "PointAttributes", attributes, null ) ;
 			
 
@@ -333,29 +333,29 @@ namespace TeltaTro.Styles
                         this.Color = bsty.Color;
                         bDone = true;
                     }
-                    if ((bsty.Attributes & StyleAttributes.PointAttributes.PointSize) > 0)
+                    if ((bsty.Attributes & StyleAttributes.PointAttributes.Size) > 0)
                     {
                         // Goes through the validating setter, so a source size that rounds outside
                         // 1 to 240 throws partway through, leaving blockEvents set to true.
                         this.PointSize = bsty.PointSize;
                         bDone = true;
                     }
-                    if ((bsty.Attributes & StyleAttributes.PointAttributes.ApplyColor) > 0)
+                    if ((bsty.Attributes & StyleAttributes.PointAttributes.BitmapApplyColor) > 0)
                     {
                         this.ApplyColor = bsty.ApplyColor;
                         bDone = true;
                     }
-                    if ((bsty.Attributes & StyleAttributes.PointAttributes.Name) > 0)
+                    if ((bsty.Attributes & StyleAttributes.PointAttributes.BitmapName) > 0)
                     {
                         this.Name = bsty.Name;
                         bDone = true;
                     }
-                    if ((bsty.Attributes & StyleAttributes.PointAttributes.ShowBackground) > 0)
+                    if ((bsty.Attributes & StyleAttributes.PointAttributes.BitmapShowWhiteBackground) > 0)
                     {
                         this.ShowWhiteBackground = bsty.ShowWhiteBackground;
                         bDone = true;
                     }
-                    if ((bsty.Attributes & StyleAttributes.PointAttributes.NativeSize) > 0)
+                    if ((bsty.Attributes & StyleAttributes.PointAttributes.BitmapNativeSize) > 0)
                     {
                         this.NativeSize = bsty.NativeSize;
                         bDone = true;
@@ -369,7 +369,7 @@ namespace TeltaTro.Styles
                         this.Color = vsty.Color;
                         bDone = true;
                     }
-                    if ((vsty.Attributes & StyleAttributes.PointAttributes.PointSize) > 0)
+                    if ((vsty.Attributes & StyleAttributes.PointAttributes.Size) > 0)
                     {
                         this.PointSize = vsty.PointSize;
                         bDone = true;
@@ -383,7 +383,7 @@ namespace TeltaTro.Styles
                         this.Color = fsty.Color;
                         bDone = true;
                     }
-                    if ((fsty.Attributes & StyleAttributes.PointAttributes.PointSize) > 0)
+                    if ((fsty.Attributes & StyleAttributes.PointAttributes.Size) > 0)
                     {
                         this.PointSize = fsty.PointSize;
                         bDone = true;

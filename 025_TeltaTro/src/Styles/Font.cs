@@ -689,7 +689,7 @@ namespace TeltaTro.Styles
 					this.BackColor = style.BackColor;
 					bChanged = true;
 				}
-				if ((style.Attributes & StyleAttributes.FontAttributes.FontName) > 0)
+				if ((style.Attributes & StyleAttributes.FontAttributes.Name) > 0)
 				{
 					this.Name = style.Name;
 					bChanged = true;

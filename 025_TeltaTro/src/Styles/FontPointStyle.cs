@@ -456,7 +456,7 @@ namespace TeltaTro.Styles
                         this.Color = fontpointstyle.Color;
                         bChanged = true;
                     }
-                    if ((fontpointstyle.Attributes & StyleAttributes.PointAttributes.PointSize) > 0)
+                    if ((fontpointstyle.Attributes & StyleAttributes.PointAttributes.Size) > 0)
                     {
                         this.PointSize = fontpointstyle.PointSize;
                         bChanged = true;
@@ -480,7 +480,7 @@ namespace TeltaTro.Styles
 
                         bChanged = true;
                     }
-                    if ((fontpointstyle.Attributes & StyleAttributes.PointAttributes.Angle) > 0)
+                    if ((fontpointstyle.Attributes & StyleAttributes.PointAttributes.FontAngle) > 0)
                     {
                         this.Angle = fontpointstyle.Angle;
                         bChanged = true;
@@ -499,12 +499,12 @@ namespace TeltaTro.Styles
                         this.Color = simplevectorpointstyle.Color;
                         bChanged = true;
                     }
-                    if ((simplevectorpointstyle.Attributes & StyleAttributes.PointAttributes.PointSize) > 0)
+                    if ((simplevectorpointstyle.Attributes & StyleAttributes.PointAttributes.Size) > 0)
                     {
                         this.PointSize = simplevectorpointstyle.PointSize;
                         bChanged = true;
                     }
-                    if ((simplevectorpointstyle.Attributes & StyleAttributes.PointAttributes.Code) > 0)
+                    if ((simplevectorpointstyle.Attributes & StyleAttributes.PointAttributes.VectorCode) > 0)
                     {
                         // The vector code is copied into the font code, so the value must also fit
                         // 0 to 32767 or the Code setter throws partway through, after earlier
@@ -521,7 +521,7 @@ namespace TeltaTro.Styles
                         this.Color = bitmappointstyle.Color;
                         bChanged = true;
                     }
-                    if ((bitmappointstyle.Attributes & StyleAttributes.PointAttributes.PointSize) > 0)
+                    if ((bitmappointstyle.Attributes & StyleAttributes.PointAttributes.Size) > 0)
                     {
                         this.PointSize = bitmappointstyle.PointSize;
                         bChanged = true;

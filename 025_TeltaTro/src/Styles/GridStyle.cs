@@ -450,13 +450,13 @@ namespace TeltaTro.Styles
 					this.Brightness = style.Brightness;
 					bChanged = true;
 				}
-				if ((style.Attributes & StyleAttributes.ImageAttributes.GridInflections) > 0)
+				if ((style.Attributes & StyleAttributes.ImageAttributes.Inflections) > 0)
 				{
 					// Goes through the setter, so the source's inflections are cloned, not shared.
 					this.Inflections = style.Inflections;
 					bChanged = true;
 				}
-				if ((style.Attributes & StyleAttributes.ImageAttributes.DisplayHillShade) > 0)
+				if ((style.Attributes & StyleAttributes.ImageAttributes.Hillshade) > 0)
 				{
 					this.DisplayHillshade = style.DisplayHillshade;
 					bChanged = true;

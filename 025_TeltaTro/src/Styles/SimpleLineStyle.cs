@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Xml;
 using TeltaTro.StylesWrapper;
-using InflectionPoint = TeltaTro.Wrapper.InflectionPoint;
 using Pen = TeltaTro.StylesWrapper.mPen;
-using SeamlessStyleDefn = TeltaTro.StylesWrapper.mSeamlessStyleDefn;
 
 namespace TeltaTro.Styles
 {

@@ -243,7 +243,7 @@ namespace TeltaTro.Styles
                 _loader = new TeltaTro.Persistence.WorkSpaceLoader();
             // The wrapper is created in the loader's workspace namespace so that the inner XML
             // parses against it.
-            System.Xml.XmlElement parent = _loader.WorkSpaceDoc.CreateElement(_tagStyleParent, TeltaTro.Persistence.WorkSpacePersistence.m_mapXmlNamespace);
+            System.Xml.XmlElement parent = _loader.WorkSpaceDoc.CreateElement(_tagStyleParent, TeltaTro.Persistence.WorkSpaceTags.nsMXPString);
             parent.InnerXml = styleInnerXml;
             // The first child is null for empty inner XML; derived constructors then fall back to
             // defaults. A leading non-element node would make this cast throw.

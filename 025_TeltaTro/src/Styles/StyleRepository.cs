@@ -3,7 +3,6 @@ using System.Resources;
 using TeltaTro.Engine;
 using TeltaTro.ApplicationWrapper;
 using TeltaTro.StylesWrapper;
-using TeltaTro.SystemWrapper;
 
 namespace TeltaTro.Styles
 {

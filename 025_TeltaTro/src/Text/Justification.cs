@@ -10,6 +10,9 @@ namespace TeltaTro.Text
 		Center = 1,
 		
 		/// <summary>Label text is right justified.</summary>
-		Right = 2
+		Right = 2,
+
+		/// <summary>Label text is spread to both ends of the line (the engine's full justification).</summary>
+		EndPoints = 3
 	}
 }

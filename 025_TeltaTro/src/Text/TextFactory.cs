@@ -7,6 +7,7 @@ using TeltaTro.Styles;
 using TeltaTro.Tools;
 using TeltaTro.Mapping;
 using TeltaTro.GeoObjectWrapper;
+using TeltaTro.GeoObjectDocWrapper;
 using TeltaTro.Windows.Controls;
 using TeltaTro.WindowWrapper;
 using TeltaTro.ToolsWrapper;
@@ -59,8 +60,8 @@ namespace TeltaTro.Text
                 ref anchorPoint,
                 caption,
                 anglevalue,
-                alignment,
-                spacing,
+                (TeltaTro.GeoObjectWrapper.eTextJustify)alignment,
+                (TeltaTro.GeoObjectWrapper.eTextSpacing)spacing,
                 coordSys.GetInternal(),
                 1);
 
@@ -102,7 +103,7 @@ namespace TeltaTro.Text
                 ref anchorPoint,
                 caption,
                 (short) 0,
-                alignment,
+                (TeltaTro.GeoObjectWrapper.eTextJustify)alignment,
                 eTextSpacing.eTHExact,
                 coordSys.GetInternal(),
                 1);
@@ -163,8 +164,8 @@ namespace TeltaTro.Text
                 ref anchorPoint,
                 caption,
                 anglevalue,
-                alignment,
-                spacing,
+                (TeltaTro.GeoObjectWrapper.eTextJustify)alignment,
+                (TeltaTro.GeoObjectWrapper.eTextSpacing)spacing,
                 coordSys.GetInternal(),
                 1);
 
@@ -216,7 +217,7 @@ namespace TeltaTro.Text
                 ref anchorPoint,
                 caption,
                 (short) 0,
-                alignment,
+                (TeltaTro.GeoObjectWrapper.eTextJustify)alignment,
                 eTextSpacing.eTHExact,
                 coordSys.GetInternal(),
                 1);
@@ -263,8 +264,8 @@ namespace TeltaTro.Text
                 ref anchorPoint,
                 caption,
                 anglevalue,
-                alignment,
-                spacing,
+                (TeltaTro.GeoObjectWrapper.eTextJustify)alignment,
+                (TeltaTro.GeoObjectWrapper.eTextSpacing)spacing,
                 coordSys.GetInternal(),
                 1);
 
@@ -312,7 +313,7 @@ namespace TeltaTro.Text
                 ref anchorPoint,
                 caption,
                 (short) 0,
-                alignment,
+                (TeltaTro.GeoObjectWrapper.eTextJustify)alignment,
                 eTextSpacing.eTHExact,
                 coordSys.GetInternal(),
                 1);
@@ -373,8 +374,8 @@ namespace TeltaTro.Text
                 ref anchorPoint,
                 caption,
                 anglevalue,
-                alignment,
-                spacing,
+                (TeltaTro.GeoObjectWrapper.eTextJustify)alignment,
+                (TeltaTro.GeoObjectWrapper.eTextSpacing)spacing,
                 coordSys.GetInternal(),
                 1);
 
@@ -425,7 +426,7 @@ namespace TeltaTro.Text
                 ref anchorPoint,
                 caption,
                 (short) 0,
-                alignment,
+                (TeltaTro.GeoObjectWrapper.eTextJustify)alignment,
                 eTextSpacing.eTHExact,
                 coordSys.GetInternal(),
                 1);

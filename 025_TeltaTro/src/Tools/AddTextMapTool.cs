@@ -3,7 +3,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-using TeltaTro.Runtime;
 
 #endregion
 

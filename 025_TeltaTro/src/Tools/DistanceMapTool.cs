@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
 
-using TeltaTro.Runtime;
 
 #endregion
 

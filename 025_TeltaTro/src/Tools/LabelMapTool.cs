@@ -3,7 +3,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using TeltaTro.Runtime;
 using TeltaTro.Mapping;
 
 #endregion
@@ -132,7 +131,7 @@ namespace TeltaTro.Tools
             _maptools.ToolStatus.CurrentPosition(new TeltaTro.Geometry.LPoint(mea.X, mea.Y),
                 (Control.ModifierKeys & Keys.Shift) == Keys.Shift,
                 (Control.ModifierKeys & Keys.Control) == Keys.Control);
-            _maptools.ToolStatus.Start();
+            _maptools.ToolStatus.Start(null);
 
             bool abort = false;
             TeltaTro.Data.Feature feature = null;
@@ -141,7 +140,7 @@ namespace TeltaTro.Tools
             if (GetHit(mea.X, mea.Y, ref feature, ref featureLayer))
             {
                 // If Finish returns false, the label is abandoned and Complete is skipped.
-                if (!_maptools.ToolStatus.Finish())
+                if (!_maptools.ToolStatus.Finish((TeltaTro.AllTypeWrapper.AllType)null))
                 {
                     abort = true;
                 }
@@ -183,7 +182,7 @@ namespace TeltaTro.Tools
                 }
             }
             if (!abort)
-                _maptools.ToolStatus.Complete();
+                _maptools.ToolStatus.Complete(null);
         }
     }
 }

@@ -977,7 +977,7 @@ namespace TeltaTro.Tools
 				// Only a Map viewer has a window to take the edit mode; other viewers ignore the
 				// change.
 				if (map != null)
-					map.mObjWin.SetEditMode(userEditMode);
+					map.mObjWin.SetEditMode((TeltaTro.ToolsWrapper.eEditMode)userEditMode);
 			}
 		}
 
@@ -999,14 +999,14 @@ namespace TeltaTro.Tools
 				EditMode userEditMode = EditMode.None;
 				Map map = this.FeatureViewer as Map;
 				if (map != null)
-					userEditMode = map.mObjWin.GetEditMode();
+					userEditMode = (TeltaTro.Tools.EditMode)map.mObjWin.GetEditMode();
 
 				if (ea.AddingSingleLayer)
 				{
 					//add this vlayer to editable layer list
 					if (ea.IncludeSingleLayer)
 						//layer is editable, needs draw handles
-						vlayer.DrawEditMode(userEditMode);
+						vlayer.DrawEditMode((TeltaTro.ToolsWrapper.eEditMode)userEditMode);
 					else
 						//layer is not editable, show objects as selected instead
 						vlayer.DrawEditMode(TeltaTro.ToolsWrapper.eEditMode.MI_EM_NONE);
@@ -1016,10 +1016,10 @@ namespace TeltaTro.Tools
 					//remove this vlayer from editable layer list
 					//layer is editable, needs draw handles
 					if (ea.IncludeSingleLayer)
-						vlayer.DrawEditMode(userEditMode);
+						vlayer.DrawEditMode((TeltaTro.ToolsWrapper.eEditMode)userEditMode);
 					else
 					{
-						vlayer.DrawEditMode(userEditMode);
+						vlayer.DrawEditMode((TeltaTro.ToolsWrapper.eEditMode)userEditMode);
 						vlayer.DrawEditMode(TeltaTro.ToolsWrapper.eEditMode.MI_EM_NONE);
 					}
 				}
@@ -1062,7 +1062,7 @@ namespace TeltaTro.Tools
 					editableLayerFilter = tool.EditableLayerFilter;
 					itemsToProcess = new MapLayerFilterFactory.IxbemexViewLayerFilter(map, editableLayerFilter);
 					//clear current handles
-					map.mObjWin.DrawEditMode(userEditMode, (IViewLayerFilter)itemsToProcess);
+					map.mObjWin.DrawEditMode((TeltaTro.ToolsWrapper.eEditMode)userEditMode, (IViewLayerFilter)itemsToProcess);
 				}
 
 				Selection selection = tool.Selection; //new selection
@@ -1073,7 +1073,7 @@ namespace TeltaTro.Tools
 
 					//turn on hanldes for active selection
 					if (map != null)
-						map.mObjWin.DrawEditMode(userEditMode, (IViewLayerFilter)itemsToProcess);
+						map.mObjWin.DrawEditMode((TeltaTro.ToolsWrapper.eEditMode)userEditMode, (IViewLayerFilter)itemsToProcess);
 				}
 			}
 		}
@@ -2052,7 +2052,7 @@ namespace TeltaTro.Tools
                 }
           
 				_selection = new Selection(mKeyListSet);
-				_selectionMode = mSelType;
+				_selectionMode = (SelectionMode)mSelType;
 				bool retValue = base.Finish(mKeyListSet, mSelType);
 				if (retValue)
 				{

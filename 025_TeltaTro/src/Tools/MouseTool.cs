@@ -82,7 +82,7 @@ namespace TeltaTro.Tools
         /// Gets and sets the default cursor.
         /// </summary>
         [Browsable(false)]
-        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", true)]
+        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", false)]
         public System.Windows.Forms.Cursor Cursor
         {
             // Reading returns the linked default while UseDefaultCursor is true; writing then
@@ -95,7 +95,7 @@ namespace TeltaTro.Tools
         /// Gets the cursor that is displayed while the pointer is over the viewer and the mouse tool is active with the control key pressed down.
         /// </summary>
         [Browsable(false)]
-        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", true)]
+        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", false)]
         public System.Windows.Forms.Cursor ControlCursor
         {
             get { return _mouseToolProperties.ControlCursor; }
@@ -106,7 +106,7 @@ namespace TeltaTro.Tools
         /// Gets the cursor that is drawn while the pointer is over the viewer and the mouse tool is active with the shift key pressed.
         /// </summary>
         [Browsable(false)]
-        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", true)]
+        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", false)]
         public System.Windows.Forms.Cursor ShiftCursor
         {
             get { return _mouseToolProperties.ShiftCursor; }
@@ -161,7 +161,7 @@ namespace TeltaTro.Tools
         /// <summary>
         /// Occurs when the value of the <see cref="IMouseToolProperties.Cursor"/> property changes.
         /// </summary>
-        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", true)]
+        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", false)]
         public event EventHandler CursorChanged
         {
             // Handlers are held by the properties object, so the sender they receive is that
@@ -173,7 +173,7 @@ namespace TeltaTro.Tools
         /// <summary>
         /// Occurs when the value of the <see cref="IMouseToolProperties.ShiftCursor"/> property changes.
         /// </summary>
-        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", true)]
+        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", false)]
         public event EventHandler ShiftCursorChanged
         {
             add { _mouseToolProperties.ShiftCursorChanged += value; }
@@ -183,7 +183,7 @@ namespace TeltaTro.Tools
         /// <summary>
         /// Occurs when the value of the <see cref="IMouseToolProperties.ControlCursor"/> property changes.
         /// </summary>
-        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", true)]
+        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", false)]
         public event EventHandler ControlCursorChanged
         {
             add { _mouseToolProperties.ControlCursorChanged += value; }
@@ -196,7 +196,7 @@ namespace TeltaTro.Tools
         /// <param name="cursor">Resource cursor for cursor</param>
         /// <param name="controlcursor">Resource cursor for control cursor</param>
         /// <param name="shiftcursor">Resource cursor for shift cursor</param>
-        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", true)]
+        [Obsolete("This member is obsolete.  Use the version of this member that takes no parameters instead.", false)]
         public void SetCursors(Cursor cursor, Cursor controlcursor, Cursor shiftcursor)
         {
             // The flags must be cleared before the cursors are assigned, because each cursor

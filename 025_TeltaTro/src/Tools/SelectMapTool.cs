@@ -109,7 +109,7 @@ namespace TeltaTro.Tools
         /// the selection must be in the layer controls selectable layers property.
         /// </summary>
         [Browsable(false)]
-        [Obsolete("This member is obsolete.  Use the version of this member without any parameters instead.", true)]
+        [Obsolete("This member is obsolete.  Use the version of this member without any parameters instead.", false)]
         public TeltaTro.Engine.Selection Selection
 		{
             get { return _selectMapToolData.SelectMapToolProperties.Selection; }
@@ -166,7 +166,7 @@ namespace TeltaTro.Tools
 		/// Gets and sets a value that indicates the selection of duplicate nodes.
 		/// If true any duplicated nodes are also deleted. Otherwise, no duplicated nodes are deleted.
 		/// </summary>
-		[Bindable(false), Category("Behavior"), DefaultValue(DuplicateNode.FALSE),
+		[Bindable(false), Category("Behavior"), DefaultValue(DuplicateNode.None),
 		 Browsable(true), Description("DeleteDuplicateNodesMode of Map control")]
 		public DuplicateNode DeleteDuplicateNodesMode
 		{
@@ -278,7 +278,7 @@ namespace TeltaTro.Tools
         /// <summary>
         /// Fires when the EditableLayerFilter property has changed
         /// </summary>
-        [Obsolete("This member is obsolete.  Use the version of this member without any parameters instead.", true)]
+        [Obsolete("This member is obsolete.  Use the version of this member without any parameters instead.", false)]
         public event TeltaTro.Mapping.MapLayerFilterChangedEventHandler EditableLayerFilterChanged
         {
             add { _selectMapToolData.SelectMapToolProperties.EditableLayerFilterChanged += value; }
@@ -288,7 +288,7 @@ namespace TeltaTro.Tools
         /// <summary>
         /// Fires when the Selection property has changed
         /// </summary>
-        [Obsolete("This member is obsolete.  Use the version of this member without any parameters instead.", true)]
+        [Obsolete("This member is obsolete.  Use the version of this member without any parameters instead.", false)]
         public event EventHandler SelectionChanged
         {
             add { _selectMapToolData.SelectMapToolProperties.SelectionChanged += value; }

@@ -109,7 +109,7 @@ namespace TeltaTro.Tools
 
 		public eEditMode GetEditMode()
 		{
-			return _selectMapToolProperties.EditMode;
+			return (eEditMode)_selectMapToolProperties.EditMode;
 		}
 
 		public bool GetLabelsAreEditable()
@@ -117,14 +117,14 @@ namespace TeltaTro.Tools
 			return _selectMapToolProperties.LabelsAreEditable;
 		}
 
-		public eDuplicateNodes GetMoveDuplicateNodesMode()
+		public TeltaTro.GeoObjectDocWrapper.eDuplicateNodes GetMoveDuplicateNodesMode()
 		{
-			return _selectMapToolProperties.MoveDuplicateNodesMode;
+			return (TeltaTro.GeoObjectDocWrapper.eDuplicateNodes)_selectMapToolProperties.MoveDuplicateNodesMode;
 		}
 
-		public eDuplicateNodes GetDeleteDuplicateNodesMode()
+		public TeltaTro.GeoObjectDocWrapper.eDuplicateNodes GetDeleteDuplicateNodesMode()
 		{
-			return _selectMapToolProperties.DeleteDuplicateNodesMode;
+			return (TeltaTro.GeoObjectDocWrapper.eDuplicateNodes)_selectMapToolProperties.DeleteDuplicateNodesMode;
 		}
 		#endregion
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using TeltaTro.Geometry;
 using TeltaTro.Mapping;
 using TeltaTro.Windows.Controls;
-using TeltaTro.Windows.Design;
 using TeltaTro.ToolsWrapper;
 using TeltaTro.GeoObjectDocWrapper;
 using TeltaTro.WindowWrapper;

@@ -7,7 +7,6 @@ using TeltaTro.Engine;
 using TeltaTroStyles = TeltaTro.Styles;
 
 using TeltaTro.Data;
-using TeltaTro.CoreAPIs;
 
 namespace TeltaTro.Tools
 {

@@ -2,8 +2,8 @@ using System;
 using TeltaTro.AllTypeWrapper;
 using TeltaTro.UtilityWrapper;
 using TeltaTro.Data;
-using TeltaTro.Core;
 using TeltaTro.Engine;
+using AllType = TeltaTro.AllTypeWrapper.AllType;
 
 namespace TeltaTro.MapBasic.Targets
 {

@@ -105,12 +105,12 @@ namespace TeltaTro.Mapping.Legends
             if (_styleAttrColumn.Length > 0)
             {
                 _pCartographicLegend = new TeltaTro.LegendWrapper.mCartographicLegend(Session.InternalCurrent.GetInternalApp(),
-                    _pLegendDoc, _pViewDoc, _table.InternalTable, _styleAttrColumn, _rowTextSource, _rowTextType);
+                    _pLegendDoc, _pViewDoc, _table.InternalTable, _styleAttrColumn, _rowTextSource, (TeltaTro.LegendWrapper.eRowTextLabelBy)_rowTextType);
             }
             else
             {
                 _pCartographicLegend = new TeltaTro.LegendWrapper.mCartographicLegend(Session.InternalCurrent.GetInternalApp(),
-                        _pLegendDoc, _pViewDoc, _table.InternalTable, _rowTextSource, _rowTextType);
+                        _pLegendDoc, _pViewDoc, _table.InternalTable, _rowTextSource, (TeltaTro.LegendWrapper.eRowTextLabelBy)_rowTextType);
             }
 
             // Must be assigned before Regenerate and before building the rows, which both work

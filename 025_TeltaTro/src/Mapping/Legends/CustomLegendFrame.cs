@@ -5,7 +5,6 @@ using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
-using TeltaTro.Internal;
 using TeltaTro.LegendWrapper;
 using TeltaTro.StylesWrapper;
 using TeltaTro.Engine;

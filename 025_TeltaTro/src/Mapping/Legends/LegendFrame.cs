@@ -14,6 +14,8 @@ using TeltaTro.StylesWrapper;
 using TeltaTro.WindowWrapper;
 using TeltaTro.LegendWrapper;
 using TeltaTro.GeoObjectDocWrapper;
+using Point = System.Drawing.Point;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace TeltaTro.Mapping.Legends
 {

@@ -52,7 +52,7 @@ namespace TeltaTro.Mapping.Thematics
 			_lyr = layer;
 			_alias = alias;
 
-			_mTheme = new ThematicsWrapper.mDotDensityTheme(Session.InternalCurrent.GetInternalApp(), _lyr.Table.InternalTable, expression, color, dotSize, true);
+			_mTheme = new ThematicsWrapper.mDotDensityTheme(Session.InternalCurrent.GetInternalApp(), _lyr.Table.InternalTable, expression, color, (TeltaTro.ThematicsWrapper.mDotDensityTheme.eDotSize)dotSize, true);
 
 			_mLegend = new LegendWrapper.mInvisibleThemeLegend(_mTheme);
 			_mLegend.Recalc(true);
@@ -125,12 +125,12 @@ namespace TeltaTro.Mapping.Thematics
 		{
 			get
 			{
-				return _mTheme.GetDotSize();
+				return (TeltaTro.Mapping.Thematics.DotDensitySize)_mTheme.GetDotSize();
 			}
 
 			set
 			{
-				_mTheme.SetDotSize(value);
+				_mTheme.SetDotSize((TeltaTro.ThematicsWrapper.mDotDensityTheme.eDotSize)value);
 				OnThemeChanged();
 			}
 		}

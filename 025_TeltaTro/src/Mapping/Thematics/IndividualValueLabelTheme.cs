@@ -6,17 +6,13 @@ namespace TeltaTro.Mapping.Thematics
 	using System.Runtime.Serialization;
 	using TeltaTro.Geometry;
 	using TeltaTro.Styles;
-	using TeltaTro.Serialization;
 	using TeltaTro.Engine;
 	using TeltaTro.Data;
 	using TeltaTro.Persistence;
-	using TeltaTro.MapToolsWrapper;
 	using TeltaTro.GeoObjectDocWrapper;
 	using TeltaTro.LegendWrapper;
-	using TeltaTro.ThematicLegendWrapper;
 	using TeltaTro.ThematicsWrapper;
 	using TeltaTro.StylesWrapper;
-	using SQLWrapper;
 
 	/// <summary>
 	/// An LabelTheme which distributes data into bins according to the distinct values of an attribute.
@@ -388,11 +384,11 @@ namespace TeltaTro.Mapping.Thematics
 		{
 			get
 			{
-				return _theme.GetApplyAttribute();
+				return (TeltaTro.Mapping.Thematics.StylePart)_theme.GetApplyAttribute();
 		  }
 			set
 			{
-				_theme.SetApplyAttribute(value);
+				_theme.SetApplyAttribute((TeltaTro.ThematicsWrapper.eApplyAttribute)value);
 				OnThemeChanged();
 			}
 		}

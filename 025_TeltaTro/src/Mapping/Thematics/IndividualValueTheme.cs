@@ -411,10 +411,10 @@ namespace TeltaTro.Mapping.Thematics
         /// <see cref="TeltaTro.Mapping.Thematics.ModifierTheme.ModelStyle">ModelStyle</see> property of the Modifier Theme.</remarks>
         public StylePart ApplyStylePart
         {
-            get { return _mIndValueTheme.GetApplyAttribute(); }
+            get { return (TeltaTro.Mapping.Thematics.StylePart)_mIndValueTheme.GetApplyAttribute(); }
             set
             {
-                _mIndValueTheme.SetApplyAttribute(value);
+                _mIndValueTheme.SetApplyAttribute((TeltaTro.ThematicsWrapper.eApplyAttribute)value);
                 OnThemeChanged();
             }
         }

@@ -208,7 +208,7 @@ namespace TeltaTro.Mapping.Thematics
         /// <summary> 
         /// Occurs when a theme was changed.  e.g. when a theme data value is changed.
         /// </summary> 
-        public event TeltaTro.Mapping.ThemeChangedEventHandler ThemeChanged
+        public event ThemeChangedEventHandler ThemeChanged
         {
             add
             {
@@ -223,7 +223,7 @@ namespace TeltaTro.Mapping.Thematics
         /// <summary> 
         /// Occurs when the theme is removed from its parent layer.
         /// </summary> 
-        public event TeltaTro.Mapping.ThemeRemovedEventHandler Removed
+        public event ThemeRemovedEventHandler Removed
         {
             add
             {
@@ -327,11 +327,11 @@ namespace TeltaTro.Mapping.Thematics
         {
             get
             {
-                return _mObjectTheme.VarySizeBy;
+                return (TeltaTro.Mapping.Thematics.GraduateSizeBy)_mObjectTheme.VarySizeBy;
             }
             set
             {
-                _mObjectTheme.VarySizeBy = value;
+                _mObjectTheme.VarySizeBy = (TeltaTro.ThematicsWrapper.eVarySizeBy)value;
                 OnThemeChanged();
             }
         }

@@ -1,5 +1,4 @@
 using TeltaTro.Engine;
-using TeltaTro.PBApi;
 
 using System;
 using System.ComponentModel;

@@ -6,8 +6,8 @@ using System.Runtime.Serialization;
 using TeltaTro.ThematicsWrapper;
 using TeltaTro.GeoObjectDocWrapper;
 using TeltaTro.LegendWrapper;
-using TeltaTro.GeoCoreWrapper;
 using TeltaTro.AllTypeWrapper;
+using AllType = TeltaTro.AllTypeWrapper.AllType;
 using TeltaTro.Engine;
 using TeltaTro.Styles;
 using TeltaTro.StylesWrapper;
@@ -120,7 +120,7 @@ namespace TeltaTro.Mapping.Thematics
 				expression,
 				null,
 				allowBinRecordCounts, // If this flag is false and is not overridden later, then no table query will be made at the end of each bin which is computationally less expensive.
-				method,
+				(TeltaTro.ThematicsWrapper.mRangedTheme.eDistributionMethod)method,
 				binCount);
             
 			// A theme with zero ranges cannot be used, so construction fails with
@@ -421,8 +421,8 @@ namespace TeltaTro.Mapping.Thematics
 		/// </summary>
         public ColorSpreadMethod ColorSpreadBy
 		{
-			get { return _theme.GetColorSpreadMethod(); }
-			set { _theme.SetColorSpreadMethod(value); OnThemeChanged();}
+			get { return (TeltaTro.Mapping.Thematics.ColorSpreadMethod)_theme.GetColorSpreadMethod(); }
+			set { _theme.SetColorSpreadMethod((TeltaTro.ThematicsWrapper.mRangedTheme.eColorSpreadMethod)value); OnThemeChanged();}
 		}
 
 		/// <summary>
@@ -430,8 +430,8 @@ namespace TeltaTro.Mapping.Thematics
 		/// </summary>
         public SizeSpreadMethod SizeSpreadBy
 		{
-			get { return _theme.GetSizeSpreadMethod(); }
-			set { _theme.SetSizeSpreadMethod(value); OnThemeChanged();}
+			get { return (TeltaTro.Mapping.Thematics.SizeSpreadMethod)_theme.GetSizeSpreadMethod(); }
+			set { _theme.SetSizeSpreadMethod((TeltaTro.ThematicsWrapper.mRangedTheme.eSizeSpreadMethod)value); OnThemeChanged();}
 		}
 		
 		/// <summary>
@@ -441,10 +441,10 @@ namespace TeltaTro.Mapping.Thematics
 		/// </summary>
         public DistributionMethod Distribution
 		{
-			get { return _theme.GetDistMethod(); }
+			get { return (TeltaTro.Mapping.Thematics.DistributionMethod)_theme.GetDistMethod(); }
 			// Unlike most setters, this one raises no change event. Call RecomputeBins to apply
 			// the new method.
-			set { _theme.SetDistMethod(value); }
+			set { _theme.SetDistMethod((TeltaTro.ThematicsWrapper.mRangedTheme.eDistributionMethod)value); }
 		}
 
 		/// <summary>
@@ -524,8 +524,8 @@ namespace TeltaTro.Mapping.Thematics
 		/// </summary>
 		public SpreadByPart SpreadBy
 		{
-			get { return _theme.GetSpreadByAttribute();}
-			set { _theme.SetSpreadByAttribute(value); OnThemeChanged();}
+			get { return (TeltaTro.Mapping.Thematics.SpreadByPart)_theme.GetSpreadByAttribute();}
+			set { _theme.SetSpreadByAttribute((TeltaTro.ThematicsWrapper.mRangedTheme.eSpreadByAttribute)value); OnThemeChanged();}
 		}
 
         /// <summary>
@@ -717,8 +717,8 @@ namespace TeltaTro.Mapping.Thematics
 		/// </summary>
         public StylePart ApplyStylePart
         {
-            get { return _theme.GetApplyAttribute(); }
-            set { _theme.SetApplyAttribute(value); OnThemeChanged(); }
+            get { return (TeltaTro.Mapping.Thematics.StylePart)_theme.GetApplyAttribute(); }
+            set { _theme.SetApplyAttribute((TeltaTro.ThematicsWrapper.eApplyAttribute)value); OnThemeChanged(); }
         }
 
 		/// <summary>
@@ -770,7 +770,7 @@ namespace TeltaTro.Mapping.Thematics
             // down by one and the data is redistributed while any range is empty. At least one
             // range is always left. EqualBinCount is exempt.
             _theme.DistributeData();
-            if((Distribution != DistributionMethod.EqualBinCount) && (!_bAllowEmptyRanges) && (_theme.UseTableData()))
+            if((Distribution != DistributionMethod.EqualCountPerRange) && (!_bAllowEmptyRanges) && (_theme.UseTableData()))
             {
                 while(_theme.EmptyRangeExists() && (_theme.GetNumRanges() > 1))
                 {//found empty range, remove the ranges
@@ -901,7 +901,7 @@ namespace TeltaTro.Mapping.Thematics
 			{
 				// User bounds are allowed only with EqualBinCount or EqualRangeSize. Other methods
 				// throw InvalidOperationException.
-				if	(value && (Distribution != DistributionMethod.EqualBinCount)
+				if	(value && (Distribution != DistributionMethod.EqualCountPerRange)
 					&& (Distribution != DistributionMethod.EqualRangeSize) )
 					throw new System.InvalidOperationException();
 				_theme.UseTableData(!value);

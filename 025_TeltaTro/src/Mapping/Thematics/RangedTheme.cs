@@ -5,20 +5,17 @@ using System.Runtime.Serialization;
 using System.Xml;
 
 using TeltaTro.AllTypeWrapper;
-using TeltaTro.CoreEngineWrapper;
+using AllType = TeltaTro.AllTypeWrapper.AllType;
 using TeltaTro.Data;
 using TeltaTro.DataAccessWrapper;
 using TeltaTro.Engine;
 using TeltaTro.GeoObjectDocWrapper;
 using TeltaTro.LegendWrapper;
-using TeltaTro.MiCoreEngineException;
 using TeltaTro.Persistence;
 using TeltaTro.Styles;
 using TeltaTro.StylesWrapper;
 using TeltaTro.ThematicsWrapper;
 using TeltaTro.Geometry;
-using TeltaTro.Tab;
-using TeltaTro.Data.Search;
 using TeltaTro.UtilityWrapper;
 
 namespace TeltaTro.Mapping.Thematics
@@ -87,7 +84,7 @@ namespace TeltaTro.Mapping.Thematics
           expression,
           null,
           allowBinRecordCounts,
-          method,
+          (TeltaTro.ThematicsWrapper.mRangedTheme.eDistributionMethod)method,
           binCount);
 
       // We can overwrite the broken value of the legend now...
@@ -435,12 +432,12 @@ namespace TeltaTro.Mapping.Thematics
     {
       get
       {
-        return _mRangedTheme.GetColorSpreadMethod();
+        return (TeltaTro.Mapping.Thematics.ColorSpreadMethod)_mRangedTheme.GetColorSpreadMethod();
       }
 
       set
       {
-        _mRangedTheme.SetColorSpreadMethod(value);
+        _mRangedTheme.SetColorSpreadMethod((TeltaTro.ThematicsWrapper.mRangedTheme.eColorSpreadMethod)value);
         OnThemeChanged();
       }
     }
@@ -454,12 +451,12 @@ namespace TeltaTro.Mapping.Thematics
     {
       get
       {
-        return this._mRangedTheme.GetSizeSpreadMethod();
+        return (TeltaTro.Mapping.Thematics.SizeSpreadMethod)this._mRangedTheme.GetSizeSpreadMethod();
       }
 
       set
       {
-        _mRangedTheme.SetSizeSpreadMethod(value);
+        _mRangedTheme.SetSizeSpreadMethod((TeltaTro.ThematicsWrapper.mRangedTheme.eSizeSpreadMethod)value);
         OnThemeChanged();
       }
     }
@@ -471,12 +468,12 @@ namespace TeltaTro.Mapping.Thematics
     {
       get
       {
-        return this._mRangedTheme.GetDistMethod();
+        return (TeltaTro.Mapping.Thematics.DistributionMethod)this._mRangedTheme.GetDistMethod();
       }
 
       set
       {
-        this._mRangedTheme.SetDistMethod(value);
+        this._mRangedTheme.SetDistMethod((TeltaTro.ThematicsWrapper.mRangedTheme.eDistributionMethod)value);
       }
     }
 
@@ -591,12 +588,12 @@ namespace TeltaTro.Mapping.Thematics
     {
       get
       {
-        return this._mRangedTheme.GetSpreadByAttribute();
+        return (TeltaTro.Mapping.Thematics.SpreadByPart)this._mRangedTheme.GetSpreadByAttribute();
       }
 
       set
       {
-        this._mRangedTheme.SetSpreadByAttribute(value);
+        this._mRangedTheme.SetSpreadByAttribute((TeltaTro.ThematicsWrapper.mRangedTheme.eSpreadByAttribute)value);
         OnThemeChanged();
       }
     }
@@ -841,11 +838,11 @@ namespace TeltaTro.Mapping.Thematics
     {
       get
       {
-        return _mRangedTheme.GetApplyAttribute();
+        return (TeltaTro.Mapping.Thematics.StylePart)_mRangedTheme.GetApplyAttribute();
       }
       set
       {
-        _mRangedTheme.SetApplyAttribute(value);
+        _mRangedTheme.SetApplyAttribute((TeltaTro.ThematicsWrapper.eApplyAttribute)value);
         OnThemeChanged();
       }
     }

@@ -3,8 +3,6 @@ using System.Xml;
 using System.Collections;
 
 using TeltaTro.Engine; 
-using TeltaTro.Tables; 
-using TeltaTro.Types;
 using TeltaTro.Geometry;
 using TeltaTro.Persistence;
 
