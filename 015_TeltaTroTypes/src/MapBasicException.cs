@@ -24,6 +24,14 @@ namespace TeltaTro.Types
         }
 
         /// <summary>
+        /// An error with no code (0).
+        /// </summary>
+        public MapBasicException(string message)
+            : this(message, 0)
+        {
+        }
+
+        /// <summary>
         /// Instantiates a new instance of the MapBasicException class
         /// </summary>
         /// <param name="message">The long form error message</param>

@@ -12,6 +12,11 @@ namespace TeltaTro.Types
     Delete = 3,
     MapBasic = 4,
     Python = 5,
-    DbmsSelect = 6
+    DbmsSelect = 6,
+
+    /// <summary>
+    /// A workspace (the kind a query file of unknown type is taken for).
+    /// </summary>
+    Workspace = 7
   }
 }

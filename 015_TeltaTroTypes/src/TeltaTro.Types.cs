@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
+using MiPro = TeltaTro.MelsaNex;
 
 namespace TeltaTro.Types
 {

@@ -1,7 +1,6 @@
 using System;
 using System.AddIn.Hosting;
 using System.Collections.Concurrent;
-using TeltaTro.Types.Mif;
 using Python.Runtime;
 
 namespace TeltaTro.Types

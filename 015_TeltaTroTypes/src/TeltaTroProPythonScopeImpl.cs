@@ -81,7 +81,7 @@ namespace TeltaTro.Types
                     throw new ArgumentNullException("scopeName");
                 }
 
-                PyScope globalScope = null;
+                PyModule globalScope = null;
                 // Registration comes after the startup script runs. If the script throws, the
                 // scope is not stored and the next call builds it again from scratch.
                 if (!TeltaTroProApplicationImpl._pythonAddins.TryGetValue(scopeName, out globalScope))
@@ -132,7 +132,7 @@ namespace TeltaTro.Types
                 var serializableType = AppDomain.CurrentDomain.GetData("SerializableValue");
                 var scopeName = AppDomain.CurrentDomain.GetData("ScopeName") as string;
 
-                PyScope scope = null;
+                PyModule scope = null;
                 // A scope that is missing here means InitScope never registered it for this name.
                 if (!TeltaTroProApplicationImpl._pythonAddins.TryGetValue(scopeName, out scope))
                 {
@@ -178,7 +178,7 @@ namespace TeltaTro.Types
 
                 var scopeName = AppDomain.CurrentDomain.GetData("ScopeName") as string;
 
-                PyScope scope = null;
+                PyModule scope = null;
                 if (!TeltaTroProApplicationImpl._pythonAddins.TryGetValue(scopeName, out scope))
                 {
                     throw new ArgumentNullException("scopeName");
@@ -275,7 +275,7 @@ namespace TeltaTro.Types
                 var filterSymbol = AppDomain.CurrentDomain.GetData("FilterSymbol") as string;
                 var scopeName = AppDomain.CurrentDomain.GetData("ScopeName") as string;
 
-                PyScope scope = null;
+                PyModule scope = null;
                 // A null filter returns no symbols, while an empty filter lists the whole scope.
                 if (TeltaTroProApplicationImpl._pythonAddins.TryGetValue(scopeName, out scope) && filterSymbol != null)
                 {
@@ -327,7 +327,7 @@ namespace TeltaTro.Types
                 var docCommand = AppDomain.CurrentDomain.GetData("DocCommand") as string;
                 var scopeName = AppDomain.CurrentDomain.GetData("ScopeName") as string;
 
-                PyScope scope = null;
+                PyModule scope = null;
                 if (TeltaTroProApplicationImpl._pythonAddins.TryGetValue(scopeName, out scope)
                     && !string.IsNullOrWhiteSpace(docCommand))
                 {
@@ -357,7 +357,7 @@ namespace TeltaTro.Types
         {
             // Get the scope name
             var scopeName = AppDomain.CurrentDomain.GetData("ScopeName") as string;
-            PyScope scope = null;
+            PyModule scope = null;
             // A name that is not registered does nothing, so calling this twice is harmless.
             if (TeltaTroProApplicationImpl._pythonAddins.TryGetValue(scopeName, out scope))
             {
@@ -371,7 +371,7 @@ namespace TeltaTro.Types
         /// Evaluates "&lt;name&gt;.GetType()" inside the scope. This succeeds only for CLR objects
         /// exposed through Python.NET, and any error just means "not a CLR object".
         /// </summary>
-        private static void TryGetType(PyScope localScope, string name, out PyObject pyObjectType, out Type cSharpType)
+        private static void TryGetType(PyModule localScope, string name, out PyObject pyObjectType, out Type cSharpType)
         {
             pyObjectType = null;
             cSharpType = null;
@@ -401,7 +401,7 @@ namespace TeltaTro.Types
         /// Public names come first, sorted without regard to case, then dunder names sorted with
         /// case. For example, dir output [b, __x__, A] becomes [A, b, __x__].
         /// </summary>
-        private static void PopulateFromPythonType(PyScope localScope, ICollection<IPythonSymbol> items, string name)
+        private static void PopulateFromPythonType(PyModule localScope, ICollection<IPythonSymbol> items, string name)
         {
             // Get the string listing all existing python variables
             var dirCommand = "sorted([m for m in dir(" + name +

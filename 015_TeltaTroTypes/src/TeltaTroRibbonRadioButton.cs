@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-using TeltaTro.SystemExtensions;
 using Syncfusion.Windows.Tools.Controls;
 
 namespace TeltaTro.Types

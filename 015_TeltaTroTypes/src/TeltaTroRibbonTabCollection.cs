@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Remoting;
 using Syncfusion.Windows.Tools.Controls;
-using TeltaTro.Tools;
 using TeltaTro.Types.Properties;
 
 namespace TeltaTro.Types

@@ -9,7 +9,7 @@ namespace TeltaTro.Types
     /// alignment and the child collection. Caption and KeyTip read as null, and their setters throw
     /// NotSupportedException, as do vertical alignment, padding and border thickness.
     /// </summary>
-    internal class TeltaTroWrapPanel : TeltaTroControl, IWrapPanel
+    internal class TeltaTroWrapPanel : TeltaTroControl, IWrapPanel, ITeltaTroControl
     {
         /// <summary>
         /// NonSerialized keeps the live WPF panel out of any serialized copy of this proxy.

@@ -69,7 +69,7 @@ namespace TeltaTro.MelsaNex.MiGeocode
                     assemblyCatalog.Parts.ToList();
                     catalog.Catalogs.Add(assemblyCatalog);
                 }
-                catch (Exception e) when (e is ReflectionTypeLoadException || e is BadImageFormatException || e is FileLoadException)
+                catch (Exception e) when (e is ReflectionTypeLoadException || e is BadImageFormatException || e is FileLoadException || e is TypeLoadException)
                 {
                 }
             }

@@ -545,7 +545,7 @@ namespace TeltaTro.Application
                 e.CanExecute = command.CanExecute(sender, e);
         }
 
-        private void MapperContextMenu_ContextMenuOpening(object sender, ContextMenuEventArgs e)
+        private void MapperContextMenu_ContextMenuOpening(object sender, System.Windows.Controls.ContextMenuEventArgs e)
         {
             if (_mapperMiniToolBar == null)
                 return;
@@ -958,7 +958,7 @@ namespace TeltaTro.Application
             layoutMiniToolbarLayout.Background = ctxMenu.Background;
         }
 
-        private void LayoutCanvasContextMenu_ContextMenuOpening(object sender, ContextMenuEventArgs e)
+        private void LayoutCanvasContextMenu_ContextMenuOpening(object sender, System.Windows.Controls.ContextMenuEventArgs e)
         {            
             if (sender is ContextMenu)
             {
@@ -987,7 +987,7 @@ namespace TeltaTro.Application
             _layoutMiniToolbar.IsOpen = false;
         }
 
-        private void LayoutFrameContextMenu_ContextMenuOpening(object sender, ContextMenuEventArgs e)
+        private void LayoutFrameContextMenu_ContextMenuOpening(object sender, System.Windows.Controls.ContextMenuEventArgs e)
         {
             GetContextMenu(ContextMenuId.LayoutCanvasContextMenu);
             if (sender is ContextMenu)

@@ -6,7 +6,6 @@ using TeltaTro.Plugins;
 using TeltaTro.Types;
 using MapBasic = TeltaTro.MapBasic.MapBasic;
 using TeltaTro.Controls;
-using Collection = TeltaTro.Types.TeltaTroCollection<object>;
 using TeltaTro.MelsaNex.Common;
 using Delegate = TeltaTro.Internal.Delegate;
 using TeltaTro.Types.Data;

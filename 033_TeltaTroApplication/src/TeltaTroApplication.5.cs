@@ -30,7 +30,6 @@ using TeltaTro.Welcome;
 using MapBasicFontStyle=TeltaTro.MelsaNex.FontStyle;
 using TeltaTro.Types.Data;
 using TeltaTro.Windows;
-using ContextMenu = TeltaTro.Windows.ContextMenu;
 using System.Data;
 using TeltaTro.MelsaNex.Butler;
 using TeltaTro.MelsaNex.Interfaces.Data;

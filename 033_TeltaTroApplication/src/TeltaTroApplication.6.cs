@@ -11,6 +11,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interop;
+using MiPro = TeltaTro.MelsaNex;
 
 namespace TeltaTro.Application
 {

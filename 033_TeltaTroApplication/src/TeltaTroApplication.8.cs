@@ -18,6 +18,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
+using MiPro = TeltaTro.MelsaNex;
 #endregion
 
 namespace TeltaTro.Application

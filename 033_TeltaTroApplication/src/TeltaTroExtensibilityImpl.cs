@@ -21,6 +21,7 @@ using TeltaTro.Commands;
 using Syncfusion.Windows.Tools.Controls;
 
 using static TeltaTro.Application.Imaging;
+using MiPro = TeltaTro.MelsaNex;
 
 namespace TeltaTro.Application
 {

@@ -41,7 +41,7 @@ namespace TeltaTro.Application
                     //Add as contract command so that MPA 17.0.4 can access the command
                     Command = CommandAdapters.ViewToContractAdapter(new DelegateCommand(OnCommandExecute)),
                     //Set visibility only when task complete or cancel
-                    CommandVisibility = new List<TaskStatus>{ TaskStatus.Completed, TaskStatus.Canceled, TaskStatus.Failed},
+                    CommandVisibility = new List<TaskStatus>{ TaskStatus.Completed, TaskStatus.Cancelled, TaskStatus.Failed},
                     Description = _backupPath
                 }
             };
@@ -50,7 +50,7 @@ namespace TeltaTro.Application
                                        string.Format(
                                                      Properties.Resources.UserInstaller_BackedupMessage,
                                                      _backupPath),
-                                        MessageSeverity.Information));
+                                        MessageSeverity.Informational));
         }
         /// <summary>
         /// Function which Open given backup folder 

@@ -159,7 +159,7 @@ namespace TeltaTro.Types.Controls
             }
         }
 
-        private void ListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void ListBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
             if (sender is ListBox listBox)
             {

@@ -32,11 +32,11 @@ namespace TeltaTro.Types.Controls
             base.OnApplyTemplate();
             if (RangeStartThumb != null)
             {
-                RangeStartThumb.Style = Data.ControlStyleRef._startThumbSliderStyle ;
+                RangeStartThumb.Style = ControlStyleRef._startThumbSliderStyle ;
             }
             if (RangeEndThumb != null)
             {
-                RangeEndThumb.Style = Data.ControlStyleRef._endThumbSliderStyle;
+                RangeEndThumb.Style = ControlStyleRef._endThumbSliderStyle;
                 // Removing before adding keeps one handler when the template is applied more than
                 // once.
                 RangeEndThumb.DragDelta -= RangeEndThumb_DragDelta;
@@ -47,8 +47,8 @@ namespace TeltaTro.Types.Controls
                     // Not unsubscribed first, so a repeated template application adds another
                     // Opened handler for the same tool tip.
                     RangeEndThumbToolTip.Opened += RangeEndThumbToolTip_Opened;
-                    if (Data.ControlStyleRef._topSliderToolTipStyle != null)
-                        RangeEndThumbToolTip.Style = Data.ControlStyleRef._topSliderToolTipStyle;
+                    if (ControlStyleRef._topSliderToolTipStyle != null)
+                        RangeEndThumbToolTip.Style = ControlStyleRef._topSliderToolTipStyle;
                 }
             }
             if (ActiveTrack != null)

@@ -1,3 +1,4 @@
+using TeltaTro.Types.ColorPaletteUtilities;
 using TeltaTro.Types.Data;
 using System.Linq;
 using TeltaTro.Wpf.Data;

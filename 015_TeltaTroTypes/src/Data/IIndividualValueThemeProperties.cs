@@ -1,3 +1,5 @@
+using TeltaTro.Wpf.Data;
+using TeltaTro.Types.ColorPaletteUtilities;
 namespace TeltaTro.Types.Data
 {
     /// <summary>

@@ -7,7 +7,7 @@ namespace TeltaTro.Types.Data
     /// <summary>
     /// Describes a MapBasic Layer
     /// </summary>
-    public interface ILayer
+    public partial interface ILayer
     {
         #region interface ILayer
 
@@ -32,10 +32,6 @@ namespace TeltaTro.Types.Data
         /// </summary>
         bool CanInformationWindow { get; }
 
-        /// <summary>
-        /// True if the layer is an editable layer.
-        /// </summary>
-        bool Editable { get; set; }
 
         /// <summary>
         /// True if the layer is a cosmetic layer. A cosmetic layer cannot be listed in the Label expression and only ever display labels.
@@ -49,15 +45,7 @@ namespace TeltaTro.Types.Data
         /// </summary>
         ILayerDisplayProperties LayerDisplayProperties { get; }
 
-        /// <summary>
-        /// Returns the type of this layer
-        /// </summary>
-        LayerType Type { get; }
 
-        /// <summary>
-        /// Gets or sets whether the layer is visible. This is the same as Selectable in MapBasic
-        /// </summary>
-        bool Visible { get; set; }
 
         /// <summary>
         /// All the tables that this layer is derively from
@@ -129,10 +117,6 @@ namespace TeltaTro.Types.Data
         /// </summary>
         string TimeColumn3 { get; set; }
 
-        /// <summary>
-        /// Returns the Inclusivity clause that gets applied to TimeColumn2
-        /// </summary>
-        LayerTimeConfigType TimeConfigType { get; set; }
 
         /// <summary>
         ///  Returns the state/status of visibility expression

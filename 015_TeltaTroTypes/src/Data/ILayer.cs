@@ -7,7 +7,7 @@ namespace TeltaTro.Types.Data
     /// Represents a Layer.
     /// </summary>
     [MapBasicExclude]
-    public interface ILayer
+    public partial interface ILayer
     {
         /// <summary>
         /// Unique identifier for the layer.

@@ -52,5 +52,11 @@ namespace TeltaTro.Types.Data
         /// Add a grid to the mapper
         /// </summary>
         ILayer AddGridline(GridLineCreationProperties gridLineCreationProperties = null);
+    
+
+        /// <summary> 
+        /// Returns the target layer of this map
+        /// </summary>
+        ILayer TargetLayer { get; }
     }
 }

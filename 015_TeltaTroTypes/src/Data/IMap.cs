@@ -189,7 +189,7 @@ namespace TeltaTro.Types.Data
         /// <summary>
         /// Returns the window system-specific information for the specific map.
         /// </summary>
-        IWindowInfo WindowInfo
+        TeltaTro.Types.IWindowInfo WindowInfo
         {
             get;
         }

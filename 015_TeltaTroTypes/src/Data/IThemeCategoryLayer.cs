@@ -1,3 +1,4 @@
+using TeltaTro.Wpf.Data;
 namespace TeltaTro.Types.Data
 {
     [MapBasicExclude]

@@ -1,9 +1,7 @@
 using System;
 using System.Globalization;
 using System.Xml.Serialization;
-using TeltaTro.Engine;
 using TeltaTro.MapBasicTools;
-using TeltaTro.MelsaNex.Data;
 using TeltaTro.MelsaNex.Dialogs;
 using TeltaTro.Types;
 using TeltaTro.Types.Data;

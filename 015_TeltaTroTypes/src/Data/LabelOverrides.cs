@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TeltaTro.Engine;
-using TeltaTro.Geometry;
 using TeltaTro.MapBasicTools;
 using TeltaTro.MelsaNex.Collections;
-using TeltaTro.MelsaNex.Data;
 using TeltaTro.MelsaNex.Dialogs;
 using TeltaTro.Types;
-using TeltaTro.Types.MiSense;
 
 namespace TeltaTro.Types.Data
 {

@@ -9,7 +9,7 @@ namespace TeltaTro.Types.Data
     /// <summary>
     /// Class representing map Layer.
     /// </summary>
-    internal class Layer : CrossAppDomainObject, ILayer
+    internal partial class Layer : CrossAppDomainObject, ILayer
     {
         [NonSerialized] internal LayerDefinition _layerDefinition;
         private IStyleOverrides _styleOverrides;

@@ -93,7 +93,7 @@ namespace TeltaTro.Types.Data
                 var zoomUtil = zoomRange.Unit.GetDescription();
                 // The Default unit is replaced by the window's distance units before it goes into
                 // the command, since it has no description of its own to send.
-                if (zoomRange.Unit == DistanceUnit.Default)
+                if (zoomRange.Unit == DistanceUnit.none)
                 {
                     zoomUtil = GetMapperInfoString("MAPPER_INFO_DISTUNITS");
                 }

@@ -12,7 +12,7 @@ namespace TeltaTro.Types.Data
 
     #region Constructor
 
-    internal Map(TeltaTro.MelsaNex.Dialogs.MapDefinition mapDefinition, IWindowInfo windowInfo)
+    internal Map(TeltaTro.MelsaNex.Dialogs.MapDefinition mapDefinition, TeltaTro.Types.IWindowInfo windowInfo)
     {
       // This flag is passed with every command run through RunMapBasicCommand.
       this.EchoMBStatement = false;
@@ -285,7 +285,7 @@ namespace TeltaTro.Types.Data
 
     public ILayers Layers { get; private set; }
 
-    public IWindowInfo WindowInfo { get; private set; }
+    public TeltaTro.Types.IWindowInfo WindowInfo { get; private set; }
 
     public Boolean SelectableLabels
     {
@@ -781,7 +781,7 @@ namespace TeltaTro.Types.Data
     public void SetTimeInterval(int interval, DateTimeUnit intervalUnit)
     {
       // A non-positive count or a none unit leaves the interval unchanged without error.
-      if (interval <= 0 || intervalUnit == DateTimeUnit.none)
+      if (interval <= 0 || intervalUnit == DateTimeUnit.None)
         return;
       RunMapBasicCommand(String.Format("Set Map window {0} time interval {1} \"{2}\"", _windowId, interval, intervalUnit.GetDescription()));
     }
@@ -805,7 +805,7 @@ namespace TeltaTro.Types.Data
     public void SetTimeStep(int step, DateTimeUnit stepUnit)
     {
       // A non-positive step or a none unit leaves the step unchanged without error.
-      if (step <= 0 || stepUnit == DateTimeUnit.none)
+      if (step <= 0 || stepUnit == DateTimeUnit.None)
         return;
       RunMapBasicCommand(String.Format("Set Map window {0} time step {1} \"{2}\"", _windowId, step, stepUnit.GetDescription()));
     }
@@ -1240,8 +1240,8 @@ namespace TeltaTro.Types.Data
 
     public void SetTimeSnap(bool snap, DateTimeUnit snapUnit)
     {
-      // With DateTimeUnit.none nothing is sent, even when snap is being turned off.
-      if (snapUnit != DateTimeUnit.none)
+      // With DateTimeUnit.None nothing is sent, even when snap is being turned off.
+      if (snapUnit != DateTimeUnit.None)
         RunMapBasicCommand(String.Format("Set Map window {0} time snap {1}", _windowId, snap ? "on \"" + snapUnit.GetDescription() + "\"" : "off"));
     }
 

@@ -32,7 +32,7 @@ namespace TeltaTro.Types.Data
 			string tableName = TableName;
 			switch (ThemeType)
 			{
-				case ThemeType.Range:
+				case ThemeType.Ranges:
 					// Each cast requires the theme model to match ThemeType; a mismatch throws
 					// InvalidCastException from the constructor.
 					ThemeProperties = new RangeThemeProperties((RangeThemeModel)_themeDefinition.ThemeModel, _windowId, _layerDefinition.Id, tableName);
@@ -113,7 +113,7 @@ namespace TeltaTro.Types.Data
 			bool bCreateLegendWindow = true;
 			int nLegendWindowId = 0;
 
-			foreach (IWindowInfo wi in TeltaTroProApplication.ApplicationInstance.Windows)
+			foreach (TeltaTro.Types.IWindowInfo wi in TeltaTroProApplication.ApplicationInstance.Windows)
 			{
 				if (wi.WindowType == WindowType.LegendDesignerWindow)
 				{                    
@@ -156,7 +156,7 @@ namespace TeltaTro.Types.Data
 			CheckIfDisposed();
 			// Only individual-value and range themes support a default view; other types are
 			// silently ignored. Passing true saves the view; RemoveDefaultThemeView passes false.
-			if (ThemeType == ThemeType.Unique || ThemeType == ThemeType.Range)
+			if (ThemeType == ThemeType.Unique || ThemeType == ThemeType.Ranges)
 			{
 				TeltaTroPro.IThematicController thmController = TeltaTro.Types.Data.ThemeProperties.ThmController;
 				thmController?.ThemeSaveDefaultTheme(_windowId, Id, true);
@@ -166,7 +166,7 @@ namespace TeltaTro.Types.Data
 		public void RemoveDefaultThemeView()
 		{
 			CheckIfDisposed();
-			if (ThemeType == ThemeType.Unique || ThemeType == ThemeType.Range)
+			if (ThemeType == ThemeType.Unique || ThemeType == ThemeType.Ranges)
 			{
 				TeltaTroPro.IThematicController thmController = TeltaTro.Types.Data.ThemeProperties.ThmController;
 				thmController?.ThemeSaveDefaultTheme(_windowId, Id, false);

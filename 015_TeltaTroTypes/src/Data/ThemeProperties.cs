@@ -1,6 +1,5 @@
 using TeltaTro.MelsaNex.Dialogs;
 using TeltaTro.MelsaNex.Models;
-using TeltaTro.Runtime;
 using TeltaTro.StringResources;
 using TeltaTro.Types.Data;
 using TeltaTroPro;
@@ -96,7 +95,7 @@ namespace TeltaTro.Types.Data
             // Only multi-range and multi-variable themes take several fields, joined with commas;
             // e.g. {"Pop","Area"} gives "Pop,Area" with two fields. Other types keep only the
             // first entry.
-            if (_themeModelBase.ThematicType == ThemeType.MultiRange || _themeModelBase.ThematicType == ThemeType.MultiVariable)
+            if (_themeModelBase.ThematicType == ThematicType.MultiRange || _themeModelBase.ThematicType == ThematicType.MultiVariable)
             {
                 sExpr = string.Join(",", exprs);
                 numfields = exprs.Length;
@@ -110,7 +109,7 @@ namespace TeltaTro.Types.Data
             // setting the same expression twice does no work.
             if (currentExp!= null && currentExp.Count > 0)
             {
-                if (_themeModelBase.ThematicType == ThemeType.MultiRange || _themeModelBase.ThematicType == ThemeType.MultiVariable)
+                if (_themeModelBase.ThematicType == ThematicType.MultiRange || _themeModelBase.ThematicType == ThematicType.MultiVariable)
                 {
                     // The match ignores order and case, but a duplicate in the new list can still
                     // match when the counts agree.
@@ -143,7 +142,7 @@ namespace TeltaTro.Types.Data
                 ColumnType outType;
                 // Dot density themes accept non-numeric expressions; all other theme types require
                 // a numeric result.
-                if (!ValidateExpression(exp, _tableAlias, !(_themeModelBase.ThematicType == ThemeType.Dotdensity), out errMsg, out outType))
+                if (!ValidateExpression(exp, _tableAlias, !(_themeModelBase.ThematicType == ThematicType.Dotdensity), out errMsg, out outType))
                 {
                     bErr = true;
                     break;

@@ -1,0 +1,43 @@
+// Stand-in for the host's script engine as the add-in API reaches it: it keeps every statement run
+// and expression evaluated, in order, and answers an evaluation through the function its owner gives.
+using System;
+using System.Collections.Generic;
+using TeltaTroPro;
+
+namespace TeltaTroProHost
+{
+    public class ScriptRecorder : ICommandController
+    {
+        private readonly Func<string, string> _answer;
+
+        /// <param name="answer">The value of an expression (null answers an empty string).</param>
+        public ScriptRecorder(Func<string, string> answer = null)
+        {
+            _answer = answer ?? (e => string.Empty);
+        }
+
+        /// <summary>
+        /// The statements run and expressions evaluated, in order.
+        /// </summary>
+        public List<string> Commands { get; } = new List<string>();
+
+        public void RunMapBasicCommand(string command, bool echo = false, bool reportErrors = false)
+        {
+            Commands.Add(command);
+        }
+
+        public string EvalMapBasicCommand(string expression, bool reportErrors, bool echo = false)
+        {
+            Commands.Add(expression);
+            return _answer(expression) ?? string.Empty;
+        }
+
+        /// <summary>
+        /// The metadata of a table, read one key after another (TableInfo keys are not kept here).
+        /// </summary>
+        public IDictionary<string, string> GetTableMetadata(string tableAlias)
+        {
+            return new Dictionary<string, string>();
+        }
+    }
+}

@@ -1,0 +1,111 @@
+// The host's example: a plain stand-in of the desktop host program. It builds the host's catalog
+// and query definitions over a script recorder, hands add-ins the add-in API's ITeltaTroPro, and
+// does the host's part for one add-in: create it, Initialize(app, mbxname), run one of its commands,
+// Unload. Add-ins declare the ITeltaTroProAddIn interface each in their own namespace, so the host
+// calls Initialize and Unload by name.
+using System;
+using TeltaTro.Application;
+using TeltaTro.Commands;
+using TeltaTro.MelsaNex.Dialogs;
+using TeltaTro.Types;
+using TeltaTro.Types.Data;
+
+namespace TeltaTroProHost
+{
+    public class TeltaTroProHost
+    {
+        private HostApplication _application;
+        private ITeltaTroPro _pro;
+
+        /// <param name="answer">The value of a script expression (see ScriptRecorder).</param>
+        public TeltaTroProHost(Func<string, string> answer = null)
+        {
+            Recorder = new ScriptRecorder(answer);
+            MapBasicCommand.CommandController = Recorder;
+            Catalog = new TeltaTroCatalog(null, Recorder);
+            Scripts = new TeltaTroScripts();
+        }
+
+        /// <summary>
+        /// The statements and expressions the add-ins and the API's proxies sent.
+        /// </summary>
+        public ScriptRecorder Recorder { get; }
+
+        /// <summary>
+        /// The host's tables.
+        /// </summary>
+        public ICatalog Catalog { get; }
+
+        /// <summary>
+        /// The host's query definitions.
+        /// </summary>
+        public ITeltaTroScripts Scripts { get; }
+
+        /// <summary>
+        /// The host as add-ins see it (made on first use, with the host's application object and
+        /// main window).
+        /// </summary>
+        public ITeltaTroPro Pro
+        {
+            get
+            {
+                if (_pro == null)
+                {
+                    _application = new HostApplication(this);
+                    TeltaTroProApplication.ApplicationInstance = _application;
+                    _pro = new TeltaTroProApplicationImpl(_application, new MainWindow());
+                }
+                return _pro;
+            }
+        }
+
+        /// <summary>
+        /// Shows a map window (as the core does after "Map From"); its map is then in Pro.Maps.
+        /// </summary>
+        public IMap ShowMap(int windowId, MapDefinition definition)
+        {
+            var pro = Pro;
+            _application.AddMapWindow(windowId, definition);
+            return pro.Maps.GetMapByWindowId(windowId);
+        }
+
+        /// <summary>
+        /// Does the host's part for one add-in: creates it, initializes it with the host and the
+        /// name of the program that launches it, runs the named command method (with no arguments)
+        /// and unloads it. Returns the add-in.
+        /// </summary>
+        public object RunAddIn(Type addInType, string mbxName, string command)
+        {
+            var addIn = Activator.CreateInstance(addInType);
+            addInType.GetMethod("Initialize").Invoke(addIn, new object[] { Pro, mbxName });
+            try
+            {
+                addInType.GetMethod(command).Invoke(addIn, null);
+            }
+            finally
+            {
+                addInType.GetMethod("Unload").Invoke(addIn, null);
+            }
+            return addIn;
+        }
+
+        /// <summary>
+        /// Does the host's part for a Python add-in (a .py module beside its .mbx): loads it, runs
+        /// its default command and unloads it. Returns the add-in's name.
+        /// </summary>
+        public string RunPythonAddIn(string mbxPath)
+        {
+            var loader = new PythonAddinLoader();
+            loader.Initialize(Pro, mbxPath);
+            try
+            {
+                loader.AddIn_DefaultCommand();
+                return loader.AddIn_Name();
+            }
+            finally
+            {
+                loader.Unload();
+            }
+        }
+    }
+}
