@@ -4,5 +4,8 @@ using System.Runtime.CompilerServices;
 // such as TeltaTro.Licensing.ISessionInternalCallback.
 [assembly: InternalsVisibleTo("TeltaTro.Engine")]
 
+// The layout model (054) implements IManagedLayoutFeatureProperties and drives the layout document (mLayoutDoc).
+[assembly: InternalsVisibleTo("TeltaTro.Layout")]
+
 // The wrapper's own tests check the licence provider, an internal type.
 [assembly: InternalsVisibleTo("Wrapper.Tests")]

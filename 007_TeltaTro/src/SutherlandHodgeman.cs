@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using TeltaTro.Geometry;    
+using TeltaTro.Geometry;
+using TeltaTro.VectorTiling;
 
 /// <summary>
 /// Polygon clipping against an axis-aligned rectangle, one window edge at a time.

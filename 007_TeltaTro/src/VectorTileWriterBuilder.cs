@@ -1,6 +1,7 @@
 using TeltaTro.Data;
 using TeltaTro.Engine;
 using TeltaTro.Geometry;
+using TeltaTro.VectorTiling;
 using System;
 using System.Collections.Generic;
 

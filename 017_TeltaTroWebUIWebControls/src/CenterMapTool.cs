@@ -55,7 +55,7 @@ namespace TeltaTro.Web.UI.WebControls
 			newMapBounds.x2 = ptsArr[0].X + (rec.Right - rec.Left)/2;
 			newMapBounds.y1 = ptsArr[0].Y - (rec.Bottom - rec.Top)/2;
 			newMapBounds.y2 = ptsArr[0].Y + (rec.Bottom - rec.Top)/2;
-			map.SetView(new Point(newMapBounds.x1, newMapBounds.y1), new Point(newMapBounds.x2, newMapBounds.y2), ZoomType.RelativeActual);
+			map.SetView(new Point(newMapBounds.x1, newMapBounds.y1), new Point(newMapBounds.x2, newMapBounds.y2), ZoomType.ZoomIn);
 			OnMapToolAction(new MapToolActionEventArgs(true));
 		}
 

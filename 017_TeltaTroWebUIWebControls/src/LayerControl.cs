@@ -198,7 +198,7 @@ namespace TeltaTro.Web.UI.WebControls
 		{	
 			ArrayList alist = new ArrayList();
 			bool isNonSelectable = false;
-			if (flayer.Type == LayerType.Image || flayer.Type == LayerType.Raster || flayer.Type == LayerType.Theme || flayer.Type == LayerType.Noneditable)
+			if (flayer.Type == LayerType.Image || flayer.Type == LayerType.Raster || flayer.Type == LayerType.ObjectTheme || flayer.Type == LayerType.Noneditable)
 				isNonSelectable = true;
 
 			output.WriteLine ("\nvar _layer = new TeltaTroWebMapLayer();");
@@ -281,10 +281,10 @@ namespace TeltaTro.Web.UI.WebControls
 		{
 			output.WriteLine ("\nvar _grplayer = new TeltaTroWebGroupLayer();");
 			output.WriteLine ("_grplayer.alias = \"" + glayer.Alias + "\";");
-			bool allvisible = ((glayer.OverriddenLayerProperties & OverriddenLayerProperties.VisibilityEnabled) != 0);
+			bool allvisible = ((glayer.OverriddenLayerProperties & OverriddenLayerProperties.Enabled) != 0);
 			output.WriteLine ("_grplayer.allvisible = \"" + allvisible+ "\";");
 			output.WriteLine ("_grplayer.visible = \"" + glayer.Enabled + "\";");
-			bool allzoomrange = ((glayer.OverriddenLayerProperties & OverriddenLayerProperties.VisibilityZoomLayer) != 0);
+			bool allzoomrange = ((glayer.OverriddenLayerProperties & OverriddenLayerProperties.VisibleRange) != 0);
 			output.WriteLine ("_grplayer.allzoomrange = \"" + allzoomrange+ "\";");
 			output.WriteLine ("_grplayer.visiblerangeenabled =\"" +glayer.VisibleRangeEnabled + "\";");
 			output.WriteLine ("_grplayer.rangestart = \"" + glayer.VisibleRange.RangeStart +"\";");
@@ -683,9 +683,9 @@ namespace TeltaTro.Web.UI.WebControls
                 string rangeEnd = split[6];
                 OverriddenLayerProperties lprop = 0;
                 if(overrideVisibility =="True")
-                    lprop |= OverriddenLayerProperties.VisibilityEnabled;
+                    lprop |= OverriddenLayerProperties.Enabled;
                 if(overrideZoomRange =="True")
-                    lprop |= OverriddenLayerProperties.VisibilityZoomLayer;
+                    lprop |= OverriddenLayerProperties.VisibleRange;
 
                 if (glayer.OverriddenLayerProperties != lprop) 
                     glayer.OverriddenLayerProperties = lprop;
@@ -768,7 +768,7 @@ namespace TeltaTro.Web.UI.WebControls
 						htable.Add (id, modifier );
 				}
 			}
-			if (flayer.Type == LayerType.Image || flayer.Type == LayerType.Raster || flayer.Type == LayerType.Theme || flayer.Type == LayerType.Noneditable)
+			if (flayer.Type == LayerType.Image || flayer.Type == LayerType.Raster || flayer.Type == LayerType.ObjectTheme || flayer.Type == LayerType.Noneditable)
 				id =  flayer.Alias + "_nonselectable_" + this.ClientID;
 			else
 				id = flayer.Alias + "_featurelayer_" + this.ClientID;

@@ -165,6 +165,41 @@ namespace TeltaTro.Web.UI.WebControls
 		}
 
 		/// <summary>
+		/// A feature layer is a folder of its style modifiers when it has any, otherwise a leaf;
+		/// its icon follows the geometry of the table's first styled row.
+		/// </summary>
+		private XmlElement CreateFeatureLayerElement(IMapLayer layer)
+		{
+			FeatureLayer flayer = (FeatureLayer)layer;
+			XmlElement lyr = _doc.CreateElement("branch");
+			string key = string.Format("{0}_featurelayer_{1}", layer.Alias, _lyrControlID);
+			bool isFolder = flayer.Modifiers.Count > 0;
+			lyr.SetAttribute("title", "", layer.Name);
+			if (isFolder)
+			{
+				lyr.SetAttribute("branchtype", "", "folder");
+				lyr.SetAttribute("code", "", "1");
+				lyr.SetAttribute("alias", "", key);
+				if (_hshTreeState != null && _hshTreeState.Contains(key))
+					lyr.SetAttribute("expanded", null, (string)_hshTreeState[key]);
+				else
+					lyr.SetAttribute("expanded", null, "false");
+			}
+			else
+			{
+				lyr.SetAttribute("branchtype", "", "leaf");
+				lyr.SetAttribute("code", "", "featurelayer");
+				lyr.SetAttribute("id", "", key);
+			}
+			lyr.SetAttribute("lcid", "", _lyrControlID);
+			lyr.SetAttribute("mapid", "", Map.UniqueID);
+			lyr.SetAttribute("img", null, TeltaTroMapTool.GetResourcePath() + (DetermineRemoteGeomType(flayer) ?? "/lclayer.bmp"));
+			if (isFolder)
+				CreateFeatureModifierElement(flayer, lyr);
+			return lyr;
+		}
+
+		/// <summary>
 		/// Returns an icon path chosen from the first non-null mi_style row, or null when the table
 		/// has no styled row or the query fails.
 		/// </summary>

@@ -46,7 +46,7 @@ namespace TeltaTro.Web.UI.WebControls
 			SearchInfo searchInfo = TeltaTro.Mapping.SearchInfoFactory.SearchNearest(map,
 				ptsArr[0],
 				6);
-			(searchInfo.SearchResultProcessor as TeltaTro.Data.ClosestSearchResultProcessor).Options = TeltaTro.Data.ClosestSearchOptions.ClosestObjectFirst;
+			(searchInfo.SearchResultProcessor as TeltaTro.Data.ClosestSearchResultProcessor).Options = TeltaTro.Data.ClosestSearchOptions.ReturnClosestOnly;
 			// The selection is cleared before searching, so it holds only this click's result.
 			// With no selected layers it stays empty.
 			Session.Current.Selections.DefaultSelection.Clear();

@@ -71,7 +71,7 @@ namespace TeltaTro.Web.UI.WebControls
 			// Unlike the other selection tools, the layers here come from layer type, visibility
 			// and the tool filter named below, not from selLayers.
 			IMapLayerFilter selLayerFilter = MapLayerFilterFactory.FilterForTools( map,				
-				MapLayerFilterFactory.FilterByLayerType(LayerType.Table),
+				MapLayerFilterFactory.FilterByLayerType(LayerType.Normal),
 				MapLayerFilterFactory.FilterVisibleLayers(true),
 				"TeltaTro.Tools.MapToolsDefault.SelectLayers",
 				null);

@@ -388,7 +388,7 @@ namespace TeltaTro.Web.UI.WebControls
 				this.ViewState["Format"] = value;
 
 				if(_mapExport != null)
-					_mapExport.Format = value;
+					_mapExport.Format = (ExportFormat)value;
 			}
 		}
 
@@ -598,7 +598,7 @@ namespace TeltaTro.Web.UI.WebControls
 				// Applied after the export exists because the Format setter only forwards to
 				// _mapExport when it is non-null; a Format restored from view state before this
 				// point would otherwise not reach the export.
-				_mapExport.Format = Format;
+				_mapExport.Format = (ExportFormat)Format;
 			}
 
 			base.OnInit(e);

@@ -52,7 +52,7 @@ namespace TeltaTro.Web.UI.WebControls
 				}
 			}
 			// When both corners are the same point, the map is zoomed about that point.
-			map.SetView(p1, p2, ZoomType.RelativeActual);
+			map.SetView(p1, p2, ZoomType.ZoomIn);
 			OnMapToolAction(new MapToolActionEventArgs(true));
 		}
 	}

@@ -62,92 +62,92 @@ namespace TeltaTro.Wms
 
 			_writer.WriteStartDocument();
 
-			_writer.WriteStartElement ("WmsConfig", "http://www.geovendor.example/mxp/wms");
+			_writer.WriteStartElement ("WmsConfig", "http://www.teltatro.com/mxp/wms");
 
 		    // WriteRaw output is not namespace-checked. Prefixes inside the raw connection, data
 		    // source, style and layer fragments only resolve through the declarations made here on
 		    // the root.
 		    _writer.WriteAttributeString("xmlns", "gml", "http://www.w3.org/2000/xmlns/", "http://www.opengis.net/gml");
 		    _writer.WriteAttributeString("xmlns", "xlink", "http://www.w3.org/2000/xmlns/", "http://www.w3.org/1999/xlink");
-		    _writer.WriteAttributeString("xmlns", "mxp", "http://www.w3.org/2000/xmlns/", "http://www.geovendor.example/mxp");
-		    _writer.WriteAttributeString("xmlns", "mxp-wms", "http://www.w3.org/2000/xmlns/", "http://www.geovendor.example/mxp/wms");
+		    _writer.WriteAttributeString("xmlns", "mxp", "http://www.w3.org/2000/xmlns/", "http://www.teltatro.com/mxp");
+		    _writer.WriteAttributeString("xmlns", "mxp-wms", "http://www.w3.org/2000/xmlns/", "http://www.teltatro.com/mxp/wms");
 		    _writer.WriteAttributeString("xmlns", "xsi", "http://www.w3.org/2000/xmlns/", "http://www.w3.org/2001/XMLSchema-instance");
 			_writer.WriteAttributeString("schemaLocation", "http://www.w3.org/2001/XMLSchema-instance", 
-				String.Format("http://www.geovendor.example/mxp/wms MXP_WMS_Configuration_{0}.xsd", ver));
+				String.Format("http://www.teltatro.com/mxp/wms MXP_WMS_Configuration_{0}.xsd", ver));
 			_writer.WriteAttributeString("version", String.Format("MXP_WMS_Configuration_{0}", ver));
             // XmlConvert writes the lowercase "true" or "false" that XML Schema booleans require.
             _writer.WriteAttributeString("disableFeatureInfo", XmlConvert.ToString(config.DisableFeatureInfo));
 
-			_writer.WriteStartElement ("Service", "http://www.geovendor.example/mxp/wms");
+			_writer.WriteStartElement ("Service", "http://www.teltatro.com/mxp/wms");
             // Name, Title and OnlineResource are always written. A null value gives an empty
             // element.
-            _writer.WriteElementString("Name", "http://www.geovendor.example/mxp/wms", config.Name);
-            _writer.WriteElementString("Title", "http://www.geovendor.example/mxp/wms", config.Title);
-			if (config.Abstract != null) _writer.WriteElementString("Abstract", "http://www.geovendor.example/mxp/wms", config.Abstract);
+            _writer.WriteElementString("Name", "http://www.teltatro.com/mxp/wms", config.Name);
+            _writer.WriteElementString("Title", "http://www.teltatro.com/mxp/wms", config.Title);
+			if (config.Abstract != null) _writer.WriteElementString("Abstract", "http://www.teltatro.com/mxp/wms", config.Abstract);
             if (config.Keywords != null)
             {
-                _writer.WriteStartElement ("KeywordList", "http://www.geovendor.example/mxp/wms");
+                _writer.WriteStartElement ("KeywordList", "http://www.teltatro.com/mxp/wms");
                 foreach (string keyword in config.Keywords)
-                    _writer.WriteElementString("Keyword", "http://www.geovendor.example/mxp/wms", keyword);
+                    _writer.WriteElementString("Keyword", "http://www.teltatro.com/mxp/wms", keyword);
 			    _writer.WriteEndElement();
             }
-			_writer.WriteElementString ("OnlineResource", "http://www.geovendor.example/mxp/wms", config.BaseUrl);	
+			_writer.WriteElementString ("OnlineResource", "http://www.teltatro.com/mxp/wms", config.BaseUrl);	
             
 			// Write optional ContactInformation section
 			if (config.ContactInformation != null)
 			{
-				_writer.WriteStartElement ("ContactInformation", "http://www.geovendor.example/mxp/wms");
+				_writer.WriteStartElement ("ContactInformation", "http://www.teltatro.com/mxp/wms");
 				
 				// Write optional ContactPersonPrimary Section
 				if (config.ContactInformation.ContactPersonPrimary != null)
 				{
-					_writer.WriteStartElement ("ContactPersonPrimary", "http://www.geovendor.example/mxp/wms");
-					_writer.WriteElementString ("ContactPerson", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactPersonPrimary.ContactPerson);
-					_writer.WriteElementString ("ContactOrganization", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactPersonPrimary.ContactOrganization);
+					_writer.WriteStartElement ("ContactPersonPrimary", "http://www.teltatro.com/mxp/wms");
+					_writer.WriteElementString ("ContactPerson", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactPersonPrimary.ContactPerson);
+					_writer.WriteElementString ("ContactOrganization", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactPersonPrimary.ContactOrganization);
 					_writer.WriteEndElement();
 				}
 
 				// Write optional ContactPosition
 				if (config.ContactInformation.ContactPosition != null)
-					_writer.WriteElementString ("ContactPosition", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactPosition);	
+					_writer.WriteElementString ("ContactPosition", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactPosition);	
 				
 				// Write optional ContactAddress
 				if (config.ContactInformation.ContactAddress != null)
 				{
-					_writer.WriteStartElement ("ContactAddress", "http://www.geovendor.example/mxp/wms");
-					_writer.WriteElementString ("AddressType", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactAddress.AddressType);
-					_writer.WriteElementString ("Address", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactAddress.Address);
-					_writer.WriteElementString ("City", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactAddress.City);
-					_writer.WriteElementString ("StateOrProvince", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactAddress.StateOrProvince);
-					_writer.WriteElementString ("PostCode", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactAddress.PostCode);
-					_writer.WriteElementString ("Country", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactAddress.Country);
+					_writer.WriteStartElement ("ContactAddress", "http://www.teltatro.com/mxp/wms");
+					_writer.WriteElementString ("AddressType", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactAddress.AddressType);
+					_writer.WriteElementString ("Address", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactAddress.Address);
+					_writer.WriteElementString ("City", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactAddress.City);
+					_writer.WriteElementString ("StateOrProvince", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactAddress.StateOrProvince);
+					_writer.WriteElementString ("PostCode", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactAddress.PostCode);
+					_writer.WriteElementString ("Country", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactAddress.Country);
 					_writer.WriteEndElement();
 				}
 
 				// Write optional ContactVoiceTelephone
 				if (config.ContactInformation.ContactVoiceTelephone != null)
-					_writer.WriteElementString ("ContactVoiceTelephone", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactVoiceTelephone);
+					_writer.WriteElementString ("ContactVoiceTelephone", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactVoiceTelephone);
 
 				// Write optional ContactFacsimileTelephone
 				if (config.ContactInformation.ContactFacsimileTelephone != null)
-					_writer.WriteElementString ("ContactFacsimileTelephone", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactFacsimileTelephone);
+					_writer.WriteElementString ("ContactFacsimileTelephone", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactFacsimileTelephone);
 
 				// Write optional ElectronicMailAddress
 				if (config.ContactInformation.ContactElectronicMailAddress != null)
-					_writer.WriteElementString ("ContactElectronicMailAddress", "http://www.geovendor.example/mxp/wms", config.ContactInformation.ContactElectronicMailAddress);
+					_writer.WriteElementString ("ContactElectronicMailAddress", "http://www.teltatro.com/mxp/wms", config.ContactInformation.ContactElectronicMailAddress);
 			
 				_writer.WriteEndElement();
 			}
-            if (config.Fees != null) _writer.WriteElementString("Fees", "http://www.geovendor.example/mxp/wms", config.Fees);
-            if (config.AccessConstraints != null) _writer.WriteElementString("AccessConstraints", "http://www.geovendor.example/mxp/wms", config.AccessConstraints);
+            if (config.Fees != null) _writer.WriteElementString("Fees", "http://www.teltatro.com/mxp/wms", config.Fees);
+            if (config.AccessConstraints != null) _writer.WriteElementString("AccessConstraints", "http://www.teltatro.com/mxp/wms", config.AccessConstraints);
 
 			_writer.WriteEndElement();
 
 			// The exclude set element is written even when no formats are excluded.
-			_writer.WriteStartElement ("WmsRasterFormatExcludeSet", "http://www.geovendor.example/mxp/wms");
+			_writer.WriteStartElement ("WmsRasterFormatExcludeSet", "http://www.teltatro.com/mxp/wms");
 			
 			foreach (string type in config.ExcludedMimeTypes)
-				_writer.WriteElementString("Format", "http://www.geovendor.example/mxp/wms", type);
+				_writer.WriteElementString("Format", "http://www.teltatro.com/mxp/wms", type);
             _writer.WriteEndElement();
 
             // The fragments are inserted as they are, without escaping or checks. Trim only drops
@@ -163,37 +163,37 @@ namespace TeltaTro.Wms
 
         private void WriteLayer(LayerDefinition layer)
         {
-            _writer.WriteStartElement ("WmsLayer", "http://www.geovendor.example/mxp/wms");
+            _writer.WriteStartElement ("WmsLayer", "http://www.teltatro.com/mxp/wms");
             // The attribute is written only when false, so a queryable layer carries none.
             if (!layer.IsQueryable)
                 _writer.WriteAttributeString("queryable", XmlConvert.ToString(layer.IsQueryable));
             if (layer.Name != null && layer.Name.Length != 0)
-			    _writer.WriteElementString("Name", "http://www.geovendor.example/mxp/wms", layer.Name);
-            _writer.WriteElementString("Title", "http://www.geovendor.example/mxp/wms", layer.Title);
+			    _writer.WriteElementString("Name", "http://www.teltatro.com/mxp/wms", layer.Name);
+            _writer.WriteElementString("Title", "http://www.teltatro.com/mxp/wms", layer.Title);
             if (layer.Abstract != null && layer.Abstract.Length != 0)
-			    _writer.WriteElementString("Abstract", "http://www.geovendor.example/mxp/wms", layer.Abstract);
+			    _writer.WriteElementString("Abstract", "http://www.teltatro.com/mxp/wms", layer.Abstract);
             // SRSNameSet and WmsStyleSet are always written, and are empty when there is nothing
             // to list.
-            _writer.WriteStartElement("SRSNameSet", "http://www.geovendor.example/mxp/wms");
+            _writer.WriteStartElement("SRSNameSet", "http://www.teltatro.com/mxp/wms");
 			if (layer.SrsList != null && layer.SrsList.Length != 0)
 			{
                 foreach (string srsName in layer.SrsList)
                     if (layer.Parent == null || Array.IndexOf(layer.Parent.SrsList, srsName) == -1)
-                        _writer.WriteElementString("SRSName", "http://www.geovendor.example/mxp", srsName);
+                        _writer.WriteElementString("SRSName", "http://www.teltatro.com/mxp", srsName);
 			}
 			_writer.WriteEndElement();
 
-		    _writer.WriteStartElement("WmsStyleSet", "http://www.geovendor.example/mxp/wms");
+		    _writer.WriteStartElement("WmsStyleSet", "http://www.teltatro.com/mxp/wms");
 		    if (layer.StyleSet != null && layer.StyleSet.Length != 0)
 		    {
                 foreach (StyleDefinition style in layer.StyleSet)
                     if (layer.Parent == null || Array.IndexOf(layer.Parent.StyleSet, style) == -1)
                     {
-                        _writer.WriteStartElement("WmsStyle", "http://www.geovendor.example/mxp/wms");
-                        _writer.WriteElementString("Name", "http://www.geovendor.example/mxp/wms", style.Name);
-                        _writer.WriteElementString("Title", "http://www.geovendor.example/mxp/wms", style.Title);
+                        _writer.WriteStartElement("WmsStyle", "http://www.teltatro.com/mxp/wms");
+                        _writer.WriteElementString("Name", "http://www.teltatro.com/mxp/wms", style.Name);
+                        _writer.WriteElementString("Title", "http://www.teltatro.com/mxp/wms", style.Title);
                         if (style.Abstract != null && style.Abstract.Length != 0)
-                            _writer.WriteElementString("Abstract", "http://www.geovendor.example/mxp/wms", style.Abstract);
+                            _writer.WriteElementString("Abstract", "http://www.teltatro.com/mxp/wms", style.Abstract);
                         _writer.WriteRaw(style.StyleString.Trim());
                         _writer.WriteEndElement();
                     }
@@ -206,7 +206,7 @@ namespace TeltaTro.Wms
             _writer.WriteRaw(layer.LayerString.Trim());
             else
             {
-                _writer.WriteStartElement("WmsLayerList", "http://www.geovendor.example/mxp/wms");
+                _writer.WriteStartElement("WmsLayerList", "http://www.teltatro.com/mxp/wms");
                 foreach (LayerDefinition childLayer in layer.LayerList)
                     WriteLayer(childLayer);
                 _writer.WriteEndElement();

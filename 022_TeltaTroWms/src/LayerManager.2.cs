@@ -64,7 +64,7 @@ namespace TeltaTro.Wms
                     // This throws an XmlException if the root element is not
                     // DataSourceDefinitionSet in the wms namespace. BuildDataSourceDefinitionSet
                     // writes the output set in the plain mxp namespace.
-                    dsdReader.ReadStartElement("DataSourceDefinitionSet", "http://www.geovendor.example/mxp/wms");
+                    dsdReader.ReadStartElement("DataSourceDefinitionSet", "http://www.teltatro.com/mxp/wms");
                     dsdReader.MoveToContent();
 
                     // ReadOuterXml consumes a whole definition. MoveToContent skips whitespace and
@@ -258,7 +258,7 @@ namespace TeltaTro.Wms
         {
             StringWriter retWriter = new StringWriter();
             XmlWriter dsdWriter = new XmlTextWriter(retWriter);
-            dsdWriter.WriteStartElement("DataSourceDefinitionSet", "http://www.geovendor.example/mxp");
+            dsdWriter.WriteStartElement("DataSourceDefinitionSet", "http://www.teltatro.com/mxp");
             ArrayList dsconArr = new ArrayList();
             foreach (string layerName in layerNames)
             {
@@ -303,7 +303,7 @@ namespace TeltaTro.Wms
                 XmlReader layerStringReader = new XmlTextReader(new StringReader(layer.LayerString));
                 while (layerStringReader.Read())
                 {
-                    if (layerStringReader.IsStartElement("DataSourceRef", "http://www.geovendor.example/mxp"))
+                    if (layerStringReader.IsStartElement("DataSourceRef", "http://www.teltatro.com/mxp"))
                     {
                         string dsAlias = layerStringReader.GetAttribute("ref");
                         if (!_layerDataSourceTable.ContainsKey(layer.Name))

@@ -125,7 +125,7 @@ namespace TeltaTro.Wms
 				}
 				
                 mapExport.Transparent = mapRequest.Transparency;
-                mapExport.Border = ExportBorder.None;
+                mapExport.Border = ExportBorder.Off;
                 if (mapRequest.Transparency)
                     mapExport.TransparentColor = mapRequest.BGColor;
                 mapExport.ExportSize = new ExportSize(mapRequest.MapDescription.Width, mapRequest.MapDescription.Height);
@@ -222,7 +222,7 @@ namespace TeltaTro.Wms
         private IFeatureCollection[] PerformSearch(WmsFeatureInfoRequest featureInfoRequest)
         {
             Map map = new WmsMapLoader(_config.LayerManager).BuildMap(featureInfoRequest.MapDescription, (IList) null);
-            SearchInfo searchInfo = SearchInfoFactory.SearchNearest(map, featureInfoRequest.QueryPoint, 6);
+            SearchInfo searchInfo = TeltaTro.Mapping.SearchInfoFactory.SearchNearest(map, featureInfoRequest.QueryPoint, 6);
             ((ClosestSearchResultProcessor)searchInfo.SearchResultProcessor).FeatureCount = featureInfoRequest.FeatureCount;
 
             ArrayList featureCollectionList = new ArrayList();

@@ -10,3 +10,9 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyConfiguration("")]
 [assembly: AssemblyCulture("")]
 [assembly: ComVisible(false)]
+
+// The layout model (054) is a FeatureViewer that builds its native layout document and window
+// through the viewer's internal members (InitForLayout, Window).
+[assembly: InternalsVisibleTo("TeltaTro.Layout")]
+// The script interpreter (059) builds expression packets through MbExpression's internal constructors.
+[assembly: InternalsVisibleTo("TeltaTro.MapBasic.Engine")]

@@ -21,7 +21,7 @@ namespace TeltaTro.Ogc
     /// </summary>
     CoordSys m_coordsys;
 
-    Point m_TransientPoint;
+    TeltaTro.Geometry.Point m_TransientPoint;
     MultiPoint m_TransientMultiPoint;
     MultiCurve m_TransientMultiCurve;
     MultiPolygon m_TransientMultiPolygon;
@@ -99,14 +99,14 @@ namespace TeltaTro.Ogc
       }
     }
 
-    Point FeatureGeometryFromOgcPoint(OgcPoint point)
+    TeltaTro.Geometry.Point FeatureGeometryFromOgcPoint(OgcPoint point)
     {
       IPointEdit pointEditor = null;
 
       // The first call builds the point from X and Y; later calls edit the same instance in place.
       if (m_TransientPoint == null)
       {
-        m_TransientPoint = new Point(m_coordsys, point.X, point.Y);
+        m_TransientPoint = new TeltaTro.Geometry.Point(m_coordsys, point.X, point.Y);
         pointEditor = m_TransientPoint.GetPointEditor();
       }
       else
@@ -364,9 +364,9 @@ namespace TeltaTro.Ogc
 
  OgcGeometry FeatureGeometryToOgcGeometry(FeatureGeometry featureGeometry)
     {
-      if (featureGeometry is Point)
+      if (featureGeometry is TeltaTro.Geometry.Point)
       {
-        Point point = (Point)featureGeometry;
+        TeltaTro.Geometry.Point point = (TeltaTro.Geometry.Point)featureGeometry;
 
         return new OgcPoint
         {

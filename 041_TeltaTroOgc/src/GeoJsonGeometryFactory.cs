@@ -5,6 +5,7 @@ using TeltaTro.Geometry;
 using GeoJSON.Net;
 using GeoJSON.Net.Converters;
 using GeoJSON.Net.Geometry;
+using LineString = GeoJSON.Net.Geometry.LineString;
 using Newtonsoft.Json;
 using TeltaTro.Ogc;
 

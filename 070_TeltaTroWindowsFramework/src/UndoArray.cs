@@ -10,7 +10,9 @@ namespace TeltaTro.Windows.Framework
 	/// </summary>
 	public enum UndoStatus
 	{
-		Undoable, Benign, NotUndoable
+		Undoable, Benign, NotUndoable,
+		// The names the commands and view controllers use: none adds a record or clears the stack.
+		None, NoAction, NoSupport, FullyDisabled, DoThrough
 	};
 
 	/// <summary>

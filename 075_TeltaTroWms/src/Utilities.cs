@@ -62,8 +62,11 @@ namespace TeltaTro.Wms
         /// <summary>
         /// The explicit 11 is one past InvalidPoint, keeping Unknown after all the defined codes.
         /// </summary>
-        Unknown = 11
-        
+        Unknown = 11,
+        /// <summary>
+        /// No code: the exception is reported without a code attribute.
+        /// </summary>
+        None
     }
 
 	#region interface ICapabilities

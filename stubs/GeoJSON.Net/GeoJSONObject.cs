@@ -12,13 +12,20 @@ namespace GeoJSON.Net
         MultiLineString,
         Polygon,
         MultiPolygon,
+        GeometryCollection,
         Feature,
         FeatureCollection
     }
 
+    /// <summary>A GeoJSON object of any type.</summary>
+    public interface IGeoJSONObject
+    {
+        GeoJSONObjectType Type { get; }
+    }
+
     /// <summary>Base of every GeoJSON object: it writes its "type" member first.</summary>
     [JsonObject(MemberSerialization.OptIn)]
-    public abstract class GeoJSONObject
+    public abstract class GeoJSONObject : IGeoJSONObject
     {
         [JsonProperty("type", Order = -2)]
         private string TypeName

@@ -11,37 +11,49 @@ namespace GeoJSON.Net.Geometry
         GeoJSONObjectType Type { get; }
     }
 
-    /// <summary>A position; constructed latitude first, written as [longitude, latitude].</summary>
-    public class Position
+    /// <summary>A position: latitude, longitude and an optional altitude.</summary>
+    public interface IPosition
     {
-        public Position(double latitude, double longitude)
+        double Latitude { get; }
+        double Longitude { get; }
+        double? Altitude { get; }
+    }
+
+    /// <summary>A position; constructed latitude first, written as [longitude, latitude(, altitude)].</summary>
+    public class Position : IPosition
+    {
+        public Position(double latitude, double longitude, double? altitude = null)
         {
             Latitude = latitude;
             Longitude = longitude;
+            Altitude = altitude;
         }
 
         public double Latitude { get; private set; }
         public double Longitude { get; private set; }
+        public double? Altitude { get; private set; }
 
-        internal double[] ToArray()
+        internal static double[] ToArray(IPosition position)
         {
-            return new[] { Longitude, Latitude };
+            return position.Altitude.HasValue
+                ? new[] { position.Longitude, position.Latitude, position.Altitude.Value }
+                : new[] { position.Longitude, position.Latitude };
         }
     }
 
     public class Point : GeoJSONObject, IGeometryObject
     {
-        public Point(Position coordinates)
+        public Point(IPosition coordinates)
         {
             Coordinates = coordinates;
         }
 
-        public Position Coordinates { get; private set; }
+        public IPosition Coordinates { get; private set; }
 
         public override GeoJSONObjectType Type { get { return GeoJSONObjectType.Point; } }
 
         [JsonProperty("coordinates")]
-        private double[] CoordinateArray { get { return Coordinates.ToArray(); } }
+        private double[] CoordinateArray { get { return Position.ToArray(Coordinates); } }
     }
 
     public class MultiPoint : GeoJSONObject, IGeometryObject
@@ -56,23 +68,23 @@ namespace GeoJSON.Net.Geometry
         public override GeoJSONObjectType Type { get { return GeoJSONObjectType.MultiPoint; } }
 
         [JsonProperty("coordinates")]
-        private double[][] CoordinateArray { get { return Coordinates.Select(p => p.Coordinates.ToArray()).ToArray(); } }
+        private double[][] CoordinateArray { get { return Coordinates.Select(p => Position.ToArray(p.Coordinates)).ToArray(); } }
     }
 
     public class LineString : GeoJSONObject, IGeometryObject
     {
-        public LineString(IEnumerable<Position> coordinates)
+        public LineString(IEnumerable<IPosition> coordinates)
         {
             Coordinates = coordinates.ToList();
         }
 
-        public List<Position> Coordinates { get; private set; }
+        public List<IPosition> Coordinates { get; private set; }
 
         public override GeoJSONObjectType Type { get { return GeoJSONObjectType.LineString; } }
 
         internal double[][] ToArray()
         {
-            return Coordinates.Select(p => p.ToArray()).ToArray();
+            return Coordinates.Select(Position.ToArray).ToArray();
         }
 
         [JsonProperty("coordinates")]
@@ -128,5 +140,19 @@ namespace GeoJSON.Net.Geometry
 
         [JsonProperty("coordinates")]
         private double[][][][] CoordinateArray { get { return Coordinates.Select(p => p.ToArray()).ToArray(); } }
+    }
+
+    /// <summary>A collection of geometries of any type, written as "geometries".</summary>
+    public class GeometryCollection : GeoJSONObject, IGeometryObject
+    {
+        public GeometryCollection(List<IGeometryObject> geometries)
+        {
+            Geometries = geometries;
+        }
+
+        [JsonProperty("geometries")]
+        public List<IGeometryObject> Geometries { get; private set; }
+
+        public override GeoJSONObjectType Type { get { return GeoJSONObjectType.GeometryCollection; } }
     }
 }

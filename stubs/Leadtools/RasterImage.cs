@@ -37,7 +37,29 @@ namespace Leadtools
         Tif,
         TifLzw,
         TifCmyk,
-        Wmf
+        Wmf,
+        Wbmp,
+        J2k
+    }
+
+    public static class RasterPalette
+    {
+        /// <summary>A fixed palette of the given size: the 6 x 6 x 6 colour cube, then grey steps.</summary>
+        public static RasterColor[] Fixed(int size)
+        {
+            RasterColor[] palette = new RasterColor[size];
+            for (int i = 0; i < size; i++)
+            {
+                if (i < 216)
+                    palette[i] = new RasterColor(i / 36 * 51, i / 6 % 6 * 51, i % 6 * 51);
+                else
+                {
+                    int grey = (i - 216) * 255 / Math.Max(1, size - 217);
+                    palette[i] = new RasterColor(grey, grey, grey);
+                }
+            }
+            return palette;
+        }
     }
 
     /// <summary>A colour as the library keeps it.</summary>

@@ -73,7 +73,7 @@ namespace MapServices.Tests
             client.Srs = "EPSG:4326";
 
             byte[] info = client.GetFeatureInfo(new DRect(-10, 40, 10, 50), 200, 100, new[] { "roads", "lakes" },
-                new Point(150, 50), "text/plain");
+                new System.Drawing.Point(150, 50), "text/plain");
 
             string text = Encoding.UTF8.GetString(info);
             Assert.Contains("Layer lakes: Lakes", text);

@@ -12,6 +12,10 @@ namespace TeltaTro.Data
 		/// <summary>
 		/// Only consider centroid of the target (point feature) when determining if it is contained in the window
 		/// </summary>
-		Centroid
+		Centroid,
+		/// <summary>
+		/// Consider candidates that lie partly within the window
+		/// </summary>
+		Partial
 	}
 }

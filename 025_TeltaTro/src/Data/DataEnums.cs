@@ -41,7 +41,9 @@ namespace TeltaTro.Data
 		XML,
 		GraphicsRules_Windows,
 		Mobile,
-		OpenDataset
+		OpenDataset,
+		Normal,
+		Image
 	}
 
 	/// <summary>

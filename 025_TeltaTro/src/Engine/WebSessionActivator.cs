@@ -383,11 +383,11 @@ namespace TeltaTro.Engine
 
 		private SessionActivator _activator;
 
-		private const string ImageHelperPath = "GetMapXtremeImage.aspx";
+		internal const string ImageHelperPath = "GetMapXtremeImage.aspx";
 
-		private const string StreamIDParameter = "StreamID";
+		internal const string StreamIDParameter = "StreamID";
 
-		private const string FormatParameter = "Format";
+		internal const string FormatParameter = "Format";
 
 		/// <summary>
 		/// Manual state is checked first and bypasses the ASP.NET session mode; Off is rejected

@@ -39,6 +39,9 @@ namespace TeltaTro.Geometry
     // Provides access to a curve segment of a curve or a ring.
     public interface ICurveSegmentEdit
     {
+        DPoint StartPoint { get; set; }
+
+        DPoint EndPoint { get; set; }
     }
 
     // Provides access to the bounds of an envelope.

@@ -126,8 +126,18 @@ namespace TeltaTro.Mapping
 		public string Name
 		{
 			get { return _name; }
-			set { _name = value; }
+			set
+			{
+				if (_name == value)
+					return;
+				_name = value;
+				if (NameChangedEvent != null)
+					NameChangedEvent(this, EventArgs.Empty);
+			}
 		}
+
+		/// <summary>Raised when <see cref="Name"/> changes.</summary>
+		public event EventHandler NameChangedEvent;
 
 		/// <summary>The viewer's unique alias within its parent.</summary>
 		public virtual string Alias

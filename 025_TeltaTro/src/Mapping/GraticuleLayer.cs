@@ -100,6 +100,59 @@ namespace TeltaTro.Mapping
 		public TextStyle MajorLineTextStyle { get; set; }
 		public TextStyle MinorLineTextStyle { get; set; }
 
+		/// <summary>Meters along one degree of the equator.</summary>
+		private const double MetersPerDegree = 111319.49;
+
+		/// <summary>"Degrees" for a long/lat display coordinate system, else the name of its distance unit.</summary>
+		public string DisplayCoordsysUnitsString
+		{
+			get
+			{
+				CoordSys display = Map.GetDisplayCoordSys();
+				return display.Type == CoordSysType.LongLat ? "Degrees" : CoordSys.DistanceUnitName(display.Units);
+			}
+		}
+
+		/// <summary>An extent in long/lat degrees (as the layer keeps it) in the map's display coordinate system.</summary>
+		public GridExtents ConvertToMapDisplayCoordsys(GridExtents extent)
+		{
+			return Transform(extent, Session.Current.CoordSysFactory.CreateLongLat(DatumID.WGS84), Map.GetDisplayCoordSys());
+		}
+
+		/// <summary>An extent in the map's display coordinate system in long/lat degrees, as the layer keeps it.</summary>
+		public GridExtents ConvertToInternalDisplayCoordsys(GridExtents extent)
+		{
+			return Transform(extent, Map.GetDisplayCoordSys(), Session.Current.CoordSysFactory.CreateLongLat(DatumID.WGS84));
+		}
+
+		private static GridExtents Transform(GridExtents extent, CoordSys from, CoordSys to)
+		{
+			DRect bounds = new DRect(extent.west, extent.south, extent.east, extent.north);
+			Session.Current.CoordSysFactory.CreateCoordinateTransform(from, to).CoordSys1ToCoordSys2(ref bounds);
+			return new GridExtents(bounds);
+		}
+
+		/// <summary>How many lines (both directions) a spacing draws over an extent.</summary>
+		public int NumGraticuleLinesForExtents(GridExtents extent, double spacing)
+		{
+			if (spacing <= 0)
+				return 0;
+			return (int)(Math.Abs(extent.east - extent.west) / spacing) + (int)(Math.Abs(extent.north - extent.south) / spacing) + 2;
+		}
+
+		/// <summary>
+		/// A spacing given in the layer's spacing unit, in another unit (one of the LINE_SPACING_TYPE
+		/// constants); degrees are measured along the parallel in the middle of the extent.
+		/// </summary>
+		public double SpacingValueForSpacingUnit(GridExtents extent, int spacingUnit, double spacingValue)
+		{
+			double metersPerDegree = MetersPerDegree * Math.Cos((extent.north + extent.south) / 2 * Math.PI / 180);
+			double meters = MajorGridLineSpacingType == LINE_SPACING_TYPE_DEGREES ? spacingValue * metersPerDegree
+				: MajorGridLineSpacingType == LINE_SPACING_TYPE_FEET ? spacingValue * 0.3048 : spacingValue;
+			return spacingUnit == LINE_SPACING_TYPE_DEGREES ? meters / metersPerDegree
+				: spacingUnit == LINE_SPACING_TYPE_FEET ? meters / 0.3048 : meters;
+		}
+
 		public override void Draw(System.Drawing.Rectangle clientRect, System.Drawing.Rectangle updateRect, Graphics graphics)
 		{
 			if (Map == null)

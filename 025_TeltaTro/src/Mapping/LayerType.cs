@@ -69,6 +69,22 @@ namespace TeltaTro.Mapping
         /// <summary>
         /// A tile server layer.
         /// </summary>
-        TileServer = 14
+        TileServer = 14,
+
+		/// <summary>
+		/// Indicates an image layer.
+		/// </summary>
+		Image = 15,
+
+		/// <summary>
+		/// Indicates a layer that cannot be edited or selected.
+		/// </summary>
+		Noneditable = 16,
+
+		// Names the desktop controls (006) use: a feature layer, a raster shown with features,
+		// and a seamless (catalog) layer.
+		Feature = Normal,
+		Hybrid = 17,
+		MapCatalog = Seamless
     }
 }

@@ -182,6 +182,19 @@ namespace TeltaTro.Mapping
 			Raise(Moved, layer, toIndex);
 		}
 
+		/// <summary>Moves the layer at <paramref name="fromIndex"/> into another collection (or within this one).</summary>
+		public void Move(int fromIndex, LayersBase destination, int toIndex)
+		{
+			if (destination == this)
+			{
+				Move(fromIndex, toIndex);
+				return;
+			}
+			IMapLayer layer = _layers[fromIndex];
+			RemoveAt(fromIndex);
+			destination.Insert(toIndex, layer);
+		}
+
 		public void Clear()
 		{
 			while (_layers.Count > 0)
@@ -282,21 +295,23 @@ namespace TeltaTro.Mapping
 		{
 			ArrayList list = new ArrayList();
 			Collect(list, filter, (options & MapLayerEnumeratorOptions.DoNotRecurse) == 0
-				&& (options & MapLayerEnumeratorOptions.Recurse) != 0);
+				&& (options & MapLayerEnumeratorOptions.Recurse) != 0, (options & MapLayerEnumeratorOptions.SkipInvisibleLayers) != 0);
 			if ((options & MapLayerEnumeratorOptions.ReverseOrder) != 0)
 				list.Reverse();
 			return new MapLayerEnumerator(list);
 		}
 
-		private void Collect(ArrayList list, IMapLayerFilter filter, bool recurse)
+		private void Collect(ArrayList list, IMapLayerFilter filter, bool recurse, bool skipInvisible)
 		{
 			foreach (IMapLayer layer in _layers)
 			{
+				if (skipInvisible && !layer.IsVisible)
+					continue;
 				if (filter == null || filter.IncludeLayer(layer))
 					list.Add(layer);
 				LayersBase group = layer as LayersBase;
 				if (recurse && group != null)
-					group.Collect(list, filter, true);
+					group.Collect(list, filter, true, skipInvisible);
 			}
 		}
 
@@ -311,6 +326,11 @@ namespace TeltaTro.Mapping
 					tables.Add(featureLayer.Table);
 			}
 			return new TableEnumerator(tables);
+		}
+
+		public ITableEnumerator GetTableEnumerator()
+		{
+			return GetTableEnumerator(null);
 		}
 
 		public ITableEnumerator GetTableEnumerator(IMapLayerFilter filter)

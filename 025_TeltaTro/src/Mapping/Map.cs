@@ -654,6 +654,14 @@ namespace TeltaTro.Mapping
         } // SetView
 
         /// <summary>
+        /// Moves the map contents by the given pixel offsets; the view keeps its size and zoom.
+        /// </summary>
+        public void Pan(int dx, int dy)
+        {
+            SetView(new Point(-dx, -dy), new Point(Size.Width - dx, Size.Height - dy), ZoomType.ZoomIn);
+        }
+
+        /// <summary>
         /// Sets the map view using the specified center, zoom, and coordinate system.
         /// </summary>
         /// <param name="center">A DPoint that specifies the center of the view.

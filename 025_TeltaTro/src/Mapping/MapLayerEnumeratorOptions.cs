@@ -22,6 +22,10 @@ namespace TeltaTro.Mapping
 		/// LayerGroups.</para></summary>
 		DoNotRecurse = 4,
 
+		/// <summary><para>Enumerator will not visit layers that are not
+		/// visible, nor the layers nested within them.</para></summary>
+		SkipInvisibleLayers = 8,
+
 		/// <summary><para>Default options (InOrder | Recurse).</para></summary>
 		Default = Recurse
 	}

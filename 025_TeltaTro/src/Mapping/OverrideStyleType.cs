@@ -14,6 +14,9 @@ namespace TeltaTro.Mapping
 		/// <summary>
 		/// <para>Mapping.OverrideStyleType.AddNew will add the Override style type to the Source style.</para>
 		/// </summary>
-		AddNew = 1
+		AddNew = 1,
+		// Names the desktop controls (006) use.
+		Replace = Apply,
+		Merge = AddNew
 	}
 }

@@ -14,6 +14,11 @@ namespace TeltaTro.Raster
 		/// <summary>
 		/// Inflections are placed at user-chosen values.
 		/// </summary>
-		CustomRangeValues = 3
+		CustomRangeValues = 3,
+		// The names the grid style control uses.
+		EqualCell = EqualCellCount,
+		EqualValue = EqualRangeValues,
+		CustomCell = CustomCellCount,
+		CustomValue = CustomRangeValues
 	}
 }

@@ -332,6 +332,9 @@ namespace TeltaTro.Styles
             /// Select all font attributes.
             /// </summary>
             All = 0x23F27,
+            // Names the desktop controls (006) use.
+            Color = ForeColor,
+            Apply = All,
         }
 
         /// <summary>
@@ -424,6 +427,9 @@ namespace TeltaTro.Styles
             /// Select all the fill attributes.
             /// </summary>
             SimpleInteriorAll = 0x0F,
+            // Names the desktop controls (006) use.
+            Color = ForeColor,
+            ValidMask = SimpleInteriorAll,
         }
 
         /// <summary>
@@ -456,6 +462,9 @@ namespace TeltaTro.Styles
             /// Select all the line attributes.
             /// </summary>
             SimpleLineAll = 0x0F,
+            // Names the desktop controls (006) use.
+            All = SimpleLineAll,
+            ValidMask = SimpleLineAll,
         }
 
         /// <summary>
@@ -528,6 +537,9 @@ namespace TeltaTro.Styles
             /// Select all for font styles.
             /// </summary>
             FontAll = 0xB003,
+            // Names the desktop controls (006) use.
+            ApplyColor = Color,
+            ApplySize = Size,
         }
     }
 }

@@ -48,6 +48,20 @@ namespace TeltaTro.Text
         /// <summary>
         /// Sets Alignment to BottomRight.
         /// </summary>
-        BottomRight = 8
+        BottomRight = 8,
+
+        /// <summary>
+        /// The relative positions that a script's Position clause gives (the script interpreter,
+        /// 059), values of their own beyond the nine anchor alignments.
+        /// </summary>
+        Default = 9,
+        Center = 10,
+        Series = 11,
+        Preceeding = 12,
+        ProcessCenter = 13,
+        ProcessSeries = 14,
+        ProcessPreceeding = 15,
+        SeriesCenter = 16,
+        SeriesPreceeding = 17
 	}
 }

@@ -14,6 +14,9 @@ namespace TeltaTro.Text
 		/// <summary>
 		/// Sets RelativeOrientation to FollowPath.
 		/// </summary>
-		FollowPath = 2
+		FollowPath = 2,
+		// Names the desktop controls (006) use.
+		Rotated = Parallel,
+		ParallelMutiple = 3
 	}
 }

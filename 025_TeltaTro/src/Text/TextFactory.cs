@@ -231,6 +231,16 @@ namespace TeltaTro.Text
         }
 
         /// <summary>
+        /// Creates text for a layout: the caption at the angle, filling the bounds given in the
+        /// layout's own (paper) coordinates; the caller gives the text its font through the style
+        /// it adds with it.
+        /// </summary>
+        public static LegacyText CreateLayoutText(FeatureViewer layout, double paperScale, DRect bounds, string caption, double angle, TeltaTro.Styles.Font font)
+        {
+            return new LegacyText(layout.GetDisplayCoordSys(), bounds, angle, caption);
+        }
+
+        /// <summary>
         /// Calculate the bounding box of a caption at a known scale and with known mapping properties.
         /// </summary>
         /// <param name="coordSys">CoordSys of the current table or given geometry</param>

@@ -9,6 +9,9 @@ namespace TeltaTro.Tools
 		///<summary>No duplicate nodes allowed - features must not share common nodes.</summary>
 		None = 0,
 		///<summary>Duplicate nodes allowed within a layer's features - features can share common nodes.</summary>
-		SameLayer = 1
+		SameLayer = 1,
+		// Names the desktop controls (006) use.
+		Ignore = None,
+		Process = SameLayer
 	}
 }

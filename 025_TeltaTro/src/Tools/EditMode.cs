@@ -24,6 +24,11 @@ namespace TeltaTro.Tools
 		/// <summary>
 		/// Add nodes mode. Allows TeltaTro Pro for .NET to create regions with no pre-existing control geometry and destination layers, but does not provide for shape-editing.
 		/// </summary>
-		AddNode = 4
+		AddNode = 4,
+		// Names the desktop controls (006) use.
+		MovingWholeObject = Objects,
+		MovingVertexOnly = Nodes,
+		MovingSegmentOnly = 8,
+		MovingAnyNode = 16
 	}
 }

@@ -157,7 +157,7 @@ namespace TeltaTro.Wfs.Server
                 if (minX > maxX || minY > maxY)
                     throw new ApplicationException(WfsResourceManager.GetString("TeltaTro.Wfs.Server.GetFeatureReader.InvalidBBox"));
                 // The box is always taken as EPSG:4326, and a request CRS is not read.
-                BBOX = new Envelope(Session.Current.CoordSysFactory.CreateCoordSys("4326", CodeSpace.EPSG),
+                BBOX = new Envelope(Session.Current.CoordSysFactory.CreateCoordSys("4326", CodeSpace.Epsg),
                     new DRect(minX, minY, maxX, maxY));
             }
 

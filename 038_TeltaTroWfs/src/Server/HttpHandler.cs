@@ -253,7 +253,7 @@ namespace TeltaTro.Wfs.Server
 		/// </param>
 		public void Process(NameValueCollection Params, Stream outputStream, System.Text.Encoding encoding) {
 			if( WGS84 == null) {
-				WGS84 = Session.Current.CoordSysFactory.CreateCoordSys( "4326", CodeSpace.EPSG);
+				WGS84 = Session.Current.CoordSysFactory.CreateCoordSys( "4326", CodeSpace.Epsg);
 			}
 			if( encoding.CodePage == 65001) {
 				encoding = ENCODING;
@@ -286,7 +286,7 @@ namespace TeltaTro.Wfs.Server
 			    	message = String.Format( message, version);
 					throw new ApplicationException( message);
 				}
-				NamespaceManager manager = _Config.NamespaceManager;
+				XmlNamespaceManager manager = _Config.NamespaceManager;
 				switch(request) {
 					case "DescribeFeatureType" :
 						DescribeFeatureType DescribeFeatureType = DescribeFeatureTypeReader.Create( Params, manager);
@@ -330,7 +330,7 @@ namespace TeltaTro.Wfs.Server
 		/// </exception>
 		public void Process(XmlReader xmlReader, Stream outputStream, System.Text.Encoding encoding) {
 			if( WGS84 == null) {
-				WGS84 = Session.Current.CoordSysFactory.CreateCoordSys("4326", CodeSpace.EPSG);
+				WGS84 = Session.Current.CoordSysFactory.CreateCoordSys("4326", CodeSpace.Epsg);
 			}
 			if(xmlReader == null) {
 				throw new ArgumentNullException( "xmlReader");
@@ -500,7 +500,7 @@ namespace TeltaTro.Wfs.Server
 				MapTable table = Session.Current.Catalog[nextTable.Name];
 				FeatureLayer mapLayer = new FeatureLayer( table);
 				CoordSys coordSys = mapLayer.CoordSys;
-				String srs = coordSys.Code( CodeSpace.EPSG);
+				String srs = coordSys.Code( CodeSpace.Epsg);
 				if(srs != null && !"0".Equals( srs)) {
 					srs = "epsg:" + srs;
 				} else {
@@ -511,7 +511,7 @@ namespace TeltaTro.Wfs.Server
 				if( !coordSys.Equals(WGS84)) {
 					TeltaTro.Geometry.CoordSys src = coordSys;
 					TeltaTro.Geometry.CoordSys dst = WGS84;
-					TeltaTro.Geometry.CoordinateTransformation ct = Session.Current.CoordSysFactory.CreateCoordinateTransform(src, dst);
+					TeltaTro.Geometry.CoordinateTransform ct = Session.Current.CoordSysFactory.CreateCoordinateTransform(src, dst);
 					ct.CoordSys1ToCoordSys2( ref bounds);
 				}
 				w.WriteStartElement("LatLongBoundingBox", WFS_NAMESPACE_URI);
@@ -982,7 +982,7 @@ namespace TeltaTro.Wfs.Server
 					string tmp = split[4];
 					string[] split2 = tmp.Split(":".ToCharArray());
 					if(split2[0].ToUpper() == "EPSG") {
-						csys = Session.Current.CoordSysFactory.CreateCoordSys(split2[1], TeltaTro.Geometry.CodeSpace.EPSG);
+						csys = Session.Current.CoordSysFactory.CreateCoordSys(split2[1], TeltaTro.Geometry.CodeSpace.Epsg);
 					}
 				}
 				if(csys == null) {
@@ -1134,7 +1134,7 @@ namespace TeltaTro.Wfs.Server
 			wfsConnection.Flush();
 			wsStream.Position = 0;
 			TeltaTro.Mapping.MapLoader loader = new MapWorkSpaceLoader(wsStream);
-			IMap temporaryMap = Session.Current.MapFactory.CreateEmptyMap(new System.Drawing.Size(1,1));
+			Map temporaryMap = Session.Current.MapFactory.CreateEmptyMap(new System.Drawing.Size(1,1));
 			temporaryMap.Load(loader);
 		}
 
@@ -1225,9 +1225,9 @@ namespace TeltaTro.Wfs.Server
 				throw new ArgumentNullException("Params");
 			}
 			switch( filter.FilterType) {
-			case TeltaTro.Wfs.Client.FilterType.LITERAL: 
+			case TeltaTro.Wfs.Client.FilterType.Literal: 
 				return LiteralClause(((Client.Literal)filter).Value);
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_NAME:
+			case TeltaTro.Wfs.Client.FilterType.PropertyName:
 			{
 				String column = ((TeltaTro.Wfs.Client.PropertyName)filter).Name;
 				if(wfsTable != null) {
@@ -1236,7 +1236,7 @@ namespace TeltaTro.Wfs.Server
 				}
 				return column;
 			}
-			case TeltaTro.Wfs.Client.FilterType.FEATURE_ID :
+			case TeltaTro.Wfs.Client.FilterType.FeatureId :
 			{
 				String message = WfsResourceManager.GetString("TeltaTro.Wfs.Server.Handler.MissingFeatureID");
 				throw new ApplicationException(message);
@@ -1247,40 +1247,40 @@ namespace TeltaTro.Wfs.Server
 				string param = Params.Add(new Rectangle( filter2.Geometry.CoordSys, filter2.Geometry.Bounds));
 				return "(" + CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable) + " intersects " + param + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.CONTAINS :
+			case TeltaTro.Wfs.Client.FilterType.Contains :
 			{
 				Client.Contains filter2 = (Client.Contains) filter;
 				string param = Params.Add( filter2.Geometry);
 				return "(" + CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable) + " contains " + param + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.DISJOINT :
+			case TeltaTro.Wfs.Client.FilterType.Disjoint :
 			{
 				Client.Disjoint filter2 = (Client.Disjoint) filter;
 				string param = Params.Add( filter2.Geometry);
 				return "(NOT (" + CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable) + " intersects " + param + "))";
 			}
-			case TeltaTro.Wfs.Client.FilterType.EQUALS :
+			case TeltaTro.Wfs.Client.FilterType.Equals :
 			{
 				Client.Equals filter2 = (Client.Equals) filter;
 				string param = Params.Add( filter2.Geometry);
 				string clause = CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable);
 				return "(" + clause + " contains " + param + " and " + param + " contains " + clause + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.INTERSECT :
+			case TeltaTro.Wfs.Client.FilterType.Intersects :
 			{
 				Client.Intersects filter2 = (Client.Intersects) filter;
 				string param = Params.Add( filter2.Geometry);
 				return "(" + CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable) + " intersects " + param + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.WITHIN :
+			case TeltaTro.Wfs.Client.FilterType.Within :
 			{
 				Client.Within filter2 = (Client.Within) filter;
 				string param = Params.Add( filter2.Geometry);
 				return "(" + CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable) + " within " + param + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_BETWEEN :
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsBetween :
 				throw new NotSupportedException(WfsResourceManager.GetString("TeltaTro.Wfs.Server.Handler.PropertyIsBetweenNotSupported"));
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_EQUAL_TO :
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsEqualTo :
 			{
 				Client.PropertyIsEqualTo filter2 = (Client.PropertyIsEqualTo) filter;
 				String left;
@@ -1288,7 +1288,7 @@ namespace TeltaTro.Wfs.Server
 				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " = " + right + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_GREATER_THAN :
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsGreaterThan :
 			{
 				Client.PropertyIsGreaterThan filter2 = (Client.PropertyIsGreaterThan) filter;
 				String left;
@@ -1296,7 +1296,7 @@ namespace TeltaTro.Wfs.Server
 				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " > " + right + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_GREATER_THAN_OR_EQUAL_TO :
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsGreaterThanOrEqualTo :
 			{
 				Client.PropertyIsGreaterThanOrEqualTo filter2 = (Client.PropertyIsGreaterThanOrEqualTo) filter;
 				String left;
@@ -1304,7 +1304,7 @@ namespace TeltaTro.Wfs.Server
 				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " >= " + right + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_LESS_THAN :
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsLessThan :
 			{
 				Client.PropertyIsLessThan filter2 = (Client.PropertyIsLessThan) filter;
 				String left;
@@ -1312,7 +1312,7 @@ namespace TeltaTro.Wfs.Server
 				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " < " + right + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_LESS_THAN_OR_EQUAL_TO :
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsLessThanOrEqualTo :
 			{
 				Client.PropertyIsLessThanOrEqualTo filter2 = (Client.PropertyIsLessThanOrEqualTo) filter;
 				String left;
@@ -1320,7 +1320,7 @@ namespace TeltaTro.Wfs.Server
 				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " <= " + right + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_NOT_EQUAL_TO :
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsNotEqualTo :
 			{
 				Client.PropertyIsNotEqualTo filter2 = (Client.PropertyIsNotEqualTo) filter;
 				String left;
@@ -1328,7 +1328,7 @@ namespace TeltaTro.Wfs.Server
 				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " <> " + right + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_NULL :
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsNull :
 			{
 				Client.PropertyIsNull filter2 = (Client.PropertyIsNull) filter;
 				String left;
@@ -1351,7 +1351,7 @@ namespace TeltaTro.Wfs.Server
 				}
 				return "(" + left + " is null)";
 			}
-			case TeltaTro.Wfs.Client.FilterType.AND :
+			case TeltaTro.Wfs.Client.FilterType.And :
 			{
 				Client.And filter2 = (Client.And) filter;
 				IList operands = filter2.Operands;
@@ -1362,7 +1362,7 @@ namespace TeltaTro.Wfs.Server
 				}
 				return "(" + clause.Substring(0, clause.Length - 5) + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.OR :
+			case TeltaTro.Wfs.Client.FilterType.Or :
 			{
 				Client.Or filter2 = (Client.Or) filter;
 				IList operands = filter2.Operands;
@@ -1373,33 +1373,33 @@ namespace TeltaTro.Wfs.Server
 				}
 				return "(" + clause.Substring(0, clause.Length - 4) + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.NOT :
+			case TeltaTro.Wfs.Client.FilterType.Not :
 			{
 				Client.Not filter2 = (Client.Not) filter;
 				return "(Not(" + CreateWhereClause(filter2.Operand, columns, Params, wfsTable) + "))";
 			}
-			case TeltaTro.Wfs.Client.FilterType.ADD :
+			case TeltaTro.Wfs.Client.FilterType.Add :
 			{
 				Client.Add filter2 = (Client.Add) filter;
 				String left = CreateWhereClause(filter2.Expression1, columns, Params, wfsTable);
 				String right = CreateWhereClause(filter2.Expression2, columns, Params, wfsTable);
 				return "(" + left + " + " + right + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.SUB :
+			case TeltaTro.Wfs.Client.FilterType.Sub :
 			{
 				Client.Sub filter2 = (Client.Sub) filter;
 				String left = CreateWhereClause(filter2.Expression1, columns, Params, wfsTable);
 				String right = CreateWhereClause(filter2.Expression2, columns, Params, wfsTable);
 				return "(" + left + " - " + right + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.MUL :
+			case TeltaTro.Wfs.Client.FilterType.Mul :
 			{
 				Client.Mul filter2 = (Client.Mul) filter;
 				String left = CreateWhereClause(filter2.Expression1, columns, Params, wfsTable);
 				String right = CreateWhereClause(filter2.Expression2, columns, Params, wfsTable);
 				return "(" + left + " * " + right + ")";
 			}
-			case TeltaTro.Wfs.Client.FilterType.DIV :
+			case TeltaTro.Wfs.Client.FilterType.Div :
 			{
 				Client.Div filter2 = (Client.Div) filter;
 				String left = CreateWhereClause(filter2.Expression1, columns, Params, wfsTable);
@@ -1416,7 +1416,7 @@ namespace TeltaTro.Wfs.Server
 			Clause2 = CreateWhereClause(Expression2, Columns, Params, wfsTable);
 			DbType type1 = GetResultType(Expression1, Columns, wfsTable);
 			DbType type2 = GetResultType(Expression2, Columns, wfsTable);
-			if(Expression1.FilterType == TeltaTro.Wfs.Client.FilterType.LITERAL) {
+			if(Expression1.FilterType == TeltaTro.Wfs.Client.FilterType.Literal) {
 				String value1 = ((Client.Literal)Expression1).Value;
 				if(type2 == DbType.Date) {
 					Clause1 = WrapDate(value1);
@@ -1426,7 +1426,7 @@ namespace TeltaTro.Wfs.Server
 					type1 = DbType.Char;
 				}
 			}
-			if(Expression2.FilterType == TeltaTro.Wfs.Client.FilterType.LITERAL) {
+			if(Expression2.FilterType == TeltaTro.Wfs.Client.FilterType.Literal) {
 				String value2 = ((Client.Literal)Expression2).Value;
 				if(type1 == DbType.Date) {
 					Clause2 = WrapDate(value2);
@@ -1534,31 +1534,31 @@ namespace TeltaTro.Wfs.Server
 				throw new ArgumentNullException("Expression");
 			}
 			switch(Expression.FilterType) {
-			case TeltaTro.Wfs.Client.FilterType.ADD:
-			case TeltaTro.Wfs.Client.FilterType.DIV:
-			case TeltaTro.Wfs.Client.FilterType.MUL:
-			case TeltaTro.Wfs.Client.FilterType.SUB:
+			case TeltaTro.Wfs.Client.FilterType.Add:
+			case TeltaTro.Wfs.Client.FilterType.Div:
+			case TeltaTro.Wfs.Client.FilterType.Mul:
+			case TeltaTro.Wfs.Client.FilterType.Sub:
 					return MIDbType.Float;
 			case TeltaTro.Wfs.Client.FilterType.BBOX:
-			case TeltaTro.Wfs.Client.FilterType.CONTAINS:
-			case TeltaTro.Wfs.Client.FilterType.CROSSES:
-			case TeltaTro.Wfs.Client.FilterType.DISJOINT:
-			case TeltaTro.Wfs.Client.FilterType.EQUALS:
-			case TeltaTro.Wfs.Client.FilterType.INTERSECT:
-			case TeltaTro.Wfs.Client.FilterType.OVERLAPS:
-			case TeltaTro.Wfs.Client.FilterType.TOUCHES:
-			case TeltaTro.Wfs.Client.FilterType.WITHIN:
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_BETWEEN:
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_EQUAL_TO:
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_GREATER_THAN:
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_GREATER_THAN_OR_EQUAL_TO:
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_LESS_THAN:
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_LESS_THAN_OR_EQUAL_TO:
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_LIKE:
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_NOT_EQUAL_TO:
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_IS_NULL:
+			case TeltaTro.Wfs.Client.FilterType.Contains:
+			case TeltaTro.Wfs.Client.FilterType.Crosses:
+			case TeltaTro.Wfs.Client.FilterType.Disjoint:
+			case TeltaTro.Wfs.Client.FilterType.Equals:
+			case TeltaTro.Wfs.Client.FilterType.Intersects:
+			case TeltaTro.Wfs.Client.FilterType.Overlaps:
+			case TeltaTro.Wfs.Client.FilterType.Touches:
+			case TeltaTro.Wfs.Client.FilterType.Within:
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsBetween:
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsEqualTo:
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsGreaterThan:
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsGreaterThanOrEqualTo:
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsLessThan:
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsLessThanOrEqualTo:
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsLike:
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsNotEqualTo:
+			case TeltaTro.Wfs.Client.FilterType.PropertyIsNull:
 				return MIDbType.Bool;
-			case TeltaTro.Wfs.Client.FilterType.LITERAL :
+			case TeltaTro.Wfs.Client.FilterType.Literal :
 				try {
 					Double.Parse( ((TeltaTro.Wfs.Client.Literal)Expression).Value);
 					return MIDbType.Float;
@@ -1570,7 +1570,7 @@ namespace TeltaTro.Wfs.Server
 				}
 	   			catch{}
 				return MIDbType.Char;
-			case TeltaTro.Wfs.Client.FilterType.PROPERTY_NAME:
+			case TeltaTro.Wfs.Client.FilterType.PropertyName:
 				string columnName = ((TeltaTro.Wfs.Client.PropertyName)Expression).Name;
 				if(wfsTable != null) {
 					columnName = wfsTable.ColumnName( (TeltaTro.Wfs.Client.PropertyName)Expression);

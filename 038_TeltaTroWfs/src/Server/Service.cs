@@ -6,7 +6,7 @@ namespace TeltaTro.Wfs.Server
 	{
 		#region Private Members
 
-		private const string MXP_WFS_NAMESPACE_URI = "http://www.vendor.example/mxp/wfs";
+		private const string MXP_WFS_NAMESPACE_URI = "http://www.teltatro.com/mxp/wfs";
 		private string _Name;
 		private string _Title;
 		private string _OnlineResource;

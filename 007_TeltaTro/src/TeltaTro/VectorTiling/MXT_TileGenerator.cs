@@ -9,6 +9,10 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Xml;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("TeltaTro.VectorTile.Server")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("MapServices.Tests")]
+
 namespace TeltaTro.VectorTiling
 {
     /// <summary>

@@ -334,6 +334,11 @@ namespace TeltaTro.Mapping.Legends
 			return legend;
 		}
 
+		public bool Contains(Legend legend)
+		{
+			return _legends.Contains(legend);
+		}
+
 		public void Remove(Legend legend)
 		{
 			int index = _legends.IndexOf(legend);

@@ -12,6 +12,9 @@ namespace TeltaTro.Mapping.Legends
 		/// <summary>
 		/// Border is displayed.
 		/// </summary>
-		On = 1
+		On = 1,
+		// Names the desktop controls (006) use.
+		None = Off,
+		Rectangle = On
 	}
 }

@@ -15,6 +15,9 @@ namespace TeltaTro.Mapping.Thematics
 		/// Compute the range colors using an interpolation between the HSV values of
 		/// the first and last range colors in the thematic.
 		/// </summary>
-		Hsv = 1
+		Hsv = 1,
+		// Names the desktop controls (006) use.
+		RGB = Rgb,
+		HSV = Hsv
 	}
 }

@@ -21,7 +21,14 @@ namespace TeltaTro.Mapping.Thematics
 		StandardDeviation = 4, 
 		
 		/// <summary>Distribute data based on an ordinary best-fit straight line algorithm. This method will derive range values automatically.</summary>
-		BIQuantile = 5, 
+		BIQuantile = 5,
+		// Names the desktop controls (006) use.
+		EqualCount = EqualCountPerRange,
+		EqualRange = EqualRangeSize,
+		EqualRanges = EqualRangeSize,
+		StdDev = StandardDeviation,
+		BiQuantile = BIQuantile
+ 
 		
 	}
 }

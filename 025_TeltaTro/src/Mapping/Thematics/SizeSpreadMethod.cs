@@ -12,6 +12,8 @@ namespace TeltaTro.Mapping.Thematics
 		Sqrt = 1,
 
 		/// <summary>Constant interpolation.</summary>
-		Constant = 2
+		Constant = 2,
+		// Names the desktop controls (006) use.
+		SquareRoot = Sqrt
 	}
 }

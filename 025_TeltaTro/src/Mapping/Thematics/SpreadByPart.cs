@@ -16,6 +16,12 @@ namespace TeltaTro.Mapping.Thematics
 		/// <summary>
 		/// Only size is spread.
 		/// </summary>
-		Size = 2
+		Size = 2,
+		/// <summary>
+		/// The parts a script's Use clause names (the script interpreter, 059): symbol, pen, line.
+		/// </summary>
+		Symbol = 3,
+		Pen = 4,
+		Line = 5
 	}
 }

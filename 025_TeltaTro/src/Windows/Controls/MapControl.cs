@@ -16,6 +16,8 @@ namespace TeltaTro.Windows.Controls
 	public class FeatureViewerControl : UserControl
 	{
 		private FeatureViewer _viewer;
+		private MapTools _tools;
+		private MouseWheelSupport _mouseWheelSupport = new MouseWheelSupport(MouseWheelBehavior.Zoom, 2.0, 0.0);
 
 		public FeatureViewerControl()
 		{
@@ -38,6 +40,46 @@ namespace TeltaTro.Windows.Controls
 				}
 				Invalidate();
 			}
+		}
+
+		/// <summary>The map tools of the control's buttons.</summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public MapTools Tools
+		{
+			get { return _tools; }
+			protected set { _tools = value; }
+		}
+
+		/// <summary>How the mouse wheel zooms or scrolls the viewer (maps and layouts).</summary>
+		public MouseWheelSupport MouseWheelSupport
+		{
+			get { return _mouseWheelSupport; }
+			set { _mouseWheelSupport = value; }
+		}
+
+		/// <summary>
+		/// Zooms or scrolls the viewer for a turn of the mouse wheel as MouseWheelSupport says; delta is
+		/// the wheel's delta negated, so it is positive when the wheel turns backward.
+		/// </summary>
+		protected void ZoomAndScroll(int delta)
+		{
+			FeatureViewer viewer = Viewer;
+			int notches = -delta / SystemInformation.MouseWheelScrollDelta;
+			if (viewer == null || notches == 0 || _mouseWheelSupport.MouseWheelBehavior == MouseWheelBehavior.None)
+				return;
+			if (_mouseWheelSupport.MouseWheelBehavior == MouseWheelBehavior.ZoomScroll && (ModifierKeys & Keys.Control) == 0)
+			{
+				// Without Ctrl the wheel scrolls the view up and down by ScrollFactor pixels a notch.
+				DPoint center;
+				viewer.DisplayTransform.FromDisplay(new System.Drawing.Point(ClientSize.Width / 2,
+					ClientSize.Height / 2 - (int)(notches * _mouseWheelSupport.ScrollFactor)), out center);
+				viewer.Center = center;
+				return;
+			}
+			// Forward zooms in, backward out, by ZoomFactor a notch.
+			Distance zoom = viewer.Zoom;
+			double factor = Math.Pow(_mouseWheelSupport.ZoomFactor, -notches);
+			viewer.Zoom = new Distance(zoom.Value * factor, zoom.Unit);
 		}
 
 		protected override void OnHandleCreated(EventArgs e)
@@ -69,14 +111,22 @@ namespace TeltaTro.Windows.Controls
 	public class MapControl : FeatureViewerControl
 	{
 		protected IContainer _components;
-		private MapTools _tools;
-		private MouseWheelSupport _mouseWheelSupport = new MouseWheelSupport(MouseWheelBehavior.Zoom, 2.0, 0.0);
 		private bool _infoTipsEnabled = true;
+		private bool _ignoreLostFocusEvent;
+
+		/// <summary>Set when the control owns its map: disposing the control removes the map from the session's map factory.</summary>
+		protected bool ownsMap;
 
 		/// <summary>Creates the control with a new empty map.</summary>
 		public MapControl()
 		{
 			InitMapControl(Session.Current.MapFactory.CreateEmptyMap(Handle, ClientSize));
+		}
+
+		/// <summary>Creates the control showing the given map.</summary>
+		public MapControl(Map map)
+		{
+			InitMapControl(map);
 		}
 
 		/// <summary>For derived controls that show a map of their own: creates no map.</summary>
@@ -88,8 +138,8 @@ namespace TeltaTro.Windows.Controls
 		protected void InitMapControl(Map map)
 		{
 			Viewer = map;
-			if (_tools == null)
-				_tools = new MapTools(this);
+			if (Tools == null)
+				Tools = new MapTools(this);
 		}
 
 		/// <summary>The map the control shows.</summary>
@@ -99,19 +149,6 @@ namespace TeltaTro.Windows.Controls
 			get { return Viewer as Map; }
 		}
 
-		/// <summary>The map tools of the control's buttons.</summary>
-		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public MapTools Tools
-		{
-			get { return _tools; }
-		}
-
-		public MouseWheelSupport MouseWheelSupport
-		{
-			get { return _mouseWheelSupport; }
-			set { _mouseWheelSupport = value; }
-		}
-
 		/// <summary>Whether tool tips of the features under the mouse are shown.</summary>
 		public bool InfoTipsEnabled
 		{
@@ -119,34 +156,47 @@ namespace TeltaTro.Windows.Controls
 			set { _infoTipsEnabled = value; }
 		}
 
+		/// <summary>When set, the control raises no LostFocus (e.g. while its window closes).</summary>
+		public bool IgnoreLostFocusEvent
+		{
+			get { return _ignoreLostFocusEvent; }
+			set { _ignoreLostFocusEvent = value; }
+		}
+
+		protected override void OnLostFocus(EventArgs e)
+		{
+			if (!_ignoreLostFocusEvent)
+				base.OnLostFocus(e);
+		}
+
+		/// <summary>
+		/// Adds the adornment to the map's adornments (once) and shows the control that edits it over the map.
+		/// </summary>
+		public void AddAdornment(IAdornment adornment, Control adornmentControl)
+		{
+			if (adornment == null || adornmentControl == null)
+				throw new ArgumentNullException();
+			Map map = Map;
+			if (map != null && !map.Adornments.Contains(adornment))
+				map.Adornments.Append(adornment);
+			if (!Controls.Contains(adornmentControl))
+				Controls.Add(adornmentControl);
+			adornmentControl.BringToFront();
+		}
+
 		protected override void OnMouseWheel(MouseEventArgs e)
 		{
 			base.OnMouseWheel(e);
-			Map map = Map;
-			if (map == null || _mouseWheelSupport.MouseWheelBehavior == MouseWheelBehavior.None)
-				return;
-			int notches = e.Delta / SystemInformation.MouseWheelScrollDelta;
-			if (notches == 0)
-				return;
-			if (_mouseWheelSupport.MouseWheelBehavior == MouseWheelBehavior.ZoomScroll && (ModifierKeys & Keys.Control) == 0)
-			{
-				// Without Ctrl the wheel scrolls the view up and down by ScrollFactor pixels a notch.
-				DPoint center;
-				map.DisplayTransform.FromDisplay(new System.Drawing.Point(ClientSize.Width / 2,
-					ClientSize.Height / 2 - (int)(notches * _mouseWheelSupport.ScrollFactor)), out center);
-				map.Center = center;
-				return;
-			}
-			// Forward zooms in, backward out, by ZoomFactor a notch.
-			Distance zoom = map.Zoom;
-			double factor = Math.Pow(_mouseWheelSupport.ZoomFactor, -notches);
-			map.Zoom = new Distance(zoom.Value * factor, zoom.Unit);
+			if (Map != null)
+				ZoomAndScroll(-e.Delta);
 		}
 
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && _components != null)
 				_components.Dispose();
+			if (disposing && ownsMap && Map != null && Session.Current.MapFactory.Contains(Map))
+				Session.Current.MapFactory.Remove(Map);
 			base.Dispose(disposing);
 		}
 	}

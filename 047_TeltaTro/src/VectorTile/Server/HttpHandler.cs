@@ -107,7 +107,7 @@ namespace TeltaTro.VectorTile.Server
             NameValueCollection Params, Stream outputStream, Encoding encoding)
         {
             if (WGS84 == null)
-                WGS84 = Session.Current.CoordSysFactory.CreateCoordSys("4326", CodeSpace.EPSG);
+                WGS84 = Session.Current.CoordSysFactory.CreateCoordSys("4326", CodeSpace.Epsg);
 
             // Code page 65001 is UTF-8; swapping it for ENCODING leaves out the byte order mark.
             if (encoding.CodePage == 65001)
