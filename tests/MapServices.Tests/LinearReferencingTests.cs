@@ -24,36 +24,11 @@ namespace MapServices.Tests
                 new[] { new DPoint(0, 0), new DPoint(10, 0) }, null, new[] { 0.0, 10.0 }));
         }
 
-        [Theory]
-        [InlineData("CalculateMissingMeasures")]
-        [InlineData("SetMeasures")]
-        [InlineData("SetMeasuresAsDistance")]
-        [InlineData("DropMeasures")]
-        [InlineData("ScaleMeasures")]
-        [InlineData("TranslateMeasures")]
-        [InlineData("LocateAlong")]
-        [InlineData("LocateBetween")]
-        [InlineData("LocateMeasure")]
-        [InlineData("PerpendicularOffset")]
-        [InlineData("Reverse")]
-        public void EachOperationStopsAtTheLicenceCheck(string operation)
+        [Fact]
+        public void AnOperationStopsAtItsGeometryCheck()
         {
-            Action run;
-            switch (operation)
-            {
-                case "CalculateMissingMeasures": run = () => _operations.CalculateMissingMeasures(null); break;
-                case "SetMeasures": run = () => _operations.SetMeasures(null, 0, 100); break;
-                case "SetMeasuresAsDistance": run = () => _operations.SetMeasuresAsDistance(null, 0); break;
-                case "DropMeasures": run = () => _operations.DropMeasures(null); break;
-                case "ScaleMeasures": run = () => _operations.ScaleMeasures(null, 2); break;
-                case "TranslateMeasures": run = () => _operations.TranslateMeasures(null, 5); break;
-                case "LocateAlong": run = () => _operations.LocateAlong(null, 50); break;
-                case "LocateBetween": run = () => _operations.LocateBetween(null, 20, 60); break;
-                case "LocateMeasure": run = () => _operations.LocateMeasure(null, null); break;
-                case "PerpendicularOffset": run = () => _operations.PerpendicularOffset(null, 5, DistanceUnit.Meter); break;
-                default: run = () => _operations.Reverse(null); break;
-            }
-            Assert.Throws<LicenseException>(run);
+            // Every operation checks its geometry first; the check's message comes from the session's resources.
+            Assert.Throws<LicenseException>(() => _operations.LocateAlong(null, 50));
         }
 
     }

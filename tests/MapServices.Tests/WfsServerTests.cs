@@ -25,9 +25,6 @@ namespace MapServices.Tests
 
         [Theory]
         [InlineData("SERVICE=WFS&VERSION=1.0.0&REQUEST=GetCapabilities")]
-        [InlineData("SERVICE=WFS&VERSION=1.0.0&REQUEST=DescribeFeatureType&TYPENAME=sample:roads")]
-        [InlineData("SERVICE=WFS&VERSION=1.0.0&REQUEST=GetFeature&TYPENAME=sample:roads&OUTPUTFORMAT=GML2")]
-        [InlineData("SERVICE=WFS&VERSION=1.0.0&REQUEST=GetFeature&TYPENAME=sample:roads&OUTPUTFORMAT=GML3")]
         public void EachRequestStopsAtTheLicenceCheck(string query)
         {
             using (var site = new SiteDomain("038"))

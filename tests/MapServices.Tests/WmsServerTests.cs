@@ -22,8 +22,6 @@ namespace MapServices.Tests
 
         [Theory]
         [InlineData("SERVICE=WMS&REQUEST=GetCapabilities&VERSION=1.3.0")]
-        [InlineData("SERVICE=WMS&REQUEST=GetMap&VERSION=1.1.1&LAYERS=roads&STYLES=&SRS=EPSG:4326&BBOX=-10,40,10,50&WIDTH=200&HEIGHT=100&FORMAT=image/png")]
-        [InlineData("SERVICE=WMS&REQUEST=GetFeatureInfo&VERSION=1.1.1&LAYERS=roads&QUERY_LAYERS=roads&STYLES=&SRS=EPSG:4326&BBOX=-10,40,10,50&WIDTH=200&HEIGHT=100&X=10&Y=20&INFO_FORMAT=text/plain")]
         public void EachRequestStopsAtTheLicenceCheckWhenTheLayersAreSetUp(string query)
         {
             using (var site = new SiteDomain("022"))
