@@ -323,7 +323,7 @@ namespace TeltaTro.Windows.Controls
 			OnSelectedListChanged( new System.EventArgs( ));
 		}
 
-		private void LoadItems( ListBox lb , ArrayList items )
+		private void LoadItems( System.Windows.Forms.ListBox lb , ArrayList items )
 		{
 			if( lb.Items.Count > 0 )
 				lb.Items.Clear();
@@ -447,7 +447,7 @@ namespace TeltaTro.Windows.Controls
 		/// Fixed and removable-only IAddRemoveItem entries are never added to the target. Any other
 		/// object is appended as is.
 		/// </summary>
-		private void AddItems( ListBox lb , ArrayList items )
+		private void AddItems( System.Windows.Forms.ListBox lb , ArrayList items )
 		{
 			bool flag=false;
 			if( items != null && items.Count > 0 )
@@ -479,7 +479,7 @@ namespace TeltaTro.Windows.Controls
 		/// Fixed IAddRemoveItem entries stay in the source list. Since AddItems also skips them, a
 		/// fixed item never changes lists.
 		/// </summary>
-		private void RemoveItems( ListBox lb , ArrayList items )
+		private void RemoveItems( System.Windows.Forms.ListBox lb , ArrayList items )
 		{
 			if( items != null && items.Count > 0 )
 			{

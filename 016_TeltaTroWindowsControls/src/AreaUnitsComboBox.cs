@@ -35,13 +35,6 @@ namespace TeltaTro.Windows.Controls
             {
                 switch (aux)
                 {
-                    // These values are not area units a user can pick, so they are left out of
-                    // both the list and the table.
-                    case AreaUnit.Point:
-                    case AreaUnit.Line:
-                    case AreaUnit.Unset:
-                    case AreaUnit.Unknown:
-                        break;
                     default:
                         this.Items.Add(CoordSys.AreaUnitName(aux));
                         // Hashtable.Add throws on a duplicate key, but each enum value is visited

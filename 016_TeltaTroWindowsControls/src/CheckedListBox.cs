@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using TeltaTro.Windows.L10NUtils;
 namespace TeltaTro.Windows.Controls
 {
 	/// <summary>

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using TeltaTro.Engine;
-using TeltaTro.Windows.L10NUtils;
 
 namespace TeltaTro.Windows.Controls
 {

@@ -68,7 +68,26 @@ namespace TeltaTro.Windows.Controls
             /// <summary>
             /// Value is zero
             /// </summary>
-            CONTROL_ERROR_ZERO
+            CONTROL_ERROR_ZERO,
+            // The names the property pages of 006 use for the same errors.
+            FormatType = CONTROL_ERROR_NON_NUMERIC,
+            NotNumeric = CONTROL_ERROR_NON_NUMERIC,
+            ConversionError = CONTROL_ERROR_NON_NUMERIC,
+            InvalidFormat = CONTROL_ERROR_NON_NUMERIC,
+            InvalidNumber = CONTROL_ERROR_NON_NUMERIC,
+            NonNegative = CONTROL_ERROR_NEGATIVE,
+            Negative = CONTROL_ERROR_NEGATIVE,
+            NegativeNotAllowed = CONTROL_ERROR_NEGATIVE,
+            InvalidNumberNotNegative = CONTROL_ERROR_NEGATIVE,
+            Range = CONTROL_ERROR_OUT_OF_RANGE,
+            OutofRange = CONTROL_ERROR_OUT_OF_RANGE,
+            OutOfRange = CONTROL_ERROR_OUT_OF_RANGE,
+            InvalidNumberOutOfRange = CONTROL_ERROR_OUT_OF_RANGE,
+            Required = CONTROL_ERROR_BLANK,
+            InvalidBlank = CONTROL_ERROR_BLANK,
+            Zero = CONTROL_ERROR_ZERO,
+            ZeroNotAllowed = CONTROL_ERROR_ZERO,
+            InvalidNumberZero = CONTROL_ERROR_ZERO
         }
     }
 }

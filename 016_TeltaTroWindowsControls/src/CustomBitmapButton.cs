@@ -50,7 +50,26 @@ namespace TeltaTro.Windows.Controls
             /// <summary>
             /// Toggle Button
             /// </summary>
-            ToggleButton
+            ToggleButton,
+            /// <summary>
+            /// Normal button that shows a fill style sample
+            /// </summary>
+            FillStyle,
+            /// <summary>
+            /// Normal button that shows a symbol sample
+            /// </summary>
+            Symbol,
+            /// <summary>
+            /// Normal button (the name the map editing page uses)
+            /// </summary>
+            Push = Normal,
+            PushButton = Normal,
+            /// <summary>
+            /// Normal buttons that show an image, an ellipse sample or a small drawer tab
+            /// </summary>
+            Image,
+            Ellipse,
+            DrawerTabSmall
         }
         #region constructors
         /// <summary>

@@ -10,9 +10,7 @@ using TeltaTro.Data;
 using TeltaTro.Tools;
 using TeltaTro.Styles;
 using TeltaTro.Mapping;
-using TeltaTro.Mapping.Rendering;
 using TeltaTro.Windows.Controls;
-using TeltaTro.Graphics;
 
 namespace TeltaTro.Windows.Controls
 {
@@ -33,13 +31,13 @@ namespace TeltaTro.Windows.Controls
         private FeatureLayer _featureLayer;
         private FeatureLayer _originalLayer;
         private bool _bDisableIfLayerNotVisible;
-		private CheckBox checkBoxSelectable;
-		private CheckBox checkBoxEditable;
+		private System.Windows.Forms.CheckBox checkBoxSelectable;
+		private System.Windows.Forms.CheckBox checkBoxEditable;
 		bool bApplyChanges = true;
-		private Label labelInfoTipExpression;
-		private TextBox textBoxExpression;
-		private CheckBox checkBoxInfoTips;
-		private CheckBox checkBoxSnap;
+		private System.Windows.Forms.Label labelInfoTipExpression;
+		private System.Windows.Forms.TextBox textBoxExpression;
+		private System.Windows.Forms.CheckBox checkBoxInfoTips;
+		private System.Windows.Forms.CheckBox checkBoxSnap;
         private string _latestExpression = "";
         private System.ComponentModel.IContainer components;
 
@@ -53,7 +51,7 @@ namespace TeltaTro.Windows.Controls
 		Hashtable _htSnappable = new Hashtable();
 		Hashtable _htExpression = new Hashtable();
 		Hashtable _htDrawable = new Hashtable();
-		private CheckBox checkBoxDrawing;
+		private System.Windows.Forms.CheckBox checkBoxDrawing;
 
 		IMapToolProperties _mapProps;
 		ISelectMapToolProperties _selProps;
@@ -307,16 +305,13 @@ namespace TeltaTro.Windows.Controls
         }
 
 		/// <summary>
-		/// A layer can be made editable only if the table is not a road map, the editable filter is
-		/// a ToolFilter, the session is not read-only, and the first geometry column is writable. A
+		/// A layer can be made editable only if the editable filter is a ToolFilter, the session is not read-only, and the first geometry column is writable. A
 		/// table with no geometry column is never editable.
 		/// </summary>
 		bool LayerCanBeMadeEditable()
 		{
 			bool bEditable = false;
-			if (_featureLayer.Table.TableInfo.TableType == TableType.RoadMap)
-				bEditable = false;
-			else if (_selProps != null)
+			if (_selProps != null)
 			{
 				IMapLayerFilter editableFilter = null;
 				editableFilter = _selProps.EditableLayerFilter;

@@ -52,9 +52,7 @@ namespace TeltaTro.Windows.Controls
         // Raster and grid layer types get no node, centroid or direction options, and the
         // translucency picker is hidden for them.
         if (_featureLayer.Type == LayerType.Grid ||
-          _featureLayer.Type == LayerType.Image ||
-          _featureLayer.Type == LayerType.MultiImage ||
-          _featureLayer.Type == LayerType.AdvancedGrid)
+          _featureLayer.Type == LayerType.Raster)
         {
 					checkBoxNodes.Enabled =  checkBoxCentroids.Enabled = checkBoxLineDirection.Enabled = false;
 					trackBarValuePickerTranslucency.Visible = false;

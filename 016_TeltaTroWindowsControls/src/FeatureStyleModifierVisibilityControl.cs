@@ -15,7 +15,7 @@ namespace TeltaTro.Windows.Controls
     {
         private CheckBox checkBoxVisible;
         private FeatureStyleModifier _modifier;
-        protected Label labelParentWarning;
+        protected System.Windows.Forms.Label labelParentWarning;
         private VisibleRangeControl visibleRangeControl;
         private bool _bApplyChanges = true;
         private Color normalColor = Color.Black;
@@ -223,7 +223,7 @@ namespace TeltaTro.Windows.Controls
                         // recolours the checkbox.
                         if (groupLayer.OverriddenLayerProperties != OverriddenLayerProperties.None)
                             this.labelParentWarning.Visible = true;
-                        if ((groupLayer.OverriddenLayerProperties & OverriddenLayerProperties.Visibility) == OverriddenLayerProperties.None)
+                        if ((groupLayer.OverriddenLayerProperties & OverriddenLayerProperties.Enabled) == OverriddenLayerProperties.None)
                             this.checkBoxVisible.ForeColor = this.normalColor;
                         else
                             this.checkBoxVisible.ForeColor = this.labelParentWarning.ForeColor;

@@ -6,8 +6,6 @@ using TeltaTro.Data;
 using TeltaTro.Geometry;
 using TeltaTro.Mapping;
 using TeltaTro.Styles;
-using TeltaTro.Windows.Controls.Properties;
-using TeltaTro.Windows.Text;
 
 namespace TeltaTro.Windows.Controls
 {

@@ -40,14 +40,14 @@ namespace TeltaTro.Windows.Controls
 		private StyleAttributes.FontAttributes _mixedAttrs;
 		// Attributes enabled.
 		private StyleAttributes.FontAttributes _enabledAttrs =
-			StyleAttributes.FontAttributes.Bold |
-			StyleAttributes.FontAttributes.Italic |
-			StyleAttributes.FontAttributes.Underline |
+			StyleAttributes.FontAttributes.FontWeight |
+			StyleAttributes.FontAttributes.FontFaceStyle |
+			StyleAttributes.FontAttributes.TextDecoration |
 			StyleAttributes.FontAttributes.Shadow |
-			StyleAttributes.FontAttributes.Halo |
+			StyleAttributes.FontAttributes.TextEffect |
 			StyleAttributes.FontAttributes.TextCase |
 			StyleAttributes.FontAttributes.DblSpace |
-			StyleAttributes.FontAttributes.SizeUnitsPoint |
+			StyleAttributes.FontAttributes.Size |
 			StyleAttributes.FontAttributes.ForeColor |
 			StyleAttributes.FontAttributes.BackColor |
 			StyleAttributes.FontAttributes.Name;
@@ -113,7 +113,7 @@ namespace TeltaTro.Windows.Controls
 				fontStyle.DblSpace = checkBox_Expanded.Checked;
 
 				// case = normal
-				fontStyle.TextCase = (checkBox_Allcaps.Checked ? Styles.TextCase.AllCaps : Styles.TextCase.Normal);
+				fontStyle.TextCase = (checkBox_Allcaps.Checked ? Styles.TextCase.AllCaps : Styles.TextCase.Default);
 
 				// weight = normal
 				fontStyle.FontWeight = (checkBox_Bold.Checked ? Styles.FontWeight.Bold : Styles.FontWeight.Normal);
@@ -145,7 +145,7 @@ namespace TeltaTro.Windows.Controls
 					fontStyle.BackColor = colorPanel_BackColor.SelectedColor;
 
 				// the pointsize
-				if((_mixedAttrs & StyleAttributes.FontAttributes.SizeUnitsPoint) > 0)
+				if((_mixedAttrs & StyleAttributes.FontAttributes.Size) > 0)
 					fontStyle.Size = (double)ValidatePointSize(_pointSizeHidden);
 				else
 					fontStyle.Size = (double)ValidatePointSize(comboBox_PointSize.Value);
@@ -865,7 +865,7 @@ namespace TeltaTro.Windows.Controls
 				colorPanel_BackColor.SelectedColor = _backColorHidden;
 
 			// A mixed size shows as blank text. Otherwise the stored size is put back.
-			if((_mixedAttrs & StyleAttributes.FontAttributes.SizeUnitsPoint) > 0)
+			if((_mixedAttrs & StyleAttributes.FontAttributes.Size) > 0)
 			{
 				// The code below forces the display to re-draw so that
 				// we can display " " at all times.
@@ -968,17 +968,17 @@ namespace TeltaTro.Windows.Controls
 			comboBox_FontName.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.Name) > 0;
 			colorPanel_ForeColor.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.ForeColor) > 0;
 			checkBox_Allcaps.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.TextCase) > 0;
-			checkBox_Bold.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.Bold) > 0;
+			checkBox_Bold.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.FontWeight) > 0;
 			checkBox_Expanded.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.DblSpace) > 0; 
-			checkBox_Italic.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.Italic) > 0;
+			checkBox_Italic.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.FontFaceStyle) > 0;
 			checkBox_Shadow.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.Shadow) > 0;
-			checkBox_Underline.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.Underline) > 0;
+			checkBox_Underline.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.TextDecoration) > 0;
 			// Disabling the size box does not change its value. The getter still reads it and
 			// rounds it.
-			comboBox_PointSize.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.SizeUnitsPoint) > 0;
-			radioButton_Halo.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.Halo) > 0;
+			comboBox_PointSize.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.Size) > 0;
+			radioButton_Halo.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.TextEffect) > 0;
 			// Box is enabled by the Halo flag, the same flag that enables the Halo button.
-			radioButton_Box.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.Halo) > 0;
+			radioButton_Box.Enabled = (_enabledAttrs & StyleAttributes.FontAttributes.TextEffect) > 0;
 		}
 		
 		/// <summary>

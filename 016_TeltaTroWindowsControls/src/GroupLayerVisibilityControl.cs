@@ -12,7 +12,7 @@ namespace TeltaTro.Windows.Controls
 	public class GroupLayerVisibilityControl : MapLayerVisibilityControl
 	{
 		private TeltaTro.Mapping.GroupLayer _group;
-		private CheckBox checkBoxVisibleOverride;
+		private System.Windows.Forms.CheckBox checkBoxVisibleOverride;
 		private System.Windows.Forms.CheckBox checkBoxRangeOverride;
 
 		private System.ComponentModel.IContainer components = null;
@@ -52,8 +52,8 @@ namespace TeltaTro.Windows.Controls
 				bApplyChanges = false;
 				_group = (GroupLayer)obj;
 				// Each checkbox is ticked when its bit is set in the group's override flags.
-				checkBoxVisibleOverride.Checked = (_group.OverriddenLayerProperties & OverriddenLayerProperties.EnabledOverridden) > 0;
-				checkBoxRangeOverride.Checked = (_group.OverriddenLayerProperties & OverriddenLayerProperties.VisibleRangeOverridden) > 0;
+				checkBoxVisibleOverride.Checked = (_group.OverriddenLayerProperties & OverriddenLayerProperties.Enabled) > 0;
+				checkBoxRangeOverride.Checked = (_group.OverriddenLayerProperties & OverriddenLayerProperties.VisibleRange) > 0;
 				bApplyChanges = true;
 			
 				// Visibility and range editors can only be edited while their override box is
@@ -197,11 +197,11 @@ namespace TeltaTro.Windows.Controls
 		/// </summary>
 		private OverriddenLayerProperties GetPropertiesFlag()
 		{
-			OverriddenLayerProperties flag = OverriddenLayerProperties.NoneOverridden;
+			OverriddenLayerProperties flag = OverriddenLayerProperties.None;
 			if(checkBoxVisibleOverride.Checked)
-				flag |= OverriddenLayerProperties.EnabledOverridden;
+				flag |= OverriddenLayerProperties.Enabled;
 			if(checkBoxRangeOverride.Checked)
-				flag |= OverriddenLayerProperties.VisibleRangeOverridden;
+				flag |= OverriddenLayerProperties.VisibleRange;
 
 			return flag;
 		}

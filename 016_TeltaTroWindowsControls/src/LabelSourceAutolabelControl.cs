@@ -28,7 +28,7 @@ namespace TeltaTro.Windows.Controls
 		/// <summary>
 		/// AutomaticCheckBox.
 		/// </summary>
-		public CheckBox AutomaticCheckBox
+		public System.Windows.Forms.CheckBox AutomaticCheckBox
 		{
 			get
 			{

@@ -22,7 +22,7 @@ namespace TeltaTro.Windows.Controls
 		/// Whether control changes are applied to the label source.
 		/// </summary>
 		protected bool bApplyChanges = true;
-		private Button buttonClear;
+		private System.Windows.Forms.Button buttonClear;
 		private System.Drawing.Color normalColor = System.Drawing.Color.Black;
 
 		/// <summary>
@@ -106,7 +106,7 @@ namespace TeltaTro.Windows.Controls
 				}
 				// An enabled overriding group forces the labels visible, so the layer's own
 				// disabled state is then no warning. A disabled group hides them.
-				if (group != null && ((group.OverriddenLayerProperties & TeltaTro.Mapping.LayerProperties.Style) != 0))	// Visibility enabled is part of "Style"
+				if (group != null && ((group.OverriddenLayerProperties & TeltaTro.Mapping.OverriddenLayerProperties.Enabled) != 0))	// Visibility enabled is part of "Style"
 				{
 					if (group.Enabled)
 					{

@@ -29,7 +29,7 @@ namespace TeltaTro.Windows.Controls
         // The enabled attributes of the associated tool. Initially, all LineStyles attributes are enabled. They
         // are taken from the Attributes of the line style that is set. Order of flags must match the order in
         // _mixedAttrs.
-        private StyleAttributes.LineAttributes _enabledAttrs = StyleAttributes.LineAttributes.All;
+        private StyleAttributes.LineAttributes _enabledAttrs = StyleAttributes.LineAttributes.SimpleLineAll;
 
         private System.Windows.Forms.CheckBox checkBoxInterleaved;
         private bool   _bShowInterleaved;
@@ -95,7 +95,7 @@ namespace TeltaTro.Windows.Controls
                 // nothing to apply and all attributes enabled.
                 _lineStyle = null;
                 if (value == null)
-                    _enabledAttrs = StyleAttributes.LineAttributes.All;
+                    _enabledAttrs = StyleAttributes.LineAttributes.SimpleLineAll;
                 else if (value is SimpleLineStyle)
                 {
                     _lineStyle = value as SimpleLineStyle;
@@ -132,7 +132,7 @@ namespace TeltaTro.Windows.Controls
         // checkBoxInterleaved - this will either be null or be the actual checkbox that contains this the interleaved value.
         //						  we will need to synchronize the checkbox with the line style instance and handle the events
         //						  accordingly
-        public CheckBox InterleavedCheckBox
+        public System.Windows.Forms.CheckBox InterleavedCheckBox
         {
             get { return checkBoxInterleaved; }
             // Each assignment adds another CheckedChanged handler. Assigning the same box twice

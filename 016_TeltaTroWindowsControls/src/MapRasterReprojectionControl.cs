@@ -89,7 +89,7 @@ namespace TeltaTro.Windows.Controls
                 TeltaTro.Mapping.ReprojectionMethod repMethod = Map.RasterReprojectionMethod;
 
                 // Any resampling method other than CubicConv shows as nearest neighbor.
-                if (Map.DrawingAttributes.RasterReprojectionResamplingMethod == TeltaTro.Mapping.ReprojectionResamplingMethod.CubicConv)
+                if (Map.DrawingAttributes.RasterReprojectionResamplingMethod == TeltaTro.Mapping.ReprojectionResamplingMethod.CubicConvolution)
                 {
                     radioCubicConv.Checked = true;
                 }
@@ -121,7 +121,7 @@ namespace TeltaTro.Windows.Controls
                             radioAlways.Checked = true;
                             break;
                         }
-                    case TeltaTro.Mapping.ReprojectionMethod.Optimize:
+                    case TeltaTro.Mapping.ReprojectionMethod.Optimized:
                         {
                             EnableGroupBoxes(true);
                             checkRasterReprojection.Checked = true;
@@ -376,7 +376,7 @@ namespace TeltaTro.Windows.Controls
             {
                 if (radioOptimized.Checked)
                 {
-                    Map.RasterReprojectionMethod=TeltaTro.Mapping.ReprojectionMethod.Optimize;
+                    Map.RasterReprojectionMethod=TeltaTro.Mapping.ReprojectionMethod.Optimized;
                 }
                 else
                     if (radioAlways.Checked)
@@ -388,7 +388,7 @@ namespace TeltaTro.Windows.Controls
 
         private void radioButton3_CheckedChanged(object sender, System.EventArgs e)
         {
-            Map.RasterReprojectionMethod=TeltaTro.Mapping.ReprojectionMethod.Optimize;
+            Map.RasterReprojectionMethod=TeltaTro.Mapping.ReprojectionMethod.Optimized;
         }
 
         private void radioButton4_CheckedChanged(object sender, System.EventArgs e)
@@ -400,8 +400,8 @@ namespace TeltaTro.Windows.Controls
         {
             // This handler is raised on uncheck as well as check. The comparison skips the write
             // when Map already holds CubicConv.
-            if (Map.DrawingAttributes.RasterReprojectionResamplingMethod != TeltaTro.Mapping.ReprojectionResamplingMethod.CubicConv)
-                Map.DrawingAttributes.RasterReprojectionResamplingMethod=TeltaTro.Mapping.ReprojectionResamplingMethod.CubicConv;
+            if (Map.DrawingAttributes.RasterReprojectionResamplingMethod != TeltaTro.Mapping.ReprojectionResamplingMethod.CubicConvolution)
+                Map.DrawingAttributes.RasterReprojectionResamplingMethod=TeltaTro.Mapping.ReprojectionResamplingMethod.CubicConvolution;
         }
 
         private void radioButton2_CheckedChanged(object sender, System.EventArgs e)

@@ -11,8 +11,8 @@ namespace TeltaTro.Windows.Controls
     /// </summary>
     public class MapStyleControl : PropertiesUserControl
     {
-        private CheckBox chkAntiAlias;
-        private CheckBox chkTranslucency;
+        private System.Windows.Forms.CheckBox chkAntiAlias;
+        private System.Windows.Forms.CheckBox chkTranslucency;
         /// <summary>
         /// This is true while Setup copies Map into the check boxes, so the handlers it raises do
         /// not write back to Map.
@@ -49,7 +49,7 @@ namespace TeltaTro.Windows.Controls
             {
                 bSuppressChanges = true;
                 // Only Fast counts as anti-aliased. Any other smoothing mode shows unchecked.
-                chkAntiAlias.Checked = Map.DrawingAttributes.SmoothingMode == TeltaTro.Mapping.SmoothingMode.Fast;
+                chkAntiAlias.Checked = Map.DrawingAttributes.SmoothingMode == TeltaTro.Mapping.SmoothingMode.AntiAlias;
                 chkTranslucency.Checked = Map.DrawingAttributes.EnableTranslucency;
                 bSuppressChanges = false;
             }
@@ -163,7 +163,7 @@ namespace TeltaTro.Windows.Controls
             {
                 // Unchecking always stores None, replacing whatever non-Fast mode Map held.
                 if (chkAntiAlias.Checked)
-                    Map.DrawingAttributes.SmoothingMode = TeltaTro.Mapping.SmoothingMode.Fast; 
+                    Map.DrawingAttributes.SmoothingMode = TeltaTro.Mapping.SmoothingMode.AntiAlias; 
                 else
                     Map.DrawingAttributes.SmoothingMode = TeltaTro.Mapping.SmoothingMode.None;
 

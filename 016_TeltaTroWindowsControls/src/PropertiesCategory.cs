@@ -17,7 +17,11 @@ namespace TeltaTro.Windows.Controls
 		/// <summary>
 		/// Add new categories after this one with the next free value.
 		/// </summary>
-		AutoLabel = 23, Custom = 24, Reprojection = 25, Hillshade = 26
+		AutoLabel = 23, Custom = 24, Reprojection = 25, Hillshade = 26,
+		// The categories of the property pages of 006.
+		None = 0, Display = 27, Advanced = 28, Labeling = 29, Tool = 30, Map = 31, MapGeneral = 32,
+		SelectionProperties = 33, FeatureStyleModifierTheme = 34, GraticuleLayer = 35,
+		GraticuleGridLayerExtentsControl = 36, LineSpacing = 37, LineLabelProperties = 38
 	}
 
 }

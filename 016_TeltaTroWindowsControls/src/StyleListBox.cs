@@ -14,7 +14,7 @@ namespace TeltaTro.Windows.Controls
 	/// </summary>
 	public class StyleListBox : CustomListBox
 	{
-		Label _label;
+		System.Windows.Forms.Label _label;
 		Size _sampleSize = Size.Empty;
 
 		/// <summary>
@@ -28,7 +28,7 @@ namespace TeltaTro.Windows.Controls
 		/// <summary>
 		/// Gets or sets a label that shows "None" or "Mixed" depending on the value of the selection.
 		/// </summary>
-		public Label Label			
+		public System.Windows.Forms.Label Label			
 		{
 			get {return _label;}
 			set {	_label = value;	}
@@ -103,7 +103,7 @@ namespace TeltaTro.Windows.Controls
 		static Bitmap CreateTextBitmap(string s, int fontsize, int width, int height)
 		{
 			Bitmap bmp = new Bitmap(width,height);
-			System.Drawing.Font f = new Font(FontFamily.GenericSansSerif, fontsize, FontStyle.Bold);
+			System.Drawing.Font f = new System.Drawing.Font(FontFamily.GenericSansSerif, fontsize, FontStyle.Bold);
 			SolidBrush sb = new SolidBrush(Color.Black);
 			
 			// x, y - center position: horizontal and vertical

@@ -118,7 +118,7 @@ namespace TeltaTro.Windows.Controls
 					else
 						symbol = bmpSymRep[SelectedIndex-1];
 				}
-				else if (_symbolType == PointStyleType.Vector)
+				else if (_symbolType == PointStyleType.SimpleVector)
 				{
 					VectorPointStyleRepository vectorSymRep = GetVectorSymbolRepository();
 					// first visible item? => ''None''
@@ -133,7 +133,7 @@ namespace TeltaTro.Windows.Controls
 						symbol = vectorSymRep[SelectedIndex-1];
 					}
 				}
-				else if (_symbolType == PointStyleType.Font)
+				else if (_symbolType == PointStyleType.TrueTypeFont)
 				{
 					// Index 0 is not treated as none here; it yields a font style with code
 					// BaseSymbol, size 18, in black.
@@ -178,7 +178,7 @@ namespace TeltaTro.Windows.Controls
 				if (_fontName == null || !_fontName.Equals(value))
 				{
 					_fontName = value;
-					if (_symbolType == PointStyleType.Font)
+					if (_symbolType == PointStyleType.TrueTypeFont)
 					{
 						if (_bInitialized)
 							DisplayImages();
@@ -247,7 +247,7 @@ namespace TeltaTro.Windows.Controls
 					LoadBitmapImageList();
 				Images = _bitmapImageList; 
 			}
-			else if (_symbolType == PointStyleType.Vector)
+			else if (_symbolType == PointStyleType.SimpleVector)
 			{
 				if (_vectorImageList == null)
 					_vectorImageList = new ImageList();
@@ -345,7 +345,7 @@ namespace TeltaTro.Windows.Controls
 				else if(symbol is SimpleVectorPointStyle)
 				{
 					SimpleVectorPointStyle vectorsym = (SimpleVectorPointStyle)symbol;
-					this.PointStyleType = PointStyleType.Vector;
+					this.PointStyleType = PointStyleType.SimpleVector;
 					// Code 31 is the none marker produced by the SelectedSymbol getter.
 					if(vectorsym.Code == 31)
 					{
@@ -361,7 +361,7 @@ namespace TeltaTro.Windows.Controls
 						int i = 1;
 						while(e.MoveNext())
 						{
-							VectorPointStyle vps = e.Current;
+							SimpleVectorPointStyle vps = e.Current;
 							if(vps.Code == vectorsym.Code)
 							{
 								SelectedIndex = i;
@@ -386,7 +386,7 @@ namespace TeltaTro.Windows.Controls
 						// FontName is set before PointStyleType, so the switch to Font type
 						// displays this font's images.
 						this.FontName = font.Name;
-						this.PointStyleType = PointStyleType.Font;
+						this.PointStyleType = PointStyleType.TrueTypeFont;
 						//make sure code is within range of font
 						int index = Math.Min((int)fontsym.Code, ttFontInfo.LastCharCode);
 						index = Math.Max(index,ttFontInfo.FirstCharCode);

@@ -21,31 +21,31 @@ namespace TeltaTro.Windows.Controls
     /// </summary>
     public class SymbolStyleControl : UserControl
     {
-        private TabControl tabControl;
+        private System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TabPage tabPage2;
         private System.Windows.Forms.TabPage tabPage3;
-        private Label label1;
+        private System.Windows.Forms.Label label1;
         private FontNameComboBox fontNameComboBox_Font;
         private NumericComboBox numericComboBox_PointSize;
-        private Label label2;
+        private System.Windows.Forms.Label label2;
         private ColorPanel colorPanel_ForeColor;
-        private Button button_Reload;
-        private RadioButton radioButton_None;
-        private RadioButton radioButton_Halo;
+        private System.Windows.Forms.Button button_Reload;
+        private System.Windows.Forms.RadioButton radioButton_None;
+        private System.Windows.Forms.RadioButton radioButton_Halo;
         private ColorPanel colorPanel_BackColor;
-        private CheckBox checkBox_Bold;
-        private CheckBox checkBox_Italic;
-        private CheckBox checkBox_DropShadow;
-        private CheckBox checkBox_ShowBackground;
-        private CheckBox checkBox_ApplyColor;
-        private CheckBox checkBox_ActualSize;
-        private Label label3;
-        private Label label4;
-        private GroupBox groupBox1;
+        private System.Windows.Forms.CheckBox checkBox_Bold;
+        private System.Windows.Forms.CheckBox checkBox_Italic;
+        private System.Windows.Forms.CheckBox checkBox_DropShadow;
+        private System.Windows.Forms.CheckBox checkBox_ShowBackground;
+        private System.Windows.Forms.CheckBox checkBox_ApplyColor;
+        private System.Windows.Forms.CheckBox checkBox_ActualSize;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.GroupBox groupBox1;
         private SymbolListBox symbolListBox;
-        private Label label_mixed;
-        private RadioButton radioButton_Box;
+        private System.Windows.Forms.Label label_mixed;
+        private System.Windows.Forms.RadioButton radioButton_Box;
         private NumericComboBox numericComboBox_Angle;
         private StyleSample styleSample1;
 
@@ -107,19 +107,19 @@ namespace TeltaTro.Windows.Controls
                 {
                     BasePointStyle sym = Symbol;
                     if (sym is BitmapPointStyle)
-                        return PointStyleType.CustomSymbol;
+                        return PointStyleType.Bitmap;
                     if (sym is FontPointStyle)
-                        return PointStyleType.FontSymbol;
-                    return PointStyleType.VectorSymbol;
+                        return PointStyleType.TrueTypeFont;
+                    return PointStyleType.SimpleVector;
                 }
                 set
                 {
                     // Assigning through Symbol stores whatever the getter returns. Switching to a
                     // type with an empty slot therefore places a fresh default there, and later
                     // writes to it persist.
-                    if (value == PointStyleType.CustomSymbol)
+                    if (value == PointStyleType.Bitmap)
                         Symbol = CurrentCustomSymbol;
-                    else if (value == PointStyleType.FontSymbol)
+                    else if (value == PointStyleType.TrueTypeFont)
                         Symbol = CurrentFontSymbol;
                     else
                         Symbol = CurrentVectorSymbol;
@@ -171,7 +171,7 @@ namespace TeltaTro.Windows.Controls
                 {
                     // Only applied while the font type is active, so callers must set
                     // PointStyleType first.
-                    if (PointStyleType == PointStyleType.FontSymbol)
+                    if (PointStyleType == PointStyleType.TrueTypeFont)
                     {
                         CurrentFontSymbol.Font.Name = value;
                     }
@@ -191,14 +191,14 @@ namespace TeltaTro.Windows.Controls
                     // Halo and Opaque write the same TextEffect field, so the last write wins.
                     // Setting either one to false resets the effect to Normal even if the other
                     // effect was set.
-                    CurrentFontSymbol.Font.TextEffect = value ? TextEffect.Halo : TextEffect.Normal;
+                    CurrentFontSymbol.Font.TextEffect = value ? TextEffect.Halo : TextEffect.None;
                 }
             }
             public bool Opaque
             {
                 set
                 {
-                    CurrentFontSymbol.Font.TextEffect = value ? TextEffect.ColorBackground : TextEffect.Normal;
+                    CurrentFontSymbol.Font.TextEffect = value ? TextEffect.Box : TextEffect.None;
                 }
             }
             public bool Bold
@@ -212,7 +212,7 @@ namespace TeltaTro.Windows.Controls
             {
                 set
                 {
-                    CurrentFontSymbol.Font.FontFaceStyle = value ? FontFaceStyle.Italic : FontFaceStyle.Regular;
+                    CurrentFontSymbol.Font.FontFaceStyle = value ? FontFaceStyle.Italic : FontFaceStyle.Normal;
                 }
             }
             public bool DropShadow
@@ -324,9 +324,9 @@ namespace TeltaTro.Windows.Controls
         /// replaces the mask for the assigned style's type with that style's Attributes. The mask
         /// stays until another style of the same type is assigned.
         /// </summary>
-        private PointAttributes _enabledAttrVectorSymbol = PointAttributes.Color | PointAttributes.PointSize | PointAttributes.SymbolCode;
-        private PointAttributes _enabledAttrCustomSymbol = PointAttributes.Color | PointAttributes.PointSize | PointAttributes.BitmapName | PointAttributes.ImageOrigSize | PointAttributes.ShowWhiteBackground | PointAttributes.ApplyColor;
-        private PointAttributes _enabledAttrFontSymbol = PointAttributes.Color | PointAttributes.PointSize | PointAttributes.FontCode | PointAttributes.FontAll | PointAttributes.Angle;
+        private PointAttributes _enabledAttrVectorSymbol = PointAttributes.Color | PointAttributes.Size | PointAttributes.VectorCode;
+        private PointAttributes _enabledAttrCustomSymbol = PointAttributes.Color | PointAttributes.Size | PointAttributes.BitmapName | PointAttributes.BitmapNativeSize | PointAttributes.BitmapShowWhiteBackground | PointAttributes.BitmapApplyColor;
+        private PointAttributes _enabledAttrFontSymbol = PointAttributes.Color | PointAttributes.Size | PointAttributes.FontCode | PointAttributes.FontAll | PointAttributes.FontAngle;
         private bool _enabledFontNameComboBox = true;
         #endregion
         #region Constructors
@@ -521,7 +521,7 @@ namespace TeltaTro.Windows.Controls
             symbolListBox.Label = null;
             symbolListBox.Location = ((System.Drawing.Point)(resources.GetObject("symbolListBox.Location")));
             symbolListBox.Name = "symbolListBox";
-            symbolListBox.PointStyleType = PointStyleType.FontSymbol;
+            symbolListBox.PointStyleType = PointStyleType.TrueTypeFont;
             symbolListBox.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("symbolListBox.RightToLeft")));
             symbolListBox.Rows = 1;
             symbolListBox.RowSpacing = 3;
@@ -1148,14 +1148,14 @@ namespace TeltaTro.Windows.Controls
             // case-insensitively. One selects vector symbols and the other bitmap symbols. Any
             // other text is taken as a real font name.
             if (string.Compare(fontname, this.Resources.GetString("FontNameComboBox.TeltaTro30Compatible"), true) == 0) // TeltaTro 3.0 compatible
-                CurrentSymbol.PointStyleType = PointStyleType.VectorSymbol;
+                CurrentSymbol.PointStyleType = PointStyleType.SimpleVector;
             else if (string.Compare(fontname, this.Resources.GetString("FontNameComboBox.CustomSymbols"), true) == 0) // Custom
-                CurrentSymbol.PointStyleType = PointStyleType.CustomSymbol;
+                CurrentSymbol.PointStyleType = PointStyleType.Bitmap;
             else
             {
                 // The type is set before FontName because the FontName setter ignores the value
                 // unless the font type is active.
-                CurrentSymbol.PointStyleType = PointStyleType.FontSymbol;
+                CurrentSymbol.PointStyleType = PointStyleType.TrueTypeFont;
                 CurrentSymbol.FontName = fontname;
             }
 
@@ -1698,7 +1698,7 @@ namespace TeltaTro.Windows.Controls
             SetupControlsForVectorSymbol();
             this.fontNameComboBox_Font.SelectedItem = Resources.GetString("FontNameComboBox.TeltaTro30Compatible");
 
-            this.symbolListBox.PointStyleType = PointStyleType.VectorSymbol;
+            this.symbolListBox.PointStyleType = PointStyleType.SimpleVector;
             this.symbolListBox.SelectedSymbol = sym;
 
             this.numericComboBox_PointSize.Value = sym.PointSize;
@@ -1722,7 +1722,7 @@ namespace TeltaTro.Windows.Controls
             TeltaTro.Styles.Font f = sym.Font;
             this.fontNameComboBox_Font.SelectedItem = f.Name;
 
-            this.symbolListBox.PointStyleType = PointStyleType.FontSymbol;
+            this.symbolListBox.PointStyleType = PointStyleType.TrueTypeFont;
             this.symbolListBox.SelectedSymbol = sym;
 
             this.numericComboBox_PointSize.Value = sym.PointSize;
@@ -1730,7 +1730,7 @@ namespace TeltaTro.Windows.Controls
 
 
             this.radioButton_Halo.Checked = f.TextEffect == TextEffect.Halo;
-            this.radioButton_Box.Checked = f.TextEffect == TextEffect.ColorBackground;
+            this.radioButton_Box.Checked = f.TextEffect == TextEffect.Box;
             // None is checked only when neither effect is, so exactly one radio button ends up
             // checked.
             this.radioButton_None.Checked = !this.radioButton_Halo.Checked && !this.radioButton_Box.Checked;
@@ -1763,7 +1763,7 @@ namespace TeltaTro.Windows.Controls
             SetupControlsForCustomSymbol();
             this.fontNameComboBox_Font.SelectedItem = Resources.GetString("FontNameComboBox.CustomSymbols");
 
-            this.symbolListBox.PointStyleType = PointStyleType.CustomSymbol;
+            this.symbolListBox.PointStyleType = PointStyleType.Bitmap;
             this.symbolListBox.SelectedSymbol = sym;
 
             this.numericComboBox_PointSize.Value = sym.PointSize;
@@ -1786,7 +1786,7 @@ namespace TeltaTro.Windows.Controls
         {
             // Back colour availability is only managed here for font symbols; the other types
             // disable it in their setup methods.
-            if (CurrentSymbol.PointStyleType == PointStyleType.FontSymbol)
+            if (CurrentSymbol.PointStyleType == PointStyleType.TrueTypeFont)
                 colorPanel_BackColor.Enabled = !this.radioButton_None.Checked;
         }
 
@@ -1928,9 +1928,9 @@ namespace TeltaTro.Windows.Controls
             // The PointAttribute & statement determines if
             // the following control should be disabled
             PointAttributes sym = _enabledAttrVectorSymbol;
-            numericComboBox_PointSize.Enabled = (sym & PointAttributes.PointSize) > 0;
-            symbolListBox.Enabled = (sym & PointAttributes.SymbolCode) > 0;
-            label2.Enabled = (sym & PointAttributes.SymbolCode) > 0;
+            numericComboBox_PointSize.Enabled = (sym & PointAttributes.Size) > 0;
+            symbolListBox.Enabled = (sym & PointAttributes.VectorCode) > 0;
+            label2.Enabled = (sym & PointAttributes.VectorCode) > 0;
             colorPanel_ForeColor.Enabled = (sym & PointAttributes.Color) > 0;
 
             _bIgnoreEvents = false;
@@ -1943,7 +1943,7 @@ namespace TeltaTro.Windows.Controls
             // The PointAttribute & statement determines if
             // the following control should be disabled
             PointAttributes sym = _enabledAttrFontSymbol;
-            numericComboBox_PointSize.Enabled = (sym & PointAttributes.PointSize) > 0;
+            numericComboBox_PointSize.Enabled = (sym & PointAttributes.Size) > 0;
             symbolListBox.Enabled = (sym & PointAttributes.FontCode) > 0;
             label2.Enabled = (sym & PointAttributes.FontCode) > 0;
             colorPanel_ForeColor.Enabled = (sym & PointAttributes.Color) > 0;
@@ -1954,9 +1954,9 @@ namespace TeltaTro.Windows.Controls
             checkBox_Bold.Enabled = (sym & PointAttributes.FontAll) > 0;
             checkBox_Italic.Enabled = (sym & PointAttributes.FontAll) > 0;
             checkBox_DropShadow.Enabled = (sym & PointAttributes.FontAll) > 0;
-            label3.Enabled = (sym & PointAttributes.Angle) > 0;
-            numericComboBox_Angle.Enabled = (sym & PointAttributes.Angle) > 0;
-            label4.Enabled = (sym & PointAttributes.Angle) > 0;
+            label3.Enabled = (sym & PointAttributes.FontAngle) > 0;
+            numericComboBox_Angle.Enabled = (sym & PointAttributes.FontAngle) > 0;
+            label4.Enabled = (sym & PointAttributes.FontAngle) > 0;
 
             _bIgnoreEvents = false;
         }
@@ -1971,13 +1971,13 @@ namespace TeltaTro.Windows.Controls
             // Reads checkBox_ActualSize and checkBox_ApplyColor as set by ApplyCustomSymbolStyle,
             // so this must run after it. Size stays editable only without native size, and colour
             // only while the colour is applied.
-            numericComboBox_PointSize.Enabled = ((sym & PointAttributes.PointSize) > 0) && !checkBox_ActualSize.Checked;
+            numericComboBox_PointSize.Enabled = ((sym & PointAttributes.Size) > 0) && !checkBox_ActualSize.Checked;
             symbolListBox.Enabled = (sym & PointAttributes.BitmapName) > 0;
             label2.Enabled = (sym & PointAttributes.BitmapName) > 0;
             colorPanel_ForeColor.Enabled = ((sym & PointAttributes.Color) > 0) && checkBox_ApplyColor.Checked;
-            checkBox_ShowBackground.Enabled = (sym & PointAttributes.ShowWhiteBackground) > 0;
-            checkBox_ApplyColor.Enabled = (sym & PointAttributes.ApplyColor) > 0;
-            checkBox_ActualSize.Enabled = (sym & PointAttributes.ImageOrigSize) > 0;
+            checkBox_ShowBackground.Enabled = (sym & PointAttributes.BitmapShowWhiteBackground) > 0;
+            checkBox_ApplyColor.Enabled = (sym & PointAttributes.BitmapApplyColor) > 0;
+            checkBox_ActualSize.Enabled = (sym & PointAttributes.BitmapNativeSize) > 0;
 
             _bIgnoreEvents = false;
         }
@@ -2037,12 +2037,12 @@ namespace TeltaTro.Windows.Controls
 
         private bool MixedPointSize
         {
-            get { return ((_mixedAttrs & PointAttributes.PointSize) > 0); }
+            get { return ((_mixedAttrs & PointAttributes.Size) > 0); }
             set
             {
                 // Setting true has no effect; mixed flags are only raised through MixedAttributes.
                 if (!value)
-                    _mixedAttrs &= ~PointAttributes.PointSize;
+                    _mixedAttrs &= ~PointAttributes.Size;
             }
         }
 
@@ -2062,14 +2062,14 @@ namespace TeltaTro.Windows.Controls
             {
                 // The list counts as mixed if any of the three code attributes is mixed, whichever
                 // symbol type is active.
-                PointAttributes a = (PointAttributes.BitmapName | PointAttributes.FontCode | PointAttributes.SymbolCode);
+                PointAttributes a = (PointAttributes.BitmapName | PointAttributes.FontCode | PointAttributes.VectorCode);
                 return ((_mixedAttrs & a) > 0);
             }
             set
             {
                 if (!value)
                 {
-                    PointAttributes a = (PointAttributes.BitmapName | PointAttributes.FontCode | PointAttributes.SymbolCode);
+                    PointAttributes a = (PointAttributes.BitmapName | PointAttributes.FontCode | PointAttributes.VectorCode);
                     _mixedAttrs &= ~a;
                     // Clearing the flag also hides the mixed label, since a symbol has now been
                     // picked.

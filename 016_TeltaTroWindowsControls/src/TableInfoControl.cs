@@ -15,15 +15,15 @@ namespace TeltaTro.Windows.Controls
     public class TableInfoControl : PropertiesUserControl
     {
         #region Variables
-        private Label labelTablePath;
-        private Label labelDescription;
-        private Label labelCSys;
-        private Label textCSys;
+        private System.Windows.Forms.Label labelTablePath;
+        private System.Windows.Forms.Label labelDescription;
+        private System.Windows.Forms.Label labelCSys;
+        private System.Windows.Forms.Label textCSys;
 
         private System.ComponentModel.IContainer components;
 
         private TableInfo _tableInfo;
-        private Label textType;
+        private System.Windows.Forms.Label textType;
         private System.Windows.Forms.TextBox textPath;
         private System.Windows.Forms.TextBox textDescription;
         private Hashtable _ht;
@@ -379,37 +379,37 @@ namespace TeltaTro.Windows.Controls
                     String strType = GetResources().GetString("LayerControl.Table.Type") + " ";
 
                     // Any table type not listed below gets the custom type text.
-                    if( _tableInfo.TableType == TableType.MITAB )
+                    if( _tableInfo.TableType == TableType.Native )
                         strType += GetResources().GetString("LayerControl.Table.Type.MITable");
-                    else if( _tableInfo.TableType == TableType.DBF )
+                    else if( _tableInfo.TableType == TableType.dBase )
                         strType += GetResources().GetString("LayerControl.Table.Type.dBase");
-                    else if( _tableInfo.TableType == TableType.ASCII )
+                    else if( _tableInfo.TableType == TableType.Ascii )
                         strType += GetResources().GetString("LayerControl.Table.Type.ASCII");
-                    else if( _tableInfo.TableType == TableType.SHP )
+                    else if( _tableInfo.TableType == TableType.Shapefile )
                         strType += GetResources().GetString("LayerControl.Table.Type.Shape");
-                    else if( _tableInfo.TableType == TableType.MDB )
+                    else if( _tableInfo.TableType == TableType.Access )
                         strType += GetResources().GetString("LayerControl.Table.Type.Access");
-                    else if( _tableInfo.TableType == TableType.SERVER )
+                    else if( _tableInfo.TableType == TableType.Server )
                         strType += GetResources().GetString("LayerControl.Table.Type.Server");
-                    else if( _tableInfo.TableType == TableType.VIEW )
+                    else if( _tableInfo.TableType == TableType.View )
                         strType += GetResources().GetString("LayerControl.Table.Type.View");
-                    else if( _tableInfo.TableType == TableType.SEAMLESS )
+                    else if( _tableInfo.TableType == TableType.Seamless )
                         strType += GetResources().GetString("LayerControl.Table.Type.Seamless");
-                    else if( _tableInfo.TableType == TableType.IMAGE )
+                    else if( _tableInfo.TableType == TableType.Raster )
                         strType += GetResources().GetString("LayerControl.Table.Type.Raster");
-                    else if( _tableInfo.TableType == TableType.HTTP_TILE )
+                    else if( _tableInfo.TableType == TableType.TileServer )
                         strType += GetResources().GetString("LayerControl.Table.Type.TileServer");
-                    else if( _tableInfo.TableType == TableType.OWS )
+                    else if( _tableInfo.TableType == TableType.Wms )
                         strType += GetResources().GetString("LayerControl.Table.Type.Wms");
-                    else if( _tableInfo.TableType == TableType.GRID )
+                    else if( _tableInfo.TableType == TableType.Grid )
                         strType += GetResources().GetString("LayerControl.Table.Type.Grid");
-                    else if( _tableInfo.TableType == TableType.DRILL )
+                    else if( _tableInfo.TableType == TableType.Drilldown )
                         strType += GetResources().GetString("LayerControl.Table.Type.Drill");
-                    else if( _tableInfo.TableType == TableType.ADO )
+                    else if( _tableInfo.TableType == TableType.AdoNet )
                         strType += GetResources().GetString("LayerControl.Table.Type.ADO");
-                    else if (_tableInfo.TableType == TableType.MEMORY)
+                    else if (_tableInfo.TableType == TableType.MemTable)
                         strType += GetResources().GetString("LayerControl.Table.Type.Memory");
-                    else if (_tableInfo.TableType == TableType.RESULT)
+                    else if (_tableInfo.TableType == TableType.ResultSet)
                         strType += GetResources().GetString("LayerControl.Table.Type.ResultSet");
                     else
                         strType += GetResources().GetString("LayerControl.Table.Type.Custom");

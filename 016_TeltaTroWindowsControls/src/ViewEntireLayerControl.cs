@@ -6,7 +6,6 @@ using System.Resources;
 using TeltaTro.Data;
 using TeltaTro.Geometry;
 using TeltaTro.Mapping;
-using TeltaTro.Windows.Dialogs;
 using TeltaTro.Windows.Controls;
 
 
@@ -34,7 +33,7 @@ namespace TeltaTro.Windows.Controls
             set { this.buttonViewEntireLayer.Visible = value; }
         }
         #region WinForms
-        private Button buttonViewEntireLayer;
+        private System.Windows.Forms.Button buttonViewEntireLayer;
         private System.ComponentModel.IContainer components;
         #endregion
 
@@ -57,16 +56,16 @@ namespace TeltaTro.Windows.Controls
             base.Dispose(disposing);
         }
 
-        private Label labelExtents;
-        private Label labelX1;
-        private Label textX1;
-        private Label labelY1;
-        private Label labelY2;
-        private Label labelX2;
-        private Label textY1;
-        private Label textY2;
-        private Label textX2;
-        private Button buttonViewDefaultExtents;
+        private System.Windows.Forms.Label labelExtents;
+        private System.Windows.Forms.Label labelX1;
+        private System.Windows.Forms.Label textX1;
+        private System.Windows.Forms.Label labelY1;
+        private System.Windows.Forms.Label labelY2;
+        private System.Windows.Forms.Label labelX2;
+        private System.Windows.Forms.Label textY1;
+        private System.Windows.Forms.Label textY2;
+        private System.Windows.Forms.Label textX2;
+        private System.Windows.Forms.Button buttonViewDefaultExtents;
         private bool _bShowDefaultViewButton = true;
 
         #region Component Designer generated code

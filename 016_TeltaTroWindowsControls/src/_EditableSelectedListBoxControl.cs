@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using TeltaTro.Windows.L10NUtils;
 
 
 namespace TeltaTro.Windows.Controls

@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using TeltaTro.Engine;
 using TeltaTro.Data;
 using TeltaTro.Mapping;
-using TeltaTro.Mapping.Rendering;
 using TeltaTro.Mapping.Thematics;
 using TeltaTro.Geometry;
 
@@ -110,7 +109,7 @@ namespace TeltaTro.Printing
             {
                 DrawingAttributes.EnableTranslucency = _originalMap.DrawingAttributes.EnableTranslucency;
                 DrawingAttributes.SmoothingMode = _originalMap.DrawingAttributes.SmoothingMode;
-                DrawingAttributes.ScaleBitmapPatterns = _originalMap.DrawingAttributes.EnableTranslucency || _originalMap.DrawingAttributes.SmoothingMode == SmoothingMode.HighQuality;
+                DrawingAttributes.ScaleBitmapPatterns = _originalMap.DrawingAttributes.EnableTranslucency || _originalMap.DrawingAttributes.SmoothingMode == SmoothingMode.AntiAlias;
                 // Unlike the legend, maps also copy the raster resampling method.
                 DrawingAttributes.RasterReprojectionResamplingMethod = _originalMap.DrawingAttributes.RasterReprojectionResamplingMethod;
             }
@@ -183,7 +182,7 @@ namespace TeltaTro.Printing
             _map.DrawSelections = false;
             
             // MIPRO-45308
-            _map.ResizeMethod = ResizeMethod.Zoom; 
+            _map.ResizeMethod = ResizeMethod.PreserveZoom; 
         }
 
         protected override void OnEndPrint(PrintEventArgs e)
@@ -315,7 +314,7 @@ namespace TeltaTro.Printing
                 lastTop = System.Math.Min((strip + 1) * stripHeight, _map.Size.Height);
 
                 // The height adds one row, so neighbouring strips overlap by one row.
-                Rectangle rect = new Rectangle(0, top, _map.Size.Width, lastTop - top + 1);
+                System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, top, _map.Size.Width, lastTop - top + 1);
 
                 graphic = this.GetPrintGraphics(e, rect);
 
@@ -326,7 +325,7 @@ namespace TeltaTro.Printing
 
                     if (Border == PrintBorder.On)
                     {
-                        Rectangle borderRec = new Rectangle(0, 0, _map.Size.Width, _map.Size.Height);
+                        System.Drawing.Rectangle borderRec = new System.Drawing.Rectangle(0, 0, _map.Size.Width, _map.Size.Height);
                         graphic.DrawRectangle(BorderPen, borderRec);
                     }
 

@@ -218,8 +218,8 @@ namespace TeltaTro.Printing
             _drawingAttributes.SpecialPolygonHoleHandling = true;
             _drawingAttributes.ScaleBitmapPatterns = false;
             _drawingAttributes.TrueColorRaster = true;
-            _drawingAttributes.RasterDitherMethod = TeltaTro.Mapping.DitherMethod.BayerDither;
-            _drawingAttributes.RasterReprojectionResamplingMethod = ReprojectionResamplingMethod.Nearest;
+            _drawingAttributes.RasterDitherMethod = TeltaTro.Mapping.DitherMethod.HalfTone;
+            _drawingAttributes.RasterReprojectionResamplingMethod = ReprojectionResamplingMethod.NearestNeighbor;
         }
     }
 }

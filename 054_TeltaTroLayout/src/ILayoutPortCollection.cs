@@ -90,7 +90,7 @@ namespace TeltaTro.Layout
 		/// <param name="rectangle">
 		/// The bounds of the port at the time of rendering
 		/// </param>
-		void DrawInactiveView(string key, Graphics graphic, ref Rectangle rectangle, bool printing);
+		void DrawInactiveView(string key, Graphics graphic, ref System.Drawing.Rectangle rectangle, bool printing);
 
 		/// <summary>
 		/// Set the DPI for all ports contained in this collection

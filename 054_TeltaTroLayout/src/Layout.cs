@@ -43,6 +43,31 @@ namespace TeltaTro.Layout
 
         private ILayoutPortCollection       _layoutPortCollection;
 
+        /// <summary>
+        /// Made by LayoutFactory.CreateEmptyLayout. The native layout document (and its table) comes
+        /// into being in UpdatePageSettings, on the default page; the layout then follows its table's
+        /// row events.
+        /// </summary>
+        internal Layout( string name, string alias, IntPtr handle, Size size, Margins margins,
+                         LayoutFactory layoutFactory, ILayoutPortCollection iportCollection )
+            : base( handle, size, layoutFactory )
+        {
+            Name = name;
+            if ( alias != null )
+                Alias = alias;
+            _layoutPortCollection = iportCollection;
+            _dropShadowCollection = new DropShadowCollection();
+            _layoutFeatureProperties = new LayoutFeatureProperties( this );
+
+            UpdatePageSettings( PageWidth, PageHeight, margins );
+            _layoutFeatureCollection = new LayoutFeatureCollection( this );
+
+            TeltaTro.Data.Table  layoutTable = this.Table;
+            layoutTable.RowDeletedEvent += new RowDeletedEventHandler( this.OnFeatureDeleted );
+            layoutTable.RowUpdatedEvent += new RowUpdatedEventHandler( this.OnFeatureUpdated );
+            layoutTable.RowInsertedEvent += new RowInsertedEventHandler( this.OnFeatureInserted );
+        }
+
         // Accessors
         internal double TwipsPerInch
         {
@@ -414,13 +439,13 @@ namespace TeltaTro.Layout
             }
         }
 
-        public override void Draw( Graphics graphics, Rectangle updateArea )
+        public override void Draw( Graphics graphics, System.Drawing.Rectangle updateArea )
         {
             bool    bPrinting = false;
             Draw( graphics, updateArea, bPrinting );
         }
 
-        public void Draw( Graphics graphics, Rectangle updateArea, bool bPrinting )
+        public void Draw( Graphics graphics, System.Drawing.Rectangle updateArea, bool bPrinting )
         {
             // The view-changed notification runs before painting, so CalculateFullExtent has
             // already refreshed the full extent when the native drawing uses it.
@@ -588,7 +613,7 @@ namespace TeltaTro.Layout
             get
             {
                 base.DrawingAttributes.TrueColorRaster = _mLayoutDoc.UseTrueColor();
-                base.DrawingAttributes.RasterDitherMethod = _mLayoutDoc.RasterDitherMethod();
+                base.DrawingAttributes.RasterDitherMethod = (DitherMethod)_mLayoutDoc.RasterDitherMethod();
                 base.DrawingAttributes.SpecialTransparentRasterHandling = _mLayoutDoc.SpecialTransparentRasterHandling();
                 base.DrawingAttributes.SpecialTransparentVectorHandling = _mLayoutDoc.SpecialTransparentVectorHandling();
                 base.DrawingAttributes.SpecialPolygonHoleHandling = _mLayoutDoc.SpecialPolygonHoleHandling();
@@ -599,7 +624,7 @@ namespace TeltaTro.Layout
             {
                 base.DrawingAttributes = value;         // Update base drawing attributes
                 _mLayoutDoc.UseTrueColor( base.DrawingAttributes.TrueColorRaster );
-                _mLayoutDoc.RasterDitherMethod( base.DrawingAttributes.RasterDitherMethod );
+                _mLayoutDoc.RasterDitherMethod( (eRasterDitherMethod)base.DrawingAttributes.RasterDitherMethod );
                 _mLayoutDoc.SpecialTransparentRasterHandling( base.DrawingAttributes.SpecialTransparentRasterHandling );
                 _mLayoutDoc.SpecialTransparentVectorHandling( base.DrawingAttributes.SpecialTransparentVectorHandling );
                 _mLayoutDoc.SpecialPolygonHoleHandling( base.DrawingAttributes.SpecialPolygonHoleHandling );
@@ -626,6 +651,32 @@ namespace TeltaTro.Layout
             OnViewChanged( new ViewChangedEventArgs() );
             
             return;
+        }
+
+        /// <summary>
+        /// Moves the layout contents by the given pixel offsets: the centre moves the other way by
+        /// the same distance in layout units.
+        /// </summary>
+        public void Pan( int dx, int dy )
+        {
+            LRect   lrectClient = new LRect( 0, 0, dx, dy );
+            DRect   drectUser = new DRect();
+            ClientToUserRect( ref lrectClient, ref drectUser );
+            DPoint  center = this.Center;
+            center.x -= drectUser.x2 - drectUser.x1;
+            center.y -= drectUser.y2 - drectUser.y1;
+            Center = center;
+        }
+
+        /// <summary>
+        /// The coordinate system of the layout's features: the layout's own paper coordinates.
+        /// </summary>
+        public CoordSys FeatureCoordSys
+        {
+            get
+            {
+                return GetDisplayCoordSys();
+            }
         }
 
         public void ViewPage( int x, int y )
@@ -1271,7 +1322,7 @@ namespace TeltaTro.Layout
             {
                 // The native rectangle is given by corners and converted to origin plus width and
                 // height.
-                Rectangle   rect = new Rectangle( lrectClient.x1, lrectClient.y1, 
+                System.Drawing.Rectangle   rect = new System.Drawing.Rectangle( lrectClient.x1, lrectClient.y1, 
                     lrectClient.x2 - lrectClient.x1, lrectClient.y2 - lrectClient.y1 );
                 _layout._layoutPortCollection.Reposition( key, ref rect );
             }
@@ -1288,7 +1339,7 @@ namespace TeltaTro.Layout
 
             public void DrawInactiveView( string key, Graphics graphic, ref LRect lrectClient, bool printing )
             {
-                Rectangle   activeRect = new Rectangle( 0, 0, 
+                System.Drawing.Rectangle   activeRect = new System.Drawing.Rectangle( 0, 0, 
                     lrectClient.x2 - lrectClient.x1, lrectClient.y2 - lrectClient.y1 );
                 // The port is drawn in its own coordinates, with the origin at its top-left corner
                 // and clipped to its size. The graphics state is restored afterwards so the rest

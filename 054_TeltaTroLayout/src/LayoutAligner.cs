@@ -1,4 +1,5 @@
 using System.Collections;
+using TeltaTro.Data;
 using TeltaTro.Geometry;
 
 namespace TeltaTro.Layout
@@ -38,6 +39,27 @@ namespace TeltaTro.Layout
         private DPoint              _distributeSpace;
         private ArrayList           _selectedFeatures;
         private DRect               _totalMBR;
+
+        internal LayoutAligner(IResultSetFeatureCollection selection, Layout layout,
+                               HorizontalAlignment horzAlignment, VerticalAlignment vertAlignment,
+                               AlignTo horzAlignTo, AlignTo vertAlignTo)
+        {
+            _horzAlignment = horzAlignment;
+            _vertAlignment = vertAlignment;
+            _horzAlignTo = horzAlignTo;
+            _vertAlignTo = vertAlignTo;
+            _selectedFeatures = new ArrayList();
+            foreach (Feature feature in selection)
+            {
+                _selectedFeatures.Add(new LayoutFeature(feature, feature.Key, layout));
+            }
+            // Distribution places features in list order, so they are sorted by midpoint along its axis.
+            if (horzAlignment == HorizontalAlignment.Distribute || vertAlignment == VerticalAlignment.Distribute)
+            {
+                LayoutFeature._bSortHorizontal = horzAlignment == HorizontalAlignment.Distribute;
+                _selectedFeatures.Sort();
+            }
+        }
 
 // broke these into their own methods so as to simplify the code
         

@@ -221,7 +221,7 @@ namespace TeltaTro.Layout
                 return;
             }
             
-            IGeometryEdit geometryEdit = _feature.Geometry.GeometryEditor;
+            IGeometryEdit geometryEdit = _feature.Geometry.GetGeometryEditor();
             geometryEdit.OffsetByXY(dx, dy, distanceUnit, DistanceType.Cartesian);
             _feature.Geometry.EditingComplete();
             _feature.Update();            

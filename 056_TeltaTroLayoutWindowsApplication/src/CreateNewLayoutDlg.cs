@@ -63,7 +63,7 @@ namespace TeltaTro.Layout.Windows.Application
 			userTemplateListView.LabelEdit = true;
 			userTemplateListView.HeaderStyle = ColumnHeaderStyle.None;
 			userTemplateListView.HideSelection = false;
-			this.userTemplateListView.Columns.Add("Template", -2, HorizontalAlignment.Left);
+			this.userTemplateListView.Columns.Add("Template", -2, System.Windows.Forms.HorizontalAlignment.Left);
 			userTemplateListView.Items.Clear();
 			// The empty entry is always added first, so index 0 exists even when the folder holds
 			// no templates.

@@ -3,7 +3,6 @@ using TeltaTro.Layout;
 using TeltaTro.Windows.Application;
 using TeltaTro.Windows.Commands;
 using TeltaTro.Windows.Framework;
-using TeltaTro.Windows.Framework.Helpers;
 namespace TeltaTro.Layout.Windows.Application
 {
 	/// <summary>

@@ -53,7 +53,7 @@ namespace TeltaTro.Layout.Windows.Application
             // Keeps the selected template highlighted while the save box has focus.
             userTemplateListView.HideSelection = false;
             // Width -2 sizes the single column to fit its header.
-            userTemplateListView.Columns.Add("Template",-2,HorizontalAlignment.Left);  
+            userTemplateListView.Columns.Add("Template",-2,System.Windows.Forms.HorizontalAlignment.Left);  
             userTemplateListView.Items.Clear();
 
             userTemplateListView.KeyDown += new KeyEventHandler(userTemplateListView_KeyDown);

@@ -12,7 +12,9 @@ namespace TeltaTro.Windows.Framework
 	{
 		Undoable, Benign, NotUndoable,
 		// The names the commands and view controllers use: none adds a record or clears the stack.
-		None, NoAction, NoSupport, FullyDisabled, DoThrough
+		None, NoAction, NoSupport, FullyDisabled, DoThrough,
+		// The names of the browser commands (052).
+		CanUndo = Undoable, CannotUndo = NotUndoable, Unchanged = Benign
 	};
 
 	/// <summary>

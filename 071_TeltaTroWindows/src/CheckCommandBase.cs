@@ -22,7 +22,7 @@ namespace TeltaTro.Windows
 		}
 
 		public CheckCommandBase(bool chkd)
-			: this(chkd, UndoStatus.EndOfStack)
+			: this(chkd, UndoStatus.NotUndoable)
 		{
 		}
 

@@ -12,18 +12,18 @@ namespace TeltaTro.Windows.Controls
 	/// </summary>
 	public class DotDensityThemeSimplifiedControl : PropertiesUserControl
 	{
-		private Button buttonThematicOptions;
+		private System.Windows.Forms.Button buttonThematicOptions;
 		private System.ComponentModel.IContainer components;
 		private ColorDialog _colorDialog;
-		private Button buttonDotColor;
-		private Panel panelDotColor;
-		private Label labelDotSize;
-		private RadioButton radioButtonLarge;
-		private RadioButton radioButtonSmall;
-		private Label labelDotColor;
+		private System.Windows.Forms.Button buttonDotColor;
+		private System.Windows.Forms.Panel panelDotColor;
+		private System.Windows.Forms.Label labelDotSize;
+		private System.Windows.Forms.RadioButton radioButtonLarge;
+		private System.Windows.Forms.RadioButton radioButtonSmall;
+		private System.Windows.Forms.Label labelDotColor;
 		private DotDensityTheme _theme;
-		private Label labelDotDensityExpression;
-		private TextBox textExpression;
+		private System.Windows.Forms.Label labelDotDensityExpression;
+		private System.Windows.Forms.TextBox textExpression;
 		private bool _bApplyChanges = true;
 		private bool _bShowButton = true;
 

@@ -13,10 +13,10 @@ namespace TeltaTro.Windows.Controls
 	/// </summary>
 	public class GraduationMethodControl : System.Windows.Forms.UserControl
 	{
-        private GroupBox groupBoxGradMethod;
-		private RadioButton radioButtonSquareRoot;
-		private RadioButton radioButtonLog;
-        private RadioButton radioButtonConstant;
+        private System.Windows.Forms.GroupBox groupBoxGradMethod;
+		private System.Windows.Forms.RadioButton radioButtonSquareRoot;
+		private System.Windows.Forms.RadioButton radioButtonLog;
+        private System.Windows.Forms.RadioButton radioButtonConstant;
 
 		private System.ComponentModel.Container components = null; 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using TeltaTro.L10N;
-using TeltaTro.CommonDialogExt;
 using TeltaTro.Windows.Dialogs;
 
 
@@ -17,12 +16,12 @@ namespace TeltaTro.Windows.Controls
     /// </summary>
     public class GridLayerLinePropertiesControl : TeltaTro.Windows.Controls.PropertiesUserControl
     {
-        private CheckBox cbMajorGLines;
+        private System.Windows.Forms.CheckBox cbMajorGLines;
         private System.Windows.Forms.Label lblLineStyle;
         private System.Windows.Forms.Label lblLabelStyle;
         private StyleSampleBitmapButton btnMajorGridLineStyle;
         private StyleSampleBitmapButton btnMajorGridLineLabelStyle;
-        private CheckBox cbMajorGLineLabels;
+        private System.Windows.Forms.CheckBox cbMajorGLineLabels;
         private TeltaTro.Windows.Dialogs.LineStyleDlg _majorLineDlg;
         private TeltaTro.Windows.Dialogs.TextStyleDlg _majorTextDlg;
         private TeltaTro.Windows.Dialogs.LineStyleDlg _minorLineDlg;
@@ -33,9 +32,9 @@ namespace TeltaTro.Windows.Controls
         private TeltaTro.Styles.BaseLineStyle _minorLineStyle;
         private TeltaTro.Mapping.GraticuleLayer _graticuleLayer;
         private StyleSampleBitmapButton btnMinorGridLineLabelStyle;
-        private CheckBox cbMinorGLineLabels;
+        private System.Windows.Forms.CheckBox cbMinorGLineLabels;
         private StyleSampleBitmapButton btnMinorGridLineStyle;
-        private CheckBox cbMinorGLines;
+        private System.Windows.Forms.CheckBox cbMinorGLines;
         private System.Windows.Forms.Label lblLableDspUntType;
         private System.Windows.Forms.ComboBox cboxLblDspUntType;
         private System.ComponentModel.Container components;

@@ -9,7 +9,6 @@ using TeltaTro.Mapping;
 using TeltaTro.Mapping.Legends;
 using TeltaTro.Styles;
 using TeltaTro.Tools;
-using TeltaTro.Tools.Snapping;
 using System.ComponentModel.Design;
 using TeltaTro.L10N;
 using TeltaTro.Windows;

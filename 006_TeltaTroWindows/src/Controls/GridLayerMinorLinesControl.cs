@@ -14,15 +14,15 @@ namespace TeltaTro.Windows.Controls
 		private System.Windows.Forms.Label lblLineStyle;
 		private TeltaTro.Windows.Dialogs.LineStyleDlg _lineDlg = null;
 		private System.Windows.Forms.Label lblLabelStyle;
-		private CheckBox cbMinorGLines;
+		private System.Windows.Forms.CheckBox cbMinorGLines;
 		private StyleSampleBitmapButton btnMinorGridLineStyle;
 		private StyleSampleBitmapButton btnMinorGridLineLabelStyle;
 		private TeltaTro.Windows.Dialogs.TextStyleDlg _textDlg = null;
 		private TeltaTro.Styles.Font _font = null;
-		private CheckBox cbMinorGLineLabels;
+		private System.Windows.Forms.CheckBox cbMinorGLineLabels;
 		private TeltaTro.Mapping.GraticuleLayer _graticuleLayer;
 		private TeltaTro.Styles.BaseLineStyle _lineStyle = null;
-		private TextBox tbMinorSpacing;
+		private System.Windows.Forms.TextBox tbMinorSpacing;
 		private System.Windows.Forms.Label lblLineSpacing;
 
 		/// <summary> 
@@ -74,10 +74,10 @@ namespace TeltaTro.Windows.Controls
 		{
 			this.cbMinorGLines = new System.Windows.Forms.CheckBox();
 			this.lblLineStyle = new System.Windows.Forms.Label();
-			this.btnMinorGridLineStyle = new TeltaTro.Windows.Dialogs.StyleSampleBitmapButton();
+			this.btnMinorGridLineStyle = new TeltaTro.Windows.Controls.StyleSampleBitmapButton();
 			this.lblLabelStyle = new System.Windows.Forms.Label();
 			this.cbMinorGLineLabels = new System.Windows.Forms.CheckBox();
-			this.btnMinorGridLineLabelStyle = new TeltaTro.Windows.Dialogs.StyleSampleBitmapButton();
+			this.btnMinorGridLineLabelStyle = new TeltaTro.Windows.Controls.StyleSampleBitmapButton();
 			this.tbMinorSpacing = new System.Windows.Forms.TextBox();
 			this.lblLineSpacing = new System.Windows.Forms.Label();
 			((System.ComponentModel.ISupportInitialize)(this.btnMinorGridLineStyle)).BeginInit();
@@ -104,7 +104,7 @@ namespace TeltaTro.Windows.Controls
 			// 
 			// btnMinorGridLineStyle
 			// 
-			this.btnMinorGridLineStyle.ButtonType = TeltaTro.Windows.Dialogs.CustomBitmapButton.Types.PushButton;
+			this.btnMinorGridLineStyle.ButtonType = TeltaTro.Windows.Controls.CustomBitmapButton.Types.PushButton;
 			this.btnMinorGridLineStyle.FlatMode = false;
 			this.btnMinorGridLineStyle.Image = null;
 			this.btnMinorGridLineStyle.Location = new System.Drawing.Point(184, 32);
@@ -134,7 +134,7 @@ namespace TeltaTro.Windows.Controls
 			// 
 			// btnMinorGridLineLabelStyle
 			// 
-			this.btnMinorGridLineLabelStyle.ButtonType = TeltaTro.Windows.Dialogs.CustomBitmapButton.Types.PushButton;
+			this.btnMinorGridLineLabelStyle.ButtonType = TeltaTro.Windows.Controls.CustomBitmapButton.Types.PushButton;
 			this.btnMinorGridLineLabelStyle.FlatMode = false;
 			this.btnMinorGridLineLabelStyle.Image = null;
 			this.btnMinorGridLineLabelStyle.Location = new System.Drawing.Point(184, 128);

@@ -12,7 +12,7 @@ namespace TeltaTro.Windows.Controls
 		{
 			ToolTipText  = GetResources().GetString("LayerControl.LabelLayer.ToolTip");
 			RemovalPrompt= GetResources().GetString("LayerControl.ConfirmRemove.Message.LabelLayer");
-			Image = LayerImages.LabelLayer; 
+			Image = (int)LayerControl.LayerControlImage.LabelLayerImageNumber; 
 			ExpandChildren = false;
 		}
 

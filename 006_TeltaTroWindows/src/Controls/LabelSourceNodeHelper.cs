@@ -12,7 +12,7 @@ namespace TeltaTro.Windows.Controls
 		{
 			ToolTipText  = GetResources().GetString("LayerControl.LabelSource.ToolTip");
 			RemovalPrompt= GetResources().GetString("LayerControl.ConfirmRemove.Message.LabelSource");
-			Image = LayerImages.LabelSource;
+			Image = (int)LayerControl.LayerControlImage.LabelSourceImageNumber;
 			ExpandChildren = false;
 		}
 
@@ -80,7 +80,7 @@ namespace TeltaTro.Windows.Controls
 		{
 			ToolTipText  = GetResources().GetString("LayerControl.LabelModifier.ToolTip.Generic");
 			RemovalPrompt= GetResources().GetString("LayerControl.ConfirmRemove.Message.LabelModifier.Generic");
-			Image = LayerImages.LabelModifier;
+			Image = (int)LayerControl.LayerControlImage.LabelModifierImageNumber;
 		}
 
 		#region LayerNodeHelper methods
@@ -115,7 +115,7 @@ namespace TeltaTro.Windows.Controls
 			ToolTipText  = GetResources().GetString("LayerControl.LabelModifier.ToolTip");
 			RemovalPrompt= GetResources().GetString("LayerControl.ConfirmRemove.Message.LabelModifier");
 
-			Image = LayerImages.LabelModifier;
+			Image = (int)LayerControl.LayerControlImage.LabelModifierImageNumber;
 		}
 	}
 }

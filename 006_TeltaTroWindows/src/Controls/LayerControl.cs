@@ -18,7 +18,6 @@ using TeltaTro.Persistence;
 using TeltaTro.Styles;
 using TeltaTro.Tools;
 using TeltaTro.Windows.Dialogs;
-using TeltaTro.Windows.Dialogs.ThemeClasses;
 
 namespace TeltaTro.Windows.Controls
 {
@@ -3662,7 +3661,7 @@ namespace TeltaTro.Windows.Controls
                 TeltaTro.Mapping.Thematics.ITheme theme = null;
                 try
                 {
-                    theme = wizard.CreateFeatureTheme(fl);
+                    theme = wizard.CreateFeatureTheme(fl, null);
                 }
                 catch (Exception)
                 {
@@ -4440,7 +4439,7 @@ namespace TeltaTro.Windows.Controls
             {
                 object objectToSelect = null;
 
-                Point pDragDrop = new Point(e.X, e.Y);
+                System.Drawing.Point pDragDrop = new System.Drawing.Point(e.X, e.Y);
                 pDragDrop = treeViewLayerList.PointToClient(pDragDrop);
 
                 TreeNode tnDropTarget = treeViewLayerList.GetNodeAt(pDragDrop);
@@ -4692,7 +4691,7 @@ namespace TeltaTro.Windows.Controls
 
                     _nextCursor = null;
                     TreeNode tnDraggedNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
-                    Point pDragOver = new Point(e.X, e.Y);
+                    System.Drawing.Point pDragOver = new System.Drawing.Point(e.X, e.Y);
                     pDragOver = treeViewLayerList.PointToClient(pDragOver);
 
                     TreeNode tnDropTarget = treeViewLayerList.GetNodeAt(pDragOver);

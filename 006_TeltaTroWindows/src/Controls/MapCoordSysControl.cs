@@ -20,12 +20,12 @@ namespace TeltaTro.Windows.Controls
 	/// </summary>
 	public class MapCoordSysControl : PropertiesUserControl
 	{
-        Button buttonCoordSys;
+        System.Windows.Forms.Button buttonCoordSys;
 		private System.ComponentModel.IContainer components;
 		private TeltaTro.Mapping.Map _map;
 
-        Label labelCSys;
-        Label textCSys;
+        System.Windows.Forms.Label labelCSys;
+        System.Windows.Forms.Label textCSys;
         private TeltaTro.Geometry.CoordSys _csys;
 
 		public MapCoordSysControl()
@@ -67,7 +67,7 @@ namespace TeltaTro.Windows.Controls
         private void SetLabelText()
         {
             TeltaTro.Geometry.CoordSysFactory cFactory = TeltaTro.Engine.Session.Current.CoordSysFactory;
-            CoordSysFactoryEnumerator factoryEnum;
+            CoordSysInfoEnumerator factoryEnum;
             factoryEnum = cFactory.GetCoordSysInfoEnumerator();
             //if no projection file has been loaded, load the default.
             if ((factoryEnum.MoveNext()) == false)

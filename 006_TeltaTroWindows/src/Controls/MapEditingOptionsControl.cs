@@ -47,16 +47,16 @@ namespace TeltaTro.Windows.Controls
         private bool bApplyChanges = true;
 
         #endregion
-        private CheckBox checkBoxMoveDuplicate;
-        private CheckBox checkBoxDeleteDuplicate;
-        private Label labelDrawingStyle;
-        private Label labelEditMode;
-        private ComboBox comboBoxEditMode;
+        private System.Windows.Forms.CheckBox checkBoxMoveDuplicate;
+        private System.Windows.Forms.CheckBox checkBoxDeleteDuplicate;
+        private System.Windows.Forms.Label labelDrawingStyle;
+        private System.Windows.Forms.Label labelEditMode;
+        private System.Windows.Forms.ComboBox comboBoxEditMode;
         private StyleSampleBitmapButton buttonText;
         private StyleSampleBitmapButton buttonSymbol;
         private StyleSampleBitmapButton buttonAreaStyle;
         private StyleSampleBitmapButton buttonLineStyle;
-        private CheckBox checkBoxLabelsEditable;
+        private System.Windows.Forms.CheckBox checkBoxLabelsEditable;
         /// <summary> 
         /// Required designer variable.
         /// </summary>

@@ -4,7 +4,6 @@ namespace TeltaTro.Windows.Controls
 	using System.Data;
 	using TeltaTro.Mapping;
 	using TeltaTro.Mapping.Legends;
-	using TeltaTro.Tables;
 	using System.Windows.Forms;
 	using TeltaTro.Data;
 	using TeltaTro.L10N;

@@ -14,7 +14,6 @@ namespace TeltaTro.Windows.Controls
 	using TeltaTro.Windows.Dialogs;
 	using System.Drawing.Design;
 	using TeltaTro.Design;
-	using TeltaTro.Windows.Application;
 
 	/// <summary>
 	/// An instance of MapToolBar exposes a subset of the code used by the Map MDI app 
@@ -265,7 +264,7 @@ namespace TeltaTro.Windows.Controls
 			buttonImages.TransparentColor = Color.FromArgb(192,192,192);
 			// add the strip to the image list
 
-			Resources resources = Resources.GetResources();
+			TeltaTro.Windows.Resources resources = TeltaTro.Windows.Resources.GetResources();
 			//<GRAPHIC - Misc Tools & Label>
 			buttonImages.Images.AddStrip(resources.GetBitmap("ToolbarImages1"));
 			//<GRAPHIC - Annotation Tools>
@@ -535,7 +534,7 @@ namespace TeltaTro.Windows.Controls
 				}
 				else
 				{
-					throw new ArgumentException(Resources.GetResources().GetString("MapToolBarButton.InvalidToolIdException"));
+					throw new ArgumentException(TeltaTro.Windows.Resources.GetResources().GetString("MapToolBarButton.InvalidToolIdException"));
 				}
 			}
 		}
@@ -638,7 +637,7 @@ namespace TeltaTro.Windows.Controls
 		{
 			if (_toolProperties == null)
 			{
-				Resources resources = Resources.GetResources();
+				TeltaTro.Windows.Resources resources = TeltaTro.Windows.Resources.GetResources();
 				_toolProperties  = new Hashtable();
 
                 // The last number is the image index in MapToolBar's image list; -1 means no image

@@ -64,7 +64,7 @@ namespace TeltaTro.Windows.Controls
             // set default images
             if (this.imageName != null)
             {
-                Resources resources = TeltaTro.Windows.Resources.GetResources();
+                TeltaTro.Windows.Resources resources = TeltaTro.Windows.Resources.GetResources();
                 this.defaultImage = resources.GetBitmap(this.imageName);
                 // The default image is loaded at once here and loaded again when the owner
                 // changes.
@@ -143,7 +143,7 @@ namespace TeltaTro.Windows.Controls
             // set default images
             if (this.imageName != null)
             {
-                Resources resources = Resources.GetResources();
+                TeltaTro.Windows.Resources resources = TeltaTro.Windows.Resources.GetResources();
                 this.defaultImage = resources.GetBitmap(this.imageName);
                 this.ImageTransparentColor = this.defaultImageTransparentColor;
             }

@@ -39,8 +39,8 @@ namespace TeltaTro.Windows.Controls
     private GraduationMethodControl graduationMethodControl;
     private BarTheme _theme;
     private bool _bInitialized = false;
-    private Label labelWidthUnit;
-    private Label labelHeightUnit;
+    private System.Windows.Forms.Label labelWidthUnit;
+    private System.Windows.Forms.Label labelHeightUnit;
     private static Resources _resources;
 
     public ModifyBarThemeControl()

@@ -8,12 +8,12 @@ namespace TeltaTro.Windows.Controls
 	public class ModifyDotDensityThemeControl : UserControl
 	{
 		#region locals
-		private Label labelDot;
+		private System.Windows.Forms.Label labelDot;
 		private NumericTextBox numericTextBoxUnits;
-		private Label labelUnits;
-		private GroupBox groupBoxDotSize;
-		private RadioButton radioButtonSmall;
-		private RadioButton radioButtonLarge;
+		private System.Windows.Forms.Label labelUnits;
+		private System.Windows.Forms.GroupBox groupBoxDotSize;
+		private System.Windows.Forms.RadioButton radioButtonSmall;
+		private System.Windows.Forms.RadioButton radioButtonLarge;
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>

@@ -9,7 +9,6 @@ namespace TeltaTro.Windows.Controls
 	using TeltaTro.Mapping.Thematics;
 	using TeltaTro.L10N;
 
-	using TeltaTro.CoreTypes;
 
 	/// <summary>
 	/// Summary description for ModifyGradSymbolThemeControl.

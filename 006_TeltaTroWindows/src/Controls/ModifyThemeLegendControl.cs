@@ -92,16 +92,16 @@ namespace TeltaTro.Windows.Controls
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ModifyThemeLegendControl));
 			this.groupBoxTitleBorder = new System.Windows.Forms.GroupBox();
-			this.styleSampleBitmapButtonBorder = new TeltaTro.Windows.Dialogs.StyleSampleBitmapButton();
-			this.styleSampleBitmapButtonSubtitleFont = new TeltaTro.Windows.Dialogs.StyleSampleBitmapButton();
-			this.styleSampleBitmapButtonTitleFont = new TeltaTro.Windows.Dialogs.StyleSampleBitmapButton();
+			this.styleSampleBitmapButtonBorder = new TeltaTro.Windows.Controls.StyleSampleBitmapButton();
+			this.styleSampleBitmapButtonSubtitleFont = new TeltaTro.Windows.Controls.StyleSampleBitmapButton();
+			this.styleSampleBitmapButtonTitleFont = new TeltaTro.Windows.Controls.StyleSampleBitmapButton();
 			this.checkBoxShowBorder = new System.Windows.Forms.CheckBox();
 			this.textBoxSubtitle = new System.Windows.Forms.TextBox();
 			this.labelSubtitle = new System.Windows.Forms.Label();
 			this.textBoxTitle = new System.Windows.Forms.TextBox();
 			this.labelTitle = new System.Windows.Forms.Label();
 			this.groupBoxRangeLabels = new System.Windows.Forms.GroupBox();
-			this.styleSampleBitmapButtonLabelFont = new TeltaTro.Windows.Dialogs.StyleSampleBitmapButton();
+			this.styleSampleBitmapButtonLabelFont = new TeltaTro.Windows.Controls.StyleSampleBitmapButton();
 			this.labelLabelFont = new System.Windows.Forms.Label();
 			this.groupBoxLabelOrder = new System.Windows.Forms.GroupBox();
 			this.radioButtonDescending = new System.Windows.Forms.RadioButton();

@@ -3,9 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TeltaTro.Styles;
-using TeltaTro.Styles.StyleAttributes;
+using static TeltaTro.Styles.StyleAttributes;
 using TeltaTro.Windows.Controls;
-using TeltaTro.Windows.Shared;
 
 namespace TeltaTro.Windows.Dialogs
 {

@@ -170,7 +170,7 @@ namespace TeltaTro.Windows.Dialogs
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(ModifyDotDensityThemeDlg));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ModifyDotDensityThemeDlg));
 			this.buttonAccept = new TeltaTro.Windows.Controls.Button();
 			this.buttonCancel = new TeltaTro.Windows.Controls.Button();
 			this.tabControlModifyTheme = new TeltaTro.Windows.Controls.TabControl();

@@ -15,9 +15,9 @@ namespace TeltaTro.Tools
 		#region Member fields
 		private bool _mouseIsDown;
 
-		private Point _pointStart;
-		private Point _pointEnd;
-		private Point _pointPrev;
+		private System.Drawing.Point _pointStart;
+		private System.Drawing.Point _pointEnd;
+		private System.Drawing.Point _pointPrev;
 
 		private TeltaTro.Layout.Windows.LayoutControl _layoutControl;
 		#endregion

@@ -17,9 +17,9 @@ namespace TeltaTro.Tools
         #region Member fields
         private bool _mouseIsDown;
 
-        private Point _pointStart;
-        private Point _pointEnd;
-        private Point _pointPrev;
+        private System.Drawing.Point _pointStart;
+        private System.Drawing.Point _pointEnd;
+        private System.Drawing.Point _pointPrev;
 
         private TeltaTro.Layout.Windows.LayoutControl _layoutControl;
         #endregion
@@ -37,7 +37,7 @@ namespace TeltaTro.Tools
         /// Constrains a client control point so that the dragged rectangle
         /// stays square.
         /// </summary>
-        Point ConstrainPoint(Point point)
+        System.Drawing.Point ConstrainPoint(System.Drawing.Point point)
         {
             // Both deltas take the larger magnitude and keep their own sign: a drag of (+30,-10)
             // gives (+30,-30).
@@ -60,7 +60,7 @@ namespace TeltaTro.Tools
                 constrainedDeltaY = -constrainedDeltaY;
             }
 
-            return new Point(_pointStart.X + constrainedDeltaX, _pointStart.Y + constrainedDeltaY);
+            return new System.Drawing.Point(_pointStart.X + constrainedDeltaX, _pointStart.Y + constrainedDeltaY);
         }
 
         public override void OnMouseMove(object sender, MouseEventArgs mea)
@@ -73,7 +73,7 @@ namespace TeltaTro.Tools
             if (_pointPrev.X == mea.X && _pointPrev.Y == mea.Y)
                 return;
 
-            Point point = ConstrainPoint(new Point(mea.X, mea.Y));
+            System.Drawing.Point point = ConstrainPoint(new System.Drawing.Point(mea.X, mea.Y));
 
             using (Graphics g = _layoutControl.CreateGraphics())
             {
@@ -96,12 +96,12 @@ namespace TeltaTro.Tools
         /// Embed a new north arrow of default size at the given point, linked to the
         /// closest Map LayoutPort in the layout. Without mouse drag.
         /// </summary>
-        void InsertNorthArrow(Point clientOffset)
+        void InsertNorthArrow(System.Drawing.Point clientOffset)
         {
             // A click without dragging embeds a 96 by 96 frame whose top-left corner is at the
             // click point.
-            Rectangle rectFrame = new Rectangle(clientOffset, new Size(96,96));
-            Point topLeft = new Point(rectFrame.Left, rectFrame.Top);
+            System.Drawing.Rectangle rectFrame = new System.Drawing.Rectangle(clientOffset, new Size(96,96));
+            System.Drawing.Point topLeft = new System.Drawing.Point(rectFrame.Left, rectFrame.Top);
             LayoutPort container = _layoutControl.GetClosestMapLayoutPort(topLeft);
             
             NorthArrowLayoutPort northArrow = new NorthArrowLayoutPort(container);
@@ -114,9 +114,9 @@ namespace TeltaTro.Tools
 		/// Insert a north arrow LayoutPort
 		/// </summary>
 		/// <param name="rectFrame"></param>
-		void InsertNorthArrow(Rectangle rectFrame)
+		void InsertNorthArrow(System.Drawing.Rectangle rectFrame)
 		{
-			Point topLeft = new Point(rectFrame.Left, rectFrame.Top);
+			System.Drawing.Point topLeft = new System.Drawing.Point(rectFrame.Left, rectFrame.Top);
 			LayoutPort container = _layoutControl.GetClosestMapLayoutPort(topLeft);
 			NorthArrowLayoutPort northArrow = new NorthArrowLayoutPort(container);
 
@@ -130,7 +130,7 @@ namespace TeltaTro.Tools
             
             // The end point is squared the same way as while dragging, so the inserted frame
             // matches the outline that was shown.
-            _pointEnd = ConstrainPoint(new Point(mea.X, mea.Y));
+            _pointEnd = ConstrainPoint(new System.Drawing.Point(mea.X, mea.Y));
 
             using (Graphics g = _layoutControl.CreateGraphics())
             {
@@ -143,7 +143,7 @@ namespace TeltaTro.Tools
             
             // Width and height can be negative when the drag goes up or left; they are passed on
             // as they are.
-            Rectangle frameRectangle = new Rectangle(_pointStart.X, _pointStart.Y, 
+            System.Drawing.Rectangle frameRectangle = new System.Drawing.Rectangle(_pointStart.X, _pointStart.Y, 
                 _pointEnd.X - _pointStart.X, _pointEnd.Y - _pointStart.Y);
 
             // If the mouse rectangle is bigger than 5 px insert ala c/s

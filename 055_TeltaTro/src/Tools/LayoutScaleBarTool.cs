@@ -5,7 +5,6 @@ using TeltaTro.Layout;
 using TeltaTro.Layout.Windows;
 using TeltaTro.Mapping;
 using TeltaTro.Windows.Dialogs;
-using TeltaTro.Windows.Dialogs.Layout;
 
 namespace TeltaTro.Tools
 {
@@ -19,9 +18,9 @@ namespace TeltaTro.Tools
 		/// </summary>
 		private bool _mouseIsDown;
 
-		private Point _pointStart;
-		private Point _pointEnd;
-		private Point _pointPrev;
+		private System.Drawing.Point _pointStart;
+		private System.Drawing.Point _pointEnd;
+		private System.Drawing.Point _pointPrev;
 		private LayoutControl _layoutControl;
 
 		internal LayoutScaleBarTool(LayoutControl layoutControl,
@@ -63,9 +62,9 @@ namespace TeltaTro.Tools
 			_pointPrev.Y = mea.Y;
 		}
 
-		private void InsertScaleBar(Point clientOffset)
+		private void InsertScaleBar(System.Drawing.Point clientOffset)
 		{
-			Rectangle rectFrame = new Rectangle(clientOffset, new Size(96,96));
+			System.Drawing.Rectangle rectFrame = new System.Drawing.Rectangle(clientOffset, new Size(96,96));
 			InsertScaleBar(rectFrame);
 		}
 
@@ -73,16 +72,16 @@ namespace TeltaTro.Tools
 		/// Only the top-left corner is used. The size comes from the scale bar itself, and it is
 		/// embedded without scaling so it keeps that size.
 		/// </summary>
-		private void InsertScaleBar(Rectangle rectFrame)
+		private void InsertScaleBar(System.Drawing.Rectangle rectFrame)
 		{
 			// translate from top-left client coordinates to top-left layout units
-			Point pointClientPos = new Point(rectFrame.Left, rectFrame.Top);
+			System.Drawing.Point pointClientPos = new System.Drawing.Point(rectFrame.Left, rectFrame.Top);
 			// Get the Map in which to position the graphical object
 			LayoutPort layoutPort = _layoutControl.GetClosestMapLayoutPort(pointClientPos);
 			// Create the scale bar for that map
 			ScaleBarLayoutPort scaleBarLayoutPort = new ScaleBarLayoutPort(layoutPort);
 			// Set the position of the rectangle around the scale bar
-			Rectangle rect = new Rectangle(rectFrame.Left, rectFrame.Top, scaleBarLayoutPort.ScaleBar.Size.Width, scaleBarLayoutPort.ScaleBar.Size.Height);
+			System.Drawing.Rectangle rect = new System.Drawing.Rectangle(rectFrame.Left, rectFrame.Top, scaleBarLayoutPort.ScaleBar.Size.Width, scaleBarLayoutPort.ScaleBar.Size.Height);
 			// Insert the graphical object into the layout page
 			_layoutControl.EmbedWithoutScaling(scaleBarLayoutPort, rect);
 		}

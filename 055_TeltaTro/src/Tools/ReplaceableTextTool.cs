@@ -2,22 +2,16 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using TeltaTro.Connections;
-using TeltaTro.CoreEngine;
 using TeltaTro.Data;
 using TeltaTro.Geometry;
 using TeltaTro.Mapping;
 using TeltaTro.Mapping.Thematics;
 using TeltaTro.Styles;
 using TeltaTro.Windows.Application;
-using TeltaTro.Windows.Settings;
-using TeltaTro.Windows.Things;
-using TeltaTro.Windows.Util;
 using TeltaTro.Windows.Controls;
 using TeltaTro.Windows.Dialogs;
 using TeltaTro.Layout;
 using TeltaTro.Layout.Windows;
-using TeltaTro.CoreTypes;
 using TeltaTro.L10N;
 
 namespace TeltaTro.Tools {

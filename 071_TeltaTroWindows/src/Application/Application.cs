@@ -106,7 +106,7 @@ namespace TeltaTro.Windows.Application
 				ApplicationForm.StartPosition			=	FormStartPosition.Manual;
 				ApplicationForm.Width					=	PreferencesReader.FormWidth;
 				ApplicationForm.Height					=	PreferencesReader.FormHeight;
-				ApplicationForm.Location				=	new Point(PreferencesReader.FormLocationX, PreferencesReader.FormLocationY);
+				ApplicationForm.Location				=	new System.Drawing.Point(PreferencesReader.FormLocationX, PreferencesReader.FormLocationY);
 				ApplicationForm.Load					+=	new EventHandler(AppForm_Load);
 				ApplicationForm.Closed					+=	new EventHandler(AppForm_Closed);
 				if (ApplicationForm.StatusBar != null)
@@ -130,6 +130,13 @@ namespace TeltaTro.Windows.Application
 		/// constructor is skipped.
 		/// </summary>
 		public Application() : this(null, null, null)
+		{
+		}
+
+		/// <summary>
+		/// The given main form, with the default window and menu managers.
+		/// </summary>
+		public Application(IApplicationForm applicationForm) : this(applicationForm, null, null)
 		{
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Reflection;
 
@@ -18,9 +19,9 @@ namespace TeltaTro.Windows.Application
 	/// </summary>
 	public class LayerControlEnhancer
 	{
-		private MenuItem _mnuLabelSelection;
-		private MenuItem _mnuAddCosmeticLayer;
-		private MenuItem _gotoLabelsMenuItem;
+		private ToolStripMenuItem _mnuLabelSelection;
+		private ToolStripMenuItem _mnuAddCosmeticLayer;
+		private ToolStripMenuItem _gotoLabelsMenuItem;
 
 		private LayerControl _lc = null;
 		private Resources _resources = null;
@@ -49,7 +50,7 @@ namespace TeltaTro.Windows.Application
 		/// The <code>MenuItem</code> that will allow the user to label the selected
 		/// features.
 		/// </summary>
-		public MenuItem LabelSelectionMenuItem
+		public ToolStripMenuItem LabelSelectionMenuItem
 		{
 			get
 			{
@@ -61,7 +62,7 @@ namespace TeltaTro.Windows.Application
 		/// The <code>MenuItem</code> that will allow the user to add a ceosmetic
 		/// layer to the map.
 		/// </summary>
-		public MenuItem AddCosmeticLayerMenuItem
+		public ToolStripMenuItem AddCosmeticLayerMenuItem
 		{
 			get
 			{
@@ -72,7 +73,7 @@ namespace TeltaTro.Windows.Application
 		/// <summary>
 		/// The MenuItem that will allow the user to work on the label types
 		/// </summary>
-		public MenuItem LabelSettingsMenuItem
+		public ToolStripMenuItem LabelSettingsMenuItem
 		{
 			get
 			{
@@ -95,12 +96,12 @@ namespace TeltaTro.Windows.Application
 			{
 				throw new NullReferenceException("LayerControl property is null");
 			}
-			_mnuAddCosmeticLayer = new MenuItem(GetResources().GetString( "lc.menu.insertcosmetic"),
-				new EventHandler(MenuItemInsertCosmetic), Shortcut.None);
+			_mnuAddCosmeticLayer = new ToolStripMenuItem(GetResources().GetString( "lc.menu.insertcosmetic"), null,
+				new EventHandler(MenuItemInsertCosmetic), Keys.None);
 
 			// Index 4 assumes the Map type menu already holds at least four items, or Insert
 			// throws.
-			IList oNewItems = _lc.GetLayerTypeMenuItems(typeof(Map));
+			IList<ToolStripMenuItem> oNewItems = _lc.GetLayerTypeMenuItems(typeof(Map));
 			// One MenuItem instance is shared by three menus, so enabling or renaming it affects
 			// all of them.
 			oNewItems.Insert(4, _mnuAddCosmeticLayer);
@@ -111,7 +112,7 @@ namespace TeltaTro.Windows.Application
 			oNewItems.Insert(oNewItems.Count-1, _mnuAddCosmeticLayer);
 
 			oNewItems = _lc.GetLayerTypeAddMenuItems(typeof(FeatureLayer));
-			MenuItem lcQueryMenu = _lc.GetMenuItem(LayerControl.LayerControlMenuItem.Query);
+			ToolStripMenuItem lcQueryMenu = null; // this layer control has no Query item
 			// Place the item right after Query when Query is present; otherwise fall back to just
 			// before the last entry.
 			int index = oNewItems.IndexOf(lcQueryMenu);
@@ -138,14 +139,14 @@ namespace TeltaTro.Windows.Application
 				throw new NullReferenceException("LayerControl property is null");
 			}
 			
-			_mnuLabelSelection = new MenuItem(GetResources().GetString( "lc.menu.labelselectedfeatures"),
-				new EventHandler(MenuItemLabelSelection), Shortcut.None);
+			_mnuLabelSelection = new ToolStripMenuItem(GetResources().GetString( "lc.menu.labelselectedfeatures"), null,
+				new EventHandler(MenuItemLabelSelection), Keys.None);
 			// A separator is appended before the item so it sits apart from the built-in commands.
-			IList oNewItems = _lc.GetLayerTypeMenuItems(typeof(FeatureLayer));
-			oNewItems.Add(new MenuItem("-"));
+			IList<ToolStripMenuItem> oNewItems = _lc.GetLayerTypeMenuItems(typeof(FeatureLayer));
+			oNewItems.Add(new ToolStripMenuItem("-"));
 			oNewItems.Add(_mnuLabelSelection);
 			oNewItems = _lc.GetLayerTypeMenuItems(typeof(Map));
-			oNewItems.Add(new MenuItem("-"));
+			oNewItems.Add(new ToolStripMenuItem("-"));
 			oNewItems.Add(_mnuLabelSelection);
 
 			// Recompute the enabled state each time the context menu is rebuilt for a new target.
@@ -188,33 +189,33 @@ namespace TeltaTro.Windows.Application
 
 			// Both the label and the layer settings items use Ctrl+L; they sit on different menus
 			// (FeatureLayer and LabelSource).
-			_gotoLabelsMenuItem = new MenuItem(GetResources().GetString( "lc.menu.labelsettings"),
-				new EventHandler(MenuItemFindMatchingLabels), Shortcut.CtrlL);
-			MenuItem mnuFindMatchingLabels = null;
+			_gotoLabelsMenuItem = new ToolStripMenuItem(GetResources().GetString( "lc.menu.labelsettings"), null,
+				new EventHandler(MenuItemFindMatchingLabels), Keys.Control | Keys.L);
+			ToolStripMenuItem mnuFindMatchingLabels = null;
 			if (includeFindMatchingMenuItems)
 			{
-				mnuFindMatchingLabels = new MenuItem(GetResources().GetString( "lc.menu.findsimilarlabels"),
-					new EventHandler(MenuItemFindMatchingLabels), Shortcut.None);
+				mnuFindMatchingLabels = new ToolStripMenuItem(GetResources().GetString( "lc.menu.findsimilarlabels"), null,
+					new EventHandler(MenuItemFindMatchingLabels), Keys.None);
 			}
 
-			MenuItem mnuGotoLayer = new MenuItem(GetResources().GetString( "lc.menu.layersettings"),
-				new EventHandler(MenuItemFindMatchingLayer), Shortcut.CtrlL);
-			MenuItem mnuGotoMatchingLayer = null;
+			ToolStripMenuItem mnuGotoLayer = new ToolStripMenuItem(GetResources().GetString( "lc.menu.layersettings"), null,
+				new EventHandler(MenuItemFindMatchingLayer), Keys.Control | Keys.L);
+			ToolStripMenuItem mnuGotoMatchingLayer = null;
 			if (includeFindMatchingMenuItems)
 			{
-				mnuGotoMatchingLayer = new MenuItem(GetResources().GetString( "lc.menu.findsimilarlayer"),
-					new EventHandler(MenuItemFindMatchingLayer), Shortcut.None);
+				mnuGotoMatchingLayer = new ToolStripMenuItem(GetResources().GetString( "lc.menu.findsimilarlayer"), null,
+					new EventHandler(MenuItemFindMatchingLayer), Keys.None);
 			}
 
-			IList oNewItems = _lc.GetLayerTypeMenuItems(typeof(LabelSource));
-			oNewItems.Add(new MenuItem("-"));
+			IList<ToolStripMenuItem> oNewItems = _lc.GetLayerTypeMenuItems(typeof(LabelSource));
+			oNewItems.Add(new ToolStripMenuItem("-"));
 			oNewItems.Add(mnuGotoLayer);
 			if (includeFindMatchingMenuItems)
 			{
 				oNewItems.Add(mnuFindMatchingLabels);
 			}
 			oNewItems = _lc.GetLayerTypeMenuItems(typeof(FeatureLayer));
-			oNewItems.Add(new MenuItem("-"));
+			oNewItems.Add(new ToolStripMenuItem("-"));
 			oNewItems.Add(_gotoLabelsMenuItem);
 			if (includeFindMatchingMenuItems)
 			{
@@ -235,7 +236,7 @@ namespace TeltaTro.Windows.Application
 			{
 				// Across the whole map, invisible layers are skipped and raster layers are
 				// filtered out below.
-				LayerType[] enabledLayers = {LayerType.FeatureLayer, LayerType.LayoutLayer};
+				LayerType[] enabledLayers = {LayerType.Normal};
 				IMapLayerFilter oFilter = new FilterByLayerType(enabledLayers);
 				MapLayerEnumerator enumerator = ((Map)oTargetObj).Layers.GetMapLayerEnumerator(oFilter,
 					MapLayerEnumeratorOptions.SkipInvisibleLayers);
@@ -380,7 +381,7 @@ namespace TeltaTro.Windows.Application
 		private LabelLayer LocateLabelLayerAtOrAboveFeatureLayer(FeatureLayer layer)
 		{
 			LabelLayer oLayer = null;
-			LayerType[] enabledLayers = {LayerType.LabelLayer};
+			LayerType[] enabledLayers = {LayerType.Label};
 			IMapLayerFilter oFilter = new FilterByLayerType(enabledLayers);
 			// See if there is a LabelLayer in or above the FeatureLayer in the layer hierarchy
 			LayersBase parentLayer = layer.Parent;
@@ -590,7 +591,7 @@ namespace TeltaTro.Windows.Application
 			LabelSource currentLabelSource, bool wrapAround)
 		{
 			// Get the enumerator
-			LayerType[] enabledLayers = {LayerType.LabelLayer};
+			LayerType[] enabledLayers = {LayerType.Label};
 			IMapLayerFilter oFilter = new FilterByLayerType(enabledLayers);
 			MapLayerEnumerator enumerator = map.Layers.GetMapLayerEnumerator(oFilter,
 				MapLayerEnumeratorOptions.SkipInvisibleLayers);
@@ -698,9 +699,8 @@ namespace TeltaTro.Windows.Application
 		private FeatureLayer LocateNextFeatureLayer(Map map, Table sourceTable,
 			FeatureLayer currentFeatureLayer, bool wrapAround)
 		{
-			LayerType[] enabledLayerTypes = {LayerType.FeatureLayer, LayerType.LayoutLayer,
-												LayerType.GridLayer, LayerType.WMSLayer,
-												LayerType.WMTSLayer};
+			LayerType[] enabledLayerTypes = {LayerType.Normal, LayerType.Grid, LayerType.Wms,
+												LayerType.TileServer};
 			IMapLayerFilter oFilter = new FilterByLayerType(enabledLayerTypes);
 			MapLayerEnumerator enumerator = map.Layers.GetMapLayerEnumerator(oFilter,
 				MapLayerEnumeratorOptions.SkipInvisibleLayers);

@@ -249,7 +249,7 @@ namespace TeltaTro.Windows.Application
             hashTable[PAPERANDLAYOUTUNITS] = new Preference ( PAPERANDLAYOUTUNITS, SYSTEM, "in" );
             hashTable[TABBEDMDI] = new Preference ( TABBEDMDI, SYSTEM, true );
             hashTable[MAXIMIZED] = new Preference ( MAXIMIZED, SYSTEM, true );
-            hashTable[MAPRESIZEMETHOD] = new Preference ( MAPRESIZEMETHOD, SYSTEM, TeltaTro.Mapping.ResizeMethod.RecalcBounds );
+            hashTable[MAPRESIZEMETHOD] = new Preference ( MAPRESIZEMETHOD, SYSTEM, TeltaTro.Mapping.ResizeMethod.PreserveZoom );
 
             // SYSTEMLOCAL entries are the ones tied to this machine, such as window placement and
             // the recent file list.
@@ -685,7 +685,7 @@ namespace TeltaTro.Windows.Application
                 else
                 {
                     System.Console.WriteLine("pref is null");
-                    return TeltaTro.Mapping.ResizeMethod.RecalcBounds;
+                    return TeltaTro.Mapping.ResizeMethod.PreserveZoom;
                 }
             }
 

@@ -11,7 +11,7 @@ namespace TeltaTro.Windows.Application
 		private Hashtable _htTypeToPanels = new Hashtable();
 		private IWindowManager _winMgr = null;
 
-		public StatusBar(IApplication app, bool visible): base(app.ApplicationForm, visible)
+		public StatusBar(IApplication app, bool visible): base(app.ApplicationForm as Form, visible)
 		{
 			_winMgr = app.WindowManager;
 			_winMgr.ActiveDocumentViewChanged += new EventHandler(this.WindowManager_ActiveDocumentViewChanged);
@@ -82,7 +82,7 @@ namespace TeltaTro.Windows.Application
 		
 	}
 
-	public abstract class StatusBarDocumentPanel : StatusBarPanel
+	public abstract class StatusBarDocumentPanel : TeltaTro.Windows.Framework.StatusBarPanel
 	{
 		/// <summary>
 		/// Static, so each new panel replaces the resources shared by all panels.

@@ -136,7 +136,7 @@ namespace TeltaTro.Windows.Application
                         }
                         else
                         {
-                            ht[nameEle.InnerText] = new Preference(nameEle.InnerText, prefCategory, ResizeMethod.ConstantScale);
+                            ht[nameEle.InnerText] = new Preference(nameEle.InnerText, prefCategory, ResizeMethod.PreserveZoom);
                         }
                         break;
                     case "CoordSys":

@@ -30,7 +30,7 @@ namespace TeltaTro.Windows.Application
         /// Preferences are split between two files: local mode writes only the "systemlocal"
         /// category and the other mode writes everything else.
         /// </summary>
-        private void buildXmlDoc(TeltaTro.Windows.Preferences prefs, bool localPreferences)
+        private void buildXmlDoc(TeltaTro.Windows.Application.Preferences prefs, bool localPreferences)
         {
             // create XML Declaration
             XmlDeclaration xmldecl;
@@ -125,7 +125,7 @@ namespace TeltaTro.Windows.Application
         /// This builds into the same document on every call, so each writer instance should be used
         /// for a single write.
         /// </summary>
-        public void WriteTo(TeltaTro.Windows.Preferences prefs, bool localPreferences, string path)
+        public void WriteTo(TeltaTro.Windows.Application.Preferences prefs, bool localPreferences, string path)
         {
             buildXmlDoc(prefs, localPreferences);
             // Failures are only written to the console, so the caller never hears that a save

@@ -21,7 +21,7 @@ namespace TeltaTro.Windows.Commands
 	public abstract class CommandBase : ICommand
 	{
 		private bool _enabled = true;
-		private UndoStatus _undoStatus = UndoStatus.EndOfStack;
+		private UndoStatus _undoStatus = UndoStatus.NotUndoable;
 		private IUndoRecord _undoRecord = null;
 
 		public abstract void Execute();
@@ -41,7 +41,7 @@ namespace TeltaTro.Windows.Commands
 		/// </summary>
 		/// <param name="enabled">The value to assign to Enabled.</param>
 		protected CommandBase(bool enabled)
-		: this(enabled, UndoStatus.EndOfStack)
+		: this(enabled, UndoStatus.NotUndoable)
 		{
 		}
 
@@ -136,7 +136,7 @@ namespace TeltaTro.Windows.Commands
 			}
 		}
 
-		protected TeltaTro.Windows.Application.Resources Resources
+		protected TeltaTro.Windows.Resources Resources
 		{
 			get
 			{
@@ -155,7 +155,7 @@ namespace TeltaTro.Windows.Commands
 
 		#endregion
 
-		protected TeltaTro.Windows.Application.TableManager TableManager
+		protected TeltaTro.Windows.TableManager TableManager
 		{
 			get
 			{

@@ -1352,7 +1352,7 @@ namespace TeltaTro.Windows.Dialogs
 				{
 					radioButtonPreserveScale.Checked = true;
 				}
-				else if(this._map.ResizeMethod == Mapping.ResizeMethod.FitMap)
+				else if(this._map.ResizeMethod == Mapping.ResizeMethod.PreserveZoom)
 				{
 					radioButtonFitMap.Checked = true;
 				}
@@ -1363,11 +1363,11 @@ namespace TeltaTro.Windows.Dialogs
 				comboBoxRotation.Enabled = !this._map.IsDisplayCoordSysReadOnly;
 				MouseWheelSupport wheelSupport = this.MapControl.MouseWheelSupport;
 
-				// Both ScrollWithPageUpDown and Zoom tick the box. Saving writes back only Zoom or
-				// None, so an existing ScrollWithPageUpDown becomes Zoom after OK.
+				// Both ZoomScroll and Zoom tick the box. Saving writes back only Zoom or
+				// None, so an existing ZoomScroll becomes Zoom after OK.
 				switch(wheelSupport.MouseWheelBehavior)
 					{
-					case Mapping.MouseWheelBehavior.ScrollWithPageUpDown:
+					case Mapping.MouseWheelBehavior.ZoomScroll:
 						checkBoxMiddleMouse.Checked = true;
 						break;
 					case Mapping.MouseWheelBehavior.Zoom:
@@ -1525,7 +1525,7 @@ namespace TeltaTro.Windows.Dialogs
 			{
 				if(radioButtonFitMap.Checked)
 				{
-					this._map.ResizeMethod = ResizeMethod.FitMap;
+					this._map.ResizeMethod = ResizeMethod.PreserveZoom;
 				}
 				else
 				{

@@ -47,7 +47,7 @@ namespace TeltaTro.Windows.Controls
 		public MapTools Tools
 		{
 			get { return _tools; }
-			protected set { _tools = value; }
+			set { _tools = value; }
 		}
 
 		/// <summary>How the mouse wheel zooms or scrolls the viewer (maps and layouts).</summary>

@@ -94,17 +94,17 @@ namespace TeltaTro.Layout.Windows
 			{
 				case StringAlignment.Center:
 				{
-					this.SelectionAlignment=HorizontalAlignment.Center;
+					this.SelectionAlignment=System.Windows.Forms.HorizontalAlignment.Center;
 					break;
 				}
 				case StringAlignment.Near:
 				{
-					this.SelectionAlignment=HorizontalAlignment.Left;
+					this.SelectionAlignment=System.Windows.Forms.HorizontalAlignment.Left;
 					break;
 				}
 				case StringAlignment.Far:
 				{
-					this.SelectionAlignment=HorizontalAlignment.Right;
+					this.SelectionAlignment=System.Windows.Forms.HorizontalAlignment.Right;
 					break;
 				}
 			}

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using TeltaTro.Data;
 using TeltaTro.Geometry;
 using TeltaTro.Mapping;
-using TeltaTro.Runtime;
 using TeltaTro.Styles;
 using TeltaTro.Tools;
 using TeltaTro.Windows.Application;
@@ -192,7 +191,7 @@ namespace TeltaTro.Layout.Windows
 			_hScrollBar.Anchor = AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right;
 			_hScrollBar.Cursor = Cursors.Default;
 			_hScrollBar.Scroll += new ScrollEventHandler(HandleHorizontalScrollEvent);
-			_hScrollBar.Location = new Point(0, Size.Height - SystemInformation.HorizontalScrollBarHeight);
+			_hScrollBar.Location = new System.Drawing.Point(0, Size.Height - SystemInformation.HorizontalScrollBarHeight);
 			_hScrollBar.Size = new Size(Size.Width - SystemInformation.VerticalScrollBarWidth, SystemInformation.HorizontalScrollBarHeight);
 			_hScrollBar.Visible = false;
 
@@ -202,7 +201,7 @@ namespace TeltaTro.Layout.Windows
 			_vScrollBar.Anchor = AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Bottom;
 			_vScrollBar.Cursor = Cursors.Default;
 			_vScrollBar.Scroll += new ScrollEventHandler(HandleVerticalScrollEvent);
-			_vScrollBar.Location = new Point(Size.Width - SystemInformation.VerticalScrollBarWidth, 0);
+			_vScrollBar.Location = new System.Drawing.Point(Size.Width - SystemInformation.VerticalScrollBarWidth, 0);
 			_vScrollBar.Size = new Size(SystemInformation.VerticalScrollBarWidth, Size.Height - SystemInformation.HorizontalScrollBarHeight);
 			_vScrollBar.Visible = false;
 
@@ -216,7 +215,7 @@ namespace TeltaTro.Layout.Windows
 			Controls.Add (_blankGrip);
 			_blankGrip.Parent = this;
 			_blankGrip.Cursor = Cursors.Default;
-			_blankGrip.Location = new Point(Size.Width - SystemInformation.VerticalScrollBarWidth, Size.Height - SystemInformation.HorizontalScrollBarHeight);
+			_blankGrip.Location = new System.Drawing.Point(Size.Width - SystemInformation.VerticalScrollBarWidth, Size.Height - SystemInformation.HorizontalScrollBarHeight);
 			_blankGrip.Size = new Size(SystemInformation.VerticalScrollBarWidth, SystemInformation.HorizontalScrollBarHeight);
 			_blankGrip.Anchor = _sizeGrip.Anchor;
 			_blankGrip.Cursor = Cursors.Default;
@@ -238,14 +237,14 @@ namespace TeltaTro.Layout.Windows
 
 		void DisplayScrollBars()
 		{
-			if (LayoutDoc.ScrollBarState == ScrollBarState.ShowScrollBars)
+			if (LayoutDoc.ScrollBarState == ScrollBarState.ShowAlways)
 			{
 				_hScrollBar.Visible = LayoutDoc.DisplayHorizontalScrollBar = true;
 				_vScrollBar.Visible = LayoutDoc.DisplayVerticalScrollBar = true;
 				return;
 			}
 
-			if (LayoutDoc.ScrollBarState == ScrollBarState.HideScrollBars)
+			if (LayoutDoc.ScrollBarState == ScrollBarState.ShowNever)
 			{
 				_hScrollBar.Visible = LayoutDoc.DisplayHorizontalScrollBar = false;
 				_vScrollBar.Visible = LayoutDoc.DisplayVerticalScrollBar = false;
@@ -357,7 +356,7 @@ namespace TeltaTro.Layout.Windows
 		{
 			UpdateSizeGrip();
 
-			if (LayoutDoc.ScrollBarState == ScrollBarState.HideScrollBars)
+			if (LayoutDoc.ScrollBarState == ScrollBarState.ShowNever)
 				return;
 
 			LRect documentDrawArea = LayoutDoc.DocumentClientRect;
@@ -555,7 +554,7 @@ namespace TeltaTro.Layout.Windows
 			}
 		}
 
-		internal LayoutPort PortAt (Point point)
+		internal LayoutPort PortAt (System.Drawing.Point point)
 		{
 			LayoutPort currentPort = null;
 			// Every frame is scanned and the last one that matches wins. When frames overlap, the
@@ -565,7 +564,7 @@ namespace TeltaTro.Layout.Windows
 				if (feature.IsFrame)
 				{
 					LayoutPort port = feature.Port as LayoutPort;
-					Rectangle clientBounds = port.ClientBounds;
+					System.Drawing.Rectangle clientBounds = port.ClientBounds;
 					if (clientBounds.Contains(point))
 						currentPort = port;
 				}
@@ -584,7 +583,7 @@ namespace TeltaTro.Layout.Windows
 			// layout tools.
 			if (mea.Button == MouseButtons.Left && mea.Clicks == 2 /* Double click */)
 			{
-				Point point = new Point (mea.X, mea.Y);
+				System.Drawing.Point point = new System.Drawing.Point (mea.X, mea.Y);
 				LayoutPort foundPort = PortAt (point);
 				if (foundPort != null)
 				{
@@ -595,7 +594,7 @@ namespace TeltaTro.Layout.Windows
 			}
 			else if (mea.Button == MouseButtons.Right)
 			{
-				Point point = new Point (mea.X, mea.Y);
+				System.Drawing.Point point = new System.Drawing.Point (mea.X, mea.Y);
 				_portForContextMenu = PortAt (point);
 				if (_portForContextMenu != null)
 				{
@@ -794,7 +793,7 @@ namespace TeltaTro.Layout.Windows
 		{
 			LRect clientBounds = new LRect();
 			_layout.UserToClientRect (ref userBounds, ref clientBounds);
-			Rectangle rect = new Rectangle (clientBounds.x1, clientBounds.y1, clientBounds.x2 - clientBounds.x1,
+			System.Drawing.Rectangle rect = new System.Drawing.Rectangle (clientBounds.x1, clientBounds.y1, clientBounds.x2 - clientBounds.x1,
 				clientBounds.y2 - clientBounds.y1);
 			EmbedWithoutScaling (layoutPort, rect);
 		}
@@ -805,11 +804,11 @@ namespace TeltaTro.Layout.Windows
 		/// <param name="layoutPort">The LayoutPort cooresponding to this LayoutPort's bounds
 		///		within the parent LayoutControl.</param>
 		/// <param name="rectBounds">The bounds in pixels that the port should occupy in the layout.</param>
-		public void Embed (LayoutPort layoutPort, Rectangle rectBounds)
+		public void Embed (LayoutPort layoutPort, System.Drawing.Rectangle rectBounds)
 		{
 			// The size is scaled by the paper scale but the top-left corner is not, so the port
 			// keeps its drop point while its size follows the zoom.
-			Rectangle sizedRect = Utilities.Scale (new Rectangle (0, 0, rectBounds.Width, rectBounds.Height), LayoutDoc.PaperScale);
+			System.Drawing.Rectangle sizedRect = Utilities.Scale (new System.Drawing.Rectangle (0, 0, rectBounds.Width, rectBounds.Height), LayoutDoc.PaperScale);
 			sizedRect.Offset (rectBounds.Left, rectBounds.Top);
 			EmbedWithoutScaling (layoutPort, sizedRect);
 		}
@@ -822,7 +821,7 @@ namespace TeltaTro.Layout.Windows
 		/// <param name="layoutPort">The LayoutPort cooresponding to this LayoutPort's bounds
 		/// within the parent LayoutControl.</param>
 		/// <param name="rectBounds">The bounds in pixels that the port should occupy in the layout.</param>
-		public void EmbedWithoutScaling (LayoutPort layoutPort, Rectangle rectBounds)
+		public void EmbedWithoutScaling (LayoutPort layoutPort, System.Drawing.Rectangle rectBounds)
 		{
 			layoutPort.Initialize (this, rectBounds);
 			_layoutPorts.Embed (_layout, layoutPort, rectBounds);
@@ -856,7 +855,7 @@ namespace TeltaTro.Layout.Windows
 
 		LayoutPort PortAt (DragEventArgs dea)
 		{
-			Point point = base.PointToClient (new Point (dea.X, dea.Y));
+			System.Drawing.Point point = base.PointToClient (new System.Drawing.Point (dea.X, dea.Y));
 			return PortAt (point);
 		}
 
@@ -930,7 +929,7 @@ namespace TeltaTro.Layout.Windows
 
 				if (port != null)
 				{
-					Point point = base.PointToClient (new Point (dea.X, dea.Y));
+					System.Drawing.Point point = base.PointToClient (new System.Drawing.Point (dea.X, dea.Y));
 					LayoutPort portOver = PortAt (dea);
 					if (portOver != null)
 					{
@@ -939,7 +938,7 @@ namespace TeltaTro.Layout.Windows
 							// Save the border style of the port to be replaced
 							SimpleLineStyle borderStyle = portOver.BorderStyle;
 							portOver.OnReplacing (port);
-							Rectangle replaceBounds = portOver.ClientBounds;
+							System.Drawing.Rectangle replaceBounds = portOver.ClientBounds;
 							portOver.Close();
 							EmbedWithoutScaling (port, replaceBounds);
 							// Restore border style of the new port
@@ -948,7 +947,7 @@ namespace TeltaTro.Layout.Windows
 					}
 					else
 					{
-						Rectangle bounds = new Rectangle (point.X, point.Y, port.Control.Width, port.Control.Height);
+						System.Drawing.Rectangle bounds = new System.Drawing.Rectangle (point.X, point.Y, port.Control.Width, port.Control.Height);
 
 						// An embedded map's control size is already scaled, so it is placed
 						// without scaling again. Other ports are scaled by Embed.
@@ -983,7 +982,7 @@ namespace TeltaTro.Layout.Windows
 
 							LRect shadowBoundsInDisplayPixels = new LRect();
 							_layout.UserToClientRect (ref shadowBounds, ref shadowBoundsInDisplayPixels);
-							Rectangle shadowDrawRect = new Rectangle (shadowBoundsInDisplayPixels.x1,
+							System.Drawing.Rectangle shadowDrawRect = new System.Drawing.Rectangle (shadowBoundsInDisplayPixels.x1,
 								shadowBoundsInDisplayPixels.y1,
 								shadowBoundsInDisplayPixels.x2 - shadowBoundsInDisplayPixels.x1,
 								shadowBoundsInDisplayPixels.y2 - shadowBoundsInDisplayPixels.y1);
@@ -1125,7 +1124,7 @@ namespace TeltaTro.Layout.Windows
 		/// <param name="text">The text to be placed into the control.</param>
 		/// <param name="font">The font to be used.</param>
 		/// <param name="textColor">The text color.</param>
-		public void InsertReplaceableText (TeltaTro.Geometry.DPoint dpointOffset, string placeholderTag, string text, Font font,
+		public void InsertReplaceableText (TeltaTro.Geometry.DPoint dpointOffset, string placeholderTag, string text, System.Drawing.Font font,
 			Color textColor)
 		{
 			// The text's client position comes from a zero-size rectangle at the offset. Its own
@@ -1133,7 +1132,7 @@ namespace TeltaTro.Layout.Windows
 			TeltaTro.Geometry.DRect userBounds = new TeltaTro.Geometry.DRect (dpointOffset, dpointOffset);
 			TeltaTro.Geometry.LRect clientRect = new TeltaTro.Geometry.LRect ();
 			LayoutDoc.UserToClientRect (ref userBounds, ref clientRect);
-			Point point = new Point(clientRect.x1, clientRect.y1);
+			System.Drawing.Point point = new System.Drawing.Point(clientRect.x1, clientRect.y1);
 			ReplaceableText replaceableText = new ReplaceableText (point,
 				placeholderTag, text, font, textColor);
 			Embed (replaceableText, replaceableText.Control.Bounds);
@@ -1144,7 +1143,7 @@ namespace TeltaTro.Layout.Windows
 		/// </summary>
 		/// <param name="point">A point on the layout.</param>
 		/// <returns></returns>
-		public LayoutPort GetClosestMapLayoutPort (Point point)
+		public LayoutPort GetClosestMapLayoutPort (System.Drawing.Point point)
 		{
 			LayoutPort currentPort = null;
 			double distance = Double.MaxValue;

@@ -349,17 +349,17 @@ namespace TeltaTro.Layout.Windows
 			// to the same value; the field already holds it, so the order does not matter here.
 			switch (_scrollBarState)
 			{
-				case ScrollBarState.ScrollAsNeeded:
+				case ScrollBarState.ShowAsNeeded:
 				{
 					radioButtonScrollAsNeeded.Checked=true;
 					break;
 				}
-				case ScrollBarState.ScrollAlways:
+				case ScrollBarState.ShowAlways:
 				{
 					radioButtonScrollAlways.Checked=true;
 					break;
 				}
-				case ScrollBarState.ScrollNever:
+				case ScrollBarState.ShowNever:
 				{
 					radioButtonScrollNever.Checked=true;
 					break;
@@ -409,17 +409,17 @@ namespace TeltaTro.Layout.Windows
 		/// </summary>
 		private void radioButtonScrollAsNeeded_CheckedChanged(object sender, System.EventArgs e)
 		{
-			_scrollBarState=ScrollBarState.ScrollAsNeeded;
+			_scrollBarState=ScrollBarState.ShowAsNeeded;
 		}
 
 		private void radioButtonScrollAlways_CheckedChanged(object sender, System.EventArgs e)
 		{
-			_scrollBarState=ScrollBarState.ScrollAlways;
+			_scrollBarState=ScrollBarState.ShowAlways;
 		}
 
 		private void radioButtonScrollNever_CheckedChanged(object sender, System.EventArgs e)
 		{
-			_scrollBarState=ScrollBarState.ScrollNever;
+			_scrollBarState=ScrollBarState.ShowNever;
 		}
 
 		private void numericUpDownWidth_ValueChanged(object sender, System.EventArgs e)

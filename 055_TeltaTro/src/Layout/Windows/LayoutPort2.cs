@@ -164,7 +164,7 @@ namespace TeltaTro.Layout.Windows
 		/// <summary>
 		/// Draw the port when it's inactive.
 		/// </summary>
-		public abstract void DrawInactiveView(Graphics graphic, ref Rectangle rectBounds, bool printing);
+		public abstract void DrawInactiveView(Graphics graphic, ref System.Drawing.Rectangle rectBounds, bool printing);
 
 		/// <summary>
 		/// Called by owner of ports when the screen resolution has changed.
@@ -184,7 +184,7 @@ namespace TeltaTro.Layout.Windows
 		{
 			_borderStyle = StockStyles.BlackLineStyle();
 			FontFamily ff = new FontFamily("Arial");
-			_placeholderTagFont = new Font(ff, 8, FontStyle.Regular, GraphicsUnit.Point);
+			_placeholderTagFont = new System.Drawing.Font(ff, 8, FontStyle.Regular, GraphicsUnit.Point);
 			_placeholderTagColor = Color.Gray;
 		}
 		/// <summary>
@@ -291,7 +291,7 @@ namespace TeltaTro.Layout.Windows
 		///<summary>
 		///Attach this port to its parent layout control at the given bounds.
 		///</summary>
-		public void Initialize(LayoutControl parentControl, Rectangle rect)
+		public void Initialize(LayoutControl parentControl, System.Drawing.Rectangle rect)
 		{
 			// This runs before the null check and stores the control's current cursor as the one
 			// shown on activation.
@@ -328,7 +328,7 @@ namespace TeltaTro.Layout.Windows
 			// The displacement is added to the last settled position, not to the current one, so
 			// repeated scroll events do not add up. For example, with last x1 of 100 and
 			// displacements of -20 then -30, the port ends at 70, not 50.
-			MoveTo(new Point(_lrectLast.x1 + e.xDisplacement, _lrectLast.y1 + e.yDisplacement));
+			MoveTo(new System.Drawing.Point(_lrectLast.x1 + e.xDisplacement, _lrectLast.y1 + e.yDisplacement));
 		}
 
 		/// <summary>
@@ -372,7 +372,7 @@ namespace TeltaTro.Layout.Windows
 			_lrectClient = lrectClient;
 			// LRect holds corners and Bounds needs a size. For example, (10,20)-(110,70) becomes
 			// width 100 and height 50.
-			Control.Bounds = new Rectangle(lrectClient.x1, lrectClient.y1, lrectClient.x2 - lrectClient.x1, lrectClient.y2 - lrectClient.y1);
+			Control.Bounds = new System.Drawing.Rectangle(lrectClient.x1, lrectClient.y1, lrectClient.x2 - lrectClient.x1, lrectClient.y2 - lrectClient.y1);
 		}
         
 		/// <summary>
@@ -383,7 +383,7 @@ namespace TeltaTro.Layout.Windows
 		/// This is in effect, the layout client coordinates.
 		/// </summary>
 		/// <param name="point">The new position of the port in Layout pixels.</param>
-		public void MoveTo(Point point)
+		public void MoveTo(System.Drawing.Point point)
 		{
 			// Width and height are kept from the current client rectangle; only the top-left
 			// corner changes.
@@ -423,7 +423,7 @@ namespace TeltaTro.Layout.Windows
 		/// </summary>
 		public void InvalidateBounds()
 		{
-			Rectangle rectScreen = this.ClientBounds;
+			System.Drawing.Rectangle rectScreen = this.ClientBounds;
 			// The region is grown by the border pen width on every side, so the border drawn
 			// outside the client bounds is repainted too.
 			rectScreen.Inflate(this._editHandleSize, this._editHandleSize);
@@ -513,7 +513,7 @@ namespace TeltaTro.Layout.Windows
                 }
 
                 this.ParentControl.BringToFront(_editControl);
-                Rectangle rect = this.ClientBounds;
+                System.Drawing.Rectangle rect = this.ClientBounds;
                 // The editor is shrunk by one pixel on each side so the mouse over its edge still
                 // reaches the editor, not the parent.
                 rect.Inflate(-1,-1);	//shrink bounds so cursor is not capturedby parent
@@ -683,13 +683,13 @@ namespace TeltaTro.Layout.Windows
 		/// <param name="graphic">this graphics context can be expected to be no clipped</param>
 		/// <param name="rectBounds"></param>
 		/// <param name="printing"></param>
-		public virtual void DrawBorder(Graphics graphic, ref Rectangle rectBounds, bool printing)
+		public virtual void DrawBorder(Graphics graphic, ref System.Drawing.Rectangle rectBounds, bool printing)
 		{
 			if(BorderPen.Width > 0)
 			{
 				// The rectangle is shrunk by one pixel because DrawRectangle paints its right and
 				// bottom edges on the pixel past the given size.
-				Rectangle rectAdjustedBounds = new Rectangle(rectBounds.Location, new Size(rectBounds.Width-1, rectBounds.Height-1));
+				System.Drawing.Rectangle rectAdjustedBounds = new System.Drawing.Rectangle(rectBounds.Location, new Size(rectBounds.Width-1, rectBounds.Height-1));
 				graphic.DrawRectangle(this.BorderPen, rectAdjustedBounds);
 			}
 		}
@@ -722,7 +722,7 @@ namespace TeltaTro.Layout.Windows
 			get
 			{
 				//compute border bounds with buffer
-				Rectangle rectSelectArea = this.Control.Bounds;
+				System.Drawing.Rectangle rectSelectArea = this.Control.Bounds;
 				// Half the pen width on each side makes the selection area straddle the border
 				// line. For example, width 6 grows each side by 3.
 				rectSelectArea.Inflate(this._editHandleSize/2, this._editHandleSize/2);
@@ -755,6 +755,13 @@ namespace TeltaTro.Layout.Windows
 				return new System.Drawing.Rectangle(_lrectClient.x1, _lrectClient.y1, 
 					_lrectClient.x2 - _lrectClient.x1, _lrectClient.y2 - _lrectClient.y1);
 			}
+			set
+			{
+				// The document's frame takes the new bounds too, as ViewChangedHandler reads them back.
+				TeltaTro.Geometry.LRect lrect = new TeltaTro.Geometry.LRect(value.Left, value.Top, value.Right, value.Bottom);
+				_parentControl.LayoutDoc.SetFrameRect(Key, lrect);
+				Reposition(lrect);
+			}
 		}
 
 
@@ -774,7 +781,7 @@ namespace TeltaTro.Layout.Windows
 		#endregion
 		
 		/// <summary>Text displayed during placeholder editing.</summary>
-		private string _placeholderTag = TeltaTro.Windows.ResourceManager.Resources.GetString("ReplaceableText.DefaultPlaceholderTag");
+		private string _placeholderTag = ResourceManager.Resources.GetString("ReplaceableText.DefaultPlaceholderTag");
 
 		/// <summary>Return the placeholder tag.</summary>
 		public string PlaceholderTag { get { return _placeholderTag; } set { _placeholderTag = value; } }
@@ -782,7 +789,7 @@ namespace TeltaTro.Layout.Windows
         /// <summary>
 		/// Caption displayed during placeholder editing
 		/// </summary>
-		private string _caption = TeltaTro.Windows.ResourceManager.Resources.GetString("LayoutPort.FrameCaption");
+		private string _caption = ResourceManager.Resources.GetString("LayoutPort.FrameCaption");
 
 		/// <summary>
 		/// Return the caption string.
@@ -792,12 +799,12 @@ namespace TeltaTro.Layout.Windows
         /// <summary>
 		/// Font for placeholder == font used for caption also.
 		/// </summary>
-		Font _placeholderTagFont = null;
+		System.Drawing.Font _placeholderTagFont = null;
 
 		/// <summary>
 		///  Return the font.
 		/// </summary>
-		public Font Font { get { return _placeholderTagFont; } set { _placeholderTagFont = value; } }
+		public System.Drawing.Font Font { get { return _placeholderTagFont; } set { _placeholderTagFont = value; } }
 
 		/// <summary>
 		/// Color of the text.
@@ -812,12 +819,12 @@ namespace TeltaTro.Layout.Windows
 		/// <summary>
 		/// Virtual function called each time that the port's caption needs to be drawn
 		/// </summary>
-		public virtual void DrawCaption(Graphics graphic, ref Rectangle rectBounds, bool printing)
+		public virtual void DrawCaption(Graphics graphic, ref System.Drawing.Rectangle rectBounds, bool printing)
 		{
 			// The caption always uses 8-point gray Arial and ignores the Font and FontColor
 			// properties. The font, brush and format are built on each call and never disposed.
 			FontFamily ff = new FontFamily("Arial");
-			Font fnt = new Font(ff, 8, FontStyle.Regular, GraphicsUnit.Point);
+			System.Drawing.Font fnt = new System.Drawing.Font(ff, 8, FontStyle.Regular, GraphicsUnit.Point);
 			SolidBrush brush = new SolidBrush(Color.Gray);
 			StringFormat sf = new StringFormat();
 			sf.Alignment = StringAlignment.Near;
@@ -829,7 +836,7 @@ namespace TeltaTro.Layout.Windows
 		/// <summary>
 		/// Virtual function called each time that the port's tag and border need to be painted
 		/// </summary>
-		public virtual void DrawPlaceholderTag(Graphics graphic, ref Rectangle rectBounds, bool printing)
+		public virtual void DrawPlaceholderTag(Graphics graphic, ref System.Drawing.Rectangle rectBounds, bool printing)
 		{
 			SolidBrush brush = new SolidBrush(_placeholderTagColor);
 			StringFormat sf = new StringFormat();
@@ -844,7 +851,7 @@ namespace TeltaTro.Layout.Windows
 		///<summary>
 		///Placeholder border draw.
 		///</summary>
-		public virtual void DrawPlaceholderBorder(Graphics graphic, ref Rectangle rectBounds, bool printing)
+		public virtual void DrawPlaceholderBorder(Graphics graphic, ref System.Drawing.Rectangle rectBounds, bool printing)
 		{
 			this.DrawBorder(graphic, ref rectBounds, printing);
 		}
@@ -855,7 +862,7 @@ namespace TeltaTro.Layout.Windows
 		/// 
 		/// Base class impl simply draw border and placeholder tag.
 		/// </summary>
-		public virtual void DrawPlaceholderView(Graphics graphic, ref Rectangle rectBounds, bool printing)
+		public virtual void DrawPlaceholderView(Graphics graphic, ref System.Drawing.Rectangle rectBounds, bool printing)
 		{
 			// The order matters: the border is drawn first and the text is painted over it.
 			DrawPlaceholderBorder(graphic, ref rectBounds, printing);
@@ -892,11 +899,11 @@ namespace TeltaTro.Layout.Windows
 		/// <summary>
 		/// Scale the specified font by the current paperscale factor.
 		/// </summary>
-		protected Font ScaledFont(Font font)
+		protected System.Drawing.Font ScaledFont(System.Drawing.Font font)
 		{
 			// The size is multiplied by PaperScale. For example, 8 points at scale 1.5 gives 12. A
 			// new Font is returned on every call.
-			return new Font(font.FontFamily, 
+			return new System.Drawing.Font(font.FontFamily, 
 				font.Size * (float)ParentControl.LayoutDoc.PaperScale, 
 				font.Style, font.Unit, font.GdiCharSet);
 		}
@@ -1047,7 +1054,7 @@ namespace TeltaTro.Layout.Windows
 			// The control needs this port passed in, because it asks the port for the active state
 			// and for mouse forwarding.
 			_control = new EmbeddedEmptyControl(this);
-			PlaceholderTag = TeltaTro.Windows.ResourceManager.Resources.GetString("EmptyLayoutPort.DefaultPlaceholderTag");
+			PlaceholderTag = ResourceManager.Resources.GetString("EmptyLayoutPort.DefaultPlaceholderTag");
 		}
 
 		/// <summary>
@@ -1090,7 +1097,7 @@ namespace TeltaTro.Layout.Windows
 		/// <summary>
 		/// Draw the port when it's inactive after ddeactivation or normal paint.
 		/// </summary>
-		public override void DrawInactiveView(Graphics graphic, ref Rectangle rectBounds, bool printing)
+		public override void DrawInactiveView(Graphics graphic, ref System.Drawing.Rectangle rectBounds, bool printing)
 		{
 			// The white fill covers whatever lies under an empty frame before the border and tag
 			// are drawn. The brush is not disposed.
@@ -1148,8 +1155,8 @@ namespace TeltaTro.Layout.Windows
 		///</summary>
 		public EmptyBrowserLayoutPort() : base()
 		{
-			PlaceholderTag = TeltaTro.Windows.ResourceManager.Resources.GetString("EmptyBrowserLayoutPort.DefaultPlaceholderTag");
-			Caption = TeltaTro.Windows.ResourceManager.Resources.GetString("EmptyBrowserLayoutPort.Caption");
+			PlaceholderTag = ResourceManager.Resources.GetString("EmptyBrowserLayoutPort.DefaultPlaceholderTag");
+			Caption = ResourceManager.Resources.GetString("EmptyBrowserLayoutPort.Caption");
 		}
 
 		/// <summary>

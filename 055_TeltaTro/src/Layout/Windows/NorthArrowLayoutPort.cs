@@ -159,7 +159,7 @@ namespace TeltaTro.Layout.Windows
         /// <param name="graphic"></param>
         /// <param name="rectBounds"></param>
         /// <param name="printing"></param>
-        public override void DrawInactiveView(Graphics graphic, ref Rectangle rectBounds, Boolean printing)
+        public override void DrawInactiveView(Graphics graphic, ref System.Drawing.Rectangle rectBounds, Boolean printing)
         {
 			// Calculate a center point for this graphic.
 			System.Drawing.PointF center = new PointF(rectBounds.Left + (rectBounds.Width / 2), rectBounds.Top + (rectBounds.Height / 2));
@@ -246,7 +246,7 @@ namespace TeltaTro.Layout.Windows
         /// <param name="graphic"></param>
         /// <param name="rectBounds"></param>
         /// <param name="printing"></param>
-        public override void DrawPlaceholderView(Graphics graphic, ref Rectangle rectBounds, Boolean printing)
+        public override void DrawPlaceholderView(Graphics graphic, ref System.Drawing.Rectangle rectBounds, Boolean printing)
         {
             // Draw the symbol for the arrow in the center of the port.
             DrawInactiveView(graphic, ref rectBounds, printing);

@@ -1,5 +1,4 @@
 using TeltaTro.L10N;
-using TeltaTro.Windows.Settings;
 
 namespace TeltaTro.Layout.Windows {
 
@@ -276,7 +275,7 @@ namespace TeltaTro.Layout.Windows {
             // This is set first so that any repaint during activation already skips the static
             // text.
             _editing = true;
-            TeltaTro.Layout.Windows.LayoutFeature thisFeature = new LayoutFeature(Key, ParentControl.LayoutDoc);
+            TeltaTro.Layout.LayoutFeature thisFeature = new LayoutFeature(Key, ParentControl.LayoutDoc);
 
             // The port is taken out of the document selection before editing begins.
             if (thisFeature.Selected) {

@@ -99,7 +99,7 @@ namespace TeltaTro.Layout.Windows
         /// </summary>
         public override void ParentResizeHandler(object sender, EventArgs e)
         {
-            this.Bounds = new Rectangle(0, 0, this._layoutControl.Bounds.Width,
+            this.Bounds = new System.Drawing.Rectangle(0, 0, this._layoutControl.Bounds.Width,
                 this._layoutControl.LayoutDoc.RulerHeight);
         }
 
@@ -149,7 +149,7 @@ namespace TeltaTro.Layout.Windows
         /// </summary>
         public override void ParentResizeHandler(object sender, EventArgs e)
         {
-            this.Bounds = new Rectangle(0, 0, this._layoutControl.LayoutDoc.RulerWidth , this._layoutControl.Bounds.Height);
+            this.Bounds = new System.Drawing.Rectangle(0, 0, this._layoutControl.LayoutDoc.RulerWidth , this._layoutControl.Bounds.Height);
         }
 
 

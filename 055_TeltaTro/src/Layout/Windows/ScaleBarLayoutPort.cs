@@ -118,10 +118,10 @@ namespace TeltaTro.Layout.Windows
         /// <param name="graphic"></param>
         /// <param name="rectBounds"></param>
         /// <param name="printing"></param>
-        public override void DrawInactiveView(Graphics graphic, ref Rectangle rectBounds, Boolean printing)
+        public override void DrawInactiveView(Graphics graphic, ref System.Drawing.Rectangle rectBounds, Boolean printing)
         {
             // The adornment is drawn into the port rectangle with no offset.
-            _adornment.Draw(graphic, rectBounds, new Point(0,0));
+            _adornment.Draw(graphic, rectBounds, new System.Drawing.Point(0,0));
             DrawBorder(graphic, ref rectBounds, printing);
         }
         #endregion // Drawing (Inactive!)
@@ -135,7 +135,7 @@ namespace TeltaTro.Layout.Windows
         /// <param name="graphic"></param>
         /// <param name="rectBounds"></param>
         /// <param name="printing"></param>
-        public override void DrawPlaceholderView(Graphics graphic, ref Rectangle rectBounds, Boolean printing)
+        public override void DrawPlaceholderView(Graphics graphic, ref System.Drawing.Rectangle rectBounds, Boolean printing)
         {
             // Draw the scalebar.
             DrawInactiveView(graphic, ref rectBounds, printing);

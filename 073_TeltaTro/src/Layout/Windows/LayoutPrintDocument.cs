@@ -142,7 +142,8 @@ namespace TeltaTro.Layout.Windows
 
             _layoutControl.LayoutDoc.ViewPage(_pageX, _pageY);  // Begin Scrolling and draw this specific page
 
-            Rectangle contentRectangle = _layoutControl.LayoutDoc.ContentRect;
+            TeltaTro.Geometry.LRect contentRect = _layoutControl.LayoutDoc.ContentRect;
+            Rectangle contentRectangle = Rectangle.FromLTRB(contentRect.x1, contentRect.y1, contentRect.x2, contentRect.y2);
 
             // Determine the clipping rectangles and print the pages as a sequence of strips
             
