@@ -50,7 +50,7 @@ namespace QuickSearchAddin
                 var highlightCommand = Settings.Default.Enable_Command_Highlight;
                 // The highlight is drawn only when the setting is on, a popup was supplied and the
                 // item is a ribbon control. The command runs either way.
-                if (highlightCommand && _highLightPopup != null && SearchDataCategory == SearchDataCategory.RibbonControl)
+                if (highlightCommand && _highLightPopup != null && SearchDataCategory == SearchDataCategory.Ribbon)
                 {
                     // Tag is passed as the tab to activate, and this happens before the screen
                     // coordinates are read.

@@ -94,7 +94,7 @@ namespace QuickSearchAddin
 
 
 			// test if our custom menu item is on the context menu
-			_enableHighlightMenuItem = ThisApplication.Menu.Controls.Add("EnableHighlight", Properties.Resources.EnableHighlightMenuItem_Enabled_Text, ControlType.MenuItem) as IContextMenuMenuItem;
+			_enableHighlightMenuItem = ThisApplication.Menu.Controls.Add("EnableHighlight", Properties.Resources.EnableHighlightMenuItem_Enabled_Text, ControlType.ContextMenuItem) as IContextMenuMenuItem;
 			if (_enableHighlightMenuItem != null)
 			{
 				_enableHighlightMenuItem.IsChecked = _bEnableHighLight;
@@ -103,7 +103,7 @@ namespace QuickSearchAddin
 			}
 
 			// test if our custom menu item is on the context menu
-			_searchMarketplaceMenuItem = ThisApplication.Menu.Controls.Add("SearchMarketplace", Properties.Resources.SearchMarketplaceMenuItem_Text, ControlType.MenuItem) as IContextMenuMenuItem;
+			_searchMarketplaceMenuItem = ThisApplication.Menu.Controls.Add("SearchMarketplace", Properties.Resources.SearchMarketplaceMenuItem_Text, ControlType.ContextMenuItem) as IContextMenuMenuItem;
 			if (_searchMarketplaceMenuItem != null)
 			{
 				_searchMarketplaceMenuItem.IsChecked = _searchMarketplace;
@@ -112,7 +112,7 @@ namespace QuickSearchAddin
 			}
 
 			//add the search bar to the title bar controls
-			_customSearchBarControl = teltaTroApplication.TitleBar.Controls.Insert(0, "CommandSearch", null, ControlType.Custom);
+			_customSearchBarControl = teltaTroApplication.TitleBar.Controls.Insert(0, "CommandSearch", null, ControlType.CustomControl);
 			if (_customSearchBarControl != null)
 			{
 				_customSearchBarControl.RightMargin = 2;

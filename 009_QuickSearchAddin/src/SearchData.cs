@@ -29,7 +29,7 @@ namespace QuickSearchAddin
 		public abstract bool CanExecute { get; }
 		/// <summary>
 		/// Decides item behaviour; for example, ControlsSearchData highlights only items in the
-		/// RibbonControl category.
+		/// Ribbon category.
 		/// </summary>
 		internal SearchDataCategory SearchDataCategory { get; set; }
 

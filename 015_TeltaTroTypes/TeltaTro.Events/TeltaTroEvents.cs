@@ -29,6 +29,8 @@ namespace TeltaTro.Events
         event EventHandler<ITeltaTroControl> HelpExecuted;
 
         event EventHandler<LiApiCredentialsEventArgs> LiApiCredentialsChanged;
+
+        event EventHandler<ProgramsChangedEventArgs> ProgramsChanged;
     }
 
     /// <summary>
@@ -130,6 +132,12 @@ namespace TeltaTro.Events
         {
             add { _host.LiApiCredentialsChanged += value; }
             remove { _host.LiApiCredentialsChanged -= value; }
+        }
+
+        public event EventHandler<ProgramsChangedEventArgs> ProgramsChanged
+        {
+            add { _application.ProgramsChanged += value; }
+            remove { _application.ProgramsChanged -= value; }
         }
     }
 }

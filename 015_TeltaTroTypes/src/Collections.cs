@@ -148,6 +148,17 @@ namespace TeltaTro.Types
         {
         }
 
+        /// <summary>
+        /// Raised with each item that Add or Insert puts in the collection.
+        /// </summary>
+        public event EventHandler<T> ItemAdded;
+
+        protected override void InsertItem(int index, T item)
+        {
+            base.InsertItem(index, item);
+            ItemAdded?.Invoke(this, item);
+        }
+
         public void AddRange(IEnumerable<T> items)
         {
             foreach (var item in items)

@@ -3,7 +3,7 @@ namespace TeltaTro.Types
 	/// <summary>
 	/// Represents a ribbon button control.
 	/// </summary>
-	public interface IRibbonButtonControl : ICommandControl, IRibbonItem, IImageControl
+	public interface IRibbonButtonControl : ICommandControl, IRibbonItem, IImageControl, ITeltaTroControl
 	{
     /// <summary>
     /// Gets or sets a value indicating whether this <see cref="IRibbonButtonControl"/> is a toggle button. This does

@@ -114,7 +114,7 @@ namespace MarketplaceContentManagement
 					{
 						Title = Properties.Resources.Notifications_Update_Successful_Title, 
 						Message = string.Format(Properties.Resources.Notifications_Update_Successful_Message, numSuccessfulUpdatesInstalled), 
-						Type = NotificationType.Default, 
+						Type = NotificationType.None, 
 						Image = SmallIcon, 
 						TimeToShow = 10000, 
 						AddToList = true, 
@@ -142,7 +142,7 @@ namespace MarketplaceContentManagement
 					{
 						Title = Properties.Resources.Notifications_Update_Failed_Title,
 						Message = Properties.Resources.Notifications_Update_Failed_Message,
-						Type = NotificationType.Default,
+						Type = NotificationType.None,
 						Image = SmallIcon,
 						TimeToShow = 10000,
 						AddToList = true,
@@ -171,7 +171,7 @@ namespace MarketplaceContentManagement
 					{
 						Title = Properties.Resources.Notifications_UpdatesAvailable_Title,
 						Message = string.Format(Properties.Resources.Notifications_UpdatesAvailable_Message, numUpdates),
-						Type = NotificationType.Default,
+						Type = NotificationType.None,
 						Image = SmallIcon,
 						TimeToShow = 10000,
 						AddToList = true,
@@ -197,7 +197,7 @@ namespace MarketplaceContentManagement
 
 	public class InstallProgressChangedEvent
 	{
-		public InstallProgressChangedEvent(string m, DateTime ts, int progress, TaskStatus status = TaskStatus.Processing)
+		public InstallProgressChangedEvent(string m, DateTime ts, int progress, TaskStatus status = TaskStatus.Running)
 		{
 			ProgressMessage = m;
 			TimeStamp = ts;

@@ -68,6 +68,18 @@ namespace MarketplaceContentManagement
 			return tempPtr;
 		}
 
+		/// <summary>
+		/// Runs the action on the dispatcher's thread, at once when called there (as Dispatcher.Invoke
+		/// does; Mono's dispatcher has no synchronous Invoke, so this keeps the install running there).
+		/// </summary>
+		private static void InvokeOnUiThread(Dispatcher uiDispatcher, Action action)
+		{
+			if (uiDispatcher.CheckAccess())
+				action();
+			else
+				uiDispatcher.Invoke(DispatcherPriority.Send, action);
+		}
+
 		#endregion Private Members
 
 		public InstallResult InstallProduct(string productId, ITeltaTroPro teltaTro, System.Windows.Threading.Dispatcher uiDispatcher = null, string userId = null, bool runApplication = false)
@@ -137,7 +149,7 @@ namespace MarketplaceContentManagement
 			{
 
 				IntPtr parentWin = IntPtr.Zero;
-				uiDispatcher.Invoke(() =>
+				InvokeOnUiThread(uiDispatcher, () =>
 				{
 					parentWin = teltaTro?.MainHwnd ?? IntPtr.Zero;
 				});
@@ -179,7 +191,7 @@ namespace MarketplaceContentManagement
 									OnProgressChanged(new InstallProgressChangedEvent(Properties.Resources.ProgressMessage_CopyContents, DateTime.Now, _progressAmount_CopyContents));
 
 									//Copy Install files
-									DirectoryCopy(Path.Combine(appDirectory, _appContentFolderName.TrimStart(Path.DirectorySeparatorChar)), addInItem.InstallLocation, true);
+									DirectoryCopy(Path.Combine(appDirectory, _appContentFolderName.TrimStart('\\')), addInItem.InstallLocation, true);
 
 									//Copy Metadata.xml - as a courtesy for debugging
 									CopyMetadata(appDirectory, addInItem.InstallLocation);
@@ -232,7 +244,7 @@ namespace MarketplaceContentManagement
 			}
 			catch (UserCancelledException)
 			{
-				OnLogMessage(new LogMessageEvent("User Cancelled Installation", MessageSeverity.Info));
+				OnLogMessage(new LogMessageEvent("User Cancelled Installation", MessageSeverity.Informational));
 				OnProgressChanged(new InstallProgressChangedEvent(Properties.Resources.ProgressMessage_Error, DateTime.Now, _progressAmount_Complete, TaskStatus.Cancelled));
 				results.Result = EnumInstallResult.Canceled;
 			}
@@ -243,7 +255,7 @@ namespace MarketplaceContentManagement
 					Location = ex.Message
 				};
 				OnLogMessage(new LogMessageEvent(ex.Message, MessageSeverity.Warning));
-				OnProgressChanged(new InstallProgressChangedEvent(Properties.Resources.ProgressMessage_InstallFailed, DateTime.Now, _progressAmount_Complete, TaskStatus.Errored));
+				OnProgressChanged(new InstallProgressChangedEvent(Properties.Resources.ProgressMessage_InstallFailed, DateTime.Now, _progressAmount_Complete, TaskStatus.Failed));
 			}
 
 			if (results.Result != EnumInstallResult.Failed &&
@@ -258,7 +270,7 @@ namespace MarketplaceContentManagement
 		{
 			EnumInstallResult result = EnumInstallResult.Successful;
 
-			uiDispatcher.Invoke(() =>
+			InvokeOnUiThread(uiDispatcher, () =>
 			{
 				IMapBasicApplication addInIItemToBeUpdated = teltaTro?.GetMapBasicApplication(addInItem.MbxName);
 

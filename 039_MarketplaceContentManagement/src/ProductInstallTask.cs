@@ -47,7 +47,7 @@ namespace MarketplaceContentManagement
         public ProductInstallTask(string productId, ITeltaTroPro pro, Dispatcher dispatcher, bool loadAppAfterInstall)
         {
             CreateTime = DateTime.Now;
-            _currentStatus = TaskStatus.Pending;
+            _currentStatus = TaskStatus.Created;
             _installingProductId = productId;
             _pro = pro;
             // Set through the property so ProgressTotalChanged fires. Installer progress amounts
@@ -88,11 +88,11 @@ namespace MarketplaceContentManagement
                 TimeSpan time;
                 // Zero before the task starts, a fixed span once it has finished, and a live span
                 // while running.
-                if (_currentStatus == TaskStatus.Queued || _currentStatus == TaskStatus.Pending)
+                if (_currentStatus == TaskStatus.Waiting || _currentStatus == TaskStatus.Created)
                 {
                     time = TimeSpan.FromSeconds(0);
                 }
-                else if (_currentStatus == TaskStatus.Faulted || _currentStatus == TaskStatus.Ran || _currentStatus == TaskStatus.Cancelled)
+                else if (_currentStatus == TaskStatus.Failed || _currentStatus == TaskStatus.Completed || _currentStatus == TaskStatus.Cancelled)
                 {
                     time = EndTime - StartTime;
 
@@ -370,7 +370,7 @@ namespace MarketplaceContentManagement
             if (FinalResult == null || FinalResult.Result == EnumInstallResult.Failed)
             {
                 ProgressMessage = Resources.ProgressMessage_Error;
-                CurrentStatus = TaskStatus.Faulted;
+                CurrentStatus = TaskStatus.Failed;
                 // Shows the result's Location when there is one, otherwise the generic extra-info
                 // text.
                 MessageBox.Show(string.Format(Resources.InstallationError_Text, FinalResult?.Location ?? Resources.InstallationError_AdditionalInfo), Resources.InstallationError_Caption, MessageBoxButton.OK, MessageBoxImage.Error);
@@ -388,7 +388,7 @@ namespace MarketplaceContentManagement
                 });
                 
                 ProgressMessage = Resources.ProgressMessage_Success;
-                CurrentStatus = TaskStatus.Ran;
+                CurrentStatus = TaskStatus.Completed;
             }
         }
 
@@ -437,7 +437,7 @@ namespace MarketplaceContentManagement
             // Each progress report is also logged as an Information message, and its status
             // replaces CurrentStatus.
             ProgressMessage = e.ProgressMessage;
-            _messages.Add(new TaskMessages(e.ProgressMessage, DateTime.Now, MessageSeverity.Information));
+            _messages.Add(new TaskMessages(e.ProgressMessage, DateTime.Now, MessageSeverity.Informational));
             CurrentProgress = e.ProgressAmount;
             CurrentStatus = e.CurrentStatus;
         }

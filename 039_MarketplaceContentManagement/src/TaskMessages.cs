@@ -9,7 +9,7 @@ namespace MarketplaceContentManagement
     /// </summary>
     public class TaskMessages : MarshalByRefObject,ITaskMessage
     {
-        public TaskMessages(string message, DateTime timeStamp,MessageSeverity severity = MessageSeverity.Information)
+        public TaskMessages(string message, DateTime timeStamp,MessageSeverity severity = MessageSeverity.Informational)
         {
             this.Severity = severity;
             this.Message = message;

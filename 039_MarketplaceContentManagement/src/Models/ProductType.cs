@@ -33,6 +33,14 @@ namespace MarketplaceContentManagement.Models
         /// <summary>
         /// Product is an Other Type.
         /// </summary>
-        Other = 4
+        Other = 4,
+
+        /// <summary>
+        /// Product types that the store lists but this client does not install.
+        /// </summary>
+        RestApi = 5,
+        App = 6,
+        Java = 7,
+        Blazor = 8
     }
 }

@@ -221,7 +221,7 @@ namespace MarketplaceContentManagement.RepoImplementations
                     throw new ArgumentNullException(nameof(items));
 
                 // Succeeds only when both the HTTP status and the status in the body are 200.
-                using (var response = CredentialManager.DefaultCredentialManager.MakeRequest(parentWin, new JsonRequestFactory(_clientproductinfoPostUri, items, 30, 30), true))
+                using (var response = CredentialManager.DefaultCredentialManager.MakeRequest(parentWin, new JsonRequestFactory(_clientproductinfoPostUri, items, 30, 30, null), true))
                 {
                     if (HttpStatusCode.OK == response.StatusCode && (int)HttpStatusCode.OK == (int?)response.GetJsonResponse<ApiResponse>().StatusCode)
                     {

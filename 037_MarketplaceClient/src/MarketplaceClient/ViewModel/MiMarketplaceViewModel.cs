@@ -66,7 +66,7 @@ namespace MarketplaceClient.ViewModel
 
         private void InstallTask_TaskStatusChanged(object sender, TaskStatus e)
         {
-            if (e == TaskStatus.Finished || e == TaskStatus.FinishedWithoutNotification || e == TaskStatus.CanceledByUser)
+            if (e == TaskStatus.Completed || e == TaskStatus.Failed || e == TaskStatus.Cancelled)
             {
                 _numberInstallTasksRunning--;
                 // Clamped so that an extra terminal status cannot push the count below zero.
@@ -90,21 +90,21 @@ namespace MarketplaceClient.ViewModel
             // completion is checked below.
             InstallTask_TaskStatusChanged(sender, e);
 
-            if (e == TaskStatus.Finished)
+            if (e == TaskStatus.Completed)
             {
                 _numSuccessfulUpdatesInstalled++;
             }
 
-            // Both ending without notification and user cancellation count as failures.
-            if (e == TaskStatus.FinishedWithoutNotification || e == TaskStatus.CanceledByUser)
+            // Both a failed and a cancelled install count as failures.
+            if (e == TaskStatus.Failed || e == TaskStatus.Cancelled)
             {
                 _numFailedUpdatesInstalled++;
             }
 
             // A single install running alongside also delays this, because the counter is shared.
-            var allUpdatesHaveCompleted = (e == TaskStatus.Finished
-                                           || e == TaskStatus.FinishedWithoutNotification
-                                           || e == TaskStatus.CanceledByUser)
+            var allUpdatesHaveCompleted = (e == TaskStatus.Completed
+                                           || e == TaskStatus.Failed
+                                           || e == TaskStatus.Cancelled)
                                           && _numberInstallTasksRunning == 0;
 
             if (allUpdatesHaveCompleted)
