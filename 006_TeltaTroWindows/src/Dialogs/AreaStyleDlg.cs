@@ -15,7 +15,7 @@ namespace TeltaTro.Windows.Dialogs
 		private StyleAttributes.InteriorAttributes _mixedFillAttributes;
 		private AreaStyle _areaStyle;
 
-		public AreaStyleDlg() : base("AreaStyleDlg.Title", () => Layout(new System.Windows.Forms.Panel()))
+		public AreaStyleDlg() : base("AreaStyleDlg.Title", () => LayoutControls(new System.Windows.Forms.Panel()))
 		{
 			System.Windows.Forms.Panel panel = (System.Windows.Forms.Panel)StyleControl;
 			fillStyleControl = (FillStyleControl)panel.Controls[0];
@@ -33,7 +33,7 @@ namespace TeltaTro.Windows.Dialogs
 			};
 		}
 
-		private static System.Windows.Forms.Panel Layout(System.Windows.Forms.Panel panel)
+		private static System.Windows.Forms.Panel LayoutControls(System.Windows.Forms.Panel panel)
 		{
 			FillStyleControl fill = new FillStyleControl();
 			LineStyleControl line = new LineStyleControl();

@@ -35,7 +35,7 @@ namespace TeltaTro.Windows.Dialogs
 			_map = map;
 			_originalTheme = theme;
 			ObjectTheme editedTheme = cloneTheme ? (ObjectTheme)theme.Clone() : theme;
-			Layout(res, themeControl);
+			LayoutControls(res, themeControl);
 
 			_originalFrame = FindFirstThemeLegendFrame(theme);
 			_legend = _map.Legends.CreateLegend(_legendPreview.Size);
@@ -61,7 +61,7 @@ namespace TeltaTro.Windows.Dialogs
 				_tabs.TabPages.RemoveAt(1);
 		}
 
-		private void Layout(Resources res, Control themeControl)
+		private void LayoutControls(Resources res, Control themeControl)
 		{
 			Sizable = true;
 			ClientSize = new Size(themeControl.Width + 220, Math.Max(themeControl.Height + 40, 300) + 44);
