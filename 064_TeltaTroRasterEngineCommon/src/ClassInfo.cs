@@ -29,6 +29,24 @@ namespace TeltaTro.RasterEngine.Common
     }
 
     /// <summary>
+    /// A class of a classified field's class table with its new label and colour, as the colour
+    /// tool edits it (RasterDatasetFactory.EditClassTable).
+    /// </summary>
+    public class ClassRecordInfo
+    {
+        public ClassRecordInfo(uint classValue, Color color, string label)
+        {
+            Class = classValue;
+            Color = color;
+            Label = label;
+        }
+
+        public uint Class { get; private set; }
+        public Color Color { get; private set; }
+        public string Label { get; private set; }
+    }
+
+    /// <summary>
     /// What ClassifyRaster writes for cells that fall in no class.
     /// </summary>
     public class UndefinedClassInfo

@@ -271,7 +271,114 @@ namespace TeltaTro.RasterEngine.Common
         WhiteGrey1      = 132,
         WhiteGrey2      = 133,
         WhiteGrey4      = 134,
-        WhiteGrey8      = 135
+        WhiteGrey8      = 135,
+
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+
+        BitmapColor = 136,
+
+        BitmapColorAlpha = 137,
+
+        Boolean = 138,
+
+        Cb_int8 = 139,
+
+        Cb_uint8 = 140,
+
+        Cb_vector_int8 = 141,
+
+        Cbb_layer = 142,
+
+        ColorRGB = 143,
+
+        Date = 144,
+
+        DateTime128 = 145,
+
+        Decimal128 = 146,
+
+        DecimalComplex = 147,
+
+        DoubleIeee754R128 = 148,
+
+        FloatComplex = 149,
+
+        FloatIeee754R128 = 150,
+
+        Float_AWXYZ = 151,
+
+        Float_W = 152,
+
+        Float_W_XYZ = 153,
+
+        Float_X = 154,
+
+        Float_XYZ = 155,
+
+        Float_Y = 156,
+
+        NulPaddedString = 157,
+
+        PaletteIndex = 158,
+
+        PaletteWithAlpha = 159,
+
+        RasterBandDataTypeCategorical = 160,
+
+        RasterBandDataTypeClassIndex = 161,
+
+        RasterBandDataTypeColour = 162,
+
+        RasterBandDataTypeLabel = 163,
+
+        RasterBandDataTypeLabelIndex = 164,
+
+        RasterBandDataTypePalette = 165,
+
+        Rgb = 166,
+
+        RgbA = 167,
+
+        RgbSquare = 168,
+
+        Rgba = 169,
+
+        Rgba_premultiplied = 170,
+
+        Rgbx = 171,
+
+        Rgbx_premultiplied = 172,
+
+        Time = 173,
+
+        Unsigned10BitRgb = 174,
+
+        Unsigned12BitRgb = 175,
+
+        Unsigned16BitBayer = 176,
+
+        Unsigned2BitPalette = 177,
+
+        Unsigned32BitBayer = 178,
+
+        Unsigned32BitRgb = 179,
+
+        Unsigned32BitRgba = 180,
+
+        Unsigned64BitBayer = 181,
+
+        Unsigned8BitPalette = 182,
+
+        Unsigned8BitRgb = 183,
+
+        YArbQ = 184,
+
+        YArbQA = 185,
+
+        YCbCr = 186,
+
+        YCbCrA = 187
 
     }
 }

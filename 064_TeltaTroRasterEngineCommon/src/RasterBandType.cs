@@ -23,6 +23,19 @@ namespace TeltaTro.RasterEngine.Common
         /// <summary>
         /// A component band taken from a table field.
         /// </summary>
-        TableFieldComponent = 3
+        TableFieldComponent = 3,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        BandList = 4,
+        Classified = 5,
+        Float = 6,
+        Grid = 7,
+        ImageBand = 8,
+        Int = 9,
+        Numeric = 10,
+        Real = 11,
+        Red = 12,
+        Single = 13,
+        Unknown = 14
     }
 }

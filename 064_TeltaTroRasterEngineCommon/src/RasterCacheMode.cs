@@ -26,6 +26,16 @@ namespace TeltaTro.RasterEngine.Common
         /// <summary>
         /// Same as Full, and it skips cache generation if original is readonly and cache is not on disk
         /// </summary>
-        FullSpeed
+        FullSpeed,
+
+	    // Members the raster dialogs (067) name; numbered after the ones above.
+	    Auto = 5,
+	    CacheToMemory = 6,
+	    Cache_By_ImageBlocks = 7,
+	    Cached = 8,
+	    Direct = 9,
+	    Disable = 10,
+	    FileBacked = 11,
+	    Normal = 12
 	}
 }

@@ -14,6 +14,16 @@ namespace TeltaTro.RasterEngine.Common
         /// </summary>
         private Boolean isValid;
 
+        /// <summary>
+        /// Gets or sets whether the options are to be used; the import dialog sets it together
+        /// with the type and level.
+        /// </summary>
+        public Boolean IsValid
+        {
+            get { return this.isValid; }
+            set { this.isValid = value; }
+        }
+
         private RasterCompressionType compressionType = RasterCompressionType.NONE;
         /// <summary>
         /// Gets or sets compression type.

@@ -183,6 +183,21 @@ namespace TeltaTro.RasterEngine.Common
         ///<summary>
         /// TIFF LZMA test encoding
         ///</summary>
-        TIFF_LZMA = 1028
+        TIFF_LZMA = 1028,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        Default = 1029,
+        FlashPix = 1030,
+        JPEG2000 = 1031,
+        LZ4Fast = 1032,
+        LZ4High = 1033,
+        Lossless = 1034,
+        LosslessRLE = 1035,
+        LuraW = 1036,
+        MrSID = 1037,
+        Progressive = 1038,
+        SGI = 1039,
+        Selective = 1040,
+        WebP = 1041
     }
 }

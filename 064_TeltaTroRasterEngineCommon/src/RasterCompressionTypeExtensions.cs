@@ -38,6 +38,15 @@ namespace TeltaTro.RasterEngine.Common
         }
 
         /// <summary>
+        /// GetMrrCompressionTypes for a field type as the raster dialogs (067) give it.
+        /// </summary>
+        public static RasterCompressionType[] GetMrrCompressionTypes(RasterFieldType rasterField, bool IsAdvanced = false)
+        {
+            // The two field type enums hold the same values.
+            return GetMrrCompressionTypes((ServiceContracts.RasterFieldType)rasterField, IsAdvanced);
+        }
+
+        /// <summary>
         /// Advanced mode offers the generic codecs, and the basic mode offers the named Data or
         /// Image presets. The default arguments (Continuous, basic) return only the three Data
         /// presets.

@@ -33,6 +33,9 @@ namespace TeltaTro.RasterEngine.Common
             // The native call fills unmanaged memory sized from the managed layout of
             // RasterPreferences, so both layouts must match.
             IntPtr preferences = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(RasterPreferences)));
+            // The block starts as the default preferences, so a field the native side leaves
+            // alone reads as its default rather than as whatever the memory held.
+            Marshal.StructureToPtr(new RasterPreferences(), preferences, false);
             // The return value is not checked, and the block is read back whatever the native call
             // did.
             NativeMethods.GetRasterPreferences(preferences);

@@ -15,7 +15,14 @@ namespace TeltaTro.RasterEngine.Common
     public enum BuildOverviewOption
     {
         None = 0,
-        MRR = 1
+        MRR = 1,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        AfterRasterCreation = 2,
+        Always = 3,
+        Build = 4,
+        Compressed = 5,
+        FlushAndBuildOverviews = 6
     }
 
     /// <summary>
@@ -24,7 +31,13 @@ namespace TeltaTro.RasterEngine.Common
     public enum ComputeStatisticsOption
     {
         None = 0,
-        MRR = 1
+        MRR = 1,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        Always = 2,
+        AlwaysCompute = 3,
+        Compute = 4,
+        Enable = 5
     }
 
     /// <summary>
@@ -32,7 +45,13 @@ namespace TeltaTro.RasterEngine.Common
     /// </summary>
     public enum EncodingType
     {
-        None = 0
+        None = 0,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        HorizontalLinear = 1,
+        HorizontalValue = 2,
+        PreviousColumnLinear = 3,
+        PreviousColumnValue = 4
     }
 
     /// <summary>
@@ -49,7 +68,11 @@ namespace TeltaTro.RasterEngine.Common
     public enum ClassificationType
     {
         Classified = 0,
-        Numeric = 1
+        Numeric = 1,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        EqualCount = 2,
+        Unique = 3
     }
 
     /// <summary>
@@ -57,7 +80,12 @@ namespace TeltaTro.RasterEngine.Common
     /// </summary>
     public enum EarthCurvatureModel
     {
-        None = 0
+        None = 0,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        FourThirds = 1,
+        NormalAtmosphericRefraction = 2,
+        TwoThirds = 3
     }
 
     /// <summary>
@@ -87,7 +115,16 @@ namespace TeltaTro.RasterEngine.Common
     public enum HeatMapType
     {
         HeatMap_Advanced = 0,
-        FourSurfaceWeightedAverage = 1
+        FourSurfaceWeightedAverage = 1,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        DensityHeatMap = 2,
+        Estimate = 3,
+        File = 4,
+        PointHeatMap = 5,
+        SampleCount = 6,
+        SampleDensity = 7,
+        WeightedEstimate = 8
     }
 
     /// <summary>
@@ -113,6 +150,15 @@ namespace TeltaTro.RasterEngine.Common
     public enum FieldBandFilterMode
     {
         Any = 0,
-        Custom = 1
+        Custom = 1,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        AllFieldsAllBands = 2,
+        MultiFieldMultiBand = 3,
+        MultiFieldSingleBand = 4,
+        SingleFieldAllBands = 5,
+        SingleFieldMultiBand = 6,
+        SingleFieldSingleBand = 7,
+        SingleFieldSingleOrMultipleBands = 8
     }
 }

@@ -27,5 +27,11 @@ namespace TeltaTro.RasterEngine.Common
         /// </summary>
         [Description("Polygon")]
         Polygon=3,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        BACK_PLANE = 4,
+        Both = 5,
+        CONVEX_HULL = 6,
+        Low = 7
     }
 }

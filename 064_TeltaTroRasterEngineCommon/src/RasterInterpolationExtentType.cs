@@ -12,6 +12,10 @@ namespace TeltaTro.RasterEngine.Common
         /// <summary>
         /// Extent specified in the form of Xmax Xmin Ymax Ymin
         /// </summary>
-        Extents = 1
+        Extents = 1,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        ExtentOriginSize = 2,
+        ExtentXY = 3
     }
 }

@@ -42,7 +42,13 @@ namespace TeltaTro.RasterEngine.Common
 		/// Ascii file delimited by a users delimiter character
 		/// </summary>
         [System.ComponentModel.Description("Ascii file delimited by a user defined character")]
-        ASCII_USER_DELIMITER = 5
+        ASCII_USER_DELIMITER = 5,
+
+	    // Members the raster dialogs (067) name; numbered after the ones above.
+	    ASCII = 6,
+	    Esri = 7,
+	    Polygon = 8,
+	    SemiColonSeparated = 9
 	}
 
 	/// <summary>
@@ -154,7 +160,11 @@ namespace TeltaTro.RasterEngine.Common
 		/// <summary>
 		/// Count of the data values.
 		/// </summary>
-		Count = 7
+		Count = 7,
+
+	    // Members the raster dialogs (067) name; numbered after the ones above.
+	    GridPoint2Cell = 8,
+	    Triangulated = 9
 	}
 
 	/// <summary>
@@ -206,7 +216,10 @@ namespace TeltaTro.RasterEngine.Common
 		/// <summary>
 		/// IDW average of the data values.
 		/// </summary>
-		AverageIDW = 4
+		AverageIDW = 4,
+
+            // Members the raster dialogs (067) name; numbered after the ones above.
+            Relax = 5
         }
 
 	/// <summary>
@@ -405,7 +418,11 @@ namespace TeltaTro.RasterEngine.Common
 		/// <summary>
 		/// Distance.
 		/// </summary>
-		Distance = 1
+		Distance = 1,
+
+            // Members the raster dialogs (067) name; numbered after the ones above.
+            Data = 2,
+            UnitCode = 3
         }
 
 	/// <summary>
@@ -457,7 +474,11 @@ namespace TeltaTro.RasterEngine.Common
 		/// <summary>
 		/// Elliptical.
 		/// </summary>
-		Elliptical = 1
+		Elliptical = 1,
+
+            // Members the raster dialogs (067) name; numbered after the ones above.
+            BallSearch = 2,
+            Radius = 3
         }
 
 	/// <summary>
@@ -732,7 +753,14 @@ namespace TeltaTro.RasterEngine.Common
 		/// <summary>
 		/// RasterTable field metadata.
 		/// </summary>
-		TableFieldMetaData = 13
+		TableFieldMetaData = 13,
+
+	    // Members the raster dialogs (067) name; numbered after the ones above.
+	    HSV = 14,
+	    RasterMetadataAttributes = 15,
+	    VectorLayerEdgeStyle = 16,
+	    VectorLayerFeatureFillStyle = 17,
+	    VectorLayerNodeStyle = 18
 	};
 
 	/// <summary>
@@ -937,7 +965,28 @@ namespace TeltaTro.RasterEngine.Common
 		/// <summary>
 		/// advanced statistics.
 		/// </summary>
-		Advanced = 4
+		Advanced = 4,
+
+	    // Members the raster dialogs (067) name; numbered after the ones above.
+	    Approximate = 5,
+	    AverageSearchable = 6,
+	    Common = 7,
+	    Compute = 8,
+	    ComputedQuick = 9,
+	    Continuous = 10,
+	    Default = 11,
+	    Estimate = 12,
+	    Exact = 13,
+	    Float = 14,
+	    FromRaster = 15,
+	    Full = 16,
+	    IncludingOverviews = 17,
+	    IncludingOverviewsForceMmrSave = 18,
+	    LoadOrCreate = 19,
+	    MemoryMappedFile = 20,
+	    StatisticsAndDisplayComposition = 21,
+	    StatisticsAndHistogram = 22,
+	    StatisticsForAllBands = 23
 	};
 
 	/// <summary>
@@ -1473,7 +1522,13 @@ namespace TeltaTro.RasterEngine.Common
 		/// Blue component column. It is the last member, so any new field type added after it can
 		/// take the next value without renumbering.
 		/// </summary>
-		ColorB = 7
+		ColorB = 7,
+
+	    // Members the raster dialogs (067) name; numbered after the ones above.
+	    BlueColor = 8,
+	    GreenColor = 9,
+	    RedColor = 10,
+	    Unspecified = 11
 	};
   
     /// <summary>
@@ -1576,7 +1631,10 @@ namespace TeltaTro.RasterEngine.Common
 		/// <summary>
 		/// Volume between rasters.
 		/// </summary>
-		BetweenRasters = 2
+		BetweenRasters = 2,
+
+	    // Members the raster dialogs (067) name; numbered after the ones above.
+	    OutputConstantAsArea = 3
 	};
 
 	/// <summary>

@@ -22,7 +22,10 @@ namespace TeltaTro.RasterEngine.Common
 		/// Gaussian.
 		/// </summary>
 		[System.ComponentModel.Description("Gaussian")]
-		Gaussian = 2
+		Gaussian = 2,
+
+            // Members the raster dialogs (067) name; numbered after the ones above.
+            Normal = 3
         }
 
 	/// <summary>

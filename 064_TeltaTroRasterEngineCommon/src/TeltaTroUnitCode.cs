@@ -223,5 +223,12 @@ namespace TeltaTro.RasterEngine.Common
         /// Calls (Originating Calls / s)
         /// </summary>
         Calls,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        Custom = 157,
+        Invalid = 158,
+        Ok = 159,
+        Unknown = 160,
+        UnknownUnits = 161
     }
 }

@@ -6,6 +6,9 @@ namespace TeltaTro.RasterEngine.IO
     public enum IteratorMode
     {
         Read = 0,
-        Write = 1
+        Write = 1,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        Cached = 2
     }
 }

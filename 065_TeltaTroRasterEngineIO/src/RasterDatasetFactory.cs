@@ -66,5 +66,37 @@ namespace TeltaTro.RasterEngine.IO
                 RasterProgressFactory.GetHandle(args.ProgressTracker)));
             return new RasterDataset(datasetHandle, filePath);
         }
+
+        /// <summary>
+        /// Writes a TAB file beside the raster so it opens with the given coordinate system.
+        /// </summary>
+        public static void CreateTABFile(string rasterFilePath, string coordSys, bool overwriteFile = false)
+        {
+            MIRasterError.VerifyRetValue(NativeMethods.MIR_CreateTABFile(rasterFilePath, coordSys, overwriteFile));
+        }
+
+        /// <summary>
+        /// Changes one property (name, unit, metadata ...) of the raster, a field or a band in the file.
+        /// </summary>
+        public static void EditRasterProperty(string rasterFilePath, RasterProperty property, string value, uint fieldIndex, uint bandIndex)
+        {
+            MIRasterError.VerifyRetValue(NativeMethods.MIR_EditRasterProperty(rasterFilePath, property, value, fieldIndex, bandIndex));
+        }
+
+        /// <summary>
+        /// Rewrites the label and colour of the given classes in the class table of a field.
+        /// </summary>
+        public static void EditClassTable(string rasterFilePath, uint fieldIndex, ClassRecordInfo[] classRecords)
+        {
+            var records = new TableRecordInfoInternal[classRecords.Length];
+            for (int i = 0; i < classRecords.Length; i++)
+            {
+                records[i].nClass = classRecords[i].Class;
+                records[i].sLabel = classRecords[i].Label;
+                // RGB packed with R in the low byte, as the other class colours are passed.
+                records[i].nColor = (uint)(classRecords[i].Color.B << 16 | classRecords[i].Color.G << 8 | classRecords[i].Color.R);
+            }
+            MIRasterError.VerifyRetValue(NativeMethods.MIR_ClassTableModify(rasterFilePath, fieldIndex, (uint)records.Length, records));
+        }
     }
 }

@@ -13,13 +13,17 @@ namespace TeltaTro.RasterEngine.IO
     {
         internal uint _infoHandle = uint.MaxValue;
 
-        public string Name { get; private set; }
-        public string FileName { get; private set; }
+        public string Name { get; set; }
+        public string FilePath { get; private set; }
         public string DriverID { get; private set; }
-        public ulong Columns { get; private set; }
-        public ulong Rows { get; private set; }
-        public string CoordSysString { get; private set; }
-        public string XMLMetaData { get; private set; }
+        public ulong Width { get; private set; }
+        public ulong Height { get; private set; }
+        public string CoordSysString { get; set; }
+        public string RasterMetaData { get; private set; }
+        public RasterLevelTileSize Underview { get; private set; }
+        public RasterLevelTileSize BaseLevel { get; private set; }
+        public RasterLevelTileSize Overview { get; private set; }
+        public RasterInfoState<FinalDataState> FinalState { get; private set; }
         public IList<RasterFieldInfo> FieldInfo { get; private set; }
 
         internal RasterInfo()
@@ -55,12 +59,16 @@ namespace TeltaTro.RasterEngine.IO
             MIRasterError.VerifyRetValue(NativeMethods.MIR_RasterInfo(_infoHandle, ref ptr));
             RasterProps props = Read<RasterProps>(ptr);
             Name = props.sName;
-            FileName = props.sFileName;
+            FilePath = props.sFileName;
             DriverID = System.Text.Encoding.ASCII.GetString(props.sDriverID ?? new byte[0]).TrimEnd('\0');
-            Columns = props.nColumns;
-            Rows = props.nRows;
+            Width = props.nColumns;
+            Height = props.nRows;
             CoordSysString = props.sCoordinateSystem;
-            XMLMetaData = props.sXMLMetaData;
+            RasterMetaData = props.sXMLMetaData;
+            Underview = new RasterLevelTileSize(props.nUnderviewTileSizeX, props.nUnderviewTileSizeY);
+            BaseLevel = new RasterLevelTileSize(props.nBaseTileSizeX, props.nBaseTileSizeY);
+            Overview = new RasterLevelTileSize(props.nOverviewTileSizeX, props.nOverviewTileSizeY);
+            FinalState = new RasterInfoState<FinalDataState>((FinalDataState)props.DataState.nName, (FinalDataState)props.DataState.nCoordinateSystem, (FinalDataState)props.DataState.nXMLMetaData);
 
             var fields = new List<RasterFieldInfo>();
             uint fieldCount = NativeMethods.MIR_InfoFieldCount(_infoHandle);
@@ -94,6 +102,18 @@ namespace TeltaTro.RasterEngine.IO
             FieldInfo = fields;
         }
 
+        /// <summary>
+        /// A copy of the description that holds no native handle, so it can be kept and
+        /// disposed apart from this one.
+        /// </summary>
+        public RasterInfo Copy()
+        {
+            var copy = (RasterInfo)MemberwiseClone();
+            copy._infoHandle = uint.MaxValue;
+            copy.FieldInfo = new List<RasterFieldInfo>(FieldInfo);
+            return copy;
+        }
+
         public void Dispose()
         {
             Dispose(true);
@@ -118,13 +138,19 @@ namespace TeltaTro.RasterEngine.IO
         public string Name { get; private set; }
         public RasterFieldType Type { get; private set; }
         public string XMLMetaData { get; private set; }
-        public RasterCompressionType Compression { get; private set; }
+        public RasterCompressionInfo Compression { get; private set; }
         public bool ValidFlagPerBand { get; private set; }
         public ClassTableInfo ClassTableInfo { get; private set; }
-        public double OriginX { get; private set; }
-        public double OriginY { get; private set; }
-        public double CellSizeX { get; private set; }
-        public double CellSizeY { get; private set; }
+        public RealNumber OriginX { get; private set; }
+        public RealNumber OriginY { get; private set; }
+        public RealNumber TileOriginX { get; private set; }
+        public RealNumber TileOriginY { get; private set; }
+        public RealNumber CellSizeX { get; private set; }
+        public RealNumber CellSizeY { get; private set; }
+        public long CellAtGridOriginX { get; private set; }
+        public long CellAtGridOriginY { get; private set; }
+        public OverviewCellCoverage OverviewCoverage { get; private set; }
+        public RasterFieldInfoState<FinalDataState> FinalState { get; private set; }
         public ulong Width { get; private set; }
         public ulong Height { get; private set; }
         public RasterBoundingBox BoundingBox { get; private set; }
@@ -137,26 +163,26 @@ namespace TeltaTro.RasterEngine.IO
             Name = props.sName;
             Type = props.nType;
             XMLMetaData = props.sXMLMetaData;
-            Compression = props.compressionMethod.nType;
+            Compression = new RasterCompressionInfo(props.compressionMethod.nType, props.compressionMethod.nLevel);
             ValidFlagPerBand = props.bValidFlagPerBand;
             ClassTableInfo = new ClassTableInfo(props.cClassTable);
-            OriginX = ToDouble(props.cTileOriginX);
-            OriginY = ToDouble(props.cTileOriginY);
-            CellSizeX = ToDouble(props.cCellSizeX);
-            CellSizeY = ToDouble(props.cCellSizeY);
+            // The field properties hold one origin, the tile origin, which is also the grid origin.
+            OriginX = TileOriginX = new RealNumber(props.cTileOriginX);
+            OriginY = TileOriginY = new RealNumber(props.cTileOriginY);
+            CellSizeX = new RealNumber(props.cCellSizeX);
+            CellSizeY = new RealNumber(props.cCellSizeY);
+            CellAtGridOriginX = props.nCellAtGridOriginX;
+            CellAtGridOriginY = props.nCellAtGridOriginY;
+            OverviewCoverage = props.nOverviewCellCoverage;
+            var state = props.DataState;
+            FinalState = new RasterFieldInfoState<FinalDataState>((FinalDataState)state.nName, (FinalDataState)state.nType, (FinalDataState)state.nXMLMetaData,
+                (FinalDataState)state.nCompression, (FinalDataState)state.nValidFlagPerBand, (FinalDataState)state.nClassTableInfo, (FinalDataState)state.nRegistration, (FinalDataState)state.nOverviewCoverage);
             Width = props.nGridSizeX;
             Height = props.nGridSizeY;
             BoundingBox = new RasterBoundingBox(props.nCellBBoxXMin, props.nCellBBoxYMin, props.nCellBBoxXMax, props.nCellBBoxYMax);
             Envelope = new RasterEnvelope(props.dCoordBBoxXMin, props.dCoordBBoxYMin, props.dCoordBBoxXMax, props.dCoordBBoxYMax);
             BandInfo = new List<RasterBandInfo>();
             EventInfo = new List<RasterEventInfo>();
-        }
-
-        private static double ToDouble(RealNumberInternal number)
-        {
-            return number.nType == RealNumberRepresentation.Fraction
-                ? number.m_nNumerator / (double)number.m_nDenominator
-                : number.m_dDecimal;
         }
     }
 
@@ -165,13 +191,14 @@ namespace TeltaTro.RasterEngine.IO
     /// </summary>
     public class RasterEventInfo
     {
-        public int Time { get; private set; }
+        public DateTime EventTime { get; private set; }
         public EventType EventType { get; private set; }
         public IList<RasterLevelInfo> LevelInfo { get; private set; }
 
         internal RasterEventInfo(RasterEventProps props)
         {
-            Time = props.nTime;
+            // The native time is whole seconds from 1 January 1970.
+            EventTime = new DateTime(1970, 1, 1).AddSeconds(props.nTime);
             EventType = props.nEditType;
             LevelInfo = new List<RasterLevelInfo>();
         }
@@ -189,6 +216,53 @@ namespace TeltaTro.RasterEngine.IO
         {
             Resolution = props.nResolution;
             BoundingBox = new RasterBoundingBox(props.nCellBBoxXMin, props.nCellBBoxYMin, props.nCellBBoxXMax, props.nCellBBoxYMax);
+        }
+    }
+
+    /// <summary>
+    /// Compression method of a field and its level.
+    /// </summary>
+    public class RasterCompressionInfo
+    {
+        public RasterCompressionType Type { get; private set; }
+        public int Level { get; private set; }
+
+        internal RasterCompressionInfo(RasterCompressionType type, int level)
+        {
+            Type = type;
+            Level = level;
+        }
+    }
+
+    /// <summary>
+    /// Tile size of one of the raster's levels (underview, base, overview).
+    /// </summary>
+    public class RasterLevelTileSize
+    {
+        public uint TileSizeX { get; private set; }
+        public uint TileSizeY { get; private set; }
+
+        internal RasterLevelTileSize(uint tileSizeX, uint tileSizeY)
+        {
+            TileSizeX = tileSizeX;
+            TileSizeY = tileSizeY;
+        }
+    }
+
+    /// <summary>
+    /// One state value per raster setting, as RasterFieldInfoState holds them for a field.
+    /// </summary>
+    public class RasterInfoState<T> where T : struct, IConvertible
+    {
+        public T Name { get; private set; }
+        public T CoordinateSystem { get; private set; }
+        public T XMLMetaData { get; private set; }
+
+        public RasterInfoState(T name = default(T), T coordinateSystem = default(T), T xmlMetaData = default(T))
+        {
+            Name = name;
+            CoordinateSystem = coordinateSystem;
+            XMLMetaData = xmlMetaData;
         }
     }
 }

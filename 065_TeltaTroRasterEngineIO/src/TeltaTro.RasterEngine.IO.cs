@@ -641,7 +641,10 @@ namespace TeltaTro.RasterEngine.IO
         /// <summary>
         ///Dataset can't finalize because it is not supported.
         /// </summary>
-        UnSupported = 0x4
+        UnSupported = 0x4,
+
+        // Members the raster dialogs (067) name; numbered after the ones above.
+        Auto = 5
     }
     /// <summary>
     /// Describes what a raster driver can do. Callers query it through IRasterDataset.Capabilities

@@ -14,7 +14,6 @@ using System.Collections.Specialized;
 using TeltaTro.RasterEngine.UI.Common.Commands;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.ViewModels;
-using TeltaTro.RasterEngine.UI.ViewModels.Utilities;
 using TeltaTro.Types;
 using System.Windows.Controls;
 using System.IO;
@@ -247,19 +246,19 @@ namespace TeltaTro.RasterEngine.UI
             string key = DataFormat.DelimiterOptions.SelectedValue.Key;
             if (key == Strings.ResourceManager.GetString(Delimiters.Comma.ToString()))
             {
-                SelectedFileDetails.FileType = RasterInterpolationInputFileType.Csv;
+                SelectedFileDetails.FileType = RasterInterpolationInputFileType.ASCII_CSV;
             }
             else if (key == Strings.ResourceManager.GetString(Delimiters.Space.ToString()))
             {
-                SelectedFileDetails.FileType = RasterInterpolationInputFileType.WhiteSpace;
+                SelectedFileDetails.FileType = RasterInterpolationInputFileType.ASCII_SPACE;
             }
             else if (key == Strings.ResourceManager.GetString(Delimiters.Tab.ToString()))
             {
-                SelectedFileDetails.FileType = RasterInterpolationInputFileType.Tab;
+                SelectedFileDetails.FileType = RasterInterpolationInputFileType.TELTATRO_TAB;
             }
-            else if (key == Strings.ResourceManager.GetString(Delimiters.UserDefined.ToString()) && SelectedFileDetails.FileType != RasterInterpolationInputFileType.UserDefined)
+            else if (key == Strings.ResourceManager.GetString(Delimiters.UserDefined.ToString()) && SelectedFileDetails.FileType != RasterInterpolationInputFileType.ASCII_USER_DELIMITER)
             {
-                SelectedFileDetails.FileType = RasterInterpolationInputFileType.UserDefined;
+                SelectedFileDetails.FileType = RasterInterpolationInputFileType.ASCII_USER_DELIMITER;
                 this.DataFormat.Delimiter = IdentifyDelimiterforUserDefined();
             }
             SelectedFileDetails.Delimiter = DataFormat.Delimiter;
@@ -472,7 +471,7 @@ namespace TeltaTro.RasterEngine.UI
             // below, and the detected character replaces the value.
             KeyValuePair<string, char> selectedDelimiter = new KeyValuePair<string, char>();
             //If comma, dont identify.
-            if (SelectedFileDetails.FileType == RasterInterpolationInputFileType.Csv)
+            if (SelectedFileDetails.FileType == RasterInterpolationInputFileType.ASCII_CSV)
             {
                 selectedDelimiter = new KeyValuePair<string, char>(Strings.ResourceManager.GetString(Delimiters.Comma.ToString()), ',');
             }
@@ -521,28 +520,28 @@ namespace TeltaTro.RasterEngine.UI
                 }
             }
 
-            var fileType = RasterInterpolationInputFileType.Csv; //Default value is comma 
+            var fileType = RasterInterpolationInputFileType.ASCII_CSV; //Default value is comma 
             if (selectedDelimiter.Key == Strings.ResourceManager.GetString(Delimiters.Comma.ToString()))
             {
-                fileType = RasterInterpolationInputFileType.Csv;
+                fileType = RasterInterpolationInputFileType.ASCII_CSV;
             }
             else if (selectedDelimiter.Key == Strings.ResourceManager.GetString(Delimiters.Space.ToString()))
             {
-                fileType = RasterInterpolationInputFileType.WhiteSpace;
+                fileType = RasterInterpolationInputFileType.ASCII_SPACE;
             }
             else if (selectedDelimiter.Key == Strings.ResourceManager.GetString(Delimiters.Tab.ToString()))
             {
-                fileType = RasterInterpolationInputFileType.Tab;
+                fileType = RasterInterpolationInputFileType.TELTATRO_TAB;
             }
             else
             {
-                fileType = RasterInterpolationInputFileType.UserDefined;
+                fileType = RasterInterpolationInputFileType.ASCII_USER_DELIMITER;
             }
 
             if (fileType != SelectedFileDetails.FileType)
             {
                 SelectedFileDetails.FileType = fileType;
-                if (fileType != RasterInterpolationInputFileType.UserDefined)
+                if (fileType != RasterInterpolationInputFileType.ASCII_USER_DELIMITER)
                 {
                     SelectedFileDetails.Delimiter = DataFormat.Delimiter;
                 }
@@ -741,11 +740,11 @@ namespace TeltaTro.RasterEngine.UI
         {
             switch (paramEnum)
             {
-                case RasterInterpolationInputFileType.Csv:
+                case RasterInterpolationInputFileType.ASCII_CSV:
                     return ',';
-                case RasterInterpolationInputFileType.WhiteSpace:
+                case RasterInterpolationInputFileType.ASCII_SPACE:
                     return ' ';
-                case RasterInterpolationInputFileType.Tab:
+                case RasterInterpolationInputFileType.TELTATRO_TAB:
                     return '\t';
                 default:
                     return ' ';

@@ -101,15 +101,15 @@ namespace TeltaTro.RasterEngine.UI
         {
             switch (selectedFileDetails.FileType)
             {
-                case RasterInterpolationInputFileType.Las:
-                case RasterInterpolationInputFileType.TeltaTroTab:
+                case RasterInterpolationInputFileType.LAS:
+                case RasterInterpolationInputFileType.TELTATRO_TAB:
                     // For Las and TeltaTroTab the subclass constructor always passes true to the
                     // base for showgroupProperties and then applies this value itself.
                     return new GroupProperties(selectedFileDetails, showgroupProperties);
 
-                case RasterInterpolationInputFileType.CommaSeparated:
+                case RasterInterpolationInputFileType.ASCII_CSV:
                 case RasterInterpolationInputFileType.SemiColonSeparated:
-                case RasterInterpolationInputFileType.SpaceSeparated:
+                case RasterInterpolationInputFileType.ASCII_SPACE:
                 case RasterInterpolationInputFileType.Esri:
                     return new AsciiGroupProperties(selectedFileDetails, creatPreviewRequired);
             }

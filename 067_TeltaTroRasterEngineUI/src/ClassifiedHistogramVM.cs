@@ -125,7 +125,7 @@ namespace TeltaTro.RasterEngine.UI
             // First throws when no loaded raster matches fileName or no field matches fieldId. The
             // empty-name check below runs only after these lookups, so it cannot stop those
             // exceptions.
-            var rasterViewModel = CommonVM.GlobalRasterContainer.GlobalRasterList.First(x => x.FileName.Equals(fileName));
+            var rasterViewModel = ViewModels.CommonVM.GlobalRasterContainer.GlobalRasterList.First(x => x.FileName.Equals(fileName));
             IsImagePalette = rasterViewModel.FieldList.First(x => x.FieldIndex == fieldId)?.FieldType == RasterFieldType.ImagePalette;
             var isGridPalette = rasterViewModel.FieldList.First(x => x.FieldIndex == fieldId)?.FieldType == RasterFieldType.GridPalette;
             if (string.IsNullOrEmpty(fileName))

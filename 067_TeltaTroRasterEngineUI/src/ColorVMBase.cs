@@ -11,6 +11,7 @@ using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.Models.Raster;
 using TeltaTro.RasterEngine.UI.Services;
 using TeltaTro.RasterEngine.UI.Resources;
+using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 
 namespace TeltaTro.RasterEngine.UI
 {
@@ -30,7 +31,7 @@ namespace TeltaTro.RasterEngine.UI
         protected bool _isDefaultHillShadeEnabled;
         protected KeyValueSelectorVm<string, byte> rgbDisplayModes = new KeyValueSelectorVm<string, byte>();
         protected bool enableAlpha = true;
-        protected RasterFieldType[] _supportedFieldTypes = { RasterFieldType.Int16, RasterFieldType.Byte, RasterFieldType.Blob, RasterFieldType.Unknown };
+        protected RasterFieldType[] _supportedFieldTypes = { RasterFieldType.Int16, RasterFieldType.Byte, RasterFieldType.Blob, RasterFieldType.Default };
         private Visibility _isAutoApplyVisible;
         private RasterInfo _rasterInfo;
         public bool IsInitializing;
@@ -136,7 +137,7 @@ namespace TeltaTro.RasterEngine.UI
                     }
                     break;
                 case RenderStyleType.Classified:
-                    filteredFields = new System.Collections.ObjectModel.ObservableCollection<RasterFieldViewModel>(SelectedRaster.FieldList.Where(x => x.FieldType == RasterFieldType.Byte || x.FieldType == RasterFieldType.Unknown));
+                    filteredFields = new System.Collections.ObjectModel.ObservableCollection<RasterFieldViewModel>(SelectedRaster.FieldList.Where(x => x.FieldType == RasterFieldType.Byte || x.FieldType == RasterFieldType.Default));
                     foreach (var field in filteredFields)
                     {
                         field.SupportedBandTypes = new List<RasterBandType>() { RasterBandType.Int };
@@ -182,7 +183,7 @@ namespace TeltaTro.RasterEngine.UI
             // Offers modes by field type. With no Byte or Unknown field, only Pseudo and RGB are
             // offered. If every field is Byte, or every field is Unknown, only Classified is
             // offered. Mixed rasters get every RenderStyleType value.
-            if (!activeRaster.FieldList.Any(x => x.FieldType.Equals(RasterFieldType.Byte) || x.FieldType.Equals(RasterFieldType.Unknown)))
+            if (!activeRaster.FieldList.Any(x => x.FieldType.Equals(RasterFieldType.Byte) || x.FieldType.Equals(RasterFieldType.Default)))
             {
                 applicableDisplayModes = new List<RenderStyleType>() { RenderStyleType.Pseudo, RenderStyleType.RGB };
             }
@@ -190,7 +191,7 @@ namespace TeltaTro.RasterEngine.UI
             {
                 applicableDisplayModes = new List<RenderStyleType>() { RenderStyleType.Classified };
             }
-            else if (activeRaster.FieldList.All(x => x.FieldType.Equals(RasterFieldType.Unknown)))
+            else if (activeRaster.FieldList.All(x => x.FieldType.Equals(RasterFieldType.Default)))
             {
                 applicableDisplayModes = new List<RenderStyleType>() { RenderStyleType.Classified };
             }

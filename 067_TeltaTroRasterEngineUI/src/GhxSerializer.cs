@@ -440,7 +440,7 @@ namespace TeltaTro.RasterEngine.UI
             var globalPref  = RasterConfig.GetUserPreferences();
             //To export the histo type 1 among the mode8, histogram type window in giving type as 1. 
             if ( transformInfo.DataTransformMethod == DataTransformMethodType.Histogram && 
-                globalPref.Handler.DisplayMode == Common.DisplayMode.mode8)
+                globalPref.Handler.DisplayMode == RasterEngine.Common.DisplayMode.mode8)
             {
                 dataMappingElm.SetAttributeValue("HistogramType", "1");
             }
@@ -726,7 +726,7 @@ namespace TeltaTro.RasterEngine.UI
                         dataMappingElm.Value = ((int)Transform.DataTransformMethod).ToString();
                         var globalPref = RasterConfig.GetUserPreferences();
                         //To export the histo type 1 among the mode8, histogram type window in giving type as 1. 
-                        if (Transform.DataTransformMethod == DataTransformMethodType.Histogram && globalPref.Handler.DisplayMode == Common.DisplayMode.mode8)
+                        if (Transform.DataTransformMethod == DataTransformMethodType.Histogram && globalPref.Handler.DisplayMode == RasterEngine.Common.DisplayMode.mode8)
                         {
                             dataMappingElm.SetAttributeValue("HistogramType", "1");
                         }

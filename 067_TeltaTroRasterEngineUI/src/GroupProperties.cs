@@ -121,7 +121,7 @@ namespace TeltaTro.RasterEngine.UI
         /// </summary>
         private void PopulateGroup()
         {
-            if (FileType == RasterInterpolationInputFileType.TeltaTroTab)
+            if (FileType == RasterInterpolationInputFileType.TELTATRO_TAB)
             {
                 //Get the table lists
                 dataModel = new RasterizeModel(MiUtility.Instance.TableList.Where(t => t.IsVectorTable && t.IsMappable && !string.IsNullOrEmpty(t.TableFileName)));
@@ -197,7 +197,7 @@ namespace TeltaTro.RasterEngine.UI
                 _yFieldIndex.SelectedIndex = -1;
             }
 
-            if (FileType == RasterInterpolationInputFileType.Las)
+            if (FileType == RasterInterpolationInputFileType.LAS)
             {
                 var lasInfo = RasterInterpolation.GetLASInfo(FilePath);
                 // A Las file with no coordinate system falls back to a Nonearth clause in metres.
@@ -338,7 +338,7 @@ namespace TeltaTro.RasterEngine.UI
             string projstring = ReprojectMoreOption.IsEdited ? ReprojectMoreOption.CoOrdinateSystemString : SelectedProjection;
             IList<uint> dataFieldIndexes = new List<uint>();
             int xField, yField;
-            if (inputFileList.First().FileType == RasterInterpolationInputFileType.TeltaTroTab)
+            if (inputFileList.First().FileType == RasterInterpolationInputFileType.TELTATRO_TAB)
             {
                 // Table column indexes are looked up by name; a missing name gives IndexOf(null) =
                 // -1, which becomes 4294967295 as uint.

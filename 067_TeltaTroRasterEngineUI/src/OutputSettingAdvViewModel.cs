@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
+using TeltaTro.RasterEngine.UI.Common.Helpers;
 
 namespace TeltaTro.RasterEngine.UI
 {
@@ -256,10 +257,10 @@ namespace TeltaTro.RasterEngine.UI
         [LocalizedDescription("Info_GridSizeWidth_Description")]
         [LocalizedDisplayName("Info_GridSize")]
         [HiddenProperties("IsEmpty")]
-        public Models.USize GridSize
+        public PropertyGrid.USize GridSize
         {
             // This always returns a 0 x 0 size and is hidden from the grid.
-            get { return (new Models.USize(0, 0)); }
+            get { return (new PropertyGrid.USize(0, 0)); }
         }
 
 

@@ -1,14 +1,11 @@
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.IO;
 using TeltaTro.RasterEngine.Operations;
-using TeltaTro.RasterEngine.UI.Util;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using TeltaTro.RasterEngine.UI.ViewModels.Config;
-using ResourceStrings = TeltaTro.RasterEngine.UI.ViewModels.Resources.Language;
 using System.Drawing.Imaging;
 
 namespace TeltaTro.RasterEngine.UI

@@ -4,7 +4,7 @@ using System.Windows.Input;
 using TeltaTro.RasterEngine.UI.Resources;
 
 
-namespace TeltaTro.RasterEngine.UI
+namespace TeltaTro.RasterEngine.UI.Common.Commands
 {
   /// <summary>
   /// Relay command class is used to bind methods specified in the ViewModel with Command attribute to control(s)

@@ -235,15 +235,15 @@ namespace TeltaTro.RasterEngine.UI.Helpers
                 // or not, marks a packed colour column.
                 if (acceptableBandTypes.Contains(field.DataType.ToString())) rgbBandIndex = i;
 
-                if (field.FieldType == TableFieldType.Red ||
+                if (field.FieldType == TableFieldType.ColorR ||
                      (field.FieldType == TableFieldType.Unspecified &&
                                  field.DataType == RasterBandDataType.Cb_int8)) rIndex = i;
 
-                if (field.FieldType == TableFieldType.Blue ||
+                if (field.FieldType == TableFieldType.ColorB ||
                      (field.FieldType == TableFieldType.Unspecified &&
                                  field.DataType == RasterBandDataType.Cb_vector_int8)) bIndex = i;
 
-                if (field.FieldType == TableFieldType.Green ||
+                if (field.FieldType == TableFieldType.ColorG ||
                      (field.FieldType == TableFieldType.Unspecified &&
                                  field.DataType == RasterBandDataType.Cb_uint8)) gIndex = i;
                 ++i;

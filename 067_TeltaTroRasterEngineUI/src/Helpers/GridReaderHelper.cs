@@ -74,37 +74,37 @@ namespace TeltaTro.RasterEngine.UI.Helpers
                 // only initialise the locals, because the generic reader always overwrites them.
                 switch (enumBandDataType)
                 {
-                    case RasterBandDataType.RasterBandDataTypeInt8:
+                    case RasterBandDataType.SignedInt8:
                         sbyte sSBValue = sbyte.MaxValue; //CELL_INT8_NODATA
                         bReadSucess = readGridUsingRandomIterator(grid, X, Y, out sSBValue, out bCellValid, out description, fieldIndex, bandIndex);
                         outCellValues = sSBValue.ToString();
                         break;
 
-                    case RasterBandDataType.RasterBandDataTypeInt16:
+                    case RasterBandDataType.SignedInt16:
                         Int16 nInt16Value = Int16.MaxValue;  //CELL_INT16_NODATA
                         bReadSucess = readGridUsingRandomIterator(grid, X, Y, out nInt16Value, out bCellValid, out description, fieldIndex, bandIndex);
                         outCellValues = nInt16Value.ToString();
                         break;
 
-                    case RasterBandDataType.RasterBandDataTypeInt32:
+                    case RasterBandDataType.SignedInt32:
                         Int32 nInt32Value = Int32.MaxValue; //CELL_INT32_NODATA
                         bReadSucess = readGridUsingRandomIterator(grid, X, Y, out nInt32Value, out bCellValid, out description, fieldIndex, bandIndex);
                         outCellValues = nInt32Value.ToString();
                         break;
 
-                    case RasterBandDataType.RasterBandDataTypeInt64:
+                    case RasterBandDataType.SignedInt64:
                         Int64 nInt64Value = Int64.MaxValue;  //CELL_INT64_NODATA
                         bReadSucess = readGridUsingRandomIterator(grid, X, Y, out nInt64Value, out bCellValid, out description, fieldIndex, bandIndex);
                         outCellValues = nInt64Value.ToString();
                         break;
 
-                    case RasterBandDataType.RasterBandDataTypeUInt8:
+                    case RasterBandDataType.UnsignedInt8:
                         byte byUInt8Value = byte.MaxValue; //CELL_UINT8_NODATA
                         bReadSucess = readGridUsingRandomIterator(grid, X, Y, out byUInt8Value, out bCellValid, out description, fieldIndex, bandIndex);
                         outCellValues = byUInt8Value.ToString();
                         break;
 
-                    case RasterBandDataType.RasterBandDataTypeUInt16:
+                    case RasterBandDataType.UnsignedInt16:
                         UInt16 usUInt16Value = UInt16.MaxValue;  //CELL_UINT16_NODATA
                         bReadSucess = readGridUsingRandomIterator(grid, X, Y, out usUInt16Value, out bCellValid, out description, fieldIndex, bandIndex);
                         outCellValues = usUInt16Value.ToString();
@@ -112,27 +112,27 @@ namespace TeltaTro.RasterEngine.UI.Helpers
 
                     // Palette, grey, colour and packed RGB/BGR variants are all read as one 32-bit
                     // unsigned cell.
-                    case RasterBandDataType.RasterBandDataTypeUInt32:
+                    case RasterBandDataType.UnsignedInt32:
                     case RasterBandDataType.RasterBandDataTypePalette:
-                    case RasterBandDataType.RasterBandDataTypeGrey:
-                    case RasterBandDataType.RasterBandDataTypeGreyAlpha:
+                    case RasterBandDataType.Grey:
+                    case RasterBandDataType.GreyAlpha:
                     case RasterBandDataType.RasterBandDataTypeColour:
-                    case RasterBandDataType.RasterBandDataTypeRGB:
-                    case RasterBandDataType.RasterBandDataTypeRGBA:
-                    case RasterBandDataType.RasterBandDataTypeBGR:
-                    case RasterBandDataType.RasterBandDataTypeBGRA:
+                    case RasterBandDataType.RedGreenBlue:
+                    case RasterBandDataType.RedGreenBlueAlpha:
+                    case RasterBandDataType.BlueGreenRed:
+                    case RasterBandDataType.BlueGreenRedAlpha:
                         UInt32 uiUInt32Value = UInt32.MaxValue;  //CELL_UINT32_NODATA
                         bReadSucess = readGridUsingRandomIterator(grid, X, Y, out uiUInt32Value, out bCellValid, out description, fieldIndex, bandIndex);
                         outCellValues = uiUInt32Value.ToString();
                         break;
 
-                    case RasterBandDataType.RasterBandDataTypeUInt64:
+                    case RasterBandDataType.UnsignedInt64:
                         UInt64 ulUInt64Value = UInt64.MaxValue;  //CELL_UINT64_NODATA
                         bReadSucess = readGridUsingRandomIterator(grid, X, Y, out ulUInt64Value, out bCellValid, out description, fieldIndex, bandIndex);
                         outCellValues = ulUInt64Value.ToString();
                         break;
 
-                    case RasterBandDataType.RasterBandDataTypeFloat32:
+                    case RasterBandDataType.RealSingle:
                         float fFloat32Value = Single.MaxValue;  //CELL_FLOAT32_NODATA
                         bReadSucess = readGridUsingRandomIterator(grid, X, Y, out fFloat32Value, out bCellValid, out description, fieldIndex, bandIndex);
                         // Float cells go through the display converter rather than ToString, so UI
@@ -140,7 +140,7 @@ namespace TeltaTro.RasterEngine.UI.Helpers
                         outCellValues = FloatTypeConverter.GetDisplayFloatValue(fFloat32Value);
                         break;
 
-                    case RasterBandDataType.RasterBandDataTypeFloat64:
+                    case RasterBandDataType.RealDouble:
                         double dFloat64Value = Double.MaxValue; //CELL_FLOAT64_NODATA
                         bReadSucess = readGridUsingRandomIterator(grid, X, Y, out dFloat64Value, out bCellValid, out description, fieldIndex, bandIndex);
                         outCellValues = DoubleTypeConverter.GetDisplayDoubleValue(dFloat64Value);
@@ -345,7 +345,7 @@ namespace TeltaTro.RasterEngine.UI.Helpers
                 case RasterFieldType.LabelField:
                 case RasterFieldType.ClassificationField:
                     bItrGetCellValue = readCellRandomItr(bnd, XCell, YCell, out outCellValue, out bCellValid);
-                    if (Info.FieldInfo[(int)fieldIndex].BandInfo[(int)bandIndex].DataType == RasterBandDataType.RasterBandDataTypeRGB)
+                    if (Info.FieldInfo[(int)fieldIndex].BandInfo[(int)bandIndex].DataType == RasterBandDataType.RedGreenBlue)
                     {
                         // Only valid when T's text is a non-negative integer; RGB cells go through
                         // the UInt32 branch, so that holds for them.
@@ -360,7 +360,7 @@ namespace TeltaTro.RasterEngine.UI.Helpers
                         // Printed in blue, green, red order despite the RGB label.
                         description = string.Format("RGB[{0},{1},{2}]", blue, green, red);
                     }
-                    else if (Info.FieldInfo[(int)fieldIndex].BandInfo[(int)bandIndex].DataType == RasterBandDataType.RasterBandDataTypeRGBA)
+                    else if (Info.FieldInfo[(int)fieldIndex].BandInfo[(int)bandIndex].DataType == RasterBandDataType.RedGreenBlueAlpha)
                     {
                         uint rgba = uint.Parse(outCellValue.ToString());
 

@@ -7,11 +7,11 @@ using TeltaTro.RasterEngine.Models;
 using TeltaTro.RasterEngine.UI.Preferences;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.ViewModels;
-using IO = System.IO;
 using System.Text;
 
 namespace TeltaTro.RasterEngine.UI.Helpers
 {
+    using IO = System.IO;
     /// <summary>
     /// Helper class to perform common functions related to Simple Histogram.
     /// </summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Media;
 using TeltaTro.RasterEngine.Common;
-using System.Drawing.Drawing2D;
 using TeltaTro.RasterEngine.Models;
 using TeltaTro.RasterEngine.IO;
 using TeltaTro.RasterEngine.UI.ViewModels;

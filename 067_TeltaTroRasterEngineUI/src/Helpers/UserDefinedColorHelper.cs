@@ -30,7 +30,7 @@ namespace TeltaTro.RasterEngine.UI.Helpers
             try
             {
                 IRasterOpenArgs opts = new RasterOpenArgs();
-                opts.AccessMode = TeltaTro.RasterEngine.Common.RasterAccessMode.ReadOnly;
+                opts.AccessMode = TeltaTro.RasterEngine.Common.RasterAccessMode.Read;
                 opts.CacheMode = TeltaTro.RasterEngine.Common.RasterCacheMode.Normal;
                 ds = RasterDatasetFactory.Open(fileName, opts);
                 StatisticsInfo = ds.GetStatistics((uint)fieldIndex, (uint)bandIndex, 0, TeltaTro.RasterEngine.Common.RasterStatisticsMode.Compute | TeltaTro.RasterEngine.Common.RasterStatisticsMode.LoadOrCreate, true, uint.MaxValue, null);

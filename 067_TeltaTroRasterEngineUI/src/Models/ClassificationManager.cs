@@ -3,7 +3,6 @@ using System.Linq;
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.IO;
 using TeltaTro.RasterEngine.Models;
-using TeltaTro.RasterEngine.UI.Common.RasterStyling;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.Services;
@@ -133,7 +132,7 @@ namespace TeltaTro.RasterEngine.UI.Models
             // force.
             if (stats.StatsMode == RasterStatisticsMode.Basic)
             {
-                stats = dataset.GetStatistics(fieldbandInfo.SelectedFieldIndex, fieldbandInfo.SelectedBandIndex, 0, force: true);
+                stats = dataset.GetStatistics(fieldbandInfo.SelectedFieldIndex, fieldbandInfo.SelectedBandIndex, 0, recalculateIfInvalid: true);
             }
             _model = new ClassificationModel
             {

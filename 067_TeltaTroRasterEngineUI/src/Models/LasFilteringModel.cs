@@ -1,7 +1,6 @@
 using TeltaTro.RasterEngine.UI.Common;
 using TeltaTro.RasterEngine.UI.UIValidator;
 using System.Windows;
-using TeltaTro.RasterEngine.UI.BindingHelper;
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.IO;
 using System.Diagnostics.Contracts;

@@ -1,5 +1,4 @@
 using TeltaTro.RasterEngine.Common;
-using TeltaTro.RasterEngine.UI.BindingHelper;
 using TeltaTro.RasterEngine.UI.Resources;
 using System.Diagnostics.CodeAnalysis;
 

@@ -21,7 +21,7 @@ namespace TeltaTro.RasterEngine.UI.Models
         private string _inputvectorFile;
         private IList<IMiTable> _vectorTables = new List<IMiTable>();
         private IMiTable _selectedVectorTable;
-        private TeltaTroUnitCode unitcode = TeltaTroUnitCode.Meter;
+        private TeltaTroUnitCode unitcode = TeltaTroUnitCode.Meters;
         private double _cellSize;
         private double _height;
         private double _width;
@@ -155,7 +155,7 @@ namespace TeltaTro.RasterEngine.UI.Models
             }
         }
         public double BackgroundValue { get; set; }
-        private RasterizeForegroundValueType _selectOverlayType = RasterizeForegroundValueType.NumericConstant;
+        private RasterizeForegroundValueType _selectOverlayType = RasterizeForegroundValueType.FixedValue;
         public RasterizeForegroundValueType SelectedOverlayType
         {
             get

@@ -34,8 +34,8 @@ namespace TeltaTro.RasterEngine.UI.Models
         private ColumnDetail _selectedColumn;
         private uint _rows;
         private uint _columns;
-        private RasterizeForegroundValueType _selectOverlayType = RasterizeForegroundValueType.Column;
-        private TeltaTroUnitCode unitcode = TeltaTroUnitCode.Meter;
+        private RasterizeForegroundValueType _selectOverlayType = RasterizeForegroundValueType.FromColumn;
+        private TeltaTroUnitCode unitcode = TeltaTroUnitCode.Meters;
         private IList<IMiTable> _vectorTables = new List<IMiTable>();
 
         private string _cordinateSystem = string.Empty;

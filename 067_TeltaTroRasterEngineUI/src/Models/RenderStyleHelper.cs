@@ -36,14 +36,14 @@ namespace TeltaTro.RasterEngine.UI.Models
 
             if (rasterFieldType != null)
             {
-              if (rasterFieldType.Type.Equals(RasterFieldType.Classification))
+              if (rasterFieldType.Type.Equals(RasterFieldType.Classified))
               {
                 renderType = RenderStyleType.Classified;
               }
             }
             if (rasterFieldType != null)
             {
-              if (rasterFieldType.Type.Equals(RasterFieldType.RGB))
+              if (rasterFieldType.Type.Equals(RasterFieldType.Imagery))
               {
                 renderType = RenderStyleType.RGB;
               }

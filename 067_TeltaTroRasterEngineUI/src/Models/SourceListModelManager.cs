@@ -29,18 +29,18 @@ namespace TeltaTro.RasterEngine.UI.Models
             {
                 // Fields are looked up once per table; a field type that is absent stays null and
                 // that property is left at its default on every item.
-                var nameFieldInfo = table.Info.Fields.FirstOrDefault(v => v.FieldType == TableFieldType.Name);
+                var nameFieldInfo = table.Info.Fields.FirstOrDefault(v => v.FieldType == TableFieldType.Label);
                 var redComponentFieldInfo = table.Info.Fields.FirstOrDefault(v => v.FieldType == TableFieldType.RedColor);
                 var greenComponentFieldInfo = table.Info.Fields.FirstOrDefault(v => v.FieldType == TableFieldType.GreenColor);
                 var blueComponentFieldInfo = table.Info.Fields.FirstOrDefault(v => v.FieldType == TableFieldType.BlueColor);
-                var data1FieldInfo = table.Info.Fields.FirstOrDefault(v => v.FieldType == TableFieldType.Data1);
-                var colorFieldInfo = table.Info.Fields.FirstOrDefault(v => v.FieldType == TableFieldType.ColorRGB);
+                var data1FieldInfo = table.Info.Fields.FirstOrDefault(v => v.FieldType == TableFieldType.Data);
+                var colorFieldInfo = table.Info.Fields.FirstOrDefault(v => v.FieldType == TableFieldType.Color);
                 // Data2 is matched by field name, not by field type like the others, so renaming
                 // that column drops the value.
                 var data2FieldInfo = table.Info.Fields.FirstOrDefault(v => v.Name == "Data2");
-                var classFieldInfo = table.Info.Fields.FirstOrDefault(v => v.FieldType == TableFieldType.Category);
+                var classFieldInfo = table.Info.Fields.FirstOrDefault(v => v.FieldType == TableFieldType.Class);
                 // Lazy query over all colour fields; it is enumerated again for each record.
-                var multiColorFieldInfo = table.Info.Fields.Where(v => v.FieldType == TableFieldType.ColorRGB);
+                var multiColorFieldInfo = table.Info.Fields.Where(v => v.FieldType == TableFieldType.Color);
 
                 // A row whose cast fails is dropped silently by the empty catch, and the rows
                 // before it stay in the list.
@@ -136,18 +136,18 @@ namespace TeltaTro.RasterEngine.UI.Models
         {
             switch (colorField.DataType)
             {
-                case RasterBandDataType.UByte:
-                case RasterBandDataType.UInt16:
-                case RasterBandDataType.Int16:
-                case RasterBandDataType.Int32:
-                case RasterBandDataType.UInt32:
-                case RasterBandDataType.Real:
-                case RasterBandDataType.Double:
-                case RasterBandDataType.CInt16:
-                case RasterBandDataType.CInt32:
-                case RasterBandDataType.CReal:
-                case RasterBandDataType.CDouble:
-                case RasterBandDataType.SByte:
+                case RasterBandDataType.UnsignedInt8:
+                case RasterBandDataType.UnsignedInt16:
+                case RasterBandDataType.SignedInt16:
+                case RasterBandDataType.SignedInt32:
+                case RasterBandDataType.UnsignedInt32:
+                case RasterBandDataType.RealSingle:
+                case RasterBandDataType.RealDouble:
+                case RasterBandDataType.ComplexInt16:
+                case RasterBandDataType.ComplexInt32:
+                case RasterBandDataType.ComplexRealSingle:
+                case RasterBandDataType.ComplexRealDouble:
+                case RasterBandDataType.SignedInt8:
                 case RasterBandDataType.Boolean:
                     break;
                 // Float_W, Float_X and Float_Y each give one channel: red, green and blue in that

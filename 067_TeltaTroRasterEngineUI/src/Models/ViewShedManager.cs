@@ -2,7 +2,6 @@ using System;
 
 namespace TeltaTro.RasterEngine.UI.Models
 {
-    using TeltaTro.RasterEngine.OM.API;
     using TeltaTro.RasterEngine.OM;
     using TeltaTro.RasterEngine.Common;
     using TeltaTro.RasterEngine.Operations;

@@ -1,3 +1,4 @@
+using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 namespace TeltaTro.RasterEngine.UI.Services
 {
     using System.Linq;
@@ -12,7 +13,7 @@ namespace TeltaTro.RasterEngine.UI.Services
         {
             // When the grid is not loaded, a temporary raster view model is built only to find the
             // side file path. Nothing is added to the global list.
-            var ghxFilePath = (CommonVM.GlobalRasterContainer.GlobalRasterList.FirstOrDefault(x => x.FileName.Equals(gridFilePath)) ?? new RasterViewModel(new Models.Raster.Raster(gridFilePath, true))).Raster.GetGhxFilePath();
+            var ghxFilePath = (ViewModels.CommonVM.GlobalRasterContainer.GlobalRasterList.FirstOrDefault(x => x.FileName.Equals(gridFilePath)) ?? new RasterViewModel(new Models.Raster.Raster(gridFilePath, true))).Raster.GetGhxFilePath();
 
             // A missing side file path yields null rather than default settings.
             if (string.IsNullOrEmpty(ghxFilePath))
@@ -25,7 +26,7 @@ namespace TeltaTro.RasterEngine.UI.Services
 
         public RasterTransform GetRasterTransform(string gridFilePath, string transformDefinitonName = "Transform1")
         {
-            var ghxFilePath = (CommonVM.GlobalRasterContainer.GlobalRasterList.FirstOrDefault(x => x.FileName.Equals(gridFilePath)) ?? new RasterViewModel(new Models.Raster.Raster(gridFilePath, true))).Raster.GetGhxFilePath();
+            var ghxFilePath = (ViewModels.CommonVM.GlobalRasterContainer.GlobalRasterList.FirstOrDefault(x => x.FileName.Equals(gridFilePath)) ?? new RasterViewModel(new Models.Raster.Raster(gridFilePath, true))).Raster.GetGhxFilePath();
 
             if (string.IsNullOrEmpty(ghxFilePath))
             {
@@ -39,7 +40,7 @@ namespace TeltaTro.RasterEngine.UI.Services
         {
             // Saving requires the grid to be loaded: an unmatched path leaves rasterModel null,
             // and the next line then throws.
-            var rasterModel = CommonVM.GlobalRasterContainer.GlobalRasterList.FirstOrDefault(x => x.FileName.Equals(gridFilePath));
+            var rasterModel = ViewModels.CommonVM.GlobalRasterContainer.GlobalRasterList.FirstOrDefault(x => x.FileName.Equals(gridFilePath));
 
             GhxHelper.SaveGhxRenderingSetting(rasterModel.Raster.GetGhxFilePath(), renderStyleInfo);
 
@@ -51,7 +52,7 @@ namespace TeltaTro.RasterEngine.UI.Services
         public void SaveRasterTransform(string gridFilePath, string transformName, RasterTransform rasterTransform, bool includeHillShade = false)
         {
             // Only the colour part is saved; hill shading is included only when asked for.
-            var ghxFilePath = CommonVM.GlobalRasterContainer.GlobalRasterList.FirstOrDefault(x => x.FileName.Equals(gridFilePath)).Raster.GetGhxFilePath();
+            var ghxFilePath = ViewModels.CommonVM.GlobalRasterContainer.GlobalRasterList.FirstOrDefault(x => x.FileName.Equals(gridFilePath)).Raster.GetGhxFilePath();
 
             GhxHelper.SaveGhxSetting(rasterTransform, ghxFilePath, GhxSaveMode.Color, transformName, includeHillShade);
         }

@@ -70,7 +70,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     // flag, and units have their own, so a driver can allow renaming while it
                     // refuses unit changes.
                     weHaveEditableBandInfo = RasterInformationVM.IsPropertyEditable(RasterProperty.BandName, rasterInfoVm.DriverName, fileName);
-                    weHaveEditableUnitData = RasterInformationVM.IsPropertyEditable(RasterProperty.BandTeltaTroUnits, rasterInfoVm.DriverName, fileName);
+                    weHaveEditableUnitData = RasterInformationVM.IsPropertyEditable(RasterProperty.BandUnit, rasterInfoVm.DriverName, fileName);
                 }
             }
 
@@ -78,7 +78,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             _bandName = new EditableRasterPropertyVm(RasterProperty.BandName, info.FieldInfo[_fieldID].BandInfo[_bandID].Name, fileName, (uint)_fieldID, (uint)_bandID, weHaveEditableBandInfo, _rasterInfoVm);
 
             //The raster information metadata from a band.
-            _metaData = new EditableRasterPropertyVm(RasterProperty.BandMetadata, info.FieldInfo[_fieldID].BandInfo[_bandID].XMLMetaData, fileName, (uint)_fieldID, (uint)_bandID, weHaveEditableBandInfo, _rasterInfoVm, null, null, weHaveEditableBandInfo);
+            _metaData = new EditableRasterPropertyVm(RasterProperty.BandMetaData, info.FieldInfo[_fieldID].BandInfo[_bandID].XMLMetaData, fileName, (uint)_fieldID, (uint)_bandID, weHaveEditableBandInfo, _rasterInfoVm, null, null, weHaveEditableBandInfo);
 
             // This is kind wasteful as the list of values for TeltaTroUnits is fixed.
             // But its per-format driver, so at some time we might want to optimize this to generate the list once per driver.
@@ -92,7 +92,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             teltaTroUnitCode.SetValue(teltaTroUnits);
 
             //TeltaTro Unit
-            _bandUnits = new EditableRasterPropertyVm(RasterProperty.BandTeltaTroUnits, ((int)info.FieldInfo[_fieldID].BandInfo[_bandID].TeltaTroUnits).ToString(), fileName, (uint)_fieldID, (uint)_bandID, weHaveEditableUnitData, _rasterInfoVm, teltaTroUnitCode, typeof(TeltaTroUnitCode), false);
+            _bandUnits = new EditableRasterPropertyVm(RasterProperty.BandUnit, ((int)info.FieldInfo[_fieldID].BandInfo[_bandID].TeltaTroUnits).ToString(), fileName, (uint)_fieldID, (uint)_bandID, weHaveEditableUnitData, _rasterInfoVm, teltaTroUnitCode, typeof(TeltaTroUnitCode), false);
         }
 
         #endregion Public Constructors

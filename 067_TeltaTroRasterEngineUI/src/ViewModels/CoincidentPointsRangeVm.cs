@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.ViewModels;
-using TeltaTro.RasterEngine.UI.ViewModels.ProjectionSystem;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {

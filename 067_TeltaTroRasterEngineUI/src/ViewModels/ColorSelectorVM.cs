@@ -1,6 +1,5 @@
 using TeltaTro.RasterEngine.UI.Common.Commands;
 using TeltaTro.RasterEngine.UI.Helpers;
-using TeltaTro.RasterEngine.UI.OM.EditControls;
 using TeltaTro.RasterEngine.UI.Preferences;
 using TeltaTro.RasterEngine.UI.Resources;
 using System.Windows;

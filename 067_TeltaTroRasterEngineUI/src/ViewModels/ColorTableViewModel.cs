@@ -14,16 +14,15 @@ using TeltaTro.RasterEngine.Models;
 using TeltaTro.RasterEngine.OM;
 using TeltaTro.RasterEngine.Operations;
 using TeltaTro.RasterEngine.UI.Common.Commands;
-using TeltaTro.RasterEngine.UI.Configuration;
 using TeltaTro.RasterEngine.UI.Controls;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.Models;
 using TeltaTro.RasterEngine.UI.Services;
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
-using TeltaTro.RasterEngine.UI.ViewModels.Utilities;
 using Colors = System.Windows.Media.Colors;
 using TeltaTro.RasterEngine.UI.Resources;
 using Strings = TeltaTro.RasterEngine.UI.Resources.Strings;
+using TeltaTro.RasterEngine.UI.Common.Helpers;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
@@ -937,7 +936,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                             // The fallback is the first RGB field, preferring its red band over
                             // band 0. Only the band index is set, so the field index keeps its
                             // previous value.
-                            activeField = rasInfo.FieldInfo.FirstOrDefault(x => x.Type.Equals(RasterFieldType.RGB));
+                            activeField = rasInfo.FieldInfo.FirstOrDefault(x => x.Type.Equals(RasterFieldType.Imagery));
                             _gridFieldBandVm.SelectedBandIndex = (uint)activeField.BandInfo.IndexOf((activeField.BandInfo.FirstOrDefault(x => x.BandType.Equals(RasterBandType.Red)) ?? activeField.BandInfo[0]));
                         }
                     }

@@ -6,6 +6,7 @@ using TeltaTro.RasterEngine.UI.Resources;
 using System.Linq;
 using System.Collections.ObjectModel;
 using System;
+using TeltaTro.RasterEngine.UI.Common.Helpers;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
@@ -133,7 +134,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             // ".mrr" but with no default selected.
             if (extension.ToLower().Equals(".mrr"))
             {
-                compressionTypes = RasterCompressionTypeExtensions.GetMrrCompressionTypes(RasterFieldType.Image, false);
+                compressionTypes = RasterCompressionTypeExtensions.GetMrrCompressionTypes(RasterFieldType.Imagery, false);
                 defaultSelected = RasterConfiguration.AppSettings["DefaultCompressionType"];
             }
             else if (extension.ToLower().Equals(".tif") ||
@@ -147,7 +148,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             }
             else
             {
-                compressionTypes = RasterCompressionTypeExtensions.GetMrrCompressionTypes(RasterFieldType.Image, false);
+                compressionTypes = RasterCompressionTypeExtensions.GetMrrCompressionTypes(RasterFieldType.Imagery, false);
             }
 
             if (compressionTypes != null)
@@ -195,7 +196,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 // and Aerial get the full list, and any other field type leaves the options as
                 // they were.
                 if ((rasterFieldType == RasterFieldType.Spectral) ||
-                    rasterFieldType == RasterFieldType.Image)
+                    rasterFieldType == RasterFieldType.Imagery)
                 {
                     List<RasterCompressionType> removables = new List<RasterCompressionType>
                                                              {

@@ -3,7 +3,6 @@ using System.Runtime.ExceptionServices;
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.IO;
 using TeltaTro.RasterEngine.Operations;
-using TeltaTro.RasterEngine.Resources;
 using TeltaTro.RasterEngine.UI.Common.Commands;
 using TeltaTro.RasterEngine.UI.Controls;
 using TeltaTro.RasterEngine.UI.Helpers;
@@ -13,7 +12,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
-using TeltaTro.RasterEngine.UI.Events;
 using Strings = TeltaTro.RasterEngine.UI.Resources.Strings;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels

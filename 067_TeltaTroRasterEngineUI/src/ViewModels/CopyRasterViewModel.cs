@@ -1,7 +1,6 @@
 using System;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.Helpers;
-using TeltaTro.RasterEngine.UI.OM;
 using TeltaTro.RasterEngine.Common;
 using System.Threading;
 using System.Threading.Tasks;
@@ -46,7 +45,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
                 BackgroundTask = opTracker.BackgroundTask;
 
-                IRasterProgressTracker progressTracker = RasterProgressFactory.Create(BackgroundTask, isCancellable: false);
+                IRasterProgressTracker progressTracker = RasterProgressFactory.Create(BackgroundTask);
 
                 // The copy runs on a cold task so the sequential-mode check below decides whether
                 // it starts; passing the token only affects cancellation before it starts.
@@ -54,7 +53,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 opTracker._currentTask = task;
 
                 //Chce preference to decide if we should run a long task in a parallel thread or not
-                if (RasterEngine.UI.Preferences.PreferenceProvider.RunTaskInSequentialMode == true)
+                if (PreferenceProvider.RunTaskInSequentialMode == true)
                 {
                     TaskManager mgr = new TaskManager();
                     if (mgr.GetRunningTask() == 0)
@@ -69,7 +68,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 // copy task is never started and none of these continuations fire.
                 Task succesfulTask = task.ContinueWith(delegate (Task prevTask)
                   {
-                      opTracker.TaskCompleted(isCompleted: true);
+                      opTracker.TaskCompleted(isTaskSuccessful: true);
                       if (this.DoDisplay)
                           OnRequestNewWindow(args.RequestedPath);
                       progressTracker.Dispose();
@@ -77,7 +76,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
                 Task unSuccesfulTask1 = task.ContinueWith(delegate (Task prevTask)
                  {
-                     opTracker.TaskCompleted(isCompleted: false);
+                     opTracker.TaskCompleted(isTaskSuccessful: false);
                      // A faulted task wraps the copy's error in an AggregateException, so the
                      // first inner exception is reported.
                      HandleException(prevTask.Exception.InnerException);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using TeltaTro.RasterEngine.UI.Common.Commands;
-using TeltaTro.RasterEngine.UI.OM;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {

@@ -78,7 +78,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             AspectRatio = new AspectRatio();
             // Picks metres by matching both the localized label and the code. If the resource text
             // differs from the label built in the getter, IndexOf returns -1.
-            int index = DistanceUnitCode.ItemSource.IndexOf(new KeyValuePair<string, TeltaTroUnitCode>(Strings.ResourceManager.GetString(TeltaTroUnitCode.m.ToString()), TeltaTroUnitCode.m));
+            int index = DistanceUnitCode.ItemSource.IndexOf(new KeyValuePair<string, TeltaTroUnitCode>(Strings.ResourceManager.GetString(TeltaTroUnitCode.Meters.ToString()), TeltaTroUnitCode.Meters));
             DistanceUnitCode.SelectedIndex = index;
 
             // Both viewpoints start at zero coordinates and zero offset. They are checked only

@@ -78,7 +78,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             uint field = 0, uint band = 0)
         {
             // The passed strokeThickness is always overwritten by the option value.
-            strokeThickness = Options.ProfileThickness;
+            strokeThickness = (double)Options.ProfileThickness;
             this._selectedObjIndex = selectedObjIndex;
             this._rasterFilePath = rasterFilePath;
 

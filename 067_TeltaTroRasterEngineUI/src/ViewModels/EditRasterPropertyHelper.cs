@@ -92,7 +92,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 {
                     MiMapBasicUtility MiBasic = new MiMapBasicUtility();
                     // open table
-                    MiBasic.OpenMapWindow(filename, Preferences.OpenFileInto.NewWindow);
+                    MiBasic.OpenMapWindow(filename, UI.Preferences.OpenFileInto.NewMapper);
                 }
             }
 

@@ -168,7 +168,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 {
                     // commit changes here
                     var projectionValue = ProjectionManager.GetProjectionString(ProjectionCategory, ProjectionSubCategory);
-                    isPropEdited = EditRasterPropertyHelper.EditRasterInfo(_rasterFileName, RasterProperty.CoordinateSystem, projectionValue, 0, 0);
+                    isPropEdited = EditRasterPropertyHelper.EditRasterInfo(_rasterFileName, RasterProperty.RasterCoordinateSystem, projectionValue, 0, 0);
 
                     if (isPropEdited)
                     {

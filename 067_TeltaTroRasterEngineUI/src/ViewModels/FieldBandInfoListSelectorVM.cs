@@ -1,7 +1,6 @@
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.UI.Common;
 using System.Drawing.Design;
-using TeltaTro.RasterEngine.UI.DisplayCoordinateUtility;
 using TeltaTro.RasterEngine.OM;
 using System.Windows.Forms.Design;
 using TeltaTro.RasterEngine.UI.Resources;

@@ -5,6 +5,7 @@ using System.Linq;
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.UI.Models;
 using TeltaTro.RasterEngine.UI.Models.Raster;
+using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {

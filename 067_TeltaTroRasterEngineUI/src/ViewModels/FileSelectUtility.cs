@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Windows.Input;
 using TeltaTro.RasterEngine.UI.Common.Commands;
-using TeltaTro.RasterEngine.UI.OM;
 using MiApp = TeltaTro.RasterEngine.OM.MiApplication;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels

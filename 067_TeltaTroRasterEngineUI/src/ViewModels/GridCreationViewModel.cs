@@ -22,8 +22,8 @@ using TeltaTro.RasterEngine.UI.Preferences;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 using TeltaTro.RasterEngine.UI.ViewModels.Gridding;
-using TeltaTro.RasterEngine.UI.ViewModels.Operations;
 using TeltaTro.RasterEngine.Operations;
+using TeltaTro.Types.AddInBase;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
@@ -175,8 +175,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
       
       // Meter is found by an exact key/value pair. If the localized name differs, IndexOf gives
       // -1.
-      var xIndex = DistanceUnitCode.ItemSource.IndexOf(new KeyValuePair<string, TeltaTroUnitCode>(Strings.ResourceManager.GetString(TeltaTroUnitCode.Meter.ToString()),
-        TeltaTroUnitCode.Meter));
+      var xIndex = DistanceUnitCode.ItemSource.IndexOf(new KeyValuePair<string, TeltaTroUnitCode>(Strings.ResourceManager.GetString(TeltaTroUnitCode.Meters.ToString()),
+        TeltaTroUnitCode.Meters));
       DistanceUnitCode.SelectedIndex = xIndex;
       OptionsModel = new GriddingOptionsModel();
       DataConditioningCollection = new KeyValueSelectorVm<string, GriddingOptionsModel>();
@@ -1373,7 +1373,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
       // TAB input without a coordinate system (a non-mappable table) is rejected before any file
       // checks are made.
-      if (_currentInterpolationOptions.InputDetails.Any(x => x.FileType == RasterInterpolationInputFileType.Tab &&
+      if (_currentInterpolationOptions.InputDetails.Any(x => x.FileType == RasterInterpolationInputFileType.TELTATRO_TAB &&
                       (string.IsNullOrWhiteSpace(x.CoordSysString))))
       {
         // Non-mappable TAB file not supported.
@@ -1545,7 +1545,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         // depends on the .las or .laz extension.
         if (MultiInputFileUpload != null && MultiInputFileUpload.FileGroups.Count > 0)
         {
-          islasdetected = MultiInputFileUpload.FileGroups.Any(x => x.FileType == RasterInterpolationInputFileType.Las);
+          islasdetected = MultiInputFileUpload.FileGroups.Any(x => x.FileType == RasterInterpolationInputFileType.LAS);
         }
       }
       else
@@ -1573,7 +1573,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         if (MultiInputFileUpload != null && MultiInputFileUpload.FileGroups.Count > 0)
         {
           // Multi-file grouping needs every group to be LAS or TAB.
-          res = MultiInputFileUpload.FileGroups.All(x => x.FileType == RasterInterpolationInputFileType.Las || x.FileType == RasterInterpolationInputFileType.Tab);
+          res = MultiInputFileUpload.FileGroups.All(x => x.FileType == RasterInterpolationInputFileType.LAS || x.FileType == RasterInterpolationInputFileType.TELTATRO_TAB);
         }
       }
       else
@@ -1684,12 +1684,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
           if (islasdetected)
           {
-            inputDetails.FileType = RasterInterpolationInputFileType.Las;
+            inputDetails.FileType = RasterInterpolationInputFileType.LAS;
           }
           else
           {
             inputDetails.CoordSysString = _dataModel.CoordSysCaluse;
-            inputDetails.FileType = RasterInterpolationInputFileType.Tab;
+            inputDetails.FileType = RasterInterpolationInputFileType.TELTATRO_TAB;
           }
 
           // * To dynamically access columns names from property grid
@@ -1946,7 +1946,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
           // both radii with no rotation, which makes a circle.
           if (GriddingSearchModes.SelectedValue.Value == (byte) ViewModels.GriddingSearchModes.Elliptical)
           {
-            idwOption.Search.Type = RasterInterpolationSearchType.Ellptical;
+            idwOption.Search.Type = RasterInterpolationSearchType.Elliptical;
             idwOption.Search.RadiusX = _distanceX;
             idwOption.Search.RadiusY = _distanceY;
             idwOption.Search.Orientation = Convert.ToDouble(SearchAngle.Value);
@@ -1955,7 +1955,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
           }
           else
           {
-            idwOption.Search.Type = RasterInterpolationSearchType.Ellptical;
+            idwOption.Search.Type = RasterInterpolationSearchType.Elliptical;
             idwOption.Search.RadiusX = _distanceX;
             idwOption.Search.RadiusY = _distanceX;
             idwOption.Search.Orientation = 0;
@@ -2069,14 +2069,14 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
           if (GriddingSearchModes.SelectedValue.Value == (byte)ViewModels.GriddingSearchModes.Elliptical)
           {
-            densityOption.Search.Type = RasterInterpolationSearchType.Ellptical;
+            densityOption.Search.Type = RasterInterpolationSearchType.Elliptical;
             densityOption.Search.RadiusX = _distanceX;
             densityOption.Search.RadiusY = _distanceY;
             densityOption.Search.Orientation = Convert.ToDouble(SearchAngle.Value);
           }
           else
           {
-            densityOption.Search.Type = RasterInterpolationSearchType.Ellptical;
+            densityOption.Search.Type = RasterInterpolationSearchType.Elliptical;
             densityOption.Search.RadiusX = _distanceX;
             densityOption.Search.RadiusY = _distanceX;
             densityOption.Search.Orientation = 0;
@@ -2225,14 +2225,14 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
           RasterInterpolationDistance distanceMethodOption = new RasterInterpolationDistance();
           if (GriddingSearchModes.SelectedValue.Value == (byte)ViewModels.GriddingSearchModes.Elliptical)
           {
-            distanceMethodOption.Search.Type = RasterInterpolationSearchType.Ellptical;
+            distanceMethodOption.Search.Type = RasterInterpolationSearchType.Elliptical;
             distanceMethodOption.Search.RadiusX = _distanceX;
             distanceMethodOption.Search.RadiusY = _distanceY;
             distanceMethodOption.Search.Orientation = Convert.ToDouble(SearchAngle.Value);
           }
           else
           {
-            distanceMethodOption.Search.Type = RasterInterpolationSearchType.Ellptical;
+            distanceMethodOption.Search.Type = RasterInterpolationSearchType.Elliptical;
             distanceMethodOption.Search.RadiusX = _distanceX;
             distanceMethodOption.Search.RadiusY = _distanceX;
             distanceMethodOption.Search.Orientation = 0;
@@ -2774,7 +2774,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
           }
 
           groupSelectionColumns = _columnNames;
-          SelectedTable = new TableDetail(ipFile, RasterInterpolationInputFileType.Las, new List<RasterInterpolationColumn>(columns));
+          SelectedTable = new TableDetail(ipFile, RasterInterpolationInputFileType.LAS, new List<RasterInterpolationColumn>(columns));
           _lasFilterRuleVM = new LasFilterRuleVM();
         }
         else if (Path.GetFileNameWithoutExtension(ipFile) == "Selection")
@@ -2798,7 +2798,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
           {
             _dataModel.SelectedVectorTable = table;
             groupSelectionColumns = _dataModel.ColumnList.Select(x => x.Name);
-            SelectedTable = new TableDetail(ipFile, RasterInterpolationInputFileType.Tab,
+            SelectedTable = new TableDetail(ipFile, RasterInterpolationInputFileType.TELTATRO_TAB,
                 new List<RasterInterpolationColumn>(
                     _dataModel.SelectedVectorTable.Columns.Select(
                             x => new RasterInterpolationColumn(x.Name, GetBandDataType(x.ColumnType.ToString()))).ToList()));
@@ -2853,15 +2853,15 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         case "SMALLINT":
         case "FLOAT":
         case "DECIMAL":
-            return RasterBandDataType.Float;
+            return RasterBandDataType.RealSingle;
         case "DateTime64":
         case "DATETIME":
         case "DATE":
-            return RasterBandDataType.DateTime;
+            return RasterBandDataType.DateTime64;
         case "TIME":
             return RasterBandDataType.Time;
         default:
-            return RasterBandDataType.Unknown;
+            return RasterBandDataType.UndefinedData;
       }
     }
 

@@ -6,6 +6,7 @@ using System.Collections.ObjectModel;
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 using TeltaTro.RasterEngine.UI.Models.Extensions;
 using TeltaTro.RasterEngine.UI.ViewModels.Preferences;
+using IdwModelTypes = TeltaTro.RasterEngine.Common.RasterInterpolationIDWModel;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
@@ -276,7 +277,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     _smoothingMethods = new KeyValueSelectorVm<string, byte>();
                     // Unspecified is left out so the user can only pick a concrete smoothing type.
                     var items = from e in  Enum.GetValues(typeof(RasterEngine.Common.RasterInterpolationSmoothingType)).Cast<Enum>()
-                                where Convert.ToByte(e) != Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationSmoothingType.Unspecified)
+                                where Convert.ToByte(e) != Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationSmoothingType.None)
                                 select new KeyValuePair<String, byte>(Resources.Strings.ResourceManager.GetString(e.ToString()), Convert.ToByte(e));
                     _smoothingMethods.SetValue(items);
                 }
@@ -310,19 +311,19 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     // coming first as the default.
                     _clipping.AddValue(new KeyValuePair<string, byte>(
                                     Resources.Strings.ResourceManager.GetString("Interp_None"),
-                                    Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationClipMethod.Unspecified)));
+                                    Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationClipMethod.None)));
 
                     _clipping.AddValue(new KeyValuePair<string, byte>(
-                                    Helpers.EnumHelper.LocalizedEnumValue(RasterEngine.Common.RasterInterpolationClipMethod.DataSampleRounded),
-                                    Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationClipMethod.DataSampleRounded)));
+                                    Helpers.EnumHelper.LocalizedEnumValue(RasterEngine.Common.RasterInterpolationClipMethod.Near),
+                                    Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationClipMethod.Near)));
 
                     _clipping.AddValue(new KeyValuePair<string, byte>(
-                                    Helpers.EnumHelper.LocalizedEnumValue(RasterEngine.Common.RasterInterpolationClipMethod.DataSampleClipped),
-                                    Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationClipMethod.DataSampleClipped)));
+                                    Helpers.EnumHelper.LocalizedEnumValue(RasterEngine.Common.RasterInterpolationClipMethod.NearFar),
+                                    Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationClipMethod.NearFar)));
 
                     _clipping.AddValue(new KeyValuePair<string, byte>(
-                                   Helpers.EnumHelper.LocalizedEnumValue(RasterEngine.Common.RasterInterpolationClipMethod.ProjectionLine),
-                                    Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationClipMethod.ProjectionLine)));
+                                   Helpers.EnumHelper.LocalizedEnumValue(RasterEngine.Common.RasterInterpolationClipMethod.Polygon),
+                                    Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationClipMethod.Polygon)));
 
                 }
                 return _clipping;

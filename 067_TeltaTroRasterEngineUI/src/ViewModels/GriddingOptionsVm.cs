@@ -14,7 +14,6 @@ using TeltaTro.RasterEngine.UI.Common.Commands;
 using TeltaTro.RasterEngine.UI.Controls;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.Models;
-using TeltaTro.RasterEngine.UI.Models.CommonModels;
 using TeltaTro.RasterEngine.UI.Models.Extensions;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;

@@ -178,7 +178,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             if (!string.IsNullOrEmpty(_selectedFileName))
             {
-                var rasterItem = RasterItems.FirstOrDefault(x => x.RasterItemFullName == _selectedFileName);
+                var rasterItem = BaseVm.RasterItems.FirstOrDefault(x => x.RasterItemFullName == _selectedFileName);
                 if (rasterItem != null)
                 {
                     return rasterItem.ActiveRenderType.Equals(RenderStyleType.Pseudo);

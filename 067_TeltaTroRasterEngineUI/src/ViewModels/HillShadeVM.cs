@@ -714,6 +714,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         public AzimuthVm()
         {            
         }
+
+        /// <summary>The command the view runs when the user changes the value.</summary>
+        public System.Windows.Input.ICommand ValueChangedCommand { get; set; }
     }
 
     public class ElevationVm : KeyValueSelectorVm<string, int>
@@ -721,6 +724,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         public ElevationVm()
         {
         }
+
+        /// <summary>The command the view runs when the user changes the value.</summary>
+        public System.Windows.Input.ICommand ValueChangedCommand { get; set; }
     }
 
     public class HillShadeSnapshotVm

@@ -1,5 +1,6 @@
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.UI.Controls;
+using TeltaTro.RasterEngine.UI.Common.Commands;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.Operations;
@@ -211,7 +212,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             };
             // The driver from the output file arguments is used first; the selected raster's
             // driver is only a fallback when that is blank.
-            RasterProcessing.ImportRasterFromASCII(ImportInputFileUpload.SelectedValue, outputfile, driverId: string.IsNullOrWhiteSpace(OutputFileUpload.FileArgs.DriverID) ? SelectedRasterInfo.DriverID : OutputFileUpload.FileArgs.DriverID, options: rasterApiOptions, tracker: tracker);
+            RasterProcessing.ImportRasterFromASCII(ImportInputFileUpload.SelectedValue, outputfile, string.IsNullOrWhiteSpace(OutputFileUpload.FileArgs.DriverID) ? SelectedRasterInfo.DriverID : OutputFileUpload.FileArgs.DriverID, rasterApiOptions, tracker);
         }
 
         protected override void PrePopulateOutputFilePath(string extension)

@@ -4,7 +4,6 @@ using TeltaTro.RasterEngine.Operations;
 using TeltaTro.RasterEngine.OM;
 using TeltaTro.RasterEngine.UI.ChartControl;
 using TeltaTro.RasterEngine.UI.Helpers;
-using TeltaTro.RasterEngine.UI.OM;
 using TeltaTro.RasterEngine.UI.Preferences;
 using TeltaTro.RasterEngine.UI.Resources;
 using System;
@@ -46,7 +45,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             this.ChangeMarkerStyle = changeMarkerStyle;
             this.CallSelChangeHandler = callSelChangeHandler;
             this.LineOfSightApplicable = isLineofSightApplicable;
-            this.HelpTopic = this.LineOfSightApplicable ? Common.Enums.HelpTopic.LineOfSight : Common.Enums.HelpTopic.Profiling;
+            this.HelpTopic = this.LineOfSightApplicable ? HelpTopic.LineOfSight : HelpTopic.Profiling;
             this.PlanOutput = false;
         }
 
@@ -74,7 +73,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             // The strokeThickness argument is always replaced by the profile thickness from the
             // options, so any value a caller passes is ignored.
-            strokeThickness = Options.ProfileThickness;
+            strokeThickness = (double)Options.ProfileThickness;
             // The index and path are stored before any early return, so they reflect the latest
             // call even when no series gets added.
             this._selectedObjIndex = selectedObjIndex;
@@ -186,7 +185,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
                 if (this.PlanOutput)
                 {
-                    param.OutputType = (this.Options.LineOutput ? LineOfSightOutputType.Line : LineOfSightOutputType.Point);
+                    param.OutputType = (this.Options.LineOutput ? LineOfSightOutputType.Lines : LineOfSightOutputType.Points);
 
                     var FinalDirName = string.IsNullOrEmpty(TeltaTro.RasterEngine.Common.RasterConfig.GetUserPreferences().Common.TempDirectory) ? System.IO.Path.GetTempPath() : TeltaTro.RasterEngine.Common.RasterConfig.GetUserPreferences().Common.TempDirectory;
                     // The output name is derived from the raster name, so a raster "dem.tif"
@@ -323,7 +322,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     {
                         this.AllowExecution = false;
                         var openMapWindow = new MiMapBasicUtility();
-                        openMapWindow.OpenMapWindowForTabFile(outputTabFile, OpenFileInto.MapWindow);
+                        openMapWindow.OpenMapWindowForTabFile(outputTabFile, OpenFileInto.NewMapper);
                         this.AllowExecution = true;
                     }
 

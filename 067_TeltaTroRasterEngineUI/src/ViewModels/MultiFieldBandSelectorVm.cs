@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using TeltaTro.RasterEngine.UI.Models.Raster;
+using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
@@ -68,9 +69,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     if (RasterVm.FieldList == null || RasterVm.FieldList.Count <= 0) return Resources.Strings.ResourceManager.GetString("CellInfo_SelectFieldBand");
                     if (!RasterVm.FieldList.Any(x => x.IsSelected)) return Resources.Strings.ResourceManager.GetString("CellInfo_SelectFieldBand");
                     // Only the first selected field is described even when several are selected.
-                    var field = RasterVm.FieldList.First(x => x.IsSelected);
-                    var selectedBandcount = field.BandList.Count(x => x.IsSelected);
-                    string fieldBand = field.FieldName + ",";
+                    var @field = RasterVm.FieldList.First(x => x.IsSelected);
+                    var selectedBandcount = @field.BandList.Count(x => x.IsSelected);
+                    string fieldBand = @field.FieldName + ",";
 
                     if (selectedBandcount > 1)
                     {
@@ -86,7 +87,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     else
                         fieldBand = string.Join(" ", new string[]
                         {
-                            fieldBand, field.BandList.First(x => x.IsSelected).BandName
+                            fieldBand, @field.BandList.First(x => x.IsSelected).BandName
                         });
                     return fieldBand;
                 }

@@ -6,7 +6,6 @@ using TeltaTro.RasterEngine.UI.ViewModels;
 using System.Linq.Expressions;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.Common;
-using TeltaTro.RasterEngine.Core.RasterLayers;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {

@@ -10,6 +10,7 @@ using TeltaTro.RasterEngine.UI.Common.Commands;
 using TeltaTro.RasterEngine.UI.UIValidator;
 using System.Collections.Specialized;
 using System.Globalization;
+using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 
-using TeltaTro.Engine;
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.IO;
 using TeltaTro.RasterEngine.UI.Models;
@@ -12,6 +11,7 @@ using TeltaTro.RasterEngine.UI.Models.Raster;
 using TeltaTro.RasterEngine.UI.Preferences;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
+using TeltaTro.RasterEngine.UI.Common.Helpers;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
@@ -441,12 +441,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 {
                     if (ExtendedFieldType.Imagery == rasterfieldType)
                     {
-                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.JPEGBalanced.ToString(), Strings.ImageBalanced));
-                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.JPEGFast.ToString(), Strings.ImageSpeed));
-                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.JPEGHigh.ToString(), Strings.ImageSpace));
-                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.JPEGLossyBalanced.ToString(), Strings.ImageLossyBalanced));
-                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.JPEGLossyFast.ToString(), Strings.ImageLossySpeed));
-                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.JPEGLossyHigh.ToString(), Strings.ImageLossySpace));
+                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.ImageBalanced.ToString(), Strings.ImageBalanced));
+                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.ImageSpeed.ToString(), Strings.ImageSpeed));
+                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.ImageSpace.ToString(), Strings.ImageSpace));
+                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.ImageLossyBalanced.ToString(), Strings.ImageLossyBalanced));
+                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.ImageLossySpeed.ToString(), Strings.ImageLossySpeed));
+                        outputCompressionList.Add(new KeyValuePair<string, string>(RasterCompressionType.ImageLossySpace.ToString(), Strings.ImageLossySpace));
                         outputCompressionList.Add(new KeyValuePair<string, string>(Strings.Output_OutputCompressionSettings_Advanced, Strings.Output_OutputCompressionSettings_Advanced));
                         _outputCompressionSettings.ItemSource = new ObservableCollection<KeyValuePair<string, string>>(outputCompressionList);
                         // This branch is unreachable here, because the enclosing test admits only
@@ -461,7 +461,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                         }
 
                         var preferredCompressionSettings = PreferenceProvider.GetCompressionType(raseterType);
-                        if (preferredCompressionSettings == RasterCompressionType.JPEGBalanced || preferredCompressionSettings == RasterCompressionType.JPEGFast || preferredCompressionSettings == RasterCompressionType.JPEGHigh || preferredCompressionSettings == RasterCompressionType.JPEGLossyBalanced || preferredCompressionSettings == RasterCompressionType.JPEGLossyFast || preferredCompressionSettings == RasterCompressionType.JPEGLossyHigh)
+                        if (preferredCompressionSettings == RasterCompressionType.ImageBalanced || preferredCompressionSettings == RasterCompressionType.ImageSpeed || preferredCompressionSettings == RasterCompressionType.ImageSpace || preferredCompressionSettings == RasterCompressionType.ImageLossyBalanced || preferredCompressionSettings == RasterCompressionType.ImageLossySpeed || preferredCompressionSettings == RasterCompressionType.ImageLossySpace)
                         {
                             var pair = OutputCompressionSettings.ItemSource.FirstOrDefault(v => v.Key == preferredCompressionSettings.ToString());
                             OutputCompressionSettings.SelectedValue = pair;
@@ -583,7 +583,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                         // Preset types (the LZ4 and JPEG families) are handled by the preset
                         // drop-down. Only non-preset preferences are pushed into the advanced
                         // options.
-                        if (selectedCompressionType != RasterCompressionType.LZ4 && selectedCompressionType != RasterCompressionType.LZ4High && selectedCompressionType != RasterCompressionType.LZ4Fast && selectedCompressionType != RasterCompressionType.JPEGBalanced && selectedCompressionType != RasterCompressionType.JPEGHigh && selectedCompressionType != RasterCompressionType.JPEGFast && selectedCompressionType != RasterCompressionType.JPEGLossyBalanced && selectedCompressionType != RasterCompressionType.JPEGLossyHigh && selectedCompressionType != RasterCompressionType.JPEGLossyFast)
+                        if (selectedCompressionType != RasterCompressionType.LZ4 && selectedCompressionType != RasterCompressionType.LZ4High && selectedCompressionType != RasterCompressionType.LZ4Fast && selectedCompressionType != RasterCompressionType.ImageBalanced && selectedCompressionType != RasterCompressionType.ImageSpace && selectedCompressionType != RasterCompressionType.ImageSpeed && selectedCompressionType != RasterCompressionType.ImageLossyBalanced && selectedCompressionType != RasterCompressionType.ImageLossySpace && selectedCompressionType != RasterCompressionType.ImageLossySpeed)
                         {
                             var compLevel = PreferenceProvider.GetCompressionLevel((RasterFieldType)ft);
                             var compType =

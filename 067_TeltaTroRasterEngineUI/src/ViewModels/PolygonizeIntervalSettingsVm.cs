@@ -10,6 +10,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
     using TeltaTro.RasterEngine.UI.Models;
     using TeltaTro.RasterEngine.UI.Resources;
     using TeltaTro.RasterEngine.UI.ViewModels.Analysis;
+    using SpacingType = TeltaTro.RasterEngine.Common.ContourLevelType;
 
     /// <summary>
     /// Holds the value range, interval method, interval and spacing used to turn a raster into

@@ -125,7 +125,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 case RasterFieldType.Boolean:
                 case RasterFieldType.ObjectIndices:
                     return continuousSelection;
-                case RasterFieldType.Image:
+                case RasterFieldType.Imagery:
                     return imageSelection;
                 default:
                     // -1 cast to the enum marks a field type with no compression setting and may
@@ -146,7 +146,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 case RasterFieldType.Boolean:
                 case RasterFieldType.ObjectIndices:
                     return continuousSelection;
-                case RasterFieldType.Image:
+                case RasterFieldType.Imagery:
                     return imageSelection;
                 default:
                     // 0 is the level for field types with no compression setting.

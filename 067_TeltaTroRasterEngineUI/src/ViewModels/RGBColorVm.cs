@@ -16,6 +16,7 @@ using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 using GlobalRasterContainer = TeltaTro.RasterEngine.UI.ViewModels.CommonVM.GlobalRasterContainer;
 using TeltaTro.RasterEngine.UI.Models;
 using TeltaTro.RasterEngine.UI.Resources;
+using TeltaTro.RasterEngine.UI.Common.Helpers;
 
 
 namespace TeltaTro.RasterEngine.UI.ViewModels

@@ -58,6 +58,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             }
         }
 
+        /// <summary>The command the view runs when the user changes the value.</summary>
+        public System.Windows.Input.ICommand ValueChangedCommand { get; set; }
+
         public double CurrentValue
         {
             get => currentValue;

@@ -4,6 +4,7 @@ using TeltaTro.RasterEngine.IO;
 using TeltaTro.RasterEngine.UI.Common;
 using TeltaTro.RasterEngine.UI.Controls;
 using TeltaTro.RasterEngine.UI.Helpers;
+using TeltaTro.RasterEngine.UI.PropertyGrid;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 using TeltaTro.RasterEngine.Models;
@@ -279,7 +280,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 IRasterOpenArgs rasterOpen = new RasterOpenArgs();
                 // The dataset is only read here, for Info and statistics.
-                rasterOpen.AccessMode = RasterAccessMode.ReadOnly;
+                rasterOpen.AccessMode = RasterAccessMode.Read;
                 rasterOpen.CacheMode = RasterCacheMode.Normal;
                 rasterDataset = RasterDatasetFactory.Open(fileName, rasterOpen);
                 _rasterInfo = rasterDataset.Info;

@@ -45,7 +45,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             if (processProgress.Message.Length > 0)
             {
                 String message = processProgress.Message;
-                var taskmessage = new TaskMessages(message, DateTime.Now, MessageSeverity.Info);
+                var taskmessage = new TaskMessages(message, DateTime.Now, MessageSeverity.Informational);
                 _messages.Add(taskmessage);
             }
             if (CurrentStatus == TaskStatus.Paused || CurrentStatus == TaskStatus.Cancelled)
@@ -80,9 +80,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 TaskMessages taskmessage;
                 if (success)
-                    taskmessage = new TaskMessages(Name + " success : " + file, DateTime.Now, MessageSeverity.Info);
+                    taskmessage = new TaskMessages(Name + " success : " + file, DateTime.Now, MessageSeverity.Informational);
                 else
-                    taskmessage = new TaskMessages(Name + " failed : " + file, DateTime.Now, MessageSeverity.Info);
+                    taskmessage = new TaskMessages(Name + " failed : " + file, DateTime.Now, MessageSeverity.Informational);
                 _messages.Add(taskmessage);
             }
            
@@ -96,7 +96,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         public void StartBatch()
         {
-            if (CurrentStatus == TaskStatus.Paused || CurrentStatus == TaskStatus.ToDo || CurrentStatus == TaskStatus.PendingInWaitList)
+            if (CurrentStatus == TaskStatus.Paused || CurrentStatus == TaskStatus.Created || CurrentStatus == TaskStatus.Waiting)
             {
                 _currentTask.Start();
                 CurrentStatus = TaskStatus.Running;
@@ -106,7 +106,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         public void AddExceptionLog(string rvm, Exception ex)
         {
-            var taskmessage = new TaskMessages(ex.Message, DateTime.Now, MessageSeverity.Info);
+            var taskmessage = new TaskMessages(ex.Message, DateTime.Now, MessageSeverity.Informational);
             _messages.Add(taskmessage);
         }
 
@@ -118,15 +118,15 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             var msgb = Strings.ResourceManager.GetString("Batch_Results_Msg");
             msgb = string.Format(msgb, passed, NumberOfFiles);
 
-            var taskmessage = new TaskMessages(msga, DateTime.Now, MessageSeverity.Info);
+            var taskmessage = new TaskMessages(msga, DateTime.Now, MessageSeverity.Informational);
             _messages.Add(taskmessage);
-            taskmessage = new TaskMessages(msgb, DateTime.Now, MessageSeverity.Info);
+            taskmessage = new TaskMessages(msgb, DateTime.Now, MessageSeverity.Informational);
             _messages.Add(taskmessage);
 
             foreach (var item in exceptionList)
             {
                 var msgc = string.Format("{0} failed for file : {1} with exception {2}", Name, item.Key, item.Value.Message);
-                taskmessage = new TaskMessages(msgc, DateTime.Now, MessageSeverity.Info);
+                taskmessage = new TaskMessages(msgc, DateTime.Now, MessageSeverity.Informational);
                 _messages.Add(taskmessage);
 
             }
@@ -137,7 +137,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             if (skipped > 0)
             {
                 var msg = string.Format("Skipped operation of rest {0} files", skipped);
-                taskmessage = new TaskMessages(msg, DateTime.Now, MessageSeverity.Info);
+                taskmessage = new TaskMessages(msg, DateTime.Now, MessageSeverity.Informational);
                 _messages.Add(taskmessage);
             }
         }

@@ -8,10 +8,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
     /// </summary>
     public class RasterEnvelopViewModel : NotifyPropertyBase
     {
-        private Common.RasterEnvelope _baseEnvelop;
+        private RasterEngine.Common.RasterEnvelope _baseEnvelop;
 
         [Browsable(false)]
-        public Common.RasterEnvelope BaseEnvelop
+        public RasterEngine.Common.RasterEnvelope BaseEnvelop
         {
             get { return _baseEnvelop; }
             // Replacing the envelope raises no change notification, so bound displays keep the old
@@ -19,7 +19,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             set { _baseEnvelop = value; }
         }
 
-        public RasterEnvelopViewModel(Common.RasterEnvelope baseEnvelop)
+        public RasterEnvelopViewModel(RasterEngine.Common.RasterEnvelope baseEnvelop)
         {
             _baseEnvelop = baseEnvelop;
         }

@@ -12,6 +12,7 @@ using System.ComponentModel;
 using TeltaTro.RasterEngine.UI.Resources;
 using System.Collections.ObjectModel;
 using System.IO;
+using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
@@ -45,12 +46,19 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             Init();
         }
+
+        public event NotifyCollectionChangedEventHandler CollectionChanged;
+
+        private void NotifyCollectionChanged(NotifyCollectionChangedEventArgs e)
+        {
+            CollectionChanged?.Invoke(this, e);
+        }
         private bool _isMultiselect = true;
         /// <summary>
         /// Only fields of these types survive when a file is loaded, and the same list is handed to
         /// the file browser as its filter.
         /// </summary>
-        public List<RasterFieldType> SupportedFieldTypes = new List<RasterFieldType>() { RasterFieldType.Boolean, RasterFieldType.Continuous, RasterFieldType.ObjectIndices, RasterFieldType.Image};
+        public List<RasterFieldType> SupportedFieldTypes = new List<RasterFieldType>() { RasterFieldType.Boolean, RasterFieldType.Continuous, RasterFieldType.ObjectIndices, RasterFieldType.Imagery};
 
         public void Init()
         {

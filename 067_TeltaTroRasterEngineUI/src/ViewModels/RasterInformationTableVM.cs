@@ -81,7 +81,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     return " ";
                 }
                 // Anything other than a partial event is shown as total.
-                if (rasterInfo.FieldInfo[fieldID].EventInfo[eventID].EventType == Common.EventType.eventPartial)
+                if (rasterInfo.FieldInfo[fieldID].EventInfo[eventID].EventType == RasterEngine.Common.EventType.eventPartial)
                     return Resources.Strings.ResourceManager.GetString("Event_Partial");
                 else
                     return Resources.Strings.ResourceManager.GetString("Event_Total");
@@ -197,17 +197,17 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 			bool isFieldNameEditable = isEditable;
 			if (isEditable)
 			{
-				isFieldNameEditable = RasterInformationVM.IsPropertyEditable(Common.RasterProperty.FieldName,
+				isFieldNameEditable = RasterInformationVM.IsPropertyEditable(RasterEngine.Common.RasterProperty.FieldName,
 						rasterInfoVm.DriverName, fileName);
 			}
 			// The field index is passed as uint with 0 as the second index. This assumes fieldID
 			// is never negative, because a negative value would wrap to a large number.
-			_name = new EditableRasterPropertyVm(Common.RasterProperty.FieldName,
+			_name = new EditableRasterPropertyVm(RasterEngine.Common.RasterProperty.FieldName,
 				rasterInfo.FieldInfo[fieldID].Name, fileName, (uint)_fieldID, 0, 
 				isFieldNameEditable, rasterInfoVm);
 			// The metadata property takes its editability from the field name result, not from its
 			// own driver check, so it is editable exactly when the name is.
-			_metaData = new EditableRasterPropertyVm(Common.RasterProperty.FieldMetaData,
+			_metaData = new EditableRasterPropertyVm(RasterEngine.Common.RasterProperty.FieldMetaData,
 				rasterInfo.FieldInfo[fieldID].XMLMetaData, fileName, (uint)_fieldID, 0,
 				isFieldNameEditable, rasterInfoVm, null, null, isFieldNameEditable);
 
@@ -398,7 +398,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 if (rasterInfo != null)
                 {
-                    if (rasterInfo.FieldInfo[_fieldID].CellSizeX.Type.Equals(Common.RealNumberRepresentation.Decimal))
+                    if (rasterInfo.FieldInfo[_fieldID].CellSizeX.Type.Equals(RasterEngine.Common.RealNumberRepresentation.Decimal))
                     {
                         return string.Format("{0}", PropertyGrid.DoubleTypeConverter.GetDisplayDoubleValue(rasterInfo.FieldInfo[_fieldID].CellSizeX.Decimal, null));
                     }
@@ -427,7 +427,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 if (rasterInfo != null)
                 {
-                    if (rasterInfo.FieldInfo[_fieldID].CellSizeY.Type.Equals(Common.RealNumberRepresentation.Decimal))
+                    if (rasterInfo.FieldInfo[_fieldID].CellSizeY.Type.Equals(RasterEngine.Common.RealNumberRepresentation.Decimal))
                     {
                         return string.Format("{0}", PropertyGrid.DoubleTypeConverter.GetDisplayDoubleValue(rasterInfo.FieldInfo[_fieldID].CellSizeY.Decimal, null));
                     }
@@ -455,7 +455,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 if (rasterInfo == null)
                     return "";
 
-                if (rasterInfo.FieldInfo[_fieldID].OriginX.Type.Equals(Common.RealNumberRepresentation.Decimal))
+                if (rasterInfo.FieldInfo[_fieldID].OriginX.Type.Equals(RasterEngine.Common.RealNumberRepresentation.Decimal))
                 {
                     return string.Format("{0}", PropertyGrid.DoubleTypeConverter.GetDisplayDoubleValue(rasterInfo.FieldInfo[_fieldID].OriginX.Decimal, null));
                 }
@@ -480,7 +480,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 if (rasterInfo == null)
                     return "";
 
-                if (rasterInfo.FieldInfo[_fieldID].OriginY.Type.Equals(Common.RealNumberRepresentation.Decimal))
+                if (rasterInfo.FieldInfo[_fieldID].OriginY.Type.Equals(RasterEngine.Common.RealNumberRepresentation.Decimal))
                 {
                     return string.Format("{0}", PropertyGrid.DoubleTypeConverter.GetDisplayDoubleValue(rasterInfo.FieldInfo[_fieldID].OriginY.Decimal, null));
                 }
@@ -531,16 +531,16 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         [LocalizedDescription("Info_GridSizeWidth_Description")]
         [LocalizedDisplayName("Info_GridSize")]
         [Controls.HiddenProperties("IsEmpty")]
-        [TypeConverter(typeof(Models.USizeDisplayConverter))]
-        public Models.USize GridSize
+        [TypeConverter(typeof(PropertyGrid.USizeDisplayConverter))]
+        public PropertyGrid.USize GridSize
         {
             get
             {
                 if (rasterInfo != null)
-                    return new Models.USize(rasterInfo.FieldInfo[_fieldID].Width, rasterInfo.FieldInfo[_fieldID].Height);
+                    return new PropertyGrid.USize(rasterInfo.FieldInfo[_fieldID].Width, rasterInfo.FieldInfo[_fieldID].Height);
                 // An empty size is returned when there is no raster info, and HiddenProperties
                 // hides its IsEmpty flag in the grid.
-                return new Models.USize(0UL, 0UL);
+                return new PropertyGrid.USize(0UL, 0UL);
             }
         }
 
@@ -551,7 +551,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         [LocalizedCategory("Category_Properties")]
         [LocalizedDescription("Info_FieldEnvelope_Description")]
         [LocalizedDisplayName("Info_FieldEnvelope")]
-        [TypeConverter(typeof(Models.RasterEnvelopViewModelConverter))]
+        [TypeConverter(typeof(PropertyGrid.RasterEnvelopViewModelConverter))]
         public RasterEnvelopViewModel Envelope
         {
             get
@@ -563,11 +563,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     // replaced through its setter. Only the null branch builds a fresh all-zero
                     // envelope on each read.
                     if (rasterEnvelopvm == null)            //Only create it once to avoid needless overhead.
-                        rasterEnvelopvm = new RasterEnvelopViewModel(new Common.RasterEnvelope(rasterInfo.FieldInfo[_fieldID].Envelope.XMin, rasterInfo.FieldInfo[_fieldID].Envelope.YMin,
+                        rasterEnvelopvm = new RasterEnvelopViewModel(new RasterEngine.Common.RasterEnvelope(rasterInfo.FieldInfo[_fieldID].Envelope.XMin, rasterInfo.FieldInfo[_fieldID].Envelope.YMin,
                                                                                                 rasterInfo.FieldInfo[_fieldID].Envelope.XMax, rasterInfo.FieldInfo[_fieldID].Envelope.YMax));
                     return rasterEnvelopvm;
                 }
-                return new RasterEnvelopViewModel(new Common.RasterEnvelope(0, 0, 0, 0));
+                return new RasterEnvelopViewModel(new RasterEngine.Common.RasterEnvelope(0, 0, 0, 0));
             }
         }
 
@@ -578,8 +578,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         [LocalizedCategory("Category_Properties")]
         [LocalizedDescription("Info_BoundingBox_Description")]
         [LocalizedDisplayName("Info_BoundingBox")]
-        [TypeConverter(typeof(Models.RasterBoundingBoxConverter))]
-        public Common.RasterBoundingBox BoundingBox
+        [TypeConverter(typeof(PropertyGrid.RasterBoundingBoxConverter))]
+        public RasterEngine.Common.RasterBoundingBox BoundingBox
         {
             get
             {
@@ -587,8 +587,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 // while the minimum corners are passed through unchanged. For example, XMax 100
                 // with CellAtGridOriginX 1 gives 99.
                 if (rasterInfo != null)
-                    return new Common.RasterBoundingBox(rasterInfo.FieldInfo[_fieldID].BoundingBox.XMin, rasterInfo.FieldInfo[_fieldID].BoundingBox.YMin, rasterInfo.FieldInfo[_fieldID].BoundingBox.XMax - rasterInfo.FieldInfo[_fieldID].CellAtGridOriginX, rasterInfo.FieldInfo[_fieldID].BoundingBox.YMax - rasterInfo.FieldInfo[_fieldID].CellAtGridOriginY);
-                return new Common.RasterBoundingBox(0L, 0L, 0L, 0L);
+                    return new RasterEngine.Common.RasterBoundingBox(rasterInfo.FieldInfo[_fieldID].BoundingBox.XMin, rasterInfo.FieldInfo[_fieldID].BoundingBox.YMin, rasterInfo.FieldInfo[_fieldID].BoundingBox.XMax - rasterInfo.FieldInfo[_fieldID].CellAtGridOriginX, rasterInfo.FieldInfo[_fieldID].BoundingBox.YMax - rasterInfo.FieldInfo[_fieldID].CellAtGridOriginY);
+                return new RasterEngine.Common.RasterBoundingBox(0L, 0L, 0L, 0L);
             }
         }
         /// <summary>
@@ -604,7 +604,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 if (rasterInfo != null)
                 {
-                    if (rasterInfo.FieldInfo[_fieldID].TileOriginX.Type.Equals(Common.RealNumberRepresentation.Decimal))
+                    if (rasterInfo.FieldInfo[_fieldID].TileOriginX.Type.Equals(RasterEngine.Common.RealNumberRepresentation.Decimal))
                     {
                         return string.Format("{0}", PropertyGrid.DoubleTypeConverter.GetDisplayDoubleValue(rasterInfo.FieldInfo[_fieldID].TileOriginX.Decimal, null));
                     }
@@ -630,7 +630,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 if (rasterInfo != null)
                 {
-                    if (rasterInfo.FieldInfo[_fieldID].TileOriginY.Type.Equals(Common.RealNumberRepresentation.Decimal))
+                    if (rasterInfo.FieldInfo[_fieldID].TileOriginY.Type.Equals(RasterEngine.Common.RealNumberRepresentation.Decimal))
                     {
                         return string.Format("{0}", PropertyGrid.DoubleTypeConverter.GetDisplayDoubleValue(rasterInfo.FieldInfo[_fieldID].TileOriginY.Decimal, null));
                     }

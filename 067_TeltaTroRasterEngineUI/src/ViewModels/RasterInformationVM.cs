@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows;
 using TeltaTro.RasterEngine.UI.Controls;
 using TeltaTro.RasterEngine.UI.Helpers;
+using TeltaTro.RasterEngine.UI.PropertyGrid;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 using TeltaTro.RasterEngine.Common;
@@ -90,7 +91,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     // Passes the optional driver and path through; with no raster loaded both are
                     // null, and IsPropertyEditable then skips the file check and returns false for
                     // a null driver.
-                    MetaData.IsEditable = isEditable && IsPropertyEditable(RasterProperty.StandardMetaData, _rasterInfo?.DriverID, _rasterInfo?.FilePath);
+                    MetaData.IsEditable = isEditable && IsPropertyEditable(RasterProperty.RasterMetaData, _rasterInfo?.DriverID, _rasterInfo?.FilePath);
                     MetaData.IsExtensiblyEditable = isEditable;
                 }
 
@@ -596,14 +597,14 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 {
                     // Path reads the FilePath of the RasterInfo just assigned, so these checks use
                     // the opened file's real location.
-                    currentProjectionEditable = IsPropertyEditable(RasterProperty.CoordinateSystem, _rasterInfo.DriverID, Path);
-                    namePropertyEditable = IsPropertyEditable(RasterProperty.Name, _rasterInfo.DriverID, Path);
-                    metadataEditable = IsPropertyEditable(RasterProperty.StandardMetaData, _rasterInfo.DriverID, Path);
+                    currentProjectionEditable = IsPropertyEditable(RasterProperty.RasterCoordinateSystem, _rasterInfo.DriverID, Path);
+                    namePropertyEditable = IsPropertyEditable(RasterProperty.RasterName, _rasterInfo.DriverID, Path);
+                    metadataEditable = IsPropertyEditable(RasterProperty.RasterMetaData, _rasterInfo.DriverID, Path);
                 } 
                 
                 _currentProjection = new EditableCoordsysRasterInfoVm(projection, fileName, currentProjectionEditable, this);
-                _name = new EditableRasterPropertyVm(RasterProperty.Name, _rasterInfo.Name, fileName, 0, 0, namePropertyEditable, this, null, null, false);
-                _metaData = new EditableRasterPropertyVm(RasterProperty.StandardMetaData, _rasterInfo.RasterMetaData, fileName, 0, 0, metadataEditable, 
+                _name = new EditableRasterPropertyVm(RasterProperty.RasterName, _rasterInfo.Name, fileName, 0, 0, namePropertyEditable, this, null, null, false);
+                _metaData = new EditableRasterPropertyVm(RasterProperty.RasterMetaData, _rasterInfo.RasterMetaData, fileName, 0, 0, metadataEditable, 
                     this, null, null, metadataEditable);
                 // Repeated loads attach this handler to a new projection object each time, so the
                 // earlier object is no longer referenced through this field.
@@ -634,9 +635,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         private void RasterInformationVM_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if(e.PropertyName == nameof(Field.ShowClassifiedTable))
+            if(e.PropertyName == "ShowClassifiedTable")
             {
-                NotifyPropertyChanged(nameof(Field.ShowClassifiedTable));
+                NotifyPropertyChanged("ShowClassifiedTable");
             }
         }
 
@@ -686,11 +687,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             }
             switch (propertyname)
             {
-                case RasterProperty.Name:
+                case RasterProperty.RasterName:
                     if (DriverId == "MI_MRR")
                         isProperyEditable = true;
                     break;
-                case RasterProperty.CoordinateSystem:
+                case RasterProperty.RasterCoordinateSystem:
                     switch (DriverId)
                     {
                         case "MI_MRR":
@@ -709,7 +710,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                             break;
                     }
                     break;
-                case RasterProperty.StandardMetaData:
+                case RasterProperty.RasterMetaData:
                     if (DriverId == "MI_MRR")
                         isProperyEditable = true;
                     break;

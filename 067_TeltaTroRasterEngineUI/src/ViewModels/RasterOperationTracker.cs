@@ -14,12 +14,12 @@ using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.Preferences;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.Types;
-using IO = System.IO;
 using ProcessState = TeltaTro.RasterEngine.Common.ProcessState;
 using TaskStatus = TeltaTro.Types.TaskStatus;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
+    using IO = System.IO;
     /// <summary>
     /// Tracks one raster job for the task UI; it derives from MarshalByRefObject so remoting
     /// callers hold a proxy and reach this instance rather than a copy.
@@ -66,7 +66,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             Description = description;
             Image = GetImagePathUri(image).AbsoluteUri;
             StartTime = CreateTime = DateTime.Now;
-            CurrentStatus = TaskStatus.ToDo;
+            CurrentStatus = TaskStatus.Created;
             IsPauseSupported = true;
             IsCancellationSupported = true;
             IsReRunnable = false;
@@ -187,7 +187,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 // The cancel request is queued on the current thread's dispatcher at Render
                 // priority; it does not run before this method returns.
-                Dispatcher.CurrentDispatcher.BeginInvoke(_del, DispatcherPriority.Render, _progressTrackerHandle, RasterOperationProgress.Cancelled);
+                Dispatcher.CurrentDispatcher.BeginInvoke(_del, DispatcherPriority.Render, _progressTrackerHandle, RasterOperationProgress.Cancel);
                 ProgressMessage = Strings.ResourceManager.GetString("Cancelling_Task");
                 // The flag lets TaskCompleted report Cancelled instead of Failed when the engine
                 // later ends the job unsuccessfully.
@@ -199,7 +199,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         public void PauseAsync()
         {
             // Pausing stops the timer so elapsed time does not grow while the job is paused.
-            Dispatcher.CurrentDispatcher.BeginInvoke(_del, DispatcherPriority.Render, _progressTrackerHandle, RasterOperationProgress.Paused);
+            Dispatcher.CurrentDispatcher.BeginInvoke(_del, DispatcherPriority.Render, _progressTrackerHandle, RasterOperationProgress.Pause);
             CurrentStatus = TaskStatus.Paused;
             _taskTimer.Stop();
         }
@@ -348,7 +348,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             if (processProgress.Message.Length > 0)
             {
                 String message = processProgress.Message;
-                _messages.Add(new TaskMessages(message, DateTime.Now, MessageSeverity.Info));
+                _messages.Add(new TaskMessages(message, DateTime.Now, MessageSeverity.Informational));
             }
             if (CurrentStatus == TaskStatus.Paused || CurrentStatus == TaskStatus.Cancelled)
             {
@@ -442,7 +442,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             foreach (var task in MiApplication.MiApp.BackgroundTasks)
             {
-                if (task.CurrentStatus == TaskStatus.PendingInWaitList)
+                if (task.CurrentStatus == TaskStatus.Waiting)
                 {
                     task.Start();
                     break;

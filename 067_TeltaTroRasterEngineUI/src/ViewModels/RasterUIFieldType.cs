@@ -1,7 +1,6 @@
 using System;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.Resources;
-using TeltaTro.RasterEngine.UI.Converters;
 using TeltaTro.RasterEngine.UI.ViewModels.Gridding;
 using TeltaTro.RasterEngine.UI.Common.Commands;
 using System.Windows.Input;

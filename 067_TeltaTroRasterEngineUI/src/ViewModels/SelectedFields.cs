@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Text;
-using TeltaTro.RasterEngine.UI.Converters;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.Resources;
 using System.Windows.Forms;

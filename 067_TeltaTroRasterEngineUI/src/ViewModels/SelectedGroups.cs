@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Text;
-using TeltaTro.RasterEngine.UI.Converters;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.Resources;
 using System.Collections.Specialized;
@@ -24,7 +23,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         #region Constructor
 
-        public SelectedGroups(string caption, bool isMultiSelect)
+        public SelectedGroups(string caption, bool isMultiSelect = false)
         {
             _griddingOutputFields = new TeltaTro.RasterEngine.UI.ViewModels.SelectorVM<string>();
             _griddingOutputFields.IsMultiSelectionMode = isMultiSelect;

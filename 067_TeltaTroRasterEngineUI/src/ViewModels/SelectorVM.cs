@@ -209,7 +209,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         /// and resets the binding.
         /// </summary>
         /// <param name="values">IEnumerable object </param>
-        public void SetValue(IEnumerable<T> values)
+        public void SetValue(params IEnumerable<T> values)
         {
             if (values != null)
             {

@@ -7,8 +7,8 @@ using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.UI.Models;
 using TeltaTro.RasterEngine.UI.Models.Raster;
 using TeltaTro.RasterEngine.UI.Resources;
-using TeltaTro.RasterEngine.UI.Utilities;
-using TeltaTro.RasterEngine.UI.ViewModels.CoordinateSystem;
+using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
+using TeltaTro.RasterEngine.UI.Common.Helpers;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
@@ -140,9 +140,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 {
                     if (value != null)
                     {
-                        foreach (var field in value.FieldList)
+                        foreach (var @field in value.FieldList)
                         {
-                            field.SupportedBandTypes = _supportedBandTypes;
+                            @field.SupportedBandTypes = _supportedBandTypes;
                         }
                     }
                     RasterVm = value;
@@ -157,9 +157,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 {
                     if (value != null)
                     {
-                        foreach (var field in value.FieldList)
+                        foreach (var @field in value.FieldList)
                         {
-                            field.SupportedBandTypes = _supportedBandTypes;
+                            @field.SupportedBandTypes = _supportedBandTypes;
                         }
                     }
                     RasterVm = value;
@@ -352,9 +352,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     return "All";
                 var localCount = 0;
                 // SelectedRasterVm must be set here whenever all-selected is off.
-                foreach (var field in SelectedRasterVm.FieldList)
+                foreach (var @field in SelectedRasterVm.FieldList)
                 {
-                    localCount = localCount + field.BandList.Count(v => v.IsSelected);
+                    localCount = localCount + @field.BandList.Count(v => v.IsSelected);
                 }
                 if (localCount == 1)
                     return "Single";

@@ -47,7 +47,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     _smoothingMethods = new KeyValueSelectorVm<string, byte>();
                     // Unspecified is filtered out, so only concrete smoothing types are offered.
                     var items = from e in Enum.GetValues(typeof(RasterEngine.Common.RasterInterpolationSmoothingType)).Cast<Enum>()
-                                where Convert.ToByte(e) != Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationSmoothingType.Unspecified)
+                                where Convert.ToByte(e) != Convert.ToByte((int)TeltaTro.RasterEngine.Common.RasterInterpolationSmoothingType.None)
                                 select new KeyValuePair<String, byte>(Resources.Strings.ResourceManager.GetString(e.ToString()), Convert.ToByte(e));
                     _smoothingMethods.SetValue(items);
                 }

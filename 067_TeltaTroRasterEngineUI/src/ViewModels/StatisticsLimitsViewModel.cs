@@ -4,12 +4,11 @@ using TeltaTro.RasterEngine.UI.Models;
 using TeltaTro.RasterEngine.IO;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.Common.Commands;
-using TeltaTro.RasterEngine.UI.Common.GTModels;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
     /// <summary>
-    /// A view model with no members of its own beyond the notification base.
+    /// The limits of the statistics histogram: the data range shown and the frequency range.
     /// </summary>
     public class StatisticsLimitsViewModel : NotifyPropertyBase
     {
@@ -17,8 +16,14 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         public StatisticsLimitsViewModel()
         {
+            StatisticsDataRangeLimits = new BandpassCutOff();
+            StatisticsFrequencyLimits = new BandpassCutOff();
         }
 
         #endregion Constructors
+
+        public BandpassCutOff StatisticsDataRangeLimits { get; private set; }
+
+        public BandpassCutOff StatisticsFrequencyLimits { get; private set; }
     }
 }

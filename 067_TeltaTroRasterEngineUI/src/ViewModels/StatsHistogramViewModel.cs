@@ -9,7 +9,6 @@ using System.Windows.Media;
 using TeltaTro.RasterEngine.IO;
 using TeltaTro.RasterEngine.Models;
 using TeltaTro.RasterEngine.UI.ChartControl;
-using TeltaTro.RasterEngine.UI.Common.GTModels;
 using TeltaTro.RasterEngine.UI.Common.Commands;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.Preferences;
@@ -329,7 +328,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         public string GetDecimalPrecisionFormatter()
         {
             string formatter = "#.";
-            Preferences.Preferences preferences = PreferenceManager.GetPreferences();
+            UI.Preferences.Preferences preferences = PreferenceManager.GetPreferences();
             
             int decimalPrecision = preferences.Windows.DecimalPrecision;
             if (!(preferences.Windows.RestrictDecimals))

@@ -21,7 +21,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             foreach (var task in MiApplication.MiApp.BackgroundTasks)
             {
-                if (task.CurrentStatus == TaskStatus.ToDo)
+                if (task.CurrentStatus == TaskStatus.Created)
                 {
                     task.Start();
                     break;
@@ -47,7 +47,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 foreach (var task in MiApplication.MiApp.BackgroundTasks)
                 {
-                    if (task.CurrentStatus == TaskStatus.ToDo)
+                    if (task.CurrentStatus == TaskStatus.Created)
                     {
                         task.Start();
                         currentrunningcount += 1;
@@ -74,7 +74,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 // Waiting jobs are started later through StartNext, which picks the first
                 // PendingInWaitList entry.
-                task.CurrentStatus = TaskStatus.PendingInWaitList;
+                task.CurrentStatus = TaskStatus.Waiting;
 
             }
 

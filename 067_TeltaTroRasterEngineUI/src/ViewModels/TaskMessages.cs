@@ -12,7 +12,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         /// Severity defaults to Normal. Only Message can be reassigned from outside after
         /// construction.
         /// </summary>
-        public TaskMessages(string message, DateTime timeStamp, MessageSeverity severity = MessageSeverity.Normal)
+        public TaskMessages(string message, DateTime timeStamp, MessageSeverity severity = MessageSeverity.Informational)
         {
             Severity = severity;
             Message = message;

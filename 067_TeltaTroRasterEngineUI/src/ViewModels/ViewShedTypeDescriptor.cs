@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
+using TeltaTro.RasterEngine.UI.ViewModels.Analysis;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {

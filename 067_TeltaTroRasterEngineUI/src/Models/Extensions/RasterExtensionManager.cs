@@ -379,7 +379,7 @@ namespace TeltaTro.RasterEngine.UI.Models.Extensions
         /// </summary>
         /// <param name="exts"></param>
         /// <returns></returns>
-        public static IList<RasterExtension> GetWriteExtensions(FileExtensions[] exts)
+        public static IList<RasterExtension> GetWriteExtensions(params FileExtensions[] exts)
         {
             IList<RasterExtension> reList = new RasterExtensionList();
             foreach (RasterExtension re in GetExtensions(exts).Where(v => v.Capabilities.SupportsCreate).OrderBy(v => v.Name))
@@ -480,7 +480,7 @@ namespace TeltaTro.RasterEngine.UI.Models.Extensions
         /// Maps a field type to the matching capability flag. RGB is served by the general
         /// image-field flag, and any other value returns false.
         /// </summary>
-        private static bool SupportsFieldType(IRasterCapabilities caps, RasterFieldType fieldtype)
+        internal static bool SupportsFieldType(IRasterCapabilities caps, RasterFieldType fieldtype)
         {
             switch (fieldtype)
             {
@@ -490,7 +490,7 @@ namespace TeltaTro.RasterEngine.UI.Models.Extensions
                     return caps.SupportsContinuousField;
                 case RasterFieldType.ImagePalette:
                     return caps.SupportsImagePaletteField;
-                case RasterFieldType.RGB:
+                case RasterFieldType.Imagery:
                     return caps.SupportsImageField;
             }
             return false;

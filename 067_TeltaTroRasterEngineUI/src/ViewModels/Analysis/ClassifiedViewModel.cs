@@ -1,15 +1,12 @@
+using TeltaTro.RasterEngine.UI.Common.Helpers;
 namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
 {
     using TeltaTro.RasterEngine.Common;
     using TeltaTro.RasterEngine.UI.Common.Commands;
     using TeltaTro.RasterEngine.UI.Controls;
     using TeltaTro.RasterEngine.UI.Helpers;
-    using TeltaTro.RasterEngine.UI.Helpers.Command;
     using TeltaTro.RasterEngine.UI.Models;
-    using TeltaTro.RasterEngine.UI.Models.Manager;
     using TeltaTro.RasterEngine.UI.Models.Raster;
-    using TeltaTro.RasterEngine.UI.OM;
-    using TeltaTro.RasterEngine.UI.Preferences.GridLayout;
     using TeltaTro.RasterEngine.UI.Resources;
     using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
     using System;
@@ -97,7 +94,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
         /// </summary>
         private RasterFieldType[] _supportedFields = new RasterFieldType[]
         {
-            RasterFieldType.Numeric,
+            RasterFieldType.Continuous,
             RasterFieldType.Classified,
         };
 
@@ -370,7 +367,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
 
                     // Compares enum names as strings. This is the same test as equality with
                     // RasterFieldType.Numeric.
-                    if (this.GridFieldBandInfo.SelectedFieldVm.FieldType.ToString() == (Enum.GetName(typeof(RasterFieldType), RasterFieldType.Numeric)))
+                    if (this.GridFieldBandInfo.SelectedFieldVm.FieldType.ToString() == (Enum.GetName(typeof(RasterFieldType), RasterFieldType.Continuous)))
                     {
                         // Calling init() will recalculate lowerLimit, upper limit, new class name, new value and color value.
                         // Calling init() is only applicable for numeric fields or bands, as they must be recalculated.
@@ -457,7 +454,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
                         this.ClassifiedOptions.ClassifiedNewValueColumnVisible = System.Windows.Visibility.Collapsed;
                         this.ClassifiedOptions.ClassifiedColorValueColumnVisible = System.Windows.Visibility.Collapsed;
                     }
-                    else if (this.ClassifiedOptions.ClassificationData.InputGridFieldType == RasterFieldType.Numeric)
+                    else if (this.ClassifiedOptions.ClassificationData.InputGridFieldType == RasterFieldType.Continuous)
                     {
                         ClassifiedOptions.LoadSaveVisible = System.Windows.Visibility.Visible;
                         ClassifiedOptions.LowerLimitColumnVisible = System.Windows.Visibility.Collapsed;
@@ -698,7 +695,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
         [LocalizedCategory("Category_ClassifyOptions")]
         [Browsable(true)]
         [LocalizedDescription("Category_ReClassifyOptions")]
-        [LocalizedDisplayName(name: "Category_ReClassifyOptions")]
+        [LocalizedDisplayName("Category_ReClassifyOptions")]
         [PropertyId("ID_ReClassifiedOptions")]
         [CustomTypeEditor(null, ItemDisplayPanelType.CustomUCLargeWidth580Height570)]
         public ReClassifiedOptionsVm ReClassifiedOptions { get; set; }
@@ -874,7 +871,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
             ClassifiedOptions.ClassificationData.OutputGridPath = this.RasterOutputSelector.FileName;
             // True only for a Numeric input field with output type value 1. The field type is
             // compared by enum name, which matches plain enum equality.
-            _isReclassified = this.GridFieldBandInfo.SelectedFieldVm.FieldType.ToString() == Enum.GetName(typeof(RasterFieldType), RasterFieldType.Numeric) && this.ClassifiedTypes.SelectedValue.Value == 1;
+            _isReclassified = this.GridFieldBandInfo.SelectedFieldVm.FieldType.ToString() == Enum.GetName(typeof(RasterFieldType), RasterFieldType.Continuous) && this.ClassifiedTypes.SelectedValue.Value == 1;
             ClassificationManager classificationManager = new ClassificationManager();
             classificationManager.PerformOp(
                 ClassifiedOptions.ClassificationData,
@@ -912,7 +909,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
             // Sets the flag that PerformOp receives as its classified-to-numeric argument. It is
             // true only when the input field is Numeric and the output type is Numeric. It is
             // stored in a field, so it must be computed before PerformOp runs.
-            _isClassifiedToNumeric = this.ClassificationData.InputGridFieldType == RasterFieldType.Numeric && this.ClassificationData.GridOutputType == ClassificationType.Numeric;
+            _isClassifiedToNumeric = this.ClassificationData.InputGridFieldType == RasterFieldType.Continuous && this.ClassificationData.GridOutputType == ClassificationType.Numeric;
 
             return _isClassifiedToNumeric;
         }

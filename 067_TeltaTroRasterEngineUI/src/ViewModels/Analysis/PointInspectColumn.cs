@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.IO;
 
 using System.Linq;
+using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 
 
 
@@ -379,7 +380,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
 
             {
 
-                case RasterBandDataType.Unsigned8BitInteger:
+                case RasterBandDataType.UnsignedInt8:
 
                 case RasterBandDataType.Unsigned8BitRgb:
 
@@ -393,9 +394,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
 
 
 
-                case RasterBandDataType.Signed16BitInteger:
+                case RasterBandDataType.SignedInt16:
 
-                case RasterBandDataType.Unsigned16BitInteger:
+                case RasterBandDataType.UnsignedInt16:
 
                 case RasterBandDataType.Unsigned16BitBayer:
 
@@ -411,9 +412,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
 
 
 
-                case RasterBandDataType.Signed32BitInteger:
+                case RasterBandDataType.SignedInt32:
 
-                case RasterBandDataType.Unsigned32BitInteger:
+                case RasterBandDataType.UnsignedInt32:
 
                     selectedType.Add(TeltaTro.RasterEngine.OM.ColumnType.Float);
 
@@ -427,7 +428,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
 
 
 
-                case RasterBandDataType.Float:
+                case RasterBandDataType.RealSingle:
 
                 case RasterBandDataType.FloatComplex:
 
@@ -455,7 +456,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
 
 
 
-                case RasterBandDataType.Unsigned1Bit:
+                case RasterBandDataType.OneBitData:
 
                 case RasterBandDataType.Unsigned2BitPalette:
 

@@ -8,13 +8,14 @@ using System.Windows.Input;
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.IO;
 using TeltaTro.RasterEngine.UI.Common.Commands;
-using TeltaTro.RasterEngine.UI.Common.ViewModels;
 using TeltaTro.RasterEngine.UI.Controls;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.Models;
 using TeltaTro.RasterEngine.UI.PropertyGrid;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
+using TeltaTro.RasterEngine.UI.Common.Helpers;
+using VolumeMethodTypes = TeltaTro.RasterEngine.Common.VolumeMethod;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
 {
@@ -683,7 +684,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
         {
             if (SetVolumeUnits)
             {
-                var defaultOutputUnit = TeltaTroUnitCode.Undefined;
+                var defaultOutputUnit = TeltaTroUnitCode.UndefinedUnitCode;
 
                 if (SelectedRaster != null)
                 {
@@ -703,7 +704,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
 
                 OutputVolumeUnit.SelectedIndex = indexOfTeltaTroUnitCode;
 
-                TeltaTroUnitCode defaultVerticalUnit = TeltaTroUnitCode.Undefined;
+                TeltaTroUnitCode defaultVerticalUnit = TeltaTroUnitCode.UndefinedUnitCode;
 
                 if (SelectedRaster != null)
                 {
@@ -729,7 +730,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
         /// </summary>
         private TeltaTroUnitCode GetDefaultOutputUnits(string rasterProjectionString)
         {
-            var output = TeltaTroUnitCode.Undefined;
+            var output = TeltaTroUnitCode.UndefinedUnitCode;
 
             if (String.IsNullOrEmpty(rasterProjectionString))
             {
@@ -754,7 +755,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
         private static List<TeltaTroUnitCode> GetAllSpatialUnitsWithUndefined()
         {
             var unitsWithoutUndefined = TeltaTroUnitCodeExtensions.GetAllSpatialUnits().ToList();
-            unitsWithoutUndefined.Add(TeltaTroUnitCode.Undefined);
+            unitsWithoutUndefined.Add(TeltaTroUnitCode.UndefinedUnitCode);
 
             return unitsWithoutUndefined;
         }
@@ -769,11 +770,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
             var rasterInfo = RasterInfo.GetRasterInfo(inputFileName);
 
             var vertialUnit = rasterInfo.FieldInfo[(int)field].BandInfo[(int)band].TeltaTroUnits;
-            var defaultVerticalUnit = TeltaTroUnitCode.Undefined;
+            var defaultVerticalUnit = TeltaTroUnitCode.UndefinedUnitCode;
 
             try
             {
-                if (vertialUnit == TeltaTroUnitCode.Undefined)
+                if (vertialUnit == TeltaTroUnitCode.UndefinedUnitCode)
                 {
                     defaultVerticalUnit = (TeltaTroUnitCode)TeltaTro.RasterEngine.Models.ProjectionInfo.UnitStringToUnitCode(rasterInfo.CoordSysString.Split(',')[2]);
                 }

@@ -224,7 +224,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                 var validFiles = e.NewItems.Cast<Object>().Where((item) => IsValid((RasterViewModel)item));
                 foreach (var item in validFiles)
                 {
-                    var copiedItem = (RasterViewModel)item.Copy();
+                    var copiedItem = ((RasterViewModel)item).Copy();
                     copiedItem = ValidFieldRaster(copiedItem, _inputSelectorConstraints);
                     if (!CombinedRasterList.Any(v => !string.IsNullOrEmpty(v.FileName) && v.FileName.Equals(copiedItem.FileName, StringComparison.InvariantCultureIgnoreCase)))
                     {

@@ -13,6 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Input;
 using DirectoryBrowsingDialog = TeltaTro.RasterEngine.UI.DirectoryBrowsingUtility.DirectoryBrowsingDialog;
+using TeltaTro.RasterEngine.UI.Common.Helpers;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
 {

@@ -72,7 +72,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
 				inputFileDetails.Grouping.Apply = true;
 
 				inputFileDetails.Grouping.ColumnIndex = (UInt32)(_parent.SelectedColumn.SelectedIndex - 1);
-				inputFileDetails.Grouping.DataType = RasterBandDataType.Int32;
+				inputFileDetails.Grouping.DataType = RasterBandDataType.SignedInt32;
 				UInt32 numGroups = 0;
 				RasterInterpolationGroup[] Groups = null;
 				// At most 1024 classes are fetched.
@@ -100,7 +100,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
 
 		public override void GetSelectedGroups(ref RasterInterpolationGrouping group)
 		{
-			group.DataType = RasterBandDataType.Double;
+			group.DataType = RasterBandDataType.RealDouble;
 			foreach (var item in SelectedGroups)
 			{
 				// Each entry must begin with a number followed by a space, for example "3 Forest"

@@ -8,7 +8,6 @@ using TeltaTro.RasterEngine.OM;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.Operations;
-using RasterFileType = TeltaTro.RasterEngine.Common.RasterFileType;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
 {

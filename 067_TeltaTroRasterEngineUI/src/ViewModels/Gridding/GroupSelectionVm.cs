@@ -6,7 +6,6 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
     using System.Windows.Input;
     using TeltaTro.RasterEngine.UI.Common;
     using TeltaTro.RasterEngine.UI.Common.Commands;
-    using Utilities = TeltaTro.RasterEngine.UI.ViewModels.Utilities;
 
     /// <summary>
     /// Represent wrapper over the GroupingSelection view model to provide commands for Individual grouping view.
@@ -187,23 +186,23 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
             {
                 // Unknown reaches the default case, which builds a plain GroupingVm whose IsValid
                 // only reflects the base rules.
-                selectedColType = TeltaTro.RasterEngine.Common.RasterBandDataType.Unknown;
+                selectedColType = TeltaTro.RasterEngine.Common.RasterBandDataType.UndefinedData;
             }
 
             GroupingVm value = null;
 
             switch (selectedColType)
             {
-                case TeltaTro.RasterEngine.Common.RasterBandDataType.UnsignedChar:
-                case TeltaTro.RasterEngine.Common.RasterBandDataType.Char:
-                case TeltaTro.RasterEngine.Common.RasterBandDataType.UnsignedShort:
-                case TeltaTro.RasterEngine.Common.RasterBandDataType.Short:
-                case TeltaTro.RasterEngine.Common.RasterBandDataType.UnsignedInteger:
-                case TeltaTro.RasterEngine.Common.RasterBandDataType.Integer:
+                case TeltaTro.RasterEngine.Common.RasterBandDataType.UnsignedInt8:
+                case TeltaTro.RasterEngine.Common.RasterBandDataType.CharInt8:
+                case TeltaTro.RasterEngine.Common.RasterBandDataType.UnsignedInt16:
+                case TeltaTro.RasterEngine.Common.RasterBandDataType.SignedInt16:
+                case TeltaTro.RasterEngine.Common.RasterBandDataType.UnsignedInt32:
+                case TeltaTro.RasterEngine.Common.RasterBandDataType.SignedInt32:
                 case TeltaTro.RasterEngine.Common.RasterBandDataType.UnsignedInt64:
-                case TeltaTro.RasterEngine.Common.RasterBandDataType.Int64:
-                case TeltaTro.RasterEngine.Common.RasterBandDataType.Float:
-                case TeltaTro.RasterEngine.Common.RasterBandDataType.Double:
+                case TeltaTro.RasterEngine.Common.RasterBandDataType.SignedInt64:
+                case TeltaTro.RasterEngine.Common.RasterBandDataType.RealSingle:
+                case TeltaTro.RasterEngine.Common.RasterBandDataType.RealDouble:
                 case TeltaTro.RasterEngine.Common.RasterBandDataType.FloatIeee754R128:
                 case TeltaTro.RasterEngine.Common.RasterBandDataType.DoubleIeee754R128:
                 case TeltaTro.RasterEngine.Common.RasterBandDataType.Decimal128:
@@ -212,14 +211,14 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                         break;
                     }
 
-                case TeltaTro.RasterEngine.Common.RasterBandDataType.DateTime:
+                case TeltaTro.RasterEngine.Common.RasterBandDataType.DateTime64:
                 case TeltaTro.RasterEngine.Common.RasterBandDataType.DateTime128:
                     {
                         value = new DateTimeGroupingGroupingVm(this);
                         break;
                     }
 
-                case TeltaTro.RasterEngine.Common.RasterBandDataType.ANSIString:
+                case TeltaTro.RasterEngine.Common.RasterBandDataType.AsciiString:
                 case TeltaTro.RasterEngine.Common.RasterBandDataType.UTF8String:
                 case TeltaTro.RasterEngine.Common.RasterBandDataType.NulPaddedString:
                     {

@@ -1,7 +1,6 @@
 namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
 {
     using TeltaTro.RasterEngine.Common;
-    using TeltaTro.RasterEngine.ExceptionTypes;
     using TeltaTro.RasterEngine.IO;
     using TeltaTro.RasterEngine.Models;
     using TeltaTro.RasterEngine.OM;
@@ -26,6 +25,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
     using System.Text;
     using Prefs = TeltaTro.RasterEngine.Common.RasterConfig;
     using TeltaTro.RasterEngine.UI.Resources;
+    using TeltaTro.Types.AddInBase;
 
     /// <summary>
     /// This class is view model for Grid Creation
@@ -567,7 +567,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
             string tempstring;
             // The extension comes from the first thematic write driver, not from the driver
             // selected for output.
-            var allWriteDrivers = RasterFileDriverUtil.GetAllWriteFormatsDrivers(RasterFieldType.Thematic, out tempstring);
+            var allWriteDrivers = RasterFileDriverUtil.GetAllWriteFormatsDrivers(RasterFieldType.Classified, out tempstring);
             var extension = allWriteDrivers[0].Capabilities.Extension;
 
             // A suggested name of the form input base name + "_" + fields joined by "_" +
@@ -746,7 +746,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                 if (GriddingSelectedFields.GriddingOutputFields.SelectedItems.Count != 0)
                     options_density.BiasByInput = _dataDensityMethodOptions.UseFieldInputAsSampleCount;
 
-                options_density.Search = new RasterInterpolationSearch();
+                options_density.Search = new RasterInterpolationSearchRadius();
                 // Ball search with equal X and Y radii and no orientation makes a circular search
                 // area sized by DistanceX.
                 options_density.Search.Type = RasterInterpolationSearchType.BallSearch;
@@ -768,7 +768,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                 // chosen in PolygonTypesVm. Every other value means no clipping.
                 if (_dataDensityMethodOptions.Clipping.SelectedValue.Value == 3)
                 {
-                    options_density.Clip.Method = RasterInterpolationClipMethod.PolygonClip;
+                    options_density.Clip.Method = RasterInterpolationClipMethod.Polygon;
                     options_density.Clip.KeepWithinPolygon = true;
                     options_density.Clip.PolygonFile = _dataDensityMethodOptions.PolygonTypesVm.SelectedValue.Key;
                 }

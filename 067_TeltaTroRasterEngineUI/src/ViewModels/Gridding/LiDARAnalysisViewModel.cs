@@ -15,8 +15,6 @@ using System.Linq;
 using System.Windows.Input;
 using System.IO;
 using System.Xml.Serialization;
-using TeltaTro.RasterEngine.UI.Models.OperationUI;
-using TeltaTro.RasterEngine.UI.Export;
 using TeltaTro.RasterEngine.UI.Helpers;
 using System.Threading;
 using Windows = System.Windows;
@@ -265,7 +263,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
 
         private void Initialize()
         {
-            NotifyPropertyChanged(nameof(GriddingGroupSelection));
+            NotifyPropertyChanged("GriddingGroupSelection");
         }
 
         public void ResetData()
@@ -440,7 +438,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
         private SelectedFields _gGriddingSelectedFields;
         private CommonVM.SelectorWithIcon<StandardSurfaceSetting> _standardSurfaceSettings;
 
-        private OM.MiProAddInBase _addIn;
+        private TeltaTro.Types.AddInBase.MiProAddInBase _addIn;
         private SelectorFileUploadVM _recentInputFileUpload;
         private LiDARElevationMethodOptionsVM _lidarElevationOptions;
         private OperationMetaData _operationMetaData;
@@ -471,7 +469,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
         /// Gets or sets the add-in.
         /// </summary>
         [Browsable(false)]
-        public OM.MiProAddInBase AddIn
+        public TeltaTro.Types.AddInBase.MiProAddInBase AddIn
         {
             get { return _addIn; }
             set { _addIn = value; }
@@ -982,7 +980,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                     }
 
                     inputData.ParameterType.UnitsType = RasterInterpolationParameterUnitsType.UnitCode;
-                    inputData.ParameterType.UnitCode = TeltaTroUnitCode.Centimeter;
+                    inputData.ParameterType.UnitCode = TeltaTroUnitCode.Centimeters;
                     inputData.Smoothing.Type = RasterInterpolationSmoothingType.None;
                     inputData.Smoothing.Level = 1;
 

@@ -90,10 +90,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                     _clipping = new KeyValueSelectorVm<string, byte>();
                     // The entries are ordered none, convex hull, back plane, clip polygon; the
                     // stored byte is the enum value, not the list position.
-                    _clipping.AddValue(new KeyValuePair<string, byte>(Strings.Interp_None, Convert.ToByte(RasterInterpolationClipMethod.NONE)));
+                    _clipping.AddValue(new KeyValuePair<string, byte>(Strings.Interp_None, Convert.ToByte(RasterInterpolationClipMethod.None)));
                     _clipping.AddValue(new KeyValuePair<string, byte>(EnumHelper.LocalizedEnumValue((RasterInterpolationClipMethod.CONVEX_HULL)), Convert.ToByte(RasterInterpolationClipMethod.CONVEX_HULL)));
                     _clipping.AddValue(new KeyValuePair<string, byte>(EnumHelper.LocalizedEnumValue((RasterInterpolationClipMethod.BACK_PLANE)), Convert.ToByte(RasterInterpolationClipMethod.BACK_PLANE)));
-                    _clipping.AddValue(new KeyValuePair<string, byte>(EnumHelper.LocalizedEnumValue((RasterInterpolationClipMethod.CLIP_POLYGON)), Convert.ToByte(RasterInterpolationClipMethod.CLIP_POLYGON)));
+                    _clipping.AddValue(new KeyValuePair<string, byte>(EnumHelper.LocalizedEnumValue((RasterInterpolationClipMethod.Polygon)), Convert.ToByte(RasterInterpolationClipMethod.Polygon)));
                 }
                 return _clipping;
             }

@@ -214,8 +214,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                     _clipping = new KeyValueSelectorVm<string, byte>();
                     // This view offers only none and clip polygon, unlike the elevation options,
                     // which also list convex hull and back plane.
-                    _clipping.AddValue(new KeyValuePair<string, byte>(Strings.Interp_None, Convert.ToByte(RasterInterpolationClipMethod.NONE)));
-                    _clipping.AddValue(new KeyValuePair<string, byte>(EnumHelper.LocalizedEnumValue((RasterInterpolationClipMethod.CLIP_POLYGON)), Convert.ToByte(RasterInterpolationClipMethod.CLIP_POLYGON)));
+                    _clipping.AddValue(new KeyValuePair<string, byte>(Strings.Interp_None, Convert.ToByte(RasterInterpolationClipMethod.None)));
+                    _clipping.AddValue(new KeyValuePair<string, byte>(EnumHelper.LocalizedEnumValue((RasterInterpolationClipMethod.Polygon)), Convert.ToByte(RasterInterpolationClipMethod.Polygon)));
                 }
                 return _clipping;
             }

@@ -1,8 +1,6 @@
 using TeltaTro.RasterEngine.Common;
-using TeltaTro.RasterEngine.Common.Processing;
 using TeltaTro.RasterEngine.OM;
 using TeltaTro.RasterEngine.UI.Common.Commands;
-using TeltaTro.RasterEngine.UI.Preferences.PersistentManagers;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.ViewModels.Gridding;
 using System.Collections.Generic;

@@ -158,7 +158,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                     {
                         RasterInterpolationInputFileDetails temp = new RasterInterpolationInputFileDetails();
                         temp.FilePath = name;
-                        temp.FileType = RasterInterpolationInputFileType.Table;
+                        temp.FileType = RasterInterpolationInputFileType.TELTATRO_TAB;
                         files.Add(temp);
                     }
                     UpdateGroupWithInputFiles(files, true);
@@ -331,7 +331,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
             _parent.ResetSelectedGroup(this);
         }
 
-        private RasterInterpolationInputFileType _selectedFileType = RasterInterpolationInputFileType.Table;
+        private RasterInterpolationInputFileType _selectedFileType = RasterInterpolationInputFileType.TELTATRO_TAB;
         public RasterInterpolationInputFileType SelectedFileType
         {
             get
@@ -476,11 +476,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
             switch (ftype)
             {
                 case FileTypeToExtensionEnum.TAB:
-                    return RasterInterpolationInputFileType.Table;
+                    return RasterInterpolationInputFileType.TELTATRO_TAB;
                 case FileTypeToExtensionEnum.LAS:
                     return RasterInterpolationInputFileType.LAS;
                 case FileTypeToExtensionEnum.CSV:
-                    return RasterInterpolationInputFileType.CSV;
+                    return RasterInterpolationInputFileType.ASCII_CSV;
                 case FileTypeToExtensionEnum.ASCII:
                     return RasterInterpolationInputFileType.ASCII;
                 case FileTypeToExtensionEnum.ASCII_GND:
@@ -492,7 +492,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                 case FileTypeToExtensionEnum.ZIP:
                     return RasterInterpolationInputFileType.ASCII;
             }
-            return RasterInterpolationInputFileType.Table;
+            return RasterInterpolationInputFileType.TELTATRO_TAB;
         }
         private ICommand _removeGroupCommand;
         public ICommand RemoveGroupCommand

@@ -8,7 +8,6 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
     using TeltaTro.RasterEngine.Common;
     using TeltaTro.RasterEngine.UI.Common;
     using TeltaTro.RasterEngine.UI.Common.Commands;
-    using TeltaTro.RasterEngine.UI.ViewModels.Utilities;
     using TeltaTro.Types;
     using Resources = TeltaTro.RasterEngine.UI.Resources;
 
@@ -489,7 +488,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                 // Converts the list position to a table column index by skipping the placeholder,
                 // e.g. list index 3 is column 2.
                 inputFilePath.Grouping.ColumnIndex = (uint)(_parent.SelectedColumn.SelectedIndex - 1);
-                inputFilePath.Grouping.DataType = RasterBandDataType.Double;
+                inputFilePath.Grouping.DataType = RasterBandDataType.RealDouble;
 
                 uint total = 0;
                 RasterInterpolationGroup[] groupArray;
@@ -538,7 +537,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
         {
             // Numeric groups are always sent as doubles, whatever the column's integer or float
             // type.
-            group.DataType = RasterBandDataType.Double;
+            group.DataType = RasterBandDataType.RealDouble;
 
             if (_useAllValueAsGroup)
             {
@@ -553,7 +552,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                 inputFilePath.FilePath = _parent.LoadedTable.TableName;
                 inputFilePath.Grouping.Apply = true;
                 inputFilePath.Grouping.ColumnIndex = (uint)(_parent.SelectedColumn.SelectedIndex - 1);
-                inputFilePath.Grouping.DataType = RasterBandDataType.Double;
+                inputFilePath.Grouping.DataType = RasterBandDataType.RealDouble;
 
                 uint total = 0;
                 RasterInterpolationGroup[] groupArray;

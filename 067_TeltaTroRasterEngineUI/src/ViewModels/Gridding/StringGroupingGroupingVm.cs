@@ -71,7 +71,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
 				inputFileDetails.Grouping.Apply = true;
 
 				inputFileDetails.Grouping.ColumnIndex = (UInt32)(_parent.SelectedColumn.SelectedIndex - 1);
-				inputFileDetails.Grouping.DataType = RasterBandDataType.String;
+				inputFileDetails.Grouping.DataType = RasterBandDataType.AsciiString;
 				// uint.MaxValue is passed as the limit, so every distinct text value is fetched.
 				UInt32 numGroups = UInt32.MaxValue;
 				RasterInterpolationGroup[] Groups = null;

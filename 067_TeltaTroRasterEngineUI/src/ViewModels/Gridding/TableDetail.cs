@@ -39,7 +39,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
         /// <summary>
         /// With no arguments beyond the name, the type defaults to Table and Columns stays null.
         /// </summary>
-        public TableDetail(string tableName, RasterInterpolationInputFileType fileType = RasterInterpolationInputFileType.Table, IList<RasterInterpolationColumn> columnNumber = null)
+        public TableDetail(string tableName, RasterInterpolationInputFileType fileType = RasterInterpolationInputFileType.TELTATRO_TAB, IList<RasterInterpolationColumn> columnNumber = null)
         {
             _tableName = tableName;
             _columns = columnNumber;

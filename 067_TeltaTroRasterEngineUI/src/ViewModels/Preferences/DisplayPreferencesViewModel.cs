@@ -5,14 +5,10 @@ using System.Globalization;
 using System.Linq;
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.UI.Common;
-using TeltaTro.RasterEngine.UI.Common.MessageHandling;
-using TeltaTro.RasterEngine.UI.Common.UI.MessageBox;
-using TeltaTro.RasterEngine.UI.Controllers;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.Preferences;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.UIValidator;
-using TeltaTro.RasterEngine.UI.Utility;
 using TeltaTro.Types;
 using QualityMode = TeltaTro.RasterEngine.Common.DisplayQualityMode;
 namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences

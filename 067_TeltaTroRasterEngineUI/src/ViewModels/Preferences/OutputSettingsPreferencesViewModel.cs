@@ -105,15 +105,15 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
             //TaskLogPath
             if (string.CompareOrdinal(_taskLogInto.SelectedValue, PreferencesStrings.RasterFilesPreference_TaskSaveLogPath_Off) == 0)
             {
-                preferences.RasterFiles.TaskLogInto = TaskLog.Off;
+                preferences.RasterFiles.TaskLogInto = TaskLog.DontLog;
             }
             else if (string.CompareOrdinal(_taskLogInto.SelectedValue, PreferencesStrings.RasterFilesPreference_TaskSaveLogPath_OutputFileFolder) == 0)
             {
-                preferences.RasterFiles.TaskLogInto = TaskLog.OutputFileFolder;
+                preferences.RasterFiles.TaskLogInto = TaskLog.LogWithOutputFile;
             }
             else if (string.CompareOrdinal(_taskLogInto.SelectedValue, PreferencesStrings.RasterFilesPreference_TaskSaveLogPath_CustomFolder) == 0)
             {
-                preferences.RasterFiles.TaskLogInto = TaskLog.CustomFolder;
+                preferences.RasterFiles.TaskLogInto = TaskLog.LogWithGeneralPath;
             }
 
             rasterPrefs.Analysis.ExtendedTABSupport = _extendedTabSupport;
@@ -176,7 +176,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
         /// </summary>
         private static void UpdateMrrCompressionLevelMinimumValue(RasterCompressionType compressionVal, RangeVm compressionLevel)
         {
-            compressionLevel.MinimumValue = (compressionVal == RasterCompressionType.Uncompressed) ? 1 : 0;
+            compressionLevel.MinimumValue = (compressionVal == RasterCompressionType.NONE) ? 1 : 0;
         }
 
         private void Init()
@@ -218,8 +218,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
 
             // Mrr compression
             var mrrCompressionTypes = RasterCompressionTypeExtensions.GetMrrCompression().Where(type => // list only images support
-                                type == RasterCompressionType.Default || type == RasterCompressionType.Uncompressed || type == RasterCompressionType.Selective || type == RasterCompressionType.LuraW ||
-                                type == RasterCompressionType.JPEG || type == RasterCompressionType.Deflate || type == RasterCompressionType.LosslessRLE);
+                                type == RasterCompressionType.Default || type == RasterCompressionType.NONE || type == RasterCompressionType.Selective || type == RasterCompressionType.LuraW ||
+                                type == RasterCompressionType.JPEG || type == RasterCompressionType.ZIP || type == RasterCompressionType.LosslessRLE);
             var mrrCompressionList = mrrCompressionTypes.Select(type => new KeyValuePair<RasterCompressionType, string>(type, PreferencesStrings.ResourceManager.GetString(type.ToString())));
             _mrrCompressionMethodContinuous.ItemSource = new ObservableCollection<KeyValuePair<RasterCompressionType, string>>(mrrCompressionList);
             // If the stored type is not in the list, FirstOrDefault returns a default pair and
@@ -234,7 +234,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
             // The imagery list is a different subset from the continuous one. Only Default,
             // Uncompressed, Selective and LosslessRLE appear in both.
             var imageryCompressionTypes = RasterCompressionTypeExtensions.GetMrrCompression().Where(type => // list only images support
-                                type == RasterCompressionType.Default || type == RasterCompressionType.Uncompressed || type == RasterCompressionType.Selective || type == RasterCompressionType.FlashPix ||
+                                type == RasterCompressionType.Default || type == RasterCompressionType.NONE || type == RasterCompressionType.Selective || type == RasterCompressionType.FlashPix ||
                                 type == RasterCompressionType.JPEG2000 || type == RasterCompressionType.WebP || type == RasterCompressionType.MrSID || type == RasterCompressionType.PNG || type == RasterCompressionType.SGI ||
                                 type == RasterCompressionType.LosslessRLE);
             var mrrImageryCompressionList = imageryCompressionTypes.Select(type => new KeyValuePair<RasterCompressionType, string>(type, PreferencesStrings.ResourceManager.GetString(type.ToString())));

@@ -1,13 +1,9 @@
-using TeltaTro.RasterEngine.UI.OM.Dockable;
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
-using TeltaTro.RasterEngine.UI.ViewModels.Preview;
 using TeltaTro.RasterEngine.UI.Helpers;
 using System;
 using System.Collections.Generic;
 
-using TeltaTro.RasterEngine.UI.ViewModels.PropertyEditor;
 using System.Collections.ObjectModel;
-using TeltaTro.RasterEngine.UI.ViewModels.CreateBatchEditorOperation;
 using System.ComponentModel;
 using System.Windows.Input;
 using TeltaTro.RasterEngine.UI.Common.Commands;

@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
+using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
 {

@@ -73,10 +73,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
         private void CreateChildVms()
         {
             _rasterFieldBandVm = new RasterFieldBandSelectVm();
-            _rasterFieldBandVm.SupportedFieldTypes = new List<RasterFieldType> { RasterFieldType.Image };
+            _rasterFieldBandVm.SupportedFieldTypes = new List<RasterFieldType> { RasterFieldType.Imagery };
             foreach (RasterViewModel obj in GlobalRasterContainer.GlobalRasterList)
             {
-                if (obj.RasterImageType == RasterImageType.Image && !IsMVRorMRD(obj))
+                if (obj.RasterImageType == RasterItemType.Image && !IsMVRorMRD(obj))
                 {
                     // The copy wraps the same Raster in a new view model, so narrowing FieldList
                     // to image fields here does not change the global entry.
@@ -128,7 +128,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
                     // Only the first added item is handled. An Add event carrying several items
                     // adds only one raster.
                     RasterViewModel newItem = (RasterViewModel)e.NewItems[0];
-                    if (newItem.RasterImageType == RasterImageType.Image && !IsMVRorMRD(newItem))
+                    if (newItem.RasterImageType == RasterItemType.Image && !IsMVRorMRD(newItem))
                     {
                         IEnumerable<RasterFieldViewModel> fieldVms = newItem.FieldList.Where(x => _rasterFieldBandVm.SupportedFieldTypes.Contains(x.FieldType));
                         if (fieldVms.Any())

@@ -1,5 +1,4 @@
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
-using Operations;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
 {

@@ -12,7 +12,6 @@ using TeltaTro.RasterEngine.UI.Models.Raster;
 using TeltaTro.RasterEngine.UI.Resources;
 using TeltaTro.RasterEngine.UI.UIValidator;
 using TeltaTro.RasterEngine.UI.ViewModels.CommonVM;
-using TeltaTro.RasterEngine.UI.ViewModels.Tables.Raster;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -21,6 +20,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Input;
+using TeltaTro.RasterEngine.UI.Common.Helpers;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
 {
@@ -81,7 +81,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
             _dataDensityKernels.AddValue(new KeyValuePair<string, byte>(Strings.ResourceManager.GetString(DataDensityKernelTypes.Quartic.ToString()), (byte)RasterInterpolationDensityKernel.Quartic));
             _dataDensityKernels.AddValue(new KeyValuePair<string, byte>(Strings.ResourceManager.GetString(DataDensityKernelTypes.Triweight.ToString()), (byte)RasterInterpolationDensityKernel.Triweight));
             _dataDensityKernels.AddValue(new KeyValuePair<string, byte>(Strings.ResourceManager.GetString(DataDensityKernelTypes.Tricube.ToString()), (byte)RasterInterpolationDensityKernel.Tricube));
-            _dataDensityKernels.AddValue(new KeyValuePair<string, byte>(Strings.ResourceManager.GetString(DataDensityKernelTypes.Gaussian.ToString()), (byte)RasterInterpolationDensityKernel.GaussianSharpened));
+            _dataDensityKernels.AddValue(new KeyValuePair<string, byte>(Strings.ResourceManager.GetString(DataDensityKernelTypes.Gaussian.ToString()), (byte)RasterInterpolationDensityKernel.SharpenedGaussian));
             InitRasterizeOptions();
 
             _heatmapSettingsVM = new SelectorWithIcon<HeatmapSetting>();
@@ -387,8 +387,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
                     _clipping = new KeyValueSelectorVm<string, byte>();
                     _clipping.AddValue(new KeyValuePair<string, byte>(Strings.ResourceManager.GetString("Interp_None"),
                         Convert.ToByte(RasterInterpolationClipMethod.None)));
-                    _clipping.AddValue(new KeyValuePair<string, byte>(EnumHelper.LocalizedEnumValue(RasterInterpolationClipMethod.PolygonRegion),
-                        Convert.ToByte(RasterInterpolationClipMethod.PolygonRegion)));
+                    _clipping.AddValue(new KeyValuePair<string, byte>(EnumHelper.LocalizedEnumValue(RasterInterpolationClipMethod.Polygon),
+                        Convert.ToByte(RasterInterpolationClipMethod.Polygon)));
                 }
                 return _clipping;
             }
@@ -580,7 +580,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
             // GaussianSharpened is only a selector value that marks the Gaussian style. It is
             // swapped for the plain Gaussian kernel with a fixed sharpening level of 15, and both
             // radii are multiplied by 15. Example: radius 50 becomes 750.
-            if (heatMapping.Kernel == RasterInterpolationDensityKernel.GaussianSharpened)
+            if (heatMapping.Kernel == RasterInterpolationDensityKernel.SharpenedGaussian)
             {
                 heatMapping.Kernel = RasterInterpolationDensityKernel.Gaussian;
                 heatMapping.SharpeningLevel = new GaussianSharpeningLevel()
@@ -591,9 +591,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
                 heatMapping.Search.RadiusY = heatMapping.Search.RadiusY * heatMapping.SharpeningLevel.Value;
             }
             // Polygon clipping keeps only cells inside the selected polygon file.
-            if (this.Clipping.SelectedValue.Value == (byte)RasterInterpolationClipMethod.PolygonRegion)
+            if (this.Clipping.SelectedValue.Value == (byte)RasterInterpolationClipMethod.Polygon)
             {
-                heatMapping.Clip.Method = RasterInterpolationClipMethod.PolygonRegion;
+                heatMapping.Clip.Method = RasterInterpolationClipMethod.Polygon;
                 heatMapping.Clip.KeepWithinPolygon = true;
                 heatMapping.Clip.PolygonFile = this.PolygonTypesVm.SelectedValue.Key;
             }
@@ -704,7 +704,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
             RasterInterpolationInputFileDetails detail = new RasterInterpolationInputFileDetails();
             detail.FilePath = op.TableFileName;
             detail.CoordSysString = op.CoordsysClause;
-            detail.FileType = RasterInterpolationInputFileType.Tab;
+            detail.FileType = RasterInterpolationInputFileType.TELTATRO_TAB;
             // Index 0 of the field list is the prepended "None" entry, so the column index is
             // SelectedIndex - 1. Example: SelectedIndex 3 refers to table column 2.
             if (this.GriddingSelectedFields.GriddingOutputFields.SelectedIndex > 0)

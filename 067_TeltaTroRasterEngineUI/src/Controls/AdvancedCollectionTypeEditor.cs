@@ -1,0 +1,6 @@
+namespace TeltaTro.RasterEngine.UI.Controls
+{
+    public class AdvancedCollectionTypeEditor : System.Drawing.Design.UITypeEditor
+    {
+    }
+}

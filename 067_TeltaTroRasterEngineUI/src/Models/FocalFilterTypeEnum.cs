@@ -1,0 +1,10 @@
+namespace TeltaTro.RasterEngine.UI.Models
+{
+    public enum FocalFilterTypeEnum
+    {
+        Minimum,
+        Maximum,
+        Majority,
+        StandardDeviation
+    }
+}

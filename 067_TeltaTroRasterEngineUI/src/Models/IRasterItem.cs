@@ -1,0 +1,6 @@
+namespace TeltaTro.RasterEngine.UI.Models
+{
+    public interface IRasterItem
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TeltaTro.RasterEngine.UI.Models.Raster
+{
+    public interface IRaster
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TeltaTro.RasterEngine.UI.Models
+{
+    public enum SelectionGeoObjectTypes
+    {
+        Point,
+        Rectangle,
+        Polygon
+    }
+}

@@ -1,0 +1,7 @@
+namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
+{
+    public enum ContourMethods
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace TeltaTro.RasterEngine.UI.ViewModels
+{
+    public class ContourUIStyle : NotifyPropertyBase
+    {
+    }
+}

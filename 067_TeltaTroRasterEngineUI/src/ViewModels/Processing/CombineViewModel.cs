@@ -1,0 +1,6 @@
+namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
+{
+    public class CombineViewModel : BaseVm
+    {
+    }
+}
