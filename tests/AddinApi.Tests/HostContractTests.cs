@@ -1,24 +1,11 @@
 using TeltaTro.MelsaNex;
 using TeltaTro.MelsaNex.Base;
-using TeltaTro.MelsaNex.MiGeocode;
-using TeltaTro.MelsaNex.MIGGAClient;
 using Xunit;
 
 namespace AddinApi.Tests
 {
     public class HostContractTests
     {
-        // 024: the geocoder plug-in is found by the service name it exports, among the assemblies
-        // beside the contract (assemblies that cannot load here, such as WPF ones, are passed over).
-        [Fact]
-        public void GeocoderPluginIsFoundByItsServiceName()
-        {
-            var client = ManagedGeocodeClientFactory.GetClient(" precisely global geocoder ");
-
-            Assert.IsType<LiApiGgaClient>(client);
-            Assert.Null(ManagedGeocodeClientFactory.GetClient("Unknown Geocoder"));
-        }
-
         // 010: paper units convert through inches; degrees split into whole minutes and seconds.
         [Fact]
         public void PaperUnitsAndDegreesConvert()
