@@ -158,6 +158,8 @@ namespace TeltaTro.Browser
 
 		private void DispatchResponseMessages()
 		{
+			// Mono has no user32 message queue and no such Control internals: its own loop runs the callbacks.
+			if (Type.GetType("Mono.Runtime") != null) { Application.DoEvents(); return; }
 			MSG msg = new MSG();
 			HandleRef handle = _marshalingControl.MarshalingHandle;
 			int callbackMessage = MarshalingControl.ThreadCallbackMessage;
@@ -197,7 +199,7 @@ namespace TeltaTro.Browser
 			static MarshalingControl()
 			{
 				// Make sure the threadCallbackMessage id exists
-				if (ThreadCallbackMessage == 0)
+				if (Type.GetType("Mono.Runtime") == null && ThreadCallbackMessage == 0)
 				{
 					ThreadCallbackMessage = RegisterWindowMessage(
 						WindowMessagesVersion
@@ -205,7 +207,7 @@ namespace TeltaTro.Browser
 				}
 			}
 		
-			[DllImport("user32.dll", CharSet = CharSet.Auto)] 
+			[DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)] 
 			private static extern int RegisterWindowMessage(string msg);
 
 			public HandleRef MarshalingHandle
@@ -254,9 +256,10 @@ namespace TeltaTro.Browser
 			// the first response.
 			bool firstResponse = true;
 			MIConnection connection = new MIConnection();
-			connection.Open();
 			try
 			{
+				// Opened inside the try, so a refused connection is reported and releases the waiter too.
+				connection.Open();
 				using (GalveTec command = connection.CreateCommand())
 				{
 					command.CommandText = _commandText;

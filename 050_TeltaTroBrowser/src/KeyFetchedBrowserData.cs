@@ -9,7 +9,7 @@ namespace TeltaTro.Browser
 	/// <summary>
 	/// Summary description for KeyFetchedBrowserData.
 	/// </summary>
-	internal class KeyFetchedBrowserData : ITableBrowserData
+	internal class KeyFetchedBrowserData : ITableBrowserData, IBrowserDataRows
 	{
 		#region Private Members
 

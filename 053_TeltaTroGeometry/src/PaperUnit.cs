@@ -38,5 +38,7 @@ namespace TeltaTro.Geometry
         /// Pica unit
         /// </summary>
         Pica = 12, 
+        // Names the script engine (061) uses.
+        Inches = Inch,
     }
 }

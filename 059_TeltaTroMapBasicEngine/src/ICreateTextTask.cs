@@ -18,7 +18,11 @@ namespace TeltaTro.MapBasic.Engine
         /// <summary>
         /// The callout has an arrow.
         /// </summary>
-        Arrow = 2
+        Arrow = 2,
+        /// <summary>
+        /// The name the text task (061) gives the straight line.
+        /// </summary>
+        Straight = Simple
     }
 
     /// <summary>

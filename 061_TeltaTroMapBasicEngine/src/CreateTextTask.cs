@@ -180,7 +180,7 @@ namespace TeltaTro.MapBasic.Engine
       string converted = _text.Replace( "\\n", "\n" );
 
       LegacyText text = FeatureContainer.CreateText(_bounds, converted, _angle, this.Font);
-      ILegacyTextEdit editor = text.LegacyTextEditor;
+      ILegacyTextEdit editor = text.GetLegacyTextEditor();
 
       if (_calloutlinetype != CalloutLineType.None)
       {

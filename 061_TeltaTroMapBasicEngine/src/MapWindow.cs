@@ -368,6 +368,14 @@ namespace TeltaTro.MapBasic.Engine
 			return new CreateEllipseTask(this);
 		}
 
+		/// <summary>
+		/// Frames belong in layout windows: a map window is not a window that takes one.
+		/// </summary>
+		public ICreateFrameTask CreateCreateFrameTask()
+		{
+			throw new RunTimeException(458);
+		}
+
 		public ICreateLineTask CreateCreateLineTask()
 		{
 			return new CreatePlineTask(this);

@@ -9,7 +9,6 @@ using TeltaTro.Mapping;
 using TeltaTro.Tools;
 using TeltaTro.Styles;
 using TeltaTro.Windows.Controls;
-using Briberio.Clients.Spotter.Plugin.ApplicationServicesAPI;
 
 namespace Briberio.Clients.Spotter.Plugin.MapXtremeControl
 {

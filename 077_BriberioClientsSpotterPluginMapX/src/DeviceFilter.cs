@@ -5,6 +5,7 @@ using TeltaTro.Geometry;
 using TeltaTro.Mapping;
 using System.Drawing.Drawing2D;
 using Point = System.Drawing.Point;
+using SmoothingMode = System.Drawing.Drawing2D.SmoothingMode;
 
 namespace Briberio.Clients.Spotter.Plugin.MapXtremeControl
 {

@@ -12,6 +12,8 @@ using TeltaTro.Styles;
 using Briberio.Clients.SharedCode.ApplicationServicesAPI.Devices;
 using Briberio.Clients.SharedCode.ApplicationServicesAPI.Events;
 using Point = System.Drawing.Point;
+using Rectangle = System.Drawing.Rectangle;
+using Font = System.Drawing.Font;
 
 namespace Briberio.Clients.Spotter.Plugin.MapXtremeControl
 {

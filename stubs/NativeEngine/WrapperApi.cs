@@ -879,6 +879,7 @@ namespace TeltaTro.WindowWrapper
         public void OnSize(TeltaTro.Geometry.LPoint p0, double p1) { }
         public void SetHandle(System.IntPtr p0) { }
         public void InvalidateBackingStore() { }
+        public void Invalidate(ref TeltaTro.Geometry.LRect p0, bool p1) { }
         public void SetLogUnitsPerInchH(System.Drawing.Graphics p0, short p1) { }
         public void SetLogUnitsPerInchV(System.Drawing.Graphics p0, short p1) { }
         public void SetPenWidthMultiplier(System.Drawing.Graphics p0, int p1, int p2) { }

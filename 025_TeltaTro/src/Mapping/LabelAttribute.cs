@@ -59,6 +59,15 @@ namespace TeltaTro.Mapping
 		/// <summary>
 		/// 0x3FFFFF sets every flag bit up to Caption (0x200000).
 		/// </summary>
-		All = 0x3FFFFF
+		All = 0x3FFFFF,
+		// Names the script engine (061) uses.
+		CaptionEnabled = Caption,
+		PositionEnabled = ReferencePositionGeometry,
+		RelativePositionEnabled = LayoutAlignment,
+		RelativeOrientationEnabled = LayoutRelativeOrientation,
+		BaseCalloutLineEnabled = CalloutLineUse | CalloutLineType,
+		AttachmentPointEnabled = CalloutLineTarget,
+		OffsetEnabled = LayoutOffset,
+		StyleEnabled = Style
 	}
 }

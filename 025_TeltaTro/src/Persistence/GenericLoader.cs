@@ -42,6 +42,11 @@ namespace TeltaTro.Persistence
 			get { return curSupportedSchemaVersion; }
 		}
 
+		internal XmlNamespaceManager XmlNamespaceManager
+		{
+			get { return _nsManager; }
+		}
+
 		internal XmlDocument WorkSpaceDoc
 		{
 			get { return _workSpaceDoc; }

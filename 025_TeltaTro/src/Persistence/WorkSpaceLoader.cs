@@ -15,7 +15,7 @@ namespace TeltaTro.Persistence
 	/// <summary>
 	/// Generic Workspace Loader
 	/// </summary>
-	public class WorkSpaceLoader : GenericLoader, IMxpInternalLoadServices, IMxpLoadServices
+	public class WorkSpaceLoader : GenericLoader, IMxpInternalLoadServices, IMxpLoadServices, ILoadServices
 	{
 		string _name = "";
 		internal string _defaultPath = "";
@@ -1244,6 +1244,24 @@ namespace TeltaTro.Persistence
 			{
 				return WorkSpaceDoc;
 			}
+		}
+
+		/// <summary>
+		/// The nodes that the XPath expression (prefix mxp for the workspace namespace) selects from the workspace's root.
+		/// </summary>
+		internal XmlNodeList SelectNodesFromRoot(string xPath)
+		{
+			return _rootNode.SelectNodes(xPath, _nsManager);
+		}
+
+		XmlDocument ILoadServices.Document
+		{
+			get { return WorkSpaceDoc; }
+		}
+
+		System.Collections.IDictionary ILoadServices.ObjectDictionary
+		{
+			get { return Dictionary; }
 		}
 		/// <summary>
 		/// Returns the .NET in memory object associated with the supplied id.

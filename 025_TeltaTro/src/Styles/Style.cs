@@ -465,6 +465,8 @@ namespace TeltaTro.Styles
             // Names the desktop controls (006) use.
             All = SimpleLineAll,
             ValidMask = SimpleLineAll,
+            // Names the script engine (061) uses.
+            InterleavedPattern = Interleaved,
         }
 
         /// <summary>
@@ -540,6 +542,11 @@ namespace TeltaTro.Styles
             // Names the desktop controls (006) use.
             ApplyColor = Color,
             ApplySize = Size,
+            // Names the script engine (061) uses.
+            Type = VectorCode,
+            CustomSymbol = BitmapName,
+            CustomStyle = BitmapShowWhiteBackground | BitmapApplyColor | BitmapNativeSize,
+            FontStyle = Font,
         }
     }
 }

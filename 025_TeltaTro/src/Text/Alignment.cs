@@ -62,6 +62,11 @@ namespace TeltaTro.Text
         ProcessSeries = 14,
         ProcessPreceeding = 15,
         SeriesCenter = 16,
-        SeriesPreceeding = 17
+        SeriesPreceeding = 17,
+
+        // Names the script engine (061) uses.
+        MiddleLeft = CenterLeft,
+        MiddleCenter = CenterCenter,
+        MiddleRight = CenterRight
 	}
 }

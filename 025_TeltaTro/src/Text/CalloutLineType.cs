@@ -7,6 +7,8 @@ namespace TeltaTro.Text
 		Simple = 1,
 		
 		/// <summary>Represents an arrow-type callout line.</summary>
-		Arrow = 2
+		Arrow = 2,
+		// Names the script engine (061) uses.
+		Straight = Simple
 	}
 }

@@ -10,6 +10,8 @@ namespace TeltaTro.Text
         ///<summary>Not applicable.<para>TeltaTro suggests not using. Default behavior is not to recalculate the anchor if it falls out of the view.</para></summary>
         OutOfView = 1,
         ///<summary>Not applicable.<para>TeltaTro suggests not using. Reference  geometry determines the reference position for rendering.</para></summary>
-        Never = 2
+        Never = 2,
+        // Names the script engine (061) uses.
+        OnDraw = Always
 	}
 }

@@ -17,6 +17,8 @@ namespace TeltaTro.Text
 		FollowPath = 2,
 		// Names the desktop controls (006) use.
 		Rotated = Parallel,
-		ParallelMutiple = 3
+		ParallelMutiple = 3,
+		// Names the script engine (061) uses.
+		FollowFeature = Parallel
 	}
 }

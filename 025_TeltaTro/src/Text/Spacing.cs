@@ -10,6 +10,10 @@ namespace TeltaTro.Text
 		OnePointFive = 1,
 		
 		/// <summary>Two times the single line space between lines of text.</summary>
-		Double = 2
+		Double = 2,
+		// Names the script engine (061) uses.
+		SpacingSingle = Single,
+		Spacing15Lines = OnePointFive,
+		Spacing2Lines = Double
 	}
 }

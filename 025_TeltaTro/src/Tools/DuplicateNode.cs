@@ -12,6 +12,8 @@ namespace TeltaTro.Tools
 		SameLayer = 1,
 		// Names the desktop controls (006) use.
 		Ignore = None,
-		Process = SameLayer
+		Process = SameLayer,
+		// The name the script engine (061) uses for the mode that lets features share nodes.
+		Prompt = SameLayer
 	}
 }

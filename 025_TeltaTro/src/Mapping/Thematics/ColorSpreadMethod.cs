@@ -18,6 +18,9 @@ namespace TeltaTro.Mapping.Thematics
 		Hsv = 1,
 		// Names the desktop controls (006) use.
 		RGB = Rgb,
-		HSV = Hsv
+		HSV = Hsv,
+		// The spread codes of a script's hidden shade clause (the script engine, 061), values of their own.
+		Both = 2,
+		FillGraph = 3
 	}
 }

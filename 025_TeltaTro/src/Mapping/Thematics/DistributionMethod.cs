@@ -27,7 +27,9 @@ namespace TeltaTro.Mapping.Thematics
 		EqualRange = EqualRangeSize,
 		EqualRanges = EqualRangeSize,
 		StdDev = StandardDeviation,
-		BiQuantile = BIQuantile
+		BiQuantile = BIQuantile,
+		// Names the script engine (061) uses.
+		Quantile = BIQuantile
  
 		
 	}

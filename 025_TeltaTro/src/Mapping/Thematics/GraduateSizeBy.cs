@@ -18,6 +18,8 @@ namespace TeltaTro.Mapping.Thematics
 		/// <summary>
 		/// Symbol size is varied by the logarithm of the range.
 		/// </summary>
-		Log = 2
+		Log = 2,
+		// Names the script engine (061) uses.
+		Logarithmic = Log
 	}
 }

@@ -16,6 +16,12 @@ namespace TeltaTro.Mapping.Thematics
 		CenterRight = 5,
 		BottomLeft = 6,
 		BottomCenter = 7,
-		BottomRight = 8
+		BottomRight = 8,
+		// Names the script engine (061) uses.
+		Top = TopCenter,
+		Left = CenterLeft,
+		Center = CenterCenter,
+		Right = CenterRight,
+		Bottom = BottomCenter
 	}
 }

@@ -14,6 +14,10 @@ namespace TeltaTro.Mapping.Thematics
 		/// <summary>Constant interpolation.</summary>
 		Constant = 2,
 		// Names the desktop controls (006) use.
-		SquareRoot = Sqrt
+		SquareRoot = Sqrt,
+		// The spread codes of a script's hidden shade clause (the script engine, 061), values of their own.
+		Both = 3,
+		LineGraph = 4,
+		FontSize = 5
 	}
 }

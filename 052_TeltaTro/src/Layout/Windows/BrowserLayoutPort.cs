@@ -207,7 +207,7 @@ namespace TeltaTro.Layout.Windows
 		/// <summary>
 		/// The border is drawn only for an inactive view, including when printing.
 		/// </summary>
-		public override void DrawInactiveView(Graphics graphic, ref Rectangle rectBounds, bool printing)
+		public override void DrawInactiveView(Graphics graphic, ref System.Drawing.Rectangle rectBounds, bool printing)
 		{
 			_layoutControl.DrawControl(graphic, rectBounds);
 
@@ -236,7 +236,7 @@ namespace TeltaTro.Layout.Windows
 
 		protected override void Reposition(TeltaTro.Geometry.LRect lrectClient)
 		{
-			Rectangle curBounds = _layoutControl.Bounds;
+			System.Drawing.Rectangle curBounds = _layoutControl.Bounds;
 
 			if (Activated)
 			{

@@ -6,12 +6,11 @@ using TeltaTro.Geometry;
 using TeltaTro.Engine;
 using TeltaTro.Styles;
 using TeltaTro.Windows.Dialogs;
-using TeltaTro.L10N.Resources;
 using System.Windows.Forms;
 using TeltaTro.Windows.Controls;
 using TeltaTro.Windows.Application;
-using TeltaTro.Errors;
 using TeltaTro.Windows.Forms;
+using TeltaTro.Browser;
 using TeltaTro.Browser.Windows.Application;
 
 namespace TeltaTro.Windows.Commands

@@ -25,7 +25,7 @@ namespace TeltaTro.Windows.Commands {
 
 					foreach (BrowserRange range in BrowserDocumentView.BrowserControl.Selection.SelectedCells) {
 						switch (range.Type) {
-							case BrowserRange.RangeType.Block:
+							case BrowserRange.RangeType.Cell:
 							case BrowserRange.RangeType.Column:
 								if (_oneColumnOnly) {
 									// Column 0 is excluded, and a range spanning several columns
@@ -53,7 +53,7 @@ namespace TeltaTro.Windows.Commands {
 								}
 
 								break;
-							case BrowserRange.RangeType.Whole:
+							case BrowserRange.RangeType.Table:
 								// A whole selection qualifies only for the multi-column case and
 								// only if the data has columns.
 								return !_oneColumnOnly && (BrowserDocumentView.BrowserControl.Data.Columns.Count > 0);

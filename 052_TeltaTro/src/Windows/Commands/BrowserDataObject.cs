@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using TeltaTro.Data;
 using TeltaTro.Layout.Windows;
-using TeltaTro.Layout.Core;
 
 using TeltaTro.Browser.Windows.Application;
 

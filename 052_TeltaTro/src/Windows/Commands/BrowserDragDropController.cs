@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TeltaTro.Layout.Core;
 using TeltaTro.Layout.Windows;
 using TeltaTro.Windows.Application;
 using TeltaTro.Browser.Windows.Application;

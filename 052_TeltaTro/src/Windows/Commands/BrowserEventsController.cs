@@ -100,7 +100,7 @@ namespace TeltaTro.Windows.Commands {
 		private void Columns_Moved(object sender, BrowserColumnsMovedEventArgs e) {
 			// Only user actions are recorded; programmatic changes such as undo replays set
 			// another reason and so never add records.
-			if (e.Reason == BrowserEventReason.UserAction) {
+			if (e.Reason == BrowserEventReason.MouseOperation) {
 				// A user has moved a Column.  Record it for the Undo/Redo
 				SetUndoRecord(new BrowserColumnsMovedUndoRecord(BrowserDocumentView, e.From, e.Count, e.To));
 
@@ -114,7 +114,7 @@ namespace TeltaTro.Windows.Commands {
 		/// shown.
 		/// </summary>
 		private void Rows_HiddenChanged(object sender, BrowserHiddenChangedEventArgs e) {
-			if (e.Reason == BrowserEventReason.UserAction) {
+			if (e.Reason == BrowserEventReason.MouseOperation) {
 				ArrayList hideUndoRanges = new ArrayList();
 				ArrayList unhideUndoRanges = new ArrayList();
 				// Only include those rows that actually have changed state....
@@ -150,7 +150,7 @@ namespace TeltaTro.Windows.Commands {
 		/// The same rule as for rows, indexed from Range.Left.
 		/// </summary>
 		private void Columns_HiddenChanged(object sender, BrowserHiddenChangedEventArgs e) {
-			if (e.Reason == BrowserEventReason.UserAction) {
+			if (e.Reason == BrowserEventReason.MouseOperation) {
 				ArrayList hideUndoRanges = new ArrayList();
 				ArrayList unhideUndoRanges = new ArrayList();
 				// Only include those columns that actually have changed state....
@@ -183,7 +183,7 @@ namespace TeltaTro.Windows.Commands {
 		}
 
 		private void Rows_HeightChanged(object sender, BrowserSizeChangedEventArgs e) {
-			if (e.Reason == BrowserEventReason.UserAction) {
+			if (e.Reason == BrowserEventReason.MouseOperation) {
 				// Record the new row heights
 				ArrayList heights = new ArrayList();
 				// The new heights are read back from the control, so they hold the values after
@@ -198,7 +198,7 @@ namespace TeltaTro.Windows.Commands {
 			}
 		}
 		private void Columns_WidthChanged(object sender, BrowserSizeChangedEventArgs e) {
-			if (e.Reason == BrowserEventReason.UserAction) {
+			if (e.Reason == BrowserEventReason.MouseOperation) {
 				// Record the new column widths
 				ArrayList widths = new ArrayList();
 				for (int c = e.Range.Left; c <= e.Range.Right; c++) {

@@ -52,9 +52,8 @@ namespace TeltaTro.Windows.Commands
 				{
 					switch (BrowserDocumentView.BrowserControl.Selection.Type)
 					{
-						case BrowserSelectionType.OneColumn:
-						case BrowserSelectionType.MultipleColumns:
-						case BrowserSelectionType.AllData:
+						case BrowserSelectionType.Column:
+						case BrowserSelectionType.Table:
 							return base.Enable;
 					}
 				}
@@ -145,7 +144,7 @@ namespace TeltaTro.Windows.Commands
 				switch (range.Type)
 				{
 					case BrowserRange.RangeType.Cell:
-					case BrowserRange.RangeType.Columns:
+					case BrowserRange.RangeType.Column:
 						// Cell and column ranges both select the data columns in their span,
 						// offset by one for control index 0.
 						for (int index = range.Left; index <= range.Right; index++)
@@ -158,8 +157,8 @@ namespace TeltaTro.Windows.Commands
 						}
 						break;
 
-					// An All range sorts every data column, without the control-index offset.
-					case BrowserRange.RangeType.All:
+					// A Table range sorts every data column, without the control-index offset.
+					case BrowserRange.RangeType.Table:
 						for (int index = 0; index < BrowserDocumentView.BrowserControl.Data.Columns.Count; index++)
 						{
 							SortColumn(index);

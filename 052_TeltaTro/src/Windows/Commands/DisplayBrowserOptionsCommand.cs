@@ -51,7 +51,7 @@ namespace TeltaTro.Windows.Commands {
 				WindowManager.RegisterFloatingForm(_browserOptionsFloatingForm);
 				_browserOptionsFloatingForm.DockProperties.Text = _browserOptionsFloatingForm.Text;
 				if (!_browserOptionsFloatingForm.DockProperties.Docked) {
-					_browserOptionsFloatingForm.DockProperties.Dock(DockingStyle.None, 
+					_browserOptionsFloatingForm.DockProperties.Dock(DockingStyle.Right, 
 					                                                _browserOptionsFloatingForm.ClientSize.Width, 
 					                                                null);
 				}		

@@ -123,7 +123,7 @@ namespace TeltaTro.Windows.Controls
 						graphics.TranslateTransform(offsetX, offsetY);
 						graphics.ScaleTransform(100F / controlGraphics.DpiX, 100F / controlGraphics.DpiY);
 
-						Rectangle newBounds = new Rectangle(0, 0,
+						System.Drawing.Rectangle newBounds = new System.Drawing.Rectangle(0, 0,
 							Utilities.Scale(bounds.Width, (double)(controlGraphics.DpiX / graphics.DpiX)),
 							Utilities.Scale(bounds.Height, (double)(controlGraphics.DpiY / graphics.DpiY)));
 						_browserControl.DrawGrid(graphics, newBounds);

@@ -5,7 +5,6 @@ using System.Data;
 using TeltaTro.Browser;
 using TeltaTro.Data;
 using System.Windows.Forms;
-using TeltaTro.Windows.Helpers;
 
 
 namespace TeltaTro.Windows.Controls
@@ -31,12 +30,12 @@ namespace TeltaTro.Windows.Controls
         /// text box are not fed back as user edits.
         /// </summary>
         private bool _ignoreChanges;
-        private GroupBox groupBoxConditionValue;
-        private Label labelConditional;
-        private RadioButton radioButtonOr;
-        private RadioButton radioButtonAnd;
+        private System.Windows.Forms.GroupBox groupBoxConditionValue;
+        private System.Windows.Forms.Label labelConditional;
+        private System.Windows.Forms.RadioButton radioButtonOr;
+        private System.Windows.Forms.RadioButton radioButtonAnd;
         private ValidatedTextBox textBoxConditionValue;
-        private ComboBox comboBoxConditions;
+        private System.Windows.Forms.ComboBox comboBoxConditions;
         /// <summary>
         /// False until Initialize runs, which keeps every editing control disabled.
         /// </summary>

@@ -39,7 +39,7 @@ namespace TeltaTro.Windows.Controls
 			// Only the visibility attribute is overridden. The shared label properties force the
 			// selected feature's label on, while the source default below keeps every other label
 			// hidden.
-			_labelProperties.Attributes = LabelAttribute.Visibility;
+			_labelProperties.Attributes = LabelAttribute.VisibilityEnabled;
 			_labelProperties.Visibility.Enabled = true;
 		}
 
@@ -100,7 +100,7 @@ namespace TeltaTro.Windows.Controls
 				labelLayer.Sources.Append(labelSource);
 				labelSource.DefaultLabelProperties.Style.Font.Name = "Arial";
 				labelSource.DefaultLabelProperties.Style.Font.FontWeight = FontWeight.Normal;
-				labelSource.DefaultLabelProperties.Style.Font.TextEffect = TextEffect.EdgeType;
+				labelSource.DefaultLabelProperties.Style.Font.TextEffect = TextEffect.Halo;
 				labelSource.DefaultLabelProperties.Visibility.Enabled = false;
 				labelSource.Modifiers.Append(_labelModifier);
 

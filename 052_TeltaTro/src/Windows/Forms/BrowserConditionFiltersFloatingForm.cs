@@ -468,7 +468,7 @@ namespace TeltaTro.Windows.Forms
 		/// </summary>
 		private void UpdateCurrentFiltersUI()
 		{
-			ListBox.ObjectCollection items = listBoxCurrentConditions.Items;
+			System.Windows.Forms.ListBox.ObjectCollection items = listBoxCurrentConditions.Items;
 			int topIndex = listBoxCurrentConditions.TopIndex;		
 			listBoxCurrentConditions.BeginUpdate();
 			try

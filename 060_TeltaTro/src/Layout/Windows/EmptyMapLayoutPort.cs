@@ -10,7 +10,6 @@ using TeltaTro.Windows.Commands;
 using TeltaTro.Windows.Application;
 using TeltaTro.Windows.Controls;
 using TeltaTro.Windows.Framework;
-using TeltaTro.Windows.MapTools;
 using TeltaTro.Tools;
 
 namespace TeltaTro.Layout.Windows
@@ -134,7 +133,7 @@ namespace TeltaTro.Layout.Windows
 		/// <param name="graphic">Graphic that holds the image</param>
 		/// <param name="rectBounds">Bounds to draw into</param>
 		/// <param name="printing">True, if doing a print else false</param>
-		public override void DrawInactiveView(Graphics graphic, ref Rectangle rectBounds, bool printing)
+		public override void DrawInactiveView(Graphics graphic, ref System.Drawing.Rectangle rectBounds, bool printing)
 		{
 			// Fill the layout view with white
 			SolidBrush bkgroundBrush = new SolidBrush(Color.White);
@@ -305,7 +304,7 @@ namespace TeltaTro.Layout.Windows
         {
             // The flag is cleared on completion or cancel so that Escape deactivates the port only
             // when no tool is mid-use.
-            _bToolInProgress = (e.ToolStatus == ToolStatus.In_Progress); 
+            _bToolInProgress = (e.ToolStatus == ToolStatus.InProgress); 
         }
 
         protected override void OnKeyDown(KeyEventArgs kea)

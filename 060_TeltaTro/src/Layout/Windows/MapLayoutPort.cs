@@ -12,7 +12,6 @@ using TeltaTro.Windows.Commands;
 using TeltaTro.Windows.Application;
 using TeltaTro.Windows.Controls;
 using TeltaTro.Windows.Framework;
-using TeltaTro.Windows.MapTools;
 using TeltaTro.Windows.Printing;
 using TeltaTro.Tools;
 using TeltaTro.Data;
@@ -67,7 +66,7 @@ namespace TeltaTro.Layout.Windows
 			this.IsDraggable = true;
 
 			// make sure the map reflects the size of the port
-			MapControl.Map.ResizeMethod = ResizeMethod.LetClearOverlap;
+			MapControl.Map.ResizeMethod = ResizeMethod.PreserveScale;
 			
 			_viewList = new MapViewList(MapControl.Map);
 
@@ -259,7 +258,7 @@ namespace TeltaTro.Layout.Windows
 		/// <param name="graphic">Graphic that holds the image</param>
 		/// <param name="rectBounds">Bounds to draw into</param>
 		/// <param name="printing">True, if doing a print else false</param>
-		public override void DrawInactiveView(Graphics graphic, ref Rectangle rectBounds, bool printing)
+		public override void DrawInactiveView(Graphics graphic, ref System.Drawing.Rectangle rectBounds, bool printing)
 		{
 			if (base.Activated == false)
 			{
@@ -355,7 +354,7 @@ namespace TeltaTro.Layout.Windows
 					TeltaTro.Mapping.ScaleBarAdornment saa =
 						new TeltaTro.Mapping.ScaleBarAdornment(this.MapControl.Map);
 					// A new bar goes at the top-left corner and is 1.0 paper unit wide.
-					saa.Location = new Point(0,0);
+					saa.Location = new System.Drawing.Point(0,0);
 					saa.PaperWidth = 1.0;
 					sbc = new TeltaTro.Windows.Controls.ScaleBarAdornmentControl(
 						saa, this.MapControl.Map);
@@ -421,7 +420,7 @@ namespace TeltaTro.Layout.Windows
             }
 
             // If there are no more layers to display then close down the layout port (theres no map to display)   
-			TeltaTro.Mapping.IMapLayerFilter mapFilter = new TeltaTro.Mapping.FilterByLayerType(LayerType.VectorLayer, LayerType.GridLayer, LayerType.ThemeLayer, LayerType.Image, LayerType.LegendFrameLayer, LayerType.TileLayer);
+			TeltaTro.Mapping.IMapLayerFilter mapFilter = new TeltaTro.Mapping.FilterByLayerType(LayerType.Normal, LayerType.Grid, LayerType.Image, LayerType.TileServer);
 			TeltaTro.Mapping.MapLayerEnumerator mapEnum = _mapControl.Map.Layers.GetMapLayerEnumerator(mapFilter);
 			// An empty enumeration means nothing is left to show. Closing the port then leaves no
 			// blank map frame on the page.
@@ -439,15 +438,15 @@ namespace TeltaTro.Layout.Windows
 			{
 				switch (e.Status)
 				{
-					case DrawStatus.Start:
+					case DrawStatus.BeginDraw:
 						// Remember current cursor
 						_currentCursor = Cursor.Current;
 						// Change the cursor to an hourglass
 						Cursor.Current = Cursors.WaitCursor;
 						break;
 
-					case DrawStatus.Finish:
-					case DrawStatus.Cancel:
+					case DrawStatus.EndDraw:
+					case DrawStatus.DrawCancelled:
 						// Restore original cursor
 						Cursor.Current = _currentCursor;
 						break;
@@ -543,9 +542,9 @@ namespace TeltaTro.Layout.Windows
         {
             System.Collections.IList listOfCosmeticTables = new System.Collections.ArrayList();
               
-            TeltaTro.Mapping.IMapLayerFilter mapFilter = new TeltaTro.Mapping.FilterByLayerType(LayerType.ThemeLayer);
+            TeltaTro.Mapping.IMapLayerFilter mapFilter = new TeltaTro.Mapping.FilterByLayerType(LayerType.Normal);
             // Nested layers are included so that cosmetic tables inside groups are found too.
-            TeltaTro.Mapping.MapLayerEnumerator mapEnum = this.MapControl.Map.Layers.GetMapLayerEnumerator(mapFilter, TeltaTro.Mapping.MapLayerEnumeratorOptions.IncludeNestedLayers);
+            TeltaTro.Mapping.MapLayerEnumerator mapEnum = this.MapControl.Map.Layers.GetMapLayerEnumerator(mapFilter, TeltaTro.Mapping.MapLayerEnumeratorOptions.Recurse);
             foreach (TeltaTro.Mapping.MapLayer mapLayer in mapEnum)
             {
                 TeltaTro.Mapping.FeatureLayer fl = mapLayer as TeltaTro.Mapping.FeatureLayer;
@@ -606,10 +605,10 @@ namespace TeltaTro.Layout.Windows
             TeltaTro.Mapping.Map map = _mapControl.Map; 
             if ((null != t) && (null != map))
             {
-                TeltaTro.Mapping.IMapLayerFilter mapFilter = new TeltaTro.Mapping.FilterByLayerType(LayerType.ThemeLayer);
+                TeltaTro.Mapping.IMapLayerFilter mapFilter = new TeltaTro.Mapping.FilterByLayerType(LayerType.Normal);
                 // Nested layers are searched as well, so a table shown only inside a group layer
                 // still vetoes the close.
-                TeltaTro.Mapping.MapLayerEnumerator mapEnum = map.Layers.GetMapLayerEnumerator(mapFilter, TeltaTro.Mapping.MapLayerEnumeratorOptions.IncludeNestedLayers);
+                TeltaTro.Mapping.MapLayerEnumerator mapEnum = map.Layers.GetMapLayerEnumerator(mapFilter, TeltaTro.Mapping.MapLayerEnumeratorOptions.Recurse);
                 foreach (TeltaTro.Mapping.MapLayer mapLayer in mapEnum)
                 {
                     TeltaTro.Mapping.FeatureLayer fl = mapLayer as TeltaTro.Mapping.FeatureLayer;

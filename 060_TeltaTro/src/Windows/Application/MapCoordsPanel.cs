@@ -68,7 +68,7 @@ namespace TeltaTro.Windows.Application
 		private void HandleMouseMove(object sender, MouseEventArgs mea)
 		{
 			if(_map != null)
-				_map.DisplayTransform.FromDisplay(new Point(mea.X,mea.Y), out _dpt);
+				_map.DisplayTransform.FromDisplay(new System.Drawing.Point(mea.X,mea.Y), out _dpt);
 			// With no map, UpdateText clears the text instead of showing stale coordinates.
 			this.UpdateText();
 		}

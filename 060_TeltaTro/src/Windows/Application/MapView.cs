@@ -13,8 +13,6 @@ using TeltaTro.Windows.Application;
 using TeltaTro.Windows.Controls;
 using TeltaTro.Windows.Dialogs;
 using TeltaTro.Windows.Framework;
-using TeltaTro.Windows.MapTools;
-using TeltaTro.Windows.Cursors;
 using TeltaTro.Windows.Printing;
 
 namespace TeltaTro.Windows.Application
@@ -221,15 +219,14 @@ namespace TeltaTro.Windows.Commands
 		{
 			switch (e.ToolStatus) 
 			{
-				case ToolStatus.Completed:
+				case ToolStatus.End:
 					// Only a completed tool use starts a transaction. Cancelled and intermediate
 					// states are ignored.
 					OnInitiate();
 					break;
-				case ToolStatus.Cancelled:
-				case ToolStatus.In_Progress:
-				case ToolStatus.Started:
-				case ToolStatus.Sleeping:
+				case ToolStatus.Cancel:
+				case ToolStatus.InProgress:
+				case ToolStatus.Start:
 				default:
 					break;
 			}

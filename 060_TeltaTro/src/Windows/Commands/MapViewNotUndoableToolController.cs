@@ -55,11 +55,11 @@ namespace TeltaTro.Windows.Commands
 			// chain alone.
 			switch (e.ToolStatus)
 			{
-				case ToolStatus.Complete:
+				case ToolStatus.End:
 					OnInitiate();
 					break;
-				case ToolStatus.Used:
-				case ToolStatus.Using:
+				case ToolStatus.Start:
+				case ToolStatus.InProgress:
 				case ToolStatus.Cancel:
 				default:
 					break;

@@ -57,15 +57,15 @@ namespace TeltaTro.Windows.Commands
 		{
 			switch (e.ToolStatus)
 			{
-				// A fresh record is started on each Used event, and the selection listener
-				// collects changes until Complete or Cancel detaches it.
-				case TeltaTro.Tools.ToolStatus.Used:
+				// A fresh record is started on each Start event, and the selection listener
+				// collects changes until End or Cancel detaches it.
+				case TeltaTro.Tools.ToolStatus.Start:
 					//Create a new undorecord	
 					_selectionUndoRecord = new MapViewSelectionUndoRecord(MapView);
 					Session.Current.Selections.DefaultSelection.SelectionChangedEvent += new SelectionChangedEventHandler(SelectionChangedHandler);
 					break;
 
-				case TeltaTro.Tools.ToolStatus.Complete:
+				case TeltaTro.Tools.ToolStatus.End:
 					//Remove listener to record undorecord
 					Session.Current.Selections.DefaultSelection.SelectionChangedEvent -= new SelectionChangedEventHandler(SelectionChangedHandler);
 					//There's a net change on the stack - Add this record onto the stack and inform view
@@ -82,7 +82,7 @@ namespace TeltaTro.Windows.Commands
 					Session.Current.Selections.DefaultSelection.SelectionChangedEvent -= new SelectionChangedEventHandler(SelectionChangedHandler);
 					break;
 
-				case TeltaTro.Tools.ToolStatus.Using:
+				case TeltaTro.Tools.ToolStatus.InProgress:
 				default:
 					break;
 			}

@@ -216,18 +216,18 @@ namespace TeltaTro.Windows.Forms {
         #endregion
 
         /// <summary>
-        /// Only the focused form swaps the cursor. The cursor saved at RenderStarted is restored on
-        /// either finish or error.
+        /// Only the focused form swaps the cursor. The cursor saved at BeginDraw is restored on
+        /// either end or cancel.
         /// </summary>
         void Map_DrawEventHandler(object sender, MapDrawEventArgs e) {
             if (ContainsFocus) {
                 switch (e.Status) {
-                    case DrawStatus.RenderStarted:
+                    case DrawStatus.BeginDraw:
                         _currentCursor = Cursor.Current;
                         Cursor.Current = Cursors.WaitCursor;
                         break;
-                    case DrawStatus.RenderFinished:
-                    case DrawStatus.RenderError:
+                    case DrawStatus.EndDraw:
+                    case DrawStatus.DrawCancelled:
                         Cursor.Current = _currentCursor;
                         break;
                 }
@@ -380,12 +380,11 @@ namespace TeltaTro.Windows.Forms {
 
             // Close MapWindow, if there are no map layers left.
             TeltaTro.Mapping.IMapLayerFilter filter = new TeltaTro.Mapping.FilterByLayerType(new TeltaTro.Mapping.LayerType[] {
-                            (TeltaTro.Mapping.LayerType.WmsLayer),
-                            (TeltaTro.Mapping.LayerType.SeamlessLayer),
-                            (TeltaTro.Mapping.LayerType.FeatureLayer),
-                            (TeltaTro.Mapping.LayerType.OrthoImageLayer),
-                            (TeltaTro.Mapping.LayerType.RasterLayer),
-                            (TeltaTro.Mapping.LayerType.WfsFeatureLayer) });
+                            (TeltaTro.Mapping.LayerType.Wms),
+                            (TeltaTro.Mapping.LayerType.Seamless),
+                            (TeltaTro.Mapping.LayerType.Normal),
+                            (TeltaTro.Mapping.LayerType.Image),
+                            (TeltaTro.Mapping.LayerType.Raster) });
             TeltaTro.Mapping.MapLayerEnumerator layers = _mapControl.Map.Layers.GetMapLayerEnumerator(filter);
             if (!layers.MoveNext()) {
                 Close();
@@ -493,10 +492,7 @@ namespace TeltaTro.Windows.Forms {
         public bool IsMajorLayer(TeltaTro.Mapping.IMapLayer layer)
         {
             // Theme layer types are excluded from the window title.
-            return (layer.Type != TeltaTro.Mapping.LayerType.IntensityTheme &&
-                    layer.Type != TeltaTro.Mapping.LayerType.GridTheme &&
-                    layer.Type != TeltaTro.Mapping.LayerType.RTreeIndexTheme &&
-                    layer.Type != TeltaTro.Mapping.LayerType.ObjectTheme);
+            return (layer.Type != TeltaTro.Mapping.LayerType.ObjectTheme);
         }
 
         #endregion
@@ -693,10 +689,10 @@ namespace TeltaTro.Windows.Forms {
             TeltaTro.Mapping.FilterByLayerType filter;
             TeltaTro.Mapping.MapLayerEnumerator mapLayerEnumerator;
 
-            TeltaTro.Mapping.LayerType[] filteredTypes = { TeltaTro.Mapping.LayerType.FeatureLayer };
+            TeltaTro.Mapping.LayerType[] filteredTypes = { TeltaTro.Mapping.LayerType.Normal };
             filter = new TeltaTro.Mapping.FilterByLayerType(filteredTypes);
             // Sublayers are included, so cosmetic layers nested in groups are found too.
-            mapLayerEnumerator = _mapControl.Map.Layers.GetMapLayerEnumerator(filter, MapLayerEnumeratorOptions.IncludeSubLayers);
+            mapLayerEnumerator = _mapControl.Map.Layers.GetMapLayerEnumerator(filter, MapLayerEnumeratorOptions.Recurse);
             foreach (MapLayer mapLayer in mapLayerEnumerator) {
                 FeatureLayer featLayer = mapLayer as FeatureLayer;
                 if (featLayer != null) {
@@ -754,9 +750,9 @@ namespace TeltaTro.Windows.Forms {
                 TeltaTro.Mapping.FilterByLayerType filter;
                 TeltaTro.Mapping.MapLayerEnumerator mapLayerEnumerator;
 
-                TeltaTro.Mapping.LayerType[] filteredTypes = { TeltaTro.Mapping.LayerType.FeatureLayer };
+                TeltaTro.Mapping.LayerType[] filteredTypes = { TeltaTro.Mapping.LayerType.Normal };
                 filter = new TeltaTro.Mapping.FilterByLayerType(filteredTypes);
-                mapLayerEnumerator = _mapControl.Map.Layers.GetMapLayerEnumerator(filter, MapLayerEnumeratorOptions.IncludeSubLayers);
+                mapLayerEnumerator = _mapControl.Map.Layers.GetMapLayerEnumerator(filter, MapLayerEnumeratorOptions.Recurse);
                 foreach (MapLayer mapLayer in mapLayerEnumerator) {
                     FeatureLayer featLayer = mapLayer as FeatureLayer;
                     if (featLayer != null) {

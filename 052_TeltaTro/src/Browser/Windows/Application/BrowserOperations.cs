@@ -43,9 +43,9 @@ namespace TeltaTro.Browser.Windows.Application
                             if (range.Right > 0)
                                 return 0;
                             break;
-                        // A region selection maps to the first data column, provided the data has
+                        // A table selection maps to the first data column, provided the data has
                         // any columns.
-                        case BrowserRange.RangeType.Region:
+                        case BrowserRange.RangeType.Table:
                             if (view.BrowserControl.Data.Columns.Count > 0)
                                 return 0;
                             break;

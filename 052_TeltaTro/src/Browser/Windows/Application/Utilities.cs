@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 using TeltaTro.Windows;
-using TeltaTro.L10N.Resources;
 using TeltaTro.Data;
 using TeltaTro.Windows.Framework;
 

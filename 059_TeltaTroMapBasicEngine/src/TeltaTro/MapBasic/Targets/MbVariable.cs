@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using TeltaTro.MapBasic.Symbols;
-using TeltaTro.MapBasic.ParseTree;
 
 namespace TeltaTro.MapBasic.Targets {
 	/// <summary>

@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Resources;
 using System.Runtime.InteropServices;
+using CharSet = System.Runtime.InteropServices.CharSet;
 using System.Security.Permissions;
 using System.Text;
 
@@ -4229,6 +4230,67 @@ namespace TeltaTro.MapBasic.Targets
 					multipointClause.Symbol.Gen(this);
 				}
 			}
+		}
+
+		public override void Gen(PlineClause plineClause)
+		{
+			if (_pline != null)
+			{
+				// Each point collection is one section of the polyline.
+				foreach (PointCollectionClause points in plineClause.PointCollections)
+				{
+					_pline.AddPline(EvalPoints(points));
+				}
+				_pline.Smooth = plineClause.Smooth;
+				if (plineClause.Pen != null)
+				{
+					_pen = _pline.Pen;
+					plineClause.Pen.Gen(this);
+					_pen = null;
+				}
+			}
+		}
+
+		public override void Gen(RegionClause regionClause)
+		{
+			if (_region != null)
+			{
+				// Each point collection is one polygon of the region.
+				foreach (PointCollectionClause points in regionClause.PointCollections)
+				{
+					_region.AddPolygon(EvalPoints(points));
+				}
+				if (regionClause.Pen != null)
+				{
+					_pen = _region.Pen;
+					regionClause.Pen.Gen(this);
+					_pen = null;
+				}
+				if (regionClause.Brush != null)
+				{
+					_brush = _region.Brush;
+					regionClause.Brush.Gen(this);
+					_brush = null;
+				}
+				if (regionClause.Center != null)
+				{
+					CoordinateClause center = regionClause.Center.CenterCoordinate;
+					_region.Center = new DPoint(EvalExpression(center.X).GetDouble(),
+						EvalExpression(center.Y).GetDouble());
+				}
+			}
+		}
+
+		private DPoint[] EvalPoints(PointCollectionClause pointCollectionClause)
+		{
+			DPoint[] points = new DPoint[pointCollectionClause.Points.Count];
+			for (int i = 0; i < points.Length; i++)
+			{
+				CoordinateClause coord = (CoordinateClause)pointCollectionClause.Points[i];
+				points[i] = new DPoint(EvalExpression(coord.X).GetDouble(),
+					EvalExpression(coord.Y).GetDouble());
+			}
+			return points;
 		}
 
 		public override void Gen(PointCollectionClause pointCollectionClause)
