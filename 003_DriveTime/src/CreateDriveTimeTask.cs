@@ -17,6 +17,7 @@ using TeltaTro.Types;
 using DriveTimeApi.Model;
 using DriveTimeApi;
 using TaskStatus = TeltaTro.Types.TaskStatus;
+using Resources = DriveTime.Properties.Resources;
 
 namespace DriveTime
 {
@@ -244,7 +245,7 @@ namespace DriveTime
                 Command = taskInput.ProcessOutputCommand.ViewToContractAdapter(),
                 Image = "pack://application:,,,/TeltaTro.StyleResources;component/Images/Mapping/newMapper_16x16.png",
                 CommandParameter = _param,
-                CommandVisibility = new List<TeltaTro.Types.TaskStatus> { TaskStatus.RanToCompletion, TaskStatus.Cancelled, TaskStatus.Faulted }
+                CommandVisibility = new List<TeltaTro.Types.TaskStatus> { TaskStatus.Completed, TaskStatus.Cancelled, TaskStatus.Failed }
             });
             // The commit and revert commands are offered only in Append mode, where the output is
             // opened as an existing table.
@@ -257,7 +258,7 @@ namespace DriveTime
                     Image = "pack://application:,,,/TeltaTro.StyleResources;component/Images/Table/saveTable_16x16.png",
                     Command = taskInput.CommitOutputCommand.ViewToContractAdapter(),
                     CommandParameter = taskInput.OutputTablePath,
-                    CommandVisibility = new List<TeltaTro.Types.TaskStatus> { TaskStatus.RanToCompletion, TaskStatus.Cancelled, TaskStatus.Faulted }
+                    CommandVisibility = new List<TeltaTro.Types.TaskStatus> { TaskStatus.Completed, TaskStatus.Cancelled, TaskStatus.Failed }
                 });
                 TaskCommands.Add(new TaskCommand
                 {
@@ -266,10 +267,10 @@ namespace DriveTime
                     Image = "pack://application:,,,/TeltaTro.StyleResources;component/Images/Table/revertTable_16x16.png",
                     Command = taskInput.RevertOutputCommand.ViewToContractAdapter(),
                     CommandParameter = taskInput.OutputTablePath,
-                    CommandVisibility = new List<TeltaTro.Types.TaskStatus> { TaskStatus.RanToCompletion, TaskStatus.Cancelled, TaskStatus.Faulted }
+                    CommandVisibility = new List<TeltaTro.Types.TaskStatus> { TaskStatus.Completed, TaskStatus.Cancelled, TaskStatus.Failed }
                 });
             }
-            this.CurrentStatus = TaskStatus.WaitingToRun;
+            this.CurrentStatus = TaskStatus.Waiting;
             this.Name = Path.GetFileNameWithoutExtension(taskInput.OutputTablePath);
             this.Description = string.Format(Resources.CreateDriveTimeTask_Description, taskInput.InputTableAlias);
             this.Image = "pack://application:,,,/TeltaTro.StyleResources;component/Images/Spatial/driveRegions_16x16.png";
@@ -298,7 +299,7 @@ namespace DriveTime
                         // The request uses the table's EPSG code when it has one. If the
                         // projection has no EPSG name, points are sent in EPSG:4326 and the source
                         // system is kept so results can be converted back.
-                        taskInput.ApiParam.DestinationSrs = (col as GeometryColumn)?.CoordSys?.SrsName(CodeSpace.EPSG);
+                        taskInput.ApiParam.DestinationSrs = (col as GeometryColumn)?.CoordSys?.SrsName(CodeSpace.Epsg);
                         if (string.IsNullOrWhiteSpace(taskInput.ApiParam.DestinationSrs))
                         {
                             taskInput.ApiParam.DestinationSrs = "EPSG:4326";
@@ -349,34 +350,34 @@ namespace DriveTime
                 // match the UI.
                 System.Threading.Thread.CurrentThread.CurrentCulture = _currentCulture;
                 System.Threading.Thread.CurrentThread.CurrentUICulture = _currentUICulture;
-                _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_Started_Message, DateTime.Now, MessageSeverity.Information));
+                _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_Started_Message, DateTime.Now, MessageSeverity.Informational));
                 if (taskInput.DeleteInputTable)
                 {
                     var inputTable = string.Format(Resources.LogMessage_CopyInputTable, taskInput.InputTableAlias);
-                    _messages.Add(new TaskMessage(inputTable, DateTime.Now, MessageSeverity.Information));
+                    _messages.Add(new TaskMessage(inputTable, DateTime.Now, MessageSeverity.Informational));
                 }
                 else
                 {
                     var inputTable = string.Format(Resources.LogMessage_InputTable, taskInput.OriginalInputTableAlias, taskInput.OriginalInputTablePath);
-                    _messages.Add(new TaskMessage(inputTable, DateTime.Now, MessageSeverity.Information));
+                    _messages.Add(new TaskMessage(inputTable, DateTime.Now, MessageSeverity.Informational));
                 }
                 var serverName = string.Format(Resources.CreateDriveTimeTask_ServerName, taskInput.Service.Description);
-                _messages.Add(new TaskMessage(serverName, DateTime.Now, MessageSeverity.Information));
+                _messages.Add(new TaskMessage(serverName, DateTime.Now, MessageSeverity.Informational));
 
                 var logData = GetLogData();
                 if (logData != null) {
                     foreach (var kvp in logData)
                     {
-                        _messages.Add(new TaskMessage("    " + kvp.Key + ": " + kvp.Value, DateTime.Now, MessageSeverity.Information));
+                        _messages.Add(new TaskMessage("    " + kvp.Key + ": " + kvp.Value, DateTime.Now, MessageSeverity.Informational));
                     }
                 }
 
                 var regionNameStr = string.Format(Resources.CreateDriveTimeTask_RegionName_Message, taskInput.UniqueId1);
-                _messages.Add(new TaskMessage(regionNameStr, DateTime.Now, MessageSeverity.Information));
+                _messages.Add(new TaskMessage(regionNameStr, DateTime.Now, MessageSeverity.Informational));
                 foreach (var d in taskInput.OptionalOutFields)
                 {
                     var optionalOutputFields = string.Format(Resources.CreateDriveTimeTask_OutputField_Message, d);
-                    _messages.Add(new TaskMessage(optionalOutputFields, DateTime.Now, MessageSeverity.Information));
+                    _messages.Add(new TaskMessage(optionalOutputFields, DateTime.Now, MessageSeverity.Informational));
                 }
             }
             catch (Exception) { }
@@ -391,7 +392,7 @@ namespace DriveTime
             if (_authenticationValidator != null && !_authenticationValidator.Invoke(taskInput.Service))
             {
                 _messages.Add(new TaskMessage(string.Format(Resources.Error_Running_Task, Resources.Error_Not_Logged_In), DateTime.Now, MessageSeverity.Error));
-                this.CurrentStatus = TaskStatus.Faulted;
+                this.CurrentStatus = TaskStatus.Failed;
                 return;
             }
             try
@@ -403,7 +404,7 @@ namespace DriveTime
             catch (Exception ex)
             {
                 _messages.Add(new TaskMessage(ex.Message, DateTime.Now, MessageSeverity.Error));
-                this.CurrentStatus = TaskStatus.Faulted;
+                this.CurrentStatus = TaskStatus.Failed;
                 throw;
             }
             Table mdalTable = null;
@@ -441,7 +442,7 @@ namespace DriveTime
                         // that is 89 or 200, so Total becomes 889 or 1000.
                         var totalRegionsToBeCreated = (int)Math.Ceiling(numInputRecords / (double)(taskInput.Append ? 90 : 80) * (taskInput.Append ? 10 : 20));
                         this.Total = (numInputRecords + totalRegionsToBeCreated);
-                        _messages.Add(new TaskMessage(string.Format(Resources.CreateDriveTimeTask_Message2, numInputRecords.ToString("N0", System.Globalization.CultureInfo.CurrentCulture)), DateTime.Now, MessageSeverity.Information));
+                        _messages.Add(new TaskMessage(string.Format(Resources.CreateDriveTimeTask_Message2, numInputRecords.ToString("N0", System.Globalization.CultureInfo.CurrentCulture)), DateTime.Now, MessageSeverity.Informational));
                         int soureTableGeometryColumnIndex;
                         SetInternalsFromTableStructure(mdalTable, out soureTableGeometryColumnIndex);
                         // Starts true so a new table is treated as usable. With Append,
@@ -463,7 +464,7 @@ namespace DriveTime
                         if (!createNewTable)
                         {
                             _messages.Add(new TaskMessage(string.Format(Resources.CreateDriveTimeTask_InvalidOutputStructure_Message, taskInput.OutputTablePath), DateTime.Now, MessageSeverity.Error));
-                            this.CurrentStatus = TaskStatus.Faulted;
+                            this.CurrentStatus = TaskStatus.Failed;
                         }
                         else if (!IsCancelationRequested())
                         {
@@ -482,7 +483,7 @@ namespace DriveTime
                                 _parallelOptions = new ParallelOptions { CancellationToken = cancelationToken.Token };
                                 BatchBlock<object[]> rowData = new BatchBlock<object[]>(BatchSize);
                                 BufferBlock<object[][]> buffer = new BufferBlock<object[][]>();
-                                _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_Processing_Message, DateTime.Now, MessageSeverity.Information));
+                                _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_Processing_Message, DateTime.Now, MessageSeverity.Informational));
                                 // The key column index is -1 when no primary key column was found,
                                 // and the progress text then shows an empty key.
                                 var processTask = ProcessDriveTime(rowData, soureTableGeometryColumnIndex, _unique1 == null ? -1 : _unique1.Value.Value, buffer);
@@ -511,7 +512,7 @@ namespace DriveTime
                 else
                 {
                     _messages.Add(new TaskMessage(string.Format(Resources.CreateDriveTimeTask_OpenFailed_Message, taskInput.InputTableAlias), DateTime.Now, MessageSeverity.Error));
-                    this.CurrentStatus = TaskStatus.Faulted;
+                    this.CurrentStatus = TaskStatus.Failed;
                 }
             }
             catch (TaskCanceledException)
@@ -527,7 +528,7 @@ namespace DriveTime
                 // Cancelling the shared token stops the processing and writing pipelines that may
                 // still be running after a fault.
                 cancelationToken?.Cancel();
-                this.CurrentStatus = TaskStatus.Faulted;
+                this.CurrentStatus = TaskStatus.Failed;
                 for (var exx = ex.InnerException; exx != null; exx = exx.InnerException)
                 {
                     _messages.Add(new TaskMessage(exx.Message, DateTime.Now, MessageSeverity.Error));
@@ -545,7 +546,7 @@ namespace DriveTime
                 // faults and cancellations.
                 Session.Dispose();
             }
-            _messages.Add(new TaskMessage(string.Format(Resources.CreateDriveTimeTask_NumRecordsProcessed_Message, _recordsProcessed), DateTime.Now, MessageSeverity.Information));
+            _messages.Add(new TaskMessage(string.Format(Resources.CreateDriveTimeTask_NumRecordsProcessed_Message, _recordsProcessed), DateTime.Now, MessageSeverity.Informational));
             // A Cancelled status may have been set either by an exception handler here or inside
             // ProcessDriveTime.
             if (this.CurrentStatus == TaskStatus.Cancelled)
@@ -559,11 +560,11 @@ namespace DriveTime
                 // For non-cancelled runs the bar is forced to full, even when the run faulted.
                 this.CurrentProgress = this.Total;
                 // Status is only upgraded to completed when no step marked it Faulted.
-                if (this.CurrentStatus != TaskStatus.Faulted) // there are no errors
+                if (this.CurrentStatus != TaskStatus.Failed) // there are no errors
                 {
-                    this.CurrentStatus = TaskStatus.RanToCompletion;
+                    this.CurrentStatus = TaskStatus.Completed;
                     this.ProgressMessage = Resources.CreateDriveTimeTask_Completed_Message;
-                    _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_Completed_Message, DateTime.Now, MessageSeverity.Information));
+                    _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_Completed_Message, DateTime.Now, MessageSeverity.Informational));
                 }
             }
         }
@@ -616,7 +617,7 @@ namespace DriveTime
             {
                 _pauseTokenSource.IsPaused = true;
                 base.PauseAsync();
-                _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_TaskPaused_Message, DateTime.Now, MessageSeverity.Information));
+                _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_TaskPaused_Message, DateTime.Now, MessageSeverity.Informational));
             }
         }
         public override void ResumeAsync()
@@ -629,7 +630,7 @@ namespace DriveTime
                 if (_authenticationValidator != null && !_authenticationValidator.Invoke(taskInput.Service))
                 {
                     _messages.Add(new TaskMessage(string.Format(Resources.Error_Resuming_Task, Resources.Error_Not_Logged_In), DateTime.Now, MessageSeverity.Error));
-                    this.CurrentStatus = TaskStatus.Faulted;
+                    this.CurrentStatus = TaskStatus.Failed;
                     CancelAsync();
                     _pauseTokenSource.IsPaused = false;
                 }
@@ -637,7 +638,7 @@ namespace DriveTime
                 {
                     _pauseTokenSource.IsPaused = false;
                     base.ResumeAsync();
-                    _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_TaskResumed_Message, DateTime.Now, MessageSeverity.Information));
+                    _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_TaskResumed_Message, DateTime.Now, MessageSeverity.Informational));
                 }
             }
         }
@@ -650,7 +651,7 @@ namespace DriveTime
         {
             // Covers both the worker's own cancel flag and the token used by the pipeline and
             // Parallel.ForEach.
-            return IsCancelationPending || (cancelationToken != null && cancelationToken.IsCancellationRequested);
+            return CancellationPending || (cancelationToken != null && cancelationToken.IsCancellationRequested);
         }
 
         /// <summary>
@@ -667,7 +668,7 @@ namespace DriveTime
                 };
                 // The database name is only logged for the TeltaTro service type, and the one
                 // logged depends on the commute mode.
-                if (taskInput.Service.ServiceType == ServiceType.TeltaTro)
+                if (taskInput.Service.ServiceType == ServiceType.SpatialServer)
                     logdata.Add(Resources.LogMessage_DatabaseName, taskInput.ApiParam.CommuteMode != CommuteMode.Driving
                             ? (taskInput.Service.WalkingDatabase ?? string.Empty)
                             : (taskInput.Service.DrivingDatabase ?? string.Empty));
@@ -940,7 +941,7 @@ namespace DriveTime
                         table = Session.Current.Catalog.OpenTable(taskInput.OutputTablePath, null, new TableSessionInfo { UseTransaction = taskInput.UseTransaction });
                         IList<string> columnNames = new List<string>();
                         TeltaTro.Ogc.FeatureGeometryFactory geometryFactory = null;
-                        foreach (var registeredTableColumn in table.TableInfo.Columns)
+                        foreach (Column registeredTableColumn in table.TableInfo.Columns)
                         {
                             // Every writable column becomes an insert parameter named "@" plus the
                             // lower-case alias. This is why the fixed names @value, @unit, @type,
@@ -1026,9 +1027,9 @@ namespace DriveTime
                                     {
                                         if (taskInput.Append)
                                         {
-                                            _messages.Add(new TaskMessage(string.Format(Resources.CreateDriveTimeTask_AppendingTable_Message, taskInput.OutputTablePath), DateTime.Now, MessageSeverity.Information));
+                                            _messages.Add(new TaskMessage(string.Format(Resources.CreateDriveTimeTask_AppendingTable_Message, taskInput.OutputTablePath), DateTime.Now, MessageSeverity.Informational));
                                         }
-                                        _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_InsertingRows_Message, DateTime.Now, MessageSeverity.Information));
+                                        _messages.Add(new TaskMessage(Resources.CreateDriveTimeTask_InsertingRows_Message, DateTime.Now, MessageSeverity.Informational));
 
                                         if (table.SupportsBeginAccess(TableAccessMode.ReadWrite))
                                         {
@@ -1298,13 +1299,13 @@ namespace DriveTime
                         }
                         if (!IsCancelationRequested())
                         {
-                            _messages.Add(new TaskMessage(string.Format(Resources.CreateDriveTimeTask_CreatingNewTable_Message, taskInput.OutputTablePath), DateTime.Now, MessageSeverity.Information));
+                            _messages.Add(new TaskMessage(string.Format(Resources.CreateDriveTimeTask_CreatingNewTable_Message, taskInput.OutputTablePath), DateTime.Now, MessageSeverity.Informational));
                             mdalTable = Session.Current.Catalog.CreateTable(outputTableInfo);
                             // The tab file is written after the table is created so the new table
                             // can be reopened by path in the writer.
                             outputTableInfo.WriteTabFile();
                             this.ProgressMessage = string.Format(Resources.CreateDriveTimeTask_OutputTableCreated_Message, mdalTable.Alias);
-                            _messages.Add(new TaskMessage(this.ProgressMessage, DateTime.Now, MessageSeverity.Information));
+                            _messages.Add(new TaskMessage(this.ProgressMessage, DateTime.Now, MessageSeverity.Informational));
                         }
                     }
                 }

@@ -18,15 +18,15 @@ namespace DriveTime
         /// </summary>
         public static DistanceUnit GetProPrefDistanceUnit()
         {
-            DistanceUnit ret = DistanceUnit.meter;
+            DistanceUnit ret = DistanceUnit.Meter;
             try
             {
                 var uLenPref = TeltaTroApplication?.EvalMapBasicCommand("GetPreference(0, 23)");
 
-                if (uLenPref == "0") ret = DistanceUnit.mile;
-                else if (uLenPref == "1") ret = DistanceUnit.kilometer;
-                else if (uLenPref == "3") ret = DistanceUnit.feet;
-                else if (uLenPref == "4") ret = DistanceUnit.yard;
+                if (uLenPref == "0") ret = DistanceUnit.Mile;
+                else if (uLenPref == "1") ret = DistanceUnit.Kilometer;
+                else if (uLenPref == "3") ret = DistanceUnit.Foot;
+                else if (uLenPref == "4") ret = DistanceUnit.Yard;
             }
             catch (Exception) { }
             return ret;

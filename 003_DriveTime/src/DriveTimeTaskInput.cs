@@ -17,7 +17,7 @@ namespace DriveTime
 		{
 			// The list starts empty rather than null, so callers can add fields without a check.
 			OptionalOutFields = new List<string>();
-			OutputTableFormat = DataFormat.Table;
+			OutputTableFormat = DataFormat.Native;
 			Append = false;
 			DeleteInputTable = false;
 		}

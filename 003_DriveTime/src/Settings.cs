@@ -27,7 +27,7 @@ namespace DriveTime
 		#region Default Settings Values
 
 		private const CommuteMode CommutModeDefault = CommuteMode.Driving;
-		private const TravelBoundaryMethodType TravelBoundaryMethodDefault = TravelBoundaryMethodType.Time;
+		private const TravelBoundaryMethodType TravelBoundaryMethodDefault = TravelBoundaryMethodType.ByTime;
         /// <summary>
         /// Six zone slots, with NaN marking an unused zone. The list is read-only, so ResetDefaults
         /// gives callers a mutable copy.
@@ -38,14 +38,14 @@ namespace DriveTime
 		private const SwitchEnum ExcludeHolesDefault = SwitchEnum.On;
 		private const SwitchEnum ExcludeIslandsDefault = SwitchEnum.On;
 		private const double OffRoadTravelLmitDefault = 0.1;
-		private const DistanceUnit OffRoadTravelUnitDefault = DistanceUnit.Miles;
+		private const DistanceUnit OffRoadTravelUnitDefault = DistanceUnit.Mile;
 		private const double OffRoadTravelSpeedDefault = 15;
 		private const DriveTimeApi.Model.SpeedUnit OffRoadTravelSpeedUnit = DriveTimeApi.Model.SpeedUnit.MilesPerHour;
 		private const double SmoothingDefault = .5;
 		private const double LayerTranslucencyDefault = 33;
-		private const HistoricTrafficTimeBucketOption HistoricTrafficTimeBucketDefault = HistoricTrafficTimeBucketOption.NONE;
+		private const HistoricTrafficTimeBucketOption HistoricTrafficTimeBucketDefault = HistoricTrafficTimeBucketOption.None;
 		private const int BatchSizeDefault = 10;
-		private const ColorGroupType ColorSchemeDefault = ColorGroupType.Sequential;
+		private const ColorGroupType ColorSchemeDefault = ColorGroupType.SequentialSingleHue;
 		private const string ColorGroupDefault = "SSH3";
 		private const OutputMode OutputModeDefault = OutputMode.None;
 
@@ -306,18 +306,18 @@ namespace DriveTime
 			DistanceUnit proPrefDistUnit = DriveTimeAddIn.GetProPrefDistanceUnit();
 
 			//Automatically determine the distance unit for the travel boundary based upon the display preference of distance units
-			this.DT_TRAVELBOUNDARY_UNIT =  DT_TRAVELBOUNDARY_METHOD == TravelBoundaryMethodType.Distance ? proPrefDistUnit : (Enum)TimeUnit.Minutes;
+			this.DT_TRAVELBOUNDARY_UNIT =  DT_TRAVELBOUNDARY_METHOD == TravelBoundaryMethodType.ByDistance ? proPrefDistUnit : (Enum)TimeUnit.Minute;
 
 			//Update off road speed unit based on preferences
-			if(proPrefDistUnit == DistanceUnit.Feet)
+			if(proPrefDistUnit == DistanceUnit.Foot)
 			{
-				// Feet and kilometres change the off-road speed unit; any other preference keeps
-				// miles per hour.
-				DT_OFFROAD_TRAVEL_SPEED_UNIT = DriveTimeApi.Model.SpeedUnit.FeetPerHour;
+				// Kilometres change the off-road speed unit; feet, like any other preference, keep
+				// miles per hour (the drive-time API has no feet per hour).
+				DT_OFFROAD_TRAVEL_SPEED_UNIT = DriveTimeApi.Model.SpeedUnit.MilesPerHour;
 			}
-			else if(proPrefDistUnit == DistanceUnit.Kilometers)
+			else if(proPrefDistUnit == DistanceUnit.Kilometer)
 			{
-				DT_OFFROAD_TRAVEL_SPEED_UNIT = DriveTimeApi.Model.SpeedUnit.KilometerPerHour;
+				DT_OFFROAD_TRAVEL_SPEED_UNIT = DriveTimeApi.Model.SpeedUnit.KilometersPerHour;
 			}
 		}
 
@@ -388,7 +388,7 @@ namespace DriveTime
 					if (_config != null)
 					{
 						DT_COMMUTEMODE = GetEnum(nameof(DT_COMMUTEMODE), CommutModeDefault);
-						DT_TRAVELBOUNDARY_METHOD = GetEnum(nameof(DT_TRAVELBOUNDARY_METHOD), TravelBoundaryMethodType.Time);
+						DT_TRAVELBOUNDARY_METHOD = GetEnum(nameof(DT_TRAVELBOUNDARY_METHOD), TravelBoundaryMethodType.ByTime);
 						DT_OVERLAPPING_REGIONS = GetEnum(nameof(DT_OVERLAPPING_REGIONS), OverlappingRegionsDefault);
 						DT_EXCLUDE_HOLES = GetEnum(nameof(DT_EXCLUDE_HOLES), ExcludeHolesDefault);
 						DT_EXCLUDE_ISLANDS = GetEnum(nameof(DT_EXCLUDE_ISLANDS), ExcludeIslandsDefault);
@@ -402,8 +402,8 @@ namespace DriveTime
 						// The unit is read as the enum type that matches the method read above, so
 						// the method must be read first. Time gives TimeUnit (default Minutes);
 						// otherwise it is DistanceUnit (default Feet).
-						DT_TRAVELBOUNDARY_UNIT = DT_TRAVELBOUNDARY_METHOD == TravelBoundaryMethodType.Time ? GetEnum(nameof(DT_TRAVELBOUNDARY_UNIT), TimeUnit.Minutes) : (Enum)GetEnum(nameof(DT_TRAVELBOUNDARY_UNIT), DistanceUnit.Feet);
-						DT_HISTORIC_TRAFFIC_TIMEBUCKET = GetEnum(nameof(DT_HISTORIC_TRAFFIC_TIMEBUCKET), HistoricTrafficTimeBucketOption.NONE);
+						DT_TRAVELBOUNDARY_UNIT = DT_TRAVELBOUNDARY_METHOD == TravelBoundaryMethodType.ByTime ? GetEnum(nameof(DT_TRAVELBOUNDARY_UNIT), TimeUnit.Minute) : (Enum)GetEnum(nameof(DT_TRAVELBOUNDARY_UNIT), DistanceUnit.Foot);
+						DT_HISTORIC_TRAFFIC_TIMEBUCKET = GetEnum(nameof(DT_HISTORIC_TRAFFIC_TIMEBUCKET), HistoricTrafficTimeBucketOption.None);
 
 						DT_BATCHSIZE = GetInt(nameof(DT_BATCHSIZE), BatchSizeDefault);
 						

@@ -571,7 +571,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
 
             // layoutWindowInfo must not be null here, unlike in DoesMapExistOnLayout, which checks
             // for it.
-            if (layoutWindowInfo.WindowType == WindowType.Layout)
+            if (layoutWindowInfo.WindowType == WindowType.LayoutWindow)
             {
                 int numPages = GetNumLayoutPages(layoutWindowInfo.WindowId);
 
@@ -603,7 +603,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
         /// <returns> true if a map exists otherwise returns false</returns>
         public static bool DoesMapExistOnLayout(IWindowInfo layoutWindowInfo)
         {
-            if (layoutWindowInfo != null && layoutWindowInfo.WindowType == WindowType.Layout)
+            if (layoutWindowInfo != null && layoutWindowInfo.WindowType == WindowType.LayoutWindow)
             {
                 int numPages = GetNumLayoutPages(layoutWindowInfo.WindowId);
 
@@ -644,7 +644,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
             {
                 foreach (IWindowInfo windowInfo in TeltaTroApplication.Windows)
                 {
-                    if (windowInfo.WindowType == WindowType.Layout)
+                    if (windowInfo.WindowType == WindowType.LayoutWindow)
                     {
                         int numPages = GetNumLayoutPages(windowInfo.WindowId);
 
@@ -914,12 +914,12 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
             // layout document window is used. The result is null when the control is not an
             // ILayoutDesigner or no layout exists.
             IWindowInfo window = TeltaTroApplication.DockingManager.FrontDocumentWindow;
-            if (window != null && window.WindowType == WindowType.Layout)
+            if (window != null && window.WindowType == WindowType.LayoutWindow)
             {
                 return window.GetDocumentControl() as ILayoutDesigner;
             }
             return (from IWindowInfo win in TeltaTroApplication.Windows
-                    where (win != null && win.IsDocumentWindow && win.WindowType == WindowType.Layout)
+                    where (win != null && win.IsDocumentWindow && win.WindowType == WindowType.LayoutWindow)
                     select (win.GetDocumentControl() as ILayoutDesigner)).FirstOrDefault();
         }
 
@@ -932,11 +932,11 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
             IWindowInfo window = TeltaTroApplication.DockingManager.FrontDocumentWindow;
             if (window != null)
             {
-                if (window.WindowType == WindowType.Layout)
+                if (window.WindowType == WindowType.LayoutWindow)
                 {
                     return window;
                 }
-                else if (window.WindowType == WindowType.Mapper)
+                else if (window.WindowType == WindowType.ViewWindow)
                 {
                     // A map embedded in a layout frame reports that layout as its parent. A parent
                     // id of 0 means it is a standalone map window, so the search falls through to
@@ -952,7 +952,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
             //if we got here we have not found a IWindowInfo that is of type LayoutDesigner, so find the first
             //one we have with a LayoutDesigner document
             return (from IWindowInfo win in TeltaTroApplication.Windows
-                    where (win != null && win.IsDocumentWindow && win.WindowType == WindowType.Layout)
+                    where (win != null && win.IsDocumentWindow && win.WindowType == WindowType.LayoutWindow)
                     select win).FirstOrDefault();
         }
 
@@ -965,7 +965,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
             // When the front window is not a layout, this returns the first window of any type,
             // not necessarily a layout.
             IWindowInfo window = TeltaTroApplication.DockingManager.FrontDocumentWindow;
-            if (window != null && window.WindowType == WindowType.Layout)
+            if (window != null && window.WindowType == WindowType.LayoutWindow)
             {
                 return window;
             }

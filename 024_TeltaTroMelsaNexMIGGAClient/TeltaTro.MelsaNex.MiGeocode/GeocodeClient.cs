@@ -19,6 +19,12 @@ namespace TeltaTro.MelsaNex.MiGeocode
 
         /// <summary>Path of the capabilities request, relative to the server address.</summary>
         string RequestedCapability { get; }
+
+        /// <summary>Geocodes a batch of addresses: every candidate of every address.</summary>
+        IEnumerable<IGeocodeResponse> Geocode(ServerInfo serverInfo, IGeocodeRequest[] requests, GeocodeConstriants constraints);
+
+        /// <summary>The countries the service geocodes in.</summary>
+        IEnumerable<ICapability> GetCapabilities(ServerInfo serverInfo, out string responseCode, ref Dictionary<int, bool> countryInfo);
     }
 
     /// <summary>
@@ -33,7 +39,7 @@ namespace TeltaTro.MelsaNex.MiGeocode
     /// Base of the geocode clients: a client names the paths of its service's geocode and
     /// capabilities requests under the server address.
     /// </summary>
-    public abstract class GeocodeClient : IGeocodeClient
+    public abstract partial class GeocodeClient : IGeocodeClient
     {
         public abstract string RequestedUri { get; }
 
@@ -51,6 +57,15 @@ namespace TeltaTro.MelsaNex.MiGeocode
                 .Where(export => string.Equals(export.Metadata.Service?.Trim(), service?.Trim(), StringComparison.OrdinalIgnoreCase))
                 .Select(export => export.Value)
                 .FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The service name that the client class of the given name is exported under (null when
+        /// none is).
+        /// </summary>
+        public static string GetServiceName(string clientTypeName)
+        {
+            return Exports().FirstOrDefault(export => export.Value.GetType().Name == clientTypeName)?.Metadata.Service;
         }
 
         /// <summary>

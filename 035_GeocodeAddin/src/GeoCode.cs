@@ -6,11 +6,12 @@ namespace GeocodeAddin
     using System.Reflection;
     using System.Security;
     using System.Threading.Tasks;
+    using TaskStatus = System.Threading.Tasks.TaskStatus;
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Media;
 
-    using TeltaTro.AddIns;
+    using TeltaTro.AddIns.Common;
     using TeltaTro.Engine;
     using TeltaTro.Types;
 

@@ -52,7 +52,7 @@ namespace DriveTime.Dialog
             // object untouched. A null argument gives a blank SOAP entry.
             Info = new ServerInfo
             {
-                ServiceType = ServiceType.Soap
+                ServiceType = ServiceType.SpatialServer
             };
 
             if (info != null)
@@ -71,11 +71,11 @@ namespace DriveTime.Dialog
 
             DrivingDatabases = new ObservableCollection<string>
             {
-                Resources.Choose_Database
+                Properties.Resources.Choose_Database
             };
             WalkingDatabases = new ObservableCollection<string>
             {
-                Resources.Choose_Database
+                Properties.Resources.Choose_Database
             };
 
             // The saved database is added to the list so the combo box can show it before any test
@@ -87,7 +87,7 @@ namespace DriveTime.Dialog
             }
             else
             {
-                _selectedDrivingDb = Resources.Choose_Database;
+                _selectedDrivingDb = Properties.Resources.Choose_Database;
             }
             if (!string.IsNullOrWhiteSpace(Info.WalkingDb))
             {
@@ -96,7 +96,7 @@ namespace DriveTime.Dialog
             }
             else
             {
-                _selectedWalkingDb = Resources.Choose_Database;
+                _selectedWalkingDb = Properties.Resources.Choose_Database;
             }
 
             TestUrlCommand = new DelegateCommand(TestUrlCommandExecuted, TestUrlCommandCanExecute);
@@ -130,7 +130,7 @@ namespace DriveTime.Dialog
 
                     // The "choose" placeholder is stored as null, so OkCommandCanExecute treats it
                     // as no database.
-                    Info.DrivingDb = _selectedDrivingDb == Resources.Choose_Database ? null : _selectedDrivingDb;
+                    Info.DrivingDb = _selectedDrivingDb == Properties.Resources.Choose_Database ? null : _selectedDrivingDb;
                 }
             }
         }
@@ -145,7 +145,7 @@ namespace DriveTime.Dialog
                     _selectedWalkingDb = value;
                     OnPropertyChanged();
 
-                    Info.WalkingDb = _selectedWalkingDb == Resources.Choose_Database ? null : _selectedWalkingDb;
+                    Info.WalkingDb = _selectedWalkingDb == Properties.Resources.Choose_Database ? null : _selectedWalkingDb;
                 }
             }
         }
@@ -181,24 +181,24 @@ namespace DriveTime.Dialog
 
             if (string.IsNullOrWhiteSpace(Info.ServerName))
             {
-                OkButtonToolTip = Resources.Error_Invalid_Server;
+                OkButtonToolTip = Properties.Resources.Error_Invalid_Server;
                 return false;
             }
 
             if (string.IsNullOrWhiteSpace(Info.DrivingDb) &&
                 string.IsNullOrWhiteSpace(Info.WalkingDb))
             {
-                OkButtonToolTip = Resources.Error_OneOfThe_DbNeedsSelected;
+                OkButtonToolTip = Properties.Resources.Error_OneOfThe_DbNeedsSelected;
                 return false;
             }
 
             if (string.IsNullOrWhiteSpace(Info.Description))
             {
-                OkButtonToolTip = Resources.Error_InvalidServerDescription;
+                OkButtonToolTip = Properties.Resources.Error_InvalidServerDescription;
                 return false;
             }
 
-            OkButtonToolTip = Resources.ServerDetails_OkButton_ToolTip_Text;
+            OkButtonToolTip = Properties.Resources.ServerDetails_OkButton_ToolTip_Text;
             return true;
         }
 
@@ -247,7 +247,7 @@ namespace DriveTime.Dialog
                     catch (NullReferenceException)
                     {
                         result = false;
-                        errMsg = Resources.Error_Server_Authentication_Info;
+                        errMsg = Properties.Resources.Error_Server_Authentication_Info;
                     }
                     catch (Exception e)
                     {
@@ -268,7 +268,7 @@ namespace DriveTime.Dialog
                                     capabilities.OperationsMetadata.FirstOrDefault(x => x.Name == "GetTravelBoundary");
                                 if (traveBoundOps != null)
                                 {
-                                    ServerInfoLabel.Text = Resources.Error_Drivetime_GetCapabilities_Completed;
+                                    ServerInfoLabel.Text = Properties.Resources.Error_Drivetime_GetCapabilities_Completed;
                                     if (capabilities.Databases != null && capabilities.Databases.Count > 0)
                                     {
 
@@ -344,13 +344,13 @@ namespace DriveTime.Dialog
                                     }
                                     else
                                     {
-                                        OkButtonToolTip = Resources.Error_No_Hosted_DB;
+                                        OkButtonToolTip = Properties.Resources.Error_No_Hosted_DB;
                                     }
                                 }
                                 else
                                 {
-                                    OkButtonToolTip = Resources.Error_Drivetime_NotSupported_ByServer;
-                                    ServerInfoLabel.Text = Resources.Error_Drivetime_NotSupported_ByServer;
+                                    OkButtonToolTip = Properties.Resources.Error_Drivetime_NotSupported_ByServer;
+                                    ServerInfoLabel.Text = Properties.Resources.Error_Drivetime_NotSupported_ByServer;
                                 }
                             }
                             else
@@ -362,8 +362,8 @@ namespace DriveTime.Dialog
                                     SynchronizeDbList(null, DrivingDatabases, SelectedDrivingDb);
                                 SelectedWalkingDb =
                                     SynchronizeDbList(null, WalkingDatabases, SelectedWalkingDb);
-                                OkButtonToolTip = errMsg ?? Resources.Error_Drivetime_NotSupported_ByServer;
-                                ServerInfoLabel.Text = errMsg ?? Resources.Error_Drivetime_NotSupported_ByServer;
+                                OkButtonToolTip = errMsg ?? Properties.Resources.Error_Drivetime_NotSupported_ByServer;
+                                ServerInfoLabel.Text = errMsg ?? Properties.Resources.Error_Drivetime_NotSupported_ByServer;
                             }
 
                             ToggleWait(false);
@@ -421,9 +421,9 @@ namespace DriveTime.Dialog
 
             // The placeholder is removed with the other entries missing from first, so it is
             // always reinserted here.
-            second.Insert(0, Resources.Choose_Database);
+            second.Insert(0, Properties.Resources.Choose_Database);
 
-            return second.Contains(selected) ? selected : Resources.Choose_Database;
+            return second.Contains(selected) ? selected : Properties.Resources.Choose_Database;
         }
 
         private static readonly SpatialServerCapabilities CapabilitiesService = new SpatialServerCapabilities();

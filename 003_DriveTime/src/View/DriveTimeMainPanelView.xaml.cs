@@ -7,8 +7,6 @@ namespace DriveTime.View
 	using System.Windows.Controls.Primitives;
 	using System.Windows.Media.Animation;
 
-	using ScratchCommon;
-	using ScratchCommon.ViewModel;
 
 	/// <summary>
 	/// Interaction logic for DriveTimeMainPanelView.xaml

@@ -143,6 +143,14 @@ namespace TeltaTro.Data
 			this.Decimals = decimals;
 		}
 
+		/// <summary>
+		/// Creates a column of the given width (no decimals).
+		/// </summary>
+		public Column(String columnAlias, MIDbType dataType, Int32 columnWidth)
+			: this(columnAlias, dataType, columnWidth, 0)
+		{
+		}
+
 
 		/// <summary>
 		/// Creates a column for this collection.

@@ -27,7 +27,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn.Views.Scalebars
         private DimensionedValue _yCoord = new DimensionedValue();
 
         public ScaleBarModel ScaleBarModel { get; set; }
-        public IActivatableCustomFrameControl WrapperControl;
+        public IActivatableFrameControl WrapperControl;
 
         private double _scale;
 
