@@ -11,3 +11,14 @@ namespace galnebex.Annotations
     {
     }
 }
+
+namespace TeltaTro.MelsaNex.Annotations
+{
+    /// <summary>
+    /// Marks a parameter that takes the name of one of the caller's parameters.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Parameter)]
+    public sealed class InvokerParameterNameAttribute : Attribute
+    {
+    }
+}

@@ -13,6 +13,11 @@ namespace TeltaTro.AddIns.Common
     [Serializable]
     public class TaskMessage : ITaskMessage
     {
+        public TaskMessage(string message, MessageSeverity severity)
+            : this(message, DateTime.Now, severity)
+        {
+        }
+
         public TaskMessage(string message, DateTime timeStamp, MessageSeverity severity)
         {
             Message = message;
@@ -99,7 +104,7 @@ namespace TeltaTro.AddIns.Common
             get { return new ReadOnlyCollection<ITaskMessage>(_messages); }
         }
 
-        public IList<ITaskCommand> TaskCommands { get; } = new List<ITaskCommand>();
+        public IList<ITaskCommand> TaskCommands { get; protected set; } = new List<ITaskCommand>();
 
         public DateTime CreateTime { get; }
 

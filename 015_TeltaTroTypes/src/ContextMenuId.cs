@@ -110,6 +110,21 @@ namespace TeltaTro.Types
         /// <summary>
         /// Shortcut menu id for the Embedded Legend
         /// </summary>
-        EmbeddedLegendShortcut = 57
+        EmbeddedLegendShortcut = 57,
+
+        // The names the application object and the host's menu definitions give these menus.
+        NoContextMenu = 0,
+        MapperContextMenu = MapperShortcut,
+        MapContextMenu = MapperShortcut,
+        MAP = MapperShortcut,
+        BrowserContextMenu = BrowserShortcut,
+        BrowseContextMenu = BrowserShortcut,
+        LayoutContextMenu = LayoutShortcut,
+        LayoutCanvasContextMenu = LayoutCanvasShortcut,
+        LayoutFrameContextMenu = LayoutFrameShortcut,
+        LayoutThumbnailContextMenu = LayoutThumbnailShortcut,
+        GraphContextMenu = 58,
+        VisualizerContextMenu = 59,
+        ExportContextMenu = 60
     }
 }

@@ -143,6 +143,43 @@ namespace TeltaTro.Types
         }
 
         /// <summary>
+        /// The nearest element of type T above element in the visual tree; null when there is none.
+        /// </summary>
+        public static T FindParent<T>(this DependencyObject element) where T : DependencyObject
+        {
+            var parent = element == null ? null : VisualTreeHelper.GetParent(element);
+            while (parent != null && !(parent is T))
+            {
+                parent = VisualTreeHelper.GetParent(parent);
+            }
+            return parent as T;
+        }
+
+        /// <summary>
+        /// The nearest element of type T above element in the logical tree; null when there is none.
+        /// </summary>
+        public static T FindParentLogicalTree<T>(this DependencyObject element) where T : DependencyObject
+        {
+            var parent = element == null ? null : LogicalTreeHelper.GetParent(element);
+            while (parent != null && !(parent is T))
+            {
+                parent = LogicalTreeHelper.GetParent(parent);
+            }
+            return parent as T;
+        }
+
+        /// <summary>
+        /// Adds the items, in order.
+        /// </summary>
+        public static void AddRange(this ItemCollection items, System.Collections.IEnumerable newItems)
+        {
+            foreach (var item in newItems)
+            {
+                items.Add(item);
+            }
+        }
+
+        /// <summary>
         /// The summary of a method or property from the documentation file beside its assembly
         /// (e.g. TeltaTro.Types.xml); empty when there is no file or no entry.
         /// </summary>

@@ -12,6 +12,10 @@ namespace TeltaTro.Types
     UnGroupOperation = 4,
     AnimationLayerAdd = 5,
     ThemeBinsChanged = 6,
-    FilterChanged = 7
+    FilterChanged = 7,
+    /// <summary>
+    /// The layer's proxy object is released by the host.
+    /// </summary>
+    TeltaTroDispose = 8
   }
 }

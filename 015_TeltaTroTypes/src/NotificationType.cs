@@ -25,5 +25,9 @@ namespace TeltaTro.Types
     /// The custom notification.
     /// </summary>
     Custom,
+    /// <summary>
+    /// The success notification.
+    /// </summary>
+    Succeeded,
   }
 }

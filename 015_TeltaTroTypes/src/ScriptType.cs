@@ -17,6 +17,21 @@ namespace TeltaTro.Types
     /// <summary>
     /// A workspace (the kind a query file of unknown type is taken for).
     /// </summary>
-    Workspace = 7
+    Workspace = 7,
+
+    /// <summary>
+    /// A query whose result is written to an output table.
+    /// </summary>
+    Table = 8,
+
+    /// <summary>
+    /// A statement of a kind the query parser does not know.
+    /// </summary>
+    Unknown = 9,
+
+    /// <summary>
+    /// A statement that is none of the kinds above.
+    /// </summary>
+    Other = 10
   }
 }

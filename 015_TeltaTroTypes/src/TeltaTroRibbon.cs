@@ -18,46 +18,46 @@ namespace TeltaTro.Types
     internal class TeltaTroRibbon : TeltaTroControl, IRibbon
     {
         [NonSerialized]
-        internal readonly Ribbon ActualControl;
+        internal readonly Ribbon _ribbon;
         private IRibbonTabCollection _tabs;
         private IRibbonContextualTabGroupCollection _contextualTabGroups;
 
         public TeltaTroRibbon(Ribbon ribbon)
             : base(ribbon)
         {
-            ActualControl = ribbon;
+            _ribbon = ribbon;
         }
 
         public ControlType ControlType { get { return ControlType.Ribbon; } }
 
         public IRibbonTabCollection Tabs
         {
-            get { return _tabs ?? (_tabs = new TeltaTroRibbonTabCollection(ActualControl.Items, ActualControl.Name)); }
+            get { return _tabs ?? (_tabs = new TeltaTroRibbonTabCollection(_ribbon.Items, _ribbon.Name)); }
         }
 
         public IRibbonContextualTabGroupCollection ContextualTabGroups
         {
-            get { return _contextualTabGroups ?? (_contextualTabGroups = new TeltaTroRibbonContextualTabGroupCollection(ActualControl.ContextTabGroups, ActualControl.Name)); }
+            get { return _contextualTabGroups ?? (_contextualTabGroups = new TeltaTroRibbonContextualTabGroupCollection(_ribbon.ContextTabGroups, _ribbon.Name)); }
         }
 
         public void ShowBackStage()
         {
-            ActualControl.ShowBackStage();
+            _ribbon.ShowBackStage();
         }
 
         public void HideBackStage()
         {
-            ActualControl.HideBackStage();
+            _ribbon.HideBackStage();
         }
 
         public void LoadRibbonState(string identifier, string path)
         {
-            ActualControl.LoadState(identifier, path);
+            _ribbon.LoadState(identifier, path);
         }
 
         public void SaveRibbonState(string identifier, string path)
         {
-            ActualControl.SaveState(identifier, path);
+            _ribbon.SaveState(identifier, path);
         }
 
         /// <summary>
@@ -66,8 +66,8 @@ namespace TeltaTro.Types
         /// </summary>
         public void SetActiveTab(string tabName)
         {
-            var tab = ActualControl.Items.OfType<RibbonTab>()
-                .Concat(ActualControl.ContextTabGroups.SelectMany(g => g.Items.OfType<RibbonTab>()))
+            var tab = _ribbon.Items.OfType<RibbonTab>()
+                .Concat(_ribbon.ContextTabGroups.SelectMany(g => g.Items.OfType<RibbonTab>()))
                 .FirstOrDefault(t => t.Name == tabName);
             if (tab != null)
             {
@@ -254,25 +254,25 @@ namespace TeltaTro.Types
     internal class TeltaTroRibbonContextualTabGroup : TeltaTroControl, IRibbonContextualTabGroup
     {
         [NonSerialized]
-        internal readonly ContextTabGroup ActualControl;
+        internal readonly ContextTabGroup ContextTabGroup;
         private IRibbonTabCollection _tabs;
 
         public TeltaTroRibbonContextualTabGroup(ContextTabGroup group)
             : base(group)
         {
-            ActualControl = group;
+            ContextTabGroup = group;
         }
 
         public ControlType ControlType { get { return ControlType.ContextualTabGroup; } }
 
-        public string Caption { get { return ActualControl.Label; } set { ActualControl.Label = value; } }
+        public string Caption { get { return ContextTabGroup.Label; } set { ContextTabGroup.Label = value; } }
 
-        public string KeyTip { get { return Ribbon.GetKeyTip(ActualControl); } set { Ribbon.SetKeyTip(ActualControl, value); } }
+        public string KeyTip { get { return Ribbon.GetKeyTip(ContextTabGroup); } set { Ribbon.SetKeyTip(ContextTabGroup, value); } }
 
         public System.Drawing.Color BackColor
         {
-            get { var c = ActualControl.BackColor; return System.Drawing.Color.FromArgb(c.A, c.R, c.G, c.B); }
-            set { ActualControl.BackColor = Color.FromArgb(value.A, value.R, value.G, value.B); }
+            get { var c = ContextTabGroup.BackColor; return System.Drawing.Color.FromArgb(c.A, c.R, c.G, c.B); }
+            set { ContextTabGroup.BackColor = Color.FromArgb(value.A, value.R, value.G, value.B); }
         }
 
         public int BackColorArgb
@@ -283,7 +283,7 @@ namespace TeltaTro.Types
 
         public IRibbonTabCollection Tabs
         {
-            get { return _tabs ?? (_tabs = new TeltaTroRibbonTabCollection(ActualControl.Items, FullName)); }
+            get { return _tabs ?? (_tabs = new TeltaTroRibbonTabCollection(ContextTabGroup.Items, FullName)); }
         }
     }
 
@@ -579,7 +579,7 @@ namespace TeltaTro.Types
 
         protected override ContextTabGroup ElementOf(IRibbonContextualTabGroup proxy)
         {
-            return (proxy as TeltaTroRibbonContextualTabGroup)?.ActualControl;
+            return (proxy as TeltaTroRibbonContextualTabGroup)?.ContextTabGroup;
         }
 
         protected override void SetCaption(ContextTabGroup element, string caption)

@@ -13,6 +13,7 @@ namespace TeltaTro.Types
     {
         private string _caption;
         private bool _visible = true;
+        private bool? _isDocumentWindow;
 
         public WindowInfo(int windowId, int windowType, string caption, FrameworkElement userControl)
         {
@@ -63,11 +64,23 @@ namespace TeltaTro.Types
             }
         }
 
-        public bool IsDocumentWindow =>
-            WindowType == WindowType.ViewWindow || WindowType == WindowType.BrowserWindow ||
-            WindowType == WindowType.GraphWindow || WindowType == WindowType.LayoutWindow ||
-            WindowType == WindowType.ReportWindow || WindowType == WindowType.DatagridWindow ||
-            WindowType == WindowType.CustomWpfDocWindow;
+        /// <summary>
+        /// Whether the window is a document (by its kind, unless the host says otherwise).
+        /// </summary>
+        public bool IsDocumentWindow
+        {
+            get => _isDocumentWindow ??
+                (WindowType == WindowType.ViewWindow || WindowType == WindowType.BrowserWindow ||
+                WindowType == WindowType.GraphWindow || WindowType == WindowType.LayoutWindow ||
+                WindowType == WindowType.ReportWindow || WindowType == WindowType.DatagridWindow ||
+                WindowType == WindowType.CustomWpfDocWindow);
+            set => _isDocumentWindow = value;
+        }
+
+        /// <summary>
+        /// The docking state the window was created in.
+        /// </summary>
+        internal MelsaNex.DockingWindowState _defaultDockState;
 
         public bool IsReparented { get; set; }
 
@@ -86,6 +99,14 @@ namespace TeltaTro.Types
         public DateTime ActivatedTime { get; set; }
 
         public bool IsHideOnCloseButton { get; set; }
+
+        /// <summary>
+        /// Takes the title the core gave the window (no statement is sent).
+        /// </summary>
+        public void SetWindowTitle(string title)
+        {
+            _caption = title;
+        }
 
         public void Close(bool bInteractive = false)
         {

@@ -226,6 +226,63 @@ namespace TeltaTro.Types
         /// <summary>
         /// A custom wpf window inside a docking environment
         /// </summary>
-        CustomWpfDocWindow = 46
+        CustomWpfDocWindow = 46,
+
+        // The host's own kinds of window, which the script language does not name.
+
+        /// <summary>
+        /// The main page of a layout
+        /// </summary>
+        LayoutMain = 47,
+
+        /// <summary>
+        /// A legend shown as a document window
+        /// </summary>
+        Legend = 48,
+
+        /// <summary>
+        /// A map window being edited
+        /// </summary>
+        MapEditor = 49,
+
+        /// <summary>
+        /// A browser window being edited
+        /// </summary>
+        BrowserEditor = 50,
+
+        /// <summary>
+        /// The MapBasic window
+        /// </summary>
+        MBWindow = 51,
+
+        /// <summary>
+        /// A table metadata window
+        /// </summary>
+        Metadata = 52,
+
+        /// <summary>
+        /// A database query window
+        /// </summary>
+        ACCESSDBQUERY = 53,
+
+        /// <summary>
+        /// The more-tools window of running and registered programs
+        /// </summary>
+        MORETOOLS = 54,
+
+        /// <summary>
+        /// A visualizer window
+        /// </summary>
+        Visualizer = 55,
+
+        /// <summary>
+        /// An export window
+        /// </summary>
+        Export = 56,
+
+        /// <summary>
+        /// A mapper window
+        /// </summary>
+        Mapper = 57
     }
 }

@@ -2,6 +2,7 @@ using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using TeltaTro.AddIns.Common;
 using TeltaTro.Types;
 using TeltaTro.MelsaNex;
 using TeltaTro.Constants;
@@ -66,7 +67,7 @@ namespace TeltaTro.Application
 
                 gdict.Add("Width", 500);
                 gdict.Add("SizeToContent", "Manual");
-                gdict.Add("HelpButtonCommand", CommandAdapters.ViewToContractAdapter(new Controls.DelegateCommand(ContextHelpIDCommandExecuted)));
+                gdict.Add("HelpButtonCommand", CommandAdapters.ViewToContractAdapter(new DelegateCommand(ContextHelpIDCommandExecuted)));
                 gdict.Add("HelpButtonCommandParam", (int)(dictionary["HELP_ID"]));
                 gdict.Add("InputScrollViewer.HorizontalScrollBarVisibility", "Disabled");
 
@@ -699,7 +700,7 @@ namespace TeltaTro.Application
                 variables.Add(variable13);
 
 
-                gdict.Add("HelpButtonCommand", CommandAdapters.ViewToContractAdapter(new Controls.DelegateCommand(ContextHelpIDCommandExecuted)));
+                gdict.Add("HelpButtonCommand", CommandAdapters.ViewToContractAdapter(new DelegateCommand(ContextHelpIDCommandExecuted)));
                 gdict.Add("HelpButtonCommandParam", (int)(dictionary["HELP_ID"]));
                 if (Input(title, variables, gdict))
                 {

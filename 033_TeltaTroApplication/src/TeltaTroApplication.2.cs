@@ -1,4 +1,3 @@
-using TeltaTro.Application.Controls.Dialog;
 using TeltaTro.Application.Properties;
 using TeltaTro.Controls.Dialogs;
 using TeltaTro.Controls.Models;
@@ -6,16 +5,11 @@ using TeltaTro.Data;
 using TeltaTro.MelsaNex;
 using TeltaTro.MelsaNex.Annotations;
 using TeltaTro.MelsaNex.Base;
-using TeltaTro.MelsaNex.DataSources;
 using TeltaTro.MelsaNex.MiSense;
 using TeltaTro.StyleResources.Converters;
 using TeltaTro.Types;
 using TeltaTro.Types.Data;
-using TeltaTro.Windows;
-using TeltaTro.Windows.Dialogs;
-using TeltaTro.Windows.Native;
 using miui;
-using miui.interfaces.impl;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -28,9 +22,6 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Interop;
 using System.Xml;
-using IApplicationWindows = TeltaTro.MelsaNex.IApplicationWindows;
-using IModelContext = miui.interfaces.IModelContext;
-using IModelService = miui.interfaces.IModelService;
 
 namespace TeltaTro.Application
 {
@@ -167,7 +158,7 @@ namespace TeltaTro.Application
                                     if (string.Compare(_mdalTeltaTroPro.EvalMapBasicCommand($"TableInfo(0, TAB_INFO_MAPPABLE)"), "T", StringComparison.CurrentCultureIgnoreCase) == 0)
                                     {
                                         var window = _mdalTeltaTroPro.DockingManager.FrontDocumentWindow;
-                                        if (window != null && window.WindowType == WindowType.Map)
+                                        if (window != null && window.WindowType == WindowType.ViewWindow)
                                         {
                                             _mdalTeltaTroPro.RunMapBasicCommand($"add map window {window.WindowId} auto layer TableInfo(0,TAB_INFO_NAME)");
                                         }

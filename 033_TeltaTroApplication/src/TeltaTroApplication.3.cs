@@ -1,6 +1,6 @@
 using TeltaTro.MelsaNex;
+using TeltaTro.AddIns.Common;
 using TeltaTro.Types;
-using TeltaTro.UX;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System;
@@ -9,25 +9,18 @@ using System.Xml;
 using TeltaTro.Application.Properties;
 using TeltaTro.MelsaNex.Controllers;
 using TeltaTro.MelsaNex.Models;
-using TeltaTro.Tools;
 using TeltaTro.MelsaNex.Preferences;
 using TeltaTro.MelsaNex.Interop;
 using TeltaTro.Data;
-using TeltaTro.Application.Dialogs;
 using System.Windows.Data;
 using TeltaTro.StyleResources.Converters;
 using System.ComponentModel;
-using TeltaTro.Layouts.Controllers;
-using TeltaTro.Engine;
 using TeltaTro.Controls.Models;
-using TeltaTro.Application.Dialogs.UrlInput;
 using TeltaTro.MelsaNex.Dialogs;
-using TeltaTro.Application.Controllers;
 using TeltaTro.MelsaNex.Base;
 using TeltaTro.Controls.Dialogs;
 using Microsoft.Win32;
 using System.Windows.Controls;
-using TeltaTro.Numerics;
 
 namespace TeltaTro.Application
 {

@@ -7,36 +7,20 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Input;
 using Syncfusion.Windows.Tools.Controls;
-using TeltaTro.Application.Integration;
 using TeltaTro.Commands;
 using TeltaTro.Constants;
 using TeltaTro.Controls.Dialogs;
 using TeltaTro.Controls.Models;
 using TeltaTro.Controls.ViewModels;
 using TeltaTro.Data;
-using TeltaTro.Internal;
-using TeltaTro.Mapping;
 using TeltaTro.MelsaNex;
 using TeltaTro.MelsaNex.Base;
 using TeltaTro.MelsaNex.Controls;
-using TeltaTro.MelsaNex.Data;
-using TeltaTro.MelsaNex.Interfaces;
 using TeltaTro.MelsaNex.Interop;
-using TeltaTro.Styles;
-using TeltaTro.Tools;
 using TeltaTro.Types;
-using TeltaTro.Types.SubscriptionServices;
-using TeltaTro.Welcome;
-using MapBasicFontStyle=TeltaTro.MelsaNex.FontStyle;
 using TeltaTro.Types.Data;
-using TeltaTro.Windows;
 using System.Data;
-using TeltaTro.MelsaNex.Butler;
-using TeltaTro.MelsaNex.Interfaces.Data;
-using TeltaTro.MelsaNex.SearchSuggest.Interfaces;
 using Microsoft.Win32;
-using TeltaTro.Layout;
-using TeltaTro.Types.Layout.Design;
 
 namespace TeltaTro.Application
 {
@@ -231,13 +215,13 @@ namespace TeltaTro.Application
                         string varValue = var.Value;
                         switch (var.Type)
                         {
-                            case ScriptVariableType.Boolean:
+                            case ScriptVariableType.Logical:
                                 bQuote = false;
                                 break;
                             case ScriptVariableType.Date:
                                 bQuote = false;
                                 break;
-                            case ScriptVariableType.Decimal:
+                            case ScriptVariableType.Float:
                                 bQuote = false;
                                 break;
                             case ScriptVariableType.Integer:
@@ -435,7 +419,7 @@ namespace TeltaTro.Application
                     {
                         // Browsers are checked in ascending activation time, and the first one
                         // found showing the table is brought to the front.
-                        var browserWindows = Windows.Where(w => w.WindowType == WindowType.Browser)
+                        var browserWindows = Windows.Where(w => w.WindowType == WindowType.BrowserWindow)
                             .OrderBy(w => w.ActivatedTime).ToList();
 
                         var bTableOpenInBrowser = false;
@@ -462,7 +446,7 @@ namespace TeltaTro.Application
                 var bTableOpenInMap = false;
                 if (script.MapOutput && resultingTable.IsMappable)
                 {
-                    var mapWindows = Windows.Where(w => w.WindowType == WindowType.Map)
+                    var mapWindows = Windows.Where(w => w.WindowType == WindowType.ViewWindow)
                         .OrderBy(w => w.ActivatedTime).ToList();
 
                     int n;
@@ -697,7 +681,7 @@ namespace TeltaTro.Application
         {
             // A document window is registered as the Media type, and any other window as
             // HelpViewer. Both overloads below use the same rule.
-            var windowType = (int)(this.IsDocumentWindow(properties) ? WindowType.Media : WindowType.HelpViewer);
+            var windowType = (int)(this.IsDocumentWindow(properties) ? WindowType.CustomWpfDocWindow : WindowType.CustomWpfWindow);
             var windowId = MICore.Instance.CoreController.RegisterUserControl(windowType);
             return AddToWindowList(windowId, windowType, caption, el, properties);
         }
@@ -713,7 +697,7 @@ namespace TeltaTro.Application
                                                string caption,
                                                IEnumerable<KeyValuePair<string, string>> properties = null)
         {
-            var windowType = (int)(this.IsDocumentWindow(properties) ? WindowType.Media : WindowType.HelpViewer);
+            var windowType = (int)(this.IsDocumentWindow(properties) ? WindowType.CustomWpfDocWindow : WindowType.CustomWpfWindow);
             var windowId = MICore.Instance.CoreController.RegisterUserControl(windowType);
             var ctrl = new DefaultXvtHwndHost((WindowType)windowType, windowId, hwndIntPtr);
             return AddToWindowList(windowId, windowType, caption, ctrl, properties);
@@ -723,7 +707,7 @@ namespace TeltaTro.Application
                                                string caption,
                                                IEnumerable<KeyValuePair<string, string>> properties = null)
         {
-            var windowType = (int)(this.IsDocumentWindow(properties) ? WindowType.Media : WindowType.HelpViewer);
+            var windowType = (int)(this.IsDocumentWindow(properties) ? WindowType.CustomWpfDocWindow : WindowType.CustomWpfWindow);
             // The contract is converted back to a WPF element. If that yields null, no window id
             // is registered and null is returned.
             var el = System.AddIn.Pipeline.FrameworkElementAdapters.ContractToViewAdapter(elHandle);

@@ -65,7 +65,7 @@ namespace TeltaTro.Application
                                 // In Layout and MBWindow windows, only a focused TextBox takes
                                 // over the edit command. Any other focused element there leaves
                                 // the decision to the command.
-                                if (!((activeWindow.WindowType == WindowType.Layout || activeWindow.WindowType == WindowType.MBWindow) && !(ctrl is System.Windows.Controls.TextBox)))
+                                if (!((activeWindow.WindowType == WindowType.LayoutWindow || activeWindow.WindowType == WindowType.MBWindow) && !(ctrl is System.Windows.Controls.TextBox)))
                                 {
                                     try
                                     {
@@ -181,7 +181,7 @@ namespace TeltaTro.Application
 
                     // Same rule as in CommandBinding_OnCanExecute: in Layout and MBWindow windows
                     // only a TextBox with focus receives the command.
-                    if (ctrl == null || ((activeWindow.WindowType == WindowType.Layout ||
+                    if (ctrl == null || ((activeWindow.WindowType == WindowType.LayoutWindow ||
                         activeWindow.WindowType == WindowType.MBWindow) && !(ctrl is System.Windows.Controls.TextBox)))
                         return false;
 
@@ -937,7 +937,7 @@ namespace TeltaTro.Application
                 var layoutWin = Windows.FromId(wId);
                 // For a layout, the selected map frame with time becomes the export target and
                 // mapWin is replaced by its window handle. Any other window type is used as is.
-                if (layoutWin != null && layoutWin.WindowType == WindowType.Layout1)
+                if (layoutWin != null && layoutWin.WindowType == WindowType.LayoutWindow)
                 {
                     frameId = GetFirstMapFrameWindowIdWithTime(layoutWin);
                     if (frameId != -1)

@@ -6,7 +6,6 @@ using TeltaTro.MelsaNex.Controls.Layout;
 using TeltaTro.MelsaNex.Dialogs;
 using TeltaTro.MelsaNex.MiLiApiClient;
 using TeltaTro.MelsaNex.MiLiApiClient.LiApi;
-using TeltaTro.Plugins.MapBasic;
 using TeltaTro.StyleResources.Converters;
 using TeltaTro.Types;
 using TeltaTro.Types.Data;
@@ -31,7 +30,7 @@ namespace TeltaTro.Application
         #region TeltaTroApplication functions
         public void DestroyWorkspaceExplorerContent()
         {
-            WindowInfo winInfo = Windows.FirstOrDefault(x => x.WindowType == WindowType.WORKSPACEEXPLORER) as WindowInfo;
+            WindowInfo winInfo = Windows.FirstOrDefault(x => x.WindowType == WindowType.WorkspaceExplorer) as WindowInfo;
             if (winInfo != null)
             {
                 ToolWindowContainer elContainer = winInfo.UserControl as ToolWindowContainer;
@@ -47,7 +46,7 @@ namespace TeltaTro.Application
         {
             lcControl = null;
             tlControl = null;
-            WindowInfo winInfo = Windows.FirstOrDefault(x => x.WindowType == WindowType.WORKSPACEEXPLORER) as WindowInfo;
+            WindowInfo winInfo = Windows.FirstOrDefault(x => x.WindowType == WindowType.WorkspaceExplorer) as WindowInfo;
             if (winInfo != null)
             {
                 ToolWindowContainer elContainer = winInfo.UserControl as ToolWindowContainer;
@@ -136,7 +135,7 @@ namespace TeltaTro.Application
         {
             lcControl = null;
             tlControl = null;
-            if (winType.Equals((int)WindowType.WORKSPACEEXPLORER))
+            if (winType.Equals((int)WindowType.WorkspaceExplorer))
             {
                 ToolWindowContainer uc = new ToolWindowContainer(null, windowId, (WindowType)winType);
                 // The content is built before the WindowInfo is registered, so the window is
@@ -169,7 +168,7 @@ namespace TeltaTro.Application
         {
             // The map context menu is opened first, because the mini toolbar is placed relative to
             // it.
-            Instance.OpenContextMenuOrRePositionContextMenu(((int)WindowType.MAPWINDOW), ((int)ContextMenuId.MAP), x, y);
+            Instance.OpenContextMenuOrRePositionContextMenu(((int)WindowType.ViewWindow), ((int)ContextMenuId.MAP), x, y);
             var MapMiniToolBar = Instance.ContextMenus.MapMiniToolBar;
             if (MapMiniToolBar != null)
             {
@@ -245,7 +244,7 @@ namespace TeltaTro.Application
                 // The window is reported closed before it is removed from the list, so handlers
                 // can still look it up by id.
                 _integratedMappingApplication.WindowClosed(winInfo);
-                if (winInfo.WindowType == WindowType.MAPWINDOW)
+                if (winInfo.WindowType == WindowType.ViewWindow)
                 {
                     if (_maps is Maps mapsImpl)
                     {
@@ -330,7 +329,7 @@ namespace TeltaTro.Application
                     try
                     {
                         var defaultState = winInfo._defaultDockState;
-                        var state = _integratedMappingApplication.GetWindowProperty<int>(winInfo, WindowProps.WINDOWSTATE);
+                        var state = _integratedMappingApplication.GetWindowProperty<int>(winInfo, WindowProps.WindowState);
                         return (int)defaultState == state;
                     }
                     catch
@@ -763,7 +762,7 @@ namespace TeltaTro.Application
             {
                 // An unselected layout tab is re-checked by testing whether its content can be
                 // clicked, but not while a workspace is loading.
-                if (winInfo.WindowType == WindowType.LAYOUTWINDOW && winInfo.IsSelectedTab == false && !MICore.Instance.CoreController.WorkspaceLoading())
+                if (winInfo.WindowType == WindowType.LayoutWindow && winInfo.IsSelectedTab == false && !MICore.Instance.CoreController.WorkspaceLoading())
                 {
                     winInfo.IsSelectedTab = VerifyLayoutContentIsClickable(winInfo);
                 }
@@ -1064,7 +1063,7 @@ namespace TeltaTro.Application
         public void NotifySelectionChanged(short selectionType, int rowId, bool bInt)
         {
             int rc;
-            _applicationEventsImpl.OnSelectionChanged(new SelectionChangedEventArgs
+            _applicationEventsImpl.OnSelectionChanged(new Types.SelectionChangedEventArgs
             {
                 SelectionType = (SelectionType)selectionType,
                 RowId = rowId,

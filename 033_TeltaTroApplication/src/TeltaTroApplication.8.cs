@@ -640,12 +640,12 @@ namespace TeltaTro.Application
                     {
                         // Proxy objects for removed or disposed layers are released before
                         // extensions get the event.
-                        if (layerArgs.EventType == LayerEventTypes.Removed || layerArgs.EventType == LayerEventTypes.TeltaTroDispose)
+                        if (layerArgs.EventType == LayerEventTypes.LayerRemove || layerArgs.EventType == LayerEventTypes.TeltaTroDispose)
                         {
                             Types.Data.IMap map = maps.GetExistingMapByWindowId(args.MapBasicWindowID) as Types.Data.IMap;
                             (map?.Layers as TeltaTro.Types.Data.LayersList)?.DisposeProxyObject(layerArgs.LayerNumber, layerArgs.IsGroupLayer);
                         }
-                        if (layerArgs.EventType == LayerEventTypes.Modified && args.GetOverridesChanged())
+                        if (layerArgs.EventType == LayerEventTypes.LayerChange && args.GetOverridesChanged())
                         {
                             Types.Data.IMap map = maps.GetExistingMapByWindowId(args.MapBasicWindowID) as Types.Data.IMap;
                             var layers = map?.Layers;

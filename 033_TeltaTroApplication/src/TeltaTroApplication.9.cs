@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using TeltaTro.Commands;
+using TeltaTro.AddIns.Common;
 using TeltaTro.Types;
 using TeltaTro.Controls;
 using TeltaTro.Application.Properties;
@@ -212,7 +213,7 @@ namespace TeltaTro.Application
 										if (args.Length > 3)
 										{
 											var mainControl =
-												(Windows.FirstOrDefault(x => x.WindowType == WindowType.PythonConsole) as WindowInfo)
+												(Windows.FirstOrDefault(x => x.WindowType == WindowType.PythonWindow) as WindowInfo)
 												?.UserControl as ToolWindowContainer;
 											if (mainControl?.DocumentContent is Controls.Controls.PythonEditorControl.PythonConsoleUserControl control)
 											{
@@ -252,7 +253,7 @@ namespace TeltaTro.Application
 										if (args.Length > 3)
 										{
 											var mainControl =
-												(Windows.FirstOrDefault(x => x.WindowType == WindowType.SqlConsole) as WindowInfo)
+												(Windows.FirstOrDefault(x => x.WindowType == WindowType.SqlWindow) as WindowInfo)
 												?.UserControl as ToolWindowContainer;
 
 											var control = mainControl?.DocumentContent as Controls.SqlQueryBuilder;
@@ -489,7 +490,7 @@ namespace TeltaTro.Application
 		{
 			WindowInfo winInfo = new WindowInfo(winId, winType, caption, el);
 
-			if ((winType == (int)WindowType.Adornment) || (winType == (int)WindowType.Metadata))
+			if ((winType == (int)WindowType.ViewAdornmentWindow) || (winType == (int)WindowType.Metadata))
 			{
 				if (properties != null)
 				{
@@ -554,7 +555,7 @@ namespace TeltaTro.Application
 							}
 							if ((wndInfo != null) && (wndInfo.UserControl != null))
 							{
-								if (GetWindowProperty<DockState>(wndInfo.WindowId, (int)TeltaTro.Types.WindowProperties.DockState) == DockState.Float)
+								if (GetWindowProperty<DockState>(wndInfo.WindowId, (int)TeltaTro.Types.WindowProps.WindowDockState) == DockState.Float)
 								{
 									NativeFloatWindow newMapFloatWindow =
 										wndInfo.UserControl.FindParent<NativeFloatWindow>();

@@ -19,14 +19,12 @@ namespace TeltaTro.Application
 
     using TeltaTro.Commands;
     using TeltaTro.Controls;
-    using TeltaTro.Controls.Resources;
     using TeltaTro.Controls.ViewModels;
     using TeltaTro.MelsaNex;
     using TeltaTro.MelsaNex.Preferences;
     using TeltaTro.Constants;
     using TeltaTro.Types;
     using TeltaTro.Types.Data;
-    using MILib.Connectors;
     using TeltaTro.Application.Properties;
     using Syncfusion.Windows.Shared;
     using Syncfusion.Windows.Tools;
@@ -432,11 +430,11 @@ namespace TeltaTro.Application
         {
             switch (winType)
             {
-                case WindowType.Map:
-                case WindowType.Browser:
-                case WindowType.Graph:
+                case WindowType.ViewWindow:
+                case WindowType.BrowserWindow:
+                case WindowType.GraphWindow:
                 case WindowType.LayoutMain:
-                case WindowType.Layout:
+                case WindowType.LayoutWindow:
                 case WindowType.Legend:
                 case WindowType.MapEditor:
                 case WindowType.BrowserEditor:
@@ -504,7 +502,7 @@ namespace TeltaTro.Application
                 // SqlScript window is open, the workspace explorer is also hidden. When that
                 // window exists but its container shows no document, the explorer is enabled
                 // instead. A live SqlScript document keeps the cached instance.
-                var winInfo = Windows.FirstOrDefault(x => x.WindowType == WindowType.SqlScript) as WindowInfo;
+                var winInfo = Windows.FirstOrDefault(x => x.WindowType == WindowType.SqlWindow) as WindowInfo;
                 if(winInfo == null)
                 {
                     try

@@ -13,7 +13,6 @@ namespace TeltaTro.Application
 
    using TeltaTro.Application.Properties;
    using TeltaTro.Commands;
-   using TeltaTro.Configuration;
    using TeltaTro.Controls;
    using TeltaTro.MelsaNex;
    using TeltaTro.MelsaNex.Controls.Layout.UndoRedo;
@@ -21,9 +20,6 @@ namespace TeltaTro.Application
    using TeltaTro.MelsaNex.FileIO;
    using TeltaTro.MelsaNex.Interop;
    using TeltaTro.MelsaNex.MiSense;
-   using TeltaTro.MelsaNex.MiScript;
-   using TeltaTro.MelsaNex.View;
-   using TeltaTro.MelsaNex.Workspaces;
    using TeltaTro.Types;
 
    using galnebex;

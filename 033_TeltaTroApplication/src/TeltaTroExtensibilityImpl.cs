@@ -284,7 +284,7 @@ namespace TeltaTro.Application
                     val = ControlType.DropDownButton;
                     break;
                 case "gallerycontrol":
-                    val = ControlType.Gallery;
+                    val = ControlType.GalleryControl;
                     break;
                 case "gallerygroup":
                     val = ControlType.GalleryGroup;
@@ -305,7 +305,7 @@ namespace TeltaTro.Application
                     val = ControlType.RibbonSeparator;
                     break;
                 case "menuseparator":
-                    val = ControlType.MenuSeparator;
+                    val = ControlType.MenuItemSeparator;
                     break;
                 case "ribbonbuttonpanel":
                     val = ControlType.RibbonButtonPanel;

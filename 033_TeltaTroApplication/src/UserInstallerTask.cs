@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using TeltaTro.AddIns.Common;
 using TeltaTro.Tasks;
 using TeltaTro.Types;
 namespace TeltaTro.Application

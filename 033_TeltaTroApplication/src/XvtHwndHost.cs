@@ -87,7 +87,7 @@ namespace TeltaTro.Application
         internal static event EventHandler<MouseMoveEventArgs> ViewWindowMouseMove;
         private void OnViewWindowMouseMove(int x, int y)
         {
-            if ((ViewWindowMouseMove != null) && (WinType == WindowType.Map) && !TeltaTroProApplicationImpl.CheckIfEventSuspended(EventViewChanged))
+            if ((ViewWindowMouseMove != null) && (WinType == WindowType.ViewWindow) && !TeltaTroProApplicationImpl.CheckIfEventSuspended(EventViewChanged))
             {
                 TeltaTroPro.ViewWindowMouseMoveInfo viewWindowXYinfo = (TeltaTroPro.ViewWindowMouseMoveInfo)MICore.Instance.CoreController.GetViewWindowMouseInfo(WindowId, x, y);
                 IWindowInfo winInfo = null;
@@ -117,7 +117,7 @@ namespace TeltaTro.Application
             else if (!TeltaTroProApplicationImpl.CheckIfEventSuspended(EventMapMouseClicked))
                 mouseEvent = ViewWindowMouseDown;
 
-            if ((mouseEvent != null) && (WinType == WindowType.Map))
+            if ((mouseEvent != null) && (WinType == WindowType.ViewWindow))
             {
                 TeltaTroPro.ViewWindowMouseMoveInfo viewWindowXYinfo = (TeltaTroPro.ViewWindowMouseMoveInfo)MICore.Instance.CoreController.GetViewWindowMouseInfo(WindowId, x, y);
                 IWindowInfo winInfo = null;
@@ -217,7 +217,7 @@ namespace TeltaTro.Application
 
             // In browser windows a cursor message during a held right button opens the context
             // menu at position 0,0.
-            if ((WinType == WindowType.Browser) && (msg == (int)WM.WM_SETCURSOR))
+            if ((WinType == WindowType.BrowserWindow) && (msg == (int)WM.WM_SETCURSOR))
             {
                 if (Mouse.RightButton == MouseButtonState.Pressed)
                 {
@@ -411,11 +411,11 @@ namespace TeltaTro.Application
         {
             switch (winType)
             {
-                case WindowType.Map:
+                case WindowType.ViewWindow:
                     return ContextMenuId.MapContextMenu;
-                case WindowType.Layout:
+                case WindowType.LayoutWindow:
                     return ContextMenuId.LayoutContextMenu;
-                case WindowType.Browser:
+                case WindowType.BrowserWindow:
                     return ContextMenuId.BrowseContextMenu;
                 case WindowType.Visualizer:
                     return ContextMenuId.VisualizerContextMenu;
@@ -423,7 +423,7 @@ namespace TeltaTro.Application
                     return ContextMenuId.ExportContextMenu;
                 case WindowType.Mapper:
                     return ContextMenuId.MapperContextMenu;
-                case WindowType.Graph:
+                case WindowType.GraphWindow:
                     return ContextMenuId.GraphContextMenu;
                 default:
                     return ContextMenuId.NoContextMenu;

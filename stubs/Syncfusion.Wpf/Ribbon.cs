@@ -24,6 +24,15 @@ namespace Syncfusion.Windows.Tools.Controls
 	/// <summary>The ribbon: a row of tabs, each holding groups of commands, with a backstage button.</summary>
 	public class Ribbon : ItemsControl, IDisposable
 	{
+		private Syncfusion.Windows.Tools.RibbonState _ribbonState;
+
+		/// <summary>How the ribbon shows; a hidden ribbon takes no room.</summary>
+		public Syncfusion.Windows.Tools.RibbonState RibbonState
+		{
+			get { return _ribbonState; }
+			set { _ribbonState = value; Visibility = value == Syncfusion.Windows.Tools.RibbonState.Hide ? Visibility.Collapsed : Visibility.Visible; }
+		}
+
 		public static readonly DependencyProperty IsQATItemProperty = DependencyProperty.RegisterAttached("IsQATItem", typeof(bool), typeof(Ribbon));
 		public static readonly DependencyProperty ShowInMoreCommandsProperty = DependencyProperty.RegisterAttached("ShowInMoreCommands", typeof(bool), typeof(Ribbon), new PropertyMetadata(true));
 		public static readonly DependencyProperty IsAutoSizeFormEnabledProperty = DependencyProperty.RegisterAttached("IsAutoSizeFormEnabled", typeof(bool), typeof(Ribbon), new PropertyMetadata(true));
@@ -442,6 +451,9 @@ namespace Syncfusion.Windows.Tools.Controls
 
 	public enum DockState { Dock, Float, AutoHidden, Hidden, Document }
 
+	/// <summary>The window a docked window floats in.</summary>
+	public class NativeFloatWindow : Window { }
+
 	/// <summary>The docking state a window's content has, kept as attached properties.</summary>
 	public static class DockingManager
 	{
@@ -470,6 +482,6 @@ namespace Syncfusion.Windows.Shared
 
 namespace Syncfusion.Windows.Tools
 {
-	/// <summary>Holds the namespace the host application imports.</summary>
-	internal static class NamespaceHolder { }
+	/// <summary>How the ribbon shows: in place, hidden, or over the window while in use.</summary>
+	public enum RibbonState { Normal, Hide, Adorner }
 }

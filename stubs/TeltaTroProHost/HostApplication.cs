@@ -1,7 +1,8 @@
 // Stand-in for the desktop host program's application object (what 033's TeltaTroApplication is on
-// the real host): script statements go to the recorder, tables and query definitions are the
-// host's own (033), maps are the API's proxies over the map definitions the host is given. The
-// rest is a plain stand-in: it does nothing and returns the default.
+// the real host): script statements go to the recorder, tables, query definitions and events are
+// the application object's own (033), maps are the API's proxies over the map definitions the host
+// is given, the running applications those the host runs. The rest is a plain stand-in: it does
+// nothing and returns the default.
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -60,7 +61,10 @@ namespace TeltaTroProHost
 
         public INotifications Notifications { get; } = new TeltaTroNotifications();
 
-        public IApplicationEvents Events { get { return default; } }
+        /// <summary>
+        /// The application object's events, for add-ins to subscribe to (nothing raises them here).
+        /// </summary>
+        public IApplicationEvents Events { get; } = new TeltaTro.Application.ApplicationEvents();
 
         public Window MainWindow { get { return default; } }
         public IntPtr WinFormHandle { get { return default; } }

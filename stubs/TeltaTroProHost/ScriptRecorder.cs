@@ -1,7 +1,10 @@
 // Stand-in for the host's script engine as the add-in API reaches it: it keeps every statement run
 // and expression evaluated, in order, and answers an evaluation through the function its owner gives.
+// The rest of the core's controller is plain: no menu command, label or layout, no help, and no
+// licensed feature.
 using System;
 using System.Collections.Generic;
+using TeltaTro.MelsaNex.Interop;
 using TeltaTroPro;
 
 namespace TeltaTroProHost
@@ -39,5 +42,15 @@ namespace TeltaTroProHost
         {
             return new Dictionary<string, string>();
         }
+
+        public void EnableCommand(int commandId, bool enable) { }
+
+        public bool IsFeatureLicensed(string feature, bool showMessage) { return false; }
+
+        public List<LabelFontDefinition> GetSelectedLabelsFont() { return new List<LabelFontDefinition>(); }
+
+        public object LayoutCommand(int windowId) { return null; }
+
+        public void ShowContextHelp(int helpId) { }
     }
 }

@@ -21,7 +21,6 @@ namespace TeltaTroProHost
         public TeltaTroProHost(Func<string, string> answer = null)
         {
             Recorder = new ScriptRecorder(answer);
-            MapBasicCommand.CommandController = Recorder;
             Catalog = new TeltaTroCatalog(null, Recorder);
             Scripts = new TeltaTroScripts();
         }
@@ -51,6 +50,7 @@ namespace TeltaTroProHost
             {
                 if (_pro == null)
                 {
+                    MapBasicCommand.CommandController = Recorder;
                     _application = new HostApplication(this);
                     TeltaTroProApplication.ApplicationInstance = _application;
                     _pro = new TeltaTroProApplicationImpl(_application, new MainWindow());
@@ -71,13 +71,17 @@ namespace TeltaTroProHost
 
         /// <summary>
         /// Does the host's part for one add-in: creates it, initializes it with the host and the
-        /// name of the program that launches it, runs the named command method (with no arguments)
-        /// and unloads it. Returns the add-in.
+        /// name of the program that launches it (running while the add-in is loaded), runs the
+        /// named command method (with no arguments) and unloads it. Returns the add-in.
         /// </summary>
         public object RunAddIn(Type addInType, string mbxName, string command)
         {
             var addIn = Activator.CreateInstance(addInType);
-            addInType.GetMethod("Initialize").Invoke(addIn, new object[] { Pro, mbxName });
+            var pro = Pro;
+            // The program that launches the add-in runs while it is loaded, as the core reports it.
+            var program = new MapBasicApplication(_application, new UIntPtr((uint)_application.MapBasicApplications.Count + 1), mbxName, null, true, null, null, null);
+            _application.MapBasicApplications.Add(program);
+            addInType.GetMethod("Initialize").Invoke(addIn, new object[] { pro, mbxName });
             try
             {
                 addInType.GetMethod(command).Invoke(addIn, null);
@@ -85,6 +89,7 @@ namespace TeltaTroProHost
             finally
             {
                 addInType.GetMethod("Unload").Invoke(addIn, null);
+                _application.MapBasicApplications.Remove(program);
             }
             return addIn;
         }

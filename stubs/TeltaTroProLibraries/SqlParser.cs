@@ -12,6 +12,8 @@ namespace TeltaTro.Controls.ViewModels
     public class SqlTable
     {
         public string Name { get; set; }
+
+        public string Alias { get; set; }
     }
 
     /// <summary>
@@ -143,8 +145,9 @@ namespace TeltaTro.Controls.ViewModels
         }
 
         /// <summary>
-        /// The table names of a clause: the first word of each comma-separated part, outside
-        /// parentheses (e.g. "States s, Cities" gives States and Cities).
+        /// The tables of a clause: of each comma-separated part, outside parentheses, the first
+        /// word is the name and the next (after an optional "As") the alias (e.g. "States s,
+        /// Cities" gives States as s, and Cities).
         /// </summary>
         private static List<SqlTable> TablesOf(string text)
         {
@@ -153,8 +156,9 @@ namespace TeltaTro.Controls.ViewModels
             {
                 text = text.Substring(0, cut);
             }
-            return text.Split(',').Select(p => p.Trim().Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault())
-                .Where(n => !string.IsNullOrEmpty(n)).Select(n => new SqlTable { Name = n.Trim('`', '"') }).ToList();
+            return text.Split(',').Select(p => p.Trim().Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                .Where(w => !w.Equals("as", StringComparison.OrdinalIgnoreCase)).ToArray())
+                .Where(w => w.Length > 0).Select(w => new SqlTable { Name = w[0].Trim('`', '"'), Alias = w.Length > 1 ? w[1].Trim('`', '"') : null }).ToList();
         }
     }
 }

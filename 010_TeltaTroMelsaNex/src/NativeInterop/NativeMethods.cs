@@ -41,7 +41,18 @@ namespace TeltaTro.MelsaNex.NativeInterop
     public enum GWL
     {
         GWL_STYLE = -16,
-        GWL_EXSTYLE = -20
+        GWL_EXSTYLE = -20,
+        STYLE = GWL_STYLE
+    }
+
+    /// <summary>
+    /// GetWindow relations.
+    /// </summary>
+    public enum GW : uint
+    {
+        HWNDLAST = 1,
+        HWNDNEXT = 2,
+        HWNDPREV = 3
     }
 
     [Flags]
@@ -60,7 +71,25 @@ namespace TeltaTro.MelsaNex.NativeInterop
 
     public enum WM
     {
-        WM_SETICON = 0x0080
+        WM_SETICON = 0x0080,
+        WM_SETCURSOR = 0x0020,
+        WM_KEYDOWN = 0x0100,
+        KEYDOWN = WM_KEYDOWN,
+        CHAR = 0x0102,
+        WM_SYSKEYDOWN = 0x0104,
+        WM_MOUSEMOVE = 0x0200,
+        WM_LBUTTONDOWN = 0x0201,
+        WM_LBUTTONUP = 0x0202,
+        WM_LBUTTONDBLCLK = 0x0203,
+        WM_RBUTTONDOWN = 0x0204,
+        WM_RBUTTONUP = 0x0205,
+        WM_RBUTTONDBLCLK = 0x0206,
+        WM_MBUTTONDOWN = 0x0207,
+        WM_MBUTTONUP = 0x0208,
+        WM_MBUTTONDBLCLK = 0x0209,
+        WM_MOUSEWHEEL = 0x020A,
+        WM_MOUSEHWHEEL = 0x020E,
+        WM_MOUSELEAVE = 0x02A3
     }
 
     [Flags]
@@ -129,5 +158,32 @@ namespace TeltaTro.MelsaNex.NativeInterop
         [DllImport("gdi32.dll")]
         [return: MarshalAs(UnmanagedType.Bool)]
         public static extern bool DeleteObject(IntPtr hObject);
+
+        [DllImport("user32.dll")]
+        public static extern HWND GetFocus();
+
+        [DllImport("user32.dll")]
+        public static extern IntPtr SetFocus(IntPtr hwnd);
+
+        [DllImport("user32.dll")]
+        public static extern HWND GetParent(HWND hwnd);
+
+        [DllImport("user32.dll")]
+        public static extern HWND GetWindow(HWND hwnd, GW relation);
+
+        [DllImport("user32.dll")]
+        public static extern HWND SetParent(HWND child, HWND newParent);
+
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool MoveWindow(IntPtr hwnd, int x, int y, int width, int height, [MarshalAs(UnmanagedType.Bool)] bool repaint);
+
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool DestroyWindow(HWND hwnd);
+
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool SetForegroundWindow(IntPtr hwnd);
     }
 }

@@ -2,6 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Media;
 
+namespace TeltaTro.MelsaNex.Interop
+{
+    /// <summary>
+    /// The font of a selected label as the core reports it; BSelected is false when no label's
+    /// font is shown.
+    /// </summary>
+    public struct LabelFontDefinition
+    {
+        public bool BSelected { get; set; }
+    }
+}
+
 namespace TeltaTroPro
 {
     /// <summary>
@@ -24,6 +36,31 @@ namespace TeltaTroPro
         /// The metadata keys and values of an open table.
         /// </summary>
         IDictionary<string, string> GetTableMetadata(string tableAlias);
+
+        /// <summary>
+        /// Enables or disables one of the core's menu commands.
+        /// </summary>
+        void EnableCommand(int commandId, bool enable);
+
+        /// <summary>
+        /// Whether a licensed feature may be used; showMessage has the core tell the user when not.
+        /// </summary>
+        bool IsFeatureLicensed(string feature, bool showMessage);
+
+        /// <summary>
+        /// The fonts of the labels selected in the front map (one entry a label).
+        /// </summary>
+        List<TeltaTro.MelsaNex.Interop.LabelFontDefinition> GetSelectedLabelsFont();
+
+        /// <summary>
+        /// The view object of a layout window (null for other windows).
+        /// </summary>
+        object LayoutCommand(int windowId);
+
+        /// <summary>
+        /// Opens the help topic with the given id.
+        /// </summary>
+        void ShowContextHelp(int helpId);
     }
 
     /// <summary>
@@ -74,6 +111,75 @@ namespace TeltaTroPro
         /// Whether a script application (.mbx) is registered as an add-in.
         /// </summary>
         bool IsApplicationRegistered(string mbxFilePath);
+
+        /// <summary>
+        /// One metadata item of an OGR driver (e.g. its creation option list, as XML).
+        /// </summary>
+        string GetOGRDriverMetadata(string driverName, string item);
+
+        /// <summary>
+        /// The script applications registered as tools (add-ins).
+        /// </summary>
+        IEnumerable<RegisteredToolInfo> GetRegisteredTools();
+
+        /// <summary>
+        /// Shows the core's DXF export options for the first of fileCount files; false when cancelled.
+        /// </summary>
+        bool ExportOptionsDXF(string fileName, UIntPtr owner, int fileCount);
+
+        /// <summary>
+        /// The window the core's dialogs are centred on (zero for the main window).
+        /// </summary>
+        void SetDialogCenteredParent(IntPtr parent);
+
+        /// <summary>
+        /// Has a running script application call one of its subs with text parameters.
+        /// </summary>
+        void CallMapBasicSubroutine(UIntPtr programHandle, string subName, string[] parameters);
+
+        /// <summary>
+        /// The value, as text, of one of a running script application's functions (null when it
+        /// has no such function).
+        /// </summary>
+        string EvaluateMapBasicFunction(UIntPtr programHandle, string functionName, string[] parameters);
+
+        /// <summary>
+        /// Whether a running script application has the named sub.
+        /// </summary>
+        bool IsSubroutineDefined(UIntPtr programHandle, string subName);
+
+        /// <summary>
+        /// Makes a function of a script application callable from others under a public name; the
+        /// id to unregister it with (-1 when refused).
+        /// </summary>
+        int RegisterPublicFunction(UIntPtr programHandle, string functionName, string publicName, string description);
+
+        void UnregisterPublicFunction(int functionId);
+    }
+
+    /// <summary>
+    /// A script application registered as a tool: where it is, how it shows in the tool manager,
+    /// and its handle while it runs.
+    /// </summary>
+    public class RegisteredToolInfo
+    {
+        public string Id { get; set; }
+
+        public string Title { get; set; }
+
+        public string Description { get; set; }
+
+        public string Location { get; set; }
+
+        public string Owner { get; set; }
+
+        public bool AutoLoad { get; set; }
+
+        public string ImageUri { get; set; }
+
+        public UIntPtr Handle { get; set; }
+
+        public bool IsRunning { get; set; }
     }
 
     /// <summary>

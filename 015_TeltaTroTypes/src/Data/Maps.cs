@@ -89,6 +89,14 @@ namespace TeltaTro.Types.Data
         public void RemoveMap(int windowId)
         {
             TeltaTroProApplication.ApplicationInstance.RunMapBasicCommand(string.Format("Close Window {0}", windowId), false, false);
+            DisposeProxyObject(windowId);
+        }
+
+        /// <summary>
+        /// Drops the proxy of a map whose window has closed.
+        /// </summary>
+        internal void DisposeProxyObject(int windowId)
+        {
             if (_proxies.TryGetValue(windowId, out var map))
             {
                 _proxies.Remove(windowId);

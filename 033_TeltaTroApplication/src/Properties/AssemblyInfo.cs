@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
 
-// The host's example (stubs/TeltaTroProHost) builds the catalog and query definitions as the host
+// The host's example (stubs/TeltaTroProHost) builds the catalog, query definitions and events as the host
 // application object does.
 [assembly: InternalsVisibleTo("TeltaTroProHost")]

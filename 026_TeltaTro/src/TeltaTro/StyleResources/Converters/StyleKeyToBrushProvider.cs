@@ -21,5 +21,14 @@ namespace TeltaTro.StyleResources.Converters
             }
             return DependencyProperty.UnsetValue;
         }
+
+        /// <summary>
+        /// The brush of the key as the element sees it: a brush resource of that key in the
+        /// element's scope, else the key's colour.
+        /// </summary>
+        public static object Convert(string key, FrameworkElement element)
+        {
+            return element?.TryFindResource(key) as Brush ?? Convert(key);
+        }
     }
 }
