@@ -160,7 +160,7 @@ namespace TeltaTro.Persistence
 			_documentForms = forms;
 
 			FileStream fs = null;
-			IPersistenceServices services = this;
+			IMxpInternalPersistenceServices services = this;
 			try
 			{
 				// Once this stream opens, the finally block always writes the document. Even if a
@@ -180,7 +180,7 @@ namespace TeltaTro.Persistence
 				// was appended.
 				if (elApp.HasChildNodes)
 				{
-					XmlElement el = services.doc["WorkSpace", "http://www.teltatro.com/mxp"];
+					XmlElement el = services.Document["WorkSpace", "http://www.teltatro.com/mxp"];
 					el.SetAttribute("version", AppAttributes.curSupportedSchemaVersion);
 				}
 
@@ -190,7 +190,7 @@ namespace TeltaTro.Persistence
 				// save and close.
 				if(fs != null)
 				{
-					services.doc.Save(fs);
+					services.Document.Save(fs);
 					fs.Close();
 				}
 			}

@@ -13,14 +13,14 @@ namespace TeltaTro.Persistence
         /// Set once in the constructor; supplies the ID counter, the object-to-ID dictionary and
         /// the owning document.
         /// </summary>
-        IPersistenceServices _services = null;
+        IMxpInternalPersistenceServices _services = null;
 
         /// <summary>
         /// The services object must not be null, since its doc property is read before the field is
         /// assigned.
         /// </summary>
-        public BrowserPersistence(IPersistenceServices services)
-            : base(services.doc)
+        public BrowserPersistence(IMxpInternalPersistenceServices services)
+            : base(services.Document)
         {
             _services = services;
         }

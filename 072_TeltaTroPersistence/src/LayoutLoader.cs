@@ -92,7 +92,7 @@ namespace TeltaTro.Persistence
             double angle;
             // The angle applies only to non-placeholder text.
             NodeDouble(nodeAdornmentLayout, "AdornmentAngle", out angle);
-            TeltaTro.Geometry.LegacyText text1 = TextFactory.CreateLayoutText(layoutControl.LayoutDoc, layoutControl.LayoutDoc.PaperScale, origin, text, angle, style);
+            TeltaTro.Geometry.LegacyText text1 = TextFactory.CreateLayoutText(layoutControl.LayoutDoc, layoutControl.LayoutDoc.PaperScale, new DRect(offsetX, offsetY, offsetX + width, offsetY + height), text, angle, style);
             LayoutFeature LayoutFeature1 = layoutControl.LayoutDoc.Features.Add(text1, new TeltaTro.Styles.TextStyle(style));
             return LayoutFeature1; //return the layoutfeature (port) back to the caller
         }

@@ -25,10 +25,10 @@ namespace TeltaTro.Persistence
 	/// </summary>
 	internal class LayoutPersistence : TeltaTro.Persistence.GenericPersistence
 	{
-		IPersistenceServices _services = null;
+		IMxpInternalPersistenceServices _services = null;
 		TeltaTro.Layout.Layout _layout = null;
 
-		public LayoutPersistence(IPersistenceServices services) : base(services.doc)
+		public LayoutPersistence(IMxpInternalPersistenceServices services) : base(services.Document)
 		{
 			this._services = services;
 		}
@@ -367,14 +367,14 @@ namespace TeltaTro.Persistence
 			TeltaTro.Data.MIGmlFeatureCollectionPublisher publisher = new TeltaTro.Data.MIGmlFeatureCollectionPublisher();
 			// rebuild feature with natural geometry
 			Feature f = new Feature(layoutFeature.Feature);
-			f.Geometry = layoutFeature.Geometry.CopyFeatureGeometry(_layout.PersistedCoordSys);
+			f.Geometry = layoutFeature.Geometry.CopyFeatureGeometry(_layout.FeatureCoordSys);
 			publisher.PublishFeature(xmlWriter, _services.IDFactory, _layout.FeatureCollection, f, idFeature);
 
 			// The writer is flushed before the buffer is read, otherwise the string could be cut
 			// short.
 			xmlWriter.Flush();
 
-			XmlNode node = _services.doc.ReadNode(new XmlTextReader(new StringReader(stringWriter.ToString())));
+			XmlNode node = _services.Document.ReadNode(new XmlTextReader(new StringReader(stringWriter.ToString())));
 			
 			xmlWriter.Close();
 

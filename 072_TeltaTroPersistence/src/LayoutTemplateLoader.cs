@@ -78,7 +78,7 @@ namespace TeltaTro.Persistence
 				// ReplaceableText needs client pixels, so the frame rectangle is converted from
 				// paper units first.
 				this._layoutControl.LayoutDoc.UserToClientRect(ref drect, ref crect);
-				Rectangle rect = new Rectangle(crect.x1, crect.y1, crect.Width(), crect.Height());
+				System.Drawing.Rectangle rect = new System.Drawing.Rectangle(crect.x1, crect.y1, crect.Width(), crect.Height());
 				ReplaceableText text = new ReplaceableText(rect, font, fontColor);
 				text.Text = base.NodeText(nodeRTextFrame, "Text");
 				port = text;

@@ -21,7 +21,7 @@ namespace TeltaTro.Persistence
         private string _defaultPath;
         private LayoutControl _layoutControl;
         private LayoutPersistence _layoutPersistence;
-        private IPersistenceServices _services;
+        private IMxpInternalPersistenceServices _services;
 
         /// <summary>
         /// Construct a LayoutTemplatePersistence
@@ -90,8 +90,8 @@ namespace TeltaTro.Persistence
             // Save all placeholders
             LayoutTemplateDefinitionElement.AppendChild(SavePlaceholderList());
 
-            IPersistenceServices services = this as IPersistenceServices;
-            services.doc.AppendChild(LayoutTemplateDefinitionElement);
+            IMxpInternalPersistenceServices services = this as IMxpInternalPersistenceServices;
+            services.Document.AppendChild(LayoutTemplateDefinitionElement);
 
             return stream;
         }
@@ -99,7 +99,7 @@ namespace TeltaTro.Persistence
         private void Save(String fileName)
         {
             FileStream stream = null;
-            IPersistenceServices iserv = this;
+            IMxpInternalPersistenceServices iserv = this;
 
             try
             {
@@ -113,7 +113,7 @@ namespace TeltaTro.Persistence
                 {
                     // The whole services document is written, so anything appended to it before
                     // this call also lands in the file.
-                    iserv.doc.Save((Stream)stream);
+                    iserv.Document.Save((Stream)stream);
                     stream.Close();
                 }
             }
@@ -177,7 +177,7 @@ namespace TeltaTro.Persistence
 
             // Every feature takes a fresh ID, so IDs taken for map frames earlier are never
             // reused.
-            String featureRef = (this as IPersistenceServices).GetNextID();
+            String featureRef = (this as IMxpInternalPersistenceServices).GetNextID();
             SetAttribute(layoutFeatureElement, "id", featureRef);
 
             _layoutPersistence.AttachDropShadow(layoutFeatureElement, layoutFeature);

@@ -158,16 +158,16 @@ namespace TeltaTro.Persistence
 			// Get the scrollbars attribute 
 			String attributeRef = GetAttribute(node, WindowAttributes.ScrollBars, WindowAttributeValues.AsNeeded);
 			// Anything other than the two known values, including a missing attribute, yields
-			// Auto.
+			// ShowAsNeeded.
 			if (attributeRef.Equals(WindowAttributeValues.ScrollBarsAlways))
 			{
-				return ScrollBarState.Show;
+				return ScrollBarState.ShowAlways;
 			}
 			else if (attributeRef.Equals(WindowAttributeValues.ScrollBarsNever))
 			{
-				return ScrollBarState.Hide;
+				return ScrollBarState.ShowNever;
 			}
-			return ScrollBarState.Auto;
+			return ScrollBarState.ShowAsNeeded;
 		}
 
 		private FormWindowState GetFrameState(XmlNode node)

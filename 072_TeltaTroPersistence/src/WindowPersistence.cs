@@ -30,14 +30,14 @@ namespace TeltaTro.Persistence
 	{
 		private double _screenResolution;
 
-		private IPersistenceServices _services = null;
+		private IMxpInternalPersistenceServices _services = null;
 
 		/// <summary>
 		/// Construct a WindowPersistence
 		/// </summary>
 		/// <param name="services"></param>
-		public WindowPersistence(IPersistenceServices services)
-			: base(services.doc)
+		public WindowPersistence(IMxpInternalPersistenceServices services)
+			: base(services.Document)
 		{
 			_services = services;
 			_screenResolution = DesktopWindow.ScreenResolution;
@@ -117,7 +117,7 @@ namespace TeltaTro.Persistence
 			XmlElement nodeFrame = CreateElement(WindowElements.WindowFrame);
 
 			// save only the restored bounds
-			Rectangle restoreBoundsRec = form.RestoredBounds;
+			System.Drawing.Rectangle restoreBoundsRec = form.RestoredBounds;
 			// the Bounds property is relative to the resolution of the screen
 			// convert back to inches
 
@@ -157,13 +157,13 @@ namespace TeltaTro.Persistence
 		{
 			switch (scrollBarState)
 			{
-				case ScrollBarState.Auto:
+				case ScrollBarState.ShowAsNeeded:
 					element.SetAttribute(WindowAttributes.ScrollBars, WindowAttributeValues.AsNeeded);
 					break;
-				case ScrollBarState.Show:
+				case ScrollBarState.ShowAlways:
 					element.SetAttribute(WindowAttributes.ScrollBars, WindowAttributeValues.ScrollBarsAlways);
 					break;
-				case ScrollBarState.Hide:
+				case ScrollBarState.ShowNever:
 					element.SetAttribute(WindowAttributes.ScrollBars, WindowAttributeValues.ScrollBarsNever);
 					break;
 			}

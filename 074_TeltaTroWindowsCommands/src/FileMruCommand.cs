@@ -69,7 +69,7 @@ namespace TeltaTro.Windows.Commands
 					// The working directory is switched to the file's folder so relative dependent
 					// files resolve, and restored in finally even if opening throws.
 					Environment.CurrentDirectory = Path.GetDirectoryName(fileName);
-					FileOpenCommand.Instance.OpenFile(fileName, PreferredView.UnKnownView, true);
+					FileOpenCommand.Instance.OpenFile(fileName, PreferredView.Automatic, true);
 				}
 				finally
 				{

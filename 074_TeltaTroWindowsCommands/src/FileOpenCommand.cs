@@ -54,7 +54,7 @@ namespace TeltaTro.Windows.Commands
 		/// Private constructor for the singleton instance.
 		/// </summary>
 		private FileOpenCommand()
-			:base(true, UndoStatus.UNDOABLE)
+			:base(true, UndoStatus.Undoable)
 		{
 		}
 
@@ -82,7 +82,7 @@ namespace TeltaTro.Windows.Commands
 				try
 				{
 					//  Convert openDlg.OpenOption to a PreferredView.
-					PreferredView preferredView = PreferredView.PREFERREDVIEW_DEFAULT;
+					PreferredView preferredView = PreferredView.Automatic;
 					string option = openDlg.OpenOption;
 					if (option.Length > 0)
 					{
@@ -100,8 +100,8 @@ namespace TeltaTro.Windows.Commands
 						}
 					}
 					// Default is turned into replace here, and OpenFile does the same. Neither
-					// caller ever hands PREFERREDVIEW_DEFAULT to the open routines.
-					preferredView = (preferredView == PreferredView.PREFERREDVIEW_DEFAULT ? PreferredView.PREFERREDVIEW_REPLACE : preferredView);
+					// caller ever hands Automatic to the open routines.
+					preferredView = (preferredView == PreferredView.Automatic ? PreferredView.CurrentMapper : preferredView);
 
 					// _openFileDlg is the same object as openDlg, because reading OpenFileDlg
 					// above created it.
@@ -148,7 +148,7 @@ namespace TeltaTro.Windows.Commands
                 throw new ArgumentException();
             }
             string[] fileNames = new string[1] { file };
-            pv = pv == PreferredView.PREFERREDVIEW_DEFAULT ? PreferredView.PREFERREDVIEW_REPLACE : pv;
+            pv = pv == PreferredView.Automatic ? PreferredView.CurrentMapper : pv;
             // Filter index 1 is passed so that programmatic opens always get the extension-free
             // workspace fallback in OpenTablesAndWorkspaces.
             OpenTablesAndWorkspaces(fileNames, dir, 1, pv, addToMru);
@@ -445,21 +445,21 @@ namespace TeltaTro.Windows.Commands
             // A PreferredView value with no case here opens no windows at all.
             switch (pv)
             {
-                case PreferredView.PREFERREDVIEW_DEFAULT:
+                case PreferredView.Automatic:
                     //  New maps and browsers consume system resources, the system resources consumed must be kept to a
                     //  minimum - so open maps and browsers only once when operating in default mode.
                     MakeMapFromTables(mapTableList);
                     MakeBrowserFromTables(browserTableList);
                     break;
-                case PreferredView.PREFERREDVIEW_BROWSER:
+                case PreferredView.Browser:
                     // In browser mode the mappable tables also get browse windows, one window per
                     // table.
                     MakeBrowserFromTables(browserTableList);
                     //  Browser behaviour: Open record info for primary tables in their own browse windows.
                     MakeBrowserFromTables(mapTableList);
                     break;
-                case PreferredView.PREFERREDVIEW_REPLACE:
-                    //  Pull a document and replace the table(s) in it - otherwise treat as PREFERREDVIEW_MAP.
+                case PreferredView.CurrentMapper:
+                    //  Pull a document and replace the table(s) in it - otherwise treat as NewMapper.
                     Map map = null;
                     // Replace targets the active document view if it is a map view. Otherwise it
                     // uses the active MapForm.
@@ -502,7 +502,7 @@ namespace TeltaTro.Windows.Commands
                     // Browsable-only tables still open in new browser windows in replace mode.
                     MakeBrowserFromTables(browserTableList);
                     break;
-                case PreferredView.PREFERREDVIEW_MAP:
+                case PreferredView.NewMapper:
                     MakeMapFromTables(mapTableList);
                     MakeBrowserFromTables(browserTableList);
                     break;

@@ -69,7 +69,7 @@ namespace TeltaTro.Windows.Commands
                             fl,  // the layer to be added
                             displayColumn, // the first header to use (a column name)
                             displayColumn, // the second header to use (a column name)
-                            RowTextSourceType.ColumnValue);
+                            RowTextSourceType.Expression);
 
                         // add the frame to the legend
                         legend.Frames.Append(legendFrame);
@@ -84,7 +84,7 @@ namespace TeltaTro.Windows.Commands
                             legendFrame.BorderLineStyle = lineStyle2;
                         }
 
-                        legendFrame.Border = LegendFrameBorder.Both;
+                        legendFrame.Border = LegendFrameBorder.On;
 
                         // The reader is closed only after the frame is built and appended, so an
                         // exception while building leaves it open.
@@ -96,7 +96,7 @@ namespace TeltaTro.Windows.Commands
 
                 // move them to a grid format
                 LegendFormat f = new LegendFormat();
-                f.FrameAlignment = LegendFrameAlignment.Grid;
+                f.FrameAlignment = LegendFrameAlignment.Horizontal;
                 // With a 3 by 3 grid, up to nine frames fit in one block; for example five feature
                 // layers fill one full row and two cells of the next.
                 f.FramesPerRow = 3;

@@ -72,7 +72,7 @@ namespace TeltaTro.Windows.Commands
 				else
 				{
 					ViewEntireLayerDlg viewEntireLayerDlg = new ViewEntireLayerDlg(currentMap);
-					IApplication wApp = Application.Application.GetApplication();
+					TeltaTro.Windows.Application.IApplication wApp = Application.Application.GetApplication();
 					viewEntireLayerDlg.ShowDialog(wApp.ApplicationForm);
 					viewEntireLayerDlg.Dispose();
 				}

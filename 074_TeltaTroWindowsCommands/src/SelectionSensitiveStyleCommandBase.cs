@@ -41,7 +41,7 @@ namespace TeltaTro.Windows.Commands
 					// back.
 					textStyle = new TextStyle(new Font(fnt.FontFamily.Name, fnt.SizeInPoints));
 					textStyle.Font.ForeColor = text.FontColor;
-					textStyle.Font.Attributes = StyleAttributes.FontAttributes.ForeColor |StyleAttributes.FontAttributes.Weight
+					textStyle.Font.Attributes = StyleAttributes.FontAttributes.ForeColor |StyleAttributes.FontAttributes.FontWeight
 						| StyleAttributes.FontAttributes.Size;
 				}
 			}
@@ -118,17 +118,17 @@ namespace TeltaTro.Windows.Commands
 
 							if(aggStyle.DblSpace != f1.DblSpace)
 							{
-								mixedAttributes |=StyleAttributes.FontAttributes.DoubleSpace;
+								mixedAttributes |=StyleAttributes.FontAttributes.DblSpace;
 							}
 
 							if(aggStyle.FontFaceStyle != f1.FontFaceStyle)
 							{
-								mixedAttributes |=StyleAttributes.FontAttributes.Italic;
+								mixedAttributes |=StyleAttributes.FontAttributes.FontFaceStyle;
 							}
 
 							if(aggStyle.FontWeight != f1.FontWeight)
 							{
-								mixedAttributes |=StyleAttributes.FontAttributes.Bold;
+								mixedAttributes |=StyleAttributes.FontAttributes.FontWeight;
 							}
 
 							if(!aggStyle.ForeColor.Equals(f1.ForeColor))
@@ -148,17 +148,17 @@ namespace TeltaTro.Windows.Commands
 
 							if (aggStyle.TextCase != f1.TextCase)
 							{
-								mixedAttributes |=StyleAttributes.FontAttributes.Case;
+								mixedAttributes |=StyleAttributes.FontAttributes.TextCase;
 							}
 
 							if(aggStyle.TextDecoration != f1.TextDecoration)
 							{
-								mixedAttributes |=StyleAttributes.FontAttributes.Underlined;
+								mixedAttributes |=StyleAttributes.FontAttributes.TextDecoration;
 							}
 
 							if(aggStyle.TextEffect != f1.TextEffect)
 							{
-								mixedAttributes |=StyleAttributes.FontAttributes.Effect;
+								mixedAttributes |=StyleAttributes.FontAttributes.TextEffect;
 							}
 						}
 					}
@@ -200,12 +200,12 @@ namespace TeltaTro.Windows.Commands
 									newFont.ForeColor = style.ForeColor;
 								}
 
-								if((mixedAttributes & StyleAttributes.FontAttributes.Bold) == 0)
+								if((mixedAttributes & StyleAttributes.FontAttributes.FontWeight) == 0)
 								{
 									newFont.FontWeight = style.FontWeight;
 								}
 
-								if((mixedAttributes & StyleAttributes.FontAttributes.Italic) == 0)
+								if((mixedAttributes & StyleAttributes.FontAttributes.FontFaceStyle) == 0)
 								{
 									newFont.FontFaceStyle = style.FontFaceStyle;
 								}
@@ -215,7 +215,7 @@ namespace TeltaTro.Windows.Commands
 									newFont.Size = style.Size;
 								}
 
-								if((mixedAttributes & StyleAttributes.FontAttributes.Effect) == 0)
+								if((mixedAttributes & StyleAttributes.FontAttributes.TextEffect) == 0)
 								{
 									newFont.TextEffect = style.TextEffect;
 								}
@@ -236,7 +236,7 @@ namespace TeltaTro.Windows.Commands
 							{
 								double fontRatio = (double)(((double)style.Size)/((double)origFontSize));
 
-								ILegacyTextEdit textEditor = text.LegacyTextEditor;
+								ILegacyTextEdit textEditor = text.GetLegacyTextEditor();
 
 								double fontWidth = (double)(fontRatio * (textEditor.TextBounds.x2 - textEditor.TextBounds.x1));
 	

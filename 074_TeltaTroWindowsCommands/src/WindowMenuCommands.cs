@@ -19,7 +19,7 @@ namespace TeltaTro.Windows.Commands
         /// </summary>
         private NextViewCommand()
         {
-            SetUndoStatus(TeltaTro.Windows.Framework.UndoStatus.Disable);
+            SetUndoStatus(TeltaTro.Windows.Framework.UndoStatus.FullyDisabled);
             SetEnabled(false);
             Attach();
         }

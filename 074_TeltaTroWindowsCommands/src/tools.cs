@@ -84,7 +84,7 @@ namespace TeltaTro.Windows.Commands
 						bool valid = false;
 						if (selectTool != null)
 						{
-							MapLayerEnumerator myLayerEnum = selectTool.GetMapLayerEnumerator(selectTool.SelectableLayerFilter);
+							MapLayerEnumerator myLayerEnum = selectTool.GetMapLayerEnumerator(((ISelectMapToolProperties)selectTool).SelectableLayerFilter);
 							// Enabled if the selectable-layer filter yields at least one layer;
 							// one MoveNext is enough to know.
 							valid = myLayerEnum.MoveNext();
@@ -162,7 +162,7 @@ namespace TeltaTro.Windows.Commands
 					bool valid = false;
 					if (selectTool != null)
 					{
-						MapLayerEnumerator myLayerEnum = selectTool.GetMapLayerEnumerator(selectTool.SelectableLayerFilter);
+						MapLayerEnumerator myLayerEnum = selectTool.GetMapLayerEnumerator(((ISelectMapToolProperties)selectTool).SelectableLayerFilter);
 						valid = myLayerEnum.MoveNext();
 					}
 					SetEnabled(valid);
@@ -731,8 +731,8 @@ namespace TeltaTro.Windows.Commands
 		/// </summary>
 		private PreviousViewCommand()
 		{
-			// This command has UndoableMenu since it effectively acts as an Undo command but for views.
-			SetUndoStatus(UndoStatus.UndoableMenu);
+			// This command is Benign since it effectively acts as an Undo command but for views.
+			SetUndoStatus(UndoStatus.Benign);
 
 			// Disabled by default since it does not apply for the majority of the documents in the DocumentWindow.
 			SetEnabled(false);

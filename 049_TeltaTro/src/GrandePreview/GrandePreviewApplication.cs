@@ -16,7 +16,7 @@ using TeltaTro.Browser.Windows.Application;
 using TeltaTro.Windows.Controls;
 
 using MfMenuItem = TeltaTro.Windows.Framework.MenuItem; 
-using SfMenuItem = System.Windows.Forms.MenuItem; 
+using SfMenuItem = System.Windows.Forms.ToolStripMenuItem; 
 using Menu = TeltaTro.Windows.Framework.Menu;
 
 namespace TeltaTro.GrandePreview
@@ -163,7 +163,7 @@ namespace TeltaTro.GrandePreview
 			MenuManager.DocumentFormMenuPosition = 2;
 
 			// Enhance Layer Control
-			IList featureLayerMenuItems = LayerControlForm.LayerControl.GetLayerTypeControls(typeof(TeltaTro.Mapping.FeatureLayer));
+			IList featureLayerMenuItems = (IList)LayerControlForm.LayerControl.GetLayerTypeControls(typeof(TeltaTro.Mapping.FeatureLayer));
 			// This depends on the options control sitting at position 1 of the feature-layer
 			// controls. If that list has a different order, the "as" cast yields null and the next
 			// line fails.
@@ -172,18 +172,11 @@ namespace TeltaTro.GrandePreview
 			ctrl.ShowEditingCheckBox = false;
 
 			// Adjust insert and remove menu entries for layer control item menus
-			IList layerMenuList = LayerControlForm.LayerControl.GetLayerTypeMenuItems(typeof(TeltaTro.Mapping.Map));
-			// remove insert after menu entry
-			layerMenuList.Remove(LayerControlForm.LayerControl.GetMenuItem(LayerControl.LayerControlMenuItem.MapInsertAfter));
+			// This layer control's map menu has no insert-after entry and its group layer menu no clone, convert or
+			// replace entries, so there is nothing to remove from them.
 
 			// Add Grande specific shortcut to delete menu entry
-			LayerControlForm.LayerControl.GetMenuItem(LayerControl.LayerControlMenuItem.MapRemove).Shortcut = Shortcut.Del;
-
-			layerMenuList = LayerControlForm.LayerControl.GetLayerTypeMenuItems(typeof(TeltaTro.Mapping.GroupLayer));
-			// remove group layer items
-			layerMenuList.Remove(LayerControlForm.LayerControl.GetMenuItem(LayerControl.LayerControlMenuItem.GroupLayerClone));
-			layerMenuList.Remove(LayerControlForm.LayerControl.GetMenuItem(LayerControl.LayerControlMenuItem.GroupLayerConvert));
-			layerMenuList.Remove(LayerControlForm.LayerControl.GetMenuItem(LayerControl.LayerControlMenuItem.GroupLayerReplace));
+			LayerControlForm.LayerControl.GetMenuItem(LayerControl.LayerControlMenuItem.ClearMap).ShortcutKeys = Keys.Delete;
             
 			// create the required enhancer objects for the preview
 			LayerControlEnhancer layerControlEnhancer = new LayerControlEnhancer();
@@ -2217,16 +2210,16 @@ namespace TeltaTro.GrandePreview
 
             // This swaps the layer control's "automatic layers" entry for an item that adds a
             // graticule layer. The new item takes its caption from the entry it replaces.
-            SfMenuItem addRasterImageMenuItem = lc.GetMenuItem(LayerControl.LayerControlMenuItem.AddRasterImage);
-            SfMenuItem autoLayersMenuItem = lc.GetMenuItem(LayerControl.LayerControlMenuItem.AutomaticLayers);
+            SfMenuItem addRasterImageMenuItem = null; // this layer control has no Add Raster Image entry
+            SfMenuItem autoLayersMenuItem = lc.GetMenuItem(LayerControl.LayerControlMenuItem.InsertGraticuleLayer);
             int autoLayersMenuItemIndex = -1;
 
             // One SfMenuItem instance is inserted into all three lists below, and its click always
             // runs MapGridLayerCommand.
             _mnuAddGraticuleLayer = new SfMenuItem(
-                autoLayersMenuItem.Text, new EventHandler(MenuItemInsertGraticule));
+                autoLayersMenuItem.Text, null, new EventHandler(MenuItemInsertGraticule));
                 
-            IList ilist = lc.GetLayerTypeMenuItems(typeof(TeltaTro.Mapping.Map));
+            IList ilist = (IList)lc.GetLayerTypeMenuItems(typeof(TeltaTro.Mapping.Map));
             autoLayersMenuItemIndex = ilist.IndexOf(addRasterImageMenuItem);
             // The new item goes right after Add Raster Image when that entry is present. Otherwise
             // it goes before the list's last entry; for example, with 5 entries it is inserted at
@@ -2249,7 +2242,7 @@ namespace TeltaTro.GrandePreview
             }
 
             
-            ilist = lc.GetLayerTypeAddMenuItems(typeof(TeltaTro.Mapping.Map));
+            ilist = (IList)lc.GetLayerTypeAddMenuItems(typeof(TeltaTro.Mapping.Map));
             autoLayersMenuItemIndex = ilist.IndexOf(addRasterImageMenuItem);
             if (autoLayersMenuItemIndex != -1)
             {
@@ -2269,7 +2262,7 @@ namespace TeltaTro.GrandePreview
 
             // For feature layers, the graticule item is only inserted. No automatic-layers entry
             // is removed from this list.
-            ilist = lc.GetLayerTypeAddMenuItems(typeof(TeltaTro.Mapping.FeatureLayer));
+            ilist = (IList)lc.GetLayerTypeAddMenuItems(typeof(TeltaTro.Mapping.FeatureLayer));
             autoLayersMenuItemIndex = ilist.IndexOf(addRasterImageMenuItem);
             if (autoLayersMenuItemIndex != -1)
             {

@@ -27,7 +27,7 @@ namespace TeltaTro.GrandePreview
             DragDrop += OnDragDrop;
         }
 
-        public IApplication Application
+        public TeltaTro.Windows.Framework.IApplication Application
         {
             get { return TeltaTro.Windows.Framework.Application.GetApplication(); }
         }

@@ -129,7 +129,7 @@ namespace TeltaTro.Windows.Application
                         ht[nameEle.InnerText] = new Preference(nameEle.InnerText, prefCategory, style);
                         break;
                     case "ResizeMethod":
-                        // Any text other than "PreserveScale" falls back to ConstantScale.
+                        // Any text other than "PreserveScale" falls back to PreserveZoom.
                         if (valEle.InnerText.Equals("PreserveScale"))
                         {
                             ht[nameEle.InnerText] = new Preference(nameEle.InnerText, prefCategory, ResizeMethod.PreserveScale);

@@ -14,9 +14,10 @@ namespace TeltaTro.Windows.Dialogs
 
 		/// <summary>
 		/// True when the numeric fields hold numbers in their ranges: the undo count, and the date window when
-		/// windowing is on. The first faulty field is selected and its message shown.
+		/// windowing is on. The first faulty field is selected and its message shown by textBox_Validating, which
+		/// throws on a faulty field (so the dialog's controls are not validated through their Validating events).
 		/// </summary>
-		private bool ValidateDialog()
+		protected override bool ValidateDialog()
 		{
 			try
 			{

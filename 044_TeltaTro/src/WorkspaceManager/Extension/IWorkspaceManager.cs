@@ -50,7 +50,7 @@ namespace TeltaTro.WorkspaceManager.Extension
         ToolStrip MapToolStrip { get; }
         ToolStrip ToolsToolStrip { get; }
         StatusStrip StatusStrip { get; }
-        TabControl MainTabControl { get; }
+        System.Windows.Forms.TabControl MainTabControl { get; }
         ContextMenuStrip MapContextMenu { get; }
         ContextMenuStrip LegendContextMenu { get; }
         ContextMenuStrip GenericTabContextMenu { get; }
