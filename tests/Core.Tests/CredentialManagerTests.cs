@@ -60,7 +60,8 @@ namespace Core.Tests
             public AnsweringHandler(Uri uri, AuthenticationReturnCode answer) : base(uri) { _answer = answer; }
             public override AuthenticationReturnCode GetCredentials(IntPtr parentWindow, ref NetworkCredential credentials)
             {
-                Asked++;
+                // A user who is asked again gives up, so a retry that loses the credentials ends.
+                if (++Asked > 1) return AuthenticationReturnCode.Cancelled;
                 credentials = new NetworkCredential("ann", "secret");
                 return _answer;
             }
