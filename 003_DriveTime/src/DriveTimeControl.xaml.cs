@@ -220,6 +220,22 @@ namespace DriveTime
 			_dataContext?.CleanUpSampleImage(true);
 		}
 
+		/// <summary>
+		/// Starts the regions task with what the panel's fields ask for; a field the task refuses
+		/// is shown to the user, as the add-in's commands show their errors.
+		/// </summary>
+		private void ProcessButton_Click(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				_dataContext.CreateRegions(_dataContext.CreateTaskInput());
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
+		}
+
 		internal void InvalidateApiCredentials(LiApiCredentialsEventArgs.LiApiEventType eventType, string email)
 		{
 			_dataContext?.InvalidateLiApiCredentials(eventType, email);

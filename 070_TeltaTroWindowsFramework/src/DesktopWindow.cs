@@ -11,8 +11,9 @@ namespace TeltaTro.Windows.Framework
             get
             {
                 // The handle comes back as an int from GetDesktopWindow and is widened to IntPtr
-                // here.
-                IntPtr wndDesktop = (IntPtr)Win32.GetDesktopWindow();
+                // here. Off Windows (Mono) user32 has no GetDesktopWindow: the null handle stands
+                // for the screen there.
+                IntPtr wndDesktop = Environment.OSVersion.Platform == PlatformID.Win32NT ? (IntPtr)Win32.GetDesktopWindow() : IntPtr.Zero;
 
                 System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd(wndDesktop);
 

@@ -1,6 +1,8 @@
 // Stand-in for the native engine: members of the wrapper classes that the engine API (025) and other parts call
 // and that neither decompiled copy holds. They pass to native code, which the stand-in engine answers with nothing:
-// a native object is not made (null), a query answers false, zero or null, a setting is not kept.
+// a native object is not made (null), a query answers false, zero or null, a setting is not kept. Where the managed
+// code needs an object to go on (a selection's table set and drawing tools, their styles, a map window's coordinate
+// system, the catalog's table enumeration), it gets an empty one, and a size or code that must be valid a default.
 namespace TeltaTro.DataAccessWrapper
 {
     partial class mMITableSessionMetadata
@@ -30,7 +32,8 @@ namespace TeltaTro.DataAccessWrapper
         public TeltaTro.DataAccessWrapper.mMITable GetTableFromPath(string p0) { return default; }
         public TeltaTro.DataAccessWrapper.mMITable GetTable(string p0) { return default; }
         public TeltaTro.DBMSWrapper.mDBMSEngine GetDBMSEngine() { return default; }
-        public TeltaTro.DataAccessWrapper.mMITableEnumerator EnumTables() { return default; }
+        // The stand-in holds no tables: an enumerator over none.
+        public unsafe TeltaTro.DataAccessWrapper.mMITableEnumerator EnumTables() { return new TeltaTro.DataAccessWrapper.mMITableEnumerator((EnumTablesHandle*)null, this); }
     }
 }
 namespace TeltaTro.DBMSWrapper
@@ -718,8 +721,8 @@ namespace TeltaTro.SelectionWrapper
 {
     partial class mAppSelection
     {
-        public TeltaTro.SelectionWrapper.mRSTableSet CreateRSTableSet() { return default; }
-        public TeltaTro.SelectionWrapper.mRSTableSet CreateStandAloneRSTableSet() { return default; }
+        public TeltaTro.SelectionWrapper.mRSTableSet CreateRSTableSet() { return new TeltaTro.SelectionWrapper.mRSTableSet(); }
+        public TeltaTro.SelectionWrapper.mRSTableSet CreateStandAloneRSTableSet() { return new TeltaTro.SelectionWrapper.mRSTableSet(); }
         public void ActivateRSTableSet(TeltaTro.SelectionWrapper.mRSTableSet p0) { }
         public void RemoveRSTableSet(TeltaTro.SelectionWrapper.mRSTableSet p0) { }
     }
@@ -730,7 +733,7 @@ namespace TeltaTro.SelectionWrapper
     {
         public int AddTo(TeltaTro.SelectionWrapper.mKeyListSet p0) { return default; }
         public int AddTo(TeltaTro.DataAccessWrapper.mMITable p0, TeltaTro.SelectionWrapper.mKeyList p1) { return default; }
-        public TeltaTro.StylesWrapper.mToolSettings GetDrawingTools() { return default; }
+        public TeltaTro.StylesWrapper.mToolSettings GetDrawingTools() { return new TeltaTro.StylesWrapper.mToolSettings(); }
         public bool Visible() { return default; }
         public bool Visible(bool p0) { return default; }
         public bool Editable() { return default; }
@@ -798,7 +801,7 @@ namespace TeltaTro.GeoObjectDocWrapper
 {
     partial class mOBJWINCLASSREC
     {
-        public TeltaTro.CoordSysWrapper.mCoordSys GetCoordSys() { return default; }
+        public TeltaTro.CoordSysWrapper.mCoordSys GetCoordSys() { return TeltaTro.CoordSysWrapper.mCoordSys.Empty(); }
         public void NativeCurView(ref TeltaTro.Geometry.DRect p0) { }
         public void ChangeViewWithRect(TeltaTro.WindowWrapper.mWindow p0, ref TeltaTro.Geometry.DRect p1, bool p2, bool p3) { }
         public double ViewGetZoomLevel() { return default; }
@@ -1425,14 +1428,14 @@ namespace TeltaTro.StylesWrapper
     partial class mToolSettings
     {
         public TeltaTro.StylesWrapper.mSymbolType SymbolType() { return default; }
-        public TeltaTro.StylesWrapper.mVectorSymbol VecSymbolStyle() { return default; }
+        public TeltaTro.StylesWrapper.mVectorSymbol VecSymbolStyle() { return new TeltaTro.StylesWrapper.mVectorSymbol(); }
         public TeltaTro.StylesWrapper.mFontSymbol FontSymbolStyle() { return default; }
         public TeltaTro.StylesWrapper.mEffSymbol EffSymbolStyle() { return default; }
-        public TeltaTro.StylesWrapper.mAreaStyle AreaStyle() { return default; }
+        public TeltaTro.StylesWrapper.mAreaStyle AreaStyle() { return new TeltaTro.StylesWrapper.mAreaStyle(); }
         public bool AreaStyle(TeltaTro.StylesWrapper.mPen p0, TeltaTro.StylesWrapper.mBrush p1) { return default; }
-        public TeltaTro.StylesWrapper.mPen LineStyle() { return default; }
+        public TeltaTro.StylesWrapper.mPen LineStyle() { return new TeltaTro.StylesWrapper.mPen(); }
         public bool LineStyle(TeltaTro.StylesWrapper.mPen p0) { return default; }
-        public TeltaTro.StylesWrapper.mTextStyle TextStyle() { return default; }
+        public TeltaTro.StylesWrapper.mTextStyle TextStyle() { return new TeltaTro.StylesWrapper.mTextStyle(); }
         public bool TextStyle(TeltaTro.StylesWrapper.mFont p0) { return default; }
         public bool TextStyle(TeltaTro.StylesWrapper.mFont p0, TeltaTro.StylesWrapper.mPen p1) { return default; }
         public TeltaTro.StylesWrapper.mPen GetLineStyle() { return default; }
@@ -1445,7 +1448,8 @@ namespace TeltaTro.StylesWrapper
     {
         public System.Drawing.Color ForeColor() { return default; }
         public System.Drawing.Color ForeColor(System.Drawing.Color p0) { return default; }
-        public double Size() { return default; }
+        // The default size of a font (Font's documented default); a size of 0 is not valid.
+        public double Size() { return 8.0; }
         public double Size(short p0) { return default; }
         public mFont(string p0, uint p1, short p2, System.Drawing.Color p3, System.Drawing.Color p4, bool p5, double p6) { }
         public uint Style() { return default; }
@@ -1561,9 +1565,11 @@ namespace TeltaTro.StylesWrapper
         public mVectorSymbol(short p0, System.Drawing.Color p1, short p2, int p3) { }
         public System.Drawing.Color Color() { return default; }
         public System.Drawing.Color Color(System.Drawing.Color p0) { return default; }
-        public double PointSize() { return default; }
+        // A point size in the valid range (1 to 240); 0 is not valid.
+        public double PointSize() { return 12.0; }
         public double PointSize(short p0) { return default; }
-        public short Code() { return default; }
+        // The none symbol (code 31, as the symbol pickers use it): a symbol that draws nothing.
+        public short Code() { return 31; }
         public short Code(short p0) { return default; }
         public void SymbolToString(ref string p0) { }
     }
@@ -1884,13 +1890,13 @@ namespace TeltaTro.StylesWrapper
 {
     partial class mAreaStyle
     {
-        public mPen Pen() { return null; }
-        public mBrush Brush() { return null; }
+        public mPen Pen() { return new mPen(); }
+        public mBrush Brush() { return new mBrush(); }
     }
     partial class mTextStyle
     {
-        public mPen Pen() { return null; }
-        public mFont Font() { return null; }
+        public mPen Pen() { return new mPen(); }
+        public mFont Font() { return new mFont(); }
     }
     partial class mEffSymbol
     {

@@ -35,6 +35,8 @@ namespace TeltaTro.CoordSysWrapper
     partial class mCoordSys
     {
         internal unsafe void ReleaseInternal() { m_pInternal = null; }
+        // An empty coordinate system (no native one), for the stand-in's answers that the managed code goes on with.
+        internal static unsafe mCoordSys Empty() { return new mCoordSys((Ixbemex.CSYS*)null); }
     }
 }
 namespace TeltaTro.CoordSysWrapper

@@ -12,7 +12,8 @@ using System.Xml.Linq;
 
 namespace WfsServer
 {
-    /// <summary>One feature type: its name, its string columns and its point features.</summary>
+    /// <summary>One feature type: its name, its string columns and its point features (a table that is not spatial has
+    /// no geometry, and its features hold the column values alone).</summary>
     public sealed class FeatureTypeData
     {
         public FeatureTypeData(string name, params string[] columns)
@@ -23,7 +24,8 @@ namespace WfsServer
 
         public string Name { get; }
         public string[] Columns { get; }
-        /// <summary>Each feature: x, y, then one value per column.</summary>
+        public bool Spatial { get; set; } = true;
+        /// <summary>Each feature: x, y (for a spatial type), then one value per column.</summary>
         public List<object[]> Features { get; } = new List<object[]>();
     }
 
@@ -37,6 +39,7 @@ namespace WfsServer
         static readonly XNamespace Wfs = "http://www.opengis.net/wfs";
         static readonly XNamespace Ogc = "http://www.opengis.net/ogc";
         static readonly XNamespace Gml = "http://www.opengis.net/gml";
+        static readonly XNamespace Gml32 = "http://www.opengis.net/gml/3.2";
         static readonly XNamespace Xsd = "http://www.w3.org/2001/XMLSchema";
         static readonly XNamespace Mxp = "http://www.teltatro.com/mxp";
         public const string AppNamespace = "http://example.org/app";
@@ -93,26 +96,28 @@ namespace WfsServer
 
         XDocument Answer(System.Collections.Specialized.NameValueCollection query, string body)
         {
-            string request;
+            string request, version;
             IEnumerable<string> typeNames;
             if (body != null)
             {
                 XElement doc = XElement.Parse(body);
                 request = doc.Name.LocalName;
+                version = (string)doc.Attribute("version");
                 typeNames = doc.Descendants().Where(e => e.Name.LocalName == "Query")
                     .Select(e => (string)e.Attribute("typeName"));
             }
             else
             {
                 request = Param(query, "request");
+                version = Param(query, "version");
                 typeNames = (Param(query, "typename") ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             }
             if (request != null && !"WFS".Equals(Param(query, "service") ?? "WFS", StringComparison.OrdinalIgnoreCase))
                 throw new ArgumentException("service must be WFS");
             switch (request)
             {
-                case "GetCapabilities": return Param(query, "version") == "2.0.0" ? Capabilities20() : Capabilities();
-                case "DescribeFeatureType": return Describe(Types(typeNames, true));
+                case "GetCapabilities": return version == "2.0.0" ? Capabilities20() : Capabilities();
+                case "DescribeFeatureType": return Describe(Types(typeNames, true), version);
                 case "GetFeature": return Features(Types(typeNames, false));
                 default: throw new ArgumentException("unknown request " + request);
             }
@@ -217,20 +222,25 @@ namespace WfsServer
                             new XElement(Fes + "SpatialOperators", new XElement(Fes + "SpatialOperator", new XAttribute("name", "BBOX")))))));
         }
 
-        static XDocument Describe(List<FeatureTypeData> types)
+        /// <summary>Each type as a GML feature: its complex type extends gml:AbstractFeatureType (GML 2 for 1.0.0, GML 3.2
+        /// for 2.0.0) with its geometry and columns. The GML schema is imported by namespace alone: nothing is fetched.</summary>
+        static XDocument Describe(List<FeatureTypeData> types, string version)
         {
+            bool gml32 = version == "2.0.0";
             XElement schema = new XElement(Xsd + "schema", new XAttribute("targetNamespace", AppNamespace),
                 new XAttribute(XNamespace.Xmlns + "xsd", Xsd), new XAttribute(XNamespace.Xmlns + "app", AppNamespace),
-                new XAttribute(XNamespace.Xmlns + "gml", Gml),
-                new XAttribute("elementFormDefault", "qualified"));
+                new XAttribute(XNamespace.Xmlns + "gml", gml32 ? Gml32 : Gml),
+                new XAttribute("elementFormDefault", "qualified"),
+                new XElement(Xsd + "import", new XAttribute("namespace", gml32 ? Gml32 : Gml)));
             foreach (FeatureTypeData t in types)
             {
                 schema.Add(new XElement(Xsd + "element", new XAttribute("name", t.Name), new XAttribute("type", "app:" + t.Name + "Type"),
-                    new XAttribute("substitutionGroup", "gml:_Feature")));
+                    new XAttribute("substitutionGroup", gml32 ? "gml:AbstractFeature" : "gml:_Feature")));
                 schema.Add(new XElement(Xsd + "complexType", new XAttribute("name", t.Name + "Type"),
-                    new XElement(Xsd + "sequence",
-                        new XElement(Xsd + "element", new XAttribute("name", "geometry"), new XAttribute("type", "gml:PointPropertyType")),
-                        t.Columns.Select(c => new XElement(Xsd + "element", new XAttribute("name", c), new XAttribute("type", "xsd:string"))))));
+                    new XElement(Xsd + "complexContent", new XElement(Xsd + "extension", new XAttribute("base", "gml:AbstractFeatureType"),
+                        new XElement(Xsd + "sequence",
+                            t.Spatial ? new XElement(Xsd + "element", new XAttribute("name", "geometry"), new XAttribute("type", "gml:PointPropertyType")) : null,
+                            t.Columns.Select(c => new XElement(Xsd + "element", new XAttribute("name", c), new XAttribute("type", "xsd:string"))))))));
             }
             return new XDocument(new XDeclaration("1.0", "UTF-8", null), schema);
         }
@@ -244,17 +254,18 @@ namespace WfsServer
                 XElement fc = new XElement(Mxp + "FeatureCollection",
                     new XElement(Gml + "metaDataProperty", new XElement(Mxp + "FeatureCollectionMetaData",
                         new XElement(Mxp + "AttributeDefinitionSet",
-                            new XElement(Mxp + "GeometryAttributeDefinition", new XAttribute("id", "g"), new XAttribute("name", "geometry"),
-                                new XAttribute("srsName", "EPSG:4326"))))),
+                            t.Spatial ? new XElement(Mxp + "GeometryAttributeDefinition", new XAttribute("id", "g"), new XAttribute("name", "geometry"),
+                                new XAttribute("srsName", "EPSG:4326")) : null))),
                     new XElement(Gml + "name", t.Name));
                 foreach (object[] f in t.Features)
                 {
                     XElement feature = new XElement(Mxp + "Feature",
-                        new XElement(Gml + "Point", new XAttribute("srsName", "EPSG:4326"),
+                        t.Spatial ? new XElement(Gml + "Point", new XAttribute("srsName", "EPSG:4326"),
                             new XElement(Gml + "coordinates", Convert.ToString(f[0], System.Globalization.CultureInfo.InvariantCulture) + "," +
-                                Convert.ToString(f[1], System.Globalization.CultureInfo.InvariantCulture))));
+                                Convert.ToString(f[1], System.Globalization.CultureInfo.InvariantCulture))) : null);
+                    int first = t.Spatial ? 2 : 0;
                     for (int i = 0; i < t.Columns.Length; i++)
-                        feature.Add(new XElement(Mxp + t.Columns[i], f[i + 2]));
+                        feature.Add(new XElement(Mxp + t.Columns[i], f[i + first]));
                     fc.Add(feature);
                 }
                 list.Add(fc);

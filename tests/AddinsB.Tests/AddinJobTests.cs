@@ -23,17 +23,18 @@ namespace AddinsB.Tests
 {
     public class AddinJobTests
     {
-        // 035: the add-in's geocoding utility needs the engine session for its output coordinate
-        // system, so on the stand-in engine the batch stops at the licence check before anything
-        // is sent. Below that stop, the batch it sends for the rows: each row becomes a request of
-        // the mapped columns, and the geocoding client the add-in finds by its service name gets
-        // a point for each of the two addresses and no candidate for the empty one.
+        // 035: the panel's Geocode button geocodes through the panel's view model, whose geocoding
+        // utility needs the engine session for its output coordinate system, so on the stand-in
+        // engine the panel stops at the licence check before anything is sent. Below that stop,
+        // the batch it sends for the rows: each row becomes a request of the mapped columns, and
+        // the geocoding client the add-in finds by its service name gets a point for each of the
+        // two addresses and no candidate for the empty one.
         [Fact]
         public void GeocodesTwoRowsAndNothingForAnEmptyAddress()
         {
             using (var service = new GeocodeServer.GeocodeServer("http://127.0.0.1:18591/geocoder/", new[] { "USA" }))
             {
-                var stop = Assert.Throws<TypeInitializationException>(() => new GeocodeAddInUtility(null));
+                var stop = Assert.Throws<TypeInitializationException>(() => new GeocodeAddin.ViewModel.GeoCodeControlViewModel(null));
                 Assert.IsType<LicenseException>(stop.InnerException);
 
                 var client = ManagedGeocodeClientFactory.GetClient(Constants.LiApiGeocodingServiceName);
@@ -63,15 +64,17 @@ namespace AddinsB.Tests
             }
         }
 
-        // 003: the drive-time client the add-in makes for a spatial server (its account, driving
-        // database and travel-boundary address) asks the local server for a ten-minute region
-        // around a point, as the regions task does for each row.
+        // 003: the panel's Process button makes the regions task's input from the panel's fields
+        // (name column, output table, zones by time) and hands the task to the host. Under Mono the
+        // task is not built: its task commands name System.AddIn.Contract, which Mono lacks. Below
+        // that stop, the drive-time client of the input (the spatial server's account and driving
+        // database) gets a region for each used zone around a point, as the task asks for each row.
         [Fact]
-        public void AsksTheSpatialServerForARegion()
+        public void ProcessMakesTheTaskInputOfThePanelsFields()
         {
-            using (var spatial = new SpatialServer.SpatialServer("http://127.0.0.1:18593/", "ann", "pw", new Dictionary<string, string> { ["US_DRIVE"] = "Driving" }))
+            using (new SpatialServer.SpatialServer("http://127.0.0.1:18593/", "ann", "pw", new Dictionary<string, string> { ["US_DRIVE"] = "Driving" }))
             {
-                var server = new DriveTimeServer
+                DriveTimeViewModel.SelectedServer = new DriveTimeServer
                 {
                     ServiceType = ServiceType.SpatialServer,
                     Description = "local",
@@ -82,15 +85,19 @@ namespace AddinsB.Tests
                     DrivingDb = "US_DRIVE",
                     ServiceUrl = "http://127.0.0.1:18593/rest/Spatial/erm/databases/{0}.json?q=travelBoundary"
                 };
-                var apiParam = new DriveTimeByTimeApiParam { DefaultAmbientSpeed = 60, AmbientSpeedUnit = SpeedUnit.KilometersPerHour };
-                apiParam.Cost.Add(10);
-                var input = new DriveTimeTaskInput { Service = new DriveTimeViewModel(null).GetService(server), ApiParam = apiParam };
+                var panel = new DriveTimeViewModel(null) { UniqueId1 = "Name", OutputTablePath = "/data/StoreRegions.tab" };
+                panel.Zones[0].Cost = 5;
+                panel.Zones[2].Cost = 10;
 
-                var region = input.Service.GetTravelBoundary(input.ApiParam, new Point(-73.9, 40.7)).Single();
+                var input = panel.CreateTaskInput();
 
-                Assert.Equal(10, region._Cost);
-                Assert.NotNull(region.Geometry);
-                Assert.Equal("US_DRIVE", input.Service.DrivingDatabase);
+                Assert.Equal("/data/StoreRegions.tab", input.OutputTablePath);
+                Assert.False(input.Append);
+                Assert.Equal(TimeUnit.Minute, Assert.IsType<DriveTimeByTimeApiParam>(input.ApiParam).TimeUnit);
+                Assert.Equal(2, input.ApiParam.Styles.Count);
+                var regions = input.Service.GetTravelBoundary(input.ApiParam, new Point(-73.9, 40.7)).ToList();
+                Assert.Equal(new double?[] { 5, 10 }, regions.Select(r => r._Cost));
+                Assert.All(regions, r => Assert.NotNull(r.Geometry));
             }
         }
 

@@ -11,6 +11,7 @@ namespace Core.Tests
             Assert.Equal("Negative value.", StringURL.GetString(3772));
             Assert.Equal(StringURL.GetString(3772, 0), StringURL.GetString(3772));
             Assert.Equal("Extent of the whole world in geographic coordinates.", StringURL.GetDialogString(30524));
+            Assert.Equal("Failed to remove Database Connection - Cannot find the connection string:\n\n{0}", StringURL.GetString(8260));
         }
 
         [Fact]

@@ -1,94 +1,146 @@
 using System;
-using System.ComponentModel;
-using System.Drawing;
+using System.Collections;
+using System.Globalization;
 using System.Reflection;
-using System.Windows.Forms;
-using TeltaTro.Data;
+using System.Runtime.Serialization;
+using System.Threading;
+using TeltaTro.Engine;
 using TeltaTro.GrandePreview;
-using TeltaTro.Windows;
-using TeltaTro.Windows.Application;
-using TeltaTro.Windows.Controls;
-using TeltaTro.Windows.Framework;
 
 namespace Desktop.Tests
 {
 	/// <summary>
-	/// Starts Grande Preview behind the engine's licence check. The program's own constructor runs until the
-	/// check (Session.Current, the first line of the application layer's constructor) refuses, as it does on
-	/// the stand-in engine; by then the window framework has built the main form, the window manager and the
-	/// menu manager. The rest of the two constructors then runs here as written, with a table manager over an
-	/// empty catalog in place of the session's, and without the session's default projection file, as far
-	/// as the program's own code goes without the engine.
+	/// Starts Grande Preview behind the engine's licence check. The check (LicenseManager.Validate in the
+	/// session's constructor) refuses on the stand-in engine, so the session is built here by running the
+	/// statements of SessionInternal's constructor that follow the check, as written; then the program's own
+	/// constructor runs as written over that session.
 	/// </summary>
 	internal static class BehindLicenceCheck
 	{
-		private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-
-		/// <summary>Where BuildMenuAndToolbar stopped (null if it ran to its end).</summary>
-		public static Exception Stop;
+		private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+		private static readonly Type SessionInternal = typeof(Session).GetNestedType("SessionInternal", BindingFlags.NonPublic);
 
 		public static GrandePreviewApplication Start()
 		{
+			BuildSession();
+			return new GrandePreviewApplication();
+		}
+
+		/// <summary>Makes the engine session of this thread, past its licence check.</summary>
+		public static ISession BuildSession()
+		{
+			object session = FormatterServices.GetUninitializedObject(SessionInternal);
+			// The field initialisers.
+			Set(session, "_tableSearchPath", new SearchPath(""));
+			Set(session, "_TrialLicenseDaysRemaining", -1L);
+			// The constructor before the check.
+			Call(null, "Add", session);
+			Call(typeof(Session), "Deactivate");
+			Call(typeof(Session), "Activate", session);
+			Set(session, "_initErrors", new ArrayList());
+			Call(session, "InitAppDataPaths");
+
+			// The constructor after the check.
+			Resources resources = new Resources(SessionInternal.Assembly, "TeltaTro.CoreEngine.Resources");
+			Set(session, "_resources", resources);
+			Call(typeof(CoreEngineException), "SetIxbemexResMngr", resources);
+			// GetPatternHBitmaps turns each pattern bitmap into a GDI handle through gdi32/user32, which are Windows-only:
+			// the session begins past that step with the null handle the code gives a missing pattern.
+			Set(null, "_hFillPatternBitmaps", new nint[Resources.PatternBitmapCount]);
+			Set(null, "_hFillPatternBitmapsCount", (int)Get(null, "_hFillPatternBitmapsCount") + 1);
+			Set(null, "_leadtoolsCounter", (int)Get(null, "_leadtoolsCounter") + 1);
+			string coordinateSystemSet = (string)Call(session, "GetDefaultCoordinateSystemSetFile");
+			if (string.IsNullOrEmpty(coordinateSystemSet))
+				((ArrayList)Get(session, "_initErrors")).Add(new SessionInitErrorInfo(SessionInitError.MissingCoordinateSystemSetFile));
+			else
+				Set(typeof(TeltaTro.Wms.WmsClient).Assembly.GetType("TeltaTro.Wms.CSysInfo"), "FileLocation", coordinateSystemSet);
+			Type settings = SessionInternal.Assembly.GetType("TeltaTro.Engine.SessionSettings");
+			Set(session, "_mmiapp", new TeltaTro.ApplicationWrapper.mMIApp((nint[])Get(null, "_hFillPatternBitmaps"), (string[])((ArrayList)Get(session, "_appDataPaths")).ToArray(typeof(string)),
+				(int)Get(settings, "LanguagePreference"), coordinateSystemSet, (int)Get(settings, "ArcNodeResolution")));
+			if ((int)Get(settings, "LanguagePreference") != 0)
+				Thread.CurrentThread.CurrentCulture = new CultureInfo((int)Get(settings, "LanguagePreference"));
+			Set(session, "_catalog", New(typeof(TeltaTro.Data.Catalog), Get(session, "_mmiapp")));
+			Set(session, "_selections", New(typeof(Selections), Get(session, "_mmiapp")));
+			Set(session, "_mapFactory", New(typeof(TeltaTro.Mapping.MapFactory)));
+			Set(session, "_csysFactory", New(typeof(TeltaTro.Geometry.CoordSysFactory)));
+			Call(session, "LoadCoordSysMappings");
+			Set(session, "_tileServerSettings", new TileServerSettings());
+			Set(Get(typeof(TeltaTro.TileServer.TSSettings).Assembly.GetType("TeltaTro.TileServer.TileServerManager"), "TileServerSetting"), "Session", session);
+			Set(session, "_pbAPI", new TeltaTro.JallaVik.PBAPI());
+			Set(session, "_styleRepository", New(typeof(TeltaTro.Styles.StyleRepository), Get(session, "_mmiapp"), resources));
+			Set(session, "_customProperties", new CustomProperties());
+			object handlers = Get(null, "_sessionEventHandler");
+			Call(handlers, "BeforeWorkspaceLoad", session);
+			Call(session, "AutoLoadNamedConnections");
+			((ISession)session).Reload(false);
+			Call(handlers, "AfterWorkspaceLoad", session);
+			ArrayList errors = (ArrayList)Get(session, "_initErrors");
+			if (errors.Count > 0)
+			{
+				Call(typeof(Session), "RaiseErrorInitializingEvent", Call(typeof(Session), "GetCurrent", false), errors.ToArray(typeof(SessionInitErrorInfo)));
+			}
+			errors.Clear();
+			// A built session stays current on this thread, as Session.Current leaves the one it creates.
+			return (ISession)session;
+		}
+
+		private static object Target(object target, out Type type)
+		{
+			type = target as Type ?? (target == null ? SessionInternal : target.GetType());
+			return target is Type ? null : target;
+		}
+
+		private static MemberInfo Member(Type type, string name)
+		{
+			for (Type t = type; t != null; t = t.BaseType)
+			{
+				MemberInfo[] members = t.GetMember(name, Any);
+				if (members.Length > 0)
+					return members[0];
+			}
+			throw new MissingMemberException(type.FullName, name);
+		}
+
+		private static object Get(object target, string name)
+		{
+			object o = Target(target, out Type type);
+			MemberInfo member = Member(type, name);
+			return member is FieldInfo f ? f.GetValue(o) : ((PropertyInfo)member).GetValue(o, null);
+		}
+
+		private static void Set(object target, string name, object value)
+		{
+			object o = Target(target, out Type type);
+			MemberInfo member = Member(type, name);
+			if (member is FieldInfo f)
+				f.SetValue(o, value);
+			else
+				((PropertyInfo)member).SetValue(o, value, null);
+		}
+
+		private static object Call(object target, string name, params object[] args)
+		{
+			object o = Target(target, out Type type);
 			try
 			{
-				new GrandePreviewApplication();
-				throw new InvalidOperationException("the engine's licence check let the program start");
-			}
-			catch (LicenseException)
-			{
-			}
-			GrandePreviewApplication app = (GrandePreviewApplication)TeltaTro.Windows.Framework.Application.GetApplication();
-			IApplicationForm form = app.ApplicationForm;
-
-			// The application layer (071) after the check.
-			Type layer = typeof(TeltaTro.Windows.Application.Application);
-			Catalog emptyCatalog = (Catalog)Activator.CreateInstance(typeof(Catalog), true);
-			layer.GetField("_tableManager", Private).SetValue(app, new TableManager(emptyCatalog));
-			layer.GetField("_resources", Private).SetValue(app, new Resources(typeof(TeltaTro.Windows.Application.IApplication).Assembly));
-			layer.GetField("_preferences", Private).SetValue(app, new Preferences(app.VendorName, app.AppName));
-			MruService mru = new MruService();
-			mru.CreateList("OpenedFiles", new MruList(app.PreferencesReader.FileMruList));
-			layer.GetField("_mruService", Private).SetValue(app, mru);
-			if (form.StatusBar == null)
-				form.StatusBar = new TeltaTro.Windows.Application.StatusBar(app, app.PreferencesReader.ShowStatusBar);
-			app.WindowManager.TabbedMdi = app.PreferencesReader.TabbedMDI;
-			form.StartPosition = FormStartPosition.Manual;
-			form.Width = app.PreferencesReader.FormWidth;
-			form.Height = app.PreferencesReader.FormHeight;
-			form.Location = new Point(app.PreferencesReader.FormLocationX, app.PreferencesReader.FormLocationY);
-			form.Load += Handler<EventHandler>(layer, app, "AppForm_Load");
-			form.Closed += Handler<EventHandler>(layer, app, "AppForm_Closed");
-			form.StatusBar.Visible = app.PreferencesReader.ShowStatusBar;
-			app.WindowManager.ActiveDocumentViewChanged += Handler<EventHandler>(layer, app, "WindowManager_ActiveDocumentViewChanged");
-			layer.GetField("_htAliasToNode", Private).SetValue(app, new System.Collections.Hashtable());
-			app.WindowManager.DocumentFormClosed += Handler<EventHandler>(layer, app, "WindowManager_DocumentFormClosed");
-
-			// The program (049) after its base constructor.
-			Type program = typeof(GrandePreviewApplication);
-			app.Name = "GrandePreviewApplication";
-			form.Icon = new Resources(program.Assembly).GetIcon("GrandePreviewLogo");
-			form.Text = "Grande Preview";
-			TeltaTro.Windows.MessageBox.Caption = "Grande Preview";
-			BaseStandardDialog.DefaultIcon = form.Icon;
-			program.GetMethod("PopulateStatusBar", Private).Invoke(app, null);
-			// BuildMenuAndToolbar builds the menus in order (File, Edit, View, Browser, Map, Layout, Window, Help)
-			// and adds the main menu bar and the toolbars at its end. In the Layout menu the first selection-
-			// sensitive command reads the session's selection in its initialiser: there it stops, as the
-			// program's constructor would, before the Window and Help menus and the toolbars.
-			try
-			{
-				program.GetMethod("BuildMenuAndToolbar", Private).Invoke(app, null);
+				return ((MethodInfo)Member(type, name)).Invoke(o, args);
 			}
 			catch (TargetInvocationException e)
 			{
-				Stop = e.InnerException;
+				throw new InvalidOperationException(name + " failed", e.InnerException);
 			}
-			return app;
 		}
 
-		private static T Handler<T>(Type type, object target, string method) where T : class
+		private static object New(Type type, params object[] args)
 		{
-			return Delegate.CreateDelegate(typeof(T), target, type.GetMethod(method, Private)) as T;
+			try
+			{
+				return Activator.CreateInstance(type, Any, null, args, null);
+			}
+			catch (TargetInvocationException e)
+			{
+				throw new InvalidOperationException(type.Name + " failed", e.InnerException);
+			}
 		}
 	}
 }

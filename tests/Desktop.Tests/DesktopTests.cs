@@ -1,15 +1,23 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using Syncfusion.Windows.Forms.Tools.XPMenus;
+using TeltaTro.Engine;
 using TeltaTro.GrandePreview;
+using TeltaTro.Mapping;
 using TeltaTro.Windows.Application;
 using TeltaTro.Windows.Commands;
+using TeltaTro.Windows.Forms;
 using TeltaTro.Windows.Framework;
 using Xunit;
+using Bar = TeltaTro.Windows.Framework.Bar;
 using MenuItem = TeltaTro.Windows.Framework.MenuItem;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -18,8 +26,7 @@ namespace Desktop.Tests
 {
 	/// <summary>
 	/// Grande Preview's start and its command groups, behind the engine's licence check; runs under Xvfb.
-	/// BuildMenuAndToolbar does not get past the engine (see MainWindow...), so the command tests make each
-	/// menu item with the program's own MakeNewMenuItem, which registers the command's controller, and click it.
+	/// The command tests click the items of the menus that the program built.
 	/// </summary>
 	public class DesktopTests
 	{
@@ -48,6 +55,21 @@ namespace Desktop.Tests
 			public void Dispose() { }
 		}
 
+		/// <summary>
+		/// The map window that Window > New Map Window makes: its command maps the open tables, and the stand-in
+		/// engine opens none, so the statements of its Execute past the table count run here, over no table.
+		/// </summary>
+		private static MapForm OpenMapWindow(GrandePreviewApplication app)
+		{
+			Map map = Session.Current.MapFactory.CreateEmptyMap(new Size(300, 300));
+			MapForm form = new MapForm(map);
+			app.WindowManager.RegisterDocumentForm(form);
+			form.MapControl.Map.ResizeMethod = app.PreferencesReader.MapResizeMethod;
+			form.Show();
+			System.Windows.Forms.Application.DoEvents();
+			return form;
+		}
+
 		private static Document Open(GrandePreviewApplication app)
 		{
 			Document document = new Document();
@@ -61,14 +83,14 @@ namespace Desktop.Tests
 		[Fact]
 		public void TheStartStopsAtTheEnginesLicenceCheckAndMainShowsItsMessage()
 		{
-			string caption = null;
+			string caption = null, text = null;
 			Exception failure = null;
 			// Main runs on a thread of its own, where no application was made before.
 			Thread thread = new Thread(() =>
 			{
 				try
 				{
-					Ui.OnMessageBox((title, text) => caption = title);
+					Ui.OnMessageBox((title, message) => { caption = title; text = message; });
 					typeof(GrandePreviewApplication).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
 				}
 				catch (Exception e)
@@ -82,80 +104,118 @@ namespace Desktop.Tests
 
 			Assert.Null(failure);
 			Assert.Equal("Grande Preview", caption);
+			Assert.Equal("Licensing error: the licence check failed, so the program cannot start.", text);
 		}
 
 		[Fact]
-		public void TheMainWindowIsBuiltUntilItsMenusNeedTheEngine()
+		public void TheMainWindowIsBuiltWithItsMenusToolbarsAndStatusBar()
 		{
 			Ui.Run(app =>
 			{
 				Form form = (Form)app.ApplicationForm;
 				Assert.True(form.IsMdiContainer);
 				Assert.Equal("Grande Preview", form.Text);
+				// BuildMenuAndToolbar's main menu bar; the Browser, Map and Layout menus show with their windows.
+				Bar menuBar = app.MenuManager.MainMenuBar;
+				string[] menus = Enumerable.Range(0, menuBar.Count).Select(i => menuBar[i].ID).ToArray();
+				Assert.Equal(new[] { "File", "Edit", "View", "Browser", "Map", "Layout", "Window", "Help" }, menus);
+				Assert.All(new[] { 0, 1, 2, 6, 7 }, i => Assert.True(menuBar[i].Visible));
+				Assert.False(menuBar[3].Visible || menuBar[5].Visible);
+				Assert.True(app.MenuManager.GetMenuById(MenuId.File).Count > 5);
+				// Its toolbars, and the status bar with the panels of each kind of window.
+				BarManager bars = (BarManager)typeof(MenuManager).GetProperty("Manager", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(app.MenuManager, null);
+				Assert.Subset(new HashSet<string>(bars.Bars.Cast<Syncfusion.Windows.Forms.Tools.XPMenus.Bar>().Select(b => b.BarName)),
+					new HashSet<string> { "Standard Toolbar", "Navigation Tools", "Selection Tools", "Drawing", "Layout" });
 				Assert.True(app.ApplicationForm.StatusBar.Visible);
 				TeltaTro.Windows.Application.StatusBar statusBar = (TeltaTro.Windows.Application.StatusBar)app.ApplicationForm.StatusBar;
 				Assert.Equal(5, statusBar.GetPanels(typeof(TeltaTro.Windows.Forms.MapForm)).Count);
 				Assert.Equal(2, statusBar.GetPanels(typeof(TeltaTro.Layout.Windows.Application.LayoutForm)).Count);
 				Assert.Equal(2, statusBar.GetPanels(typeof(TeltaTro.Windows.Forms.BrowserForm)).Count);
-				// The Layout menu's selection-sensitive commands read the session's selection as they are initialised.
-				TypeInitializationException stop = Assert.IsType<TypeInitializationException>(BehindLicenceCheck.Stop);
-				Assert.IsType<LicenseException>(stop.InnerException);
-				Assert.StartsWith("TeltaTro.Layout.Windows.Application.Layout", stop.TypeName);
 			});
 		}
 
+		/// <summary>
+		/// File > Open as a user does it: goes to the folder, picks the file type and the file, and opens it.
+		/// Gives the file types offered and the message the command shows, if any.
+		/// </summary>
+		private static string FileOpen(GrandePreviewApplication app, string dir, int type, string file, out string[] types)
+		{
+			string message = null;
+			string[] offered = null;
+			FileOpenCommand.Instance.OpenFileDlg.Directory = dir;
+			Ui.OnDialog(dialog =>
+			{
+				ComboBox[] combos = dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToArray();
+				ComboBox typeBox = combos.First(c => c.Items.Count == 5);
+				offered = typeBox.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+				typeBox.SelectedIndex = type;
+				combos.First(c => c != typeBox).Text = file;
+				Ui.OnMessageBox((title, text) => message = text);
+				dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+			});
+			Ui.Click(Ui.Item(app, MenuId.File, "&Open"));
+			types = offered;
+			return message;
+		}
+
 		[Fact]
-		public void FileOpenOfAScriptWorkspaceLoadsTheScriptBridgeBesideTheEngine()
+		public void FileOpenRunsAScriptWorkspaceThroughTheScriptBridgeBesideTheEngine()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "desktop-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
-			File.WriteAllText(Path.Combine(dir, "start.wor"), "Dim x As Integer\n");
-			string[] types = null;
-			string message = null;
+			string workspace = Path.Combine(dir, "start.wor");
+			File.WriteAllText(workspace, "!Workspace\r\n!Version 650\r\n!Charset WindowsLatin1\r\nDim x As Integer\r\n");
 			try
 			{
 				Ui.Run(app =>
 				{
-					MenuItem open = Ui.Item(app, MenuCategoryIndex.File, "File.Open", "&Open...", FileOpenCommand.Instance);
-					// As a user who has gone to the folder.
-					FileOpenCommand.Instance.OpenFileDlg.Directory = dir;
-					Ui.OnDialog(dialog =>
-					{
-						ComboBox[] combos = dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToArray();
-						ComboBox typeBox = combos.First(c => c.Items.Count == 5);
-						types = typeBox.Items.Cast<object>().Select(i => i.ToString()).ToArray();
-						typeBox.SelectedIndex = 4;
-						combos.First(c => c != typeBox).Text = "start.wor";
-						// The command reports the failed run in a message box.
-						Ui.OnMessageBox((title, text) => message = text);
-						dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-					});
-					Ui.Click(open);
+					Assert.Null(FileOpen(app, dir, 4, "start.wor", out string[] types));
+					Assert.Equal(new[] { "All map files (*.tab, *.gst, *.mws, *.wor)", "Tables (*.tab)", "Geosets (*.gst)", "Workspaces (*.mws)", "Script workspaces (*.wor)" }, types);
+					// The workspace ran, and went into the recent files.
+					Assert.Equal(workspace, app.MruService["OpenedFiles"][0]);
 				});
 			}
 			finally
 			{
 				Directory.Delete(dir, true);
 			}
-
-			Assert.Equal(new[] { "All map files (*.tab, *.gst, *.mws, *.wor)", "Tables (*.tab)", "Geosets (*.gst)", "Workspaces (*.mws)", "Script workspaces (*.wor)" }, types);
-			// The bridge is found in the engine's folder; running it stops at the engine's licence check.
-			string engineFolder = Path.GetDirectoryName(typeof(TeltaTro.Engine.Session).Assembly.Location);
-			Assert.Contains(Path.Combine(engineFolder, "TeltaTro.MIx.dll"), message);
-			Assert.StartsWith(Path.Combine(dir, "start.wor"), message);
-			Assert.DoesNotContain("Cannot find", message);
+			// The bridge is the one in the engine's folder.
+			string engineFolder = Path.GetDirectoryName(typeof(Session).Assembly.Location);
+			Assert.Equal(Path.Combine(engineFolder, "TeltaTro.MIx.dll"), AppDomain.CurrentDomain.GetAssemblies().Single(a => a.GetName().Name == "TeltaTro.MIx").Location);
 		}
 
 		[Fact]
-		public void FileSaveWorkspaceStopsAtTheEnginesSessionAndSaysSo()
+		public void FileOpenOfATableReachesTheEnginesCatalog()
 		{
-			string message = null;
+			string dir = Path.Combine(Path.GetTempPath(), "desktop-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "towns.tab"), "!table\r\n!version 300\r\n!charset WindowsLatin1\r\n\r\nDefinition Table\r\n  Type NATIVE Charset \"WindowsLatin1\"\r\n  Fields 1\r\n    Name Char (20) ;\r\n");
+			try
+			{
+				Ui.Run(app =>
+				{
+					// The catalog asks the engine for the table's metadata, which the stand-in engine does not read.
+					Assert.Equal("towns.tab\n\nTeltaTro.Data.TableInfo.CreateFromFile", FileOpen(app, dir, 1, "towns.tab", out _));
+					Assert.Equal(0, Session.Current.Catalog.Count);
+				});
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
+		public void FileSaveWorkspaceWritesTheOpenMapWindow()
+		{
+			string message = null, alias = null;
 			string file = Path.Combine(Path.GetTempPath(), "desktop-" + Guid.NewGuid().ToString("N"));
 			Ui.Run(app =>
 			{
-				MenuItem save = Ui.Item(app, MenuCategoryIndex.File, "File.SaveWorkspace", "&Save Workspace As...", FileSaveWorkSpaceAsCommand.Instance);
+				MenuItem save = Ui.Item(app, MenuId.File, "&Save Workspace As...");
 				Assert.False(save.Enabled);
-				Document document = Open(app);
+				MapForm document = OpenMapWindow(app);
+				alias = document.MapControl.Map.Alias;
 				Assert.True(save.Enabled);
 				Ui.OnDialog(dialog =>
 				{
@@ -171,10 +231,17 @@ namespace Desktop.Tests
 				document.Close();
 			});
 
-			// The workspace writer asks the engine's session for its services as it is made.
-			Assert.Contains("System.ComponentModel.LicenseException", message);
-			Assert.Contains("TeltaTro.Persistence.ApplicationWorkSpacePersistence..ctor", message);
-			Assert.False(File.Exists(file + ".mws"));
+			try
+			{
+				Assert.Null(message);
+				XElement map = XDocument.Load(file + ".mws").Descendants().Single(e => e.Name.LocalName == "MapDefinition");
+				Assert.Equal(alias, (string)map.Attribute("alias"));
+				Assert.Empty(map.Elements().Single(e => e.Name.LocalName == "LayerList").Elements());
+			}
+			finally
+			{
+				File.Delete(file + ".mws");
+			}
 		}
 
 		[Fact]
@@ -182,10 +249,10 @@ namespace Desktop.Tests
 		{
 			Ui.Run(app =>
 			{
-				MenuItem print = Ui.Item(app, MenuCategoryIndex.File, "File.Print", "&Print...", PrintCommand.Instance);
-				MenuItem preview = Ui.Item(app, MenuCategoryIndex.File, "File.PrintPreview", "Print Pre&view", PrintPreviewCommand.Instance);
-				MenuItem setup = Ui.Item(app, MenuCategoryIndex.File, "File.PageSetup", "Page Set&up...", PageSetupCommand.Instance);
-				MenuItem closeTable = Ui.Item(app, MenuCategoryIndex.File, "File.CloseTable", "&Close Table...", FileCloseTableCommand.Instance);
+				MenuItem print = Ui.Item(app, MenuId.File, "&Print...");
+				MenuItem preview = Ui.Item(app, MenuId.File, "Print Pre&view...");
+				MenuItem setup = Ui.Item(app, MenuId.File, "Page Set&up...");
+				MenuItem closeTable = Ui.Item(app, MenuId.File, "&Close Table...");
 				Document document = Open(app);
 
 				Ui.Click(setup);
@@ -203,16 +270,8 @@ namespace Desktop.Tests
 		{
 			Ui.Run(app =>
 			{
-				// As BuildMenuAndToolbar makes Edit > Undo and Redo.
-				UndoStack stack = (UndoStack)typeof(TeltaTro.Windows.Framework.Application).GetProperty("UndoStack", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(app, null);
-				UndoItem undo = new UndoItem(stack);
-				app.MenuManager.AddItem(undo);
-				app.Register(new UndoCommandController(UndoCommand.Instance, undo));
-				UndoItem redo = new UndoItem(stack);
-				redo.ShowUndo = false;
-				app.MenuManager.AddItem(redo);
-				app.Register(new UndoCommandController(RedoCommand.Instance, redo));
-
+				MenuItem undo = Ui.Item(app, MenuId.Edit, "&Undo");
+				MenuItem redo = Ui.Item(app, MenuId.Edit, "&Redo");
 				MenuItem doIt = new MenuItem();
 				UndoableAction action = new UndoableAction(doIt);
 				app.Register(action);
@@ -233,8 +292,8 @@ namespace Desktop.Tests
 		{
 			Ui.Run(app =>
 			{
-				MenuItem statusBar = Ui.Item(app, MenuCategoryIndex.View, "View.StatusBar", "&Status Bar", ViewStatusBarCommand.Instance);
-				MenuItem layerControl = Ui.Item(app, MenuCategoryIndex.View, "View.LayerControl", "&Layer Control", ViewLayerControlCommand.Instance);
+				MenuItem statusBar = Ui.Item(app, MenuId.View, "&Status Bar");
+				MenuItem layerControl = Ui.Item(app, MenuId.View, "&Layer Control");
 				Assert.True(statusBar.Checked);
 
 				Ui.Click(statusBar);
@@ -250,22 +309,27 @@ namespace Desktop.Tests
 		}
 
 		[Fact]
-		public void MapViewCommandsWaitForAMapWindowWhichNeedsTheEngine()
+		public void NewMapWindowOpensTheProgramsMapWindowOverAnEmptyMap()
 		{
 			Ui.Run(app =>
 			{
-				MenuItem[] items =
-				{
-					Ui.Item(app, MenuCategoryIndex.Map, "Map.ChangeView", "Change &View...", MapChangeViewCommand.Instance),
-					Ui.Item(app, MenuCategoryIndex.Map, "Map.PreviousView", "&Previous View", PreviousViewCommand.Instance),
-					Ui.Item(app, MenuCategoryIndex.Map, "Map.NextView", "&Next View", NextViewCommand.Instance),
-					Ui.Item(app, MenuCategoryIndex.Map, "Map.ViewEntireLayer", "View &Entire Layer...", MapViewEntireLayerCommand.Instance),
-				};
-				Document document = Open(app);
-				Assert.All(items, item => Assert.False(item.Enabled));
-				document.Close();
-				// A map window's map control asks the session's map factory for its map.
-				Assert.Throws<LicenseException>(() => new TeltaTro.Windows.Forms.MapForm(new TeltaTro.Windows.UITable[0]));
+				MenuItem newMap = Ui.Item(app, MenuId.Window, "New &Map Window");
+				MenuItem changeView = Ui.Item(app, MenuId.Map, "Change &View");
+				MenuItem entireLayer = Ui.Item(app, MenuId.Map, "View &Entire Layer");
+				// The stand-in engine opens no table, so the command waits for a mappable one.
+				Assert.False(newMap.Enabled);
+				MapForm form = OpenMapWindow(app);
+
+				// The window manager holds it as the active document, and the program shows its Map menu.
+				Assert.Same(form, app.WindowManager.DocumentForms[app.WindowManager.DocumentForms.Count - 1]);
+				Assert.Same(form, app.WindowManager.ActiveDocumentForm);
+				Assert.True(app.MenuManager.GetMenuById(MenuId.Map).Visible);
+				Assert.Equal(0, form.MapControl.Map.Layers.Count);
+				Assert.True(changeView.Enabled);
+				Assert.False(entireLayer.Enabled);
+				form.Close();
+				System.Windows.Forms.Application.DoEvents();
+				Assert.Equal(0, app.WindowManager.DocumentForms.Count);
 			});
 		}
 
@@ -274,9 +338,9 @@ namespace Desktop.Tests
 		{
 			Ui.Run(app =>
 			{
-				MenuItem tabbed = Ui.Item(app, MenuCategoryIndex.Window, "Window.Tabbed", "&Tabbed", TabbedMdiCommand.Instance);
-				MenuItem cascade = Ui.Item(app, MenuCategoryIndex.Window, "Window.Cascade", "&Cascade", WindowCascadeCommand.Instance);
-				MenuItem tileVertically = Ui.Item(app, MenuCategoryIndex.Window, "Window.TileV", "Tile &Vertically", WindowTileVCommand.Instance);
+				MenuItem tabbed = Ui.Item(app, MenuId.Window, "&Tabbed Windows");
+				MenuItem cascade = Ui.Item(app, MenuId.Window, "&Cascade");
+				MenuItem tileVertically = Ui.Item(app, MenuId.Window, "Tile &Vertically");
 				Document first = Open(app);
 				Document second = Open(app);
 				Assert.True(app.WindowManager.TabbedMdi);
@@ -306,9 +370,9 @@ namespace Desktop.Tests
 			{
 				MenuItem[] items =
 				{
-					Ui.Item(app, MenuCategoryIndex.Help, "Help.GrandeWebsite", "Grande &Web Site", HelpGrandeWebSiteCommand.Instance),
-					Ui.Item(app, MenuCategoryIndex.Help, "Help.EmailFeedback", "&E-mail Feedback", HelpEmailFeedbackCommand.Instance),
-					Ui.Item(app, MenuCategoryIndex.Help, "Help.FeedbackSurvey", "Feedback &Survey", HelpFeedbackSurveyCommand.Instance),
+					Ui.Item(app, MenuId.Help, "Grande on the &Web..."),
+					Ui.Item(app, MenuId.Help, "&E-mail feedback about Grande Preview..."),
+					Ui.Item(app, MenuId.Help, "&Take feedback survey..."),
 				};
 				// Mono hands an address to the desktop's opener; under Xvfb there is none that takes it.
 				foreach (MenuItem item in items)

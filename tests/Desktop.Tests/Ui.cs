@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
 using TeltaTro.GrandePreview;
-using TeltaTro.Windows.Commands;
 
 namespace Desktop.Tests
 {
@@ -20,6 +19,7 @@ namespace Desktop.Tests
 		private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 		private static readonly BlockingCollection<Action> _work = new BlockingCollection<Action>();
 		private static GrandePreviewApplication _app;
+		private static readonly System.Collections.Generic.List<System.Windows.Forms.Timer> _waiting = new System.Collections.Generic.List<System.Windows.Forms.Timer>();
 
 		static Ui()
 		{
@@ -42,9 +42,6 @@ namespace Desktop.Tests
 						if (_app == null)
 						{
 							_app = BehindLicenceCheck.Start();
-							// The program's menu items are made by its own helpers, which add them through _menuMgr;
-							// BuildMenuAndToolbar sets it on its first line.
-							typeof(GrandePreviewApplication).GetField("_menuMgr", Private).SetValue(_app, _app.MenuManager);
 							((Form)_app.ApplicationForm).Show();
 							System.Windows.Forms.Application.DoEvents();
 						}
@@ -56,6 +53,9 @@ namespace Desktop.Tests
 					}
 					finally
 					{
+						// A dialog or message box that did not come up is no longer waited for.
+						_waiting.ForEach(t => t.Dispose());
+						_waiting.Clear();
 						done.Set();
 					}
 				});
@@ -65,13 +65,24 @@ namespace Desktop.Tests
 				throw new AggregateException(failure);
 		}
 
-		/// <summary>A menu item made and registered by the program's own MakeNewMenuItem (or MakeNewCheckableMenuItem).</summary>
-		public static TeltaTro.Windows.Framework.MenuItem Item(GrandePreviewApplication app, MenuCategoryIndex category, string id, string text, object command)
+		/// <summary>The item with the given text in a menu that the program built (BuildMenuAndToolbar), or in its submenus.</summary>
+		public static TeltaTro.Windows.Framework.MenuItem Item(GrandePreviewApplication app, string menuId, string text)
 		{
-			string maker = command is TeltaTro.Windows.ICheckableCommand ? "MakeNewCheckableMenuItem" : "MakeNewMenuItem";
-			MethodInfo make = typeof(GrandePreviewApplication).GetMethods(Private)
-				.First(m => m.Name == maker && m.GetParameters().Length == 5);
-			return (TeltaTro.Windows.Framework.MenuItem)make.Invoke(app, new object[] { (int)category, id, text, text, command });
+			TeltaTro.Windows.Framework.MenuItem item = Find(app.MenuManager.GetMenuById(menuId), text);
+			if (item == null)
+				throw new InvalidOperationException("the program built no item " + text + " in its " + menuId + " menu");
+			return item;
+		}
+
+		private static TeltaTro.Windows.Framework.MenuItem Find(TeltaTro.Windows.Framework.Menu menu, string text)
+		{
+			for (int i = 0; menu != null && i < menu.Count; i++)
+			{
+				TeltaTro.Windows.Framework.MenuItem item = menu[i].Text == text ? menu[i] : Find(menu[i] as TeltaTro.Windows.Framework.Menu, text);
+				if (item != null)
+					return item;
+			}
+			return null;
 		}
 
 		/// <summary>Clicks the item as a user does (nothing happens while it is disabled).</summary>
@@ -105,6 +116,7 @@ namespace Desktop.Tests
 		private static void OnModal(Func<Form, bool> which, Action<Form> act)
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+			_waiting.Add(timer);
 			timer.Tick += (s, e) =>
 			{
 				Form form = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && which(f));

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.ComponentModel;
 using System.Linq;
-using System.Xml.Schema;
+using TeltaTro.Data;
 using TeltaTro.Geometry;
 using TeltaTro.Wfs.Client;
 using WfsServer;
@@ -11,11 +11,12 @@ namespace Engine.Tests
 {
     public class WfsClientTests
     {
+        // Towns is a table without geometry: reading a geometry column's coordinate system needs the session.
         static LocalWfsServer NewServer()
         {
             FeatureTypeData roads = new FeatureTypeData("roads", "kind");
             roads.Features.Add(new object[] { 1.5, 2.5, "street" });
-            return new LocalWfsServer(roads, new FeatureTypeData("towns", "name", "population"));
+            return new LocalWfsServer(roads, new FeatureTypeData("towns", "name", "population") { Spatial = false });
         }
 
         [Fact]
@@ -48,15 +49,21 @@ namespace Engine.Tests
             }
         }
 
+        // The columns come from the server's schema of the asked type, in either version's GML.
         [Fact]
-        public void DescribeFeatureTypeReturnsTheSchemaOfTheAskedTypes()
+        public void DescribeFeatureTypeInColumnsReadsTheColumnsOfTheAskedTypes()
         {
             using (LocalWfsServer server = NewServer())
             {
-                XmlSchema schema = WfsClient.DescribeFeatureType(server.Url, new ArrayList { "app:towns" });
-                string[] elements = schema.Items.OfType<XmlSchemaElement>().Select(e => e.Name).ToArray();
-                Assert.Equal(new[] { "towns" }, elements);
-                Assert.Contains("typename=app:towns", server.LastRequest);
+                foreach (string version in new[] { "1.0.0", "2.0.0" })
+                {
+                    Hashtable table = WfsClient.DescribeFeatureTypeInColumns(server.Url, new ArrayList { "app:towns" }, version);
+                    Assert.Equal(new[] { "app:towns" }, table.Keys.Cast<string>().ToArray());
+                    Column[] columns = ((Columns)table["app:towns"]).Cast<Column>().ToArray();
+                    Assert.Equal(new[] { "name", "population" }, columns.Select(c => c.Alias).ToArray());
+                    Assert.All(columns, c => Assert.Equal(MIDbType.String, c.DataType));
+                    Assert.Contains("version=" + version + "&request=DescribeFeatureType&typename=app:towns", server.LastRequest);
+                }
             }
         }
 

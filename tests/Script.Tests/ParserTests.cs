@@ -96,6 +96,26 @@ namespace Script.Tests
         }
 
         [Fact]
+        public void AssignsToANameThatIsAKeywordInAnyBlock()
+        {
+            Block block = Parse(
+                "Dim width As Integer",
+                "width = 2",
+                "If width > 1 Then",
+                "  width = 2",
+                "End If",
+                "Do Case width",
+                "  Case 2",
+                "    width = 2",
+                "End Case");
+
+            Assert.Equal(new[] { "DimCommand", "Assignment", "IfStatement", "DoCase" },
+                block.Statements.Select(s => s.GetType().Name).ToArray());
+            Assert.IsType<Assignment>(((IfStatement)block.Statements[2]).ThenBlock.Statements[0]);
+            Assert.IsType<Assignment>(((DoCase)block.Statements[3]).CaseBlocks[0].Statements[0]);
+        }
+
+        [Fact]
         public void ASyntaxErrorGivesAParseExceptionWithItsLine()
         {
             ParseException ex = Assert.Throws<ParseException>(() => Parse(

@@ -134,9 +134,14 @@ namespace TeltaTro.Windows.Controls
 		{
 		}
 
-		/// <summary>Shows the map in the control and gives it the control's tools.</summary>
+		/// <summary>
+		/// Shows the map in the control and gives it the control's tools. The control's window is made
+		/// first: the map draws into it, and the tools load their stock tools (Select, Pan ...) on it.
+		/// </summary>
 		protected void InitMapControl(Map map)
 		{
+			if (!IsHandleCreated)
+				CreateHandle();
 			Viewer = map;
 			if (Tools == null)
 				Tools = new MapTools(this);
