@@ -84,6 +84,7 @@ namespace Desktop.Tests
 			return (ISession)session;
 		}
 
+		/// <summary>The object a member is asked of: an instance, a type (its static members), or null for SessionInternal's statics.</summary>
 		private static object Target(object target, out Type type)
 		{
 			type = target as Type ?? (target == null ? SessionInternal : target.GetType());
