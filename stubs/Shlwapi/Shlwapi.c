@@ -1,8 +1,8 @@
 /*
  * Stand-in for shlwapi.dll, the Windows shell path library, which Mono on Linux does not have. It holds
  * the one entry point the program calls: PathCompactPathEx, with which 074's FileMruMenuController
- * shortens each path of the File menu's recent-files list. Built with gcc into libShlwapi.so (see
- * tests/Desktop.Tests), to which 074's TeltaTro.Windows.Commands.dll.config maps shlwapi.dll for Mono.
+ * shortens each path of the File menu's recent-files list. Built with gcc by 074's project into
+ * libShlwapi.so beside TeltaTro.Windows.Commands.dll, whose dll.config maps shlwapi.dll to it for Mono.
  * Mono hands CharSet.Auto strings to native code as UTF-8 here, so lengths count bytes (as the ANSI
  * form counts its chars) and a cut never splits a UTF-8 sequence.
  */

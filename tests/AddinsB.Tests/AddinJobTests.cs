@@ -93,6 +93,7 @@ namespace AddinsB.Tests
 
                 Assert.Equal("/data/StoreRegions.tab", input.OutputTablePath);
                 Assert.False(input.Append);
+                Assert.Equal("Driving_Time_Abbr", input.DriveTimeType);
                 Assert.Equal(TimeUnit.Minute, Assert.IsType<DriveTimeByTimeApiParam>(input.ApiParam).TimeUnit);
                 Assert.Equal(2, input.ApiParam.Styles.Count);
                 var regions = input.Service.GetTravelBoundary(input.ApiParam, new Point(-73.9, 40.7)).ToList();

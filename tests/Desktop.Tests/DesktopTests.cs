@@ -324,6 +324,10 @@ namespace Desktop.Tests
 				Assert.Same(form, app.WindowManager.DocumentForms[app.WindowManager.DocumentForms.Count - 1]);
 				Assert.Same(form, app.WindowManager.ActiveDocumentForm);
 				Assert.True(app.MenuManager.GetMenuById(MenuId.Map).Visible);
+				// The menu bar makes room for it between View and Window.
+				ToolStripItemCollection bar = ((Form)app.ApplicationForm).MainMenuStrip.Items;
+				Func<string, Rectangle> bounds = text => bar.Cast<ToolStripItem>().First(i => i.Text == text).Bounds;
+				Assert.InRange(bounds("&Map").Left, bounds("&View").Right, bounds("&Window").Left - 1);
 				Assert.Equal(0, form.MapControl.Map.Layers.Count);
 				Assert.True(changeView.Enabled);
 				Assert.False(entireLayer.Enabled);

@@ -224,7 +224,11 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 
 		internal virtual void ApplyState(ToolStripItem view)
 		{
+			bool shown = view.Available;
 			view.Available = _visible;
+			// Mono does not lay a strip out again when one of its items shows or hides.
+			if (shown != _visible && view.Owner != null)
+				view.Owner.PerformLayout();
 			if (view is ToolStripSeparator)
 				return;
 			BarManager owner = view.Tag as BarManager;
