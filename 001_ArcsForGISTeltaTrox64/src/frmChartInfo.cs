@@ -142,7 +142,7 @@ namespace ArcsForGISTeltaTrox64
                 {
                     DataTable temptbl = new DataTable();
                     string chartId = (this.chartsdata[c] ?? "").Replace("'", "''");
-                    string iii = arcsDALService.GetSQLQueryDataInJson("select * from tblarcschartsmetadata where chart_id = ' " + chartId + " '", serviceUser, servicePass);
+                    string iii = arcsDALService.GetSQLQueryDataInJson("select * from tblarcschartsmetadata where chart_id = '" + chartId + "'", serviceUser, servicePass);
 
                     if (iii != null)
                     {
@@ -180,6 +180,13 @@ namespace ArcsForGISTeltaTrox64
                         dtChartList.Add(temptbl);
 
                     }
+                }
+
+                if (dtChartList.Count == 0)
+                {
+                    MessageBox.Show("No chart information was found for the selected chart(s).", "ARCS for GIS - For TeltaTro x64");
+                    this.Close();
+                    return;
                 }
 
                 if(dtChartList.Count == 1)
