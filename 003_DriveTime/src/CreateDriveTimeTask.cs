@@ -842,6 +842,10 @@ namespace DriveTime
                     connection?.Dispose();
                 }
             }
+            else
+            {
+                rowData.Complete();
+            }
         }
 
         /// <summary>
