@@ -32,7 +32,7 @@ namespace DriveTime
             {
                 // TryParse sets converted to 0 on failure, so unparsable text comes back as 0, not
                 // NaN; only blank text yields NaN.
-                double.TryParse((string)value, NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out converted);
+                double.TryParse((string)value, NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out converted);
                 return converted;
             }
 
