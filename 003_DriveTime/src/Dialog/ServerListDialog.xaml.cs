@@ -33,8 +33,7 @@ namespace DriveTime.Dialog
         {
             try
             {
-                // The save runs in the background and the dialog closes at once without waiting
-                // for it.
+                // The save runs in the background and the dialog waits for it before closing.
                 Task.Run((() =>
                 {
                     try
@@ -62,21 +61,17 @@ namespace DriveTime.Dialog
                             }
                         }
                     }
-                    catch (Exception)
-                    {
-                        // ignored
-                    }
                     finally
                     {
                         // Replaces the shared in-memory list whether the file write succeeded or
                         // not, and also when Filepath is null.
                         ServerConfigDialogViewModel.RoutingServers.Servers = new List<ServerInfo>(_config.Servers);
                     }
-                }));
+                })).Wait();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // ignored
+                MessageBox.Show(this, ex.GetBaseException().Message);
             }
             finally
             {
