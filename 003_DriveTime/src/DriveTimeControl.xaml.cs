@@ -108,13 +108,16 @@ namespace DriveTime
 						_pro.DockingManager.ActiveWindow = this.WindowInfo;
 
 						// A deferred refresh runs only when focus makes this window active. The
-						// flags are cleared even if Refresh throws, but in this branch the
-						// exception still reaches the caller.
+						// flags are cleared even if Refresh throws.
 						if (_pendingRefresh)
 						{
 							try
 							{
 								_dataContext.Refresh(_selectionRefresh);
+							}
+							catch (Exception)
+							{
+								// Likely user clicked to close the window which could result in invalid refresh request.
 							}
 							finally
 							{
