@@ -395,7 +395,7 @@ namespace DriveTime
 						DT_OFFROAD_TRAVEL_LIMIT = GetDouble(nameof(DT_OFFROAD_TRAVEL_LIMIT), OffRoadTravelLmitDefault);
 						DT_OFFROAD_TRAVEL_UNIT = GetEnum(nameof(DT_OFFROAD_TRAVEL_UNIT), OffRoadTravelUnitDefault);
 						DT_OFFROAD_TRAVEL_SPEED = GetDouble(nameof(DT_OFFROAD_TRAVEL_SPEED), OffRoadTravelSpeedDefault);
-						DT_OFFROAD_TRAVEL_SPEED_UNIT = GetEnum(nameof(DT_OFFROAD_TRAVEL_SPEED_UNIT), SpeedUnit.MilesPerHour);
+						DT_OFFROAD_TRAVEL_SPEED_UNIT = GetEnum(nameof(DT_OFFROAD_TRAVEL_SPEED_UNIT), DT_OFFROAD_TRAVEL_SPEED_UNIT);
 						DT_SMOOTHING = GetDouble(nameof(DT_SMOOTHING), SmoothingDefault);
 						DT_LAYER_TRANSLUCENCY = GetDouble(nameof(DT_LAYER_TRANSLUCENCY), LayerTranslucencyDefault);
 						DT_MAP_OUTPUT = GetBool(nameof(DT_MAP_OUTPUT), true);
