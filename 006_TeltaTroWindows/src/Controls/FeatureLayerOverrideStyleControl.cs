@@ -700,6 +700,8 @@ namespace TeltaTro.Windows.Controls
           _textDlg = new TextStyleDlg();
 
         TextStyle textStyle = _modifier.Style.TextStyle;
+        if( textStyle == null )
+          textStyle = new TextStyle();
         textStyle.Font.Attributes &= ~(StyleAttributes.FontAttributes)0x0800;
 
         _textDlg.FontStyle = textStyle.Font;
@@ -714,6 +716,8 @@ namespace TeltaTro.Windows.Controls
 
     private void buttonRasterStyle_Click(object sender, System.EventArgs e)
     {
+      if(_modifier == null)
+        return;
       FeatureLayer fl = _modifier.Parent.Parent as FeatureLayer;
       ResourceManager rm = new ResourceManager(typeof(FeatureLayerOverrideStyleControl));
 
