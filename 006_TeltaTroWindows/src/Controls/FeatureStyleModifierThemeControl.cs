@@ -312,6 +312,12 @@ namespace TeltaTro.Windows.Controls
 					this.textExpression.Text = ((TeltaTro.Mapping.Thematics.IndividualValueLabelTheme)_labelModifier).Expression;
 					this.labelExpression.Visible = this.textExpression.Visible = true;
 				}
+				else if (!(_labelModifier is TeltaTro.Mapping.Thematics.RangedLabelTheme))
+				{
+					this.buttonThematicOptions.Enabled = false;
+					this.textThemeType.Text = ((TeltaTro.L10N.Resources)GetResources()).GetString("LayerControl.Theme.Other");
+					this.labelExpression.Visible = this.textExpression.Visible = false;
+				}
 			}
 		}
 
