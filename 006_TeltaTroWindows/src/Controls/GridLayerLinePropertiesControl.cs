@@ -107,9 +107,10 @@ namespace TeltaTro.Windows.Controls
             // Index 1 stands for the display unit and index 0 for degrees. The
             // SelectedIndexChanged handler maps the index back to the same flag.
             if (bFlag)
-                cboxLblDspUntType.SelectedIndex = 1;
+                cboxLblDspUntType.SelectedIndex = cboxLblDspUntType.Items.Count - 1;
             else
                 cboxLblDspUntType.SelectedIndex = 0;
+            _graticuleLayer.LabelWithDisplayCoordsysUnit = bFlag;
 
         }
         #region Component Designer generated code
