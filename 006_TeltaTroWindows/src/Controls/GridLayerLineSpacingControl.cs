@@ -354,16 +354,16 @@ namespace TeltaTro.Windows.Controls
 		private void cboxSpacingType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			
-			// This matches the item text. The major and minor lines always get the same unit, and
+			// This matches the item position. The major and minor lines always get the same unit, and
 			// UpdateSpacing then shows the layer's values in that unit.
-			if ((string)cboxSpacingType.SelectedItem == "Degrees") 
+			if (cboxSpacingType.SelectedIndex == 0) 
 			{
 				_graticuleLayer.MajorGridLineSpacingType = TeltaTro.Mapping.GraticuleLayer.LINE_SPACING_TYPE_DEGREES;
 				_graticuleLayer.MinorGridLineSpacingType = TeltaTro.Mapping.GraticuleLayer.LINE_SPACING_TYPE_DEGREES;
 				m_spacingUnit = TeltaTro.Mapping.GraticuleLayer.LINE_SPACING_TYPE_DEGREES;
 			}
 
-			else if ((string)cboxSpacingType.SelectedItem == "Feet")
+			else if (cboxSpacingType.SelectedIndex == 1)
 			{
 				_graticuleLayer.MajorGridLineSpacingType = TeltaTro.Mapping.GraticuleLayer.LINE_SPACING_TYPE_FEET;
 				_graticuleLayer.MinorGridLineSpacingType = TeltaTro.Mapping.GraticuleLayer.LINE_SPACING_TYPE_FEET;
@@ -503,14 +503,14 @@ namespace TeltaTro.Windows.Controls
 				// layer, so the layer and the page agree before any value is applied.
 				_graticuleLayer.AutomaticSpacing = false;
 
-				if ((string)cboxSpacingType.SelectedItem == "Degrees") 
+				if (cboxSpacingType.SelectedIndex == 0) 
 				{
 					_graticuleLayer.MajorGridLineSpacingType = TeltaTro.Mapping.GraticuleLayer.LINE_SPACING_TYPE_DEGREES;
 					_graticuleLayer.MinorGridLineSpacingType = TeltaTro.Mapping.GraticuleLayer.LINE_SPACING_TYPE_DEGREES;
 					m_spacingUnit = TeltaTro.Mapping.GraticuleLayer.LINE_SPACING_TYPE_DEGREES;
 				}
 
-				else if ((string)cboxSpacingType.SelectedItem == "Feet")
+				else if (cboxSpacingType.SelectedIndex == 1)
 				{
 					_graticuleLayer.MajorGridLineSpacingType = TeltaTro.Mapping.GraticuleLayer.LINE_SPACING_TYPE_FEET;
 					_graticuleLayer.MinorGridLineSpacingType = TeltaTro.Mapping.GraticuleLayer.LINE_SPACING_TYPE_FEET;
