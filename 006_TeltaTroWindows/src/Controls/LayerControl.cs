@@ -2594,6 +2594,12 @@ namespace TeltaTro.Windows.Controls
                 // Note: Re-Entrancy issue.  If you dispose of the control, but leave
                 // active event handlers attached to objects, you might not be able to get
                 // to your objects when you need to...
+                if (_map != null)
+                {
+                    ClearHandlersFromLayersBase(_map.Layers);
+                    ((FeatureViewer)_map).NameChangedEvent -= _nameChangeHandler;
+                    ((FeatureViewer)_map).ViewChangedEvent -= _viewChangeHandler;
+                }
                 this.UpdateWhenCollectionChanges = this.UpdateWhenMapViewChanges = false;
 
                 // Dispose...
@@ -3339,7 +3345,7 @@ namespace TeltaTro.Windows.Controls
                     // The new layer takes the clicked layer's index and pushes the clicked layer
                     // down by one, so it lands just above it. For example, clicking the layer at
                     // index 3 puts the new layer at 3 and the clicked layer at 4.
-                    nOffset = ((System.Collections.IList)newNodeCollection).IndexOf(iml);
+                    nOffset = newNodeCollection.IndexOf(iml);
 
                     TreeNode tnParent = tn.Parent;
                     if (tnParent != null)
@@ -3348,7 +3354,10 @@ namespace TeltaTro.Windows.Controls
                         nOffsetInParent = parentNode.IndexOf(tn);
                     }
                     else
+                    {
                         parentNode = this.treeViewLayerList.Nodes;
+                        nOffsetInParent = parentNode.IndexOf(tn);
+                    }
                 }
 
             if ((newNodeCollection != null)
