@@ -727,9 +727,9 @@ namespace TeltaTro.Windows.Controls
                 // NotImplementedException with a localized message.
                 if (bLine is SimpleLineStyle)
                 {
-                    SimpleLineStyle sLine = bLine as SimpleLineStyle;
-                    // SetApplyAll is called on the style object itself before the dialog opens. In
-                    // immediate mode that object is the stored line style.
+                    SimpleLineStyle sLine = (SimpleLineStyle) bLine.Clone();
+                    // SetApplyAll is called on a copy of the style before the dialog opens, so the
+                    // stored or pending line style is not changed unless the user clicks OK.
                     sLine.SetApplyAll();
 
                     _lineDlg.LineStyle = sLine;
