@@ -95,6 +95,7 @@ namespace TeltaTro.Windows.Controls
 					if (_shownOnce)
 					{
 						// Tool buttons are only usable once the map has at least one layer.
+						EnableMapButtons(true);
 						EnableToolButtons(_mapControl.Map.Layers.Count > 0);
 						CheckToolButton(_mapControl.Tools.LeftButtonTool);
 					}
