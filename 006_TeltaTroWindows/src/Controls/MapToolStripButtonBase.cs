@@ -100,7 +100,7 @@ namespace TeltaTro.Windows.Controls
                 {
                     if (c is MapControl)
                     {
-                        mapControlInternal = c as MapControl;
+                        this.MapControl = c as MapControl;
                         return;
                     }
                 }
@@ -110,7 +110,7 @@ namespace TeltaTro.Windows.Controls
                     MapControl mc = FindMapControl(c);
                     if (mc != null)
                     {
-                        mapControlInternal = mc;
+                        this.MapControl = mc;
                         return;
                     }
                 }
