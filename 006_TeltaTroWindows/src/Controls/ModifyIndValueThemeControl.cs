@@ -359,11 +359,16 @@ namespace TeltaTro.Windows.Controls
                 listBoxRanges.Items.Add(_theme.Bins[i].Value.ToString());
             }
 
+            // The last item stands for the all-others bin, at index Bins.Count.
+            listBoxRanges.Items.Add(TeltaTro.Windows.Resources.GetResources().GetString("ModifyThemeDialog.ModifierTheme.AllOthers"));
             listBoxRanges.EndUpdate();
 
+            if (_selectedRange < 0 || _selectedRange >= listBoxRanges.Items.Count)
+                _selectedRange = 0;
+
             // This raises SelectedIndexChanged, which is ignored while the flag is false.
-            // _selectedRange is used as it stands, so on the first setup the first bin is
-            // selected.
+            // _selectedRange is kept while it still names an item, so on the first setup the
+            // first bin is selected.
             listBoxRanges.SelectedIndex = _selectedRange;
         }
         #region common sample button click
