@@ -932,7 +932,7 @@ namespace TeltaTro.Windows.Controls
                     // Empty text becomes 0. The text box limits the angle to the range 0 to 360
                     // and rejects negative values.
                     short angle = (numericTextBoxStartAngle.Text.Length > 0) ?
-                        short.Parse(numericTextBoxStartAngle.Text) : (short)0;
+                        (short)Math.Round(double.Parse(numericTextBoxStartAngle.Text)) : (short)0;
                     // If parsing fails, the FormatException below is caught, and the theme keeps
                     // its previous start angle.
                     _theme.StartAngle = angle;
