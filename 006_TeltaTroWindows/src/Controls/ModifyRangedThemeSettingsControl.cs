@@ -946,7 +946,7 @@ namespace TeltaTro.Windows.Controls
 
 			try
 			{
-				if (numericTextBoxCustomRangeMin.IsValid)
+				if (numericTextBoxCustomRangeMin.IsValid && listViewRanges.SelectedIndices.Count > 0)
 				{
 					// Edits apply to the selected bin. The new bound takes effect only after the
 					// ranges are recomputed.
@@ -976,7 +976,7 @@ namespace TeltaTro.Windows.Controls
 
 			try
 			{
-				if (numericTextBoxCustomRangeMax.IsValid)
+				if (numericTextBoxCustomRangeMax.IsValid && listViewRanges.SelectedIndices.Count > 0)
 				{
 					int index = listViewRanges.SelectedIndices[0];
 					double dVal = System.Double.Parse(numericTextBoxCustomRangeMax.Text);
