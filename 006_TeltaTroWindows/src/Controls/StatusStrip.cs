@@ -60,7 +60,7 @@ namespace TeltaTro.Windows.Controls
                 foreach (Control c in this.Owner.FindForm().Controls)
                     if (c is MapControl)
                     {
-                        mapControlInternal = c as MapControl;
+                        this.MapControl = c as MapControl;
                         return;
                     }
 
@@ -72,7 +72,7 @@ namespace TeltaTro.Windows.Controls
                     MapControl mc = FindMapControl(c);
                     if (mc != null)
                     {
-                        mapControlInternal = mc;
+                        this.MapControl = mc;
                         return;
                     }
                 }
@@ -206,7 +206,7 @@ namespace TeltaTro.Windows.Controls
                 foreach (Control c in this.Owner.FindForm().Controls)
                     if (c is MapControl)
                     {
-                        mapControlInternal = c as MapControl;
+                        this.MapControl = c as MapControl;
                         return;
                     }
 
@@ -218,7 +218,7 @@ namespace TeltaTro.Windows.Controls
                     MapControl mc = FindMapControl(c);
                     if (mc != null)
                     {
-                        mapControlInternal = mc;
+                        this.MapControl = mc;
                         return;
                     }
                 }
