@@ -195,6 +195,7 @@ namespace TeltaTro.Windows.Dialogs
 		{
 			// RunWizard expects an empty _wizforms, since Hashtable.Add throws on a duplicate key.
 			// CleanUp clears the table at the end of every run.
+			_frame = null;
 			this._wizforms.Add("SelectThemeDlg", selectThemeDlg);
 			_wizardResult = this.LoopForms("SelectThemeDlg");
 
