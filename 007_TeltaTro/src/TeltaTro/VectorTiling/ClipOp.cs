@@ -221,9 +221,9 @@ namespace TeltaTro.VectorTiling
                     foreach (Polygon p in mp)
                     {
                         list.Add(new Ring(multiPolygon.CoordSys, p.Exterior));
-                        // Interiors are read from the unclipped source polygon, not from the
-                        // clipped one.
-                        IRingEnumerator e = polygon.GetInteriorEnumerator();
+                        // Interiors are read from the clipped polygon, not from the
+                        // unclipped source one.
+                        IRingEnumerator e = p.GetInteriorEnumerator();
                         while (e.MoveNext())
                             list.Add(new Ring(multiPolygon.CoordSys, e.Current));
                     }
