@@ -140,7 +140,7 @@ namespace TeltaTro.VectorTiling
                 if (geometry2.IsClockwise == isClockwise)
                 {
                     List<LineString> lsList = new List<LineString>();
-                    for (int i = 0; i < geometry2.CurveSegmentCount; i++)
+                    for (int i = geometry2.CurveSegmentCount - 1; i >= 0; i--)
                     {
                         DPoint[] points = (geometry2[i] as LineString).GetControlPoints();
                         if (points.Length > 1)
@@ -158,13 +158,16 @@ namespace TeltaTro.VectorTiling
 
         private static DPoint write(Tile.Types.Feature featureBuilder, DPoint prevPoint, Ring geometry)
         {
+            List<DPoint> ringPoints = new List<DPoint>();
             foreach (LineString ls in geometry)
             {
                 DPoint[] points = ls.GetControlPoints();
-                // The last point of a ring segment is skipped because ClosePath returns the cursor
-                // to the start.
-                prevPoint = write(featureBuilder, prevPoint, points, points.Length - 1);
+                // The last point of a ring segment is skipped because the next segment starts there
+                // and ClosePath returns the cursor to the start.
+                for (int i = 0; i < points.Length - 1; i++)
+                    ringPoints.Add(points[i]);
             }
+            prevPoint = write(featureBuilder, prevPoint, ringPoints.ToArray(), ringPoints.Count);
             featureBuilder.AddGeometry(getClosePathCommandInt());
             return prevPoint;
         }
