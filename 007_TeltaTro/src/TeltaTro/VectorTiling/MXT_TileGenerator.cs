@@ -46,6 +46,10 @@ namespace TeltaTro.VectorTiling
 
         private string _extension = string.Empty;
 
+        // Set for the tile server, which builds one generator per tile: the tables it loaded are
+        // closed once its tile is made.
+        private bool _closeTablesAfterTile;
+
         /// <summary>
         /// Loads the named tables into the session catalog; the 1x1 map exists only to drive the
         /// loader, since tiles are searched from the catalog rather than rendered.
@@ -94,6 +98,7 @@ namespace TeltaTro.VectorTiling
             // sharing a root do not overwrite each other's tiles.
             Init(tileSet.SRSName, tileSet.TileBounds, clippingBufferRatio, tileImgFmt, 
                 tileSet.CachingEnabled, cacheDir + "\\" + tileSet.Name);
+            _closeTablesAfterTile = true;
         }
 
         public MXT_TileGenerator(List<TableInfo> tableInfoList, string srsName, DRect tileBounds, double clippingBufferRatio, string tileImgFmt, bool cacheEnabled, string cacheDir)
@@ -280,8 +285,8 @@ namespace TeltaTro.VectorTiling
                 if (result == null && !string.IsNullOrEmpty(tilePath)) // not in cache
                 {
                     result = GenerateSingleTile(level, col, row);
-                    // Closing all tables after each generated tile empties the session catalog.
-                    Session.Current.Catalog.CloseAll();
+                    if (_closeTablesAfterTile)
+                        Session.Current.Catalog.CloseAll();
                     try
                     {
                         if (result != null)
@@ -299,7 +304,8 @@ namespace TeltaTro.VectorTiling
             else
             {
                 result = GenerateSingleTile(level, col, row);
-                Session.Current.Catalog.CloseAll();
+                if (_closeTablesAfterTile)
+                    Session.Current.Catalog.CloseAll();
             }
 
             return result;
