@@ -120,11 +120,11 @@ namespace TeltaTro.VectorTiling
         /// <param name="level">Zoom level</param>
         public static void ClearCache(int level, string cacheDir, string imgExtension)
         {
-            GetCacheFolder(level, cacheDir);
-            // Deletes the whole cache directory for every level, not only the given one.
+            string cacheFolder = GetCacheFolder(level, cacheDir);
+            // Deletes the cache directory of the given level only.
             try
             {
-                Directory.Delete(cacheDir,true);
+                Directory.Delete(cacheFolder,true);
             }
             catch(Exception)
             {
