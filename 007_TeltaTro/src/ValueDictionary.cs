@@ -44,8 +44,8 @@ class
                break;
 
             case MIDbType.Int:
-               // Int is read with GetShort, and SmallInt with GetInt.
-               v.SintValue = value.GetShort();
+               // Int and SmallInt are both read with GetInt.
+               v.SintValue = value.GetInt();
                break;
 
             case MIDbType.LargeInt:
