@@ -246,6 +246,10 @@ namespace TeltaTro.AllTypeWrapper
 		[SpecialName]
 		unsafe public static void op_Assign(AllType lhs, AllType rhs)
 		{
+			if (lhs.m_bOwnsInternal && lhs.m_pAllType != rhs.m_pAllType)
+			{
+				lhs.__dtor();
+			}
 			lhs.m_pAllType = rhs.m_pAllType;
 			lhs.m_bOwnsInternal = false;
 			GC.KeepAlive(lhs);
