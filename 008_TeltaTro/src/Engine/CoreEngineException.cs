@@ -549,6 +549,7 @@ namespace TeltaTro.DBMSWrapper
         {
             m_OwnerName = ownerName;
             m_TableName = tableName;
+            m_FullTableName = ownerName + "." + tableName;
         }
 
         /// <summary>
