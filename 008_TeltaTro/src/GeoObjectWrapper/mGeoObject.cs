@@ -353,7 +353,7 @@ namespace TeltaTro.GeoObjectWrapper
 
 #if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:355
 		/// <summary>
-		/// Returns false when either side is null, including when both are; != below tests
+		/// Returns false when exactly one side is null and true when both are; != below tests
 		/// reference identity instead, so a != b is not always !(a == b).
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -369,7 +369,7 @@ namespace TeltaTro.GeoObjectWrapper
 					return flag;
 				}
 			}
-			return false;
+			return (object)lhs == (object)rhs;
 		}
 #endif
 
