@@ -442,9 +442,9 @@ internal partial class Module
 	public static unsafe void CacheDeviceCapabilities(MIToolDataPassThrough* __this)
 	{
 		__this->mdMapMetersPerDisplayPixelX =
-			GetDeviceCaps(__this->mhDisplayDC, 88 /*LOGPIXELSX*/);
+			0.0254 / GetDeviceCaps(__this->mhDisplayDC, 88 /*LOGPIXELSX*/);
 		__this->mdMapMetersPerDisplayPixelY =
-			GetDeviceCaps(__this->mhDisplayDC, 90 /*LOGPIXELSY*/);
+			0.0254 / GetDeviceCaps(__this->mhDisplayDC, 90 /*LOGPIXELSY*/);
 	}
 
 	public static unsafe HDC__* AcquireMapDC(MIToolDataPassThrough* __this)
