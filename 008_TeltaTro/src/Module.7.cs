@@ -258,8 +258,8 @@ internal partial class Module {
 		pImplPointerForCallbacks = default(nint);
 		pImplPointerForCallbacks = new System.IntPtr(((int)(*((int*)(pHandle)))));
 		System.Runtime.InteropServices.GCHandle gch = ((System.Runtime.InteropServices.GCHandle)pImplPointerForCallbacks);
-		// Despite its name this returns the same instance as GetRegionFromHandle, with no copy
-		// made.
-		return ((System.Drawing.Region)(gch.Target));
+		// Returns a separate copy of the Region, so changes to it are not seen by other holders
+		// of the handle.
+		return ((System.Drawing.Region)(gch.Target))?.Clone();
 	}
 }
