@@ -63,7 +63,7 @@ namespace TeltaTro.StylesWrapper
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool operator !=(mBrush lhs, mBrush rhs)
         {
-            return ((object)lhs == (object)rhs ? false : true);
+            return !(lhs == rhs);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -172,7 +172,7 @@ namespace TeltaTro.StylesWrapper
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool operator !=(mFont lhs, mFont rhs)
         {
-            return ((object)lhs == (object)rhs ? false : true);
+            return !(lhs == rhs);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
