@@ -78,7 +78,7 @@ namespace QuickSearchAddin
 			_highLightPopup = new HighLight();
 
 			// the directory where the add-in is located
-			AddInDirectory = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath);
+			AddInDirectory = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
 			// The trailing separator lets file names be appended directly.
 			AddInDirectory += @"\";
 
