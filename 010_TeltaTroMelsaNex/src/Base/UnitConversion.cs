@@ -114,9 +114,9 @@ namespace TeltaTro.MelsaNex.Base
 
       var absRes = Math.Abs(mins);
       var log10 = (absRes > 0) ? ((int)Math.Log10(absRes)) : 0;
-      // The precision is capped at zero, so minutes are always rounded to whole numbers or
-      // coarser.
-      var minPrecision = Math.Min(MAX_PRECISION_FOR_MINUTES - log10 - 1, 0);
+      // Minutes are rounded to MAX_PRECISION_FOR_MINUTES significant digits and then
+      // truncated to whole minutes.
+      var minPrecision = Math.Min(MAX_PRECISION_FOR_MINUTES - log10 - 1, MAX_PRECISION_FOR_MINUTES);
 
       mins = mi_round(mins, Math.Pow(10, -minPrecision));
 
