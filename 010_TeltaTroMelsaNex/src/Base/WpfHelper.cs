@@ -349,7 +349,8 @@ namespace TeltaTro.MelsaNex.Base
                 {
                     int startIndex = mbString.IndexOf("(");
                     int endIndex = mbString.IndexOf(")");
-                    values = mbString.Substring(startIndex + 1, endIndex - startIndex - 1).Split(',');
+                    if (startIndex >= 0 && endIndex > startIndex)
+                        values = mbString.Substring(startIndex + 1, endIndex - startIndex - 1).Split(',');
                 }
             }
 
