@@ -23,7 +23,7 @@ namespace TeltaTro.MelsaNex.Base
     {
         public static void Dispose(this RenderTargetBitmap bitmap)
         {
-            if (bitmap != null)
+            if (bitmap != null && !bitmap.IsFrozen)
             {
                 // Clear releases the rendered content. A frozen bitmap can't be cleared.
                 bitmap.Clear();
@@ -221,7 +221,7 @@ namespace TeltaTro.MelsaNex.Base
             {
                 // FileMode.Open requires the file to exist. A missing file is caught and gives
                 // false.
-                using (var fileStream = new FileStream(path, FileMode.Open))
+                using (var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     converted = PrintXps(hdc, fileStream, smoothImages, printTransparenciesAsPng, imageBrushFills);
                 }
