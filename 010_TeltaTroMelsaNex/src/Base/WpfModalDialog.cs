@@ -107,7 +107,7 @@ namespace TeltaTro.MelsaNex.Base
         {
             base.OnClosing(e);
             // The owner is re-enabled only when this dialog disabled it.
-            if (HWND.NULL != _ownerHwnd && _reenable)
+            if (!e.Cancel && HWND.NULL != _ownerHwnd && _reenable)
             {
                 NativeMethods.EnableWindow(_ownerHwnd, true);
             }
