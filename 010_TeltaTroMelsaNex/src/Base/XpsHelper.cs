@@ -92,7 +92,7 @@ namespace TeltaTro.MelsaNex.Base
     {
       string rtStr = null;
 
-      MemoryStream memoryStream = CreateXpsMemoryStream(element);
+      MemoryStream memoryStream = CreateXpsMemoryStream(element, pt);
       if (memoryStream != null)
       {
         //save this stream to an XPS file in temporary directory 
