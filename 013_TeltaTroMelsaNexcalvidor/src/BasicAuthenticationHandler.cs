@@ -345,9 +345,9 @@ namespace TeltaTro.MelsaNex.calvidor
             // can correct a rejected password. The zero error code gives the dialog no failure
             // reason to display.
             CredUIReturnCodes result = CredUIPromptForCredentials(ref credUI, targetUri, IntPtr.Zero, 0, userName, _maxUserName, passWord, _maxPassword, ref save, CREDUI_FLAGS.EXPECT_CONFIRMATION | CREDUI_FLAGS.GENERIC_CREDENTIALS | CREDUI_FLAGS.ALWAYS_SHOW_UI);
-			// This confirms with true on every outcome, including cancel and error;
+			// This confirms with true only when the prompt succeeded, and with false on cancel or error;
 			// EXPECT_CONFIRMATION above makes the confirm call required.
-			CredUIConfirmCredentials(targetUri, true);
+			CredUIConfirmCredentials(targetUri, result == CredUIReturnCodes.NO_ERROR);
 			if (result == CredUIReturnCodes.NO_ERROR)
             {
                 // The ref parameter is replaced only on success, so on cancel or error the caller
