@@ -30,7 +30,7 @@ namespace TeltaTro.MelsaNex.calvidor
     {
         #region Private Static Variables
         /// <summary>
-        /// Holds hashes of certificates the user has already accepted. It is static and never
+        /// Holds host and hash pairs of certificates the user has already accepted. It is static and never
         /// cleared, so acceptance lasts for the process lifetime and covers every CredentialManager
         /// instance.
         /// </summary>
@@ -459,8 +459,8 @@ namespace TeltaTro.MelsaNex.calvidor
         }
 
         /// <summary>
-        /// Returns true to accept the certificate. Once the user accepts, its hash is cached and
-        /// later connections skip every check, including for new policy errors.
+        /// Returns true to accept the certificate. Once the user accepts, its hash is cached with the
+        /// host and later connections to that host skip every check, including for new policy errors.
         /// </summary>
         private bool ValidateRemoteCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors policyErrors)
         {
@@ -470,7 +470,7 @@ namespace TeltaTro.MelsaNex.calvidor
             var hash = certificate.GetCertHashString();
             if (hash != null)
             {
-                ignoreCertificate = _certificateCache.Contains(hash);
+                ignoreCertificate = _certificateCache.Contains((sender as WebRequest)?.RequestUri.Host + "|" + hash);
                 if (!ignoreCertificate)
                 {
                     try
@@ -495,7 +495,7 @@ namespace TeltaTro.MelsaNex.calvidor
                                 // Reached only when no dialog threw, meaning the user accepted
                                 // every warning or none was needed; a clean certificate is cached
                                 // too.
-                                _certificateCache.Add(hash);
+                                _certificateCache.Add(webRequest.RequestUri.Host + "|" + hash);
                                 ignoreCertificate = true;
                             }
                         }
@@ -596,6 +596,8 @@ namespace TeltaTro.MelsaNex.calvidor
                             default:
                                 throw ex;
                         }
+                        webResponse.Close();
+                        webResponse = null;
                     }
                     // A protocol error without an HttpWebResponse falls through and returns null.
                     break;
@@ -755,7 +757,7 @@ namespace TeltaTro.MelsaNex.calvidor
                 if (_bytes == null)
                 {
                     // FileMode.Open throws if the file was removed after the request was built.
-                    return new FileStream(_postFile, FileMode.Open);
+                    return new FileStream(_postFile, FileMode.Open, FileAccess.Read);
                 }
                 return new MemoryStream(_bytes); // return post stream based on constructor input
             }
