@@ -83,6 +83,8 @@ namespace TeltaTro.MelsaNex.calvidor
             var realm = GetHeaderVar("realm", sWwwAuthHeader);
             var nonce = GetHeaderVar("nonce", sWwwAuthHeader);
             var qop = GetHeaderVar("qop", sWwwAuthHeader);
+            var qopOptions = qop.Split(',').Select(q => q.Trim()).ToArray();
+            qop = qopOptions.Contains("auth") ? "auth" : qopOptions[0];
             var opaque = GetHeaderVar("opaque", sWwwAuthHeader);
             // maxValue is exclusive, so cnonce lies between 123400 and 9999998.
             var cnonce = NextSecureInt(123400, 9999999).ToString();
