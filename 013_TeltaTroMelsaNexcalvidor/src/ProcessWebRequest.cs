@@ -38,6 +38,7 @@ namespace TeltaTro.MelsaNex.calvidor
                 // without a response are rethrown.
                 if ((exception.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.MethodNotAllowed)
                 {
+                    exception.Response.Close();
                     // A new request is needed because a request whose body has been written cannot
                     // be resent; only the URI, credentials, proxy, user agent and Authorization
                     // header carry over.
