@@ -1197,9 +1197,14 @@ namespace TeltaTro.LinearReferencing
 
 			#region Get Ordered measure value of points
 			double[][] mNodes = new double[multiCurve.CurveCount][];
-			// Unlike GetMNodes, GetInterpretedMNodes stores rows by original curve index, while
-			// LocateBetweenInternal reads them by sorted position.
+			// Unlike GetMNodes, GetInterpretedMNodes stores rows by original curve index, so they
+			// are reordered to the sorted position that LocateBetweenInternal reads.
 			GetInterpretedMNodes(multiCurve, startMeasure, endMeasure, mNodes);
+			int[] curveOrder = CurveSorter.SortCurves(multiCurve);
+			double[][] orderedNodes = new double[mNodes.Length][];
+			for (int i = 0; i < curveOrder.Length; i++)
+				orderedNodes[i] = mNodes[curveOrder[i]];
+			mNodes = orderedNodes;
 			// Used for interpolation of mvalues.
 			double minVal = Math.Min(startMeasure, endMeasure);
 			double maxVal = Math.Max(startMeasure, endMeasure);
@@ -1608,6 +1613,7 @@ namespace TeltaTro.LinearReferencing
                                             m1 = cM;
 
                                         segments[segments.Count - 1] = new LineString(currentSegment.CoordSys, new DPoint[] { currentSegment.StartPoint, pointAt }, null, new double[] { currentSegment.SampleMValue(0), m1 });
+                                        segments.Add(new LineString(segment.CoordSys, new DPoint[] { pointAt, segment.EndPoint }, null, new double[] { m1, segment.SampleMValue(1) }));
                                         bFound = true;
                                     }
                                 }
@@ -1898,11 +1904,12 @@ namespace TeltaTro.LinearReferencing
 					mValues[i][j] = totalM - mValues[i][j];
 				}
 				
+				Array.Reverse(mValues[i]);
 				ILineStringEdit segEdit = GetEditor(multiCurveEdit, i);
 
 				// Reflected measures are set before the points are reversed. The measure array
-				// itself is not reversed, so after the point swap each node keeps the reflected
-				// value of the old node at its index.
+				// is reversed too, so after the point swap each node keeps its own reflected
+				// value.
 				segEdit.SetMValues(0, mValues[i]);
 				segEdit.ReplaceAll(dPoints);
 			}
