@@ -242,9 +242,8 @@ namespace TeltaTro.Types
                     return null;
 
                 // Matches on command type, not instance, so every control sharing a command class
-                // is returned. A source with a null Command throws, and the whole call then
-                // returns null.
-                return this.Values.Where(x => x is ICommandSource && (x as ICommandSource).Command.GetType() == command.GetType()).Select(x => x as Control).ToArray();
+                // is returned. Sources with a null Command are skipped.
+                return this.Values.Where(x => x is ICommandSource && (x as ICommandSource).Command != null && (x as ICommandSource).Command.GetType() == command.GetType()).Select(x => x as Control).ToArray();
             }
             catch (Exception) { }
             return null;
