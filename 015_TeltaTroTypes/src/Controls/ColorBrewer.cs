@@ -26,6 +26,8 @@ namespace TeltaTro.Types.Controls
         
         private double _width;
 
+        private bool _widthSet;
+
 
         public ColorBrewer()
         {
@@ -66,12 +68,14 @@ namespace TeltaTro.Types.Controls
             {
                 // The resource text is parsed with the current culture. When it is not a number,
                 // 400 is used.
-                _width = double.TryParse(Properties.Resources.RangeThemeColorBrewer_Width, out var val) ? val : 400;
+                if (!_widthSet)
+                    _width = double.TryParse(Properties.Resources.RangeThemeColorBrewer_Width, out var val) ? val : 400;
                 return _width;
             }
             set
             {
                 _width = value;
+                _widthSet = true;
             }
         }
 
