@@ -99,9 +99,9 @@ namespace TeltaTro.Types.Controls
             grid.ColumnDefinitions.Clear();
 
             
-            // This uses integer division: 6 children at 2 per row give 3 rows, and 7 children also
-            // give 3.
-            var rows = grid.Children.Count / additionalItemsPerRow;
+            // This rounds up: 6 children at 2 per row give 3 rows, and 7 children
+            // give 4.
+            var rows = (grid.Children.Count + additionalItemsPerRow - 1) / additionalItemsPerRow;
 
             for (var i = 0; i < rows; i++)
             {
