@@ -109,9 +109,8 @@ namespace TeltaTro.Types.Data
 
         private IHotLinkDefinition GetProxyControl(HotlinkDefinition htDef)
         {
-            int id = htDef.Index;
-            // The cache is matched on the zero-based Index, while wrapper Id is Index + 1, so a
-            // lookup can hit the wrong entry or miss.
+            int id = htDef.Index + 1;
+            // The cache is matched on wrapper Id, which is the zero-based Index + 1.
             IHotLinkDefinition control = _proxyObjectList.FirstOrDefault(ctrl => ctrl.Id == id);
 
             if (control == null)
