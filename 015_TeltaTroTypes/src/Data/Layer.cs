@@ -752,10 +752,10 @@ namespace TeltaTro.Types.Data
         public void SetTimeExtent(DateTime begin, DateTime end)
         {
             CheckIfDisposed();
-            // The format is the same one the getters parse. The current culture's calendar is used
-            // here, while the getters parse with the invariant culture.
-            var dtBeginText = begin.ToString("yyyyMMddHHmmssfff");
-            var dtEndText = end.ToString("yyyyMMddHHmmssfff");
+            // The format is the same one the getters parse. The invariant culture is used here,
+            // as in the getters.
+            var dtBeginText = begin.ToString("yyyyMMddHHmmssfff", CultureInfo.InvariantCulture);
+            var dtEndText = end.ToString("yyyyMMddHHmmssfff", CultureInfo.InvariantCulture);
             try
             {
                 RunMapBasicCommand(string.Format("Set Map Window {0} Layer {1} Time Extents begin \"{2}\" end \"{3}\"",
