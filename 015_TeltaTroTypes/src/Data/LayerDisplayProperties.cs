@@ -102,11 +102,11 @@ namespace TeltaTro.Types.Data
                     RunMapBasicCommand(string.Format("Set Map Window {0} ", _windowId) +
                                       string.Format(" Layer {0} ", _layerDefinition.ParentLayer) +
                                        string.Format("Style Override {0} ", _layerDefinition.Id) +
-                                       string.Format("Zoom ({0}, {1}) Units \"{2}\"", zoomRange.MinZoom, zoomRange.MaxZoom, zoomUtil));
+                                       string.Format(CultureInfo.InvariantCulture, "Zoom ({0}, {1}) Units \"{2}\"", zoomRange.MinZoom, zoomRange.MaxZoom, zoomUtil));
                 }
                 else
                 {
-                    RunMapBasicCommand(string.Format("Set Map Window {0}  Layer {1} Zoom ({2}, {3}) Units \"{4}\" On", _windowId,
+                    RunMapBasicCommand(string.Format(CultureInfo.InvariantCulture, "Set Map Window {0}  Layer {1} Zoom ({2}, {3}) Units \"{4}\" On", _windowId,
                     _layerDefinition.Id, zoomRange.MinZoom, zoomRange.MaxZoom, zoomUtil));
                 }
 
@@ -132,8 +132,9 @@ namespace TeltaTro.Types.Data
                     _layerDefinition.Type != LayerType.CloudImagery && _layerDefinition.Type != LayerType.XYZTiled &&
                     _layerDefinition.Type != LayerType.None && LayerDisplayMode != value)
                 {
-                    // This assumes Display_Mode is non-null whenever the mode is being changed.
-                    _lcDisplayPropsInfo.Display_Mode.Value = (int)value;
+                    // Only a stored Display_Mode can be written to.
+                    if (_lcDisplayPropsInfo.Display_Mode != null)
+                        _lcDisplayPropsInfo.Display_Mode.Value = (int)value;
                 }
             }
         }
