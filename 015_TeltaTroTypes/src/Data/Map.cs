@@ -316,7 +316,7 @@ namespace TeltaTro.Types.Data
       {
         CheckIfDisposed();
         var point = value;
-        RunMapBasicCommand(string.Format("Set Map Window {0} Center ({1}, {2})", _windowId, point.X, point.Y));
+        RunMapBasicCommand(string.Format(CultureInfo.InvariantCulture, "Set Map Window {0} Center ({1}, {2})", _windowId, point.X, point.Y));
       }
     }
 
@@ -338,8 +338,8 @@ namespace TeltaTro.Types.Data
           distanceUnit = DistanceUnits.GetDescription();
         // With screen distance 1 and map distance 2 this sends "... Scale 1 Units "<screen unit>"
         // For 2 Units "<map unit>"".
-        RunMapBasicCommand(string.Format("Set Map Window {0} Scale {1} Units \"{2}\" ", _windowId, mapScale.ScreenDistance,
-            mapScale.ScreenDistanceUnit.GetDescription()) + string.Format("For {0} Units \"{1}\"", mapScale.MapDistance, distanceUnit));
+        RunMapBasicCommand(string.Format(CultureInfo.InvariantCulture, "Set Map Window {0} Scale {1} Units \"{2}\" ", _windowId, mapScale.ScreenDistance,
+            mapScale.ScreenDistanceUnit.GetDescription()) + string.Format(CultureInfo.InvariantCulture, "For {0} Units \"{1}\"", mapScale.MapDistance, distanceUnit));
       }
     }
 
@@ -633,7 +633,7 @@ namespace TeltaTro.Types.Data
         // A none unit means the window's current distance units.
         if (unit == DistanceUnit.none)
           distanceUnit = DistanceUnits.GetDescription();
-        RunMapBasicCommand(string.Format("Set Map Window {0} Pan {1} Units \"{2}\" {3}", _windowId, distance, distanceUnit, direction));
+        RunMapBasicCommand(string.Format(CultureInfo.InvariantCulture, "Set Map Window {0} Pan {1} Units \"{2}\" {3}", _windowId, distance, distanceUnit, direction));
       }
     }
 
@@ -651,7 +651,7 @@ namespace TeltaTro.Types.Data
         var distanceUnit = unit.GetDescription();
         if (unit == DistanceUnit.none)
           distanceUnit = DistanceUnits.GetDescription();
-        RunMapBasicCommand(string.Format("Set Map Window {0} Zoom {1} Units \"{2}\"", _windowId, distance, distanceUnit));
+        RunMapBasicCommand(string.Format(CultureInfo.InvariantCulture, "Set Map Window {0} Zoom {1} Units \"{2}\"", _windowId, distance, distanceUnit));
       }
     }
 
@@ -758,8 +758,8 @@ namespace TeltaTro.Types.Data
       // Both values must be on or after the 1601 sentinel or nothing is sent. Reading a failed
       // extent back and setting it is therefore still accepted.
       if (extentStart >= minDate && extentEnd >= minDate)
-        RunMapBasicCommand(String.Format("Set Map window {0} time extents begin ", _windowId) + "\"" + extentStart.ToString("yyyyMMddHHmmssfff") + "\" " +
-            "end \"" + extentEnd.ToString("yyyyMMddHHmmssfff") + "\"");
+        RunMapBasicCommand(String.Format("Set Map window {0} time extents begin ", _windowId) + "\"" + extentStart.ToString("yyyyMMddHHmmssfff", CultureInfo.InvariantCulture) + "\" " +
+            "end \"" + extentEnd.ToString("yyyyMMddHHmmssfff", CultureInfo.InvariantCulture) + "\"");
     }
 
     public int TimeInterval
@@ -910,7 +910,7 @@ namespace TeltaTro.Types.Data
       }
       set
       {
-        RunMapBasicCommand(String.Format("Set Map window {0} time playback speed {1}", _windowId, value));
+        RunMapBasicCommand(String.Format(CultureInfo.InvariantCulture, "Set Map window {0} time playback speed {1}", _windowId, value));
       }
     }
 
@@ -1233,8 +1233,8 @@ namespace TeltaTro.Types.Data
       // Same rule as SetTimeExtents: a value earlier than the 1601 sentinel drops the whole
       // command without notice.
       if (start >= minDate && end >= minDate)
-        RunMapBasicCommand(String.Format("Set Map window {0} time current extents begin ", _windowId) + "\"" + start.ToString("yyyyMMddHHmmssfff") + "\" " +
-            "end \"" + end.ToString("yyyyMMddHHmmssfff") + "\"");
+        RunMapBasicCommand(String.Format("Set Map window {0} time current extents begin ", _windowId) + "\"" + start.ToString("yyyyMMddHHmmssfff", CultureInfo.InvariantCulture) + "\" " +
+            "end \"" + end.ToString("yyyyMMddHHmmssfff", CultureInfo.InvariantCulture) + "\"");
     }
 
 
