@@ -98,7 +98,7 @@ namespace TeltaTro.Types
             {
                 var form = new Form();
                 form.AutoScaleMode = AutoScaleMode.Font;
-                var baseSize = form.AutoScaleDimensions;
+                var baseSize = form.CurrentAutoScaleDimensions;
                 form.FormBorderStyle = FormBorderStyle.FixedDialog;
                 form.MinimizeBox = false;
                 form.MaximizeBox = false;
