@@ -76,9 +76,9 @@ namespace TeltaTro.Types
         }
 
         /// <summary>
-        /// Packs Properties as key=value pairs joined by ';', doubling any ';' inside a value so
-        /// ParseProperties splits correctly. Example: {a="x;y", b="1"} gives "a=x;;y;b=1". Keys are
-        /// written as they stand.
+        /// Packs Properties as key=value pairs joined by ';', doubling any ';' and writing any '=' as
+        /// '\=' inside a value so ParseProperties splits correctly. Example: {a="x;y", b="1=2"} gives
+        /// "a=x;;y;b=1\=2". Keys are written as they stand.
         /// </summary>
         public string PropertiesString
         {
@@ -92,7 +92,7 @@ namespace TeltaTro.Types
                     {
                         rstr += ";";
                     }
-                    rstr += item.Key + "=" + item.Value.Replace(";", ";;");
+                    rstr += item.Key + "=" + item.Value.Replace(";", ";;").Replace("=", @"\=");
                 }
                 return rstr;
             }
