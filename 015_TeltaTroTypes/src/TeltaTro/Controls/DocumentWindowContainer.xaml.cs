@@ -192,16 +192,16 @@ namespace TeltaTro.Controls
                         LostFocus -= DocumentWindowContainer_LostFocus;
                         Loaded -= DocumentWindowContainer_Loaded;
                     }
+                    _application = null;
+
+                    DocumentWindowContentPanel.Content = null;
+
+                    // From here on DocumentContent and the ribbon members cannot be read, since they
+                    // go through these fields.
+                    DocumentWindowContentPanel = null;
+                    DocumentPanel = null;
+                    _map = null;
                 }
-                _application = null;
-
-                DocumentWindowContentPanel.Content = null;
-
-                // From here on DocumentContent and the ribbon members cannot be read, since they
-                // go through these fields.
-                DocumentWindowContentPanel = null;
-                DocumentPanel = null;
-                _map = null;
 
                 _disposed = true;
             }
@@ -647,20 +647,22 @@ namespace TeltaTro.Controls
                 }
 
                 // The _ribbon wrapper is released only when a ribbon child was present. The action
-                // reads the field when it runs, not when it is queued.
+                // uses the wrapper captured when it is queued.
                 if (_ribbon != null)
                 {
+                    var oldRibbon = _ribbon;
+                    _ribbon = null;
                     Action action = () =>
                     {
                         try
                         {
-                            foreach (TeltaTro.Types.IRibbonTab tab in _ribbon.Tabs)
+                            foreach (TeltaTro.Types.IRibbonTab tab in oldRibbon.Tabs)
                             {
                                 TeltaTro.Types.TeltaTroInternal.ClearTab(tab);
                             }
 
                             // For contextual tabs clear tab for each tab inside.
-                            foreach (TeltaTro.Types.IRibbonContextualTabGroup contextualTabGroup in _ribbon.ContextualTabGroups)
+                            foreach (TeltaTro.Types.IRibbonContextualTabGroup contextualTabGroup in oldRibbon.ContextualTabGroups)
                             {
                                 foreach (TeltaTro.Types.IRibbonTab tab in contextualTabGroup.Tabs)
                                 {
@@ -670,17 +672,10 @@ namespace TeltaTro.Controls
                         }
                         finally
                         {
-                            try
-                            {
-                                _ribbon.Tabs.Clear();
-                                // Ends the remoting identity of the wrapper so it can be
-                                // collected; _ribbon is nulled even if this throws.
-                                System.Runtime.Remoting.RemotingServices.Disconnect(_ribbon);
-                            }
-                            finally
-                            {
-                                _ribbon = null;
-                            }
+                            oldRibbon.Tabs.Clear();
+                            // Ends the remoting identity of the wrapper so it can be
+                            // collected.
+                            System.Runtime.Remoting.RemotingServices.Disconnect(oldRibbon);
                         }
                     };
                     if (bAsync)
