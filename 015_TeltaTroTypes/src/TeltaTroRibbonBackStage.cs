@@ -250,9 +250,9 @@ namespace TeltaTro.Types
         {
             set
             {
-                // Only items that are TeltaTroControl are searched; an unknown name leaves the
+                // Only items that are FrameworkElement are searched; an unknown name leaves the
                 // selection unchanged.
-                var stageTab = _backstage.Items.OfType<TeltaTroControl>().FirstOrDefault(x => x.Name == value);
+                var stageTab = _backstage.Items.OfType<FrameworkElement>().FirstOrDefault(x => x.Name == value);
                 if (stageTab != null)
                     _backstage.SelectedItem = stageTab;
             }
