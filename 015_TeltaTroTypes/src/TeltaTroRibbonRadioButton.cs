@@ -37,7 +37,7 @@ namespace TeltaTro.Types
 		/// Gets or sets the Caption property.
 		/// </summary>
 		/// <value>A string representing the Caption.</value>
-		public string Caption { get { return ActualControl.Label; } set { ActualControl.Content = value; } }
+		public string Caption { get { return ActualControl.Label; } set { ActualControl.Label = value; } }
 
 		/// <summary>
 		/// Gets or sets the GroupName property.
