@@ -505,9 +505,9 @@ namespace TeltaTro.Types
 
         /// <summary>
         /// Container types (Group, Expander, Grid) emit nothing themselves and recurse into their
-        /// children. Listed numeric, color, window and layer values stay bare; others are quoted.
-        /// In Python, 'It's' becomes 'It\'s' with backslashes doubled. Otherwise, O"Neil becomes
-        /// "O""Neil".
+        /// children. Listed numeric, logical, color, window and layer values stay bare; others are
+        /// quoted. In Python, 'It's' becomes 'It\'s' with backslashes doubled. Otherwise, O"Neil
+        /// becomes "O""Neil".
         /// </summary>
         private string ConcatVariableSetters(string input, ScriptVariables variables)
         {
@@ -520,7 +520,8 @@ namespace TeltaTro.Types
                 if (v.Type == ScriptVariableType.SmallInt) addquotes = false;
                 if (v.Type == ScriptVariableType.Integer) addquotes = false;
                 if (v.Type == ScriptVariableType.LargeInt) addquotes = false;
-                if (v.Type == ScriptVariableType.SmallInt) addquotes = false;
+                if (v.Type == ScriptVariableType.Float) addquotes = false;
+                if (v.Type == ScriptVariableType.Logical) addquotes = false;
                 if (v.Type == ScriptVariableType.Color) addquotes = false;
                 if (v.Type == ScriptVariableType.Window) addquotes = false;
                 if (v.Type == ScriptVariableType.Layer) addquotes = false;
