@@ -508,6 +508,7 @@ namespace TeltaTro.Windows.Controls
                 for (int i = 0; i <= MAX_CUSTOM_COLOR_INDEX; i++) //leave room for custom colors
                 {
                     _customColors[i] = iWhite;
+                    if (_colors.Count <= _fixedColorCount + i) _colors.Add(Color.White);
                     this._colorImageList.Images.Add(CreateColorBitmap(Color.White));
                 }
 
