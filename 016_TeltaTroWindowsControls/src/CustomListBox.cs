@@ -258,6 +258,7 @@ namespace TeltaTro.Windows.Controls
 					this.m_SelectedControl = this.m_Items[ col, row ];
 					if( m_SelectedControl != null )
 						m_SelectedControl.Invalidate( );
+					ScrollSelectionIntoView();
 				}
 				catch( IndexOutOfRangeException )
 				{
@@ -364,8 +365,6 @@ namespace TeltaTro.Windows.Controls
 				{
 					e.Graphics.DrawRectangle( m_SelectedPen, 0, 0,
 						m_SelectedControl.Width, m_SelectedControl.Height );
-					// Any repaint of the selected box scrolls it into view again.
-					panelImg.ScrollControlIntoView( pb );
 				}
 			}
 		}
@@ -409,6 +408,7 @@ namespace TeltaTro.Windows.Controls
 			
 			if( m_SelectedControl != null )
 				m_SelectedControl.Invalidate( );
+			ScrollSelectionIntoView();
 		}
 		#endregion
 
@@ -498,7 +498,6 @@ namespace TeltaTro.Windows.Controls
 		/// <param name="e"></param>
 		protected override void OnKeyDown( System.Windows.Forms.KeyEventArgs e )
 		{
-			base.OnKeyDown( e );
 			_KeyDown( m_SelectedControl, e );
 		}
 
