@@ -220,9 +220,10 @@ namespace TeltaTro.Windows.Controls
                             checkBoxSelectable.Checked = checkBoxSelectable.Enabled = false;
                         if (_selProps != null && editableFilter != null && LayerCanBeMadeEditable())
                         {
-                            checkBoxEditable.Enabled = checkBoxDrawing.Enabled = true;
+                            checkBoxEditable.Enabled = true;
+                            checkBoxDrawing.Enabled = (insertableFilter != null);
                             checkBoxEditable.Checked = LayerIsEditable();
-                            checkBoxDrawing.Checked = LayerIsDrawable();
+                            checkBoxDrawing.Checked = (insertableFilter != null) && LayerIsDrawable();
                         }
                         else
                         {
