@@ -211,7 +211,8 @@ namespace TeltaTro.Windows.Controls
 		{
 			// Keeps the stored size in step with user edits, so a later ApplyMixedAttributes that
 			// clears the size flag restores this value.
-			_pointSizeHidden = comboBox_PointSize.Value;
+			if(comboBox_PointSize.Text.Trim().Length > 0)
+				_pointSizeHidden = comboBox_PointSize.Value;
 			OnFontStyleChanged(EventArgs.Empty);
 		}
 
