@@ -76,7 +76,7 @@ namespace TeltaTro.Windows.Controls
 					_gs = GetGridStyle(_layer.Table);
 					_gi = GetGridInfo(_layer.Table);
 					// The inputs are only enabled when the grid style already displays hillshade.
-					this.EnableControls(_gs.DisplayHillshade);
+					this.EnableControls(_gs != null && _gs.DisplayHillshade);
 				}
 				else
 				{
@@ -240,7 +240,7 @@ namespace TeltaTro.Windows.Controls
 			}
 			// fileName is only filled for .dem, .dt1 and .dt0 grids, so other grids skip this
 			// second check and only _fileName is tested.
-			if (fileName.Length > 0 && 
+			if (fileName.Length > 0 && File.Exists(fileName) &&
 				Convert.ToBoolean((File.GetAttributes(fileName) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly))
 			{
 				MessageBox.Show(L10NUtils.Resources.GetString("GridLayerHillshadeControl.GridFileIsReadOnly", fileName));
