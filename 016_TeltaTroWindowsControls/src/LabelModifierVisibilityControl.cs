@@ -215,7 +215,10 @@ namespace TeltaTro.Windows.Controls
 			// Does nothing unless the modifier is a SelectionLabelModifier.
 			SelectionLabelModifier lm=_modifier as SelectionLabelModifier;
 			if(lm!=null)
+			{
 				lm.Properties.Clear();
+				OnSettingChanged(EventArgs.Empty);
+			}
 		}//end buttonClear_Click
 	}
 }
