@@ -70,7 +70,7 @@ namespace TeltaTro.Windows.Controls
             {
                 // Any negative value clears the selection. A pattern number not in the list also
                 // clears it rather than throwing.
-                if (value < 0)
+                if (value < 0 || _patterns == null)
                 {
                     SelectedIndex = -1;
                     return;
@@ -189,7 +189,7 @@ namespace TeltaTro.Windows.Controls
                 lock (typeof(LinePatternListBox))
                 {
                     imageList = new ImageList();
-                    imageList.ImageSize = size;
+                    imageList.ImageSize = new Size(width, height);
 
                     FeatureRenderer featureRenderer             = InitFeatureRenderer(width, height);
 
