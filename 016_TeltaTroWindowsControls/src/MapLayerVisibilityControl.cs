@@ -166,7 +166,10 @@ namespace TeltaTro.Windows.Controls
 		public override void Setup(object obj)
 		{
 			if (obj != null && obj is IMapLayer)
+			{
 				_layer = (IMapLayer)obj;
+				this.Enabled = true;
+			}
 			else
 			{
 				_layer = null;
