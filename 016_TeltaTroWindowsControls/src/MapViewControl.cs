@@ -240,7 +240,7 @@ namespace TeltaTro.Windows.Controls
 					}
 					else if (Map.GetDisplayCoordSys().Type == CoordSysType.NonEarth)
 					{
-						comboBoxXYUnit.Setup(new DistanceUnit[] {DistanceUnit.Degree});
+						comboBoxXYUnit.Setup(new DistanceUnit[] {Map.GetDisplayCoordSys().Units});
 						comboBoxXYUnit.SelectedIndex = 0;
 					}
 					else if (Map.GetDisplayCoordSys().Units != DistanceUnit.Degree)
@@ -1461,6 +1461,8 @@ namespace TeltaTro.Windows.Controls
 		{
 			// This runs before the _bIgnoreChanges check, so the label and text follow the combo
 			// even when Setup or UpdateDialogControls sets it.
+			if(! this._bIgnoreChanges)
+				m_Zoom = TeltaTro.Geometry.CoordSys.ConvertDistanceUnits(this.comboBoxZoomUnit.DistanceUnit, m_Zoom, _mapZoomUnit);
 			this.ApplyZoomUnit(this.comboBoxZoomUnit.DistanceUnit);
 			if(! this._bIgnoreChanges)
 			{
@@ -1483,8 +1485,8 @@ namespace TeltaTro.Windows.Controls
 			m_MapUnits = TeltaTro.Geometry.CoordSys.DistanceUnitAbbreviation(_mapZoomUnit);
 			this.labelZoomUnit.Text = m_MapUnits;
 			SetZoomText();
-			// The zoom number is kept and reread in the new unit, and the handler recomputes the
-			// scale from it. For example, "5" km becomes "5" mi with a new scale.
+			// The zoom text is reread in the new unit, and the handler recomputes the
+			// scale from it.
 			if(! _bIgnoreChanges)
 				textBoxZoom_TextChanged(textBoxZoom, EventArgs.Empty);
 
