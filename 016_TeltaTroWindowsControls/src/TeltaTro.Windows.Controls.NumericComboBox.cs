@@ -198,7 +198,7 @@ namespace TeltaTro.Windows.Controls
 			else if (this.Text.Trim().Length == 0)
 			{
 				sStartText = "";
-				bChanged = true;
+				bChanged = false;
 			}
 
 			// Setting Text runs this method again with the corrected text. That second pass raises
