@@ -149,6 +149,11 @@ namespace TeltaTro.Windows.Controls
 			}
 			try 
 			{
+				if (txt.Length == 0)
+				{
+					IsValid = true;
+					return;
+				}
 				// IsValid turns true as soon as the parse succeeds. The later checks may turn it
 				// false again.
 				m_NumValue = Double.Parse(txt);
