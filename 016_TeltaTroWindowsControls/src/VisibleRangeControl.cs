@@ -87,9 +87,15 @@ namespace TeltaTro.Windows.Controls
 			get{return _du;}
 			set
 			{
+				DistanceUnit oldDu = _du;
 				_du = value;
-				// In scale mode only the unit is stored, and it is applied the next time the user
-				// switches to zoom.
+				// In scale mode the cached zoom values are converted to the new unit, which is
+				// applied the next time the user switches to zoom.
+				if (_visibleRange.Type != VisibleRangeType.Zoom && _du != oldDu)
+				{
+					_minZoom = CoordSys.ConvertDistanceUnits(_du, _minZoom, oldDu);
+					_maxZoom = CoordSys.ConvertDistanceUnits(_du, _maxZoom, oldDu);
+				}
 				if (_du != _visibleRange.Unit && _visibleRange.Type == VisibleRangeType.Zoom)
 				{
 					double rangeEnd = CoordSys.ConvertDistanceUnits(_du, _visibleRange.RangeEnd, _visibleRange.Unit);
