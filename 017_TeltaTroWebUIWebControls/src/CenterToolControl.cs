@@ -50,7 +50,8 @@ namespace TeltaTro.Web.UI.WebControls
 				foreach(MapTool t in mapControl.MapTools)
 				if(t is CenterMapTool)
 					this.MapTool = t as CenterMapTool;
-				(this.MapTool as TeltaTroMapTool).MapToolAction+= new MapToolActionEventHandler(OnMapToolAction);
+				if(this.MapTool is TeltaTroMapTool)
+					(this.MapTool as TeltaTroMapTool).MapToolAction+= new MapToolActionEventHandler(OnMapToolAction);
 			}
 		}
 		#endregion
