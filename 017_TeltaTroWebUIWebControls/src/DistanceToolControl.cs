@@ -141,7 +141,8 @@ namespace TeltaTro.Web.UI.WebControls
 					if (mapTool is DistanceMapTool)
 						this.MapTool = (mapTool as DistanceMapTool);
 				}
-				((TeltaTroMapTool)this.MapTool).MapToolAction += new MapToolActionEventHandler(this.OnMapToolAction);
+				if (this.MapTool != null)
+					((TeltaTroMapTool)this.MapTool).MapToolAction += new MapToolActionEventHandler(this.OnMapToolAction);
 			}
 
 		
