@@ -146,8 +146,11 @@ namespace TeltaTro.Web.UI.WebControls
 						alist1.Add (glayerid);
 				}
 			}
-			_hshLayers[this.ClientID] =  alist1;
-			_hshGroups[this.ClientID] = alist2;
+			lock (_hshLayers.SyncRoot)
+			{
+				_hshLayers[this.ClientID] =  alist1;
+				_hshGroups[this.ClientID] = alist2;
+			}
 		}
 
 		#region Render Services
@@ -535,15 +538,21 @@ namespace TeltaTro.Web.UI.WebControls
         public bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection values)
         {
             ArrayList list = null;
-            IDictionaryEnumerator iter = _hshLayers.GetEnumerator();
-            while (iter.MoveNext()) 
-			{
-                if ((string)iter.Key == this.ClientID)
+            IDictionaryEnumerator iter;
+            lock (_hshLayers.SyncRoot)
+            {
+                iter = _hshLayers.GetEnumerator();
+                while (iter.MoveNext()) 
 				{
-                    list = (ArrayList) iter.Value;
-                    break;
+                    if ((string)iter.Key == this.ClientID)
+					{
+                        list = (ArrayList) iter.Value;
+                        break;
+                    }
                 }
             }
+            if (list == null)
+                return false;
 
             IEnumerator enumerator = list.GetEnumerator();
             layerinfo.Clear();
@@ -560,12 +569,15 @@ namespace TeltaTro.Web.UI.WebControls
             }
 
             ArrayList list2 = null;
-            iter = _hshGroups.GetEnumerator();
-            while (iter.MoveNext())
-			{
-                if ((string)iter.Key == this.ClientID)
+            lock (_hshLayers.SyncRoot)
+            {
+                iter = _hshGroups.GetEnumerator();
+                while (iter.MoveNext())
 				{
-                    list2 = (ArrayList) iter.Value;
+                    if ((string)iter.Key == this.ClientID)
+					{
+                        list2 = (ArrayList) iter.Value;
+                    }
                 }
             }
 			enumerator = list2.GetEnumerator();
