@@ -43,13 +43,15 @@ namespace TeltaTro.Web.UI.WebControls
 		public override void Execute(string dataString, ArrayList selLayers, Map map)
 		{
 			Point[] ptsArr = ExtractPoints(dataString);
-			// The rectangle is anchored at the first point. A single point gives a zero-size
+			// The rectangle starts at the first point. A single point gives a zero-size
 			// rectangle.
 			Rectangle newRc = new Rectangle(ptsArr[0].X, ptsArr[0].Y, 0, 0);
 			if(ptsArr.Length>1)
 			{
-				// Absolute values keep the size non-negative while the origin stays at the first
-				// point. Example: (50,40) to (80,100) gives Rectangle(50,40,30,60).
+				// Absolute values keep the size non-negative while the origin takes the smaller
+				// coordinates. Example: (50,40) to (80,100) gives Rectangle(50,40,30,60).
+				newRc.X = Math.Min(ptsArr[0].X, ptsArr[1].X);
+				newRc.Y = Math.Min(ptsArr[0].Y, ptsArr[1].Y);
 				newRc.Width = Math.Abs(ptsArr[1].X - ptsArr[0].X);
 				newRc.Height = Math.Abs(ptsArr[1].Y - ptsArr[0].Y);
 			}
