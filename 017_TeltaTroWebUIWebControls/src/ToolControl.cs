@@ -211,8 +211,11 @@ namespace TeltaTro.Web.UI.WebControls
             // The inactive image is read from disk so the control takes that image's pixel size,
             // so the file must exist on the server.
             string url = GetRightPath(InactiveImageUrl, true);
-            Width = System.Drawing.Image.FromFile(url).Width;
-            Height = System.Drawing.Image.FromFile(url).Height;
+            using (System.Drawing.Image img = System.Drawing.Image.FromFile(url))
+            {
+                Width = img.Width;
+                Height = img.Height;
+            }
             // The map is looked up again in OnPreRender, so a map added or renamed after load is
             // still found before rendering.
             if (MapID != null)
