@@ -639,13 +639,12 @@ namespace TeltaTro.Web.UI.WebControls
 				Page.RegisterClientScriptBlock(key, string.Format(js, TeltaTroMapTool.GetResourcePath()+"/"+key));
 			}
 
-			// Picks the tool script by browser type. For any other browser the key stays empty,
-			// and a script tag pointing only at the resource folder is registered under that empty
-			// key.
+			// Picks the tool script by browser type: IE gets its own script, and every other
+			// browser the Netscape one.
 			key = "";
 			if(this.Page.Request.Browser.Type.IndexOf("IE")>=0)
 				key = "ToolIE.js";
-			else if(this.Page.Request.Browser.Type.IndexOf("Netscape")>=0)
+			else
 				key = "ToolNetscape.js";
 			
 			if(!Page.IsClientScriptBlockRegistered(key))
