@@ -482,7 +482,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
                     winId, 
                     pageIndex, 
                     frameIndex);
-                double.TryParse(TeltaTroApplication.EvalMapBasicCommand(framePositionCmd), out x);
+                double.TryParse(TeltaTroApplication.EvalMapBasicCommand(framePositionCmd), NumberStyles.Any, CultureInfo.InvariantCulture, out x);
             }
             return x;
         }
@@ -504,7 +504,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
                     winId, 
                     pageIndex, 
                     frameIndex);
-                double.TryParse(TeltaTroApplication.EvalMapBasicCommand(framePositionCmd), out y);
+                double.TryParse(TeltaTroApplication.EvalMapBasicCommand(framePositionCmd), NumberStyles.Any, CultureInfo.InvariantCulture, out y);
             }
             return y;
         }
@@ -527,7 +527,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
                     winId, 
                     pageIndex, 
                     frameIndex);
-                double.TryParse(TeltaTroApplication.EvalMapBasicCommand(frameWidthCmd), out width);
+                double.TryParse(TeltaTroApplication.EvalMapBasicCommand(frameWidthCmd), NumberStyles.Any, CultureInfo.InvariantCulture, out width);
             }
             return width;
         }
@@ -552,7 +552,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
                     winId,
                     pageIndex,
                     frameIndex);
-                double.TryParse(TeltaTroApplication.EvalMapBasicCommand(frameHeightCmd), out height);
+                double.TryParse(TeltaTroApplication.EvalMapBasicCommand(frameHeightCmd), NumberStyles.Any, CultureInfo.InvariantCulture, out height);
             }
             return height;
         }
