@@ -325,7 +325,8 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn.Views.Scalebars
             }
             else
             {
-                _sbvm.DisplayUnitsStr = GroundUnitsLabel.Text;
+                if (_sbvm != null)
+                    _sbvm.DisplayUnitsStr = GroundUnitsLabel.Text;
                 GroundUnitsLabelIsReadOnly = true;
             }
         }
