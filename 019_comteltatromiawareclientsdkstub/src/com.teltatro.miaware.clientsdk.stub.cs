@@ -1,6 +1,7 @@
 namespace com.teltatro.miaware.clientsdk.stub {
     using System.Xml.Serialization;
 
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DataAdapterDefinitionType))]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://component.teltatro.com/cmc")]
     public class CMCDataAdapterType {
         
