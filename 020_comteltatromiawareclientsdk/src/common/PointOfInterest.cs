@@ -276,8 +276,8 @@ namespace com.teltatro.miaware.clientsdk.common
                 {
                     stub.AbstractNamedReferenceSystem[] xlsNamedReferenceSystemArray = null;
                     // The array's element type comes from the first entry. Array covariance means
-                    // storing a different stub type throws ArrayTypeMismatchException, so all
-                    // entries must be the same kind. The first entry must also be NACE, NAICS or
+                    // storing a different stub type throws ArrayTypeMismatchException, so mixed
+                    // entries use the base element type. The first entry must also be NACE, NAICS or
                     // SIC, or the array stays null.
                     if (ReferenceSystem[0] is NACE)
                         xlsNamedReferenceSystemArray = new stub.NACEType[ReferenceSystem.Length];
@@ -285,6 +285,15 @@ namespace com.teltatro.miaware.clientsdk.common
                         xlsNamedReferenceSystemArray = new stub.NAICSType[ReferenceSystem.Length];
                     else if (ReferenceSystem[0] is SIC)
                         xlsNamedReferenceSystemArray = new stub.SICType[ReferenceSystem.Length];
+
+                    for (int i = 1; i < ReferenceSystem.Length && xlsNamedReferenceSystemArray != null; i++)
+                    {
+                        if (ReferenceSystem[i].GetType() != ReferenceSystem[0].GetType())
+                        {
+                            xlsNamedReferenceSystemArray = new stub.AbstractNamedReferenceSystem[ReferenceSystem.Length];
+                            break;
+                        }
+                    }
 
                     for (int i = 0; i < xlsNamedReferenceSystemArray.Length; i++)
                     {
