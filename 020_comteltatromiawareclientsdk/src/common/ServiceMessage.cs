@@ -37,7 +37,7 @@ namespace com.teltatro.miaware.clientsdk.common {
             this.m_language = responseXLS.lang;
             AbstractHeaderType abstractHeader = responseXLS._Header;
             AbstractBodyType[] bodyResponseTypes = responseXLS._Body;
-            this.Response = new Response[bodyResponseTypes.Length];
+            this.Response = new Response[bodyResponseTypes == null ? 0 : bodyResponseTypes.Length];
             if (abstractHeader != null && bodyResponseTypes != null && bodyResponseTypes.Length > 0)
             {
                 ResponseType[] responseTypes = new ResponseType[bodyResponseTypes.Length];
@@ -135,7 +135,7 @@ namespace com.teltatro.miaware.clientsdk.common {
 
                         // The header must be a ResponseHeaderType. Its one session ID is copied
                         // onto every parsed response in the message.
-                        if (((ResponseHeaderType)abstractHeader).sessionID != null)   //Response may not have a session ID in it
+                        if (this.Response[x] != null && ((ResponseHeaderType)abstractHeader).sessionID != null)   //Response may not have a session ID in it
                             this.Response[x].SessionID = ((ResponseHeaderType)abstractHeader).sessionID;
                     }
                     // An error list always yields an entry. A plain Response is made when no typed
