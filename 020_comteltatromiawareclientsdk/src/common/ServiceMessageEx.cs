@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using com.teltatro.miaware.clientsdk.stub;
 
 namespace com.teltatro.miaware.clientsdk.common
@@ -49,7 +50,7 @@ namespace com.teltatro.miaware.clientsdk.common
             if (ResponseSRSName != null)
                 ((RequestHeaderTypeEx)RequestHeader).responseSRSName = ResponseSRSName;
             if (TimeOut != null)
-                ((RequestHeaderTypeEx)RequestHeader).timeOut = (decimal)Double.Parse(TimeOut);
+                ((RequestHeaderTypeEx)RequestHeader).timeOut = (decimal)Double.Parse(TimeOut, CultureInfo.InvariantCulture);
             
             base.initRequestHeader();
         }
