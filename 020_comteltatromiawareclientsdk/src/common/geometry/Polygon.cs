@@ -100,8 +100,8 @@ namespace com.teltatro.miaware.clientsdk.common.geometry
 				polyType.exterior = rPropType;
 			}
 
-			// Interior entries are converted without a null check. A null left by the unmarshal
-			// constructor makes the round trip fail here.
+			// Interior entries that are null become stub entries without a ring, as the unmarshal
+			// constructor reads them.
 			if(this.Interior!=null && this.Interior.Length>0)
 			{
 				AbstractRingPropertyType[] tmp_Array = new AbstractRingPropertyType[this.Interior.Length];
@@ -109,7 +109,8 @@ namespace com.teltatro.miaware.clientsdk.common.geometry
 				for(int i=0; i<tmp_Array.Length; i++)
 				{
 					tmp_Array[i] = new AbstractRingPropertyType();
-					tmp_Array[i]._Ring = this.Interior[i].toXLS();
+					if(this.Interior[i]!=null)
+						tmp_Array[i]._Ring = this.Interior[i].toXLS();
 				}
 				polyType.interior = tmp_Array;
 			}
