@@ -41,8 +41,9 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 				if ( attrF != null )
 				{
 					// Because attrF is typed as IFilter, this calls the overload that inspects SDK
-					// filter types and recurses through logical filters.
-					bool hasSpatial = HasSpatialFilter(attrF);
+					// filter types and recurses through logical filters. The request filter f is
+					// also checked, since conversion skips spatial children of compound filters.
+					bool hasSpatial = HasSpatialFilter(attrF) || HasSpatialFilter(f);
 					if ( hasSpatial ) 
 					{
 						// The spatial check runs before the parameter check, so a filter with both
@@ -1392,6 +1393,17 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 								sa = null;
 							}
 						}
+
+						if ( svl.@null != null ) 
+						{
+							NullType[] nt = svl.@null;
+							for (int i=0; i<nt.Length ; i++)
+							{
+								sa = new ScalarAttributeValueImpl(ScalarAttributeType.STRING);
+								values.Add( sa );
+							}
+							sa = null;
+						}
 					} 
 				} 
 				
@@ -1604,8 +1616,8 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 		}
 
 		/// <summary>
-		/// Recurses only through logical filters. Any other filter type, simple attribute filters
-		/// included, returns false from this overload.
+		/// Recurses through logical filters and checks simple attribute filters. Any other filter
+		/// type returns false from this overload.
 		/// </summary>
 		protected internal static bool HasParameters( IFilter f)
 		{
@@ -1621,6 +1633,10 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 						hasParameters = HasParameters(lf.GetChildNode(i));
 						if (hasParameters) break;
 					}
+				}
+				else if (type == FilterType.SIMPLE_ATTRIBUTE_FILTER )
+				{
+					hasParameters = HasParameters((ISimpleAttributeFilter)f);
 				}
 			}
 			return hasParameters;
