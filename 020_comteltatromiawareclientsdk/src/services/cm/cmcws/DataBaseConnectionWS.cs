@@ -53,11 +53,11 @@ namespace com.teltatro.miaware.clientsdk.services.cm.cmcws
     //		Returns a string representing this object.
     public override string ToString()
     {
-      // The output includes DataBasePassword in plain text.
+      // The output masks DataBasePassword.
       return base.ToString() 
         + ", " + DataBaseType
         + ", " + DataBaseUser
-        + ", " + DataBasePassword
+        + ", ****"
         + ", " + DriverClass
         + ", " + ServerName
         + ", " + Port
