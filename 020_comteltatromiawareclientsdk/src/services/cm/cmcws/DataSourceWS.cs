@@ -66,11 +66,15 @@ namespace com.teltatro.miaware.clientsdk.services.cm.cmcws
 
         // Used for getting info back about an existing DataSource.
         internal DataSourceWS(DomainWS domain, NameType nt)
-            : this(domain, null, null, null)
+            : this(domain, nt.name, null, null)
         {
-            // FetchConnection may return null when the server gives no response, and Initialize
-            // then reads its name without a check.
-            Initialize(FetchConnection(nt.name));
+            // FetchConnection may return null when the server gives no response, in which case
+            // the data source keeps the listed name and has no description or connection.
+            DataSourceType dst = FetchConnection(nt.name);
+            if (dst != null)
+            {
+                Initialize(dst);
+            }
         }
 
         internal DataSourceWS(DomainWS domain, DataSourceType dst)
