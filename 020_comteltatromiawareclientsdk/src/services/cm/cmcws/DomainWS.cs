@@ -554,8 +554,8 @@ namespace com.teltatro.miaware.clientsdk.services.cm.cmcws
             sb.Append("Version        :").Append(Version).Append('\n');
             sb.Append("Uri            :").Append(Uri).Append('\n');
             sb.Append("UserName       :").Append(UserName).Append('\n');
-            // The password is written out in plain text as part of this string.
-            sb.Append("UserPassword   :").Append(UserPassword).Append('\n');
+            // The password itself is never written out; only a mask is shown.
+            sb.Append("UserPassword   :").Append(UserPassword != null ? "********" : null).Append('\n');
             sb.Append("***************************\n");
             return sb.ToString();
         }
