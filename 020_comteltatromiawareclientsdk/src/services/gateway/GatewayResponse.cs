@@ -87,8 +87,8 @@ namespace com.teltatro.miaware.clientsdk.services.gateway
 		
 			this.ID = sl.requestID;
 			// OutputMSInformation reads OutputGatewayParameters without a null check, so it is
-			// built before the guarded block below.
-			this.OutputMSInformation = new OutputMSInformation(sl.OutputGatewayParameters);
+			// built only when those parameters are present.
+			this.OutputMSInformation = sl.OutputGatewayParameters != null ? new OutputMSInformation(sl.OutputGatewayParameters) : null;
 			// Without gateway parameters, location type, priority and SRS name keep their defaults
 			// of CURRENT, Standard and null.
 			if (sl.OutputGatewayParameters != null)
