@@ -191,7 +191,7 @@ namespace com.teltatro.miaware.clientsdk.services.locationutility
         /// <summary>
         /// Returns the description of the first entry whose Name equals the given name, or null
         /// when the name is null or has no match. A null slot in the description array, or an entry
-        /// with a null Name, throws here. That happens when the reply had a null preference, or
+        /// with a null Name, is skipped. That happens when the reply had a null preference, or
         /// when the caller supplied such an array.
         /// </summary>
         private string getDescription(string name)
@@ -201,7 +201,8 @@ namespace com.teltatro.miaware.clientsdk.services.locationutility
                 if (m_localPreferenceDescriptions != null &&
                     m_localPreferenceDescriptions.Length > 0) {
                     for (int i = 0; i < m_localPreferenceDescriptions.Length; i++) {
-                        if (m_localPreferenceDescriptions[i].Name.Equals(name)) {
+                        if (m_localPreferenceDescriptions[i] != null &&
+                            name.Equals(m_localPreferenceDescriptions[i].Name)) {
                             value = m_localPreferenceDescriptions[i].Value;
                             break;
                         }
