@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using com.teltatro.miaware.clientsdk.stub;
 
 namespace com.teltatro.miaware.clientsdk.services.presentation
@@ -223,8 +224,8 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 					// A value with no space leaves both offsets at 0.
 					if(strOffset != null && strOffset.Length > 1)
 					{
-						this.m_offsetX = Double.Parse(strOffset[0]);
-						this.m_offsetY = Double.Parse(strOffset[1]);
+						this.m_offsetX = Double.Parse(strOffset[0], CultureInfo.InvariantCulture);
+						this.m_offsetY = Double.Parse(strOffset[1], CultureInfo.InvariantCulture);
 					}
 				}
 			}
@@ -295,7 +296,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
             // Written as X and Y joined by one space, so 3 and -2 give "3 -2", the form the
             // constructor parses back.
             if (m_offsetX != null && m_offsetY != null)
-                xLP.Offset = m_offsetX.ToString() + " " + m_offsetY.ToString();
+                xLP.Offset = m_offsetX.ToString(CultureInfo.InvariantCulture) + " " + m_offsetY.ToString(CultureInfo.InvariantCulture);
 
 			return xLP;
 		}
