@@ -32,8 +32,9 @@ namespace com.teltatro.miaware.clientsdk.services.presentation{
 				{
 					this.KeyStyle = new Font(xlsLegend.KeyStyle);
 				}
-				m_width = xlsLegend.width;
-				m_height = xlsLegend.height;
+				if (xlsLegend.width != null) m_width = int.Parse(xlsLegend.width);
+				if (xlsLegend.height != null) m_height = int.Parse(xlsLegend.height);
+				this.ContentType = xlsLegend.content;
 				this.Format = xlsLegend.format;
 				this.BGcolor = xlsLegend.BGcolor;
 				m_transparent = xlsLegend.transparent;
