@@ -114,7 +114,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 			{
 				LayerPropertyType lpt=new LayerPropertyType();
 				lpt.name="DistanceValue";
-				lpt.Value=DistanceValue.ToString();
+				lpt.Value=DistanceValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
 				description.Add(lpt);
 			}
 			else if( ( DistanceValues != null ) && ( DistanceValues.Length > 0 ) )
@@ -126,9 +126,9 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 				for ( int i = 0; i < DistanceValues.Length; i ++ )
 				{
 					if ( i == 0 )
-						sValues = DistanceValues[i].ToString( );
+						sValues = DistanceValues[i].ToString( System.Globalization.CultureInfo.InvariantCulture );
 					else
-						sValues += "," + DistanceValues[i].ToString( );
+						sValues += "," + DistanceValues[i].ToString( System.Globalization.CultureInfo.InvariantCulture );
 				}
 				lpt.Value = sValues;
 				description.Add(lpt);
