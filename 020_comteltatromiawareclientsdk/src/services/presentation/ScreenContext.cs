@@ -105,6 +105,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 				else
 				{
 					((ScreenCenterContextType) net_Center).ZoomFactor = zoomFactor;
+					((ScreenCenterContextType) net_Center).ZoomFactorSpecified = true;
 				}
 				net.ScreenCenterContext = (ScreenCenterContextType) net_Center;
 			}
