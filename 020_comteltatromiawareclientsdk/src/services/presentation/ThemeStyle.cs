@@ -78,10 +78,11 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 		{
 			if (xlsThemeStyle != null)
 			{
-				// Both are built even if the stub lacks one. Style(null) yields an empty Style, so
-				// Style is never null after this.
-				this.Font = new Font(xlsThemeStyle.Font);
-				this.Style = new Style(xlsThemeStyle.Style);
+				// Each is built only when the stub carries it, so toXLS sends back what came in.
+				if (xlsThemeStyle.Font != null)
+					this.Font = new Font(xlsThemeStyle.Font);
+				if (xlsThemeStyle.Style != null)
+					this.Style = new Style(xlsThemeStyle.Style);
 			}
 		}
 		
@@ -96,7 +97,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 			{
 				net.Font = this.Font.toXLS();
 			}
-			else if (this.Style != null)
+			if (this.Style != null)
 			{
 				net.Style = this.Style.toXLS();
 			}
