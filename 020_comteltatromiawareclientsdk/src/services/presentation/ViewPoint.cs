@@ -123,9 +123,9 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 			else if (m_x != null && m_y != null && m_z != null)
 			{
 				// A double is never null, so this branch always runs when Value is null. It joins
-				// the coordinates with spaces using the current culture, e.g. 1, 2, 250000 gives
+				// the coordinates with spaces using the invariant culture, e.g. 1, 2, 250000 gives
 				// "1 2 250000". Unset coordinates give "0 0 0".
-				net.Value = m_x + " " + m_y + " " + m_z;
+				net.Value = m_x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + m_y.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + m_z.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			}
 			
 			if (SRS != null)
