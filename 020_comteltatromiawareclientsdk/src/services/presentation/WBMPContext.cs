@@ -60,9 +60,10 @@ namespace com.teltatro.miaware.clientsdk.services.presentation {
 			com.teltatro.miaware.clientsdk.stub.WBMPContextType XLSContext = new com.teltatro.miaware.clientsdk.stub.WBMPContextType();
 
 			XLSContext.type = WBMPType.toXLS(m_type);
-			// toXLS throws unless threshold has been set to a seven-character string, so it must
-			// be set before converting, even when dithering.
-			XLSContext.threshold = combineColors(m_threshold);
+			// When threshold has been set, toXLS throws unless it is a seven-character string;
+			// an unset threshold is not sent.
+			if (null != m_threshold)
+				XLSContext.threshold = combineColors(m_threshold);
 
 			XLSContext.typeSpecified = m_typeSpecified;
 
