@@ -126,9 +126,8 @@ namespace com.teltatro.miaware.clientsdk.services.webfeature {
         }
         wfsDescribeFeatureTypeRequest.TypeName = Typename;
       }
-      // The inner request carries the base Request Version here, not ServiceVersion, so a value
-      // set through ServiceVersion does not reach this element.
-      wfsDescribeFeatureTypeRequest.version = Version;
+      // The inner request carries ServiceVersion here, not the base Request Version.
+      wfsDescribeFeatureTypeRequest.version = ServiceVersion;
       wfsDescribeFeatureTypeRequest.returnRuntimeParameter = m_returnRuntimeParameter;
 
       defaultReq.DescribeFeatureType = wfsDescribeFeatureTypeRequest;
