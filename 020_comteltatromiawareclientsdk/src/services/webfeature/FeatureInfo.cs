@@ -110,10 +110,10 @@ namespace com.teltatro.miaware.clientsdk.services.webfeature {
               com.teltatro.miaware.clientsdk.common.geometry.DirectPosition[ 2 ];            
             //lower left
             m_LatLongBoundingBox[i].DirectPosition[ 0 ] = new 
-              com.teltatro.miaware.clientsdk.common.geometry.DirectPosition( double.Parse( ftt.LatLongBoundingBox[ i ].minx ), double.Parse( ftt.LatLongBoundingBox[ i ].miny ) );
+              com.teltatro.miaware.clientsdk.common.geometry.DirectPosition( double.Parse( ftt.LatLongBoundingBox[ i ].minx, System.Globalization.CultureInfo.InvariantCulture ), double.Parse( ftt.LatLongBoundingBox[ i ].miny, System.Globalization.CultureInfo.InvariantCulture ) );
             //upper right
             m_LatLongBoundingBox[i].DirectPosition[ 1 ] = new 
-              com.teltatro.miaware.clientsdk.common.geometry.DirectPosition( double.Parse( ftt.LatLongBoundingBox[ i ].maxx ), double.Parse( ftt.LatLongBoundingBox[ i ].maxy ) );
+              com.teltatro.miaware.clientsdk.common.geometry.DirectPosition( double.Parse( ftt.LatLongBoundingBox[ i ].maxx, System.Globalization.CultureInfo.InvariantCulture ), double.Parse( ftt.LatLongBoundingBox[ i ].maxy, System.Globalization.CultureInfo.InvariantCulture ) );
           }
         }
       }
