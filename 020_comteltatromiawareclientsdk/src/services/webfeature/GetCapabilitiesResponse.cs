@@ -131,9 +131,8 @@ namespace com.teltatro.miaware.clientsdk.services.webfeature {
 			if (res!=null) {
 				WFS_CapabilitiesType mapper = res.WFS_Capabilities;
 				if (mapper!=null) {
-					// int.Parse throws when updateSequence is missing or not an integer, and
-					// construction of the response fails with it.
-					m_updateSequence = int.Parse(mapper.updateSequence);
+					// updateSequence stays 0 when it is missing or not an integer.
+					int.TryParse(mapper.updateSequence, out m_updateSequence);
 					m_service = new Service(mapper.Service);
 
 					FeatureTypeListType ft_list = mapper.FeatureTypeList;
