@@ -80,12 +80,12 @@ namespace com.teltatro.miaware.clientsdk.services.webfeature {
               AbstractFeatureType[] afts = fcts[i].featureMembers;
               Feature[] features = getFeatures(afts);
               // A collection with no featureMembers leaves its slot null, so the description lines
-              // below then throw NullReferenceException when a description is present.
+              // below skip it.
               m_fcs[i] = new FeatureCollection(metadata,envType,features);
             }
             
             //set the description
-            if ( fcts[ i ].description != null )
+            if ( m_fcs[ i ] != null && fcts[ i ].description != null )
               m_fcs[ i ].Description = fcts[ i ].description.Value;
           }   //end for
         }   //end if fcts != null
