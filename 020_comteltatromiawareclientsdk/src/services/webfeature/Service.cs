@@ -115,7 +115,7 @@ namespace com.teltatro.miaware.clientsdk.services.webfeature
 				m_abstract = st.Abstract;
 				m_keywords = st.Keywords;
 				// The online resource comes back as an untyped object: a string is taken as is,
-				// and anything else goes through ToString.
+				// null stays null, and anything else goes through ToString.
 				object onlineResource = st.OnlineResource;
 				if (onlineResource is string)
 				{
@@ -123,9 +123,8 @@ namespace com.teltatro.miaware.clientsdk.services.webfeature
 				}
 				else
 				{
-					// Throws when the service type carries no online resource, because ToString is
-					// called on null.
-					m_onlineResource = onlineResource.ToString();
+					// A service type that carries no online resource leaves the field null.
+					m_onlineResource = onlineResource == null ? null : onlineResource.ToString();
 				}
 				m_fees = st.Fees;
 				m_accessConstraints = st.AccessConstraints;
