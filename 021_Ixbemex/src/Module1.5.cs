@@ -204,7 +204,8 @@ internal partial class Module1
     {
         MIAdoDotNetObject* refObject;
         DataTableEventListener listener;
-        System.Data.DataTable table = ipy((afj*)(nint)(*(int*)(void*)((byte*)self + 84)));
+        uint managedTable = (uint)(*(int*)(void*)((byte*)self + 84));
+        System.Data.DataTable table = managedTable != 0U ? ipy((afj*)(nint)managedTable) : null;
         
         if (table is not null && *(int*)(void*)((byte*)self + 88) != 0)
         {
