@@ -422,9 +422,9 @@ namespace TeltaTro.Wms
                 // A value of 0 means unset, so no scale element is written. This also makes a real
                 // 0 denominator impossible to publish.
                 if (layer.MinScaleDenominator != 0.0)
-                    _writer.WriteElementString("MinScaleDenominator", layer.MinScaleDenominator.ToString());
+                    _writer.WriteElementString("MinScaleDenominator", XmlConvert.ToString(layer.MinScaleDenominator));
                 if (layer.MaxScaleDenominator != 0.0)
-                    _writer.WriteElementString("MaxScaleDenominator", layer.MaxScaleDenominator.ToString());
+                    _writer.WriteElementString("MaxScaleDenominator", XmlConvert.ToString(layer.MaxScaleDenominator));
             }
 
             if (layer.LayerList != null && layer.LayerList.Length > 0)
