@@ -546,7 +546,7 @@ namespace TeltaTro.Wms
       {
         try
         {
-          wl.MinScaleDenominator = Convert.ToDouble(_reader.ReadElementString("MinScaleDenominator", "http://www.teltatro.com/mxp/wms"));
+          wl.MinScaleDenominator = Convert.ToDouble(_reader.ReadElementString("MinScaleDenominator", "http://www.teltatro.com/mxp/wms"), CultureInfo.InvariantCulture);
         }
         catch{}
       }
@@ -556,7 +556,7 @@ namespace TeltaTro.Wms
       {
         try
         {
-          wl.MaxScaleDenominator = Convert.ToDouble(_reader.ReadElementString("MaxScaleDenominator", "http://www.teltatro.com/mxp/wms"));
+          wl.MaxScaleDenominator = Convert.ToDouble(_reader.ReadElementString("MaxScaleDenominator", "http://www.teltatro.com/mxp/wms"), CultureInfo.InvariantCulture);
         }
         catch{}
       }
