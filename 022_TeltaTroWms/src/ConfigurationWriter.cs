@@ -178,7 +178,7 @@ namespace TeltaTro.Wms
 			if (layer.SrsList != null && layer.SrsList.Length != 0)
 			{
                 foreach (string srsName in layer.SrsList)
-                    if (layer.Parent == null || Array.IndexOf(layer.Parent.SrsList, srsName) == -1)
+                    if (layer.Parent == null || layer.Parent.SrsList == null || Array.IndexOf(layer.Parent.SrsList, srsName) == -1)
                         _writer.WriteElementString("SRSName", "http://www.teltatro.com/mxp", srsName);
 			}
 			_writer.WriteEndElement();
@@ -187,7 +187,7 @@ namespace TeltaTro.Wms
 		    if (layer.StyleSet != null && layer.StyleSet.Length != 0)
 		    {
                 foreach (StyleDefinition style in layer.StyleSet)
-                    if (layer.Parent == null || Array.IndexOf(layer.Parent.StyleSet, style) == -1)
+                    if (layer.Parent == null || layer.Parent.StyleSet == null || Array.IndexOf(layer.Parent.StyleSet, style) == -1)
                     {
                         _writer.WriteStartElement("WmsStyle", "http://www.teltatro.com/mxp/wms");
                         _writer.WriteElementString("Name", "http://www.teltatro.com/mxp/wms", style.Name);
