@@ -83,6 +83,15 @@ namespace TeltaTro.Wms
             if (string.IsNullOrEmpty(_version))
                 _version = (string)paramMap ["WMTVER"];
 
+            try
+            {
+                new Version(_version);
+            }
+            catch
+            {
+                _version = null;
+            }
+
             _exceptionType = (string) paramMap["EXCEPTIONS"];
 
             try
