@@ -46,12 +46,15 @@ namespace TeltaTro.Wms
             else
                 capabilitiesVersion = SupportedVersions.Version111;
 
-            if (!_cachedCapabilitiesResponse.ContainsKey(capabilitiesVersion.ToString())
-                || _cachedCapabilitiesResponse[capabilitiesVersion.ToString()] == null)
+            lock (_cachedCapabilitiesResponse)
             {
-                MemoryStream capabilities = new MemoryStream();
-                CapabilitiesWriter.Write(capabilities, this.ServerConfiguration, capabilitiesVersion.ToString());
-                _cachedCapabilitiesResponse.Add(capabilitiesVersion.ToString(), capabilities);
+                if (!_cachedCapabilitiesResponse.ContainsKey(capabilitiesVersion.ToString())
+                    || _cachedCapabilitiesResponse[capabilitiesVersion.ToString()] == null)
+                {
+                    MemoryStream capabilities = new MemoryStream();
+                    CapabilitiesWriter.Write(capabilities, this.ServerConfiguration, capabilitiesVersion.ToString());
+                    _cachedCapabilitiesResponse[capabilitiesVersion.ToString()] = capabilities;
+                }
             }
 
             switch (request.RequestType)
@@ -72,7 +75,8 @@ namespace TeltaTro.Wms
         private WmsResponse HandleCapabilitiesRequest(string strVersion, string formatMimeType)
         {
             if (new Version(strVersion) < SupportedVersions.Version130)
-                return new WmsResponse(_cachedCapabilitiesResponse[SupportedVersions.Version111.ToString()].ToArray(), "application/vnd.ogc.wms_xml");
+                lock (_cachedCapabilitiesResponse)
+                    return new WmsResponse(_cachedCapabilitiesResponse[SupportedVersions.Version111.ToString()].ToArray(), "application/vnd.ogc.wms_xml");
 
             //Capabilities 1.3.0
             if (formatMimeType != null)
@@ -85,7 +89,8 @@ namespace TeltaTro.Wms
                 formatMimeType = "text/xml";
             }
         
-            return new WmsResponse(_cachedCapabilitiesResponse[Common.GetHighestSupportedVersion().ToString()].ToArray(), formatMimeType);
+            lock (_cachedCapabilitiesResponse)
+                return new WmsResponse(_cachedCapabilitiesResponse[Common.GetHighestSupportedVersion().ToString()].ToArray(), formatMimeType);
         }
 
 
@@ -98,13 +103,15 @@ namespace TeltaTro.Wms
             else
                 map = new WmsMapLoader(_config.LayerManager).BuildMap(mapRequest.MapDescription, mapRequest.StyleList);
 
+            MemoryStream output = new MemoryStream();
+            try
+            {
             map.BackgroundBrush = new System.Drawing.SolidBrush(mapRequest.BGColor);
 
             if (!ExportFormatMimeType.Supports(mapRequest.MimeType) ||
                 Array.IndexOf<string>(_config.ExcludedMimeTypes, mapRequest.MimeType) != -1)
                 throw new WmsException(string.Format(WmsResourceManager.GetString("InvalidMimeType"), mapRequest.MimeType), ExceptionCode.InvalidFormat);
 
-            MemoryStream output = new MemoryStream();
             using (MapExport mapExport = new MapExport(map))
             {
                 mapExport.Format = ExportFormatMimeType.Parse(mapRequest.MimeType);
@@ -144,9 +151,13 @@ namespace TeltaTro.Wms
 
 				mapExport.Export(output);
             }
-            // We don't need to save the Map
-            Session.Current.MapFactory.Remove(map);
-            map = null;
+            }
+            finally
+            {
+                // We don't need to save the Map
+                Session.Current.MapFactory.Remove(map);
+                map = null;
+            }
             
             return new WmsResponse(output.ToArray(), mapRequest.MimeType);
         }
@@ -227,14 +238,19 @@ namespace TeltaTro.Wms
 
             ArrayList featureCollectionList = new ArrayList();
 
+            try
+            {
             foreach (string layer in featureInfoRequest.LayerList)
             {
                 if (_config.LayerManager.GetLayer(layer) == null)
                     throw new WmsException(string.Format(WmsResourceManager.GetString("LayerNotDefined"),layer), ExceptionCode.LayerNotDefined);
                 PerformSearch(_config.LayerManager.GetLayer(layer), searchInfo, ref featureCollectionList);
             }
-
-            Session.Current.MapFactory.Remove(map);
+            }
+            finally
+            {
+                Session.Current.MapFactory.Remove(map);
+            }
             
             return (IFeatureCollection[]) featureCollectionList.ToArray(typeof(IFeatureCollection));
         }
