@@ -43,6 +43,8 @@ namespace Lanbevel.Oidc.Wpf.Wrapper
         /// </summary>
         private async void Window_Loaded(object sender, RoutedEventArgs e)
         {
+            try
+            {
             if(UseForgeAuth)
             {
                 var client = new ForgeAuth0Client(_authConfig);
@@ -72,7 +74,13 @@ namespace Lanbevel.Oidc.Wpf.Wrapper
                     LogoutResponse = result.ToLogoutResult();
                 }
             }
-            // An exception in an await above would skip Close and escape this async void handler.
+            }
+            catch (Exception ex)
+            {
+                // The responses keep their error defaults; a failed login also carries the message.
+                LoginResponse.Error = ex.Message;
+            }
+            // Close runs whether or not an await above failed.
             Close();
         }
 
