@@ -695,6 +695,9 @@ namespace TeltaTro.Data
 			if ((this.IsNull) && (atobj.IsNull))
 				return true;
 
+			if ((this.IsNull) || (atobj.IsNull) || (m_type != atobj.m_type))
+				return false;
+
 			bool ret = false;
 
 			switch (m_type)
@@ -716,7 +719,7 @@ namespace TeltaTro.Data
 				case MIDbType.Date:
 				case MIDbType.DateTime:
 				case MIDbType.Time:
-				default: ret = m_objectValue.Equals(atobj.m_objectValue); break;
+				default: ret = object.Equals(m_objectValue, atobj.m_objectValue); break;
 			}
 
 			return ret;
