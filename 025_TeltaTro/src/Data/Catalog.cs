@@ -1711,6 +1711,8 @@ namespace TeltaTro.Data
 					rsfcAdd = SearchInternal(t, searchInfo);
 					if(rsfcAdd.Count > 0)
 						ret.Add(rsfcAdd);
+					else
+						rsfcAdd.Close();
 				}
 			}
 			else
@@ -1951,10 +1953,14 @@ namespace TeltaTro.Data
 						if (rsfc == null && mode == ResultSetCombineMode.AddTo)
 							mfc.Add(i);
 						else if (mode == ResultSetCombineMode.AddTo)
+						{
 							((IFeatureCollection)rsfc).Add((IFeatureCollection)i);
+							i.Table.Close();
+						}
 						else if (rsfc != null)
 						{
 							((IFeatureCollection)rsfc).Remove((IFeatureCollection)i);
+							i.Table.Close();
 							try
 							{
 								if (rsfc.Count == 0)
