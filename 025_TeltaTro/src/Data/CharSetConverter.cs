@@ -236,6 +236,8 @@ namespace TeltaTro.Data
                 return CharSet.CP437;
             if (lowCaseCharsetStr.Equals("ibm850"))
                 return CharSet.CP850;
+            if (lowCaseCharsetStr.Equals("ibm852"))
+                return CharSet.CP852;
             if (lowCaseCharsetStr.Equals("ibm857"))
                 return CharSet.CP857;
             if (lowCaseCharsetStr.Equals("ibm860"))
