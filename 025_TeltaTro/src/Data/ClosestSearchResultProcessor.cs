@@ -192,11 +192,19 @@ namespace TeltaTro.Data
 			get { return _options; }
 			set 
 			{
-				if (!Enum.IsDefined(typeof(ClosestSearchOptions), value))
+				if ((Convert.ToInt64(value) & ~AllOptionFlags()) != 0)
 					throw new InvalidEnumArgumentException();
 
 				_options = value; 
 			}
+		}
+
+		private static long AllOptionFlags()
+		{
+			long mask = 0;
+			foreach (ClosestSearchOptions option in Enum.GetValues(typeof(ClosestSearchOptions)))
+				mask |= Convert.ToInt64(option);
+			return mask;
 		}
 
 		/// <summary>
