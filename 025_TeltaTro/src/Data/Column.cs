@@ -550,7 +550,7 @@ namespace TeltaTro.Data
 		{
 			// Width is mixed in only for String and dBaseDecimal, matching the width rule in
 			// Equals.
-			int hash = this.Alias.GetHashCode() ^ (this.ColumnExpression == null ? 0 : this.ColumnExpression.GetHashCode()) 
+			int hash = this.Alias.ToUpperInvariant().GetHashCode() ^ (this.ColumnExpression == null ? 0 : this.ColumnExpression.GetHashCode()) 
 				^ this.ColumnType.GetHashCode() ^ this.DataType.GetHashCode();
        
 			if(DataType==MIDbType.String || DataType==MIDbType.dBaseDecimal)
