@@ -265,6 +265,10 @@ namespace TeltaTro.Data
 				CheckAllowSetOperation();
 				if(value.TableInfo != null)
 					throw new TableInfoException(Session.Current.Resources.GetString("TeltaTro.Data.Column.Monogomous"), m_TableInfo);
+				Column old = (Column)m_List[index];
+				if(old != null)
+					old.TableInfo = null;
+				value.TableInfo = m_TableInfo;
 				m_List[index] = value;
 			}
 		}
@@ -312,6 +316,10 @@ namespace TeltaTro.Data
 							break;
 						i++;
 					}
+					Column old = (Column)m_List[i];
+					if(old != null)
+						old.TableInfo = null;
+					value.TableInfo = m_TableInfo;
 					m_List[i] = value;
 			}
 		}
