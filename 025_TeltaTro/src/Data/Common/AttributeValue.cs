@@ -107,12 +107,12 @@ namespace TeltaTro.Data.Common
         }
 
         /// <summary>
-        /// Mixes in the whole column definition while Equals compares only its data type, so values
-        /// that are equal can hash differently.
+        /// Mixes in only the data type of the column definition, as Equals compares, so values
+        /// that are equal hash the same.
         /// </summary>
         public override int GetHashCode()
         {
-            return m_definition.GetHashCode() ^ AllType.GetHashCode();
+            return m_definition.DataType.GetHashCode() ^ AllType.GetHashCode();
         }
 
         public override string ToString()
