@@ -96,7 +96,13 @@ namespace TeltaTro.Data.Common
         /// Gets a unique hash value for the feature.
         /// </summary>
         /// <returns>The hash value.</returns>
-        public override int GetHashCode() => (this.Count.GetHashCode() ^ this.m_values.GetHashCode());
+        public override int GetHashCode()
+        {
+            int hash = this.Count.GetHashCode();
+            foreach( AttributeValue v in m_values )
+                hash = unchecked( hash * 31 + v.GetHashCode() );
+            return hash;
+        }
 
         /// <summary>
         /// Wraps the untyped array enumerator to serve the generic interface; it casts each
