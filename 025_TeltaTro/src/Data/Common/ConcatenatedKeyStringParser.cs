@@ -40,8 +40,8 @@ namespace TeltaTro.Data.Common
             {
                 if(!first)
                     result.Append(COMPONENT_SEPARATOR);
-                // A null part is written as a bare "0" with no separator, and the parser rejects
-                // that form.
+                // A null part is written as a bare "0"; the separator before the next part doubles as
+                // its length separator, and a trailing one gets its own below.
                 if(component == null)
                     result.Append(0);
                 else
@@ -54,11 +54,13 @@ namespace TeltaTro.Data.Common
                 }
                 first = false;
             }
+            if(components[components.Count - 1] == null)
+                result.Append(LENGTH_SEPARATOR);
             return result.ToString();
         }
 
         /// <summary>
-        /// The same instance is its own enumerable, so only one pass runs at a time; Reset rewinds
+        /// Each enumeration gets its own parser over the same buffer; Reset rewinds
         /// it.
         /// </summary>
         public ConcatenatedKeyStringParser(string buffer)
@@ -113,8 +115,8 @@ namespace TeltaTro.Data.Common
         }
 
         public void Reset() => this._currentChar = 0;
-        public IEnumerator<string> GetEnumerator() => this;
-        IEnumerator IEnumerable.GetEnumerator() => this;
+        public IEnumerator<string> GetEnumerator() => new ConcatenatedKeyStringParser(this._buffer);
+        IEnumerator IEnumerable.GetEnumerator() => this.GetEnumerator();
 
         /// <summary>
         /// Both separators are the same character; the length prefix tells them apart.
