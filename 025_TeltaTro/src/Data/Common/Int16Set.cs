@@ -279,7 +279,7 @@ namespace TeltaTro.Data.Common
         /// <summary>
         /// Returns an indicator of whether data on the set is thread safe.
         /// </summary>
-        public bool IsSynchronized => true;
+        public bool IsSynchronized => false;
 
         /// <summary>
         /// Returns a boxed version of the set (for serialization).
