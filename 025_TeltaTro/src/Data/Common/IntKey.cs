@@ -101,7 +101,7 @@ namespace TeltaTro.Data.Common
         /// Serves as a Hash function for use with Hash Tables.
         /// </summary>
         /// <returns>The hashed represenation of the current Object.</returns>
-        public override int GetHashCode() => Value.GetHashCode();
+        public override int GetHashCode() => Value?.GetHashCode() ?? 0;
 
         /// <summary>
         /// Returns a string representation of the <see cref="IntKey"/> value.
