@@ -156,11 +156,11 @@ namespace TeltaTro.Data.Common
 
 		public override int GetHashCode()
 		{
-			// _key may be null, as after the IColumns constructor, and in that case hashing throws
-			// NullReferenceException.
+			// _key may be null, as after the IColumns constructor, and in that case it adds
+			// nothing to the hash.
 			return _featureMetadata.Columns.Count.GetHashCode() ^
 				   _attributeValues.GetHashCode() ^
-					   _key.GetHashCode();
+					   (_key == null ? 0 : _key.GetHashCode());
 		}
 
 		/// <summary>
