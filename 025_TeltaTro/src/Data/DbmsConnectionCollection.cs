@@ -402,7 +402,6 @@ mDBMSEngine.ConnectionLostEventHandler(OnConnectionLost);
             {
                 _enumerator.Dispose();
                 _enumerator = null;
-                _openConnections.Clear();
                 _openConnections = null;
             }
         }
