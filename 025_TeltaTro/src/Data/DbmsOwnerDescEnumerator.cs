@@ -22,7 +22,7 @@ namespace TeltaTro.Data
     /// }
     /// </code>
     /// </example>
-    public sealed class DbmsOwnerDescEnumerator : IEnumerator, global::System.Collections.IEnumerable
+    public sealed class DbmsOwnerDescEnumerator : IEnumerator, global::System.Collections.IEnumerable, IDisposable
     {
 		private TeltaTro.DBMSWrapper.mDBMSConnection	_mConnection;
 		private TeltaTro.DBMSWrapper.mDBMSOwnerEnumerator	_mEnumerator;
@@ -91,6 +91,19 @@ namespace TeltaTro.Data
 
         #endregion      // IEnumerator
 
+		/// <summary>
+		/// Releases the native owner enumerator, if any.
+		/// </summary>
+		public void Dispose()
+		{
+			if( _mEnumerator != null )
+			{
+				_mEnumerator.Dispose();
+				_mEnumerator = null;
+			}
+			_currentOwner = null;
+		}
+
         #region Properties
 
 		/// <summary>
@@ -101,13 +114,20 @@ namespace TeltaTro.Data
 		{
 			get
 			{
-				if( _mEnumerator == null )
-					_mEnumerator = _mConnection.EnumOwners();
-
 				if( _mEnumerator != null )	
 					return _mEnumerator.GetCount(); 
-				else
+
+				TeltaTro.DBMSWrapper.mDBMSOwnerEnumerator ownerEnumerator = _mConnection.EnumOwners();
+				if( ownerEnumerator == null )
 					return 0;
+				try
+				{
+					return ownerEnumerator.GetCount();
+				}
+				finally
+				{
+					ownerEnumerator.Dispose();
+				}
 			}
 		}
 
