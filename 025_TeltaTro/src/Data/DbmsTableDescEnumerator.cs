@@ -158,12 +158,15 @@ namespace TeltaTro.Data
 		#endregion
 		#region IDisposable Members
 		/// <summary>
-		/// Does nothing. The native enumerator is released only when MoveNext runs past the last
+		/// Releases the native enumerator, so the next MoveNext starts again from the first
 		/// table.
 		/// </summary>
 		void IDisposable.Dispose()
 		{
-
+			if (_mEnumerator != null)
+				_mEnumerator.Dispose();
+			_mEnumerator = null;
+			_currentTable = null;
 		}
 		#endregion
 
