@@ -494,6 +494,7 @@ namespace TeltaTro.Data
           throw new ArgumentNullException("reader");
         this._table = table;
         this._key = key;
+        _loaded = false;
         SetFromReader(reader);
       }
       else
@@ -1103,9 +1104,10 @@ namespace TeltaTro.Data
 		/// <exclude />
 		public override int GetHashCode()
 		{
-			// The hash is by reference, while Equals compares by value, so equal features can hash
-			// differently.
-			return base.GetHashCode ();
+			// Table features hash by key, other features by column count, matching Equals.
+			if (this.IsTableFeature)
+				return this._key.GetHashCode();
+			return this._featureMetadata != null ? this.Columns.Count : 0;
 		}
 
   	/// <summary>
