@@ -755,6 +755,8 @@ namespace TeltaTro.Data.GeoDictionary
 							if (matchTable.RefineTableName == null || matchTable.RefineTableName.Length < 1)
 							{
 								// This means there is no refine table on this MatchTable
+								if (openMatchTable)
+									workingMatchTable.Close();
 								continue;
 							}
 							bool openMatchRefineTable = false;
@@ -765,6 +767,8 @@ namespace TeltaTro.Data.GeoDictionary
 								if (workingRefineTable == null)
 								{
 									// Failed to locate table
+									if (openMatchTable)
+										workingMatchTable.Close();
 									continue;
 								}
 								openMatchRefineTable = true;
@@ -787,6 +791,14 @@ namespace TeltaTro.Data.GeoDictionary
 							if(progress == MatchProgress.Done)
 								// Done with current stage, go to next stage - in this case next dictionary
 								break;
+
+							// No refine column reached the threshold, so this match table is passed over.
+							if (refineMatchColumn == null)
+							{
+								if (openMatchTable)
+									workingMatchTable.Close();
+								continue;
+							}
 						}
 						#endregion
 
