@@ -380,9 +380,9 @@ namespace TeltaTro.Data.GeoDictionary
 			// a last resort the stored path is passed on so the catalog reports its own error.
 			if (File.Exists(this.TablePath))
 				return cat.OpenTable(this.TablePath);
-			// When the table has no owning dictionary and a search path is set, reading PathName
-			// fails, so this step needs an owner.
-			if (Session.Current.TableSearchPath != null && Session.Current.TableSearchPath.FileExists(this.GeoDictionary.PathName, this.TablePath, out filePath))
+			// When the table has no owning dictionary there is no PathName to search from, so this
+			// step needs an owner and is skipped without one.
+			if (this.GeoDictionary != null && Session.Current.TableSearchPath != null && Session.Current.TableSearchPath.FileExists(this.GeoDictionary.PathName, this.TablePath, out filePath))
 				return cat.OpenTable(filePath);
 			return cat.OpenTable(this.TablePath);
 		}
@@ -407,7 +407,7 @@ namespace TeltaTro.Data.GeoDictionary
 			// table and no reference is added.
 			if (File.Exists(this.TablePath))
 				return cat.GetTableFromPath(this.TablePath);
-			if (Session.Current.TableSearchPath != null && Session.Current.TableSearchPath.FileExists(this.GeoDictionary.PathName, this.TablePath, out filePath))
+			if (this.GeoDictionary != null && Session.Current.TableSearchPath != null && Session.Current.TableSearchPath.FileExists(this.GeoDictionary.PathName, this.TablePath, out filePath))
 				return cat.GetTableFromPath(filePath);
 			return cat.GetTableFromPath(this.TablePath);
 		}
@@ -435,7 +435,7 @@ namespace TeltaTro.Data.GeoDictionary
 			Catalog cat = Session.Current.Catalog;
 			if (File.Exists(_RefineTableName))
 				return cat.OpenTable(_RefineTableName);
-			if (Session.Current.TableSearchPath != null && Session.Current.TableSearchPath.FileExists(this.GeoDictionary.PathName, _RefineTableName, out filePath))
+			if (this.GeoDictionary != null && Session.Current.TableSearchPath != null && Session.Current.TableSearchPath.FileExists(this.GeoDictionary.PathName, _RefineTableName, out filePath))
 				return cat.OpenTable(filePath);
 			return cat.OpenTable(_RefineTableName);
 		}
@@ -463,7 +463,7 @@ namespace TeltaTro.Data.GeoDictionary
 			Catalog cat = Session.Current.Catalog;
 			if (File.Exists(_RefineTableName))
 				return cat.GetTableFromPath(_RefineTableName);
-			if (Session.Current.TableSearchPath != null && Session.Current.TableSearchPath.FileExists(this.GeoDictionary.PathName, _RefineTableName, out filePath))
+			if (this.GeoDictionary != null && Session.Current.TableSearchPath != null && Session.Current.TableSearchPath.FileExists(this.GeoDictionary.PathName, _RefineTableName, out filePath))
 				return cat.GetTableFromPath(filePath);
 			return cat.GetTableFromPath(_RefineTableName);
 		}   
