@@ -598,14 +598,14 @@ namespace TeltaTro.Data
 		{
 			this.CheckOnValidRecord();
 			this.CheckValidIndex(i);
-			// The value is read through the 32-bit conversion and widened to long.
-			int result = 0;
+			// The value is read as a 64-bit integer from the current row.
+			long result = 0;
 			TeltaTro.AllTypeWrapper.AllType allt = m_AllTypeValues.get_At(i);
 			
 			if ( allt.IsNull() )
 				throw new System.InvalidCastException(Session.Current.Resources.GetString("TeltaTro.Data.ValueIsNull", new object[] { "GetInt64" }));
 
-			if ( !allt.IsIntNum() || !allt.AllTypeToInt32( ref result ) )
+			if ( !allt.IsIntNum() || !allt.AllTypeToInt64( ref result ) )
 				throw new System.InvalidCastException( CoreEngineException.ConcatIxbemexMessage( "GetInt64" ) );
 
 			return result;
