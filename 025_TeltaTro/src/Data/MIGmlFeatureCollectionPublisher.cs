@@ -164,6 +164,7 @@ namespace TeltaTro.Data
 				WorkspacePersistenceString.MxpNamespace); 
 			
 			StringBuilder keyColumnsBuff = new StringBuilder();
+			geomColID = null;
 			
 			foreach (Column currentColumn in featureCollection.Columns)
 			{
