@@ -257,11 +257,12 @@ namespace TeltaTro.Data
 			{
 				return m_Collection[index] as MIParameter;
 			}
-			// Replacing an item checks the new one against the whole list, including the one being
-			// replaced, so writing back a parameter with the same name throws.
+			// Replacing an item checks the new one against the rest of the list, so writing back a
+			// parameter with the same name as the replaced one is allowed.
 			set
 			{
-				CheckOK2Add(value);
+				if (value == null || (Contains(value) && IndexOf(value) != index) || (Contains(value.ParameterName) && IndexOf(value.ParameterName) != index))
+					CheckOK2Add(value);
 				if (m_Command != null)
 					m_Command.UnPrepare();
 				m_Collection [index] = value;
@@ -325,7 +326,9 @@ namespace TeltaTro.Data
 			// An unknown name passes the check but the loop finds no slot, so nothing is stored.
 			set
 			{
-				CheckOK2Add(value);
+				int index = IndexOf(parameterName);
+				if (value == null || (Contains(value) && IndexOf(value) != index) || (Contains(value.ParameterName) && IndexOf(value.ParameterName) != index))
+					CheckOK2Add(value);
 
 				for (int i = 0 ; i < Count ; i++)
 					if (this [i].ParameterName == parameterName)
