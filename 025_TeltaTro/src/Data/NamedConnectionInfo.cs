@@ -28,9 +28,10 @@ namespace TeltaTro.Data
 		/// </returns>
 		public override int GetHashCode()
 		{
-			StringBuilder builder = new StringBuilder(m_name);
+			StringBuilder builder = new StringBuilder();
 
-			// The hash uses the same fields that Equals compares for each method, plus the name.
+			// The hash uses the same fields that Equals compares for each method, including the
+			// name only where Equals compares it.
 			// The Extensible case throws if no definition is set.
 			if (m_connectionMethod == ConnectionMethod.Extensible)
 				builder.Append(m_dataSourceDefinition.ToString());
@@ -40,11 +41,13 @@ namespace TeltaTro.Data
 				builder.Append(m_wmsMapRequestUrl);
 			}
 			else
-			builder.Append(m_connectionString);
+			{
+				builder.Append(m_name);
+				builder.Append(m_connectionString);
+			}
 			
-            // Equals ignores case but this hash does not, so two equal objects that differ only in
-            // case can get different hash codes.
-            return builder.ToString().GetHashCode();
+            // Equals ignores case, so the hash is taken over the lower-case text as well.
+            return builder.ToString().ToLower().GetHashCode();
 		}
 
 		/// <summary>
