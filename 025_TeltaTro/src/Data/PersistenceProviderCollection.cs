@@ -143,12 +143,20 @@ namespace TeltaTro.Data
             if (thisType.GetInterface("IPersistenceProvider") != null)
             {
               // Non-public constructors are included. A type with no parameterless constructor
-              // throws here, and the rest of that assembly's types are skipped.
-              IPersistenceProvider newProvider = 
-                thisType.InvokeMember(thisType.Name, 
-                  BindingFlags.Instance | BindingFlags.CreateInstance | 
-                  BindingFlags.NonPublic | BindingFlags.Public, 
-                  null, null, null) as IPersistenceProvider;
+              // throws here and is skipped, and the rest of that assembly's types are still tried.
+              IPersistenceProvider newProvider = null;
+              try
+              {
+                newProvider = 
+                  thisType.InvokeMember(thisType.Name, 
+                    BindingFlags.Instance | BindingFlags.CreateInstance | 
+                    BindingFlags.NonPublic | BindingFlags.Public, 
+                    null, null, null) as IPersistenceProvider;
+              }
+              catch
+              {
+                // This type cannot be created; move on to the next one.
+              }
               
               if (newProvider != null)
                 this.Add(newProvider);
