@@ -19,10 +19,9 @@ namespace TeltaTro.Data.Provider
 		private string _localXsdURI;
 		private string _localXsdResourceName;
         /// <summary>
-        /// Static, so every instance shares one tag list and each constructor call with tags
-        /// replaces it for all providers.
+        /// Held per instance, so each provider keeps the tags supplied to its own constructor.
         /// </summary>
-        private static volatile ArrayList _tags;
+        private volatile ArrayList _tags;
 		#endregion
 		#region abstract functions
 		/// <summary>
