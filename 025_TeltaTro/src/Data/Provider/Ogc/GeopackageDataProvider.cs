@@ -78,6 +78,7 @@ public sealed class GeopackageDataProvider : AbstractDataProvider, IEnumerable
             {
                 // Decrementing i after removal keeps the loop from skipping the entry that shifts
                 // into slot i.
+                eds.Close();
                 _openDataSources.RemoveAt(i);
                 i--;
             }
