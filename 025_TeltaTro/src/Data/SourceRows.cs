@@ -54,7 +54,7 @@ namespace TeltaTro.Data
 	///  Refine Table Record Key
 	///  Bind Table Record Key
 	/// </summary>
-	public sealed class SourceRowsEnumerator : IEnumerator, IEnumerable
+	public sealed class SourceRowsEnumerator : IEnumerator, IEnumerable, IDisposable
 	{
 		private Table m_Table;
 		private string m_Column;
@@ -117,6 +117,14 @@ namespace TeltaTro.Data
 			m_bInvalid = true;
 			m_SourceRowsTableName = null;
 			m_SourceRowsTable = null;
+		}
+
+		/// <summary>
+		/// Releases the cursor and the table subscription; the enumerator yields no rows afterwards.
+		/// </summary>
+		public void Dispose()
+		{
+			OnTableIsClosing(this, null);
 		}
 
 		object IEnumerator.Current
