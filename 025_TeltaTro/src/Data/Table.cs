@@ -2106,10 +2106,13 @@ namespace TeltaTro.Data
 							}
 							else
 							{
-								// A change of group drops the run collected so far. The column at
-								// m itself is then not added to the new run.
+								// A change of group drops the run collected so far. The drop shortens
+								// the columns, so m moves back by as many, and then starts the new run.
+								int columnCount = this.m_TableInfo.Columns.Count;
 								this.DropColumns(columnDrop);
+								m -= columnCount - this.m_TableInfo.Columns.Count;
 								columnDrop.Clear();
+								columnDrop.Add(this.m_TableInfo.Columns[m].Alias);
 							}
 							firstTempColInfo = this.m_TableInfo.Columns[m].TempColumnInfo;
 						}
