@@ -131,7 +131,10 @@ namespace TeltaTro.Data
             // A table with no geometry column, or a first geometry column without a coordinate
             // system, cannot take a bounds constraint.
             if (m_Csys == null)
+            {
+                Dispose();
                 throw new InvalidOperationException(Session.Current.Resources.GetString("TeltaTro.Data.Feature.NoGeometryColumn"));
+            }
             
 
             m_Constraint = new DataAccessWrapper.mMIMBRConstraint(tab.InternalTable);
@@ -200,7 +203,8 @@ namespace TeltaTro.Data
         ///</summary>
         protected override void InternalTableIsClosing()
         {
-            ((DataAccessWrapper.mMIConstraint)m_Constraint).Dispose();
+            if (m_Constraint != null)
+                ((DataAccessWrapper.mMIConstraint)m_Constraint).Dispose();
             m_Constraint = null;
         }
 
