@@ -179,9 +179,11 @@ namespace TeltaTro.Data
                             attrValue = av.GetShort();
                             break;
                         case MIDbType.Int:
-                        case MIDbType.Int64:
-                            // Int64 is read through GetInt, the same as Int.
                             attrValue = av.GetInt();
+                            break;
+                        case MIDbType.Int64:
+                            // Int64 is read through GetInt64 so the full 64-bit value is kept.
+                            attrValue = ((IAttributeValueExtended)av).GetInt64();
                             break;
                         case MIDbType.String:
                             attrValue = av.GetString();
