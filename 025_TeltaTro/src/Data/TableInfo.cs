@@ -123,7 +123,7 @@ namespace TeltaTro.Data
 
 			// clear the tablemetadata
 			ucount = m_tmd.GetColumnCount();
-			for (int i = this.Columns.Count; i < ucount; i++)
+			for (int i = (int)ucount - 1; i >= this.Columns.Count; i--)
 				m_tmd.RemoveColumn(((uint)i));
 			foreach (Column column in this.Columns)
 			{
@@ -228,7 +228,7 @@ namespace TeltaTro.Data
 					GeometryColumn gcol = new GeometryColumn();
 					
 					//Specific to imported tables
-					if (mci.pmCSYS == null && saveMe != null)
+					if (mci.pmCSYS == null && bTableIsImported)
 					{
 						mci.pmCSYS = saveMe.InternalTable.GetCSys();
 					}
@@ -623,7 +623,7 @@ namespace TeltaTro.Data
 			{
 				CheckAllowSetOperation();
 
-				if ((m_SpatialSchema != null) && (value != null) && (((object)value.TableInfo) != this))
+				if ((value != null) && (value.TableInfo != null) && (((object)value.TableInfo) != this))
              		throw new TableInfoException(Session.Current.Resources.GetString("TeltaTro.Data.SpatialSchema.Monogomous"), this);
 
 				m_SpatialSchema = value;
@@ -912,9 +912,9 @@ namespace TeltaTro.Data
 			if (!string.Equals(this.DataSourceName.ToUpper(), info.DataSourceName.ToUpper()))
 				return false;
 
-			if (this.m_SpatialSchema != null)
+			if (this.SpatialSchema != null)
 			{
-				if (!this.m_SpatialSchema.Equals(info.SpatialSchema))
+				if (!this.SpatialSchema.Equals(info.SpatialSchema))
 				{
 					return false;
 				}
