@@ -92,9 +92,8 @@ namespace TeltaTro.Data
             string lhs = null; string rhs = null;
             if (n > 0)
             {
-                // The kept length is Length - n - 4, not n, so the cut does not always fall at the
-                // "where" keyword.
-                lhs = queryString.Substring(0, queryString.Length - n - 4);
+                // The kept length is n, so the cut falls at the "where" keyword.
+                lhs = queryString.Substring(0, n);
             }
             else
             {
@@ -102,7 +101,7 @@ namespace TeltaTro.Data
             }
             if (m > 0)
             {
-                rhs = Query.Substring(0, Query.Length - m - 4);
+                rhs = Query.Substring(0, m);
             }
             else
             {
