@@ -52,7 +52,7 @@ namespace TeltaTro.Data
 			// Takes a snapshot of the direct children, so later changes to the metadata do not
 			// show up until the next Reset.
 			m_List		= new ArrayList();
-			m_CurrentPos = 0;
+			m_CurrentPos = -1;
 			for( TeltaTro.MetadataWrapper.mMetadata child = m_mdt.GetChild(); child != null; child = child.GetSibling() )
                 m_List.Add(child);
 		}
@@ -66,7 +66,9 @@ namespace TeltaTro.Data
 			// index 0, returning false when there are no children.
 			if( m_CurrentPos == -1 )
 			{
-				Reset();
+				if( m_List == null )
+					Reset();
+				m_CurrentPos = 0;
 				if( m_List == null )
 					return false;
 				return ( m_CurrentPos < m_List.Count );
