@@ -50,8 +50,8 @@ namespace TeltaTro.Data
 			if (searchGeometry.CoordSys.Type == CoordSysType.Nonearth)
 				_distanceType = DistanceType.Cartesian;
 
-			// Bounds are computed once here from the constructor arguments, so later changes to
-			// Distance, DistanceType or SearchGeometry do not move SearchBounds.
+			// Bounds are computed here from the constructor arguments and again when Distance or
+			// SearchGeometry is set; later changes to DistanceType do not move SearchBounds.
 			_searchBounds = searchGeometry.Envelope;
 			_searchBounds.GetEnvelopeEditor().ExpandByDistance(distance.Value, distance.Unit, _distanceType);
 			_searchBounds.EditingComplete();
@@ -68,6 +68,9 @@ namespace TeltaTro.Data
 				if (value.Value <= 0)
 					throw new ArgumentOutOfRangeException();
 				_distance = value;
+				_searchBounds = _geometry.Envelope;
+				_searchBounds.GetEnvelopeEditor().ExpandByDistance(_distance.Value, _distance.Unit, _distanceType);
+				_searchBounds.EditingComplete();
 			}
 		}
 
@@ -110,6 +113,9 @@ namespace TeltaTro.Data
 				if (value == null)
 					throw new ArgumentNullException();
 				_geometry = value;
+				_searchBounds = _geometry.Envelope;
+				_searchBounds.GetEnvelopeEditor().ExpandByDistance(_distance.Value, _distance.Unit, _distanceType);
+				_searchBounds.EditingComplete();
 			}
 		}
 
