@@ -100,9 +100,8 @@ namespace TeltaTro.Engine
                 }
                 if (r.Length > 0)
                 {
-                    // The element type comes from the first entry, so a null first element throws,
-                    // and mixed element types may fail ToArray.
-                    Type e = r.GetValue(0).GetType();
+                    // The element type comes from the original array's declared element type.
+                    Type e = r.GetType().GetElementType();
                     ret = a.ToArray(e);
                 }
                 else
