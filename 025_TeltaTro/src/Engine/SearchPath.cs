@@ -295,6 +295,8 @@ namespace TeltaTro.Engine
                 return path;
             
             string tmpPath = string.Copy(path);
+            if (lastPos + 3 > tmpPath.Length)
+                tmpPath += "\\";
             // Skips the three characters "..\" this assumes. Runs of ".." exactly three characters
             // apart are counted together in numRemovedDir.
             tmpPath = tmpPath.Substring(0, lastPos) + tmpPath.Substring(lastPos + 3, tmpPath.Length - (lastPos + 3));
