@@ -174,14 +174,15 @@ namespace TeltaTro.Engine
 						System.Xml.XmlAttribute modeAttr = xnl[0].Attributes["mode"];
 						if (modeAttr != null)
 						{
-							// The comparison is case-sensitive. An unknown or missing mode gives
-							// Off, yet bFound stays true so no further files are tried.
+							// The comparison is case-sensitive. An unknown mode gives Off and a
+							// missing one InProc, yet bFound stays true so no further files are tried.
 							if (modeAttr.Value == "Off")
 								return HttpSessionStateType.Off;
 							if (modeAttr.Value == "InProc")
 								return HttpSessionStateType.InProc;
 							if (modeAttr.Value == "StateServer" || modeAttr.Value == "SQLServer")
 								return HttpSessionStateType.Server;
+							return HttpSessionStateType.Off;
 						}
 					}
 				}
@@ -189,7 +190,7 @@ namespace TeltaTro.Engine
 				{
 				}
 			}
-			return HttpSessionStateType.Off;
+			return HttpSessionStateType.InProc;
 		}
 
 		internal static string Workspace
