@@ -512,12 +512,12 @@ namespace TeltaTro.Engine
 		}
 
         /// <summary>
-        /// This constructor leaves _table null, so members that read Table throw on a list built
-        /// this way.
+        /// This constructor keeps the given table, so members that read Table use it directly.
         /// </summary>
         internal KeyList(Table table)
 		{
 			_mKeyList = new mKeyList(table.InternalTable);
+			_table = table;
 		}		
 		
 		public int Count => _mKeyList.Count();
