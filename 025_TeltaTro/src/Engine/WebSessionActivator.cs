@@ -249,8 +249,11 @@ namespace TeltaTro.Engine
 		{
 			private static readonly string DeactivateSlotName = typeof(ISession).FullName + ".Deactivate";
 
+			private readonly HttpApplication _application;
+
 			public InProcStateSessionActivator(HttpApplication context)
 			{
+				_application = context;
 				// Pooled sessions cannot be held in process state, so this combination fails at
 				// module init.
 				if (SessionSettings.Pooled)
@@ -360,7 +363,7 @@ namespace TeltaTro.Engine
 
 			private void OnSessionEnd(object sender, EventArgs e)
 			{
-				OnSessionEnd(HttpContext.Current.Session);
+				OnSessionEnd(HttpContext.Current != null ? HttpContext.Current.Session : _application.Session);
 			}
 
 			public override void Dispose()
