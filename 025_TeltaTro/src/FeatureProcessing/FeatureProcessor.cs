@@ -144,9 +144,9 @@ namespace TeltaTro.FeatureProcessing
 			if (BufferResolution < 3 || BufferResolution > 100)
 				throw new ArgumentOutOfRangeException( "BufferResolution", Session.Current.Resources.GetString("TeltaTro.FeatureProcessing.RangeForBufferResolution"));
 
-			// ToString uses the current culture, so the decimal separator depends on the machine's
-			// locale. The text goes into the query as it is.
-			this._bufferDistance = bufferWidth.ToString();
+			// ToString uses the invariant culture, so the decimal separator is always a period.
+			// The text goes into the query as it is.
+			this._bufferDistance = bufferWidth.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			this._bufferResolution = bufferResolution;
 			this._bufferDistanceUnit = bufferDistanceUnit;
 			this._bufferDistanceType = bufferType;
@@ -163,9 +163,9 @@ namespace TeltaTro.FeatureProcessing
 			}
 			set
 			{
-				// The check reads the stored value, not the incoming value. The range is enforced
+				// The check reads the incoming value. The range is enforced again
 				// later by CheckBufferSettings.
-				if (BufferResolution < 3 || BufferResolution > 100)
+				if (value < 3 || value > 100)
 					throw new ArgumentOutOfRangeException( "BufferResolution", Session.Current.Resources.GetString("TeltaTro.FeatureProcessing.RangeForBufferResolution"));
 				_bufferResolution = value;
 			}
@@ -935,9 +935,9 @@ namespace TeltaTro.FeatureProcessing
 			sb.Append("select ");
 			sb.Append(OperationString(op, input));
 
-			// An empty but non-null columns string still adds ", ", which yields a trailing comma
+			// A null or empty columns string adds nothing, so no trailing comma appears
 			// in the query.
-			if (columns != null)
+			if (columns != null && columns.Length > 0)
 			{
 				sb.Append(", ");
 				sb.Append( columns );
@@ -1071,16 +1071,27 @@ namespace TeltaTro.FeatureProcessing
 
 		/// <summary>
 		/// Opens a reader and reads one row to learn the geometry column alias. An empty table
-		/// leaves no current feature, so this fails on empty input.
+		/// falls back to the geometry column of the collection's columns.
 		/// </summary>
 		internal string GeoColumnName(ITableFeatureCollection collection)
 		{
 			MIDataReader r = collection.Table.ExecuteReader();
-			r.Read();
-			Feature f = r.Current;
-			string s = f.Columns[f.GeometryIndex].Alias;
-			r.Dispose();
-			return s;
+			try
+			{
+				if (r.Read())
+				{
+					Feature f = r.Current;
+					return f.Columns[f.GeometryIndex].Alias;
+				}
+			}
+			finally
+			{
+				r.Dispose();
+			}
+			foreach (Column c in collection.Columns)
+				if (c.DataType == MIDbType.FeatureGeometry)
+					return c.Alias;
+			return null;
 		}
 
 		internal void CheckBufferSettings()
