@@ -72,7 +72,7 @@ namespace TeltaTro.Types.Data
                 if (value != null)
                 {
                     RunMapBasicCommand(string.Format("set map window {0} layer {1} ", _windowId, _layerDefinition.Id)
-                        + string.Format("Gridline Spacing Horizontal {0} Vertical {1}", value.Horizontal, value.Vertical));
+                        + string.Format(System.Globalization.CultureInfo.InvariantCulture, "Gridline Spacing Horizontal {0} Vertical {1}", value.Horizontal, value.Vertical));
                 }
             }
         }
@@ -92,8 +92,8 @@ namespace TeltaTro.Types.Data
                     {
                         var currentUnit = ReadOnlyLayerList.GetCurrentPaperUnits().GetDescription();
                         RunMapBasicCommand(string.Format("set map window {0} layer {1} ", _windowId, _layerDefinition.Id)
-                            + string.Format("Gridline Spacing Horizontal {0} Min {1} Units \"{2}\" ", oldValue.Horizontal, value.Horizontal, currentUnit)
-                            + string.Format("Vertical {0} Min {1} Units \"{2}\"", oldValue.Vertical, value.Vertical, currentUnit));
+                            + string.Format(System.Globalization.CultureInfo.InvariantCulture, "Gridline Spacing Horizontal {0} Min {1} Units \"{2}\" ", oldValue.Horizontal, value.Horizontal, currentUnit)
+                            + string.Format(System.Globalization.CultureInfo.InvariantCulture, "Vertical {0} Min {1} Units \"{2}\"", oldValue.Vertical, value.Vertical, currentUnit));
                     }
                 }
             }
@@ -111,8 +111,8 @@ namespace TeltaTro.Types.Data
                     var currentUnit = ReadOnlyLayerList.GetCurrentPaperUnits().GetDescription();
 
                     RunMapBasicCommand(string.Format("set map window {0} layer {1} ", _windowId, _layerDefinition.Id)
-                        + string.Format("Gridline Spacing Auto Horizontal {0} Units \"{1}\" ", value.Horizontal, currentUnit)
-                        + string.Format("Vertical {0} Units \"{1}\"", value.Vertical, currentUnit));
+                        + string.Format(System.Globalization.CultureInfo.InvariantCulture, "Gridline Spacing Auto Horizontal {0} Units \"{1}\" ", value.Horizontal, currentUnit)
+                        + string.Format(System.Globalization.CultureInfo.InvariantCulture, "Vertical {0} Units \"{1}\"", value.Vertical, currentUnit));
                 }
             }
         }

@@ -442,13 +442,13 @@ namespace TeltaTro.Types.Data
                     // "Visibility Zoom". The two commands take different syntax.
                     this.RunMapBasicCommand(string.Format("Set Map Window {0}  Layer {1} Label Override {2} ",
                        _windowId, _layerDefinition.ParentLayer, _layerDefinition.Id) +
-                        string.Format("Zoom ({0}, {1}) Units \"{2}\"", value.MinZoom, value.MaxZoom, distUnit));
+                        string.Format(CultureInfo.InvariantCulture, "Zoom ({0}, {1}) Units \"{2}\"", value.MinZoom, value.MaxZoom, distUnit));
                 }
                 else
                 {
                     this.RunMapBasicCommand(string.Format("Set Map Window {0}  Layer {1} Label ",
                       _windowId, _layerDefinition.Id) +
-                        string.Format("Visibility Zoom ({0}, {1}) Units \"{2}\"", value.MinZoom, value.MaxZoom, distUnit));
+                        string.Format(CultureInfo.InvariantCulture, "Visibility Zoom ({0}, {1}) Units \"{2}\"", value.MinZoom, value.MaxZoom, distUnit));
                 }
 
             }

@@ -244,8 +244,8 @@ namespace TeltaTro.Types.Data
             {
                 var unit = (properties.Unit ?? ReadOnlyLayerList.GetCurrentPaperUnits()).GetDescription();
                 command += properties.AutoSpacing
-                    ? string.Format(" Spacing Auto Horizontal {0} Units \"{1}\" Vertical {2} Units \"{1}\"", properties.Spacing.Horizontal, unit, properties.Spacing.Vertical)
-                    : string.Format(" Spacing Horizontal {0} Vertical {1}", properties.Spacing.Horizontal, properties.Spacing.Vertical);
+                    ? string.Format(System.Globalization.CultureInfo.InvariantCulture, " Spacing Auto Horizontal {0} Units \"{1}\" Vertical {2} Units \"{1}\"", properties.Spacing.Horizontal, unit, properties.Spacing.Vertical)
+                    : string.Format(System.Globalization.CultureInfo.InvariantCulture, " Spacing Horizontal {0} Vertical {1}", properties.Spacing.Horizontal, properties.Spacing.Vertical);
             }
             RunMapBasicCommand(command);
             var added = Maps.LastLayerEvent;
@@ -301,7 +301,7 @@ namespace TeltaTro.Types.Data
                 displayZoomRange = new LayerZoomRange(0, 100000, DistanceUnit.none);
             }
             var distUnit = displayZoomRange.Unit == DistanceUnit.none ? _map.DistanceUnits : displayZoomRange.Unit;
-            RunMapBasicCommand(string.Format("Set Map Window {0} Layer {1} Style Override Add Zoom({2}, {3}) Units \"{4}\"",
+            RunMapBasicCommand(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Set Map Window {0} Layer {1} Style Override Add Zoom({2}, {3}) Units \"{4}\"",
                 _windowId, _parentLayerDefinition.Id, displayZoomRange.MinZoom, displayZoomRange.MaxZoom, distUnit.GetDescription()));
         }
 
