@@ -109,9 +109,11 @@ namespace TeltaTro.Web.UI.WebControls
 					if (mapTool is InfoMapTool)
 						this.MapTool = (mapTool as InfoMapTool);
 				}
-				((TeltaTroMapTool)this.MapTool).MapToolAction += new MapToolActionEventHandler(this.OnMapToolAction);
+				if (this.MapTool != null)
+					((TeltaTroMapTool)this.MapTool).MapToolAction += new MapToolActionEventHandler(this.OnMapToolAction);
 			}
-			((InfoMapTool)this.MapTool).InfoRetrieved += new InfoRetrievedEventHandler(this.OnInfoRetrieved);
+			if (this.MapTool != null)
+				((InfoMapTool)this.MapTool).InfoRetrieved += new InfoRetrievedEventHandler(this.OnInfoRetrieved);
 		}
 				
 		#region Event Code

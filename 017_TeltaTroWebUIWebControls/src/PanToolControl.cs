@@ -50,12 +50,13 @@ namespace TeltaTro.Web.UI.WebControls
                 {
                     if (m is PanMapTool)
                     {
-                        // If no PanMapTool is registered, MapTool keeps its prior value and the
-                        // cast below may fail or attach to another tool.
+                        // If no PanMapTool is registered, MapTool keeps its prior value; when that
+                        // is null no handler is attached.
                         this.MapTool = m as PanMapTool;
                     }
                 }
-                ((TeltaTroMapTool)this.MapTool).MapToolAction += new MapToolActionEventHandler(this.OnMapToolAction);
+                if (this.MapTool != null)
+                    ((TeltaTroMapTool)this.MapTool).MapToolAction += new MapToolActionEventHandler(this.OnMapToolAction);
             }
         }
         #endregion

@@ -55,8 +55,11 @@ namespace TeltaTro.Web.UI.WebControls
                         this.MapTool = m as PointSelectionMapTool;
                     }
                 }
-                ((TeltaTroSelectionMapTool)this.MapTool).SelectionChanged += new TeltaTro.Engine.SelectionChangedEventHandler(this.OnSelectionChanged);
-                ((TeltaTroMapTool)this.MapTool).MapToolAction += new MapToolActionEventHandler(this.OnMapToolAction);
+                if (this.MapTool != null)
+                {
+                    ((TeltaTroSelectionMapTool)this.MapTool).SelectionChanged += new TeltaTro.Engine.SelectionChangedEventHandler(this.OnSelectionChanged);
+                    ((TeltaTroMapTool)this.MapTool).MapToolAction += new MapToolActionEventHandler(this.OnMapToolAction);
+                }
             }
         }
         #endregion
@@ -70,11 +73,13 @@ namespace TeltaTro.Web.UI.WebControls
         public override void Dispose()
         {
             // Handlers are removed with new delegate instances, which still match because
-            // delegates compare by target and method. This assumes MapTool is set; without a map
-            // control it may be null and the casts throw.
+            // delegates compare by target and method. Nothing is removed while MapTool is null.
             base.Dispose();
-            ((TeltaTroSelectionMapTool)this.MapTool).SelectionChanged -= new TeltaTro.Engine.SelectionChangedEventHandler(this.OnSelectionChanged);
-            ((TeltaTroMapTool)this.MapTool).MapToolAction -= new MapToolActionEventHandler(this.OnMapToolAction);
+            if (this.MapTool != null)
+            {
+                ((TeltaTroSelectionMapTool)this.MapTool).SelectionChanged -= new TeltaTro.Engine.SelectionChangedEventHandler(this.OnSelectionChanged);
+                ((TeltaTroMapTool)this.MapTool).MapToolAction -= new MapToolActionEventHandler(this.OnMapToolAction);
+            }
         }
         #endregion
 

@@ -53,8 +53,11 @@ namespace TeltaTro.Web.UI.WebControls
 						this.MapTool = m as PolygonSelectionMapTool;
 					}
 				}
-				((TeltaTroSelectionMapTool)this.MapTool).SelectionChanged += new TeltaTro.Engine.SelectionChangedEventHandler(this.OnSelectionChanged);
-				((TeltaTroMapTool)this.MapTool).MapToolAction  += new MapToolActionEventHandler(this.OnMapToolAction);
+				if (this.MapTool != null)
+				{
+					((TeltaTroSelectionMapTool)this.MapTool).SelectionChanged += new TeltaTro.Engine.SelectionChangedEventHandler(this.OnSelectionChanged);
+					((TeltaTroMapTool)this.MapTool).MapToolAction  += new MapToolActionEventHandler(this.OnMapToolAction);
+				}
 			}
 
 
@@ -68,11 +71,13 @@ namespace TeltaTro.Web.UI.WebControls
 		/// </summary>
 		public override void Dispose()
 		{
-			// Handlers are detached after base disposal and rely on MapTool having been set in
-			// OnLoad.
+			// Handlers are detached after base disposal, only when MapTool is set.
 			base.Dispose ();
-			((TeltaTroSelectionMapTool)this.MapTool).SelectionChanged -= new TeltaTro.Engine.SelectionChangedEventHandler(this.OnSelectionChanged);
-			((TeltaTroMapTool)this.MapTool).MapToolAction -= new MapToolActionEventHandler(this.OnMapToolAction);
+			if (this.MapTool != null)
+			{
+				((TeltaTroSelectionMapTool)this.MapTool).SelectionChanged -= new TeltaTro.Engine.SelectionChangedEventHandler(this.OnSelectionChanged);
+				((TeltaTroMapTool)this.MapTool).MapToolAction -= new MapToolActionEventHandler(this.OnMapToolAction);
+			}
 		}
 		#endregion
 

@@ -32,7 +32,8 @@ namespace TeltaTro.Web.UI.WebControls
 				foreach (MapTool tool in mapControl.MapTools)
 					if (tool is ZoomInMapTool)
 						MapTool = tool as ZoomInMapTool;
-				((TeltaTroMapTool)MapTool).MapToolAction += OnMapToolAction;
+				if (MapTool != null)
+					((TeltaTroMapTool)MapTool).MapToolAction += OnMapToolAction;
 			}
 		}
 	}
