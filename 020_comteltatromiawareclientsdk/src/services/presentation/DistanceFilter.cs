@@ -127,7 +127,7 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
             {
                 stub.LayerPropertyType upDis = new stub.LayerPropertyType();
                 upDis.name = CMLayer.DISTANCE_VALUE;
-                upDis.Value = this.DistanceValue.ToString();
+                upDis.Value = this.DistanceValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 propList.Add(upDis);
             }
 

@@ -60,7 +60,7 @@ namespace com.teltatro.miaware.clientsdk.services.webfeature {
 
 		  GetCapabilitiesType wfsGetCapabilitiesRequest = new GetCapabilitiesType();   
       wfsGetCapabilitiesRequest.service = this.Service;
-		  // Unlike DescribeFeatureTypeRequest, this request sends ServiceVersion rather than the
+		  // Like DescribeFeatureTypeRequest, this request sends ServiceVersion rather than the
 		  // base Request Version.
 		  wfsGetCapabilitiesRequest.version =  ServiceVersion;
 
