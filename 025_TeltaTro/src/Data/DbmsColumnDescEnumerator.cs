@@ -22,7 +22,7 @@ namespace TeltaTro.Data
     /// }
     /// </code>
     /// </example>
-	public sealed class DbmsColumnDescEnumerator : IEnumerator, global::System.Collections.IEnumerable
+	public sealed class DbmsColumnDescEnumerator : IEnumerator, global::System.Collections.IEnumerable, IDisposable
 	{
 		private TeltaTro.DBMSWrapper.mDBMSConnection		_mConnection;
 		private TeltaTro.DBMSWrapper.mDBMSTableDesc		_mTable;
@@ -103,6 +103,19 @@ namespace TeltaTro.Data
 
 		#endregion	// IEnumerator
 
+		/// <summary>
+		/// Releases the native column enumerator, if any.
+		/// </summary>
+		public void Dispose()
+		{
+			if( _mEnumerator != null )
+			{
+				_mEnumerator.Dispose();
+				_mEnumerator = null;
+			}
+			_currentColumn = null;
+		}
+
 		#region DbmsColumnDesc Properties
 		/// <summary>
 		/// Gets the number of <see cref="DbmsColumnDesc"/> in the enumeration.
@@ -112,12 +125,20 @@ namespace TeltaTro.Data
 		{
 			get 
 			{ 
-				if( _mEnumerator == null )
-					_mEnumerator = _mConnection.EnumColumns( _mTable );
 				if( _mEnumerator != null )	
 					return _mEnumerator.GetCount(); 
-				else
+
+				TeltaTro.DBMSWrapper.mDBMSColumnEnumerator columnEnumerator = _mConnection.EnumColumns( _mTable );
+				if( columnEnumerator == null )
 					return 0;
+				try
+				{
+					return columnEnumerator.GetCount();
+				}
+				finally
+				{
+					columnEnumerator.Dispose();
+				}
 			}
 		}
 		#endregion

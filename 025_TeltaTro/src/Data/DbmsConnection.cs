@@ -453,6 +453,8 @@ namespace TeltaTro.Data
 			#endregion
             public void Dispose()
             {
+                if (_dbmsOwnerDescEnumerator != null)
+                    _dbmsOwnerDescEnumerator.Dispose();
                 _dbmsOwnerDescEnumerator = null;
             }
 			#region IEnumerator Members
