@@ -201,6 +201,10 @@ namespace TeltaTro.AllTypeWrapper
         [SpecialName]
         public static unsafe void op_Assign(AllType lhs, AllType rhs)
         {
+            if (lhs.m_bOwnsInternal && lhs.m_pAllType != rhs.m_pAllType)
+            {
+                lhs.Destroy();
+            }
             lhs.m_pAllType = rhs.m_pAllType;
             lhs.m_bOwnsInternal = false;
             GC.KeepAlive(lhs);
