@@ -1062,9 +1062,10 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
                     int indexOfOpenParen = mbString.IndexOf('(');
                     int indexOfClosingParen = mbString.IndexOf(')');
                     // This reads only the text between the first '(' and the first ')'. For "Pen
-                    // (1,2,0)" it yields "1,2,0", which splits into three values. The string must
-                    // contain a '(' followed later by a ')'.
-                    string strPattern = mbString.Substring(indexOfOpenParen + 1, indexOfClosingParen - indexOfOpenParen - 1);
+                    // (1,2,0)" it yields "1,2,0", which splits into three values. Without a '('
+                    // followed later by a ')' the three entries stay null.
+                    string strPattern = indexOfOpenParen >= 0 && indexOfClosingParen > indexOfOpenParen
+                        ? mbString.Substring(indexOfOpenParen + 1, indexOfClosingParen - indexOfOpenParen - 1) : null;
 
                     if (strPattern != null)
                     {
