@@ -20,7 +20,7 @@ namespace Controls.Tests
 	public class ControlsTests
 	{
 		/// <summary>Shows a form, lets it lay out, runs the check and closes it.</summary>
-		private static void WithShown(Form form, Action check)
+		internal static void WithShown(Form form, Action check)
 		{
 			form.StartPosition = FormStartPosition.Manual;
 			form.Show();
@@ -65,7 +65,7 @@ namespace Controls.Tests
 			});
 		}
 
-		private static System.Collections.Generic.IEnumerable<T> FindAll<T>(Control parent) where T : Control
+		internal static System.Collections.Generic.IEnumerable<T> FindAll<T>(Control parent) where T : Control
 		{
 			foreach (Control c in parent.Controls)
 			{

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
 using TeltaTro.Engine;
-using TeltaTro.GrandePreview;
 
 namespace Desktop.Tests
 {
@@ -13,18 +12,12 @@ namespace Desktop.Tests
 	/// Starts Grande Preview behind the engine's licence check. The check (LicenseManager.Validate in the
 	/// session's constructor) refuses on the stand-in engine, so the session is built here by running the
 	/// statements of SessionInternal's constructor that follow the check, as written; then the program's own
-	/// constructor runs as written over that session.
+	/// constructor runs as written over that session (Ui.cs). Controls.Tests builds this file too.
 	/// </summary>
 	internal static class BehindLicenceCheck
 	{
 		private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 		private static readonly Type SessionInternal = typeof(Session).GetNestedType("SessionInternal", BindingFlags.NonPublic);
-
-		public static GrandePreviewApplication Start()
-		{
-			BuildSession();
-			return new GrandePreviewApplication();
-		}
 
 		/// <summary>Makes the engine session of this thread, past its licence check.</summary>
 		public static ISession BuildSession()

@@ -41,7 +41,8 @@ namespace Desktop.Tests
 					{
 						if (_app == null)
 						{
-							_app = BehindLicenceCheck.Start();
+							BehindLicenceCheck.BuildSession();
+							_app = new GrandePreviewApplication();
 							((Form)_app.ApplicationForm).Show();
 							System.Windows.Forms.Application.DoEvents();
 						}

@@ -16,14 +16,14 @@ namespace LocationServices.Tests
         // The message root as the SDK's SOAP proxy writes and reads it.
         static readonly XmlSerializer Xls = new XmlSerializer(typeof(XLSType), new XmlRootAttribute("XLS") { Namespace = "http://www.opengis.net/xls" });
 
-        static XLSType RoundTrip(XLSType message)
+        internal static XLSType RoundTrip(XLSType message)
         {
             StringWriter text = new StringWriter();
             Xls.Serialize(text, message);
             return (XLSType)Xls.Deserialize(new StringReader(text.ToString()));
         }
 
-        static XLSType Send(Request request)
+        internal static XLSType Send(Request request)
         {
             return RoundTrip(new ServiceMessageEx { ClientName = "demo", ClientPassword = "demo", Request = new[] { request } }.toXLS());
         }
@@ -38,7 +38,7 @@ namespace LocationServices.Tests
             return new ServiceMessageEx(RoundTrip(reply)).Response[0];
         }
 
-        static WayPoint At(double x, double y)
+        internal static WayPoint At(double x, double y)
         {
             return new WayPoint(new Position(GeometryUtils.newPoint(x, y, "EPSG:4326")));
         }
