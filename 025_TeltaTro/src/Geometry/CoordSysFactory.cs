@@ -168,15 +168,15 @@ namespace TeltaTro.Geometry
 			{
 				string selectString = "gml:srsName";
 
-				// Each compared element must hold srsName, metaDataProperty/category and
-				// srsID/name with a codeSpace. SelectSingleNode returns null for a missing node,
-				// and reading InnerText on it throws. Entries written with an empty category have
-				// no category node.
+				// Each compared element must hold srsName and srsID/name with a codeSpace.
+				// SelectSingleNode returns null for a missing node, and reading InnerText on it
+				// throws. Entries written with an empty category have no category node, so a
+				// missing category reads as an empty string.
 				if( node.SelectSingleNode( selectString, this._nsManager ).InnerText == newNode.SelectSingleNode( selectString, this._nsManager ).InnerText )
 				{
 					// it has same srsName, now check category
 					selectString = "gml:metaDataProperty/gml:category";
-					if( node.SelectSingleNode( selectString, this._nsManager ).InnerText == newNode.SelectSingleNode( selectString, this._nsManager ).InnerText )
+					if( NodeTextOrEmpty( node, selectString ) == NodeTextOrEmpty( newNode, selectString ) )
 					{
 						// has same srsName and category, now check srsID -- codespace + code
 						selectString = "gml:srsID/gml:name/@gml:codeSpace";
@@ -193,6 +193,12 @@ namespace TeltaTro.Geometry
 				}
 			}
 			return false;
+		}
+
+		private string NodeTextOrEmpty( XmlNode parent, string selectString )
+		{
+			XmlNode found = parent.SelectSingleNode( selectString, this._nsManager );
+			return ( found != null ? found.InnerText : String.Empty );
 		}
 
 		internal bool HasCoordSys( CoordSys coordSys, string name, string category )
