@@ -110,11 +110,11 @@ namespace TeltaTro.Geometry
 
 			mGeoObject go = curveFrom.GetInternal();
 
-			int nodeCount = go.NumNodes( 0 );
+			int nodeCount = go.NumNodes( curveFrom.GeoObjectSection );
 
 			DPoint[] nodes = new DPoint[ nodeCount ];
 
-			go.GetNodes( 0, 0, nodes, nodeCount, fromCoordSysWrapper );
+			go.GetNodes( curveFrom.GeoObjectSection, 0, nodes, nodeCount, fromCoordSysWrapper );
 
 			if ( zValues == null && mValues == null )
 			{
@@ -555,8 +555,8 @@ namespace TeltaTro.Geometry
 					}
 
 					LPoint[] lPoints = lineString.GetLPoints( CoordSys, startIndex, controlPointCount );
-					double[] zValues = lineString.GetZValues();
-					double[] mValues = lineString.GetMValues();
+					double[] zValues = lineString.GetZValues( startIndex, controlPointCount );
+					double[] mValues = lineString.GetMValues( startIndex, controlPointCount );
 
 					AddNodesToGeoObject( lPoints, append, zValues, mValues );
 
