@@ -111,10 +111,9 @@ namespace TeltaTro.Geometry
                 for (int index = 0; index < curveSegmentList.CurveSegmentCount; index++)
                 {
                     LineString l = curveSegmentList[index] as LineString;
-                    // The source segment's section and offsets are reused, which assumes every
-                    // segment of the source is a LineString and its section number matches the one
-                    // copied into theGeom.
-                    m_CurveSegments[index] = new LineString(this, l.GeoObjectSection, l.GeoObjectNodeOffset, l.ControlPointCount, true);
+                    // The source segment's offsets are reused against this object's own section,
+                    // which assumes every segment of the source is a LineString.
+                    m_CurveSegments[index] = new LineString(this, m_StartingSection, l.GeoObjectNodeOffset, l.ControlPointCount, true);
                 }
             }
         }
@@ -320,9 +319,12 @@ namespace TeltaTro.Geometry
                 nStartingNode += points.Length - 1;
             }
             // The last section's end node was left out by the loop above, so it is appended here
-            // with its own Z and M values. It is taken from the section untransformed.
+            // with its own Z and M values. It is moved into this list's coordinate system like the
+            // other nodes.
             LPoint[] lastPoint = new LPoint[1];
             lastPoint[0] = sections[sections.Length - 1].GetEndPoint();
+            if (sections[sections.Length - 1].CoordSys != CoordSys)
+                xforms[sections.Length - 1].Sys1ToSys2(lastPoint, lastPoint, 1);
             double[] lastMPoint = null;
             double[] lastZPoint = null;
             if (sections[sections.Length - 1].CurveSegmentType != CurveSegmentType.LineString)
