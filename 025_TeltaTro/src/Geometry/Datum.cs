@@ -364,7 +364,8 @@ namespace TeltaTro.Geometry
 
 			// The ellipsoid info must follow the ellipsoid ID, or the axis and flattening
 			// properties would describe a different ellipsoid.
-			TeltaTro.CoordSysWrapper.mCoordSys.GetEllipsoidInfo( Ellipsoid,
+			TeltaTro.CoordSysWrapper.mCoordSys.GetEllipsoidInfo(
+				(TeltaTro.CoordSysWrapper.mEllipsoid)Ellipsoid,
 				ref _EllipsoidInfo);
 		}
 
