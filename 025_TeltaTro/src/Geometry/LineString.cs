@@ -58,8 +58,8 @@ namespace TeltaTro.Geometry
         private int m_Revision;
 
         /// <summary>
-        /// The cached bounds in m_Bounds are reused while this is true. The constructors and Init
-        /// methods set it to false.
+        /// The cached bounds in m_Bounds are reused while this is true. The constructors, Init
+        /// methods and node edits set it to false.
         /// </summary>
         private Boolean m_bBoundsValid;
         private LRect m_Bounds;
@@ -497,6 +497,7 @@ namespace TeltaTro.Geometry
         {
             GeoObjectEditEventArgs args = e as GeoObjectEditEventArgs;
             Geometry geometry = sender as Geometry;
+            m_bBoundsValid = false;
             switch (args.EditReason)
             {
                 case eEditReason.SectionRemoved:
@@ -549,7 +550,15 @@ namespace TeltaTro.Geometry
                             break;
                         // A removal that starts at or before the window's first node shifts the
                         // window down. Example: removing 2 nodes at 1 moves a window at 5 to 3.
-                        this.m_NodeIndex -= args.NumNodes;
+                        // A removal ending inside the window also drops the overlapped nodes.
+                        int removedEnd = args.NodeNum + args.NumNodes;
+                        if (removedEnd > this.m_NodeIndex)
+                        {
+                            this.m_NumPoints -= removedEnd - this.m_NodeIndex;
+                            this.m_NodeIndex = args.NodeNum;
+                        }
+                        else
+                            this.m_NodeIndex -= args.NumNodes;
                     }
                     break;
                 case eEditReason.NodesAdded:
@@ -2102,6 +2111,7 @@ namespace TeltaTro.Geometry
         {
             CheckValid();
             ThrowIfNotEditing();
+            m_bBoundsValid = false;
             LPoint lPoint = this.CoordSys.GetInternal().UserToSys(value);
             if (CheckIndex(nodeIndex))
             {
@@ -2223,6 +2233,7 @@ namespace TeltaTro.Geometry
         {
             CheckValid();
             ThrowIfNotEditing();
+            m_bBoundsValid = false;
             if (nodeIndex >= 0 && nodeIndex <= ControlPointCount)
             {
                 int realIndex;
@@ -2306,6 +2317,7 @@ namespace TeltaTro.Geometry
             // Replace. Use Insert or Append for that.
             CheckValid();
             ThrowIfNotEditing();
+            m_bBoundsValid = false;
             if (CheckIndex(startIndex))
             {
                 //Check all parameters
@@ -2373,6 +2385,7 @@ namespace TeltaTro.Geometry
         {
             CheckValid();
             ThrowIfNotEditing();
+            m_bBoundsValid = false;
 
             TeltaTro.CoordSysWrapper.mCoordSys l_cs = this.CoordSys.GetInternal();
             GEOSwrap.mGeoObject l_go = GetInternal();
@@ -2456,6 +2469,7 @@ namespace TeltaTro.Geometry
         {
             CheckValid();
             ThrowIfNotEditing();
+            m_bBoundsValid = false;
             if (CheckIndex(nodeIndex) && nodeIndex + numNodes <= ControlPointCount)
             {
                 int realIndex = GetRealIndex(nodeIndex);
@@ -2489,6 +2503,7 @@ namespace TeltaTro.Geometry
         {
             CheckValid();
             ThrowIfNotEditing();
+            m_bBoundsValid = false;
             GEOSwrap.mGeoObject l_geoObject = GetInternal();
             LPoint lPoint = new LPoint(0.0, 0.0);
             if (ControlPointCount > 0)
@@ -2515,6 +2530,7 @@ namespace TeltaTro.Geometry
         {
             CheckValid();
             ThrowIfNotEditing();
+            m_bBoundsValid = false;
             // The sine and cosine are computed once and reused for every node.
             double sinAngle = Math.Sin(Angles.DegreesToRadians(-angle));
             double cosAngle = Math.Cos(Angles.DegreesToRadians(-angle));
