@@ -229,10 +229,10 @@ namespace TeltaTro.Geometry
                     // coordsys.  But always initialize when needed.
                     if (coordSys != curveSegmentLists[i].CoordSys)
                     {
-                        // A new transform is built for the first list, or when no transform exists
-                        // yet and the source CoordSys differs from the last one used. Otherwise
+                        // A new transform is built when no transform exists yet, or when the
+                        // source CoordSys differs from the last one used. Otherwise
                         // the existing transform is reused.
-                        if (i == 0 || (cxform == null && curveSegmentLists[i].CoordSys != lastCoordSys))
+                        if (cxform == null || curveSegmentLists[i].CoordSys != lastCoordSys)
                         {
                             cxform = CoordSysWrapper.mCoordSysXForm.InitCXFORM(curveSegmentLists[i].CoordSys.GetInternal(), this.CoordSys.GetInternal());
                             lastCoordSys = curveSegmentLists[i].CoordSys;
@@ -1108,7 +1108,7 @@ namespace TeltaTro.Geometry
             {
                 CoordSysWrapper.mCoordSysXForm cxform =
                     CoordSysWrapper.mCoordSysXForm.InitCXFORM(Nodes.CoordSys.GetInternal(), this.CoordSys.GetInternal());
-				cxform.User1ToUser2(points, points, numNodes);
+				cxform.User1ToUser2(points, points, points.Length);
             }
 
 			// This passes points.Length, not ControlPointCount, as the node count.
