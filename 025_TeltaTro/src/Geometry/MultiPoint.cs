@@ -373,9 +373,6 @@ namespace TeltaTro.Geometry
 		{
 			if (IsEditing)
 			{
-				if (IsGeometryPart)
-					throw new System.InvalidOperationException(Session.Current.Resources.GetString("TeltaTro.Geometry.InvalidEditingComplete", TypeName, RootGeometryParent.TypeName));
-				else
 				{
 					// Edit mode is cleared first, then the node list is completed, then Finish
 					// runs.
