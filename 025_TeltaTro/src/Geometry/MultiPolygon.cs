@@ -397,7 +397,7 @@ namespace TeltaTro.Geometry
             }
             else if (geEvent.SectionNum <= m_PolygonInfo[i].startingSection + m_PolygonInfo[i].numWithin)
             {
-              if ((geEvent.SectionNum + geEvent.NumSections) >= (m_PolygonInfo[i].startingSection + m_PolygonInfo[i].numWithin))
+              if ((geEvent.SectionNum + geEvent.NumSections) > (m_PolygonInfo[i].startingSection + m_PolygonInfo[i].numWithin))
                 m_PolygonInfo[i].numWithin = geEvent.SectionNum - (m_PolygonInfo[i].startingSection + 1);
               else
                 m_PolygonInfo[i].numWithin -= geEvent.NumSections;
