@@ -399,7 +399,7 @@ namespace TeltaTro.Geometry
                             // with start 5, 3 holes (sections 6..8) and a removal at 7 of 4
                             // sections, numWithin becomes 7 - 6 = 1.
                             if (geoObjEventArgs.SectionNum + geoObjEventArgs.NumSections 
-                                >= m_PolygonInfo.startingSection + m_PolygonInfo.numWithin)
+                                > m_PolygonInfo.startingSection + m_PolygonInfo.numWithin)
                             {
                                 m_PolygonInfo.numWithin = geoObjEventArgs.SectionNum 
                                     - (m_PolygonInfo.startingSection + 1);
