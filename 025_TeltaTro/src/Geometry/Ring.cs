@@ -153,13 +153,13 @@ namespace TeltaTro.Geometry
             mCoordSys peerCoordSys = ringFrom.CoordSys.GetInternal();
             mGeoObject curveObj = ringFrom.GetInternal();
 
-            // from the peer object, always ask for Node[0]
-            int startingNode = 0;
-            // Only node list 0 of the source ring is read, in the source ring's own coordinate
+            // from the peer object, ask for the source ring's own section
+            int startingNode = ringFrom.GeoObjectSection;
+            // Only the source ring's own node list is read, in the source ring's own coordinate
             // system.
             int numControlPoints = curveObj.NumNodes(startingNode);
             DPoint [] points = new DPoint[numControlPoints];
-            curveObj.GetNodes(startingNode, startingNode, points, numControlPoints, peerCoordSys);
+            curveObj.GetNodes(startingNode, 0, points, numControlPoints, peerCoordSys);
 
 
             if (points != null && zValues == null && mValues == null)
