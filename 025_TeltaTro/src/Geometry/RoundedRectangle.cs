@@ -389,8 +389,7 @@ namespace TeltaTro.Geometry
 
 			mCoordSys wrappedSys = CoordSys.GetInternal();
 
-			// The new radius is converted the same way as at construction, but without the
-			// validation that Initialize performs.
+			// The new radius is converted and checked the same way as at construction.
 			wrappedSys.DistToXYFromPnt(ref center, cornerRadius, ref circle.x, ref circle.y, unit, type);
 			// We need a diameter:
 			circle.x = circle.x * 2;
@@ -398,6 +397,9 @@ namespace TeltaTro.Geometry
 			LPoint sysCircle = wrappedSys.UserToSys(circle);
 
 			mGeoObject wrapped = GetInternal();
+			LRect sysRect = wrapped.MBR();
+			if (cornerRadius < 0 || sysCircle.x > Math.Abs(sysRect.x2 - sysRect.x1) || sysCircle.y > Math.Abs(sysRect.y2 - sysRect.y1))
+				throw new ArgumentException(Engine.Session.Current.Resources.GetString("TeltaTro.Geometry.RoundedRectangleRadius"));
 			// Both oval axes are written straight to the native object; no edit event is raised
 			// here, unlike SetRect.
 			wrapped.OvalWidth(sysCircle.x);
