@@ -193,9 +193,9 @@ namespace TeltaTro.L10N
             if (res == null)
                 throw new ResourceNotFoundException(resName, rm.BaseName, _assembly);
 
-            // The type must match exactly, so a subclass of the requested type falls through to
-            // the mismatch error.
-            if (res.GetType() == resType)
+            // The type must match exactly, except that any Stream satisfies a Stream request;
+            // other subclasses of the requested type fall through to the mismatch error.
+            if (res.GetType() == resType || (resType == typeof(Stream) && res is Stream))
                 return res;
 
             // File resources stored as byte arrays are wrapped in a MemoryStream, and the caller
