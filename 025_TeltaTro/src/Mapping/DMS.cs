@@ -1,4 +1,5 @@
 using TeltaTro.GeoObjectDocWrapper;
+using System;
 using System.Security.Principal;
 
 namespace TeltaTro.Mapping
@@ -38,20 +39,20 @@ namespace TeltaTro.Mapping
 			this.m_minutes = ((decDegrees-this.m_degrees)*60);
 
 			// For example, 10.7525 gives 45.15 minutes and 9 seconds.
-			this.m_seconds = (this.m_minutes - (int)this.m_minutes)*60;
+			this.m_seconds = Math.Round((this.m_minutes - (int)this.m_minutes)*60);
 
-			// When seconds truncate to 60, they carry into minutes. The minute check below then
-			// carries any resulting 60 into degrees.
-			if ((int)this.m_seconds == 60)
+			// When seconds round to 60 (or -60), they carry into minutes. The minute check below
+			// then carries any resulting 60 into degrees.
+			if (Math.Abs(this.m_seconds) == 60)
 			{
 				this.m_seconds = 0;
-				this.m_minutes++;
+				this.m_minutes = (int)this.m_minutes + Math.Sign(decDegrees);
 			}
 
-			if ((int)this.m_minutes == 60)
+			if (Math.Abs((int)this.m_minutes) == 60)
 			{
 				this.m_minutes = 0;
-				this.m_degrees++;
+				this.m_degrees += Math.Sign(decDegrees);
 			}
 		}
 
