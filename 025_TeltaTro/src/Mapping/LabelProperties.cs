@@ -1043,6 +1043,9 @@ namespace TeltaTro.Mapping
         {
 		    SetSerialData(info, context, "");
 
+            // Add label properties event handler
+            _style.Changed += OnStyleChanged;
+
             // The geometry and callout target are stored outside the prefixed data because they
             // need a coordinate system rebuilt from its MapBasic string.
             _geometry = null;
