@@ -205,8 +205,8 @@ namespace TeltaTro.Mapping.Legends
             if (string.Compare(scs, "object") == 0) scs = "";
 
             // Goes through base, so "#" is not replaced; only Initialize does that for titles.
-            base.Title = tts;
-            base.SubTitle = ssts;
+            if (tts.Length > 0) base.Title = tts;
+            if (ssts.Length > 0) base.SubTitle = ssts;
 
             _styleAttrColumn = scs;
             // The fields are updated but the native legend is not rebuilt; the doc comment says
