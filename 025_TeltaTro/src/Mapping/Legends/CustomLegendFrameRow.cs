@@ -184,7 +184,7 @@ namespace TeltaTro.Mapping.Legends
 			// Stores the standalone fields; a bound row saves its own _label and _visible, not the
 			// text and visibility held in the frame's legend.
 			info.AddValue("Label", _label);
-			info.AddValue("Style", _style);
+			info.AddValue("Style", Style);
 			info.AddValue("Visible", _visible);
 			info.AddValue("Index", _index);
 			// On load the stream builds CustomLegendFrameRowDeserializer in place of the row.
