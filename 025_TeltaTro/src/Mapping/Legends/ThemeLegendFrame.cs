@@ -630,7 +630,7 @@ namespace TeltaTro.Mapping.Legends
             {
                 // An existing frame with this alias is reused only if it matches the stored theme
                 // alias and type; otherwise it is replaced with a new frame.
-                if (!(string.Equals(theme.Alias, themeAlias) && theme.GetType() == themeType))
+                if (!(string.Equals(_frame.Theme.Alias, themeAlias) && _frame.Theme.GetType() == themeType))
                 {
                     // if it doesn't match, remove the one we found and build a new one
                     legend.Frames.Remove(_frame);
