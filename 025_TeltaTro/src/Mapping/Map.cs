@@ -465,11 +465,17 @@ namespace TeltaTro.Mapping
             // ViewChanged is suppressed while the center moves. Only the Scale assignment that
             // follows raises it, so listeners see one change rather than two.
             BlockViewChangedEvent();
-            TeltaTro.CoordSysWrapper.mCoordSysXForm form = TeltaTro.CoordSysWrapper.mCoordSysXForm.InitCXFORM(csys.GetInternal(), _pViewDoc.GetCoordSys());
-            // The center is transformed from csys into the view's coordinate system before being
-            // assigned. csys must not be null here.
-            this.Center = form.User1ToUser2(center);
-            UnblockViewChangedEvent();
+            try
+            {
+                TeltaTro.CoordSysWrapper.mCoordSysXForm form = TeltaTro.CoordSysWrapper.mCoordSysXForm.InitCXFORM(csys.GetInternal(), _pViewDoc.GetCoordSys());
+                // The center is transformed from csys into the view's coordinate system before being
+                // assigned. csys must not be null here.
+                this.Center = form.User1ToUser2(center);
+            }
+            finally
+            {
+                UnblockViewChangedEvent();
+            }
             this.Scale = scale;
         } // SetView
 
