@@ -50,9 +50,12 @@ namespace TeltaTro.Mapping
 			{
 				// The theme is swapped without a null check or clearing the old theme's Layer, and
 				// needs the layer to be in a map, since _lyr and _map.Window are used.
+				if(_theme != null)
+					_theme.Table.TableIsClosingEvent -= new TeltaTro.Data.TableIsClosingEventHandler(OnTableIsClosingEvent);
 				_theme = value;
 				_theme.Layer = this;
 				_lyr.SetTheme(_map.Window, value._mObjectTheme);
+				_theme.Table.TableIsClosingEvent += new TeltaTro.Data.TableIsClosingEventHandler(OnTableIsClosingEvent);
 				Invalidate();
 			}
 		}
