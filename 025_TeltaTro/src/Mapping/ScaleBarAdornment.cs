@@ -856,7 +856,7 @@ namespace TeltaTro.Mapping
 
             //draw the border
             if (_border)
-                graphics.DrawRectangle(_borderPen ,_boundsF.X, _boundsF.Y, Size.Width - 1, Size.Height - 1);
+                graphics.DrawRectangle(_borderPen ,_boundsF.X, _boundsF.Y, _boundsF.Width - 1, _boundsF.Height - 1);
 
             graphics.Transform = oldXform;
         }
