@@ -274,7 +274,7 @@ namespace TeltaTro.Mapping
             // scale is sampled where the reference geometry lies.
             CoordinateTransform ct = new CoordinateTransform(referenceGeometry.CoordSys, coordSys);
             DPoint ptToConvert = referenceGeometry.Centroid;
-            ct.CoordSys1ToCoordSys2(ptToConvert);
+            ptToConvert = ct.CoordSys1ToCoordSys2(ptToConvert);
 
             DPoint mapPt2 = new DPoint();
             PointF displayPt1 = new PointF();
