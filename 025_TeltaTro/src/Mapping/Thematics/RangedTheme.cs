@@ -669,9 +669,9 @@ namespace TeltaTro.Mapping.Thematics
 
       XmlDocument doc = new XmlDocument();
       XmlElement xml = new ThemesPersistence(doc).SaveRangedTheme(thematic, thematic.Alias);
-      // The source theme is loaded into this instance on the source's layer, so this theme takes
+      // The source theme is loaded into this instance on this theme's own layer, so this theme takes
       // on the source's settings.
-      new ThemesLoader(doc, Session.Current.Catalog).LoadRangedTheme(xml, thematic.Layer, this);
+      new ThemesLoader(doc, Session.Current.Catalog).LoadRangedTheme(xml, _lyr, this);
     }
 
 
