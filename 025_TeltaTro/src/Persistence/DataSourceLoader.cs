@@ -1488,7 +1488,9 @@ namespace TeltaTro.Persistence
                         shapeTbl.Close();
             }
             name = Session.Current.Catalog.GetValidTableName(null, name);
+            shapeInfo.Alias = name;
             shapeTbl = Session.Current.Catalog.OpenTable(shapeInfo);
+            updateAlias(id, shapeTbl.Alias);
             if (processAddColumns)
                 MergeTempColumnGroups(shapeTbl, nodeSourceDefinition);
             return shapeTbl;
@@ -1538,6 +1540,7 @@ namespace TeltaTro.Persistence
                 command.CommandText = query;
                 name = Session.Current.Catalog.GetValidTableName(null, name);
                 tlb = command.CreateResultSet(name, true);
+                updateAlias(id, tlb.Alias);
                 tlb.AddMembers(members);
             }
             finally
