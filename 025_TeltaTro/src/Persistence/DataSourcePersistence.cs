@@ -223,8 +223,9 @@ namespace TeltaTro.Persistence
         /// </summary>
         string CreateLocalNamedConnection(string namedConnection, NamedConnectionInfo info)
         {
-            // Without a local table the name is returned unchanged and nothing is recorded.
-            if (_localNamedConnection != null)
+            // Without a local table or a connection the name is returned unchanged and nothing is
+            // recorded.
+            if (_localNamedConnection != null && info != null)
             {
                 NamedConnectionInfo temp = _localNamedConnection[namedConnection.ToLower()] as NamedConnectionInfo;
 
@@ -1073,7 +1074,7 @@ namespace TeltaTro.Persistence
                     nodeColumnExpressionValue = CreateElement(tagAttributeName);
                     break;
                 default:
-                    break;
+                    return;
             }
 
             nodeColumnExpressionValue.InnerText = col.ColumnExpression;
