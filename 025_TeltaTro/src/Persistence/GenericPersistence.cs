@@ -752,7 +752,7 @@ namespace TeltaTro.Persistence
                         if (pointStyle.CheckAttributes(TeltaTro.Styles.StyleAttributes.PointAttributes.BitmapNativeSize))
                         {
                             SetAttribute(bitmapElement, "height", valNative);
-                            SetAttribute(bitmapElement, "height", valNative);
+                            SetAttribute(bitmapElement, "width", valNative);
                         }
                     }
                     else
@@ -760,7 +760,7 @@ namespace TeltaTro.Persistence
                         if (pointStyle.CheckAttributes(TeltaTro.Styles.StyleAttributes.PointAttributes.Size))
                         {
                             SetAttribute(bitmapElement, "height", bitmapPointStyle.PointSize);
-                            SetAttribute(bitmapElement, "height", bitmapPointStyle.PointSize);
+                            SetAttribute(bitmapElement, "width", bitmapPointStyle.PointSize);
                             SetAttribute(bitmapElement, attrUnit, valPointUnit);
                         }
                     }
