@@ -143,7 +143,7 @@ namespace TeltaTro.Persistence
             // If this envelope is missing (null r0 dimension) then output gml3.2:null element with "missing" tag
             // according to gml 3.2 spec Null lexical values:
             //  inapplicable, missing, template, unknown, withheld=unset, "" 
-            if (rect.Width() != 0 && rect.Height() != 0)
+            if (rect.Width() != 0 || rect.Height() != 0)
                 PublishEnvelope(xmlWriter, rect, coordSys);
             else
                 xmlWriter.WriteElementString("Null", GmlUtilities.GML_NAMESPACE_URI, "missing");
