@@ -55,8 +55,8 @@ namespace TeltaTro.Persistence
 		}
 
 		/// <summary>
-		/// Attributes X and Y are read with XmlConvert, so they use the invariant XML number
-		/// format. A missing attribute leaves that value at 0.
+		/// X and Y are read from attributes, or else from child elements, with XmlConvert, so they
+		/// use the invariant XML number format. A missing value leaves that value at 0.
 		/// </summary>
 		public static DPoint ParseCoord(XElement elm)
 		{
@@ -65,12 +65,12 @@ namespace TeltaTro.Persistence
 
 			if (elm != null)
 			{
-				string curAttrValue = GetAttrValue(elm, "X");
+				string curAttrValue = GetAttrValue(elm, "X") ?? (string)elm.Element(elm.Name.Namespace + "X");
 				if (curAttrValue != null)
 				{
 					x = XmlConvert.ToDouble(curAttrValue);
 				}
-				curAttrValue = GetAttrValue(elm, "Y");
+				curAttrValue = GetAttrValue(elm, "Y") ?? (string)elm.Element(elm.Name.Namespace + "Y");
 				if (curAttrValue != null)
 				{
 					y = XmlConvert.ToDouble(curAttrValue);
@@ -89,12 +89,16 @@ namespace TeltaTro.Persistence
 			if (elm != null)
 			{
 				// Descendants() visits every nested element, and each match replaces dPointArray,
-				// so the points from the last matching element are returned. Any descendant whose
-				// name contains none of the expected tokens raises XmlException. The branch order
-				// matters because name matching uses Contains: "coordinates" is tested before
-				// "Coord", and "posList" is tested before "pos".
+				// so the points from the last matching element are returned, while coord elements
+				// are gathered together. The children of a coord element are skipped, and any other
+				// descendant whose name contains none of the expected tokens raises XmlException.
+				// The branch order matters because name matching uses Contains: "coordinates" is
+				// tested before "coord", and "posList" is tested before "pos".
+				var dpList = new ArrayList();
 				foreach (XElement curElm in elm.Descendants())
 				{
+					if (curElm.Parent.Name.LocalName.Equals("coord", StringComparison.OrdinalIgnoreCase))
+						continue;
 					if (curElm.Name.LocalName.Contains("coordinates"))
 					{
 						//defaults
@@ -121,10 +125,12 @@ namespace TeltaTro.Persistence
 							tupleSeparator = curAttrValue[0];
 						}
 
-						// Tuples are split on a single separator character, so runs of spaces or
-						// line breaks yield empty tuples, and an empty tuple fails in
-						// double.Parse. The min check counts these empty tuples as well.
-						var rawCoordinateValues = curElm.Value.Split(tupleSeparator);
+						// Tuples are split on the separator character with empty entries dropped,
+						// and a whitespace separator matches any whitespace, so indentation and
+						// line breaks are ignored.
+						var rawCoordinateValues = char.IsWhiteSpace(tupleSeparator)
+							? curElm.Value.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)
+							: curElm.Value.Trim().Split(new[] { tupleSeparator }, StringSplitOptions.RemoveEmptyEntries);
 						if (rawCoordinateValues.Length < min)
 							throw new NotSupportedException(Session.Current.Resources.GetString("TeltaTro.Persistence.NotEnoughPoints"));
 
@@ -146,15 +152,12 @@ namespace TeltaTro.Persistence
 						}
 					}
 
-					else if (curElm.Name.LocalName.Contains("Coord"))
+					else if (curElm.Name.LocalName.IndexOf("coord", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
-						// The list is fresh for each coord element, so it holds at most one point.
-						// A min above 1 therefore always throws here.
-						var dpList = new ArrayList();
+						// The list gathers the points of every coord element, and the min check
+						// runs once the loop is done.
 						if (dpList.Count < max)
 							dpList.Add(ParseCoord(curElm));
-						if (dpList.Count < min)
-							throw new NotSupportedException(Session.Current.Resources.GetString("TeltaTro.Persistence.NotEnoughPoints"));
 						if (dpList.Count != 0)
 						{
 							dPointArray = new DPoint[dpList.Count];
@@ -184,7 +187,9 @@ namespace TeltaTro.Persistence
 							tupleSeparator = curAttrValue[0];
 						}
 
-						var rawCoordinateValues = curElm.Value.Split(tupleSeparator);
+						var rawCoordinateValues = char.IsWhiteSpace(tupleSeparator)
+							? curElm.Value.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)
+							: curElm.Value.Trim().Split(new[] { tupleSeparator }, StringSplitOptions.RemoveEmptyEntries);
 						if (rawCoordinateValues.Length < min)
 							throw new NotSupportedException(Session.Current.Resources.GetString("TeltaTro.Persistence.NotEnoughPoints"));
 
@@ -210,6 +215,8 @@ namespace TeltaTro.Persistence
 					else
 						throw new XmlException("Expected gml:coordinates or gml:coord or gml:POSLISTbut found " + curElm.Name.Namespace + ":" + curElm.Name.LocalName);
 				}
+				if (dpList.Count != 0 && dpList.Count < min)
+					throw new NotSupportedException(Session.Current.Resources.GetString("TeltaTro.Persistence.NotEnoughPoints"));
 			}
 
 			return dPointArray;
@@ -311,9 +318,9 @@ namespace TeltaTro.Persistence
 		public static MultiCurve ParseLine(XElement elm, CoordSys csys)
 		{
 			CoordSys csysFromGML = ParseSrsName(elm, csys);
-			// Both points are parsed from the same element, so p1 and p2 are always equal.
-			DPoint p1 = ParsePointTypeAsDPoint(elm);
-			DPoint p2 = ParsePointTypeAsDPoint(elm);
+			// The two points are parsed from the StartPoint and EndPoint children.
+			DPoint p1 = ParsePointTypeAsDPoint(elm.Element(elm.Name.Namespace + "StartPoint"));
+			DPoint p2 = ParsePointTypeAsDPoint(elm.Element(elm.Name.Namespace + "EndPoint"));
 			return MultiCurve.CreateLine(csysFromGML, p1, p2);
 		}
 
@@ -407,8 +414,7 @@ namespace TeltaTro.Persistence
 		}
 
 		/// <summary>
-		/// Expects a MultiPoint child under elm. If that child is missing, Element returns null and
-		/// the loop throws.
+		/// Reads the point members directly under the MultiPoint element elm.
 		/// </summary>
 		private static void ParseMultiPoint(XElement elm, IList dPointList, CoordSys csys)
 		{
@@ -417,10 +423,7 @@ namespace TeltaTro.Persistence
 
                 ParseSrsName(elm, csys);
 
-			foreach (XElement dPointListElm in elm.Element(elm.Name.Namespace + "MultiPoint").Elements())
-			{
-				ParsePointArrayPropertyType(dPointListElm, dPointList);
-			}
+			ParsePointArrayPropertyType(elm, dPointList);
 		}
 
 		public static MultiPoint ParseMultiPoint(XElement elm, CoordSys csys)
@@ -777,56 +780,56 @@ namespace TeltaTro.Persistence
 							{
 								case "Point":
 									{
-										dPointList.Add(ParsePointTypeAsDPoint(elm));
+										dPointList.Add(ParsePointTypeAsDPoint(geomElm));
 										break;
 									}
 								case "MultiPoint":
 									{
-										ParseMultiPoint(elm, dPointList, gmlCsys);
+										ParseMultiPoint(geomElm, dPointList, gmlCsys);
 										break;
 									}
 								case "Curve":
 									{
-										Curve curve = ParseCurve(elm, gmlCsys);
+										Curve curve = ParseCurve(geomElm, gmlCsys);
 										if (curve != null)
 											curveList.Add(curve);
 										break;
 									}
 								case "MultiCurve":
 									{
-										ParseMultiCurve(elm, curveList, gmlCsys);
+										ParseMultiCurve(geomElm, curveList, gmlCsys);
 										break;
 									}
 								case "Envelope":
 									{
-										ringList.Add(ParseEnvelopeAsRing(elm, gmlCsys));
+										ringList.Add(ParseEnvelopeAsRing(geomElm, gmlCsys));
 										break;
 									}
 								case "LinearRing":
 									{
-										ringList.Add(ParseLinearRing(elm, gmlCsys));
+										ringList.Add(ParseLinearRing(geomElm, gmlCsys));
 										break;
 									}
 								case "Ring":
 									{
-										Ring ring = ParseRing(elm, gmlCsys);
+										Ring ring = ParseRing(geomElm, gmlCsys);
 										if (ring != null)
 											ringList.Add(ring);
 										break;
 									}
 								case "Polygon":
 									{
-										ParsePolygon(elm, ringList, gmlCsys);
+										ParsePolygon(geomElm, ringList, gmlCsys);
 										break;
 									}
 								case "MultiSurface":
 									{
-										ParseMultiSurface(elm, ringList, gmlCsys);
+										ParseMultiSurface(geomElm, ringList, gmlCsys);
 										break;
 									}
 								case "MultiGeometry":
 									{
-										ParseMultiGeometry(elm, dPointList, curveList, ringList, gmlCsys);
+										ParseMultiGeometry(geomElm, dPointList, curveList, ringList, gmlCsys);
 										break;
 									}
 								default:
@@ -844,42 +847,42 @@ namespace TeltaTro.Persistence
 							{
 								case "Point":
 									{
-										dPointList.Add(ParsePointTypeAsDPoint(elm));
+										dPointList.Add(ParsePointTypeAsDPoint(geomElm));
 										break;
 									}
 								case "MultiPoint":
 									{
-										ParseMultiPoint(elm, dPointList, gmlCsys);
+										ParseMultiPoint(geomElm, dPointList, gmlCsys);
 										break;
 									}
 								case "LineString":
 									{
-										curveList.Add(ParseLineString(elm, gmlCsys));
+										curveList.Add(ParseLineString(geomElm, gmlCsys));
 										break;
 									}
 								case "MultiLineString":
 									{
-										ParseMultiLineString(elm, curveList, gmlCsys);
+										ParseMultiLineString(geomElm, curveList, gmlCsys);
 										break;
 									}
 								case "LinearRing":
 									{
-										ringList.Add(ParseLinearRing(elm, gmlCsys));
+										ringList.Add(ParseLinearRing(geomElm, gmlCsys));
 										break;
 									}
 								case "Polygon":
 									{
-										ParsePolygon(elm, ringList, gmlCsys);
+										ParsePolygon(geomElm, ringList, gmlCsys);
 										break;
 									}
 								case "MultiPolygon":
 									{
-										ParseMultiPolygon(elm, ringList, gmlCsys);
+										ParseMultiPolygon(geomElm, ringList, gmlCsys);
 										break;
 									}
 								case "MultiGeometry":
 									{
-										ParseMultiGeometry(elm, dPointList, curveList, ringList, gmlCsys);
+										ParseMultiGeometry(geomElm, dPointList, curveList, ringList, gmlCsys);
 										break;
 									}
 								default:
@@ -891,16 +894,17 @@ namespace TeltaTro.Persistence
 					}
 					else if (geomsMembersElm.Name.LocalName.Contains("lineStringMember"))
 					{
-						curveList.Add(ParseLineString(elm, gmlCsys));
+						curveList.Add(ParseLineString(geomsMembersElm.Element(geomsMembersElm.Name.Namespace + "LineString"), gmlCsys));
 					}
 					else if (geomsMembersElm.Name.LocalName.Contains("pointMember") || geomsMembersElm.Name.LocalName.Contains("pointMembers"))
 					{
-						ParsePointArrayPropertyType(elm, dPointList);
+						foreach (XElement ptElm in geomsMembersElm.Elements())
+							dPointList.Add(ParsePointTypeAsDPoint(ptElm));
 					}
 					else if (geomsMembersElm.Name.LocalName.Contains("polygonMember"))
 					{
-						XElement surface = geomsMembersElm.Element(geomsMembersElm.Name.Namespace + "polygonMember");
-						ParsePolygon(elm, ringList, gmlCsys);
+						XElement surface = geomsMembersElm.Element(geomsMembersElm.Name.Namespace + "Polygon");
+						ParsePolygon(surface, ringList, gmlCsys);
 					}
 				}
 			}
@@ -1054,10 +1058,10 @@ namespace TeltaTro.Persistence
 					retVal = att.Value;
 					if (attName == "srsName")
 					{
-						// srsName is reduced to its last colon-separated token and prefixed with
-						// "EPSG:", so "urn:ogc:def:crs:EPSG::4326" and "EPSG:4326" both become
-						// "EPSG:4326". A value with no colon is kept whole after the prefix.
-						String[] attArtifacts = retVal.Split(':');
+						// srsName is reduced to its last token after a colon or hash and prefixed
+						// with "EPSG:", so "urn:ogc:def:crs:EPSG::4326" and "EPSG:4326" both become
+						// "EPSG:4326". A value with neither is kept whole after the prefix.
+						String[] attArtifacts = retVal.Split(':', '#');
 						retVal = "EPSG:" + attArtifacts[attArtifacts.Length - 1];
 					}
                 }
