@@ -131,7 +131,7 @@ namespace TeltaTro.Persistence
 			}
 
 			XmlElement elTextBoxStyle = CreateElement(tagLabelTextBox);
-			if (properties.CheckAttributes(LabelAttribute.Style) && properties.Style.Font.TextEffect == TextEffect.Box)
+			if (properties.CheckAttributes(LabelAttribute.Style) && properties.Style.Font != null && properties.Style.Font.TextEffect == TextEffect.Box)
 			{
 				AreaStyle labelTextBoxAreaStyle = new AreaStyle();
 				labelTextBoxAreaStyle.Interior = new SimpleInterior(2, properties.Style.Font.BackColor);
