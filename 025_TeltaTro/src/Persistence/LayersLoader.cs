@@ -146,7 +146,7 @@ namespace TeltaTro.Persistence
                     double opacity = 1.0d;
                     // An unparsable value leaves opacity at the result of TryParse, which is 0,
                     // not the 1.0 initial value.
-                    double.TryParse(opacityString, out opacity);
+                    double.TryParse(opacityString, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out opacity);
                     feature_layer.Opacity = opacity;
                 }
             }
