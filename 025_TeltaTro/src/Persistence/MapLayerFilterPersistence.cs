@@ -595,7 +595,8 @@ namespace TeltaTro.Persistence
             XmlAttribute layerTypesAttr = doc.CreateAttribute("types");
             // The types string is written space-separated. It must use the same names that
             // MAP_LAYER_TYPE_MAPPER reads back.
-            layerTypesAttr.Value = types.ToString(0, types.Length - 1);
+            // An empty type list is written as a single space, which reads back as an empty list.
+            layerTypesAttr.Value = types.Length > 0 ? types.ToString(0, types.Length - 1) : " ";
 
             XmlElement root = doc.CreateElement("MapLayerTypeFilter", "http://www.teltatro.com/mxp");
             root.Attributes.Append(layerTypesAttr);
