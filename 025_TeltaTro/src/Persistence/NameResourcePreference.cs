@@ -14,9 +14,9 @@ namespace TeltaTro.Persistence
 		PreferNamedMaps = 4,
 		PreferNamedStyles = 8,
 		/// <summary>
-		/// 22 is 0x16, so it also sets the PreferNamedLayers and PreferNamedMaps bits.
+		/// 16 is 0x10, a single bit that no other flag uses.
 		/// </summary>
-		PreferNamedConnection = 22,
+		PreferNamedConnection = 16,
 		None = 0,
 		/// <summary>
 		/// 255 sets all eight low bits.
