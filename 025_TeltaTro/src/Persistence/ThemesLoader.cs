@@ -656,6 +656,7 @@ namespace TeltaTro.Persistence
 			// Only children in the MXP namespace with a known theme tag are loaded.
 			foreach (XmlNode nodeModifier in nodeModifiers.ChildNodes)
 			{
+				modifier = null;
 				if (tagRangedTheme.Equals(nodeModifier.LocalName) && nsMXPString.Equals(nodeModifier.NamespaceURI))
 					modifier = LoadRangedTheme(nodeModifier, baseLayer, null);
 
