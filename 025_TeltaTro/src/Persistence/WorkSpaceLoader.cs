@@ -124,6 +124,7 @@ namespace TeltaTro.Persistence
 			inStream.Position = 0;
 			_workSpaceDoc.Load(inStream);
 			_rootNode = _workSpaceDoc.DocumentElement;
+			_dictionary = new ObjDictionary();
 			m_wsErrorDetails = new List<Tuple<string, string>>();
 		}
 		internal bool CloseTableOnTableAliasCollision
