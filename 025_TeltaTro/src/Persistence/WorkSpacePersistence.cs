@@ -1127,6 +1127,8 @@ namespace TeltaTro.Persistence
                     FileStream outStream = null;
 
                     outStream = File.Open(fileName, FileMode.Create);
+                    try
+                    {
 
                     XmlElement layerListElement = null;
                     LayersPersistence lp = new LayersPersistence(this);
@@ -1143,9 +1145,12 @@ namespace TeltaTro.Persistence
                     LegendFactory hola = layer.Map.Legends;
                     Dictionary<int, Dictionary<int, LegendFrame>> listremoved = new Dictionary<int, Dictionary<int, LegendFrame>>();
                     Dictionary<int, LegendFrame> frameStore = new Dictionary<int, LegendFrame>();
+                    try
+                    {
                     for (int legendInex = 0; legendInex < hola.Count;legendInex++)
                     {
                         Legend leg = hola[legendInex];
+                        frameStore = new Dictionary<int, LegendFrame>();
                         for (int legendframeIndex = 0; legendframeIndex < leg.Frames.Count; legendframeIndex++)
                         {
                             LegendFrame frame = leg.Frames[legendframeIndex];
@@ -1180,9 +1185,8 @@ namespace TeltaTro.Persistence
                                 }
                             }
                         }
-                        // The same frameStore instance is shared across all legends and never
-                        // cleared, so entries from an earlier legend are carried into later ones
-                        // and into listremoved.
+                        // A new frameStore is created for each legend, so each entry in
+                        // listremoved holds only that legend's frames.
                         if (frameStore.Count > 0)
                             listremoved.Add(legendInex, frameStore);
                         // Frames are removed only after the index loop finishes, so removing them
@@ -1197,6 +1201,9 @@ namespace TeltaTro.Persistence
                     // detached, so the exported file keeps only legend frames that match this
                     // layer.
                     legendPersistence.Save(layerListElement, hola, layer.Map);
+                    }
+                    finally
+                    {
                     // The detached frames are put back at their recorded indices so that the live
                     // map's legends end up as they were before the export.
                     if (listremoved.Count > 0)
@@ -1211,6 +1218,7 @@ namespace TeltaTro.Persistence
 
                             }
                         }
+                    }
                     }
                     XmlNodeList restMatch = layerListElement.GetElementsByTagName(tagFeatureStyleModifierList);
                     XmlNodeList objectnodeMatch = layerListElement.GetElementsByTagName(tagObjectThemeLayer);
@@ -1229,6 +1237,12 @@ namespace TeltaTro.Persistence
                         if (outStream != null)
                             outStream.Close();
                         throw new PersistThemeStyleException(Session.Current.Resources.GetString("TeltaTro.Persistence.WorkSpacPersistance.MissingStylesThemes"));
+                    }
+                    }
+                    finally
+                    {
+                        if (outStream != null)
+                            outStream.Close();
                     }
                 }
                 else
