@@ -142,7 +142,7 @@ namespace TeltaTro.Persistence
 		/// The seven "f" digits give 100-nanosecond resolution, which is one DateTime tick. A round
 		/// trip keeps the full time of day down to the tick.
 		/// </summary>
-		internal const string timeFormat = "hh:mm:ss.fffffff";
+		internal const string timeFormat = "HH:mm:ss.fffffff";
 		internal const string attrType = "type";
 		internal const string attrX = "x"; // general
 		internal const string attrY = "y"; // general
@@ -506,11 +506,11 @@ namespace TeltaTro.Persistence
 		internal const string tagLatitudeLocation = "LatitudeLabelLocation";
 		internal const string tagLongitudeLocation = "LongitudeLabelLocation";
 		internal const string valLeftOutside = "leftOutside";
-		internal const string valLeftInside = "leftOutside";
+		internal const string valLeftInside = "leftInside";
 		internal const string valRightOutside = "rightOutside";
 		internal const string valRightInside = "rightInside";
 		internal const string valTopOutside = "topOutside";
-		internal const string valTopInside = "topOutside";
+		internal const string valTopInside = "topInside";
 		internal const string valBottomOutside = "bottomOutside";
 		internal const string valBottomInside = "bottomInside";
 		internal const string valDegrees = "degree";
