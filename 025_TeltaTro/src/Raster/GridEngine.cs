@@ -467,6 +467,12 @@ namespace TeltaTro.Raster
 			ref IntPtr aREFormatInfo,
 			short sMaxFormatInfo);
 
+		[DllImport("migridu.dll",EntryPoint="GE_FindWriteHandlers",CharSet=CharSet.Unicode, CallingConvention=CallingConvention.StdCall)]
+		private static extern int GE_FindWriteHandlersBuffer(
+			GridType sGridType,
+			IntPtr aREFormatInfo,
+			short sMaxFormatInfo);
+
 
 
 
@@ -763,7 +769,7 @@ namespace TeltaTro.Raster
 			}
 			try 
 			{
-				retVal = GE_FindWriteHandlers(sGridType, ref aREFormatInfo, sMaxFormatInfo); 
+				retVal = GE_FindWriteHandlersBuffer(sGridType, aREFormatInfo, sMaxFormatInfo); 
 			} 
 			finally 
 			{
