@@ -40,7 +40,13 @@ namespace TeltaTro.Raster
 			this._mGridImageInfo = mGridImageInfo.Create(strFilename.ToString());
 
 			if (this._mGridImageInfo != null)
+			{
+				// if there is an optional hillshade file, pass its name on
+				if (!System.String.IsNullOrEmpty(_strOptionalHillshadeFilename))
+					this._mGridImageInfo.SetNameOfOptionalHillshadeFile(_strOptionalHillshadeFilename);
+
 				this._GridInfo = new GridInfo(this._mGridImageInfo);
+			}
 
 			// Reports the open failure through a localized message that includes the file name.
 			if (this._mGridImageInfo == null || _GridInfo == (GridInfo)null)
@@ -59,10 +65,6 @@ namespace TeltaTro.Raster
 			bool isNullTransparent = this._mGridImageInfo.GetNullIsTransparent();
 			Color nullColor = this._mGridImageInfo.GetNullColor();
 			
-			// if there is an optional hillshade file, pass its name on
-			if (!System.String.IsNullOrEmpty(_strOptionalHillshadeFilename))
-				this._mGridImageInfo.SetNameOfOptionalHillshadeFile(_strOptionalHillshadeFilename);
-
 			//  get whether the grid contains hillshade
 			bool hasHillshade = this._mGridImageInfo.ContainHillshade();
 
