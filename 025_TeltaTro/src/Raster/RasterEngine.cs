@@ -52,7 +52,7 @@ namespace TeltaTro.Raster
 				// ToString leaves the registration part out when no registration pointer is set.
 				RERegistrationInfo RegInfo = new RERegistrationInfo();
 				if (GetRegistrationInfo(ref RegInfo))
-					return eClass.ToString() + "\n" + sizePixels.ToString() + "\n" + RegInfo.ToString() + "\n";
+					unsafe { return eClass.ToString() + "\n" + sizePixels.ToString() + "\n" + ((RERegistrationInfo*)pRegistrationInfo)->ToString() + "\n"; }
 				else
 					return eClass.ToString() + "\n" + sizePixels.ToString() + "\n";
 			}
