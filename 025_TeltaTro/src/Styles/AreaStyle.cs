@@ -57,13 +57,14 @@ namespace TeltaTro.Styles
 		}
 
 		/// <summary>
-		/// Unlike the other constructors, this one does not subscribe to child Changed events, so
-		/// later child edits do not raise Changed on this style.
+		/// Like the other constructors, this one subscribes to child Changed events, so
+		/// later child edits raise Changed on this style.
 		/// </summary>
 		internal AreaStyle( TeltaTro.StylesWrapper.mPen pen, TeltaTro.StylesWrapper.mBrush brush )
 		{
 			_lineStyle = new SimpleLineStyle( pen );
 			_fillStyle = new SimpleInterior( brush );
+			SetupChangedEvent();
 		}
 		
 		/// <summary>
