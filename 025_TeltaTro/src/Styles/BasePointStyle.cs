@@ -363,7 +363,7 @@ namespace TeltaTro.Styles
 			// compared with ==.
 			if (CalloutLine == null)
 			{
-				if (base.Equals(obj))
+				if (base.Equals(obj) && (textStyle.CalloutLine == null))
 					return (Font == textStyle.Font);
 				else
 					return false;
