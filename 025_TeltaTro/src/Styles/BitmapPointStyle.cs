@@ -242,9 +242,8 @@ namespace TeltaTro.Styles
 		public override object Clone()
 		{
 			// The copy is built through the public constructor, so it revalidates the name, style
-			// and size. NativeSize, ShowWhiteBackground and ApplyColor are not carried over and
-			// take the wrapper's defaults.
-			return new BitmapPointStyle( this.Name, this.Style, this.Color, this.PointSize ) { StyleName = (string)this.StyleName.Clone(), Attributes = this.Attributes};
+			// and size. NativeSize, ShowWhiteBackground and ApplyColor are copied afterward.
+			return new BitmapPointStyle( this.Name, this.Style, this.Color, this.PointSize ) { StyleName = (string)this.StyleName.Clone(), Attributes = this.Attributes, NativeSize = this.NativeSize, ShowWhiteBackground = this.ShowWhiteBackground, ApplyColor = this.ApplyColor};
 		}
 
 		/// <summary>
