@@ -1200,9 +1200,8 @@ namespace TeltaTro.Styles
 				if (this._gridStyle == null)
 					this._gridStyle = new GridStyle(new TeltaTro.Styles.Inflection[]{new Inflection(0, RED),
                                                                                    new Inflection(100, BLUE)});
-				// The return value of the grid merge is not captured, so this method reports false
-				// even when the grid style was updated.
-				this._gridStyle.ApplyStyle(style);
+				// The return value of the grid merge is reported as this method's result.
+				changed = this._gridStyle.ApplyStyle(style);
 			}
 			return changed;
 		}
