@@ -141,14 +141,14 @@ namespace TeltaTro.Styles
 		public uint TextEffectToCoreStyle( Font font, TextEffect texteffect, uint style, ref bool bOpaque )
 		{
 			// A halo on a black background is stored as Outline, otherwise as Halo. Clearing
-			// removes only Halo, so an earlier Outline bit stays set.
+			// removes both Halo and Outline.
 			if( ( texteffect & TextEffect.Halo ) > 0 )
 				if( IsRGBBlackColor( font.BackColor ) )
 					style |= (uint)CoreFontStyles.Outline;
 				else
 					style |= (uint)CoreFontStyles.Halo;
 			else
-				style &= ~(uint)CoreFontStyles.Halo;
+				style &= ~(uint)( CoreFontStyles.Halo | CoreFontStyles.Outline );
 							
 			if( ( texteffect & TextEffect.Box ) > 0 )
 				bOpaque = true;
