@@ -472,9 +472,9 @@ namespace TeltaTro.Styles
                         fontAttr &= ~(StyleAttributes.FontAttributes.ForeColor | StyleAttributes.FontAttributes.Size);
                         font.Attributes = fontAttr;
 
-                        // The target font is changed as a copy and then written back, so the
-                        // native symbol takes all the changes in one step.
-                        Font _f = this.GetFontCopy();
+                        // The cached font, or a copy when none is cached, is changed and then
+                        // written back, so the native symbol takes all the changes in one step.
+                        Font _f = (_font != null) ? _font : this.GetFontCopy();
                         _f.ApplyStyle(font);
                         this.SetFontCopy(_f);
 
