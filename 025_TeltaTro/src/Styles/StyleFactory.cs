@@ -224,11 +224,11 @@ namespace TeltaTro.Styles
 					lineType -= 128;
 				}
 				
-				// Color.FromArgb(int) reads the alpha byte from the high bits too, so the color
-				// value is passed through unchanged.
+				// The color value holds only RGB with no alpha byte, so the color is made fully
+				// opaque.
 				int lineColor = Convert.ToInt32(paramList[2]);
 
-				return new SimpleLineStyle(lw, lineType, Color.FromArgb(lineColor), endCap);
+				return new SimpleLineStyle(lw, lineType, Color.FromArgb(255, Color.FromArgb(lineColor)), endCap);
 			}
 
 			throw new ArgumentException(
@@ -254,7 +254,7 @@ namespace TeltaTro.Styles
 					transparent = false;
 				}
 					
-				return new SimpleInterior((int)pattern, Color.FromArgb(foreColor), Color.FromArgb(backColor), transparent);
+				return new SimpleInterior((int)pattern, Color.FromArgb(255, Color.FromArgb(foreColor)), Color.FromArgb(255, Color.FromArgb(backColor)), transparent);
 			}
 
 			throw new ArgumentException(
@@ -310,7 +310,7 @@ namespace TeltaTro.Styles
 				// Filename
 				string filename = listParams[3].ToString();
 
-				return new BitmapPointStyle(filename, styles, Color.FromArgb(color), pointSize);
+				return new BitmapPointStyle(filename, styles, Color.FromArgb(255, Color.FromArgb(color)), pointSize);
 			}
 
 			return new BitmapPointStyle();
@@ -327,7 +327,7 @@ namespace TeltaTro.Styles
 				short code = Convert.ToInt16(listParams[0]);
 
 				// Color
-				int foreColor = Convert.ToInt32(listParams[1]);
+				int foreColor = Color.FromArgb(255, Color.FromArgb(Convert.ToInt32(listParams[1]))).ToArgb();
 
 				// Pointsize
 				double pointSize = Convert.ToDouble(listParams[2]);
@@ -402,7 +402,7 @@ namespace TeltaTro.Styles
 				int color = Convert.ToInt32(listParams[1]);
 				double pointSize = Convert.ToDouble(listParams[2]);
 
-				return new SimpleVectorPointStyle(code, Color.FromArgb(color), pointSize);
+				return new SimpleVectorPointStyle(code, Color.FromArgb(255, Color.FromArgb(color)), pointSize);
 			}
 
 			throw new ArgumentException();
@@ -468,7 +468,7 @@ namespace TeltaTro.Styles
 
 				// Forecolor
 				int iColor = Convert.ToInt32(av[2]);
-				fontStyle.ForeColor = Color.FromArgb(iColor);
+				fontStyle.ForeColor = Color.FromArgb(255, Color.FromArgb(iColor));
 				
 				// Backcolor was specified
 				if (av.Count == 5)
@@ -478,7 +478,7 @@ namespace TeltaTro.Styles
 					if (iColor == -1)
 						fontStyle.BackColor = Color.Transparent;
 					else
-						fontStyle.BackColor = Color.FromArgb(iColor);
+						fontStyle.BackColor = Color.FromArgb(255, Color.FromArgb(iColor));
 				}
 				else
 				{
