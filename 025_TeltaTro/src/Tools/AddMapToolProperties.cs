@@ -218,11 +218,11 @@ namespace TeltaTro.Tools
 		protected AddMapToolProperties(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
 			// The parent link is not serialized, so a deserialized instance has no default and no
-			// event subscriptions, yet the UseDefault flags may come back true.
+			// event subscriptions, and the UseDefault flags fall back to false.
 			_insertionLayerFilter = (IMapLayerFilter)info.GetValue("_insertionLayerFilter", typeof(IMapLayerFilter));
 			_compositeStyle = (CompositeStyle)info.GetValue("_compositeStyle", typeof(CompositeStyle));
-			_useDefaultInsertionLayerFilter = info.GetBoolean("_useDefaultInsertionLayerFilter");
-			_useDefaultCompositeStyle = info.GetBoolean("_useDefaultCompositeStyle");
+			_useDefaultInsertionLayerFilter = info.GetBoolean("_useDefaultInsertionLayerFilter") && HasDefaultAddMapToolProperties;
+			_useDefaultCompositeStyle = info.GetBoolean("_useDefaultCompositeStyle") && HasDefaultAddMapToolProperties;
 		}
 		/// <summary>
 		/// Used by .NET serialization mechanism to serialize the MapToolProperties. (Save MapToolProperties state)
@@ -238,15 +238,17 @@ namespace TeltaTro.Tools
 		#endregion
 
 		/// <summary>
-		/// The filter and style go through their setters before the flags are copied, so those
-		/// setters throw if this object is currently inheriting.
+		/// The flags are cleared so the filter and style go through their setters, and then copied;
+		/// a flag stays off when this object has no default.
 		/// </summary>
 		internal void Set(AddMapToolProperties properties)
 		{
+			this._useDefaultInsertionLayerFilter = false;
+			this._useDefaultCompositeStyle = false;
 			this.InsertionLayerFilter = properties.InsertionLayerFilter;
 			this.CompositeStyle = (CompositeStyle)properties.CompositeStyle.Clone();
-			this._useDefaultInsertionLayerFilter = properties._useDefaultInsertionLayerFilter;
-			this._useDefaultCompositeStyle = properties._useDefaultCompositeStyle;
+			this._useDefaultInsertionLayerFilter = properties._useDefaultInsertionLayerFilter && HasDefaultAddMapToolProperties;
+			this._useDefaultCompositeStyle = properties._useDefaultCompositeStyle && HasDefaultAddMapToolProperties;
 		}
 	}
 }
