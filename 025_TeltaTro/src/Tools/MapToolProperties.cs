@@ -622,8 +622,8 @@ namespace TeltaTro.Tools
     }
 
     /// <summary>
-    /// After loading, the default is null and no handlers are attached to the filters. If any
-    /// UseDefault flag comes back true, its getter will dereference null.
+    /// After loading, the default is null and no handlers are attached to the filters. Without a
+    /// default, every UseDefault flag is read back as false so the stored local values are used.
     /// </summary>
     protected MapToolProperties(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
     {
@@ -634,23 +634,30 @@ namespace TeltaTro.Tools
       _snapTolerance = info.GetInt16("_snapTolerance");
       _snapLayerFilter = (IMapLayerFilter)info.GetValue("_snapLayerFilter", typeof(IMapLayerFilter));
       _snapEnabled = info.GetBoolean("_snapEnabled");
-      _useDefaultInfoTipLayerFilter = info.GetBoolean("_useDefaultInfoTipLayerFilter");
-      _useDefaultInfoTipLayerExpressions = info.GetBoolean("_useDefaultInfoTipLayerExpressions");
-      _useDefaultInfoTipsEnabled = info.GetBoolean("_useDefaultInfoTipsEnabled");
-      _useDefaultInfoTipTimerDelay = info.GetBoolean("_useDefaultInfoTipTimerDelay");
-      _useDefaultSnapLayerFilter = info.GetBoolean("_useDefaultSnapLayerFilter");
-      _useDefaultSnapEnabled = info.GetBoolean("_useDefaultSnapEnabled");
-      _useDefaultSnapTolerance = info.GetBoolean("_useDefaultSnapTolerance");
+      _useDefaultInfoTipLayerFilter = info.GetBoolean("_useDefaultInfoTipLayerFilter") && HasDefaultMapToolProperties;
+      _useDefaultInfoTipLayerExpressions = info.GetBoolean("_useDefaultInfoTipLayerExpressions") && HasDefaultMapToolProperties;
+      _useDefaultInfoTipsEnabled = info.GetBoolean("_useDefaultInfoTipsEnabled") && HasDefaultMapToolProperties;
+      _useDefaultInfoTipTimerDelay = info.GetBoolean("_useDefaultInfoTipTimerDelay") && HasDefaultMapToolProperties;
+      _useDefaultSnapLayerFilter = info.GetBoolean("_useDefaultSnapLayerFilter") && HasDefaultMapToolProperties;
+      _useDefaultSnapEnabled = info.GetBoolean("_useDefaultSnapEnabled") && HasDefaultMapToolProperties;
+      _useDefaultSnapTolerance = info.GetBoolean("_useDefaultSnapTolerance") && HasDefaultMapToolProperties;
     }
     #endregion
     #region internal methods
     /// <summary>
-    /// The values are copied through the setters before the flags are copied. With this order, the
-    /// setters throw if this instance already follows the default for a setting. Both the values
+    /// The flags of this instance are cleared first so the setters accept the copied values; a flag
+    /// is then taken from the source only when this instance has a default. Both the values
     /// and the flags come from the source, but the default instance itself is not copied.
     /// </summary>
     internal void Set(MapToolProperties properties)
     {
+      _useDefaultInfoTipLayerFilter = false;
+      _useDefaultInfoTipLayerExpressions = false;
+      _useDefaultInfoTipsEnabled = false;
+      _useDefaultInfoTipTimerDelay = false;
+      _useDefaultSnapLayerFilter = false;
+      _useDefaultSnapEnabled = false;
+      _useDefaultSnapTolerance = false;
       this.InfoTipLayerFilter = properties.InfoTipLayerFilter;
       this.InfoTipLayerExpressions = properties.InfoTipLayerExpressions;
       this.InfoTipsEnabled = properties.InfoTipsEnabled;
@@ -661,13 +668,13 @@ namespace TeltaTro.Tools
       this.SnappedLayerMapCoordinates = properties.SnappedLayerMapCoordinates; 
 
       // Assigned straight to the fields, so copying the flags raises no change events.
-      _useDefaultInfoTipLayerFilter = properties._useDefaultInfoTipLayerFilter;
-      _useDefaultInfoTipLayerExpressions = properties._useDefaultInfoTipLayerExpressions;
-      _useDefaultInfoTipsEnabled = properties._useDefaultInfoTipsEnabled;
-      _useDefaultInfoTipTimerDelay = properties._useDefaultInfoTipTimerDelay;
-      _useDefaultSnapLayerFilter = properties._useDefaultSnapLayerFilter;
-      _useDefaultSnapEnabled = properties._useDefaultSnapEnabled;
-      _useDefaultSnapTolerance = properties._useDefaultSnapTolerance;    
+      _useDefaultInfoTipLayerFilter = properties._useDefaultInfoTipLayerFilter && HasDefaultMapToolProperties;
+      _useDefaultInfoTipLayerExpressions = properties._useDefaultInfoTipLayerExpressions && HasDefaultMapToolProperties;
+      _useDefaultInfoTipsEnabled = properties._useDefaultInfoTipsEnabled && HasDefaultMapToolProperties;
+      _useDefaultInfoTipTimerDelay = properties._useDefaultInfoTipTimerDelay && HasDefaultMapToolProperties;
+      _useDefaultSnapLayerFilter = properties._useDefaultSnapLayerFilter && HasDefaultMapToolProperties;
+      _useDefaultSnapEnabled = properties._useDefaultSnapEnabled && HasDefaultMapToolProperties;
+      _useDefaultSnapTolerance = properties._useDefaultSnapTolerance && HasDefaultMapToolProperties;    
     }
     #endregion
   }
