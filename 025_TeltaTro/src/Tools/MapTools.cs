@@ -99,8 +99,6 @@ namespace TeltaTro.Tools
 				MapControlHandleCreatedEventHandler(this, null);
 			else
 				_featureViewerControl.HandleCreated += new EventHandler(MapControlHandleCreatedEventHandler);
-
-			AddViewerEventHandlers(_featureViewerControl.Viewer);
 		}
 		/// <summary>Destructor</summary>
 		~MapTools()
@@ -118,12 +116,13 @@ namespace TeltaTro.Tools
 
 		private void Dispose(bool disposing)
 		{
-			if (disposing)
+			if (disposing && _featureViewerControl != null)
 			{
 				//take the active tool out
 
 				if (_activetool != null)
 				{
+                    RemoveEventListeners();
                     _activetool.Dispose();
                     _activetool = null;
 				}
