@@ -368,14 +368,14 @@ namespace TeltaTro.Tools
         /// <param name="context"></param>
         protected MouseToolProperties(SerializationInfo info, StreamingContext context)
         {
-            // Only the own cursors and the three flags are restored; the link to defaults and all
-            // subscribers are not serialized.
+            // Only the own cursors and the three flags are read; the link to defaults and all
+            // subscribers are not serialized, so a flag stays off without linked defaults.
             _cursor = (System.Windows.Forms.Cursor)info.GetValue("_cursor", typeof(System.Windows.Forms.Cursor));
             _controlCursor = (System.Windows.Forms.Cursor)info.GetValue("_controlCursor", typeof(System.Windows.Forms.Cursor));
             _shiftCursor = (System.Windows.Forms.Cursor)info.GetValue("_shiftCursor", typeof(System.Windows.Forms.Cursor));
-            _useDefaultCursor = info.GetBoolean("_useDefaultCursor");
-            _useDefaultControlCursor = info.GetBoolean("_useDefaultControlCursor");
-            _useDefaultShiftCursor = info.GetBoolean("_useDefaultShiftCursor");
+            _useDefaultCursor = info.GetBoolean("_useDefaultCursor") && HasDefaultMouseToolProperties;
+            _useDefaultControlCursor = info.GetBoolean("_useDefaultControlCursor") && HasDefaultMouseToolProperties;
+            _useDefaultShiftCursor = info.GetBoolean("_useDefaultShiftCursor") && HasDefaultMouseToolProperties;
         }
 
         /// <summary>
@@ -399,16 +399,20 @@ namespace TeltaTro.Tools
 
         internal void Set(MouseToolProperties properties)
         {
-            // The cursors are copied through the setters while this instance's flags still hold
-            // their old values; a setter throws if the matching flag here is true. The source
-            // getters give its effective cursors, including ones taken from its defaults.
+            // The flags of this instance are cleared first so the setters accept the copied
+            // cursors. The source getters give its effective cursors, including ones taken from
+            // its defaults.
+            _useDefaultCursor = false;
+            _useDefaultControlCursor = false;
+            _useDefaultShiftCursor = false;
             Cursor = properties.Cursor;
             ControlCursor = properties.ControlCursor;
             ShiftCursor = properties.ShiftCursor;
-            // The flags are copied directly, so no changed events are raised for them.
-            _useDefaultCursor = properties._useDefaultCursor;
-            _useDefaultControlCursor = properties._useDefaultControlCursor;
-            _useDefaultShiftCursor = properties._useDefaultShiftCursor;
+            // The flags are copied directly, so no changed events are raised for them; a flag
+            // stays off here when this instance has no linked defaults.
+            _useDefaultCursor = properties._useDefaultCursor && HasDefaultMouseToolProperties;
+            _useDefaultControlCursor = properties._useDefaultControlCursor && HasDefaultMouseToolProperties;
+            _useDefaultShiftCursor = properties._useDefaultShiftCursor && HasDefaultMouseToolProperties;
         }
     }
 }
