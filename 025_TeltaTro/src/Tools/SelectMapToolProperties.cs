@@ -763,8 +763,7 @@ namespace TeltaTro.Tools
 
 		/// <summary>
 		/// The default object and event subscriptions are not restored, so an instance deserialized
-		/// with any UseDefault flag true will throw NullReferenceException on that property's
-		/// getter.
+		/// without a default object clears every UseDefault flag and reads its stored local values.
 		/// </summary>
 		protected SelectMapToolProperties(SerializationInfo info, StreamingContext context) 
 		{
@@ -783,14 +782,14 @@ namespace TeltaTro.Tools
 			
 			_labelsAreEditable						= info.GetBoolean("_labelsAreEditable");
 			_dynamicSelectionEnabled				= info.GetBoolean("_dynamicSelectionEnabled");
-			_useDefaultSelectableLayerFilter 		= info.GetBoolean("_useDefaultSelectableLayerFilter");
-			_useDefaultEditableLayerFilter			= info.GetBoolean("_useDefaultEditableLayerFilter");
-			_useDefaultSelection					= info.GetBoolean("_useDefaultSelection");
-			_useDefaultEditMode 					= info.GetBoolean("_useDefaultEditMode"); 
-			_useDefaultDynamicSelectionEnabled 		= info.GetBoolean("_useDefaultDynamicSelectionEnabled");
-            _useDefaultLabelsAreEditable 			= info.GetBoolean("_useDefaultLabelsAreEditable");
-            _useDefaultMoveDuplicateNodesMode 		= info.GetBoolean("_useDefaultMoveDuplicateNodesMode");
-            _useDefaultDeleteDuplicateNodesMode		= info.GetBoolean("_useDefaultDeleteDuplicateNodesMode");
+			_useDefaultSelectableLayerFilter 		= info.GetBoolean("_useDefaultSelectableLayerFilter") && HasDefaultSelectMapToolProperties;
+			_useDefaultEditableLayerFilter			= info.GetBoolean("_useDefaultEditableLayerFilter") && HasDefaultSelectMapToolProperties;
+			_useDefaultSelection					= info.GetBoolean("_useDefaultSelection") && HasDefaultSelectMapToolProperties;
+			_useDefaultEditMode 					= info.GetBoolean("_useDefaultEditMode") && HasDefaultSelectMapToolProperties; 
+			_useDefaultDynamicSelectionEnabled 		= info.GetBoolean("_useDefaultDynamicSelectionEnabled") && HasDefaultSelectMapToolProperties;
+            _useDefaultLabelsAreEditable 			= info.GetBoolean("_useDefaultLabelsAreEditable") && HasDefaultSelectMapToolProperties;
+            _useDefaultMoveDuplicateNodesMode 		= info.GetBoolean("_useDefaultMoveDuplicateNodesMode") && HasDefaultSelectMapToolProperties;
+            _useDefaultDeleteDuplicateNodesMode		= info.GetBoolean("_useDefaultDeleteDuplicateNodesMode") && HasDefaultSelectMapToolProperties;
 		}
 		
 		public void GetObjectData(SerializationInfo info, StreamingContext context) 
@@ -827,8 +826,16 @@ namespace TeltaTro.Tools
 		/// </summary>
 		internal void Set(SelectMapToolProperties properties)
 		{
-			// Assigns through the property setters, so this throws InvalidOperationException if
-			// any of this object's own UseDefault flags is true at the time of the call.
+			// This object's own UseDefault flags are cleared first so the property setters accept
+			// the copied values.
+			_useDefaultSelectableLayerFilter		= false;
+			_useDefaultEditableLayerFilter			= false;
+			_useDefaultSelection					= false;
+			_useDefaultEditMode						= false;
+			_useDefaultDynamicSelectionEnabled		= false;
+            _useDefaultLabelsAreEditable			= false;
+            _useDefaultMoveDuplicateNodesMode		= false;
+            _useDefaultDeleteDuplicateNodesMode		= false;
 			SelectableLayerFilter					= properties.SelectableLayerFilter			;
 			EditableLayerFilter						= properties.EditableLayerFilter			;
 			Selection								= properties.Selection						;
@@ -839,15 +846,16 @@ namespace TeltaTro.Tools
             DeleteDuplicateNodesMode				= properties.DeleteDuplicateNodesMode		;
 			
 			// The flags are copied after the values, so the values are stored locally first;
-			// afterwards this object may read through to its own default, not the source's.
-			_useDefaultSelectableLayerFilter		= properties._useDefaultSelectableLayerFilter;
-			_useDefaultEditableLayerFilter			= properties._useDefaultEditableLayerFilter	;
-			_useDefaultSelection					= properties._useDefaultSelection			;
-			_useDefaultEditMode						= properties._useDefaultEditMode			;
-			_useDefaultDynamicSelectionEnabled		= properties._useDefaultDynamicSelectionEnabled;
-            _useDefaultLabelsAreEditable			= properties._useDefaultLabelsAreEditable	;
-            _useDefaultMoveDuplicateNodesMode		= properties._useDefaultMoveDuplicateNodesMode;
-            _useDefaultDeleteDuplicateNodesMode		= properties._useDefaultDeleteDuplicateNodesMode;
+			// afterwards this object may read through to its own default, not the source's. A
+			// flag stays off when this object has no default.
+			_useDefaultSelectableLayerFilter		= properties._useDefaultSelectableLayerFilter && HasDefaultSelectMapToolProperties;
+			_useDefaultEditableLayerFilter			= properties._useDefaultEditableLayerFilter	&& HasDefaultSelectMapToolProperties;
+			_useDefaultSelection					= properties._useDefaultSelection			&& HasDefaultSelectMapToolProperties;
+			_useDefaultEditMode						= properties._useDefaultEditMode			&& HasDefaultSelectMapToolProperties;
+			_useDefaultDynamicSelectionEnabled		= properties._useDefaultDynamicSelectionEnabled && HasDefaultSelectMapToolProperties;
+            _useDefaultLabelsAreEditable			= properties._useDefaultLabelsAreEditable	&& HasDefaultSelectMapToolProperties;
+            _useDefaultMoveDuplicateNodesMode		= properties._useDefaultMoveDuplicateNodesMode && HasDefaultSelectMapToolProperties;
+            _useDefaultDeleteDuplicateNodesMode		= properties._useDefaultDeleteDuplicateNodesMode && HasDefaultSelectMapToolProperties;
 		}
 		#endregion
 	}
