@@ -133,12 +133,19 @@ namespace TeltaTro.Wfs.Client {
 			if ( r == null )
 				throw new ArgumentNullException ( "r", TeltaTro.Engine.Session.Current.Resources.GetString ( "ArgumentNullException", "r" ) );
 
+			return ReadAdd ( r, null );
+		}
+
+		static Add ReadAdd ( XmlReader r, string featureNameSpace ) {
+			if ( r == null )
+				throw new ArgumentNullException ( "r", TeltaTro.Engine.Session.Current.Resources.GetString ( "ArgumentNullException", "r" ) );
+
 			r.MoveToContent ();
 			r.ReadStartElement ( "Add", OGC_NAMESPACE_URI );
 			// Exactly two operands are read, left then right. An extra child makes ReadEndElement
 			// throw.
-			IFilter left = ReadExpression ( r );
-			IFilter right = ReadExpression ( r );
+			IFilter left = ReadExpression ( r, featureNameSpace );
+			IFilter right = ReadExpression ( r, featureNameSpace );
 			r.ReadEndElement ();
 
 			return new Add ( left, right );
@@ -153,10 +160,17 @@ namespace TeltaTro.Wfs.Client {
 			if ( r == null )
 				throw new ArgumentNullException ( "r", TeltaTro.Engine.Session.Current.Resources.GetString ( "ArgumentNullException", "r" ) );
 
+			return ReadDiv ( r, null );
+		}
+
+		static Div ReadDiv ( XmlReader r, string featureNameSpace ) {
+			if ( r == null )
+				throw new ArgumentNullException ( "r", TeltaTro.Engine.Session.Current.Resources.GetString ( "ArgumentNullException", "r" ) );
+
 			r.MoveToContent ();
 			r.ReadStartElement ( "Div", OGC_NAMESPACE_URI );
-			IFilter left = ReadExpression ( r );
-			IFilter right = ReadExpression ( r );
+			IFilter left = ReadExpression ( r, featureNameSpace );
+			IFilter right = ReadExpression ( r, featureNameSpace );
 			r.ReadEndElement ();
 
 			return new Div ( left, right );
@@ -171,10 +185,17 @@ namespace TeltaTro.Wfs.Client {
 			if ( r == null )
 				throw new ArgumentNullException ( "r", TeltaTro.Engine.Session.Current.Resources.GetString ( "ArgumentNullException", "r" ) );
 
+			return ReadMul ( r, null );
+		}
+
+		static Mul ReadMul ( XmlReader r, string featureNameSpace ) {
+			if ( r == null )
+				throw new ArgumentNullException ( "r", TeltaTro.Engine.Session.Current.Resources.GetString ( "ArgumentNullException", "r" ) );
+
 			r.MoveToContent ();
 			r.ReadStartElement ( "Mul", OGC_NAMESPACE_URI );
-			IFilter left = ReadExpression ( r );
-			IFilter right = ReadExpression ( r );
+			IFilter left = ReadExpression ( r, featureNameSpace );
+			IFilter right = ReadExpression ( r, featureNameSpace );
 			r.ReadEndElement ();
 
 			return new Mul ( left, right );
@@ -189,10 +210,17 @@ namespace TeltaTro.Wfs.Client {
 			if ( r == null )
 				throw new ArgumentNullException ( "r", TeltaTro.Engine.Session.Current.Resources.GetString ( "ArgumentNullException", "r" ) );
 
+			return ReadSub ( r, null );
+		}
+
+		static Sub ReadSub ( XmlReader r, string featureNameSpace ) {
+			if ( r == null )
+				throw new ArgumentNullException ( "r", TeltaTro.Engine.Session.Current.Resources.GetString ( "ArgumentNullException", "r" ) );
+
 			r.MoveToContent ();
 			r.ReadStartElement ( "Sub", OGC_NAMESPACE_URI );
-			IFilter left = ReadExpression ( r );
-			IFilter right = ReadExpression ( r );
+			IFilter left = ReadExpression ( r, featureNameSpace );
+			IFilter right = ReadExpression ( r, featureNameSpace );
 			r.ReadEndElement ();
 
 			return new Sub ( left, right );
@@ -317,19 +345,19 @@ namespace TeltaTro.Wfs.Client {
 
 			r.MoveToContent ();
 			if ( r.IsStartElement ( "Add", OGC_NAMESPACE_URI ) )
-				return ReadAdd ( r );
+				return ReadAdd ( r, featureNameSpace );
 			if ( r.IsStartElement ( "Div", OGC_NAMESPACE_URI ) )
-				return ReadDiv ( r );
+				return ReadDiv ( r, featureNameSpace );
 			if ( r.IsStartElement ( "Function", OGC_NAMESPACE_URI ) )
 				throw new NotSupportedException ( TeltaTro.Engine.Session.Current.Resources.GetString ( "TeltaTro.Wfs.Client.FilterReader.FunctionElementsNotSupported" ) );
 			if ( r.IsStartElement ( "Mul", OGC_NAMESPACE_URI ) )
-				return ReadMul ( r );
+				return ReadMul ( r, featureNameSpace );
 			if ( r.IsStartElement ( "Literal", OGC_NAMESPACE_URI ) )
 				return ReadLiteral ( r );
 			if ( r.IsStartElement ( "PropertyName", OGC_NAMESPACE_URI ) )
 				return ReadPropertyName ( r, featureNameSpace );
 			if ( r.IsStartElement ( "Sub", OGC_NAMESPACE_URI ) )
-				return ReadSub ( r );
+				return ReadSub ( r, featureNameSpace );
 
 			throw new XmlException ( TeltaTro.Engine.Session.Current.Resources.GetString ( "TeltaTro.Wfs.UnexpectedElement", r.NamespaceURI, r.LocalName ) );
 		}
