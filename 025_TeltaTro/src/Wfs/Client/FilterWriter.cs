@@ -190,7 +190,7 @@ namespace TeltaTro.Wfs.Client
 
             w.WriteStartElement("Crosses", FilterWriter.OGC_NAMESPACE_URI);
 			// These are the PropertyName and Geometry overloads. The PropertyName overload treats
-			// an empty namespace differently from WritePropertyName, which the other spatial
+			// an empty namespace the same way as WritePropertyName, which the other spatial
 			// operators use.
 			Write(crosses.PropertyName, w); Write(crosses.Geometry, w);
 			w.WriteEndElement();
@@ -927,11 +927,9 @@ namespace TeltaTro.Wfs.Client
 			if (w == null)
                 throw new ArgumentNullException("w", Session.Current.Resources.GetString("ArgumentNullException", "w"));
 
-            // Unlike WritePropertyName, only a null Namespace is treated as unqualified here. An
-            // empty Namespace still goes through the prefix lookup and produces a value that
-            // starts with a colon, so the two overloads can give different output for the same
-            // PropertyName.
-            if (propertyName.Namespace == null)
+            // As in WritePropertyName, a null or empty Namespace is treated as unqualified here,
+            // so the two overloads give the same output for the same PropertyName.
+            if (propertyName.Namespace == null || propertyName.Namespace.Length == 0)
                 w.WriteElementString("PropertyName", FilterWriter.OGC_NAMESPACE_URI, propertyName.Name);
             else
             {
