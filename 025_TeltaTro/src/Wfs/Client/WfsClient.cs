@@ -193,10 +193,12 @@ namespace TeltaTro.Wfs.Client
 				throw new ArgumentNullException("queries", TeltaTro.Engine.Session.Current.Resources.GetString("ArgumentNullException", "queries"));
 			if (queries.Count == 0)
 				throw new ArgumentOutOfRangeException("queries", TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Wfs.Client.ListTooSmall", "queries", 1));
-			// The instance path always defaults to the 2.0 output format, whatever this client's
-			// version is.
+			// The instance path defaults the output format by this client's version.
 			if (outputFormat == null)
-				outputFormat = WFS2_0_OUTPUTFORMAT;
+				if (_wfsServerVersion.Equals(WFS2_0_PROTOCOL_VERSION_NUMBER))
+					outputFormat = WFS2_0_OUTPUTFORMAT;
+				else
+					outputFormat = WFS_OUTPUTFORMAT;
 
 			// Only POST is handled in this overload. GET falls through to the ArgumentException at
 			// the end.
@@ -480,7 +482,7 @@ namespace TeltaTro.Wfs.Client
             if (notInCachedTypes.Count > 0)
             {
                 // Only the missing types are described, and their columns are added straight into
-                // the shared cache table. A type already present there makes the Add inside throw.
+                // the shared cache table. A type already present there keeps its cached entry.
                 doDescribeFeatureType(this._wfsServerUrl, notInCachedTypes, this._wfsServerVersion, this._requestTimeout, this._wfsClientCache.columnsTable);
                 foreach (string type in notInCachedTypes)
                 {
@@ -889,8 +891,9 @@ namespace TeltaTro.Wfs.Client
                         }
                         string fullTypename = prefix + ':' + elem.Name;
                         // The key is the request prefix plus the schema's element name.
-                        // Hashtable.Add throws if the table already holds that key.
-                        columnstable.Add(fullTypename, columns);
+                        // An entry already in the table is kept.
+                        if (!columnstable.ContainsKey(fullTypename))
+                            columnstable.Add(fullTypename, columns);
                     }
                     break;
                 }
@@ -1123,7 +1126,7 @@ namespace TeltaTro.Wfs.Client
                 throw new ArgumentNullException("queries", TeltaTro.Engine.Session.Current.Resources.GetString("ArgumentNullException", "queries"));
             if (queries.Count == 0)
                 throw new ArgumentOutOfRangeException("queries", TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Wfs.Client.ListTooSmall", "queries", 1));
-            // Unlike the instance POST path, the default here depends on the version: "GML3" for
+            // As on the instance POST path, the default here depends on the version: "GML3" for
             // 1.0.0 and the GML 3.2 MIME type for 2.0.0.
             if (outputFormat == null)
 				if (versionWFS.Equals(WFS2_0_PROTOCOL_VERSION_NUMBER))
@@ -1257,9 +1260,14 @@ namespace TeltaTro.Wfs.Client
 			    else
 				    s.Write(GETCAPABILITIES_XML_BYTES, 0, GETCAPABILITIES_XML_BYTES.Length);
 			    s.Close();
-			    // The response and its stream are not disposed here. The reader alone holds the
-			    // stream.
-			    return HandleGetCapabilitiesResponse(Url, CreateResponseReader(wr.GetResponse().GetResponseStream()));
+			    // The response and its stream are disposed once the response has been read.
+			    using (WebResponse response = wr.GetResponse())
+			    {
+				    using (Stream stream = response.GetResponseStream())
+				    {
+					    return HandleGetCapabilitiesResponse(Url, CreateResponseReader(stream));
+				    }
+			    }
 		    }
 		    /// <summary>
 		    /// Handles the GetCapabilitiesResponse.
@@ -1677,7 +1685,7 @@ namespace TeltaTro.Wfs.Client
 						    if (!namespaces.Contains(propertyName.Namespace))
 						    {
 							    if (propertyName.NamespacePrefix != null)
-								    namespaces.Add(propertyName.Namespace, query.TypeName.NamespacePrefix);
+								    namespaces.Add(propertyName.Namespace, propertyName.NamespacePrefix);
 							    else
 								    namespaces.Add(propertyName.Namespace, "ns" + XmlConvert.ToString(i++));
 						    }
@@ -1903,6 +1911,8 @@ namespace TeltaTro.Wfs.Client
 							// Only the first member element is read. That member must hold exactly
 							// one feature, and a second child throws.
 							XElement member = c.Element(c.Name.Namespace+"member") as XElement;
+							if (member == null)
+								return new MultiFeatureCollection();
 							foreach (XElement localNode in member.Elements())
 							{
 								if (node == null)
@@ -2232,7 +2242,13 @@ namespace TeltaTro.Wfs.Client
                 s.Write(LISTSTOREDQUERIES_XML_BYTES, 0, LISTSTOREDQUERIES_XML_BYTES.Length);
 
 			    s.Close();
-			    return HandleListStoredQueriesResponse(Url, CreateResponseReader(wr.GetResponse().GetResponseStream()));
+			    using (WebResponse response = wr.GetResponse())
+			    {
+				    using (Stream stream = response.GetResponseStream())
+				    {
+					    return HandleListStoredQueriesResponse(Url, CreateResponseReader(stream));
+				    }
+			    }
 		    }
 		    /// <summary>
 		    /// Handles stored query responses.
@@ -2322,7 +2338,13 @@ namespace TeltaTro.Wfs.Client
 			    s.Write(Encoding.ASCII.GetBytes(str), 0, Encoding.ASCII.GetBytes(str).Length);
 
 			    s.Close();
-			    return HandleDescribeStoredQueriesResponse(Url, CreateResponseReader(wr.GetResponse().GetResponseStream()));
+			    using (WebResponse response = wr.GetResponse())
+			    {
+				    using (Stream stream = response.GetResponseStream())
+				    {
+					    return HandleDescribeStoredQueriesResponse(Url, CreateResponseReader(stream));
+				    }
+			    }
 		    }
 		    /// <summary>
 		    /// Handles the DescribeStoredQueriesResponse.
