@@ -182,7 +182,12 @@ namespace TeltaTro.Windows.Controls
 				if (_checkLegend == null)
 					throw new ArgumentException();
 				else
+				{
+					if (Legend != null)
+						Legend.ViewChangedEvent -= new TeltaTro.Mapping.ViewChangedEventHandler(OnViewChanged);
 					Legend = _checkLegend;
+					_checkLegend.ViewChangedEvent += new TeltaTro.Mapping.ViewChangedEventHandler(OnViewChanged);
+				}
 
 			}
 		}
