@@ -121,6 +121,8 @@ namespace TeltaTro.Windows.Controls
 		{
 			// Runs also from a finalizer call, so owned legend cleanup happens whether or not
 			// disposing is true.
+			if (_map!=null && _legendAlias!=null)
+				SubscribeToLegendsEvents(false);
 			UnsubscribeFromLegendEvents();
 			//get rid of any legend we've created ourselves
 			if (_bOwnLegend && _legend != null)
@@ -216,6 +218,9 @@ namespace TeltaTro.Windows.Controls
 					// map if this control owns it.
 					if (_legend!=null)
 						Legend = null;
+
+					if (_map!=null && _legendAlias!=null)
+						SubscribeToLegendsEvents(false);
 
 					_map = value;
 
