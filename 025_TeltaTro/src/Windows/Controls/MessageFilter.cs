@@ -15,10 +15,10 @@ namespace TeltaTro.Windows.Controls
 	{
 		public IntPtr hwndFrom;
 		/// <summary>
-		/// Declared as uint, so on 64-bit the struct's size and the offset of code differ from a
-		/// header whose idFrom is pointer-sized.
+		/// Declared as IntPtr so idFrom stays pointer-sized and code lands at the native offset on
+		/// both 32-bit and 64-bit processes.
 		/// </summary>
-		public uint  idFrom;
+		public IntPtr  idFrom;
 		public uint code;
 	}
 
