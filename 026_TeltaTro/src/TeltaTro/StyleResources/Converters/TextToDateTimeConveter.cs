@@ -56,8 +56,8 @@ namespace TeltaTro.StyleResources.Converters
         public object ConvertBack(object value, Type targetType,
                     object parameter, System.Globalization.CultureInfo culture)
         {
-            // Null input or text that fails to parse yields the current date and time, so a bad
-            // entry silently becomes "now" with a time part.
+            // Null input yields the current date and time; text that fails to parse is reported
+            // to the binding as a conversion error.
             DateTime valueTime = DateTime.Now;
 
             try
@@ -70,7 +70,7 @@ namespace TeltaTro.StyleResources.Converters
             }
             catch(Exception)
             {
-                valueTime = DateTime.Now;
+                return DependencyProperty.UnsetValue;
             }
             return valueTime;
         }
