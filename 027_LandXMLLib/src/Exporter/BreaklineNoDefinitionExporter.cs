@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using LandXmlLib.Callbacks;
 using LandXmlLib.LandXMLClasses.Geometry.Points.Enums;
@@ -97,20 +98,20 @@ namespace LandXmlLib.Exporter
                             string linearUnit = UnitContext?.UnitChoices?.GetAsText(UnitChoicesHelper.UnitChoicesParamUnit.Linear);
                             string elevUnit = UnitContext?.UnitChoices?.GetAsText(UnitChoicesHelper.UnitChoicesParamUnit.Elevation);
 
-                            // Expects single spaces and whole x y z triples; double spaces or a
-                            // trailing partial triple make the parse fail or run past the end of
+                            // Expects whole x y z triples separated by any whitespace; a
+                            // trailing partial triple makes the parse run past the end of
                             // the array.
-                            var coordStrings = pntList3D.Trim().Split(' ');
+                            var coordStrings = pntList3D.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                             for (int i = 0; i < coordStrings.Length; i += 3)
                             {
-                                // Double.Parse follows the current culture, so a comma-decimal
-                                // locale will misread "." values.
-                                double x = linearConverter.ConvertSize(Double.Parse(coordStrings[i + 0]), linearUnit, "m");
-                                double y = linearConverter.ConvertSize(Double.Parse(coordStrings[i + 1]), linearUnit, "m");
-                                double z = elevConverter.ConvertSize(Double.Parse(coordStrings[i + 2]), elevUnit, "m");
+                                // Values are parsed and written with the invariant culture, so "."
+                                // is always the decimal separator.
+                                double x = linearConverter.ConvertSize(Double.Parse(coordStrings[i + 0], CultureInfo.InvariantCulture), linearUnit, "m");
+                                double y = linearConverter.ConvertSize(Double.Parse(coordStrings[i + 1], CultureInfo.InvariantCulture), linearUnit, "m");
+                                double z = elevConverter.ConvertSize(Double.Parse(coordStrings[i + 2], CultureInfo.InvariantCulture), elevUnit, "m");
 
-                                tinFile.WriteLine(_willExportId ? $"{x} {y} {z} {breaklineId}"
-                                                                : $"{x} {y} {z}");
+                                tinFile.WriteLine(_willExportId ? string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", x, y, z, breaklineId)
+                                                                : string.Format(CultureInfo.InvariantCulture, "{0} {1} {2}", x, y, z));
                             }
                             // Only written 3D breaklines advance the id, so the ids stay
                             // consecutive in the file.
