@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 using LandXmlLib.Callbacks;
@@ -72,15 +73,15 @@ namespace LandXmlLib.Exporter
                                 }
                                 if (string.IsNullOrEmpty(list))
                                     continue;
-                                // Coordinates come in x y z triples separated by single spaces; "1
+                                // Coordinates come in x y z triples separated by any whitespace; "1
                                 // 2 3 4 5 6" yields two output lines.
-                                var coordStrings = list.Trim().Split(' ');
+                                var coordStrings = list.Trim().Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
                                 for (var i = 0; i < coordStrings.Length; i += 3)
                                 {
-                                    var x = linearConverter.ConvertSize(double.Parse(coordStrings[i]), linearUnit, "m");
-                                    var y = linearConverter.ConvertSize(double.Parse(coordStrings[i + 1]), linearUnit, "m");
-                                    var z = elevConverter.ConvertSize(double.Parse(coordStrings[i + 2]), elevUnit, "m");
-                                    tinFile.WriteLine($"{x} {y} {z}");
+                                    var x = linearConverter.ConvertSize(double.Parse(coordStrings[i], CultureInfo.InvariantCulture), linearUnit, "m");
+                                    var y = linearConverter.ConvertSize(double.Parse(coordStrings[i + 1], CultureInfo.InvariantCulture), linearUnit, "m");
+                                    var z = elevConverter.ConvertSize(double.Parse(coordStrings[i + 2], CultureInfo.InvariantCulture), elevUnit, "m");
+                                    tinFile.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2}", x, y, z));
                                 }
                             }
                         }
