@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using LandXmlLib.Callbacks;
 using LandXmlLib.LandXMLClasses.Surfaces;
@@ -94,7 +95,7 @@ namespace LandXmlLib.Exporter
                         // the file's second value.
                         PntListHelper.Export(boundary.ItemElementName, boundary.Item as string, (x, y, z) =>
                         {
-                            boundaryList.Add(new Tuple<int, double, double, double>(boundaryIdRun++, linearConverter.ConvertSize(double.Parse(x), linearUnit, "m"), linearConverter.ConvertSize(double.Parse(y), linearUnit, "m"), elevConverter.ConvertSize(double.Parse(z), elevUnit, "m")));
+                            boundaryList.Add(new Tuple<int, double, double, double>(boundaryIdRun++, linearConverter.ConvertSize(double.Parse(x, CultureInfo.InvariantCulture), linearUnit, "m"), linearConverter.ConvertSize(double.Parse(y, CultureInfo.InvariantCulture), linearUnit, "m"), elevConverter.ConvertSize(double.Parse(z, CultureInfo.InvariantCulture), elevUnit, "m")));
                         });
                         // Each boundary adds one edge per consecutive pair of its own points, from
                         // this boundary's first point to its last. With 4 points that gives 3
@@ -120,22 +121,22 @@ namespace LandXmlLib.Exporter
                 foreach (P pt in points)
                 {
                     // Y is written before X, which matches the order used for boundary points.
-                    outFile.WriteLine($"{pt.Id}" + " " +
-                        $"{linearConverter.ConvertSize(pt.Y, linearUnit, "m")} "+
-                        $"{linearConverter.ConvertSize(pt.X, linearUnit, "m")} " +
-                        $"{elevConverter.ConvertSize(pt.Z, elevUnit, "m")}");
+                    outFile.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", pt.Id,
+                        linearConverter.ConvertSize(pt.Y, linearUnit, "m"),
+                        linearConverter.ConvertSize(pt.X, linearUnit, "m"),
+                        elevConverter.ConvertSize(pt.Z, elevUnit, "m")));
                 }
 
                 foreach(var bPt in boundaryList)
                 {
-                    outFile.WriteLine($"{bPt.Item1} " + $"{bPt.Item2} " + $"{bPt.Item3} " + $"{bPt.Item4}");
+                    outFile.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", bPt.Item1, bPt.Item2, bPt.Item3, bPt.Item4));
                 }
 
                 WriteHeader(outFile, "WGTS", 0);
                 WriteHeader(outFile, "LABS", 0);
-                // The count written here is the running boundary-point total, and each CTIN entry
+                // The count written here is the number of CTIN entries, and each CTIN entry
                 // is four lines.
-                WriteHeader(outFile, "CTIN", boudaryCount);
+                WriteHeader(outFile, "CTIN", ctinLines.Count / 4);
                 if (ctinLines.Any())
                 {
                     foreach (var ctnLine in ctinLines)
