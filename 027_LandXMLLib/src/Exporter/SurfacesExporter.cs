@@ -93,7 +93,7 @@ namespace LandXmlLib.Exporter
             string folderName = Path.GetDirectoryName(context.OutFileName),
                 originalName = Path.GetFileNameWithoutExtension(context.OutFileName),
                 ext = Path.GetExtension(context.OutFileName),
-                fileNameFormat = originalName + "_{0}" + ext;
+                fileNameFormat = Path.Combine(folderName ?? string.Empty, originalName + "_{0}" + ext);
             var surfaces = reader.GetSurfaces();
             var surfaceIndex = 0;
             double c = 0;
