@@ -14,5 +14,14 @@ namespace LandXmlLib.LandXMLClasses.Roadways.RoadwayItems.DecisionSightDistance
         /// <remarks/>
         [XmlEnum("C-speed-path-direction-change-on-rural-road")]
         Cspeedpathdirectionchangeonruralroad,
+        /// <remarks/>
+        [XmlEnum("B-stop-on-urban-road")]
+        Bstoponurbanroad,
+        /// <remarks/>
+        [XmlEnum("D-speed-path-direction-change-on-suburban-road")]
+        Dspeedpathdirectionchangeonsuburbanroad,
+        /// <remarks/>
+        [XmlEnum("E-speed-path-direction-change-on-urban-road")]
+        Espeedpathdirectionchangeonurbanroad,
     }
 }
