@@ -27,6 +27,7 @@ using LandXmlLib.Readers.Surfaces;
 using LandXmlLib.Util;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -662,10 +663,8 @@ namespace LandXMLLib
                                         }
                                     }
 
-                                    // Struct shapes are only attached at their end tag. A
-                                    // self-closing CircStruct or RectStruct is still attached when
-                                    // the parent Struct closes only if a later end tag with this
-                                    // name appears, so a self-closing shape is not attached.
+                                    // Struct shapes are attached at their end tag, or here at the
+                                    // start tag when the CircStruct or RectStruct is self-closing.
                                     if (reader.Name == "CircStruct")
                                     {
                                         circStruct = new CircularStruct();
@@ -674,6 +673,17 @@ namespace LandXMLLib
                                         {
                                             ReadCircStructAttributes(reader, circStruct);
                                             reader.MoveToElement();
+                                        }
+
+                                        if (reader.IsEmptyElement)
+                                        {
+                                            if (structure != null)
+                                            {
+                                                structure.ItemElementName = StructItemsType.CircStruct;
+                                                structure.Item = circStruct;
+                                            }
+
+                                            circStruct = null;
                                         }
                                     }
 
@@ -686,6 +696,17 @@ namespace LandXMLLib
                                             ReadRectStructAttributes(reader, rectStruct);
                                             reader.MoveToElement();
                                         }
+
+                                        if (reader.IsEmptyElement)
+                                        {
+                                            if (structure != null)
+                                            {
+                                                structure.ItemElementName = StructItemsType.RectStruct;
+                                                structure.Item = rectStruct;
+                                            }
+
+                                            rectStruct = null;
+                                        }
                                     }
 
                                     // InletStruct, OutletStruct and Connection keep no attributes.
@@ -694,16 +715,46 @@ namespace LandXMLLib
                                     if (reader.Name == "InletStruct")
                                     {
                                         inletStruct = new InletStruct();
+
+                                        if (reader.IsEmptyElement)
+                                        {
+                                            if (structure != null)
+                                            {
+                                                structure.ItemElementName = StructItemsType.InletStruct;
+                                                structure.Item = inletStruct;
+                                            }
+                                            inletStruct = null;
+                                        }
                                     }
 
                                     if (reader.Name == "OutletStruct")
                                     {
                                         outletStruct = new OutletStruct();
+
+                                        if (reader.IsEmptyElement)
+                                        {
+                                            if (structure != null)
+                                            {
+                                                structure.ItemElementName = StructItemsType.OutletStruct;
+                                                structure.Item = outletStruct;
+                                            }
+                                            outletStruct = null;
+                                        }
                                     }
 
                                     if (reader.Name == "Connection")
                                     {
                                         connection = new Connection();
+
+                                        if (reader.IsEmptyElement)
+                                        {
+                                            if (structure != null)
+                                            {
+                                                structure.ItemElementName = StructItemsType.Connection;
+                                                structure.Item = connection;
+                                            }
+                                            connection = null;
+                                        }
                                     }
 
                                     // Center coordinates come from the element text, which is
@@ -727,6 +778,15 @@ namespace LandXMLLib
                                         {
                                             ReadStructFlowAttributes(reader, structFlow);
                                             reader.MoveToElement();
+                                        }
+
+                                        if (reader.IsEmptyElement)
+                                        {
+                                            if (structure != null)
+                                            {
+                                                structure.StructFlow = structFlow;
+                                            }
+                                            structFlow = null;
                                         }
                                     }
 
@@ -825,6 +885,11 @@ namespace LandXMLLib
                                     {
                                         // Readers and Validators
                                         LandXmlSurfacesValidator surfaceValidator = new LandXmlSurfacesValidator();
+
+                                        if (items == null)
+                                        {
+                                            items = new List<object>();
+                                        }
 
                                         // Start Reading XML
                                         new LandXmlSurfacesReader(reader, reader.Name, items, surfaceValidator).Read();
@@ -1129,24 +1194,24 @@ namespace LandXMLLib
                                             // optional elevation, for example "5000.5 2000.25
                                             // 12.3". Doubled or trailing spaces change the count,
                                             // so a point that does not have exactly 2 or 3 parts
-                                            // keeps its default coordinates. double.Parse uses the
-                                            // current culture, so a comma-decimal locale can fail
-                                            // on files that use a point.
+                                            // keeps its default coordinates. Values are parsed
+                                            // with the invariant culture, so a point is the
+                                            // decimal mark.
                                             var vals = inValue.Split(' ');
 
                                             if (vals.Length == 3)
                                             {
-                                                centerType.North = double.Parse(vals[0]);
-                                                centerType.East = double.Parse(vals[1]);
+                                                centerType.North = double.Parse(vals[0], CultureInfo.InvariantCulture);
+                                                centerType.East = double.Parse(vals[1], CultureInfo.InvariantCulture);
                                                 // A trailing space gives an empty third part, which
                                                 // is treated as having no elevation and does not
                                                 // cause a parse error.
-                                                centerType.Elevation = vals[2] != string.Empty ? double.Parse(vals[2]) : default(double?);
+                                                centerType.Elevation = vals[2] != string.Empty ? double.Parse(vals[2], CultureInfo.InvariantCulture) : default(double?);
                                             }
                                             else if (vals.Length == 2)
                                             {
-                                                centerType.North = double.Parse(vals[0]);
-                                                centerType.East = double.Parse(vals[1]);
+                                                centerType.North = double.Parse(vals[0], CultureInfo.InvariantCulture);
+                                                centerType.East = double.Parse(vals[1], CultureInfo.InvariantCulture);
                                                 centerType.Elevation = null;
                                             }
                                             // The Center is given to the structure if one is open,
@@ -1882,11 +1947,11 @@ namespace LandXMLLib
                         // Numeric attributes use double.Parse, so one malformed or
                         // locale-mismatched value throws and ends the read. Enum attributes fall
                         // back to their default instead of throwing.
-                        structure.ElevRim = double.Parse(reader.Value);
+                        structure.ElevRim = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "elevSump":
-                        structure.ElevSump = double.Parse(reader.Value);
+                        structure.ElevSump = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "oID":
@@ -1910,7 +1975,7 @@ namespace LandXMLLib
                     case "elev":
                         // GetLinkInvert returns this value, and it is matched through RefPipe
                         // below.
-                        invert.Elevation = double.Parse(reader.Value);
+                        invert.Elevation = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "flowDir":
@@ -1937,7 +2002,7 @@ namespace LandXMLLib
                         break;
 
                     case "diameter":
-                        circStruct.Diameter = double.Parse(reader.Value);
+                        circStruct.Diameter = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "inletCase":
@@ -1945,7 +2010,7 @@ namespace LandXMLLib
                         break;
 
                     case "lossCoeff":
-                        circStruct.LossCoeff = double.Parse(reader.Value);
+                        circStruct.LossCoeff = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "material":
@@ -1954,7 +2019,7 @@ namespace LandXMLLib
 
                     case "thickness":
 
-                        circStruct.Thickness = double.Parse(reader.Value);
+                        circStruct.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
 
@@ -1973,15 +2038,15 @@ namespace LandXMLLib
                         break;
 
                     case "length":
-                        rectStruct.Length = double.Parse(reader.Value);
+                        rectStruct.Length = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "lengthDir":
-                        rectStruct.LengthDir = double.Parse(reader.Value);
+                        rectStruct.LengthDir = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "width":
-                        rectStruct.Width = double.Parse(reader.Value);
+                        rectStruct.Width = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "inletCase":
@@ -1989,7 +2054,7 @@ namespace LandXMLLib
                         break;
 
                     case "lossCoeff":
-                        rectStruct.LossCoeff = double.Parse(reader.Value);
+                        rectStruct.LossCoeff = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "material":
@@ -1998,7 +2063,7 @@ namespace LandXMLLib
 
                     case "thickness":
 
-                        rectStruct.Thickness = double.Parse(reader.Value);
+                        rectStruct.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
 
@@ -2061,15 +2126,15 @@ namespace LandXMLLib
                         break;
 
                     case "ellipsoidHeight":
-                        pointType.EllipsoidHeight = double.Parse(reader.Value);
+                        pointType.EllipsoidHeight = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "latitude":
-                        pointType.Latitude = double.Parse(reader.Value);
+                        pointType.Latitude = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "longitude":
-                        pointType.Longitude = double.Parse(reader.Value);
+                        pointType.Longitude = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "zone":
@@ -2077,15 +2142,15 @@ namespace LandXMLLib
                         break;
 
                     case "northingStdError":
-                        pointType.NorthingStdError = double.Parse(reader.Value);
+                        pointType.NorthingStdError = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "eastingStdError":
-                        pointType.EastingStdError = double.Parse(reader.Value);
+                        pointType.EastingStdError = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "elevationStdError":
-                        pointType.ElevationStdError = double.Parse(reader.Value);
+                        pointType.ElevationStdError = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -2103,35 +2168,35 @@ namespace LandXMLLib
                         break;
 
                     case "lossIn":
-                        structFlow.LossIn = double.Parse(reader.Value);
+                        structFlow.LossIn = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "lossOut":
-                        structFlow.LossOut = double.Parse(reader.Value);
+                        structFlow.LossOut = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "hglIn":
-                        structFlow.HglIn = double.Parse(reader.Value);
+                        structFlow.HglIn = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "hglOut":
-                        structFlow.HglOut = double.Parse(reader.Value);
+                        structFlow.HglOut = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "localDepression":
-                        structFlow.LocalDepression = double.Parse(reader.Value);
+                        structFlow.LocalDepression = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "slopeSurf":
-                        structFlow.SlopeSurf = double.Parse(reader.Value);
+                        structFlow.SlopeSurf = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "slopeGutter":
-                        structFlow.SlopeGutter = double.Parse(reader.Value);
+                        structFlow.SlopeGutter = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "widthGutter":
-                        structFlow.WidthGutter = double.Parse(reader.Value);
+                        structFlow.WidthGutter = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -2174,11 +2239,11 @@ namespace LandXMLLib
                         break;
 
                     case "length":
-                        pipe.Length = double.Parse(reader.Value);
+                        pipe.Length = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "slope":
-                        pipe.Slope = double.Parse(reader.Value);
+                        pipe.Slope = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -2200,21 +2265,21 @@ namespace LandXMLLib
                         break;
 
                     case "diameter":
-                        circPipe.Diameter = double.Parse(reader.Value);
+                        circPipe.Diameter = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "hazenWilliams":
-                        circPipe.HazenWilliams = double.Parse(reader.Value);
+                        circPipe.HazenWilliams = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "mannings":
 
-                        circPipe.Mannings = double.Parse(reader.Value);
+                        circPipe.Mannings = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "thickness":
 
-                        circPipe.Thickness = double.Parse(reader.Value);
+                        circPipe.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -2236,23 +2301,23 @@ namespace LandXMLLib
                         break;
 
                     case "height":
-                        elliPipe.Height = double.Parse(reader.Value);
+                        elliPipe.Height = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "hazenWilliams":
-                        elliPipe.HazenWilliams = double.Parse(reader.Value);
+                        elliPipe.HazenWilliams = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "mannings":
-                        elliPipe.Mannings = double.Parse(reader.Value);
+                        elliPipe.Mannings = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "thickness":
-                        elliPipe.Thickness = double.Parse(reader.Value);
+                        elliPipe.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "span":
-                        elliPipe.Span = double.Parse(reader.Value);
+                        elliPipe.Span = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -2274,23 +2339,23 @@ namespace LandXMLLib
                         break;
 
                     case "height":
-                        eggPipe.Height = double.Parse(reader.Value);
+                        eggPipe.Height = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "hazenWilliams":
-                        eggPipe.HazenWilliams = double.Parse(reader.Value);
+                        eggPipe.HazenWilliams = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "mannings":
-                        eggPipe.Mannings = double.Parse(reader.Value);
+                        eggPipe.Mannings = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "thickness":
-                        eggPipe.Thickness = double.Parse(reader.Value);
+                        eggPipe.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "span":
-                        eggPipe.Span = double.Parse(reader.Value);
+                        eggPipe.Span = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -2312,23 +2377,23 @@ namespace LandXMLLib
                         break;
 
                     case "height":
-                        rectPipe.Height = double.Parse(reader.Value);
+                        rectPipe.Height = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "hazenWilliams":
-                        rectPipe.HazenWilliams = double.Parse(reader.Value);
+                        rectPipe.HazenWilliams = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "mannings":
-                        rectPipe.Mannings = double.Parse(reader.Value);
+                        rectPipe.Mannings = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "thickness":
-                        rectPipe.Thickness = double.Parse(reader.Value);
+                        rectPipe.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "width":
-                        rectPipe.Width = double.Parse(reader.Value);
+                        rectPipe.Width = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -2350,27 +2415,27 @@ namespace LandXMLLib
                         break;
 
                     case "height":
-                        channel.Height = double.Parse(reader.Value);
+                        channel.Height = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "hazenWilliams":
-                        channel.HazenWilliams = double.Parse(reader.Value);
+                        channel.HazenWilliams = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "mannings":
-                        channel.Mannings = double.Parse(reader.Value);
+                        channel.Mannings = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "thickness":
-                        channel.Thickness = double.Parse(reader.Value);
+                        channel.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "widthTop":
-                        channel.WidthTop = double.Parse(reader.Value);
+                        channel.WidthTop = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "widthBottom":
-                        channel.WidthBottom = double.Parse(reader.Value);
+                        channel.WidthBottom = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -2388,43 +2453,43 @@ namespace LandXMLLib
                         break;
 
                     case "flowIn":
-                        pipeFlow.FlowIn = double.Parse(reader.Value);
+                        pipeFlow.FlowIn = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "areaCatchment":
-                        pipeFlow.AreaCatchment = double.Parse(reader.Value);
+                        pipeFlow.AreaCatchment = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "depthCritical":
-                        pipeFlow.DepthCritical = double.Parse(reader.Value);
+                        pipeFlow.DepthCritical = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "hglDown":
-                        pipeFlow.HglDown = double.Parse(reader.Value);
+                        pipeFlow.HglDown = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "hglUp":
-                        pipeFlow.HglUp = double.Parse(reader.Value);
+                        pipeFlow.HglUp = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "intensity":
-                        pipeFlow.Intensity = double.Parse(reader.Value);
+                        pipeFlow.Intensity = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "runoffCoeff":
-                        pipeFlow.RunoffCoeff = double.Parse(reader.Value);
+                        pipeFlow.RunoffCoeff = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "slopeCritical":
-                        pipeFlow.SlopeCritical = double.Parse(reader.Value);
+                        pipeFlow.SlopeCritical = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "timeInlet":
-                        pipeFlow.TimeInlet = double.Parse(reader.Value);
+                        pipeFlow.TimeInlet = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 
                     case "velocityCritical":
-                        pipeFlow.VelocityCritical = double.Parse(reader.Value);
+                        pipeFlow.VelocityCritical = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
