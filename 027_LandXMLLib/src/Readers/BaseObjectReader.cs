@@ -74,11 +74,6 @@ namespace LandXmlLib.Readers
             switch (Reader.NodeType)
             {
                 case XmlNodeType.Element:
-                    if (ReadEmptyElement())
-                    {
-                        return true;
-                    }
-
                     ReadChildElement();
                     break;
 
