@@ -131,9 +131,9 @@ namespace LandXmlLib.Readers.Surfaces
                     XmlPoco.EdgeTrim = bool.Parse(attributeValue);
                     break;
                 case "area":
-                    // Parsing uses the current culture's number format and throws FormatException
+                    // Parsing uses the invariant culture's number format and throws FormatException
                     // on non-numeric text.
-                    XmlPoco.Area = double.Parse(attributeValue);
+                    XmlPoco.Area = double.Parse(attributeValue, System.Globalization.CultureInfo.InvariantCulture);
                     break;
                 case "name":
                     XmlPoco.Name = attributeValue;
