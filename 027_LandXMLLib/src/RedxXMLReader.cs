@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using LandXMLLib.XMLClasses.Redx;
 
@@ -244,9 +245,9 @@ namespace LandXMLLib
                         rainDrop.RainIndex = Int32.Parse(reader.Value);
                         break;
                     case ("R"):
-                        // Double.Parse uses the current culture, so a comma decimal locale reads
-                        // "1.5" differently or fails.
-                        rainDrop.RainDepth = Double.Parse(reader.Value);
+                        // Double.Parse uses the invariant culture, so "1.5" reads the same
+                        // under any locale.
+                        rainDrop.RainDepth = Double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     default:
                         break;
