@@ -37,7 +37,7 @@ namespace LandXmlLib.Unit
             new UnitRecord("HPA", "mmHG", 0.750061561303),
             new UnitRecord("mB,milliBars", "mmHG", 0.750061561303),
             new UnitRecord("millimeterHG", "mmHG", 1),
-            new UnitRecord("HPA", "inHG", 1),
+            new UnitRecord("HPA", "inHG", 0.0295299830714),
             new UnitRecord("km/h,kph", "m/s,mps", 0.277777777777777777777777777778),
             new UnitRecord("mi/h,mph", "ft/s,ftps", 1.4666666666666666666666666666667),
             new UnitRecord("l/s,lps", "cu.mps,m^3/s", 0.001),
@@ -46,7 +46,7 @@ namespace LandXmlLib.Unit
             new UnitRecord("UKgal/day", "cu.ftps,ft^3/s", 0.0000018581481481481481481481481481481),
             new UnitRecord("ft^3/day", "cu.ftps,ft^3/s", 0.000011574074074074074074074074074074),
             new UnitRecord("USgal/min", "cu.ftps,ft^3/s", 0.0022280092592592592592592592592593),
-            new UnitRecord("UKgal/min", "cu.ftps,ft^3/s", 4.6453703703703706E-06),
+            new UnitRecord("UKgal/min", "cu.ftps,ft^3/s", 0.0026757333333333333333333333333333),
             new UnitRecord("ac.ft/day", "cu.ftps,ft^3/s", 0.50416666666666666666666666666667),
             new UnitRecord("radians", "decimalDegrees", 57.2957795130823208767981548141),
             new UnitRecord("grads", "decimalDegrees", 0.9)
