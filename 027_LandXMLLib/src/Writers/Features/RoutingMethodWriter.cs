@@ -12,13 +12,12 @@ namespace LandXmlLib.Writers.Features
 
 		protected override void InnerWrite()
 		{
-			// Values use the current culture, unlike the XPX routing output, which uses the
-			// invariant culture.
+			// Values use the invariant culture, like the XPX routing output.
 			this.WriteProperty("PerviousCurveNumber",
-				XmlPoco.PerviousCurveNumber.ToString(CultureInfo.CurrentCulture));
+				XmlPoco.PerviousCurveNumber.ToString(CultureInfo.InvariantCulture));
 
 			this.WriteProperty("TimeOfConcentration",
-				XmlPoco.TimeOfConcentration.ToString(CultureInfo.CurrentCulture));
+				XmlPoco.TimeOfConcentration.ToString(CultureInfo.InvariantCulture));
 
 		}
 	}
