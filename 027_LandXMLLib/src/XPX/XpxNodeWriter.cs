@@ -75,14 +75,13 @@ namespace LandXmlLib.XPX
 				rimElev = node.ElevRim;
 			}
 
-			// Numbers go through string.Format with the current culture, so a comma-decimal
-			// culture writes commas into the file. Only the routing values below force the
-			// invariant culture.
-			writer.Write(string.Format("{0} ", x));
-			writer.WriteLine(string.Format("{0} ", y));
+			// Numbers are written with the invariant culture, so a comma-decimal culture puts no
+			// commas into the space-separated fields.
+			writer.Write(string.Format(CultureInfo.InvariantCulture, "{0} ", x));
+			writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} ", y));
 
-			writer.WriteLine(string.Format("DATA {0} \"{1}\" 0 1 {2}", "Z", name, invertElev));
-			writer.WriteLine(string.Format("DATA {0} \"{1}\" 0 1 {2}", "GRELEV", name, rimElev));
+			writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA {0} \"{1}\" 0 1 {2}", "Z", name, invertElev));
+			writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA {0} \"{1}\" 0 1 {2}", "GRELEV", name, rimElev));
 
 			// A node with neither a hydraulic nor a hydrology part is written as having no storage
 			// (NODST 0).
@@ -101,9 +100,9 @@ namespace LandXmlLib.XPX
 						if (node.HydraulicNode.Storage.SurchargeElevation == SurchargeElevation.NodeSurcharge)
 						{
 							writer.WriteLine("DATA USESPIL \"" + name + "\" 0 1 0");
-							writer.WriteLine("DATA ZTOP \"" + name + "\" 0 1 " + (unitKeys.ConvertLinear ? string.Format("{0} ", context.UnitConverter.ConvertSize(
+							writer.WriteLine("DATA ZTOP \"" + name + "\" 0 1 " + (unitKeys.ConvertLinear ? string.Format(CultureInfo.InvariantCulture, "{0} ", context.UnitConverter.ConvertSize(
 									node.HydraulicNode.Storage.NodeSurchargeElevation, unitKeys.Linear, ConversionType_t.INCH_FEET))
-								: string.Format("{0} ", node.HydraulicNode.Storage.NodeSurchargeElevation)));
+								: string.Format(CultureInfo.InvariantCulture, "{0} ", node.HydraulicNode.Storage.NodeSurchargeElevation)));
 						}
 						else
 						{
@@ -124,15 +123,15 @@ namespace LandXmlLib.XPX
 									var point = stepwiseLinear.StepwisePoint.GetValue(index) as StepwisePoint;
 									if (point != null)
 									{
-										qcl += unitKeys.ConvertLinear ? string.Format("{0} ", context.UnitConverter
+										qcl += unitKeys.ConvertLinear ? string.Format(CultureInfo.InvariantCulture, "{0} ", context.UnitConverter
 											.ConvertSize(point.Depth, unitKeys.Linear, ConversionType_t.INCH_FEET))
-											: string.Format("{0} ", point.Depth);
+											: string.Format(CultureInfo.InvariantCulture, "{0} ", point.Depth);
 
 										// Areas use the area unit key, not the linear one, because
 										// area converts by the square of the length factor.
-										qca += unitKeys.ConvertArea ? string.Format("{0} ", context.UnitConverter
+										qca += unitKeys.ConvertArea ? string.Format(CultureInfo.InvariantCulture, "{0} ", context.UnitConverter
 											.ConvertSize(point.SurfaceArea, unitKeys.Area, ConversionType_t.INCH_FEET))
-											: string.Format("{0} ", point.SurfaceArea);
+											: string.Format(CultureInfo.InvariantCulture, "{0} ", point.SurfaceArea);
 									}
 								}
 
@@ -142,15 +141,15 @@ namespace LandXmlLib.XPX
 							}
 							case PowerFunction powerFunction:
 								writer.WriteLine("DATA CNTLS \"" + name + "\" 0 1 2");
-								// CONST and EXPO lines omit the "1" count field that the other
-								// single-value lines carry.
-								writer.WriteLine(string.Format("DATA {0} \"{1}\" 0 {2}", "CONST", name, powerFunction.Coefficient));
-								writer.WriteLine(string.Format("DATA {0} \"{1}\" 0 {2}", "EXPO", name, powerFunction.Exponent));
+								// CONST and EXPO lines carry the same "1" count field as the other
+								// single-value lines.
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA {0} \"{1}\" 0 1 {2}", "CONST", name, powerFunction.Coefficient));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA {0} \"{1}\" 0 1 {2}", "EXPO", name, powerFunction.Exponent));
 								break;
 							case Constant constant:
 							{
-								string astore = unitKeys.ConvertArea ? string.Format("{0} ", context.UnitConverter.ConvertSize(
-									constant.AreaStorage, unitKeys.Area, ConversionType_t.INCH_FEET)) : string.Format("{0} ", constant.AreaStorage);
+								string astore = unitKeys.ConvertArea ? string.Format(CultureInfo.InvariantCulture, "{0} ", context.UnitConverter.ConvertSize(
+									constant.AreaStorage, unitKeys.Area, ConversionType_t.INCH_FEET)) : string.Format(CultureInfo.InvariantCulture, "{0} ", constant.AreaStorage);
 
 								// A constant area is written with the same CNTLS code 2 as the
 								// power function, with ASTORE instead of CONST and EXPO.
@@ -175,24 +174,24 @@ namespace LandXmlLib.XPX
 								break;
 							case FixedBackwater fixedBackwater:
 								writer.WriteLine("DATA NTIDE \"" + name + "\" 0 1 2");
-								writer.WriteLine(string.Format("DATA {0} \"{1}\" 0 1 {2}", "A1A", name, fixedBackwater.Backwater));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA {0} \"{1}\" 0 1 {2}", "A1A", name, fixedBackwater.Backwater));
 								this.ExportDepthCriterion(fixedBackwater.DepthCriterion, name, writer);
 								break;
 							case UserTideCoefficients userTideCoefficients:
 								writer.WriteLine("DATA NTIDE \"" + name + "\" 0 1 3");
-								writer.WriteLine(string.Format("DATA W \"{0}\" 0 1 {1}", name, userTideCoefficients.Time));
-								writer.WriteLine(string.Format("DATA A1 \"{0}\" 0 1 {1}", name, userTideCoefficients.A1));
-								writer.WriteLine(string.Format("DATA A2 \"{0}\" 0 1 {1}", name, userTideCoefficients.A2));
-								writer.WriteLine(string.Format("DATA A3 \"{0}\" 0 1 {1}", name, userTideCoefficients.A3));
-								writer.WriteLine(string.Format("DATA A4 \"{0}\" 0 1 {1}", name, userTideCoefficients.A4));
-								writer.WriteLine(string.Format("DATA A5 \"{0}\" 0 1 {1}", name, userTideCoefficients.A5));
-								writer.WriteLine(string.Format("DATA A6 \"{0}\" 0 1 {1}", name, userTideCoefficients.A6));
-								writer.WriteLine(string.Format("DATA A7 \"{0}\" 0 1 {1}", name, userTideCoefficients.A7));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA W \"{0}\" 0 1 {1}", name, userTideCoefficients.Time));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA A1 \"{0}\" 0 1 {1}", name, userTideCoefficients.A1));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA A2 \"{0}\" 0 1 {1}", name, userTideCoefficients.A2));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA A3 \"{0}\" 0 1 {1}", name, userTideCoefficients.A3));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA A4 \"{0}\" 0 1 {1}", name, userTideCoefficients.A4));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA A5 \"{0}\" 0 1 {1}", name, userTideCoefficients.A5));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA A6 \"{0}\" 0 1 {1}", name, userTideCoefficients.A6));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA A7 \"{0}\" 0 1 {1}", name, userTideCoefficients.A7));
 								break;
 							case ComputedTideCoefficients computedTideCoefficients:
 								writer.WriteLine("DATA NTIDE \"" + name + "\" 0 1 4");
-								writer.WriteLine(string.Format("DATA {0} \"{1}\" 0 1 {2}", "DELTA", name, computedTideCoefficients.ConvergenceCriterion));
-								writer.WriteLine(string.Format("DATA {0} \"{1}\" 0 1 {2}", "WA", name, computedTideCoefficients.TidalPeriod));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA {0} \"{1}\" 0 1 {2}", "DELTA", name, computedTideCoefficients.ConvergenceCriterion));
+								writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA {0} \"{1}\" 0 1 {2}", "WA", name, computedTideCoefficients.TidalPeriod));
 								writer.WriteLine(string.Format("DATA {0} \"{1}\" 0 1 {2}", "NCHTID", name, computedTideCoefficients.EchoResults ? 1 : 0));
 								// KO 0 is written only when the computed coefficients come from a
 								// stage history.
@@ -214,10 +213,10 @@ namespace LandXmlLib.XPX
 									var ySb = new StringBuilder();
 									foreach (var tsp in userStageHistory.TimeStagePoint)
 									{
-										xSb.Append(string.Format("{0} ", tsp.Time));
+										xSb.Append(string.Format(CultureInfo.InvariantCulture, "{0} ", tsp.Time));
 										string stage = unitKeys.ConvertLinear
-											? string.Format("{0} ", context.UnitConverter.ConvertSize(tsp.Stage, unitKeys.Linear, ConversionType_t.INCH_FEET))
-											: string.Format("{0} ", tsp.Stage);
+											? string.Format(CultureInfo.InvariantCulture, "{0} ", context.UnitConverter.ConvertSize(tsp.Stage, unitKeys.Linear, ConversionType_t.INCH_FEET))
+											: string.Format(CultureInfo.InvariantCulture, "{0} ", tsp.Stage);
 										ySb.Append(stage);
 									}
 
@@ -262,7 +261,7 @@ namespace LandXmlLib.XPX
 						{
 							writer.WriteLine("DATA F_IFLAG \"" + name + "\" 0 0 2");
 							writer.WriteLine("DATA F_PAVEREF \"" + name + "\" 0 0 " + hec22.CrossfallName);
-							writer.WriteLine(string.Format("DATA F_GLSLP \"{0}\" 0 0 {1}", name, hec22.LongSlope));
+							writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "DATA F_GLSLP \"{0}\" 0 0 {1}", name, hec22.LongSlope));
 							writer.WriteLine("DATA F_HC12RET \"" + name + "\" 0 0 " + hec22.HEC22Name);
 						}
 					}
@@ -282,19 +281,24 @@ namespace LandXmlLib.XPX
 					// line up with the slot positions in the catchment array.
 					foreach (Catchment catchment in node.HydrologyNode.Catchment)
 					{
+						if (index >= 5)
+						{
+							break;
+						}
+
 						if (catchment != null)
 						{
-							var area = unitKeys.ConvertArea ? string.Format("{0} ", context.UnitConverter.ConvertSize(catchment.Area, unitKeys.Area,
-								ConversionType_t.INCH_FEET)) : string.Format("{0} ", catchment.Area);
+							var area = unitKeys.ConvertArea ? string.Format(CultureInfo.InvariantCulture, "{0} ", context.UnitConverter.ConvertSize(catchment.Area, unitKeys.Area,
+								ConversionType_t.INCH_FEET)) : string.Format(CultureInfo.InvariantCulture, "{0} ", catchment.Area);
 
-							var width = unitKeys.ConvertLinear ? string.Format("{0} ", context.UnitConverter.ConvertSize(catchment.Width,
-								unitKeys.Linear, ConversionType_t.INCH_FEET)) : string.Format("{0} ", catchment.Width);
+							var width = unitKeys.ConvertLinear ? string.Format(CultureInfo.InvariantCulture, "{0} ", context.UnitConverter.ConvertSize(catchment.Width,
+								unitKeys.Linear, ConversionType_t.INCH_FEET)) : string.Format(CultureInfo.InvariantCulture, "{0} ", catchment.Width);
 
 							areaSb.Append(area);
 							flagSb.Append("1 ");
-							impSb.Append(catchment.Impervious + " ");
+							impSb.Append(catchment.Impervious.ToString(CultureInfo.InvariantCulture) + " ");
 							widthSb.Append(width);
-							slopeSb.Append(string.Format("{0} ", catchment.Slope));
+							slopeSb.Append(string.Format(CultureInfo.InvariantCulture, "{0} ", catchment.Slope));
 
 							// Catchments with other routing methods still add their area, width
 							// and slope columns but write no R_FSCS line.
@@ -335,12 +339,20 @@ namespace LandXmlLib.XPX
 									break;
 							}
 						}
+						else
+						{
+							areaSb.Append("0 ");
+							flagSb.Append("0 ");
+							impSb.Append("0 ");
+							widthSb.Append("0 ");
+							slopeSb.Append("0 ");
+						}
 
 						++index;
 					}
 
 					// Pads the five-slot runoff arrays. With 2 catchments, slots 3 to 5 get "0 ".
-					// With more than 5 catchments, nothing is trimmed, so more than 5 values
+					// Catchments beyond the fifth slot are not written, so exactly 5 values
 					// follow the declared count of 5.
 					index = node.HydrologyNode.Catchment.Length;
 					for (; index < 5; ++index)
