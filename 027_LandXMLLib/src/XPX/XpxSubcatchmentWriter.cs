@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Catchment;
@@ -47,7 +48,7 @@ namespace LandXmlLib.XPX
             writer.WriteLine(string.Format("DATA CAT_PIND \"\" 0 {0} {1} ", indPtsCount, indPtsStr));
 
             // The raw PX and PY strings are written unchanged when no conversion is needed. When
-            // converting, each token must parse as a double in the current culture, or
+            // converting, each token must parse as a double in the invariant culture, or
             // double.Parse throws.
             string pxStr = xpCp.PolygonPointTable.PX.PXList;
             var pxSplit = pxStr.Split(' ');
@@ -60,10 +61,10 @@ namespace LandXmlLib.XPX
             if (unitKeys.ConvertLinear)
             {
                 pxStr = string.Join(" ",
-                    pxSplit.Select(x => context.UnitConverter.ConvertSize(double.Parse(x), unitKeys.Linear, ConversionType_t.INCH_FEET)));
+                    pxSplit.Select(x => Convert.ToString(context.UnitConverter.ConvertSize(double.Parse(x, CultureInfo.InvariantCulture), unitKeys.Linear, ConversionType_t.INCH_FEET), CultureInfo.InvariantCulture)));
 
                 pyStr = string.Join(" ",
-                    pySplit.Select(x => context.UnitConverter.ConvertSize(double.Parse(x), unitKeys.Linear, ConversionType_t.INCH_FEET)));
+                    pySplit.Select(x => Convert.ToString(context.UnitConverter.ConvertSize(double.Parse(x, CultureInfo.InvariantCulture), unitKeys.Linear, ConversionType_t.INCH_FEET), CultureInfo.InvariantCulture)));
             }
 
             writer.WriteLine(string.Format("DATA CAT_PX \"\" 0 {0} {1} ", pxSize, pxStr));
