@@ -231,7 +231,11 @@ namespace DriveTimeApi.Service
                 {
                     if (exc.Message.Contains(AccessTokenExpiredErrorCode))
                     {
-                        retryAccessToken = !retried;
+                        if (retried)
+                        {
+                            throw;
+                        }
+                        retryAccessToken = true;
                         retried = true;
                     }
                     else if (exc.Message.Contains(OutOfCreditsErrorCode))
