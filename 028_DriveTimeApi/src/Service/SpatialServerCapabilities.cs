@@ -61,7 +61,15 @@ namespace DriveTimeApi.Service
                 {
                     for (var i = 0; i < capabilities.Databases.Count; i++)
                     {
-                        var db = DescribeDatabase(serverAddress, capabilities.Databases[i].ToString());
+                        Database db;
+                        try
+                        {
+                            db = DescribeDatabase(serverAddress, capabilities.Databases[i].ToString());
+                        }
+                        catch
+                        {
+                            db = null;
+                        }
                         if (db != null)
                         {
                             capabilities.Databases[i] = db;
@@ -69,9 +77,9 @@ namespace DriveTimeApi.Service
                     }
                 }
             }
-            catch
+            catch (Exception e)
             {
-                capabilities = null;
+                throw new ApiException(statusCode, "Error deserializing capabilities: " + e.Message);
             }
 
             var httpHeaders = response.Headers.ToDictionary(
