@@ -20,6 +20,7 @@ namespace TeltaTro.Windows
             // time after Dispose.
             GC.SuppressFinalize(this);
             Marshal.FreeHGlobal(new IntPtr(_fileDialogs));
+            _fileDialogs = null;
         }
     }
 }
