@@ -22,7 +22,8 @@ namespace TeltaTro.MelsaNex.Samples.AdvancedPackTableAddIn
             TeltaTroApplication = app;
             CurrentInstance = TeltaTroApplication.GetMapBasicApplication(addInName);
             //Required for URI which is utilized in pack directories
-            UriParser.Register(new GenericUriParser(GenericUriParserOptions.GenericAuthority), "pack", -1);
+            if (!UriParser.IsKnownScheme("pack"))
+                UriParser.Register(new GenericUriParser(GenericUriParserOptions.GenericAuthority), "pack", -1);
             TeltaTroEvent = TeltaTroEvents.InitializeEvents(app, CurrentInstance);
         }
 
