@@ -91,10 +91,10 @@ namespace TeltaTro.Application
             {
                 _currentKeyBoardEl = NativeMethods.GetFocus();
                 // If focus is not on a direct child of the hosted window, the search starts from
-                // the last child window instead.
+                // the first child window instead.
                 if (NativeMethods.GetParent(_currentKeyBoardEl).DangerousGetHandle() != _childHwnd)
                 {
-                    _currentKeyBoardEl = NativeMethods.GetWindow(new HWND(_childHwnd), GW.HWNDLAST);
+                    _currentKeyBoardEl = NativeMethods.GetWindow(new HWND(_childHwnd), GW.CHILD);
                 }
                 // Stops at a zero handle when no tab stop is found; SetFocus is then called with
                 // zero, which takes keyboard focus away.

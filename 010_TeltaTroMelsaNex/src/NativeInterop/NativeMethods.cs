@@ -52,7 +52,8 @@ namespace TeltaTro.MelsaNex.NativeInterop
     {
         HWNDLAST = 1,
         HWNDNEXT = 2,
-        HWNDPREV = 3
+        HWNDPREV = 3,
+        CHILD = 5
     }
 
     [Flags]
