@@ -371,6 +371,8 @@ namespace TeltaTro.Application
 
         private void RefreshMapperToolBar()
         {
+            if (_mapperMiniToolBar == null)
+                return;
             for (var bcount = _mapperMiniToolBar.Items.Count-1; bcount >= 0; bcount--)
             {
                 var mapperLayout = _mapperMiniToolBar.Items[bcount] as MapperMiniToolbarLayout;
@@ -415,6 +417,8 @@ namespace TeltaTro.Application
 
         private void RefreshLayoutMiniToolBar()
         {
+            if (_layoutMiniToolbar == null)
+                return;
             var layoutMiniToolbarLayout = _layoutMiniToolbar.Items[0] as LayoutMiniToolbarLayout;
             if (layoutMiniToolbarLayout == null)
                 return;
