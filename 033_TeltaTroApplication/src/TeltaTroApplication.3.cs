@@ -534,7 +534,7 @@ namespace TeltaTro.Application
 
                     if (ooVars != null)
                     {
-                        var vars = OgrProcessOutputVariables(dictionary["OptionsList"]?.ToString(), ooVars, "OO");
+                        var vars = OgrProcessOutputVariables(optionsClause, ooVars, "OO");
                         // Only the non-default options (Item1) are stored back as the option
                         // string.
                         dictionary["Values"] = vars.Item1; // dictionary VML output
