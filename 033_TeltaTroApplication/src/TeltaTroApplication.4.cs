@@ -260,7 +260,7 @@ namespace TeltaTro.Application
                             // disable the charset popup because the MIFS driver doesn't suppory charsets.
                             if (csVar != null)
                             {
-                                csVar["value"] = StringResources.StringURL.GetString(4957, 0);
+                                csVar["Value"] = StringResources.StringURL.GetString(4957, 0);
                                 csVar["IsEnabled"] = false;
                                 csVar["HelpText"] = Resources.ExportOptions_DriverOnlySupports_UTF8;
                             }
@@ -334,7 +334,7 @@ namespace TeltaTro.Application
                             {
                                 if (csVar != null)
                                 {
-                                    csVar["value"] = StringResources.StringURL.GetString(4957, 0);
+                                    csVar["Value"] = StringResources.StringURL.GetString(4957, 0);
                                     csVar["IsEnabled"] = false;
                                     csVar["HelpText"] = Resources.ExportOptions_DriverOnlySupports_UTF8;
                                 }
@@ -646,6 +646,10 @@ namespace TeltaTro.Application
                             relativePos = (int)adornmentPositions.Where(x => x.Caption == vPosition["Value"].ToString()).FirstOrDefault().Id;
                             // the adornment is now positioned relatively.
                             positionedRelatively = true;
+                        }
+                        else
+                        {
+                            positionedRelatively = false;
                         }
                         // get the adornment border.
                         border = (bool)vBorder["Value"];
