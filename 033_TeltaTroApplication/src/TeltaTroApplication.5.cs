@@ -540,9 +540,9 @@ namespace TeltaTro.Application
         }
 
         /// <summary>
-        /// Writes the dialog's values back into the caller's dictionaries by matching "Name". Every
-        /// dictionary with a "Variables" entry is walked recursively with the current output
-        /// variable's children, whether or not its name matched. A null collection, or a
+        /// Writes the dialog's values back into the caller's dictionaries by matching "Name". A
+        /// dictionary with a "Variables" entry is walked recursively with the children of the
+        /// output variable whose name it matched. A null collection, or a
         /// "Variables" entry of another type, ends that branch.
         /// </summary>
         internal void ProcessOutputVariables(List<InputDialogVariable> outputVariables, IEnumerable<System.Collections.Generic.IDictionary<string, object>> variables)
@@ -559,11 +559,11 @@ namespace TeltaTro.Application
                     if (variable.ContainsKey("Name") && variable["Name"].ToString() == outputVariable.Name)
                     {
                         variable["Value"] = outputVariable.Value;
-                    }
 
-                    if (variable.ContainsKey("Variables"))
-                    {
-                        ProcessOutputVariables(outputVariable.Variables, variable["Variables"] as IEnumerable<IDictionary<string, object>>);
+                        if (variable.ContainsKey("Variables") && outputVariable.Variables != null)
+                        {
+                            ProcessOutputVariables(outputVariable.Variables, variable["Variables"] as IEnumerable<IDictionary<string, object>>);
+                        }
                     }
                 }
             }
