@@ -638,9 +638,9 @@ namespace TeltaTro.Application
             else if (teltaTroScript.ScriptText.ToLower().StartsWith("browse * from"))
             {
                 teltaTroScript.ScriptType = ScriptType.Select;
-                // Replace is case-sensitive, so text that starts with "Browse" keeps its word
-                // unchanged while still being typed as Select.
-                teltaTroScript.ScriptText = teltaTroScript.ScriptText.Replace("browse", "Select *");
+                // Only the leading keyword is swapped, whatever its case; the asterisk and the
+                // rest of the text are kept.
+                teltaTroScript.ScriptText = "Select" + teltaTroScript.ScriptText.Substring("browse".Length);
             }
             else
                 teltaTroScript.ScriptType = ScriptType.Other;
