@@ -596,8 +596,7 @@ namespace TeltaTro.Application
          }
 
          // The disposed flag is set only when the quit was accepted. A refused quit leaves the
-         // core running and lets ShutDown be called again. The method returns the inverse of the
-         // quit result.
+         // core running and lets ShutDown be called again. The method returns the quit result.
          if (retVal)
          {
             MICore.Instance.Shutdown();
@@ -605,7 +604,7 @@ namespace TeltaTro.Application
             ConstantsC.SetIsDisposed(_bIsDisposed);
          }
 
-         return !retVal;
+         return retVal;
       }
 
       /// <summary>
