@@ -1639,7 +1639,7 @@ namespace TeltaTro.Application
                                 }
                             }
 
-                            var groupControlTokens = new List<string>() { "Name", "Caption", "_map_id_", "ToolTip", "LauncherToolTip", "Handle", "Icon", "Index", "WindowId" };
+                            var groupControlTokens = new List<string>() { "Name", "Caption", "_map_id_", "ToolTip", "LauncherToolTip", "Handle", "Icon", "Index", "WindowId", "Add" };
                             foreach (var kvp2 in groupDef)
                             {
                                 if (kvp2.Key.StartsWith("Control"))
@@ -3920,9 +3920,9 @@ namespace TeltaTro.Application
                 return false;
             }
 
-            // The name is validated only when creating. A lookup with creation off uses tabName
-            // exactly as given.
-            if (bCreate)
+            // The name is validated on every lookup, so a lookup with creation off finds a tab
+            // that was stored under its validated name.
+            if (tabName != null)
             {
                 tabName = GetControlValidName(tabName);
             }
