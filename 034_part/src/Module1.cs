@@ -43,7 +43,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     public static extern unsafe void* EncodePointer(void* _Ptr);
 
-    [DllImport("comctl32", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int GetWindowLongW(HWND__* p0, int p1);
@@ -3673,7 +3673,7 @@ internal partial class Module1
                             IntPtr intPtr = Marshal.ReAllocHGlobal(new IntPtr(ptr), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
                             ptr2 = (delegate*<void>*)((nint)intPtr.ToPointer() - (nint)ptr + (nint)ptr2);
                             ptr = (delegate*<void>*)intPtr.ToPointer();
-                            *__pexit_list_size += 4;
+                            *__pexit_list_size += 2;
                         }
                     }
 
