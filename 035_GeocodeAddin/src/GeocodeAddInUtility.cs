@@ -367,7 +367,7 @@ namespace GeocodeAddin
                     myString = myString.Substring(0, myString.IndexOf(' '));
                     if (!String.IsNullOrEmpty(myString) && columnNames.Contains(myString))
                     {
-                        geocodeResponse.Municipality = myString;
+                        geocodeResponse.CountrySecondarySubdivision = myString;
                         foundMatch = true;
                     }
                 }
