@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Xml;
@@ -149,11 +150,11 @@ namespace TeltaTro.Wfs.Server
             {
                 string[] bbox = BBOX_str.Split(COMMA);
                 // Exactly the first four values are used; fewer throw an index error. Convert uses
-                // the current culture when parsing the numbers.
-                double minX = Convert.ToDouble(bbox[0]);
-                double minY = Convert.ToDouble(bbox[1]);
-                double maxX = Convert.ToDouble(bbox[2]);
-                double maxY = Convert.ToDouble(bbox[3]);
+                // the invariant culture when parsing the numbers.
+                double minX = Convert.ToDouble(bbox[0], CultureInfo.InvariantCulture);
+                double minY = Convert.ToDouble(bbox[1], CultureInfo.InvariantCulture);
+                double maxX = Convert.ToDouble(bbox[2], CultureInfo.InvariantCulture);
+                double maxY = Convert.ToDouble(bbox[3], CultureInfo.InvariantCulture);
                 if (minX > maxX || minY > maxY)
                     throw new ApplicationException(WfsResourceManager.GetString("TeltaTro.Wfs.Server.GetFeatureReader.InvalidBBox"));
                 // The box is always taken as EPSG:4326, and a request CRS is not read.
