@@ -547,7 +547,6 @@ namespace TeltaTro.Wfs.Server
 			w.WriteEndElement();
 			w.WriteEndElement();	// Scalar_Capabilities
 			w.WriteEndElement();	// Filter_Capabilities
-			w.WriteEndElement();	// Capability
 			w.WriteEndElement();	// WFS_Capabilities
 			w.WriteEndDocument();
 			w.Flush(); 
@@ -656,23 +655,23 @@ namespace TeltaTro.Wfs.Server
 			w.WriteAttributeString("namespace", WFS_NAMESPACE_URI);
 			w.WriteAttributeString("schemaLocation", "http://schemas.opengis.net/wfs/1.0.0/WFS-basic.xsd");
 			w.WriteEndElement();
-			foreach(TypeName typeName in typeNames) {
-				string prefix = w.LookupPrefix( typeName.Namespace);
+			foreach(WfsTable featureTable in tables) {
+				string prefix = w.LookupPrefix( featureTable.Uri);
 				w.WriteStartElement("element", XS_NAMESPACE_URI);				// Element
-				w.WriteAttributeString("name", typeName.Name);
-				w.WriteAttributeString("type", prefix + ":" + typeName.Name + "_Type");
+				w.WriteAttributeString("name", featureTable.Name);
+				w.WriteAttributeString("type", prefix + ":" + featureTable.Name + "_Type");
 				w.WriteAttributeString("substitutionGroup", "gml:_Feature");
 				w.WriteEndElement();	// Element
 			}
-			foreach(TypeName typeName in typeNames) {
+			foreach(WfsTable featureTable in tables) {
 				w.WriteStartElement("complexType", XS_NAMESPACE_URI);	// ComplexType
-				w.WriteAttributeString("name", typeName.Name + "_Type");
+				w.WriteAttributeString("name", featureTable.Name + "_Type");
 				w.WriteStartElement("complexContent", XS_NAMESPACE_URI);	// ComplexContent
 				w.WriteStartElement("extension", XS_NAMESPACE_URI);	// Extension
 				w.WriteAttributeString("base", "gml:AbstractFeatureType");
 				w.WriteStartElement("sequence", XS_NAMESPACE_URI);	// Sequence
-				WfsTable table = _Config.GetTable( typeName.Name);
-				TableInfo tableInfo = Session.Current.Catalog[typeName.Name].TableInfo;
+				WfsTable table = _Config.GetTable( featureTable.Name);
+				TableInfo tableInfo = Session.Current.Catalog[featureTable.Name].TableInfo;
 				Columns columns = tableInfo.Columns;
 				foreach(Column column in columns) {
 					string columnName = table.QualifiedName( column.Alias);
@@ -1055,7 +1054,8 @@ namespace TeltaTro.Wfs.Server
 					int m = 0;
 					foreach(TeltaTro.Wfs.Client.PropertyName pn in query.PropertyNames) {
 						string name = pn.Name;
-						queryColumns[m++] = name;
+						Column column = dataSource.TableInfo.Columns[name];
+						queryColumns[m++] = "\"" + column.Alias + "\"";
 					}
 				}
 				SqlExpressionFilter2 expressionFilter  = new SqlExpressionFilter2(whereClause, Params.Values);
