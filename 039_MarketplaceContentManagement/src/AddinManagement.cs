@@ -68,8 +68,8 @@ namespace MarketplaceContentManagement
 
 				// Only update if the repo version is newer than installed.
 				if (itemInfo != null && String.Compare(itemInfo.ProductId, "1", StringComparison.InvariantCulture) != 0 &&
-				    ((Version.TryParse(itemInfo.ProductVersion, out Version installedVersion) && installedVersion < appStoreItemVersion.Version)
-				     || String.Compare(itemInfo.ProductVersion, appStoreItemVersion.Version.ToString(), StringComparison.InvariantCulture) < 0))
+				    (Version.TryParse(itemInfo.ProductVersion, out Version installedVersion) ? installedVersion < appStoreItemVersion.Version
+				     : String.Compare(itemInfo.ProductVersion, appStoreItemVersion.Version.ToString(), StringComparison.InvariantCulture) < 0))
 					productIdsNeedingUpdate.Add(appStoreItemVersion.AppStoreId);
 			}
 
