@@ -547,7 +547,7 @@ namespace MarketplaceContentManagement
 				if (existingKeyFound == false)
 				{
 					//Add new key
-					int newKeyValue = addinKey.GetSubKeyNames().Select(p => int.TryParse(p, out int keyNumber) ? keyNumber : 0).Max() + 1;
+					int newKeyValue = addinKey.GetSubKeyNames().Select(p => int.TryParse(p, out int keyNumber) ? keyNumber : 0).DefaultIfEmpty(0).Max() + 1;
 
 					using (RegistryKey newAddInKey = addinKey.CreateSubKey(newKeyValue.ToString()))
 					{
