@@ -83,7 +83,7 @@ namespace MarketplaceContentManagement.LocalAppInfoStorage
             {
                 // Any setup failure is rethrown as TypeInitializationException, so no instance is
                 // returned over a partly built database.
-                throw new TypeInitializationException("SqliteLoggingDataSource", ex.InnerException);
+                throw new TypeInitializationException(typeof(SqliteAppInfoStorage).FullName, ex);
             }
         }
 
