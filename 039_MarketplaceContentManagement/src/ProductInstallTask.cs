@@ -384,7 +384,7 @@ namespace MarketplaceContentManagement
             {
                 _uIDispatcher.Invoke(() =>
                 {
-                    Description = string.Format(Resources.Installation_Task_Final_Description, _productForInstall.Name);
+                    Description = string.Format(Resources.Installation_Task_Final_Description, _productForInstall?.Name);
                 });
                 
                 ProgressMessage = Resources.ProgressMessage_Success;
