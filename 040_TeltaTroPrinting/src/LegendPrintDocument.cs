@@ -235,7 +235,7 @@ namespace TeltaTro.Printing
 
         public override string ToString()
         {
-            return _legend.ToString() + " " + base.ToString();
+            return (_legend ?? _originalLegend) + " " + base.ToString();
         }
 
         #endregion
