@@ -43,7 +43,7 @@ namespace TeltaTro.Printing
         void DefaultMargins(PrintDocument printDocument)
         {
             // Margins are in hundredths of an inch, so this is a quarter inch on each side.
-            printDocument.PrinterSettings.DefaultPageSettings.Margins = new Margins(25, 25, 25, 25);
+            printDocument.DefaultPageSettings.Margins = new Margins(25, 25, 25, 25);
         }
 
         public PrintMethod PrintMethod
