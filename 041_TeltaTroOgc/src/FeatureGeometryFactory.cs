@@ -170,7 +170,7 @@ namespace TeltaTro.Ogc
       GrowableNodeDataBuffer nodeData = linestring.PointList.NodeBuffer;
 
       if (m_TransientMultiCurve == null)
-        m_TransientMultiCurve = new MultiCurve(m_coordsys, CurveSegmentType.Arc, nodeData.Points, nodeData.HasZ ? nodeData.Z : null, nodeData.HasM ? nodeData.M : null, nodeData.Size);
+        m_TransientMultiCurve = new MultiCurve(m_coordsys, CurveSegmentType.Linear, nodeData.Points, nodeData.HasZ ? nodeData.Z : null, nodeData.HasM ? nodeData.M : null, nodeData.Size);
 
       else
       {
@@ -178,7 +178,7 @@ namespace TeltaTro.Ogc
         // Clear first, or the new curve would be added beside the previous one.
         multiCurveEditor.Clear();
 
-        multiCurveEditor.AddCurve(CurveSegmentType.Arc, nodeData.Points, nodeData.HasZ ? nodeData.Z : null, nodeData.HasM ? nodeData.M : null, nodeData.Size);
+        multiCurveEditor.AddCurve(CurveSegmentType.Linear, nodeData.Points, nodeData.HasZ ? nodeData.Z : null, nodeData.HasM ? nodeData.M : null, nodeData.Size);
         m_TransientMultiCurve.EditingComplete();
       }
 
@@ -207,7 +207,7 @@ namespace TeltaTro.Ogc
       {
         GrowableNodeDataBuffer nodeData = pointlist.NodeBuffer;
 
-        multiCurveEditor.AddCurve(CurveSegmentType.Arc, nodeData.Points, nodeData.HasZ ? nodeData.Z : null, nodeData.HasM ? nodeData.M : null, nodeData.Size);
+        multiCurveEditor.AddCurve(CurveSegmentType.Linear, nodeData.Points, nodeData.HasZ ? nodeData.Z : null, nodeData.HasM ? nodeData.M : null, nodeData.Size);
       }
 
       m_TransientMultiCurve.EditingComplete();
@@ -237,7 +237,7 @@ namespace TeltaTro.Ogc
 
         // Every ring, exterior and interior alike, goes in through AddPolygon, and
         // EditingComplete(true) below is given the whole set.
-        multiPolygonEditor.AddPolygon(CurveSegmentType.Arc, nodeData.Points, nodeData.HasZ ? nodeData.Z : null, nodeData.HasM ? nodeData.M : null, nodeData.Size);
+        multiPolygonEditor.AddPolygon(CurveSegmentType.Linear, nodeData.Points, nodeData.HasZ ? nodeData.Z : null, nodeData.HasM ? nodeData.M : null, nodeData.Size);
       }
 
       m_TransientMultiPolygon.EditingComplete(true);
@@ -269,7 +269,7 @@ namespace TeltaTro.Ogc
         {
           GrowableNodeDataBuffer nodeData = pointlist.NodeBuffer;
 
-          multiPolygonEditor.AddPolygon(CurveSegmentType.Arc, nodeData.Points, nodeData.HasZ ? nodeData.Z : null, nodeData.HasM ? nodeData.M : null, nodeData.Size);
+          multiPolygonEditor.AddPolygon(CurveSegmentType.Linear, nodeData.Points, nodeData.HasZ ? nodeData.Z : null, nodeData.HasM ? nodeData.M : null, nodeData.Size);
         }
       }
 
@@ -297,7 +297,7 @@ namespace TeltaTro.Ogc
       }
 
       foreach (OgcGeometry geometry in geometrycollection.Geometries)
-        geometryCollectionEditor.Add(this.FeatureGeometryFromOgcGeometry(geometry));
+        geometryCollectionEditor.Add(new FeatureGeometryFactory(m_coordsys).FeatureGeometryFromOgcGeometry(geometry));
 
       m_TransientFeatureGeometryCollection.EditingComplete();
 
