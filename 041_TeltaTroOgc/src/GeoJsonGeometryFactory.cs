@@ -596,7 +596,7 @@ namespace TeltaTro.Ogc
                 foreach (GeoJSON.Net.Geometry.IGeometryObject singlePolygon in geoJsonPolygonCollection.Geometries)
                 {
                     //Call FeatureGeometryFromGeoJsonGeometry for each feature in Geometry Collection
-                    FeatureGeometry featureGeom = FeatureGeometryFromGeoJsonGeometry(singlePolygon as IGeoJSONObject);
+                    FeatureGeometry featureGeom = new GeoJsonGeometryFactory(m_coordsys).FeatureGeometryFromGeoJsonGeometry(singlePolygon as IGeoJSONObject);
                     // Children of unsupported GeoJSON types convert to null and are skipped rather
                     // than added.
                     if (featureGeom != null)
