@@ -304,6 +304,10 @@ namespace TeltaTro.Ogc
                     case WkbGeometryType.WkbPolygonM:
                     case WkbGeometryType.WkbPolygonZ:
                     case WkbGeometryType.WkbPolygonZM:
+                    case WkbGeometryType.WkbTriangle:
+                    case WkbGeometryType.WkbTrianglez:
+                    case WkbGeometryType.WkbTriangleM:
+                    case WkbGeometryType.WkbTriangleZM:
                         {
                             MultiPointList multiPointList = new MultiPointList();
                             uint numRings = ReadCount(reader, subByteOrder, 4);
