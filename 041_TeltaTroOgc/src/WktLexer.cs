@@ -12,7 +12,7 @@ namespace TeltaTro.Ogc
 	internal class WktLexer : IEnumerator<string>, IEnumerable<string>
 	{
 		private static string SEPARATORS = "(,)";
-		private static string WHITESPACE = " \t\n";
+		private static string WHITESPACE = " \t\r\n";
 		private StringBuilder _builder = new StringBuilder();
 		private string _buffer;
 		private int _currentChar;
