@@ -17,9 +17,9 @@ namespace Lanbevel.NOAAStormGenerator.Presentation.Infrastructure
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Passes the value back unchanged rather than negating it, so two-way bindings do not
-            // invert on the way back.
-            return value;
+            // Negates the value on the way back as well, so two-way bindings keep the source
+            // consistent with the target.
+            return !(bool)value;
         }
 
         /// <summary>
