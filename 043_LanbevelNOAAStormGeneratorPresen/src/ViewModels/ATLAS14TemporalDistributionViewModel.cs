@@ -72,7 +72,7 @@ namespace Lanbevel.NOAAStormGenerator.Presentation.ViewModels
         }
 
         /// <summary>
-        /// Changing Volume does not refill DistributionAreas; that list is only built once in Init.
+        /// Changing Volume refills DistributionAreas and keeps DistributionArea within that list.
         /// </summary>
         public int Volume
         {
@@ -80,6 +80,8 @@ namespace Lanbevel.NOAAStormGenerator.Presentation.ViewModels
             set
             {
                 _volume = value;
+                PopuplateDistributionArea();
+                DistributionArea = _distributionAreas.Contains(_distributionArea) ? _distributionArea : _distributionAreas.FirstOrDefault();
                 RaisePropertyChanged("Volume");
                 UpdateEventSummary();
             }
