@@ -78,6 +78,8 @@ namespace Lanbevel.NOAAStormGenerator.Presentation.ViewModels
             {
                 _volume = value;
                 RaisePropertyChanged(() => Volume);
+                PopuplateDistributionArea();
+                DistributionArea = _distributionAreas.Contains(_distributionArea) ? _distributionArea : _distributionAreas.FirstOrDefault();
                 UpdateEventSummary();
             }
         }
