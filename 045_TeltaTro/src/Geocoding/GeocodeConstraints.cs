@@ -97,8 +97,9 @@ namespace TeltaTro.Geocoding
 			// Distance with the source.
 			_offsetFromCorner = new TeltaTro.Geometry.Distance(constraints.OffsetFromCorner.Value, constraints.OffsetFromCorner.Unit);
 			_offsetFromStreet = new TeltaTro.Geometry.Distance(constraints.OffsetFromStreet.Value, constraints.OffsetFromStreet.Unit);
-			// UseCASSRules and LocalGeocodeConstraints are not copied, so the copy gets false and
-			// null for them.
+			// UseCASSRules and LocalGeocodeConstraints are copied; the table is shared by reference.
+			_useCASSRules = constraints.UseCASSRules;
+			_localConstraints = constraints.LocalGeocodeConstraints;
 			_dictionaryUsage = constraints.DictionaryUsage;
 			_geocodeType = constraints.GeocodeType;
 		}
