@@ -328,8 +328,8 @@ namespace TeltaTro.Geocoding.XML
 			ArrayList searchResults = new ArrayList();
 			ArrayList currCandidates = new ArrayList();
 			Point point = null;
-			// Declared outside the candidate loop, so a Candidate with no fmtdAddr attribute or no
-			// Point element keeps the previous candidate's formatted address and point.
+			// Declared outside the candidate loop and reset for each Candidate, so a Candidate with
+			// no fmtdAddr attribute or no Point element gets no formatted address or point.
 			string fmtdAddr = null;
 
 			_reader.ReadStartElement();
@@ -381,6 +381,8 @@ namespace TeltaTro.Geocoding.XML
 				while(_reader.Name.Equals("Candidate"))
 				{
 					ArrayList ranges = new ArrayList();
+					point = null;
+					fmtdAddr = null;
 
 					// Match attributes sit on the Candidate start tag, so they must be read before
 					// ReadStartElement moves past it.
