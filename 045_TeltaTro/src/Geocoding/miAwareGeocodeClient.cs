@@ -407,6 +407,8 @@ namespace TeltaTro.Geocoding {
 				placeList.Add(new Place(addr.CountrySecondarySubdivision,NamedPlaceClassification.CountrySecondarySubdivision));
 
 			if(placeList.Count > 0) {
+				if(teltatroAddr == null)
+					teltatroAddr = new Address(addr.CountryCode);
 				Place[] placeArray = new Place[placeList.Count];
                 IEnumerator myEnumerator = placeList.GetEnumerator();
                 for(int i =0; myEnumerator.MoveNext(); i++) 
