@@ -268,9 +268,9 @@ namespace TeltaTro.Routing.Translate
 			// space becomes part of y and makes the parse fail. With no space, IndexOf gives -1
 			// and x parses from an empty string, which throws.
 			yString = xy.Value.Substring(xy.Value.IndexOf(" ",0,xy.Value.Length)+1, xy.Value.Length - xy.Value.IndexOf(" ",0,xy.Value.Length) - 1);
-			// double.Parse here uses the current culture, so on a system with a comma decimal
-			// separator "1.5" does not read as one and a half.
-			return new DPoint(double.Parse(xy.Value.Substring(0,xy.Value.IndexOf(" ",0,xy.Value.Length))), double.Parse(yString));
+			// double.Parse here uses the invariant culture, so "1.5" reads as one and a half
+			// whatever the system decimal separator is.
+			return new DPoint(double.Parse(xy.Value.Substring(0,xy.Value.IndexOf(" ",0,xy.Value.Length)), CultureInfo.InvariantCulture), double.Parse(yString, CultureInfo.InvariantCulture));
 		}
 
 		/// <summary>
