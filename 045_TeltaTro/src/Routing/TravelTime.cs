@@ -92,14 +92,14 @@ namespace TeltaTro.Routing
         {
             //Format dates per RJS 3.1 (year-month-day T hr:min:sec +/-gmt_offset)
             String dateTime = this._travelTime.ToString("yyyy-MM-ddTHH:mm:ss", DateTimeFormatInfo.InvariantInfo);
-            // Without an explicit time zone, this falls back to the local offset at DateTime's
-            // default value, not at the travel time, and keeps only whole hours.
+            // Without an explicit time zone, this falls back to the local offset at the
+            // travel time and keeps only whole hours.
             Int32 gmtOffset = 0;
 
             if (this._timeZone != null)
                 gmtOffset = this._timeZone.GmtOffset;
             else
-                gmtOffset = System.TimeZone.CurrentTimeZone.GetUtcOffset(new DateTime()).Hours;
+                gmtOffset = System.TimeZone.CurrentTimeZone.GetUtcOffset(this._travelTime).Hours;
 
             // The hour is padded to two digits and the minutes are always ":00". For example, an
             // offset of -6 gives "-06:00" and 10 gives "+10:00".
