@@ -34,6 +34,7 @@ namespace TeltaTro.Routing.Xml
             // Whitespace nodes are dropped so each Name test below sees the next element rather
             // than a text node between tags.
             _reader.WhitespaceHandling = WhitespaceHandling.None;
+            _reader.XmlResolver = null;
             _reader.MoveToContent();
         }
 
@@ -114,21 +115,21 @@ namespace TeltaTro.Routing.Xml
                 {
                     // RouteCost/RouteCostFault
                     MatrixRouteCost matrixRouteCost = new MatrixRouteCost();
-                    _reader.ReadStartElement();
 
-                    // The attribute is read after ReadStartElement, so it is taken from the first
-                    // child node rather than the RouteCost element itself.
+                    // The attribute is read before ReadStartElement, so it is taken from the
+                    // RouteCost element itself.
                     string fb = _reader.GetAttribute("FellBackToMajorRoads");
                     if (fb != null)
                         matrixRouteCost.SetFellBackToMajorRoads(fb.Equals("true"));
+                    _reader.ReadStartElement();
                     
                     if ("TimeValue".Equals(_reader.Name))
                     {
                         // TimeValue
                         _reader.ReadStartElement();
-                        // Values are parsed with the current culture, so a decimal separator that
-                        // differs from the server's output breaks parsing.
-                        double val = Convert.ToDouble(_reader.ReadString(), CultureInfo.CurrentCulture);
+                        // Values are parsed with the invariant culture, matching the server's
+                        // dot decimal separator.
+                        double val = Convert.ToDouble(_reader.ReadString(), CultureInfo.InvariantCulture);
                         matrixRouteCost.SetTime(CommonXMLReader.TimeValueToTimeSpan(val, _timeUnit));
                         _reader.ReadEndElement();
                     }
@@ -136,7 +137,7 @@ namespace TeltaTro.Routing.Xml
                     {
                         // LinearValue
                         _reader.ReadStartElement();
-                        double val = Convert.ToDouble(_reader.ReadString(), CultureInfo.CurrentCulture);
+                        double val = Convert.ToDouble(_reader.ReadString(), CultureInfo.InvariantCulture);
                         Distance dist = new Distance(val, _distanceUnit);
                         matrixRouteCost.SetDistance(dist);
                         _reader.ReadEndElement();
