@@ -110,14 +110,14 @@ namespace TeltaTro.Routing.Xml
         {
             _writer.WriteStartElement("MatrixRouteConstraints");
 
-            // Exactly one element must be started here, since the WriteEndElement below closes
-            // whatever is open; a method other than Fastest or Shortest would close
-            // MatrixRouteConstraints early.
+            // The WriteEndElement below closes whatever is open, so it runs only when an
+            // element was started here; other methods write no element.
             if (RoutePreference.Fastest.Equals(prefs.RouteMethod))
                 _writer.WriteStartElement("ShortestTime");
             else if (RoutePreference.Shortest.Equals(prefs.RouteMethod))
                 _writer.WriteStartElement("ShortestDistance");
-            _writer.WriteEndElement();
+            if (RoutePreference.Fastest.Equals(prefs.RouteMethod) || RoutePreference.Shortest.Equals(prefs.RouteMethod))
+                _writer.WriteEndElement();
 
             CommonXMLWriter.WriteTravelPreferences(_writer, prefs.TravelPreferences, null);
             CommonXMLWriter.WriteTransientUpdates(_writer, prefs.Updates, null);  
