@@ -39,6 +39,7 @@ namespace TeltaTro.Routing.Xml
 		private MultiPointRouteXMLReader(XmlTextReader reader)
 		{
 			_reader = reader;
+			_reader.XmlResolver = null;
 			_reader.WhitespaceHandling = WhitespaceHandling.None;
 			_reader.MoveToContent();
 		}
@@ -217,20 +218,20 @@ namespace TeltaTro.Routing.Xml
                 }
                 // avg travel time
                 _reader.ReadStartElement();
-                double time = Convert.ToDouble(_reader.ReadString(), CultureInfo.CurrentCulture);
+                double time = Convert.ToDouble(_reader.ReadString(), CultureInfo.InvariantCulture);
                 segment.SetTime(CommonXMLReader.TimeValueToTimeSpan(time, _timeUnit));
                 _reader.ReadEndElement();
 
                 // distance
                 _reader.ReadStartElement();
-                val = Convert.ToDouble(_reader.ReadString(), CultureInfo.CurrentCulture);
+                val = Convert.ToDouble(_reader.ReadString(), CultureInfo.InvariantCulture);
                 Distance distance = new Distance(val, _distanceUnit);
                 segment.SetDistance(distance);
                 _reader.ReadEndElement();
 
                 // angle
                 _reader.ReadStartElement();
-                val = Convert.ToDouble(_reader.ReadString(), CultureInfo.CurrentCulture);
+                val = Convert.ToDouble(_reader.ReadString(), CultureInfo.InvariantCulture);
                 Angle angle = new Angle(val, _angleUnit);
                 segment.SetAngle(angle);
                 _reader.ReadEndElement();
@@ -254,7 +255,7 @@ namespace TeltaTro.Routing.Xml
 
                 // velocity
                 _reader.ReadStartElement();
-                val = Convert.ToDouble(_reader.ReadString(), CultureInfo.CurrentCulture);
+                val = Convert.ToDouble(_reader.ReadString(), CultureInfo.InvariantCulture);
                 Velocity velocity = new Velocity(val, _velocityUnit);
                 segment.SetVelocity(velocity);
                 _reader.ReadEndElement();
@@ -275,11 +276,10 @@ namespace TeltaTro.Routing.Xml
                 // one-way - optional
                 if ("Oneway".Equals(_reader.Name))
                 {
+                    // The attribute is looked up while the reader still sits on the Oneway element.
+                    string oneWayType = _reader.GetAttribute("OneWayType");
                     _reader.ReadStartElement();
                     statusBuf = _reader.ReadString();
-                    // The attribute is looked up after the text has been read, so it comes from
-                    // the node the reader then sits on, not from the Oneway element.
-                    string oneWayType = _reader.GetAttribute("OneWayType");
                     if
                         (oneWayType != null)
                         segment.SetOneWayType(CommonXMLReader.StringToOneWayType(oneWayType));
@@ -421,7 +421,7 @@ namespace TeltaTro.Routing.Xml
                     _velocityUnit = CommonXMLReader.ReadVelocityUnit(_reader);
                 
                 //Skip any elements before the Streets: node
-                while (!"Street".Equals(_reader.Name))
+                while (!"Street".Equals(_reader.Name) && _reader.NodeType != XmlNodeType.EndElement)
                 {
                     _reader.Skip();
                 }
