@@ -133,8 +133,8 @@ namespace TeltaTro.Routing.Xml
             _writer.WriteEndElement();
 
             _writer.WriteStartElement("StopThreshold");
-            // Written with the current culture's number format.
-            _writer.WriteString(req.RoutePlan.RoutePreferences.StopThreshold.ToString());
+            // Written with the invariant culture's number format.
+            _writer.WriteString(req.RoutePlan.RoutePreferences.StopThreshold.ToString(CultureInfo.InvariantCulture));
             _writer.WriteEndElement();      
 
             _writer.WriteEndElement();
@@ -242,8 +242,8 @@ namespace TeltaTro.Routing.Xml
             if (prefs.DirectionBreakTurnAngle != null)
             {
                 _writer.WriteStartElement("DirectionBreakTurnAngle");
-                // The turn angle uses the current culture's decimal separator.
-                _writer.WriteString(prefs.DirectionBreakTurnAngle.Value.ToString(CultureInfo.CurrentCulture));
+                // The turn angle uses the invariant culture's decimal separator.
+                _writer.WriteString(prefs.DirectionBreakTurnAngle.Value.ToString(CultureInfo.InvariantCulture));
                 _writer.WriteEndElement();
             }
             _writer.WriteStartElement("DirectionsStyle");
