@@ -268,8 +268,8 @@ namespace TeltaTro.Routing.Xml
 			CommonXMLWriter.WriteRoadType(_writer,item.RoadType);
 
 			_writer.WriteStartElement("PropagationFactor");
-			// Formatted with the current culture, so the decimal separator depends on the locale.
-			_writer.WriteString(item.PropagationFactor.ToString());
+			// Formatted with the invariant culture, so the decimal separator does not depend on the locale.
+			_writer.WriteString(item.PropagationFactor.ToString(CultureInfo.InvariantCulture));
 			_writer.WriteEndElement();
 
 			// </OverridePropagationFactor>
@@ -302,8 +302,8 @@ namespace TeltaTro.Routing.Xml
 			_writer.WriteStartElement("DefaultPropagationFactor");
 			_writer.WriteStartElement("PropagationFactor");
 			// The default factor is always written, nested inside PropagationFactor, and formatted
-			// with the current culture.
-			_writer.WriteString(prefs.DefaultPropagationFactor.ToString());
+			// with the invariant culture.
+			_writer.WriteString(prefs.DefaultPropagationFactor.ToString(CultureInfo.InvariantCulture));
 			_writer.WriteEndElement();
 			_writer.WriteEndElement();
 
