@@ -116,7 +116,7 @@ namespace TeltaTro.VectorTile.Server
             {
                 // The last four segments are used, so any prefix path is allowed. Example:
                 // /vt/roads/3/5/2.mvt gives set "roads", level 3, row 5, column 2.
-                String[] segs = context.Request.RawUrl.Split('/');
+                String[] segs = context.Request.RawUrl.Split('?')[0].Split('/');
                 int numSegs = segs.Length;
                 if (numSegs < 4)
                     throw new VTException(HttpStatusCode.BadRequest, VTResourceManager.GetString("TeltaTro.VectorTile.Server.Handler.InvalidRequestSegments"));
