@@ -620,7 +620,7 @@ internal partial class Module1
 		// now and bit 0 means it was pressed since the last call, so either one counts as a press;
 		// the value argument is ignored.
 		short asyncKeyState = GetAsyncKeyState(27);
-		if ((short)(asyncKeyState & 240) == 0 && (short)(asyncKeyState & 1) == 0)
+		if ((asyncKeyState & 32768) == 0 && (short)(asyncKeyState & 1) == 0)
 		{
 			result = false;
 		}
