@@ -48,11 +48,11 @@ namespace TeltaTro.DataAccessWrapper
     }
 
     /// <summary>
-    /// Clears the passed list itself before AddKeys runs, so AddKeys sees an empty list.
+    /// Clears the stored key list before AddKeys adds the passed keys.
     /// </summary>
     public void SetConstraintKeyList(ArrayList pKeyList)
     {
-      pKeyList.RemoveRange(0, pKeyList.Count);
+      m_pKeyList.RemoveRange(0, m_pKeyList.Count);
       AddKeys(pKeyList);
     }
 
