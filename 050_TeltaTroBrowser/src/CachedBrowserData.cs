@@ -22,8 +22,8 @@ namespace TeltaTro.Browser
 		private CacheType _cacheType = CacheType.RangeOfInterest;
 		private HybridDictionary _cache;
 		/// <summary>
-		/// Maps each visible column index to a stable key; a new column gets the current count as
-		/// its key, so keys stay unique only while no column has been removed.
+		/// Maps each visible column index to a stable key; a new column gets one more than the
+		/// largest key in use, so keys stay unique.
 		/// </summary>
 		private ArrayList _columnKey = new ArrayList();
 		private bool _disposed = false;
@@ -263,6 +263,28 @@ namespace TeltaTro.Browser
 		private int GetColumnKey(int column)
 		{
 			return (int)_columnKey[column];
+		}
+
+		private int NextColumnKey()
+		{
+			int next = 0;
+			foreach (int key in _columnKey)
+			{
+				if (key >= next)
+					next = key + 1;
+			}
+			return next;
+		}
+
+		private void RemoveRowsFromCache(int fromRow)
+		{
+			HybridDictionary newCache = new HybridDictionary(_cache.Count);
+			foreach (Cell cell in _cache.Keys)
+			{
+				if (cell.Row < fromRow)
+					newCache.Add(cell, _cache[cell]);
+			}
+			_cache = newCache;
 		}
 
 		private void VerifyRangeOfInterest(BrowserDataRange[] values)
@@ -524,9 +546,9 @@ namespace TeltaTro.Browser
         /// </summary>
 		private void Columns_Inserted(IBrowserDataColumns sender, BrowserDataColumnsInsertedEventArgs e)
 		{
-			// The new column gets a fresh key equal to the old count; the whole cache is cleared
+			// The new column gets a fresh key above every key in use; the whole cache is cleared
 			// anyway, since inserted columns may shift row contents.
-			_columnKey.Insert(e.Index, _columnKey.Count);
+			_columnKey.Insert(e.Index, NextColumnKey());
 			ClearCache();
 		}
         
@@ -609,6 +631,7 @@ namespace TeltaTro.Browser
 		#region Row event-handlers
 		private void Rows_Inserted(IBrowserDataRows sender, BrowserDataRowsEventArgs e)
 		{
+			RemoveRowsFromCache(e.From);
 			OnRowsInserted(e.From, e.To);
 		}
 
@@ -619,6 +642,7 @@ namespace TeltaTro.Browser
 			{
 				RemoveRowFromCache(row);
 			}
+			RemoveRowsFromCache(e.From);
 			OnRowsRemoved(e.From, e.To);
 		}
 
