@@ -58,7 +58,10 @@ namespace TeltaTro.Browser
 
 			SubscribeColumnsEvents();
  
-			_keylist = copy._keylist.Clone() as ArrayList;
+			lock (copy._keylist.SyncRoot)
+			{
+				_keylist = copy._keylist.Clone() as ArrayList;
+			}
 			if (copy._filter != null)
 			{
 				_filter = copy._filter.Clone() as IBrowserDataFilter;
@@ -226,7 +229,10 @@ namespace TeltaTro.Browser
 			_currentRow = -1;
 			// Listeners must hear ChangedAll before new keys arrive, so the grid drops old rows
 			// first.
-			_keylist.Clear();
+			lock (_keylist.SyncRoot)
+			{
+				_keylist.Clear();
+			}
 			OnRowsChangedAll();
 
 			string command;
@@ -371,7 +377,11 @@ namespace TeltaTro.Browser
 		private object[] Fetch(int row)
 		{
 			object[] rowValues = null;
-			Key key = _keylist[row] as Key;
+			Key key;
+			lock (_keylist.SyncRoot)
+			{
+				key = _keylist[row] as Key;
+			}
 			
 			// A fresh connection is opened and closed for every fetched row.
 			MIConnection connection = new MIConnection();
@@ -429,7 +439,11 @@ namespace TeltaTro.Browser
 
 		private void Update(int row, int column, object value)
 		{
-			Key key = _keylist[row] as Key;
+			Key key;
+			lock (_keylist.SyncRoot)
+			{
+				key = _keylist[row] as Key;
+			}
 
 			MIConnection connection = new MIConnection();
 			connection.Open();
@@ -561,14 +575,20 @@ namespace TeltaTro.Browser
 
 		public Key ToKey(int row)
 		{
-			return _keylist[row] as Key;
+			lock (_keylist.SyncRoot)
+			{
+				return _keylist[row] as Key;
+			}
 		}
 
 		public int ToRow(Key key)
 		{
 			// Returns -1 when the key is not present, for instance while the list is still being
 			// generated.
-			return _keylist.IndexOf(key);
+			lock (_keylist.SyncRoot)
+			{
+				return _keylist.IndexOf(key);
+			}
 		}
 
 		#endregion
@@ -577,7 +597,7 @@ namespace TeltaTro.Browser
 
 		int IBrowserDataRows.Count
 		{
-			get { return _keylist.Count; }
+			get { lock (_keylist.SyncRoot) { return _keylist.Count; } }
 		}
 
 		event BrowserDataRowsEventHandler IBrowserDataRows.Inserted
@@ -652,14 +672,21 @@ namespace TeltaTro.Browser
 		
 		private void KeyListGenerator_Response(object sender, GenerateKeyListResponseEventArgs args)
 		{
-			foreach (string key in args.Keys)
+			int from;
+			int to;
+			lock (_keylist.SyncRoot)
 			{
-				_keylist.Add(new Key(key));
+				foreach (string key in args.Keys)
+				{
+					_keylist.Add(new Key(key));
+				}
+				from = _keylist.Count - args.Keys.Length;
+				to = _keylist.Count - 1;
 			}
 			
 			// The range covers only the keys just added. For example, with 500 existing keys and
 			// 200 new ones, it is 500 to 699.
-			OnRowsInserted(_keylist.Count - args.Keys.Length, _keylist.Count - 1);
+			OnRowsInserted(from, to);
 		}
 		
 		private void KeyListGenerator_ExceptionResponse(object sender, GenerateKeyListExceptionResponseEventArgs eventArgs)
@@ -729,14 +756,28 @@ namespace TeltaTro.Browser
 		private void Source_RowInsertedEvent(object sender, RowInsertedTableEventArgs e)
 		{
 			// New rows are appended at the end regardless of the current sort or filter.
-			_keylist.Add(e.Key);
+			int index;
+			lock (_keylist.SyncRoot)
+			{
+				index = _keylist.Add(e.Key);
+			}
 
-			OnRowsInserted(_keylist.Count - 1, _keylist.Count - 1);
+			OnRowsInserted(index, index);
 		}
 
 		private void Source_RowDeletedEvent(object sender, RowDeletedTableEventArgs e)
 		{
-			int index = _keylist.IndexOf(e.Key);
+			int index;
+			lock (_keylist.SyncRoot)
+			{
+				index = _keylist.IndexOf(e.Key);
+				_keylist.Remove(e.Key);
+			}
+
+			if (index < 0)
+			{
+				return;
+			}
 			
 			// Deleting a row at or above the cached one shifts the indexes, so the cache is
 			// dropped.
@@ -744,15 +785,22 @@ namespace TeltaTro.Browser
 			{
 				_currentRow = -1;
 			}
-
-			_keylist.Remove(e.Key);
 			
 			OnRowsRemoved(index, index);
 		}
 
 		private void Source_RowUpdatedEvent(object sender, RowUpdatedTableEventArgs e)
 		{
-			int index = _keylist.IndexOf(e.Key);
+			int index;
+			lock (_keylist.SyncRoot)
+			{
+				index = _keylist.IndexOf(e.Key);
+			}
+
+			if (index < 0)
+			{
+				return;
+			}
 
 			if (index == _currentRow)
 			{
