@@ -139,8 +139,8 @@ namespace TeltaTro.Browser.Windows.Application
 		{
 			get
 			{
-				// CurrentView is built once on first read and then kept current by
-				// BrowserControl_Rows_HiddenChanged; it is never rebuilt here.
+				// CurrentView is built on first read after each filter change and then kept current by
+				// BrowserControl_Rows_HiddenChanged; it is not rebuilt otherwise.
 				ITableBrowserData data = BrowserDataFactory.GetTableBrowserData(_view.BrowserControl.Data);
 
 				if (data != null)
@@ -335,6 +335,7 @@ namespace TeltaTro.Browser.Windows.Application
 					try
 					{
 						data.Filter = _filter;
+						_currentView = null;
 
 						if (FilterChanged != null)
 							FilterChanged(this, EventArgs.Empty);
@@ -368,6 +369,7 @@ namespace TeltaTro.Browser.Windows.Application
 					try
 					{
 						data.Filter = null;
+						_currentView = null;
 
 						if (FilterChanged != null)
 							FilterChanged(this, EventArgs.Empty);
@@ -387,6 +389,7 @@ namespace TeltaTro.Browser.Windows.Application
 			// A filter change made on the data directly, such as by a condition filter, becomes
 			// the document's filter.
 			_filter = _view.BrowserControl.Data.Filter;
+			_currentView = null;
 
 			if (FilterChanged != null)
 				FilterChanged(this, EventArgs.Empty);
