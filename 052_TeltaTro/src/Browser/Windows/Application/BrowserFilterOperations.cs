@@ -42,6 +42,11 @@ namespace TeltaTro.Browser.Windows.Application
                     filters.Add(rootFilter);
                     columnAliases.Add(decoratedFilter.ColumnAlias);
                 }
+                else
+                {
+                    filters.Add(rootFilter);
+                    columnAliases.Add(null);
+                }
             }
             else if (col != null)
             {
@@ -76,8 +81,13 @@ namespace TeltaTro.Browser.Windows.Application
                     }
 
                     // Each part is expected to resolve to a column filter here; a part that is
-                    // neither a decorator over a column nor a column filter makes this dereference
-                    // throw.
+                    // neither a decorator over a column nor a column filter makes the filter
+                    // complicated.
+                    if (column == null)
+                    {
+                        complicated = true;
+                        break;
+                    }
                     if (alias == null)
                     {
                         alias = column.ColumnAlias;
@@ -89,7 +99,7 @@ namespace TeltaTro.Browser.Windows.Application
                     }
                 }
 
-                if (complicated)
+                if (complicated && cond is BrowserDataFilterAnd)
                 {
                     foreach (IBrowserDataFilter subFilter in cond.Filters)
                     {
@@ -112,18 +122,15 @@ namespace TeltaTro.Browser.Windows.Application
                             column = filter as IBrowserDataFilterColumn;
                         }
 
-                        // Parts that do not resolve to a column are dropped from the enumeration.
-                        if (column != null)
-                        {
-                            filters.Add(subFilter);
-                            columnAliases.Add(column.ColumnAlias);
-                        }
+                        // Parts that do not resolve to a column are kept with no column alias.
+                        filters.Add(subFilter);
+                        columnAliases.Add(column != null ? column.ColumnAlias : null);
                     }
                 }
                 else
                 {
                     filters.Add(rootFilter);
-                    columnAliases.Add(alias);
+                    columnAliases.Add(complicated ? null : alias);
                 }
             }
 
