@@ -30,7 +30,7 @@ namespace TeltaTro.Windows.Commands {
 			if (format == "TeltaTro.Layout.Windows.LayoutPort") {
 				return CreateLayoutPort();
 			}
-			else if (format == "TeltaTro.Windows.Forms.IBrowserDocumentView") {
+			else if (format == "TeltaTro.Windows.Forms.IBrowserDocumentView" || format == typeof(IBrowserDocumentView).FullName) {
 				return _browserDocView;
 			}
 			else if (format == "TeltaTro.Data.Table") {
