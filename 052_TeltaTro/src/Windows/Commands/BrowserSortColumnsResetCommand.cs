@@ -87,7 +87,7 @@ namespace TeltaTro.Windows.Commands
 					BrowserDocumentView.BrowserControl.EndCurrentCellEditing();
 
 					// Remember the current sort directions.
-					SortDirection[] sortDirections = new SortDirection[BrowserDocumentView.BrowserControl.Columns.Count];
+					SortDirection[] sortDirections = new SortDirection[BrowserDocumentView.BrowserControl.Data.Columns.Count];
 					// Saves the direction of each data column by position, so undo can restore the
 					// same column order.
 					for (int index = 0; index < BrowserDocumentView.BrowserControl.Data.Columns.Count; index++)
