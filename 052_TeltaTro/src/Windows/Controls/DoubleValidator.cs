@@ -295,11 +295,12 @@ namespace TeltaTro.Windows.Controls
                 {
                     // Decimals are not to be used; remove decimal separator
                     validValue.Append(newValue, 0, decimalSeparatorPos);
-                    // With 0 decimals only the separator is dropped and the digits after it are
-                    // kept, so "12.5" becomes "125".
-                    if (decimalSeparatorPos + _decimalSeparator.Length < newValue.Length)
-                        validValue.Append(newValue, decimalSeparatorPos + _decimalSeparator.Length,
-                                            newValue.Length - (decimalSeparatorPos + _decimalSeparator.Length));
+                    // With 0 decimals the separator and the digits after it are dropped, and any
+                    // trailing sign is kept, so "12.5" becomes "12".
+                    int decimalsStart, decimalsEnd;
+                    GetDecimalRange(newValue, out decimalsStart, out decimalsEnd);
+                    if (decimalsEnd < newValue.Length)
+                        validValue.Append(newValue, decimalsEnd, newValue.Length - decimalsEnd);
                 }
                 else
                 {
