@@ -743,7 +743,7 @@ namespace TeltaTro.Windows.Forms
 		{
             get
             {
-                string pattern = CultureInfo.CurrentUICulture.DateTimeFormat.ShortDatePattern;
+                string pattern = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
 
                 // The culture's short date pattern has 'M' replaced with 'm' for the data access
                 // date filters, so a pattern such as "M/d/yyyy" becomes "m/d/yyyy". Only the
