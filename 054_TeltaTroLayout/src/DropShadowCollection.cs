@@ -28,7 +28,7 @@ namespace TeltaTro.Layout
         {
             // Adding an existing key updates it instead of creating a duplicate and always makes
             // it visible, ignoring the visible argument.
-            if (HasDropShadow(keyString)) 
+            if (this[keyString] != null) 
             {
                 Modify(keyString, xOffset, yOffset, true);
                 return;
