@@ -557,9 +557,10 @@ namespace TeltaTro.Layout
                 // takes. It scales the current native view width by the ratio of the current zoom
                 // level to the requested value. A requested value of zero gives an infinite
                 // result.
+                _zoom.Unit = value.Unit;
+                objWinClassRec.SetDistanceUnit( _zoom.Unit );
                 _zoom.Value = ( rectJunk.x2 - rectJunk.x1 ) * objWinClassRec.ViewGetZoomLevel() / value.Value;
-                // The unit stored in _zoom is applied, not value.Unit. Only value.Value from the
-                // caller is used.
+                // The caller's unit, value.Unit, is stored in _zoom and applied.
                 objWinClassRec.SetDistanceUnit( _zoom.Unit );
                 _mLayoutDoc.ViewSetWorldZoom( Window, _zoom.Value, _zoom.Unit );
                 OnViewChanged( new ViewChangedEventArgs() );
