@@ -214,7 +214,7 @@ namespace TeltaTro.Layout
         {
             // Frames are moved through the layout by key around their current centre; plain
             // features are edited in place and then committed with EditingComplete and Update.
-            if (_layoutPortCollection.Exists(_key.Value))
+            if (IsFrame)
             {
                 DPoint center = Bounds.Center();
                 layout.OffsetGeometry(_key.Value, dx, dy, ref center, distanceUnit);
