@@ -536,13 +536,13 @@ namespace TeltaTro.Layout.Windows
 			base.OnPaint (e);
 			if (_layout != null)
 			{
-				bool horizontalScrollBarVisible = _hScrollBar.Visible;
-				bool verticalScrollBarVisible = _vScrollBar.Visible; 
+				bool horizontalScrollBarVisible = _hScrollBar != null && _hScrollBar.Visible;
+				bool verticalScrollBarVisible = _vScrollBar != null && _vScrollBar.Visible; 
 				_layout.Draw(e.Graphics, e.ClipRectangle);
 				// Drawing can hide a scroll bar. When a bar disappears during the paint, the
 				// layout is resized to reclaim that strip and then repainted.
-				if ((!_hScrollBar.Visible && horizontalScrollBarVisible) || 
-					(!_vScrollBar.Visible && verticalScrollBarVisible))
+				if ((horizontalScrollBarVisible && !_hScrollBar.Visible) || 
+					(verticalScrollBarVisible && !_vScrollBar.Visible))
 				{
 					LayoutDoc.SetSize (LayoutDoc.Size);
 					LayoutDoc.Invalidate();
@@ -692,7 +692,7 @@ namespace TeltaTro.Layout.Windows
 				// Keys D1 through D9 map to zoom exponents -4 through 4, so paper scale runs from
 				// 2^-4 = 0.0625 at key 1, through 1.0 at key 5, to 16 at key 9. D0 falls outside
 				// the range checked above and is passed to the base handler like any other key.
-				double zoomFactor = keyValue - (uint) Keys.D0 - 5;
+				double zoomFactor = (int) keyValue - (int) Keys.D0 - 5;
 				_layout.PaperScale = Math.Pow (2.0, zoomFactor);
 			}
 			else
