@@ -232,11 +232,11 @@ namespace TeltaTro.Layout.Windows
 		/// </summary>
 		public void Close() 	
 		{
-			// The layout feature is removed even when a Closing listener cancelled the close,
-			// because Close(false) gives no result back. This needs an initialized port whenever
+			// The layout feature is removed only when the port is closed; a Closing listener that
+			// cancelled the close leaves it in place. This needs an initialized port whenever
 			// Key is set.
 			Close(false);
-			if(Key != null)
+			if(Key != null && IsClosed)
 			{
 				LayoutFeature layoutFeature = new LayoutFeature(Key, _parentControl.LayoutDoc);
 				if (_parentControl.LayoutDoc.Features.Contains(layoutFeature))
@@ -918,12 +918,12 @@ namespace TeltaTro.Layout.Windows
 		{
 			if(this._replacingEvent != null)
 			{
-				// This assumes the replacement implements IMapDocumentView. Any other port leaves
-				// view null and makes the next line throw when a Replacing handler exists.
+				// A replacement that does not implement IMapDocumentView has no map, so the event
+				// then carries a null map.
 				IMapDocumentView view = replacementPort as IMapDocumentView;
-				MapControl control = view.MapControl;
+				MapControl control = view != null ? view.MapControl : null;
 
-				this._replacingEvent(this, new LayoutPortReplacingEventArgs(replacementPort, control.Map));
+				this._replacingEvent(this, new LayoutPortReplacingEventArgs(replacementPort, control != null ? control.Map : null));
 			}
 		}
 
