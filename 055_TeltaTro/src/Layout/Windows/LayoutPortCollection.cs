@@ -47,7 +47,7 @@ namespace TeltaTro.Layout.Windows
 		public void Clear()
 		{
             _clearing = true;
-            // The ports are disposed without being removed from the list, and the Closed handler
+            // The ports are disposed first and the list is emptied afterwards, and the Closed handler
             // is unhooked first so disposal does not call Remove while the list is being
             // enumerated.
             foreach (LayoutPort port in InnerList)
@@ -55,6 +55,7 @@ namespace TeltaTro.Layout.Windows
                 port.Closed -= new EventHandler(this.Port_Closed);
                 port.Dispose();
             }
+            InnerList.Clear();
             _clearing = false;
 		}
 
