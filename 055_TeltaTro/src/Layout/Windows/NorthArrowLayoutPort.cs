@@ -120,8 +120,10 @@ namespace TeltaTro.Layout.Windows
         /// </summary>
         public override Object Clone()
         {
-            // The clone links to the same port and so follows the same map, but it starts with the
+            // The clone links to the same port, or without one to the same map, but it starts with the
             // default style.
+            if (LinkedLayoutPort == null)
+                return new TeltaTro.Layout.Windows.NorthArrowLayoutPort(this.Map);
             return new TeltaTro.Layout.Windows.NorthArrowLayoutPort(LinkedLayoutPort);
         }
 
