@@ -86,9 +86,11 @@ namespace TeltaTro.Layout.Windows
         protected override void LinkedPort_Replacing(object sender, 
             LayoutPortReplacingEventArgs e)
         {
-            // The base handler runs first; when e.Map is null it returns early, but a new
-            // adornment is still built here with a null map.
+            // The base handler runs first; when e.Map is null it returns early, and so
+            // does this handler, so no adornment is built with a null map.
             base.LinkedPort_Replacing(sender, e);
+            if (e.Map == null)
+                return;
 
             TeltaTro.Mapping.ScaleBarAdornment adornment = new TeltaTro.Mapping.ScaleBarAdornment(e.Map);
             
@@ -105,6 +107,9 @@ namespace TeltaTro.Layout.Windows
         /// </summary>
         public override Object Clone()
         {
+            // Without a linked port the clone draws a new scale bar of the same map.
+            if (LinkedLayoutPort == null)
+                return new TeltaTro.Layout.Windows.ScaleBarLayoutPort(new TeltaTro.Mapping.ScaleBarAdornment(this.Map));
             return new TeltaTro.Layout.Windows.ScaleBarLayoutPort(LinkedLayoutPort);
         }
 
