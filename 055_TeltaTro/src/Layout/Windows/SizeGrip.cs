@@ -44,9 +44,9 @@ namespace TeltaTro.Layout.Windows
         {
             if (this.Visible && m.Msg == WM_NCHITTEST)
             {
-                // LParam holds the screen point, which is turned into form client coordinates
+                // LParam holds the screen point, which is turned into parent client coordinates
                 // before it is tested against Bounds.
-                Point point = this.FindForm().PointToClient(new Point((int)m.LParam));
+                Point point = this.Parent.PointToClient(new Point((int)m.LParam));
                 Rectangle bounds = this.Bounds;
 
                 // Only the bottom-right square, one scroll bar wide and one scroll bar high, acts
