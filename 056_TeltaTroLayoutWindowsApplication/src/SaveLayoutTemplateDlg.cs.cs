@@ -213,8 +213,17 @@ namespace TeltaTro.Layout.Windows.Application
         private bool ValidateFields()
         {
             string title = SaveAsTemplateFileName;
-            // A new name needs no checks. An existing read-only file is refused, and any other
-            // existing file needs a Yes before it is overwritten.
+            // An empty name or one with forbidden characters is refused. An existing read-only
+            // file is refused, and any other existing file needs a Yes before it is overwritten.
+            if (textboxSaveAsTemplateName.Text.Length == 0)
+            {
+                return false;
+            }
+            if (textboxSaveAsTemplateName.Text.IndexOfAny(_invalidKeys) >= 0)
+            {
+                TeltaTro.Windows.MessageBox.ShowWarning(ResourceManager.Resources.GetString("LayoutTemplate.InvalidCharacters"));
+                return false;
+            }
             if (File.Exists(title))
             {
                 string message;
@@ -260,6 +269,10 @@ namespace TeltaTro.Layout.Windows.Application
                 // Only the name is shown. SaveAsTemplateFileName adds the directory and extension
                 // back.
                 textboxSaveAsTemplateName.Text = _selectedTemplate.Name;
+            }
+            else
+            {
+                _selectedTemplate = null;
             }
         }
 
@@ -347,7 +360,7 @@ namespace TeltaTro.Layout.Windows.Application
 
         private void userTemplateListView_DoubleClick(object sender, EventArgs mea)
         {
-            if (_selectedTemplate.CanRename)
+            if (_selectedTemplate != null && _selectedTemplate.CanRename)
             {
                 _selectedTemplate.BeginEdit();
             }
