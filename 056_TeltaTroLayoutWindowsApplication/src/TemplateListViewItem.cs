@@ -104,6 +104,10 @@ namespace TeltaTro.Layout.Windows.Application
 			{
 				retVal = false;
 			}
+			catch (IOException)
+			{
+				retVal = false;
+			}
 			return retVal;
 		}
 		/// <summary>
