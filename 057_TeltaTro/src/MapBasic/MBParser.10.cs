@@ -61,24 +61,24 @@ public partial class MBParser : IParser {
 				fileOpenFor=FileOpenFor.Input; 
 				break;
 			}
-			case 424 /* "Append" */: {
-				Get();
-				fileOpenFor=FileOpenFor.Append; 
-				break;
-			}
-			case 425 /* "Output" */: {
+			case 424 /* "Output" */: {
 				Get();
 				fileOpenFor=FileOpenFor.Output; 
 				break;
 			}
-			case 426: {
+			case 425 /* "Append" */: {
 				Get();
-				fileOpenFor=FileOpenFor.Read; 
+				fileOpenFor=FileOpenFor.Append; 
 				break;
 			}
-			case 366 /* "Random" */: {
+			case 426 /* "Random" */: {
 				Get();
 				fileOpenFor=FileOpenFor.Random; 
+				break;
+			}
+			case 366 /* "Binary" */: {
+				Get();
+				fileOpenFor=FileOpenFor.Binary; 
 				break;
 			}
 			default: Error(708); break;
