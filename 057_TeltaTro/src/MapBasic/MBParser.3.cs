@@ -255,6 +255,7 @@ public partial class MBParser : IParser {
 			while (lookahead.kind == 11) {
 				Get();
 				Expression(out columnExp);
+				widthExp = null;
 				if (StartOf(7)) {
 					Expression(out widthExp);
 				}
