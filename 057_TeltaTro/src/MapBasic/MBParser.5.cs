@@ -10,9 +10,9 @@ public partial class MBParser: IParser
 		Expect(73);
 		VariableRef objectName = null; 
 		Expect(1);
-		// The name is looked up only in the local symbol table; an unknown name reports no error
-		// here and leaves objectName null, so the command node is still built with a null target.
-		ISymbol symbol= _localSyms.Search(token.val); 
+		// The name is looked up in the local scope and the scopes around it; an unknown name gets a
+		// semantic error, yet parsing continues so later syntax errors are still reported.
+		ISymbol symbol= _localSyms.SearchAll(token.val); 
 		if( symbol != null )
 		{
 		   // A symbol that exists but is not a Variable gets a semantic error, yet parsing
@@ -27,6 +27,10 @@ public partial class MBParser: IParser
 		       objectName = variable.NewReference(); 
 		   }  
 		} 
+		else
+		{
+		   SemErr( string.Format("{0} is not a declared variable.", token.val ) );
+		}
 		
 		// Each alternative consumes its keyword with Get() before reading its operands; the value
 		// and the coordinate forms both take two expressions separated by a comma.
