@@ -314,13 +314,17 @@ public partial class MBParser: IParser {
 			if (StartOf(61)) {
 				ControlProperty(control);
 			} else if (lookahead.kind == 153 || lookahead.kind == 196) {
+				// As for list boxes, the title is an expression or From Variable names an array.
 				if (lookahead.kind == 153) {
 					Get();
+				}
+				if (StartOf(7)) {
 					Program.Expression c; 
 					Expression(out c);
 					control.Title = c; 
 				} else if (lookahead.kind == 196) {
 					Get();
+					Expect(189);
 					Program.VariableRef c; 
 					VariableName(out c);
 					control.From = c; 
