@@ -959,8 +959,8 @@ bool WeakSeparator (int n, int syFol, int repFol) {
 			{
 				ParameterDeclarationList(subproc, null, true);
 			}
-			// subproc is null when Error(556) was reported, so reading its Name throws here.
-			if (subproc.Name.ToUpper() == "MAIN")
+			// subproc is null when Error(556) was reported, so it is neither checked nor stored.
+			if (subproc != null  &&  subproc.Name.ToUpper() == "MAIN")
 			{
 				if (subproc.ParameterCount != 0)
 				{
@@ -970,7 +970,7 @@ bool WeakSeparator (int n, int syFol, int repFol) {
 				// rather than in the global symbols, so MapBasic() will not append one of its own.
 				_mainSub = _parseTree.MainSub = subproc;
 			}
-			else
+			else if (subproc != null)
 				_globalSyms.Add (this, subproc);
 		}
 		else
