@@ -453,12 +453,16 @@ namespace TeltaTro.MapBasic
 			} else {
 				this.SemErr(string.Format("{0} is not a valid table type.", tableType.Name)); 
 			}
-			(statement as TeltaTro.MapBasic.Program.RegisterTableCommand).SourceFile = source; 
-			(statement as TeltaTro.MapBasic.Program.RegisterTableCommand).Table.Type = tableType; 
+			if (statement != null) {
+				(statement as TeltaTro.MapBasic.Program.RegisterTableCommand).SourceFile = source; 
+				(statement as TeltaTro.MapBasic.Program.RegisterTableCommand).Table.Type = tableType; 
+			}
 			if (lookahead.kind == 188) {
 				Get();
 				StringExpression(out into);
-				(statement as TeltaTro.MapBasic.Program.RegisterTableCommand).Into = into; 
+				if (statement != null) {
+					(statement as TeltaTro.MapBasic.Program.RegisterTableCommand).Into = into; 
+				}
 			}
 		}
 
@@ -705,7 +709,9 @@ namespace TeltaTro.MapBasic
 			}
 			default: Error(596); break;
 			}
-			(statement as TeltaTro.MapBasic.Program.ServerCommand).Number = expr; 
+			if (statement != null) {
+				(statement as TeltaTro.MapBasic.Program.ServerCommand).Number = expr; 
+			}
 		}
 
 		void SetCommand(out TeltaTro.MapBasic.Program.Statement statement)
