@@ -21,7 +21,7 @@ namespace TeltaTro.MapBasic.Program
       // it entirely.
       if (t1 != null && t2 != null && t3 != null)
       {
-        if (!t1.IsNumeric || !t2.IsNumeric || !t3.IsNumeric)
+        if (!t1.CanBecome(StringType.Ref) || !t2.CanBecome(StringType.Ref) || !t3.CanBecome(StringType.Ref))
           TypeError(parser, t1, t2, t3);
       }
     }
