@@ -57,9 +57,9 @@ namespace TeltaTro.MapBasic.Program
 		}
 
 		/// <summary>
-		/// Built with the font type, not PenType, and ResultDataType also reports the font type.
+		/// Built with PenType, and ResultDataType also reports the pen type.
 		/// </summary>
-		public PenConst(Expression width, Expression pattern, Expression color) : base(FontType.Ref)
+		public PenConst(Expression width, Expression pattern, Expression color) : base(PenType.Ref)
 		{
 			_width = width;
 			_pattern = pattern;
@@ -73,7 +73,7 @@ namespace TeltaTro.MapBasic.Program
 
 		public override DataType ResultDataType()
 		{
-			return FontType.Ref;
+			return PenType.Ref;
 		}
 
 		public override string ToString()
