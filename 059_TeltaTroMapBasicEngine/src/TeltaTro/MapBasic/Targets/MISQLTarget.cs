@@ -368,15 +368,15 @@ namespace TeltaTro.MapBasic.Targets {
 					GenRenamedInternalFct(call, "Substring");
 					break;
 				case "ObjectLen":
-					// ObjectLen and Perimeter receive the coordinate-system text as their added
-					// argument, not a calculation type as Area does.
-					GenRenamedInternalFctWithAddedCoordSysParameter(call, "MI_Length");
+					// ObjectLen and Perimeter receive a calculation type as their added argument,
+					// as Area does.
+					GenRenamedInternalFctWithAddedCalculationType(call, "MI_Length");
 					break;
 				case "Overlap":
 					GenRenamedInternalFct(call, "MI_Intersection");
 					break;
 				case "Perimeter":
-					GenRenamedInternalFctWithAddedCoordSysParameter(call, "MI_Perimeter");
+					GenRenamedInternalFctWithAddedCalculationType(call, "MI_Perimeter");
 					break;
 				case "Right$":
 					GenRenamedInternalFct(call, "Right");
