@@ -34,8 +34,10 @@ namespace ArcsForGISTeltaTrox64
         public void Initialize(ITeltaTroPro teltaTroApplication, String mbxname)
         {
             // Registers a parser for the "pack" scheme so that pack URIs can be built in this
-            // AppDomain before any of the WPF-based ribbon resources use them.
-            System.UriParser.Register(new GenericUriParser(GenericUriParserOptions.GenericAuthority), "pack", -1);
+            // AppDomain before any of the WPF-based ribbon resources use them, unless the host or an
+            // earlier Initialize has registered it already.
+            if (!System.UriParser.IsKnownScheme("pack"))
+                System.UriParser.Register(new GenericUriParser(GenericUriParserOptions.GenericAuthority), "pack", -1);
 
             TeltaTroApplication = teltaTroApplication;
             ThisApplication = TeltaTroApplication.GetMapBasicApplication(mbxname);
