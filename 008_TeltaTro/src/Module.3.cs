@@ -825,10 +825,9 @@ internal static unsafe partial class Module
   {
     // 27 is VK_ESCAPE.
     short state = GetAsyncKeyState(27);
-    // The mask 240 covers the high bits of the low byte, not the 0x8000 "currently down" bit, and
-    // bit 0 means "pressed since the last call". Because of bit 0, each call consumes that press
-    // notice.
-    return (short)(state & 240) != 0 || (short)(state & 1) != 0;
+    // The 0x8000 bit means "currently down" and bit 0 means "pressed since the last call".
+    // Because of bit 0, each call consumes that press notice.
+    return (state & 32768) != 0 || (short)(state & 1) != 0;
   }
 
   public static unsafe void ClearTreeRoot(mtl.TreeRootHolder* holder)
