@@ -411,9 +411,9 @@ public sealed class Gml3_2Writer
     {
         xmlWriter.WriteStartElement("wfs", GmlElements.BOUNDED_BY, WFS_2_0_NAMESPACE_URI);
 
-        // A rectangle with zero width or zero height counts as no bounds, so a single point or a
-        // horizontal line gets a gml:Null in place of an envelope.
-        if (rect.Width() != 0 && rect.Height() != 0)
+        // Only a rectangle with zero width and zero height counts as no bounds, so a single point
+        // gets a gml:Null in place of an envelope, while a horizontal line keeps its envelope.
+        if (rect.Width() != 0 || rect.Height() != 0)
             PublishEnvelope(xmlWriter, rect, coordSys);
         // There is no bounded-by information 
         else if (bInApplicable)
