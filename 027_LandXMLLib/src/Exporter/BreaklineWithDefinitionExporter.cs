@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using LandXmlLib.Callbacks;
 using LandXmlLib.LandXMLClasses.Geometry.Points.Enums;
@@ -84,16 +85,16 @@ namespace LandXmlLib.Exporter
                                 continue;
                             }
 
-                            // Expects single-space-separated x y pairs; an odd count runs past the
+                            // Expects whitespace-separated x y pairs; an odd count runs past the
                             // end of the array.
-                            var coordStrings = pntList2D.Trim().Split(' ');
+                            var coordStrings = pntList2D.Trim().Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
                             for (int i = 0; i < coordStrings.Length; i += 2)
                             {
-                                double x = linearConverter.ConvertSize(double.Parse(coordStrings[i + 0]), linearUnit, "m");
-                                double y = linearConverter.ConvertSize(double.Parse(coordStrings[i + 1]), linearUnit, "m");
+                                double x = linearConverter.ConvertSize(double.Parse(coordStrings[i + 0], CultureInfo.InvariantCulture), linearUnit, "m");
+                                double y = linearConverter.ConvertSize(double.Parse(coordStrings[i + 1], CultureInfo.InvariantCulture), linearUnit, "m");
                                 // Y is written before x; for example the input "10 20" with id 2
                                 // is written as "20 10 0 -2".
-                                tinFile.WriteLine($"{y} {x} 0 {-id}"); 
+                                tinFile.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} 0 {2}", y, x, -id)); 
                             }
                         }
                         else if (breakline.ItemElementName == PointDType.PntList3D)
@@ -104,15 +105,15 @@ namespace LandXmlLib.Exporter
                                 continue;
                             }
 
-                            var coordStrings = pntList3D.Trim().Split(' ');
+                            var coordStrings = pntList3D.Trim().Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
                             for (int i = 0; i < coordStrings.Length; i += 3)
                             {
-                                double x = linearConverter.ConvertSize(double.Parse(coordStrings[i + 0]), linearUnit, "m");
-                                double y = linearConverter.ConvertSize(double.Parse(coordStrings[i + 1]), linearUnit, "m");
-                                double z = elevConverter.ConvertSize(double.Parse(coordStrings[i + 2]), elevUnit, "m");
+                                double x = linearConverter.ConvertSize(double.Parse(coordStrings[i + 0], CultureInfo.InvariantCulture), linearUnit, "m");
+                                double y = linearConverter.ConvertSize(double.Parse(coordStrings[i + 1], CultureInfo.InvariantCulture), linearUnit, "m");
+                                double z = elevConverter.ConvertSize(double.Parse(coordStrings[i + 2], CultureInfo.InvariantCulture), elevUnit, "m");
 
                                 // Y comes first here too, and the id is positive for 3D points.
-                                tinFile.WriteLine($"{y} {x} {z} {id}");
+                                tinFile.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", y, x, z, id));
                             }
                         }
                         // The id also advances for breaklines of other point types, so ids can

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using LandXmlLib.LandXMLClasses.Surfaces;
 using LandXmlLib.Models;
@@ -70,13 +71,13 @@ namespace LandXmlLib.Exporter
 
                         // Each pair of values becomes one row; every row of a contour shares its
                         // elevation, converted to metres. Unlike the mesh file, x stays before y.
-                        string[] coordStrings = contour.PntList2D.Trim().Split(' ');
+                        string[] coordStrings = contour.PntList2D.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                         for (int i = 0; i < coordStrings.Length; i += 2)
                         {
-                            double x = linearConverter.ConvertSize(double.Parse(coordStrings[i]), linearUnit, "m");
-                            double y = linearConverter.ConvertSize(double.Parse(coordStrings[i + 1]), linearUnit, "m");
+                            double x = linearConverter.ConvertSize(double.Parse(coordStrings[i], CultureInfo.InvariantCulture), linearUnit, "m");
+                            double y = linearConverter.ConvertSize(double.Parse(coordStrings[i + 1], CultureInfo.InvariantCulture), linearUnit, "m");
                             double z = elevConverter.ConvertSize(contour.Elev, elevUnit, "m");
-                            tinFile.WriteLine($"{x} {y} {z}");
+                            tinFile.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2}", x, y, z));
                         }
                     }
                 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 using LandXmlLib.Callbacks;
@@ -146,10 +147,10 @@ namespace LandXmlLib.Exporter
             // ring, all tagged with the triangle number.
             foreach(var p in pts)
             {
-                tinFile.WriteLine($"{_exPtConverter.Convert(p.P1.Y)} {_exPtConverter.Convert(p.P1.X)} {_exPtConverter.Convert(p.P1.Z, true)} {p.Id}");
-                tinFile.WriteLine($"{_exPtConverter.Convert(p.P2.Y)} {_exPtConverter.Convert(p.P2.X)} {_exPtConverter.Convert(p.P2.Z, true)} {p.Id}");
-                tinFile.WriteLine($"{_exPtConverter.Convert(p.P3.Y)} {_exPtConverter.Convert(p.P3.X)} {_exPtConverter.Convert(p.P3.Z, true)} {p.Id}");
-                tinFile.WriteLine($"{_exPtConverter.Convert(p.P1.Y)} {_exPtConverter.Convert(p.P1.X)} {_exPtConverter.Convert(p.P1.Z, true)} {p.Id}");
+                tinFile.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", _exPtConverter.Convert(p.P1.Y), _exPtConverter.Convert(p.P1.X), _exPtConverter.Convert(p.P1.Z, true), p.Id));
+                tinFile.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", _exPtConverter.Convert(p.P2.Y), _exPtConverter.Convert(p.P2.X), _exPtConverter.Convert(p.P2.Z, true), p.Id));
+                tinFile.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", _exPtConverter.Convert(p.P3.Y), _exPtConverter.Convert(p.P3.X), _exPtConverter.Convert(p.P3.Z, true), p.Id));
+                tinFile.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", _exPtConverter.Convert(p.P1.Y), _exPtConverter.Convert(p.P1.X), _exPtConverter.Convert(p.P1.Z, true), p.Id));
             }
         }   
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -44,9 +45,9 @@ namespace LandXmlLib.Exporter
 
                             // Rows that are not three numbers followed by an integer id are
                             // skipped silently.
-                            if (!(Double.TryParse(nodes[0], out double _) && 
-                                  Double.TryParse(nodes[1], out double _) && 
-                                  Double.TryParse(nodes[2], out double _)) ||
+                            if (!(Double.TryParse(nodes[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double _) && 
+                                  Double.TryParse(nodes[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double _) && 
+                                  Double.TryParse(nodes[2], NumberStyles.Float, CultureInfo.InvariantCulture, out double _)) ||
                                 !Int32.TryParse(nodes[3], out var polyId))
                             {
                                 continue;

@@ -19,9 +19,9 @@ namespace LandXmlLib.Exporter
                     return;
                 }
 
-                // Splitting on single spaces assumes exactly one space between values; a count
-                // that is not a multiple of the tuple size throws IndexOutOfRange.
-                string[] coordStrings = item.Trim().Split(' ');
+                // Values may be separated by any whitespace; a count that is not a multiple of
+                // the tuple size throws IndexOutOfRange.
+                string[] coordStrings = item.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < coordStrings.Length; i += 3)
                 {
                     string x = coordStrings[i];
@@ -37,7 +37,7 @@ namespace LandXmlLib.Exporter
                     return;
                 }
 
-                string[] coordStrings = item.Trim().Split(' ');
+                string[] coordStrings = item.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < coordStrings.Length; i += 2)
                 {
                     string x = coordStrings[i];

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Text;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes;
@@ -116,7 +117,7 @@ namespace LandXmlLib.XPX
                     if (!pipe.Mannings.Equals(null))
                     {
                         ExportDataLinePreamble(writer, "ROUGH", xpName, 0, 1);
-                        writer.WriteLine($"{pipe.Mannings} ");
+                        writer.WriteLine(FormattableString.Invariant($"{pipe.Mannings} "));
                     }
 
                     if (!pipe.Diameter.Equals(null))
@@ -126,11 +127,11 @@ namespace LandXmlLib.XPX
                         {
                             // The unit key is passed with an empty third argument for every size
                             // conversion in this method.
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(pipe.Diameter, unitType.Diameter, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(pipe.Diameter, unitType.Diameter, "")} "));
                         }
                         else
                         {
-                            writer.WriteLine($"{pipe.Diameter} ");
+                            writer.WriteLine(FormattableString.Invariant($"{pipe.Diameter} "));
                         }
                     }
 
@@ -145,7 +146,7 @@ namespace LandXmlLib.XPX
                     if (!pipe.Mannings.Equals(null))
                     {
                         ExportDataLinePreamble(writer, "ROUGH", xpName, 0, 1);
-                        writer.WriteLine($"{pipe.Mannings} ");
+                        writer.WriteLine(FormattableString.Invariant($"{pipe.Mannings} "));
                     }
 
                     if (!pipe.Width.Equals(null))
@@ -153,11 +154,11 @@ namespace LandXmlLib.XPX
                         ExportDataLinePreamble(writer, "WIDE", xpName, 0, 1);
                         if (unitType.ConvertWidth)
                         {
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(pipe.Width, unitType.Width, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(pipe.Width, unitType.Width, "")} "));
                         }
                         else
                         {   
-                            writer.WriteLine($"{pipe.Width} ");
+                            writer.WriteLine(FormattableString.Invariant($"{pipe.Width} "));
                         }
                     }
 
@@ -166,11 +167,11 @@ namespace LandXmlLib.XPX
                         ExportDataLinePreamble(writer, "DEEP", xpName, 0, 1);
                         if (unitType.ConvertHeight)
                         {
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(pipe.Height, unitType.Height, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(pipe.Height, unitType.Height, "")} "));
                         }
                         else
                         {   
-                            writer.WriteLine($"{pipe.Height} ");
+                            writer.WriteLine(FormattableString.Invariant($"{pipe.Height} "));
                         }
                     }
 
@@ -186,7 +187,7 @@ namespace LandXmlLib.XPX
                     if (!channel.Mannings.Equals(null))
                     {
                         ExportDataLinePreamble(writer, "ROUGH", xpName, 0, 1);
-                        writer.WriteLine($"{channel.Mannings} ");
+                        writer.WriteLine(FormattableString.Invariant($"{channel.Mannings} "));
                     }
 
                     if (!channel.WidthBottom.Equals(null))
@@ -194,11 +195,11 @@ namespace LandXmlLib.XPX
                         ExportDataLinePreamble(writer, "WIDE", xpName, 0, 1);
                         if (unitType.ConvertWidth)
                         {
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(channel.WidthBottom, unitType.Width, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(channel.WidthBottom, unitType.Width, "")} "));
                         }
                         else
                         {
-                            writer.WriteLine($"{channel.WidthBottom} ");
+                            writer.WriteLine(FormattableString.Invariant($"{channel.WidthBottom} "));
                         }
                     }
                     
@@ -209,16 +210,16 @@ namespace LandXmlLib.XPX
                         if (unitType.ConvertWidth)
                         {
                             ExportDataLinePreamble(writer, "TTHETA", xpName, 0, 1);
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(angleTau, unitType.Width, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(angleTau, unitType.Width, "")} "));
                             ExportDataLinePreamble(writer, "TPHI", xpName, 0, 1);
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(angleTau, unitType.Width, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(angleTau, unitType.Width, "")} "));
                         }
                         else
                         {
                             ExportDataLinePreamble(writer, "TTHETA", xpName, 0, 1);
-                            writer.WriteLine($"{angleTau} ");
+                            writer.WriteLine(FormattableString.Invariant($"{angleTau} "));
                             ExportDataLinePreamble(writer, "TPHI", xpName, 0, 1);
-                            writer.WriteLine($"{angleTau} ");
+                            writer.WriteLine(FormattableString.Invariant($"{angleTau} "));
                         }
                         
                     }
@@ -228,11 +229,11 @@ namespace LandXmlLib.XPX
                         ExportDataLinePreamble(writer, "DEEP", xpName, 0, 1);
                         if (unitType.ConvertHeight)
                         {
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(channel.Height, unitType.Height, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(channel.Height, unitType.Height, "")} "));
                         }
                         else
                         {
-                            writer.WriteLine($"{channel.Height} ");
+                            writer.WriteLine(FormattableString.Invariant($"{channel.Height} "));
                         }
                         
                     }
@@ -252,11 +253,11 @@ namespace LandXmlLib.XPX
                         ExportDataLinePreamble(writer, "XNLEN_L", xpName, 0, 1);
                         if (unitType.ConvertWidth)
                         {
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(natural.LeftOverbank, unitType.Width, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(natural.LeftOverbank, unitType.Width, "")} "));
                         }
                         else
                         {
-                            writer.WriteLine($"{natural.LeftOverbank} ");
+                            writer.WriteLine(FormattableString.Invariant($"{natural.LeftOverbank} "));
                         }
                         
                     }
@@ -266,11 +267,11 @@ namespace LandXmlLib.XPX
                         ExportDataLinePreamble(writer, "XNLEN_R", xpName, 0, 1);
                         if (unitType.ConvertWidth)
                         {
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(natural.RightOverbank, unitType.Width, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(natural.RightOverbank, unitType.Width, "")} "));
                         }
                         else
                         {
-                            writer.WriteLine($"{natural.RightOverbank} ");
+                            writer.WriteLine(FormattableString.Invariant($"{natural.RightOverbank} "));
                         }
                     }
 
@@ -279,11 +280,11 @@ namespace LandXmlLib.XPX
                         ExportDataLinePreamble(writer, "LEN", xpName, 0, 1);
                         if (unitType.ConvertWidth)
                         {
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(natural.MainChannel, unitType.Width, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(natural.MainChannel, unitType.Width, "")} "));
                         }
                         else
                         {
-                            writer.WriteLine($"{natural.MainChannel} ");
+                            writer.WriteLine(FormattableString.Invariant($"{natural.MainChannel} "));
                         }
                     }
 
@@ -292,11 +293,11 @@ namespace LandXmlLib.XPX
                         ExportDataLinePreamble(writer, "DEEP", xpName, 0, 1);
                         if (unitType.ConvertHeight)
                         {
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(natural.MaxDepth, unitType.Height, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(natural.MaxDepth, unitType.Height, "")} "));
                         }
                         else
                         {
-                            writer.WriteLine($"{natural.MaxDepth} ");
+                            writer.WriteLine(FormattableString.Invariant($"{natural.MaxDepth} "));
                         }
                     }
 
@@ -312,11 +313,11 @@ namespace LandXmlLib.XPX
 
                         writer.WriteLine("GLDBITEM \"" + ns + "\" \"" + nss.Name + "\"");
                         // Each scalar property of the shape is written with a count of 1.
-                        writer.WriteLine($"GLDBDATA NSGD_STCHL \"{ns}\" \"{nss.Name}\" {1} {nss.LeftOverbankStation}");
-                        writer.WriteLine($"GLDBDATA NSGD_STCHR \"{ns}\" \"{nss.Name}\" {1} {nss.RightOverbankStation}");
-                        writer.WriteLine($"GLDBDATA NSGD_XNL \"{ns}\" \"{nss.Name}\" {1} {nss.LeftOverbankMannings}");
-                        writer.WriteLine($"GLDBDATA NSGD_XNR \"{ns}\" \"{nss.Name}\" {1} {nss.RightOverbankMannings}");
-                        writer.WriteLine($"GLDBDATA NSGD_XNCH \"{ns}\" \"{nss.Name}\" {1} {nss.CenterChannelMannings}");
+                        writer.WriteLine(FormattableString.Invariant($"GLDBDATA NSGD_STCHL \"{ns}\" \"{nss.Name}\" {1} {nss.LeftOverbankStation}"));
+                        writer.WriteLine(FormattableString.Invariant($"GLDBDATA NSGD_STCHR \"{ns}\" \"{nss.Name}\" {1} {nss.RightOverbankStation}"));
+                        writer.WriteLine(FormattableString.Invariant($"GLDBDATA NSGD_XNL \"{ns}\" \"{nss.Name}\" {1} {nss.LeftOverbankMannings}"));
+                        writer.WriteLine(FormattableString.Invariant($"GLDBDATA NSGD_XNR \"{ns}\" \"{nss.Name}\" {1} {nss.RightOverbankMannings}"));
+                        writer.WriteLine(FormattableString.Invariant($"GLDBDATA NSGD_XNCH \"{ns}\" \"{nss.Name}\" {1} {nss.CenterChannelMannings}"));
 
                         // With no points, the EL and STA lines are left out entirely rather than
                         // written with a count of zero.
@@ -328,8 +329,8 @@ namespace LandXmlLib.XPX
                             {
                                 // Stages and distances are gathered in the same loop, so the Nth
                                 // elevation always pairs with the Nth station.
-                                strStage.Append($"{pt.Stage} ");
-                                strX.Append($"{pt.X} ");
+                                strStage.Append(FormattableString.Invariant($"{pt.Stage} "));
+                                strX.Append(FormattableString.Invariant($"{pt.X} "));
                             }
 
                             // The count written is the number of points, so it matches the number
@@ -351,18 +352,18 @@ namespace LandXmlLib.XPX
                     if (!egg.Mannings.Equals(null))
                     {
                         ExportDataLinePreamble(writer, "ROUGH", xpName, 0, 1);
-                        writer.WriteLine($"{egg.Mannings} ");
+                        writer.WriteLine(FormattableString.Invariant($"{egg.Mannings} "));
                     }
                     if (!egg.Height.Equals(null))
                     {
                         ExportDataLinePreamble(writer, "DEEP", xpName, 0, 1);
                         if (unitType.ConvertHeight)
                         {
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(egg.Height, unitType.Height, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(egg.Height, unitType.Height, "")} "));
                         }
                         else
                         {
-                            writer.WriteLine($"{egg.Height} ");
+                            writer.WriteLine(FormattableString.Invariant($"{egg.Height} "));
                         }
                     }
 
@@ -403,7 +404,7 @@ namespace LandXmlLib.XPX
                     if (!eppse.Mannings.Equals(null))
                     {
                         ExportDataLinePreamble(writer, "ROUGH", xpName, 0, 1);
-                        writer.WriteLine($"{eppse.Mannings} ");
+                        writer.WriteLine(FormattableString.Invariant($"{eppse.Mannings} "));
                     }
                     
                     if (!eppseHeight.Equals(null))
@@ -411,11 +412,11 @@ namespace LandXmlLib.XPX
                         ExportDataLinePreamble(writer, "DEEP", xpName, 0, 1);
                         if (unitType.ConvertHeight)
                         {
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(eppseHeight, unitType.Height, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(eppseHeight, unitType.Height, "")} "));
                         }
                         else
                         {
-                            writer.WriteLine($"{eppseHeight} ");
+                            writer.WriteLine(FormattableString.Invariant($"{eppseHeight} "));
                         }
                     }
 
@@ -424,11 +425,11 @@ namespace LandXmlLib.XPX
                         ExportDataLinePreamble(writer, "WIDE", xpName, 0, 1);
                         if (unitType.ConvertWidth)
                         {
-                            writer.WriteLine($"{context.UnitConverter.ConvertSize(eppseSpan, unitType.Width, "")} ");
+                            writer.WriteLine(FormattableString.Invariant($"{context.UnitConverter.ConvertSize(eppseSpan, unitType.Width, "")} "));
                         }
                         else
                         {
-                            writer.WriteLine($"{eppseSpan} ");
+                            writer.WriteLine(FormattableString.Invariant($"{eppseSpan} "));
                         }
                     }
 
@@ -443,14 +444,14 @@ namespace LandXmlLib.XPX
                 // Inverts are looked up by the link's original name, not by xpName. ZP1 is taken
                 // at the start node and ZP2 at the end node.
                 double invOut = landXml.GetLinkInvert(link.Name, link.RefStart);
-                writer.WriteLine($"{invOut} ");
+                writer.WriteLine(FormattableString.Invariant($"{invOut} "));
             }
 
             if (link.RefEnd != null)
             {
                 ExportDataLinePreamble(writer, "ZP2", xpName, 0, 1);
                 double invIn = landXml.GetLinkInvert(link.Name, link.RefEnd);
-                writer.WriteLine($"{invIn} ");
+                writer.WriteLine(FormattableString.Invariant($"{invIn} "));
             }
 
             //export link flows
@@ -460,19 +461,19 @@ namespace LandXmlLib.XPX
                     ExportDataLinePreamble(writer, "QQ_TYPE", xpName, 0, 1);
                     writer.WriteLine("0");
                     ExportDataLinePreamble(writer, "QQ", xpName, 0, 1);
-                    writer.WriteLine($"{link.PipeFlow.FlowIn} ");
+                    writer.WriteLine(FormattableString.Invariant($"{link.PipeFlow.FlowIn} "));
                 }
 
             // A length of 0 is still written. Only a negative length is left out.
             if (link.Length >= 0d)
             {
                 ExportDataLinePreamble(writer, "LEN", xpName, 0, 1);
-                writer.WriteLine($"{link.Length} ");
+                writer.WriteLine(FormattableString.Invariant($"{link.Length} "));
             }
 
             // Slope is always written, even when the length was left out.
             ExportDataLinePreamble(writer, "SLOPE", xpName, 0, 1);
-            writer.WriteLine($"{link.Slope} ");
+            writer.WriteLine(FormattableString.Invariant($"{link.Slope} "));
 
             // Without conduit factors the record ends here, after the slope, and no CF, barrel or
             // loss lines are written.
@@ -498,17 +499,17 @@ namespace LandXmlLib.XPX
                     ExportDataLinePreamble(writer, "LOSSTYPE", xpName, 0, 1);
                     writer.WriteLine("0");
                     ExportDataLinePreamble(writer, "PLC", xpName, 0, 1);
-                    writer.WriteLine($"{coeff.EntranceLoss} ");
+                    writer.WriteLine(FormattableString.Invariant($"{coeff.EntranceLoss} "));
                     ExportDataLinePreamble(writer, "GEOFF", xpName, 0, 1);
-                    writer.WriteLine($"{coeff.ExitLoss} ");
+                    writer.WriteLine(FormattableString.Invariant($"{coeff.ExitLoss} "));
                     break;
                 case PressureChangeCoeff pressurechange:
                     ExportDataLinePreamble(writer, "LOSSTYPE", xpName, 0, 1);
                     writer.WriteLine("1");
                     ExportDataLinePreamble(writer, "KUCONST", xpName, 0, 1);
-                    writer.WriteLine($"{pressurechange.B} ");
+                    writer.WriteLine(FormattableString.Invariant($"{pressurechange.B} "));
                     ExportDataLinePreamble(writer, "KU", xpName, 0, 1);
-                    writer.WriteLine($"{pressurechange.Ku} ");
+                    writer.WriteLine(FormattableString.Invariant($"{pressurechange.Ku} "));
                     break;
             }
         }

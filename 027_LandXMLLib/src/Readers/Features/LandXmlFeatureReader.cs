@@ -148,7 +148,7 @@ namespace LandXmlLib.Readers.Features
             }
             else if (type.IsPrimitive || type == typeof(DateTime))
             {
-                property.SetValue(target, Convert.ChangeType(value, type, CultureInfo.CurrentCulture));
+                property.SetValue(target, Convert.ChangeType(value, type, CultureInfo.InvariantCulture));
             }
         }
     }

@@ -10,7 +10,7 @@ namespace LandXmlLib.Readers.Surfaces
 {
     /// <summary>
     /// Checks each surface read for point lists the exporters cannot use: they split a list on
-    /// single spaces and take the values in whole 2D or 3D points, so each value must be a number
+    /// whitespace and take the values in whole 2D or 3D points, so each value must be a number
     /// and their count a multiple of the point's size.
     /// </summary>
     internal class LandXmlSurfacesValidator : IReaderValidator
@@ -78,9 +78,9 @@ namespace LandXmlLib.Readers.Surfaces
                     return true;
                 }
 
-                var values = text.Trim().Split(' ');
+                var values = text.Trim().Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
                 return values.Length % size == 0
-                    && values.All(v => double.TryParse(v, NumberStyles.Float, CultureInfo.CurrentCulture, out _));
+                    && values.All(v => double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out _));
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.Surfaces;
@@ -153,9 +154,9 @@ namespace LandXmlLib.Readers.Surfaces
                 throw new FormatException($"Surface point {XmlPoco.Id} has {values.Length} coordinates instead of 3: \"{Content}\".");
             }
 
-            XmlPoco.X = double.Parse(values[0]);
-            XmlPoco.Y = double.Parse(values[1]);
-            XmlPoco.Z = double.Parse(values[2]);
+            XmlPoco.X = double.Parse(values[0], CultureInfo.InvariantCulture);
+            XmlPoco.Y = double.Parse(values[1], CultureInfo.InvariantCulture);
+            XmlPoco.Z = double.Parse(values[2], CultureInfo.InvariantCulture);
             base.AssignToParent();
         }
 
@@ -272,7 +273,7 @@ namespace LandXmlLib.Readers.Surfaces
         {
             if (attributeName == "elev")
             {
-                XmlPoco.Elev = double.Parse(attributeValue);
+                XmlPoco.Elev = double.Parse(attributeValue, CultureInfo.InvariantCulture);
             }
         }
 
