@@ -65,13 +65,13 @@ namespace TeltaTro.Routing.Xml
 			writer.WriteStartElement("coord");
 
 			writer.WriteStartElement("X");
-			// Uses the current culture, so the text of X and Y depends on the thread's culture
-			// settings.
-			writer.WriteString(p.x.ToString(CultureInfo.CurrentCulture));
+			// Uses the invariant culture, so the text of X and Y does not depend on the thread's
+			// culture settings.
+			writer.WriteString(p.x.ToString(CultureInfo.InvariantCulture));
 			writer.WriteEndElement();
 
 			writer.WriteStartElement("Y");
-			writer.WriteString(p.y.ToString(CultureInfo.CurrentCulture));
+			writer.WriteString(p.y.ToString(CultureInfo.InvariantCulture));
 			writer.WriteEndElement();
 
 			writer.WriteEndElement();
@@ -174,7 +174,7 @@ namespace TeltaTro.Routing.Xml
 			writer.WriteStartElement("metresPerUnit");
 			// Converts 1 metre into the target unit. For km this gives 0.001, so despite its name
 			// the value holds units per metre.
-			writer.WriteString(TeltaTro.Geometry.CoordSys.ConvertDistanceUnits(TeltaTro.Geometry.DistanceUnit.Meter, 1, du).ToString(CultureInfo.CurrentCulture));
+			writer.WriteString(TeltaTro.Geometry.CoordSys.ConvertDistanceUnits(TeltaTro.Geometry.DistanceUnit.Meter, 1, du).ToString(CultureInfo.InvariantCulture));
 			writer.WriteEndElement();
 			
 			writer.WriteEndElement();
@@ -225,7 +225,7 @@ namespace TeltaTro.Routing.Xml
 			WriteVelocityUnit(writer, v.Unit);
 
 			writer.WriteStartElement("VelocityValue");
-			writer.WriteString(v.Value.ToString(CultureInfo.CurrentCulture));
+			writer.WriteString(v.Value.ToString(CultureInfo.InvariantCulture));
 			writer.WriteEndElement();
 
 			writer.WriteEndElement();
@@ -238,7 +238,7 @@ namespace TeltaTro.Routing.Xml
 			WriteLinearUnit(writer, d.Unit);
 
 			writer.WriteStartElement("LinearValue");
-			writer.WriteString(d.Value.ToString(CultureInfo.CurrentCulture));
+			writer.WriteString(d.Value.ToString(CultureInfo.InvariantCulture));
 			writer.WriteEndElement();
 
 			writer.WriteEndElement();
@@ -715,7 +715,7 @@ namespace TeltaTro.Routing.Xml
 			writer.WriteEndElement();
 			
 			writer.WriteStartElement("SimplificationFactor");
-			writer.WriteString(prefs.SimplificationFactor.ToString());
+			writer.WriteString(prefs.SimplificationFactor.ToString(CultureInfo.InvariantCulture));
 			writer.WriteEndElement();
 			
 			writer.WriteStartElement("BandingStyle");
