@@ -184,7 +184,7 @@ namespace TeltaTro.Windows.Commands
 		private SortDirection[] GetSortDirections()
 		{
 			// One entry per data column position, with the state read at the moment of the call.
-			SortDirection[] sortIndicies =  new SortDirection[BrowserDocumentView.BrowserControl.Columns.Count];
+			SortDirection[] sortIndicies =  new SortDirection[BrowserDocumentView.BrowserControl.Data.Columns.Count];
 			for (int index = 0; index < BrowserDocumentView.BrowserControl.Data.Columns.Count; index++)
 			{
 				sortIndicies[index] = BrowserDocumentView.BrowserControl.Data.Columns[index].SortDirection;
