@@ -234,6 +234,9 @@ namespace TeltaTro.Layout.Windows.Application
 
 		private void userTemplateListView_KeyDown(object sender, KeyEventArgs kea)
 		{
+			// The kept template is for OK; with nothing selected in the list, F2 and Delete do nothing.
+			if (userTemplateListView.SelectedItems.Count == 0)
+				return;
 			switch(kea.KeyCode)
 			{
 				case Keys.F2 :
