@@ -35,7 +35,7 @@ namespace TeltaTro.MapBasic.Program {
 		}
 
 		// Constructors
-		public BrushConst( Expression pattern, Expression fground, Expression bground ) : base( FontType.Ref ) {
+		public BrushConst( Expression pattern, Expression fground, Expression bground ) : base( BrushType.Ref ) {
 			_pattern = pattern;
 			_fground = fground;
 			_bground = bground;
@@ -47,7 +47,7 @@ namespace TeltaTro.MapBasic.Program {
 			target.Gen( this );
 		}
 		public override TeltaTro.MapBasic.Symbols.DataType  ResultDataType() {
-			return  FontType.Ref;
+			return  BrushType.Ref;
 		}
 		public override String ToString() {
 			// Foreground is printed before background, matching the constructor order.

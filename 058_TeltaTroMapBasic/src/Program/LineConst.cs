@@ -27,10 +27,10 @@ namespace TeltaTro.MapBasic.Program
 			get{return _color;}
 		}
 		/// <summary>
-		/// Typed as FontType.Ref in both the constructor and ResultDataType; the two must stay the
+		/// Typed as PenType.Ref in both the constructor and ResultDataType; the two must stay the
 		/// same.
 		/// </summary>
-		public LineConst(Expression width, Expression pattern, Expression color):base(FontType.Ref)
+		public LineConst(Expression width, Expression pattern, Expression color):base(PenType.Ref)
 		{
 			_width = width;
 			_pattern = pattern;
@@ -43,7 +43,7 @@ namespace TeltaTro.MapBasic.Program
 		}
 		public override DataType ResultDataType()
 		{
-			return FontType.Ref;
+			return PenType.Ref;
 		}
 
 		/// <summary>
