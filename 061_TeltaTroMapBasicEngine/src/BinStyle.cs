@@ -127,11 +127,11 @@ namespace TeltaTro.MapBasic.Engine
 		public System.Drawing.Color GetColor()
 		{
 			if(_createPointStyle != null)
-				return System.Drawing.Color.FromArgb(_createPointStyle.Color);
+				return System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(_createPointStyle.Color));
 			if(_createLineStyle != null)
-				return System.Drawing.Color.FromArgb(_createLineStyle.Color);
+				return System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(_createLineStyle.Color));
 			if(_createRegionStyle != null)
-				return System.Drawing.Color.FromArgb(_createRegionStyle.Color);
+				return System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(_createRegionStyle.Color));
 			return System.Drawing.Color.Black;
 		}
 	}

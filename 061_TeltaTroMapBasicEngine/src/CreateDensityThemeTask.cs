@@ -46,9 +46,9 @@ namespace TeltaTro.MapBasic.Engine
             }
             if (_colorSet)
             {
-                // The int is read as ARGB, so a value whose top byte is zero gives fully
-                // transparent dots.
-                densityTheme.DotColor = System.Drawing.Color.FromArgb(_color);
+                // The int is a plain RGB value with no alpha byte, so the dots are made fully
+                // opaque.
+                densityTheme.DotColor = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(_color));
             }
             if (_ignoreValueSet)
             {

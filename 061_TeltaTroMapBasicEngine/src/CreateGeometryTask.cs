@@ -61,8 +61,8 @@ namespace TeltaTro.MapBasic.Engine
     {
       Font font = new Font(fontname, 
         size == 0? 12 : size, 
-        Color.FromArgb(foregroundcolor), 
-        Color.FromArgb(backgroundcolor), 
+        Color.FromArgb(255, Color.FromArgb(foregroundcolor)), 
+        Color.FromArgb(255, Color.FromArgb(backgroundcolor)), 
         (style & 2) == 2 ? FontFaceStyle.Italic : FontFaceStyle.Normal, 
         (style & 1) == 1 ? FontWeight.Bold : FontWeight.Normal, 
         box ? TextEffect.Box : (style & 272) > 0 ? TextEffect.Halo : TextEffect.None, 

@@ -20,7 +20,7 @@ namespace TeltaTro.MapBasic.Engine
     {
       // The low 7 bits select the line pattern. Bit 0x80 marks the line as interleaved, e.g. 0x82
       // is pattern 2, interleaved.
-      SimpleLineStyle style = new SimpleLineStyle(_linewidth, (_linepattern & 0x7f), System.Drawing.Color.FromArgb(_linecolor));
+      SimpleLineStyle style = new SimpleLineStyle(_linewidth, (_linepattern & 0x7f), System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(_linecolor)));
       style.Interleaved = (_linepattern & 0x80) == 0x80;
       return style;
     }
@@ -78,8 +78,8 @@ namespace TeltaTro.MapBasic.Engine
       BaseLineStyle pen = base.CreateStyle();
       BaseInterior brush = new SimpleInterior(
         _brushpattern, 
-        System.Drawing.Color.FromArgb(_brushforeground), 
-        System.Drawing.Color.FromArgb(_brushbackground), 
+        System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(_brushforeground)), 
+        System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(_brushbackground)), 
         _transparent);
       return new AreaStyle(pen, brush);
     }

@@ -114,7 +114,7 @@ namespace TeltaTro.MapBasic.Engine
       public BasePointStyle Create()
       {
         // The shape code is narrowed to short, so values above 32767 wrap.
-        return new SimpleVectorPointStyle((short) Shape, System.Drawing.Color.FromArgb(Color), Size);
+        return new SimpleVectorPointStyle((short) Shape, System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(Color)), Size);
       }
     }
 
@@ -177,7 +177,7 @@ namespace TeltaTro.MapBasic.Engine
       public BasePointStyle Create()
       {
         // CustomStyle is cast straight to the BitmapStyles enum without range checking.
-        return new BitmapPointStyle(Filename, (BitmapStyles) CustomStyle, System.Drawing.Color.FromArgb(Color), Size);
+        return new BitmapPointStyle(Filename, (BitmapStyles) CustomStyle, System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(Color)), Size);
       }
     }
 
@@ -268,7 +268,7 @@ namespace TeltaTro.MapBasic.Engine
         Font font = CreateGeometryTask.CreateFont(Fontname, Size, Color, (Fontstyle & 256) == 256? System.Drawing.Color.White.ToArgb() : System.Drawing.Color.Black.ToArgb(), Fontstyle, false);
         // Rotation is passed in tenths of a degree, e.g. 45.5 degrees becomes 455. The fraction
         // beyond one decimal is truncated.
-        return new FontPointStyle((short) Shape, font, (short) (Rotation * 10), System.Drawing.Color.FromArgb(Color), Size);
+        return new FontPointStyle((short) Shape, font, (short) (Rotation * 10), System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(Color)), Size);
       }
     }
   }

@@ -184,7 +184,7 @@ namespace TeltaTro.MapBasic.Engine
 			{
 				_modifier.Properties[_key].Attributes |= LabelAttribute.StyleEnabled;
 				_modifier.Properties[_key].Style.Font.Attributes |= TeltaTro.Styles.StyleAttributes.FontAttributes.ForeColor;
-				_modifier.Properties[_key].Style.Font.ForeColor = System.Drawing.Color.FromArgb(value);
+				_modifier.Properties[_key].Style.Font.ForeColor = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value));
 			}
 		}
 
@@ -194,7 +194,7 @@ namespace TeltaTro.MapBasic.Engine
 			{
 				_modifier.Properties[_key].Attributes |= LabelAttribute.StyleEnabled;
 				_modifier.Properties[_key].Style.Font.Attributes |= TeltaTro.Styles.StyleAttributes.FontAttributes.BackColor;
-				_modifier.Properties[_key].Style.Font.BackColor = System.Drawing.Color.FromArgb(value);
+				_modifier.Properties[_key].Style.Font.BackColor = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value));
 				// Remembered for the Style setter, which passes it on only when the inverse bit is
 				// clear.
 				_backgroundcolordefined = true;
@@ -282,7 +282,7 @@ namespace TeltaTro.MapBasic.Engine
 				_modifier.Properties[_key].Attributes |= LabelAttribute.StyleEnabled;
 				_modifier.Properties[_key].Style.CalloutLine.Attributes |= TeltaTro.Styles.StyleAttributes.LineAttributes.Color;
 				TeltaTro.Styles.SimpleLineStyle style = new TeltaTro.Styles.SimpleLineStyle();
-				style.Color = System.Drawing.Color.FromArgb(value);
+				style.Color = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value));
 				style.Attributes = TeltaTro.Styles.StyleAttributes.LineAttributes.Color;
 				_modifier.Properties[_key].Style.CalloutLine.ApplyStyle(style);
 			}

@@ -213,14 +213,14 @@ namespace TeltaTro.MapBasic.Engine
 
 		int IFont.ForegroundColor
 		{
-			set { _labelSourceToUse.DefaultLabelProperties.Style.Font.ForeColor = System.Drawing.Color.FromArgb(value); }
+			set { _labelSourceToUse.DefaultLabelProperties.Style.Font.ForeColor = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value)); }
 		}
 
 		int IFont.BackgroundColor
 		{
 			set 
 			{ 
-				_labelSourceToUse.DefaultLabelProperties.Style.Font.BackColor = System.Drawing.Color.FromArgb(value);
+				_labelSourceToUse.DefaultLabelProperties.Style.Font.BackColor = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value));
 				_backgroundcolordefined = true; 
 			}
 		}
@@ -287,7 +287,7 @@ namespace TeltaTro.MapBasic.Engine
 			set 
 			{
 				TeltaTro.Styles.SimpleLineStyle style = new TeltaTro.Styles.SimpleLineStyle();
-				style.Color = System.Drawing.Color.FromArgb(value);
+				style.Color = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value));
 				style.Attributes = TeltaTro.Styles.StyleAttributes.LineAttributes.Color;
 				_labelSourceToUse.DefaultLabelProperties.Style.CalloutLine.ApplyStyle(style);
 			}

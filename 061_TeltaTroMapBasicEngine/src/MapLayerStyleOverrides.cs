@@ -60,9 +60,9 @@ namespace TeltaTro.MapBasic.Engine {
 				{
 					_styleOverride.Style.AreaStyle.Border.Attributes |= TeltaTro.Styles.StyleAttributes.LineAttributes.Color;
 					TeltaTro.Styles.SimpleLineStyle style = new TeltaTro.Styles.SimpleLineStyle();
-					// FromArgb(int) reads the top byte as alpha, so a plain 0xRRGGBB value with no
-					// alpha byte gives a fully transparent colour.
-					style.Color = System.Drawing.Color.FromArgb(value);
+					// The value is a plain 0xRRGGBB colour with no alpha byte, so it is made fully
+					// opaque.
+					style.Color = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value));
 					style.Attributes = TeltaTro.Styles.StyleAttributes.LineAttributes.Color;					
 					_styleOverride.Style.AreaStyle.Border.ApplyStyle(style);					
 				}
@@ -118,7 +118,7 @@ namespace TeltaTro.MapBasic.Engine {
 				{
 					_styleOverride.Style.LineStyle.Attributes |= TeltaTro.Styles.StyleAttributes.LineAttributes.Color;
 					TeltaTro.Styles.SimpleLineStyle style = new TeltaTro.Styles.SimpleLineStyle();
-					style.Color = System.Drawing.Color.FromArgb(value);
+					style.Color = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value));
 					style.Attributes = TeltaTro.Styles.StyleAttributes.LineAttributes.Color;					
 					_styleOverride.Style.LineStyle.ApplyStyle(style);					
 				}
@@ -407,7 +407,7 @@ namespace TeltaTro.MapBasic.Engine {
                     }
                     if (teltaTroSymbol.ColorSet)
                     {
-                        style.Color = System.Drawing.Color.FromArgb(teltaTroSymbol.Color);
+                        style.Color = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(teltaTroSymbol.Color));
                         style.Attributes |= TeltaTro.Styles.StyleAttributes.PointAttributes.Color;
                     }
                     if (teltaTroSymbol.SizeSet)
@@ -431,7 +431,7 @@ namespace TeltaTro.MapBasic.Engine {
                     }
                     if (bitmapSymbol.ColorSet)
                     {
-                        style.Color = System.Drawing.Color.FromArgb(bitmapSymbol.Color);
+                        style.Color = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(bitmapSymbol.Color));
                         style.Attributes |= TeltaTro.Styles.StyleAttributes.PointAttributes.Color;
                     }
                     if (bitmapSymbol.SizeSet)
@@ -465,7 +465,7 @@ namespace TeltaTro.MapBasic.Engine {
                     }
                     if (trueTypeSymbol.ColorSet)
                     {
-                        style.Color = System.Drawing.Color.FromArgb(trueTypeSymbol.Color);
+                        style.Color = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(trueTypeSymbol.Color));
                         style.Attributes |= TeltaTro.Styles.StyleAttributes.PointAttributes.Color;
                     }
                     if (trueTypeSymbol.SizeSet)
@@ -531,7 +531,7 @@ namespace TeltaTro.MapBasic.Engine {
 			set 
 			{
 				_styleOverride.Style.TextStyle.Font.Attributes |= TeltaTro.Styles.StyleAttributes.FontAttributes.ForeColor;
-				_styleOverride.Style.TextStyle.Font.ForeColor = System.Drawing.Color.FromArgb(value);
+				_styleOverride.Style.TextStyle.Font.ForeColor = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value));
 			}
 		}
 
@@ -546,7 +546,7 @@ namespace TeltaTro.MapBasic.Engine {
 			set 
 			{
 				_styleOverride.Style.TextStyle.Font.Attributes |= TeltaTro.Styles.StyleAttributes.FontAttributes.BackColor;
-				_styleOverride.Style.TextStyle.Font.BackColor = System.Drawing.Color.FromArgb(value);
+				_styleOverride.Style.TextStyle.Font.BackColor = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value));
 				_fontbackgroundcolordefined = true;
 			}
 		}
@@ -604,7 +604,7 @@ namespace TeltaTro.MapBasic.Engine {
 			{
 				_styleOverride.Style.AreaStyle.Interior.Attributes |= TeltaTro.Styles.StyleAttributes.InteriorAttributes.ForeColor;
 				TeltaTro.Styles.SimpleInterior interior = new TeltaTro.Styles.SimpleInterior();
-				interior.ForeColor = System.Drawing.Color.FromArgb(value);
+				interior.ForeColor = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value));
 				interior.Attributes = TeltaTro.Styles.StyleAttributes.InteriorAttributes.ForeColor;
 				_styleOverride.Style.AreaStyle.Interior.ApplyStyle(interior);
 			}
@@ -616,7 +616,7 @@ namespace TeltaTro.MapBasic.Engine {
 			{
 				_styleOverride.Style.AreaStyle.Interior.Attributes |= TeltaTro.Styles.StyleAttributes.InteriorAttributes.BackColor;
 				TeltaTro.Styles.SimpleInterior interior = new TeltaTro.Styles.SimpleInterior();
-				interior.BackColor = System.Drawing.Color.FromArgb(value);
+				interior.BackColor = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(value));
 				interior.Attributes = TeltaTro.Styles.StyleAttributes.InteriorAttributes.BackColor;
 				_styleOverride.Style.AreaStyle.Interior.ApplyStyle(interior);
 			}
