@@ -19,7 +19,7 @@ namespace Controls.Tests
 	public class LayerControlAndMapToolStripTests
 	{
 		/// <summary>Runs the steps on a new user-interface thread with the engine session built, then ends the session there.</summary>
-		private static void OnSessionThread(Action steps)
+		internal static void OnSessionThread(Action steps)
 		{
 			Exception failure = null;
 			Thread thread = new Thread(() =>

@@ -111,9 +111,9 @@ namespace DriveTime.Tests
                 // The cloud API is asked for three costs at most.
                 Assert.Equal(new double?[] { 100, 200, 300 }, costs.Select(c => c._Cost));
 
-                // Every token expired: one renewal only, then no boundary.
+                // Every token expired: one renewal only, then the expiry is thrown to the caller.
                 cloud.TokenLifetime = TimeSpan.Zero;
-                Assert.Empty(service.GetTravelBoundary(param, new Point(2.35, 48.85)));
+                Assert.Throws<ApiException>(() => service.GetTravelBoundary(param, new Point(2.35, 48.85)));
                 Assert.Equal(3, tokens.Issued);
                 Assert.Equal(1, cloud.BoundaryRequests);
             }

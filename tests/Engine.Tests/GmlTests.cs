@@ -34,5 +34,24 @@ namespace Engine.Tests
                 () => GmlReader.ParseEnvelopeAsDRect(XmlReader.Create(new StringReader(envelope))));
             Assert.IsType<LicenseException>(e.InnerException);
         }
+
+        // The bounds of a horizontal line have zero height but are no missing extent: both writers keep the
+        // envelope, and only the bounds of a single point are written as missing.
+        [Fact]
+        public void AHorizontalLineKeepsItsEnvelope()
+        {
+            DRect line = new DRect(0, 5, 10, 5);
+            DRect point = new DRect(3, 4, 3, 4);
+
+            Assert.Equal("<boundedBy xmlns=\"http://www.opengis.net/gml\"><Envelope><coordinates>0,5 10,5</coordinates></Envelope></boundedBy>",
+                Write(w => Gml3Writer.PublishBoundedBy(w, line, null)));
+            Assert.Equal("<boundedBy xmlns=\"http://www.opengis.net/gml\"><Null>missing</Null></boundedBy>",
+                Write(w => Gml3Writer.PublishBoundedBy(w, point, null)));
+
+            string wfs = Write(w => Gml3_2Writer.PublishBoundedBy(w, line, null, false));
+            Assert.Contains("Envelope", wfs);
+            Assert.Contains(">0,5 10,5<", wfs);
+            Assert.DoesNotContain("missing", wfs);
+        }
     }
 }

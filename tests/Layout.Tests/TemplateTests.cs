@@ -118,5 +118,53 @@ namespace Layout.Tests
 				Assert.Equal(DialogResult.None, dlg.DialogResult);
 			}
 		}
+
+		[Fact]
+		public void SaveAsTemplate_KeepsTheDialogOpenForAnEmptyNameOrForbiddenCharacters()
+		{
+			using (SaveLayoutTemplateDlg dlg = new SaveLayoutTemplateDlg())
+			{
+				dlg.PrimaryTemplateDirectory = _folder;
+				dlg.Show();
+				Control name = Find<Control>(dlg, "textboxSaveAsTemplateName");
+
+				name.Text = "";
+				Assert.Empty(Modals.Close(() => Find<Button>(dlg, "buttonAccept").PerformClick()));
+				Assert.Equal(DialogResult.None, dlg.DialogResult);
+
+				// As pasted: typing refuses these characters.
+				name.Text = "Town/plan";
+				Assert.Equal(new[] { "A template name cannot hold any of these characters: \\ / : * ? < > | \"" },
+					Modals.Close(() => Find<Button>(dlg, "buttonAccept").PerformClick()));
+				Assert.Equal(DialogResult.None, dlg.DialogResult);
+			}
+		}
+
+		// A click beside the items leaves none selected; Delete then deletes no file, in either dialog.
+		[Fact]
+		public void DeleteKey_WithNothingSelected_KeepsTheTemplates()
+		{
+			Action<Form> selectPlanThenNothingAndPressDelete = dlg =>
+			{
+				ListView list = Find<ListView>(dlg, "userTemplateListView");
+				Select(list, "Plan");
+				list.SelectedItems.Clear();
+				typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(list, new object[] { new KeyEventArgs(Keys.Delete) });
+			};
+			using (CreateNewLayoutDlg dlg = new CreateNewLayoutDlg())
+			{
+				dlg.PrimaryTemplateDirectory = _folder;
+				dlg.Show();
+				selectPlanThenNothingAndPressDelete(dlg);
+			}
+			using (SaveLayoutTemplateDlg dlg = new SaveLayoutTemplateDlg())
+			{
+				dlg.PrimaryTemplateDirectory = _folder;
+				dlg.Show();
+				selectPlanThenNothingAndPressDelete(dlg);
+			}
+			Assert.True(File.Exists(Path.Combine(_folder, "Plan.mlt")));
+		}
 	}
 }
