@@ -1944,9 +1944,9 @@ namespace LandXMLLib
                         break;
 
                     case "elevRim":
-                        // Numeric attributes use double.Parse, so one malformed or
-                        // locale-mismatched value throws and ends the read. Enum attributes fall
-                        // back to their default instead of throwing.
+                        // Numeric attributes use double.Parse, so one malformed value throws and
+                        // ends the read. Enum attributes fall back to their default instead of
+                        // throwing.
                         structure.ElevRim = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
 

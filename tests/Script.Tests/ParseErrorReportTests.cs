@@ -22,7 +22,7 @@ namespace Script.Tests
             Assert.Equal("town", alter.Object.Name);
 
             ParseException ex = Assert.Throws<ParseException>(() => Parse("Alter Object towm Info 1, 2"));
-            Assert.Contains("towm is not a declared variable.", ex.Message);
+            Assert.Contains("towm is not a declared variable (or anything else).", ex.Message);
         }
 
         [Fact]

@@ -464,12 +464,6 @@ namespace TeltaTro.Raster
 		[DllImport("migridu.dll",CharSet=CharSet.Unicode, CallingConvention=CallingConvention.StdCall)]
 		public static extern int GE_FindWriteHandlers(
 			GridType sGridType,
-			ref IntPtr aREFormatInfo,
-			short sMaxFormatInfo);
-
-		[DllImport("migridu.dll",EntryPoint="GE_FindWriteHandlers",CharSet=CharSet.Unicode, CallingConvention=CallingConvention.StdCall)]
-		private static extern int GE_FindWriteHandlersBuffer(
-			GridType sGridType,
 			IntPtr aREFormatInfo,
 			short sMaxFormatInfo);
 
@@ -769,7 +763,7 @@ namespace TeltaTro.Raster
 			}
 			try 
 			{
-				retVal = GE_FindWriteHandlersBuffer(sGridType, aREFormatInfo, sMaxFormatInfo); 
+				retVal = GE_FindWriteHandlers(sGridType, aREFormatInfo, sMaxFormatInfo); 
 			} 
 			finally 
 			{

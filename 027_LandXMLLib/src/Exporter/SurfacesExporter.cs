@@ -93,7 +93,7 @@ namespace LandXmlLib.Exporter
             string folderName = Path.GetDirectoryName(context.OutFileName),
                 originalName = Path.GetFileNameWithoutExtension(context.OutFileName),
                 ext = Path.GetExtension(context.OutFileName),
-                fileNameFormat = Path.Combine(folderName ?? string.Empty, originalName + "_{0}" + ext);
+                fileNameFormat = originalName + "_{0}" + ext;
             var surfaces = reader.GetSurfaces();
             var surfaceIndex = 0;
             double c = 0;
@@ -106,7 +106,7 @@ namespace LandXmlLib.Exporter
                 foreach (var s in ls.Surface)
                 {
                     var fileName = string.IsNullOrEmpty(s.Name) || string.IsNullOrEmpty(folderName) || !IsInsideFolder(folderName, s.Name)
-                        ? string.Format(fileNameFormat, ++surfaceIndex)
+                        ? Path.Combine(folderName ?? string.Empty, string.Format(fileNameFormat, ++surfaceIndex))
                         : Path.Combine(folderName, s.Name);
 
                     var exportTreeList = new List<IFlatTreeNode>();

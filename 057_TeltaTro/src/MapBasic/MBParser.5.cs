@@ -29,7 +29,7 @@ public partial class MBParser: IParser
 		} 
 		else
 		{
-		   SemErr( string.Format("{0} is not a declared variable.", token.val ) );
+		   SemErr( string.Format("{0} is not a declared variable (or anything else).", token.val ) );
 		}
 		
 		// Each alternative consumes its keyword with Get() before reading its operands; the value
