@@ -138,6 +138,7 @@ namespace TeltaTro.MapBasic.Targets
 			_return.Push(_moduleVars);
 			_return.Push(_errorSource);
 			_return.Push(_errorHandler);
+			_errorHandler = null;
 			_next = sub.Block.Statements[0];
             _locals = _newLocals;
 			_moduleVars = _allModuleVars[sub.Module.Order];
@@ -329,7 +330,9 @@ namespace TeltaTro.MapBasic.Targets
 		internal MbValue EvalExpression(Expression expr)
 		{
 			// EvalMbObject may run during expr.Gen and stores a failure here rather than throwing.
-			// It is cleared first so that only this evaluation's failure is rethrown.
+			// It is cleared first so that only this evaluation's failure is rethrown, and an
+			// enclosing evaluation's stored failure is put back afterwards.
+			Exception outerPending = _pendingException;
 			_pendingException = null;
 			expr.Gen(this);
 			// The value is built before the check, so a deferred error surfaces only after
@@ -339,6 +342,7 @@ namespace TeltaTro.MapBasic.Targets
 			{
 				throw _pendingException;
 			}
+			_pendingException = outerPending;
 			return result;
 		}
 
@@ -604,6 +608,7 @@ namespace TeltaTro.MapBasic.Targets
             // Slot 0 of the callee's frame holds the result, typed by the function's LHS
             // declaration.
             _newLocals[0] = new MbVariable(call.Function.LHS, this);
+            MbVariable[] frame = _newLocals;
             Statement caller = _next;
             // Clearing _next makes the nested Run stop as soon as this function returns, rather
             // than continuing with the caller's statements. The caller's position is restored
@@ -611,7 +616,7 @@ namespace TeltaTro.MapBasic.Targets
             _next = null;
             Run(call.Function);
             _next = caller;
-            return _newLocals[0].Value;
+            return frame[0].Value;
 		}
         
 		public override void Gen(CallDefinedFct call)
@@ -641,7 +646,7 @@ namespace TeltaTro.MapBasic.Targets
 
         private void GenParameters (ActualParameterList actuals, Callable callable)
         {
-            _newLocals = CreateFrame(callable.Symbols.VariableList);
+            MbVariable[] frame = CreateFrame(callable.Symbols.VariableList);
             
             TeltaTro.MapBasic.Symbols.Variable formal = callable.FirstParameter;
             Actual actual = actuals.FirstActual;
@@ -652,17 +657,18 @@ namespace TeltaTro.MapBasic.Targets
                 if (actual.IsByVal)
                 {
                     // ByVal assigns a copy of the evaluated value into the callee's own variable.
-                    _newLocals[formal.Order + 1].Assign(EvalExpression(actual.Expr));
+                    frame[formal.Order + 1].Assign(EvalExpression(actual.Expr));
                 }
                 else
                 {
                     // ByRef places the caller's MbVariable object into the callee's frame, so
                     // assignments inside the callee change the caller's variable.
-                    _newLocals[formal.Order + 1] = GetVariable((VariableRef)actual.Expr);  // index from one thru next frame
+                    frame[formal.Order + 1] = GetVariable((VariableRef)actual.Expr);  // index from one thru next frame
                 }
                 actual = actual.Next;
                 formal = formal.Next;
             }
+            _newLocals = frame;
         }
         
 		public override void Gen(CallDefinedSub call)
@@ -1818,7 +1824,7 @@ namespace TeltaTro.MapBasic.Targets
 						break;
 					case FileOpenFor.OutputOpen:
 						FileStream fsOutput 
-							= new FileStream(filespec, FileMode.OpenOrCreate, FileAccess.Write);
+							= new FileStream(filespec, FileMode.Create, FileAccess.Write);
 						StreamWriter outfile = 
 							new StreamWriter(fsOutput, appEncoding.GetEncoding());
 						file = new File(fileNum, filespec, fsOutput, outfile);
@@ -3668,7 +3674,7 @@ namespace TeltaTro.MapBasic.Targets
 							}
 							else
 							{
-								sb.Append(value.GetDouble().ToString());
+								sb.Append(value.GetDouble().ToString(System.Globalization.CultureInfo.InvariantCulture));
 							}
 						}
 						if (clause.Affine != null)
@@ -4726,7 +4732,11 @@ namespace TeltaTro.MapBasic.Targets
                 {
                     // This is the inverse of the getter. Position 1 maps to byte 0, and values
                     // below 1 are clamped to 0. Seeking clears EOF so reading can resume.
+                    if (_writer != null)
+                        _writer.Flush();
                     _fs.Position = Math.Max(value-1,0) * _recordSize;
+                    if (_reader != null)
+                        _reader.DiscardBufferedData();
                     _eof = false;
                 }
             }
