@@ -84,6 +84,7 @@ namespace TeltaTro.Windows.Application
 		public MapViewUndoRecord(IMapDocumentView mapView) : base(mapView)
 		{
 			_mapViewChangeInfo = new MapViewChangeInfo(mapView);
+			mapView.Closed += new EventHandler(HandleViewClosedEvent);
 		}
 
 		/// <summary>
@@ -114,6 +115,16 @@ namespace TeltaTro.Windows.Application
 		public IMapDocumentView MapView
 		{
 			get	{ return View as IMapDocumentView;}
+		}
+
+		/// <summary>
+		/// Handles the closing of the associated view so that _mapView is set to null.
+		/// </summary>
+		protected virtual void HandleViewClosedEvent(object sender, System.EventArgs e)
+		{
+			// The closed view is dropped so undo does not touch a disposed map.
+			View.Closed -= new EventHandler(HandleViewClosedEvent);
+			_mapViewChangeInfo.MapView = null;
 		}
 	}
 
