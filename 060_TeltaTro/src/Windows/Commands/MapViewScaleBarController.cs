@@ -136,7 +136,7 @@ namespace TeltaTro.Windows.Commands
 		public override void Redo()
 		{
 			_control.Adornment.Location = _newLocation;
-			base.Undo ();
+			base.Redo ();
 		}
 
 		private ScaleBarAdornmentControl _control;
