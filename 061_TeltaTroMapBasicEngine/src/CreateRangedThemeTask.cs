@@ -111,9 +111,9 @@ namespace TeltaTro.MapBasic.Engine
 		}
 		public void Execute()
 		{
-			// With no ranges set, five bins are used with custom ranges. Otherwise the count comes
-			// from Ranges and the initial method is equal count.
-			RangedTheme t = new RangedTheme(_layer, _expression, _alias, (_ranges == null) ? 5 : _ranges.Length, (_ranges == null) ? DistributionMethod.CustomRanges : DistributionMethod.EqualCountPerRange);
+			// With no ranges set, five bins are used with equal count. Otherwise the count comes
+			// from Ranges and the initial method is custom ranges.
+			RangedTheme t = new RangedTheme(_layer, _expression, _alias, (_ranges == null) ? 5 : _ranges.Length, (_ranges == null) ? DistributionMethod.EqualCountPerRange : DistributionMethod.CustomRanges);
 			t.SuppressThemeChangedEvents = true;
 			if(_ranges != null)
 			{
