@@ -142,9 +142,10 @@ namespace TeltaTro.JallaVik
             var MIVerAuth = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(APIKey + ":" + Secret));
             WebHeaderCollection myWebHeaderCollection = new WebHeaderCollection();
             myWebHeaderCollection.Add(HttpRequestHeader.Authorization, MIVerAuth);
-            // Replacing the whole header collection drops any headers set before; Content-Type and
-            // Content-Length are request properties and are kept.
+            // Replacing the whole header collection drops any headers set before, so Content-Type is
+            // set again afterwards; Content-Length is a request property and is kept.
             request.Headers = myWebHeaderCollection;
+            request.ContentType = contentType;
 
             try
             {
