@@ -37,9 +37,9 @@ namespace TeltaTro.JallaVik
                 return;
             StatusCode = ((HttpWebResponse)(e.Response)).StatusCode;
             StatusDescription = ((HttpWebResponse)(e.Response)).StatusDescription;
-            // Content type is compared exactly, so a value carrying a charset parameter matches
-            // neither branch and leaves innerErrors null.
-            if (innerResponse.ContentType == "application/json")
+            // Content type is compared on its media type only, ignoring parameters such as charset.
+            string mediaType = (innerResponse.ContentType ?? "").Split(';')[0].Trim();
+            if (mediaType == "application/json")
             {
                 APIErrorInternal apiError = null;
                 DataContractJsonSerializer responseObj = new DataContractJsonSerializer(typeof(APIErrorInternal));
@@ -47,7 +47,7 @@ namespace TeltaTro.JallaVik
                 apiError = (TeltaTro.JallaVik.APIErrorInternal)responseObj.ReadObject(innerResponse.GetResponseStream());
                 innerErrors = apiError.Errors;
             }
-            else if (innerResponse.ContentType == "application/xml")
+            else if (mediaType == "application/xml")
             {
                 XmlDocument xmlDoc = new XmlDocument();
                 using (Stream s = innerResponse.GetResponseStream())
