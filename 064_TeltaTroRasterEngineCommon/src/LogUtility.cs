@@ -19,8 +19,9 @@ namespace TeltaTro.RasterEngine.Common
                 if (_isLoggingEnabled)
                 {
                     //open File
-                    System.IO.FileStream fs = new System.IO.FileStream(_logFilePath + GetFilenameDdmmyyyy("_Raster", ".log"), System.IO.FileMode.Append);
-                    System.IO.StreamWriter sw = new System.IO.StreamWriter(fs);
+                    using (System.IO.FileStream fs = new System.IO.FileStream(_logFilePath + GetFilenameDdmmyyyy("_Raster", ".log"), System.IO.FileMode.Append))
+                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(fs))
+                    {
                     // Each line starts with the local time in the current culture's default
                     // DateTime format, so the timestamp layout depends on the machine's regional
                     // settings.
@@ -30,6 +31,7 @@ namespace TeltaTro.RasterEngine.Common
                     sw.Close();
                     // close FileStream object 
                     fs.Close();
+                    }
                 }
             }
 
@@ -54,8 +56,9 @@ namespace TeltaTro.RasterEngine.Common
                     if (_isLoggingEnabled)
                     {
                         //open File
-                        System.IO.FileStream fs = new System.IO.FileStream(_logFilePath + GetFilenameDdmmyyyy("_Raster", ".log"), System.IO.FileMode.Append);
-                        System.IO.StreamWriter sw = new System.IO.StreamWriter(fs);
+                        using (System.IO.FileStream fs = new System.IO.FileStream(_logFilePath + GetFilenameDdmmyyyy("_Raster", ".log"), System.IO.FileMode.Append))
+                        using (System.IO.StreamWriter sw = new System.IO.StreamWriter(fs))
+                        {
                         // The operation name goes on the first line; each parameter that follows
                         // is written on tab-indented lines beneath it.
                         sw.WriteLine(DateTime.Now + " " + operationName);
@@ -441,6 +444,7 @@ namespace TeltaTro.RasterEngine.Common
                         sw.Close();
                         // close FileStream object 
                         fs.Close();
+                        }
                     }
                 }
 
