@@ -263,10 +263,12 @@ namespace TeltaTro.RasterEngine.Common
                 // reference.
                 int nFieldInternal = nField;
                 int nBandInternal = nBand;
-                // The CSYS text is passed as raw UTF-8 bytes in unmanaged memory. A null sCSYS
-                // throws inside GetBytes, and that exception is caught below.
-                pCSYSPtr = Marshal.AllocHGlobal(System.Text.Encoding.UTF8.GetBytes(sCSYS).Length);
-                Marshal.Copy(System.Text.Encoding.UTF8.GetBytes(sCSYS), 0, pCSYSPtr, System.Text.Encoding.UTF8.GetBytes(sCSYS).Length);
+                // The CSYS text is passed as zero-terminated UTF-8 bytes in unmanaged memory. A
+                // null sCSYS is passed as an empty string.
+                byte[] csysBytes = System.Text.Encoding.UTF8.GetBytes(sCSYS ?? string.Empty);
+                pCSYSPtr = Marshal.AllocHGlobal(csysBytes.Length + 1);
+                Marshal.Copy(csysBytes, 0, pCSYSPtr, csysBytes.Length);
+                Marshal.WriteByte(pCSYSPtr, csysBytes.Length, 0);
                 ret = MIR_WorldPointValueReport(ref nRasterHandle, ref dWorldX, ref dWorldY,
                     out pXMLReport, ref nCols, ref nRows, ref nFieldInternal, ref nBandInternal,
                     ref nStartTime, ref nEndTime, ref nResolution, ref dScale, ref bUseScale, pCSYSPtr, ref eUVIMethod, ref bUseNearest);
@@ -294,10 +296,10 @@ namespace TeltaTro.RasterEngine.Common
             }
             finally
             {
-                // Runs on every path, so both pointers are handed back to the native release
-                // function even after an exception or an early return.
+                // Runs on every path, so the report is handed back to the native release function
+                // and the CSYS block is freed even after an exception or an early return.
                 MIR_ReleaseData(ref pXMLReport);
-                MIR_ReleaseData(ref pCSYSPtr);
+                Marshal.FreeHGlobal(pCSYSPtr);
             }
         }
 
