@@ -705,7 +705,7 @@ namespace TeltaTro.RasterEngine.Common
       bool bCreatAsClassified, [In, MarshalAs(UnmanagedType.LPWStr)] string sDstCoordSys, TeltaTroUnitCode nDstUnit, double dDstCellSizeX, double dDstCellSizeY,
       RasterizeForegroundValueType nForegroundValueType, double dForegroundValue, RasterizeOperator nRasterizeOperator,
       [MarshalAs(UnmanagedType.I1)] bool bNullBackground, double dBackgroundValue,
-      [In, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 1)] ushort[] nVecFieldIDs, UInt32 nVecFields,
+      [In, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.U2, SizeParamIndex = 14)] ushort[] nVecFieldIDs, UInt32 nVecFields,
       RasterApiOptionsInternal apiOptions, UInt32 nTrackerHandle = UInt32.MaxValue);
 
     [DllImport("MIRasterAPI.dll", CallingConvention = CallingConvention.Cdecl)]
