@@ -99,7 +99,7 @@ namespace TeltaTro.RasterEngine.Common
                 case RasterBandDataType.RedAlpha:
                     Marshal.Copy(ppDataPtr, bytes, 0, bytes.Length);
                     // Two-byte layouts store the channel first and alpha second, so byte 1 becomes
-                    // A. TransformToBytes writes them in the opposite order.
+                    // A. TransformToBytes writes them in the same order.
                     return System.Drawing.Color.FromArgb(bytes[1], bytes[0], 0, 0);
                 case RasterBandDataType.GreenAlpha:
                     Marshal.Copy(ppDataPtr, bytes, 0, bytes.Length);
@@ -203,18 +203,18 @@ namespace TeltaTro.RasterEngine.Common
                     return BitConverter.GetBytes(Convert.ToInt16(Convert.ToByte(objectData)));
                 case RasterBandDataType.RedAlpha:
                     var color = (System.Drawing.Color)objectData;
-                    // Alpha comes first here. TransformToObject reads the channel from byte 0 and
-                    // alpha from byte 1, so a round trip swaps the two.
-                    return new[] { color.A, color.R };
+                    // The channel comes first here. TransformToObject reads the channel from byte 0 and
+                    // alpha from byte 1, so a round trip keeps the two.
+                    return new[] { color.R, color.A };
                 case RasterBandDataType.GreenAlpha:
                     var color1 = (System.Drawing.Color)objectData;
-                    return new[] { color1.A, color1.G };
+                    return new[] { color1.G, color1.A };
                 case RasterBandDataType.BlueAlpha:
                     var color2 = (System.Drawing.Color)objectData;
-                    return new[] { color2.A, color2.B };
+                    return new[] { color2.B, color2.A };
                 case RasterBandDataType.GreyAlpha:
                     var color3 = (System.Drawing.Color)objectData;
-                    return new[] { color3.A, color3.R };
+                    return new[] { color3.R, color3.A };
                 case RasterBandDataType.UnsignedInt16:
                     return BitConverter.GetBytes(Convert.ToUInt16(objectData));
                 case RasterBandDataType.UnsignedInt32:
