@@ -186,9 +186,8 @@ namespace TeltaTro.RasterEngine.Common
 
         public static bool IsMrrCompressionType(this RasterCompressionType compressionType)
         {
-            // Uses the default arguments, so only the three Data presets count. Image presets,
-            // NONE and the generic codecs return false here.
-            return (GetMrrCompressionTypes()).Contains(compressionType);
+            // Checks against the full MRR list, so presets, NONE and the generic codecs all count.
+            return (GetMrrCompression()).Contains(compressionType);
         }
 
         public static bool IsTiffWriteCompressionType(this RasterCompressionType compressionType)
