@@ -30,8 +30,8 @@ namespace TeltaTro.RasterEngine.Common
         }
 
         /// <summary>
-        /// Blocks from the latest GetMarshalData, one per bound. They are released only by Dispose
-        /// or the finalizer.
+        /// Blocks from the latest GetMarshalData, one per bound. They are released by the next
+        /// GetMarshalData, Dispose or the finalizer.
         /// </summary>
         private IntPtr _ConvertRangeValuesMinPtr = IntPtr.Zero;
         private IntPtr _ConvertRangeValuesMaxPtr = IntPtr.Zero;
@@ -88,8 +88,11 @@ namespace TeltaTro.RasterEngine.Common
         {
             // Minimum and maximum are appended together, so index i in both lists forms one pair.
             // Within this class only this method adds, so the two lengths stay equal.
-            ConvertRangeValuesMin.Add(minimum);
-            ConvertRangeValuesMax.Add(maximum);
+            lock (_lockable)
+            {
+                ConvertRangeValuesMin.Add(minimum);
+                ConvertRangeValuesMax.Add(maximum);
+            }
         }
 
         /// <summary>
@@ -127,6 +130,9 @@ namespace TeltaTro.RasterEngine.Common
         /// </summary>
         internal unsafe RasterDataConditioningRangesInternal GetMarshalData()
         {
+            lock (_lockable)
+            {
+            FreeUnmanagedMemory();
             RasterDataConditioningRangesInternal marshalMeData = new RasterDataConditioningRangesInternal();
             // The native side gets one count for both arrays, taken from the minimum list.
             marshalMeData.nConvertRangeValues = ConvertRangeValuesMin.Count;
@@ -165,6 +171,7 @@ namespace TeltaTro.RasterEngine.Common
             }
 
             return marshalMeData;
+            }
         }
     }
 }
