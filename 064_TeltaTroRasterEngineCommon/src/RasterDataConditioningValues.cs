@@ -23,7 +23,7 @@ namespace TeltaTro.RasterEngine.Common
         }
 
         /// <summary>
-        /// Block from the latest GetMarshalData. It is released only by Dispose or the finalizer.
+        /// Block from the latest GetMarshalData. It is released by the next GetMarshalData, Dispose or the finalizer.
         /// </summary>
         private IntPtr _ConditionValuesPtr = IntPtr.Zero;
 
@@ -101,6 +101,8 @@ namespace TeltaTro.RasterEngine.Common
         /// </summary>
         internal unsafe RasterDataConditioningValuesInternal GetMarshalData()
         {
+            lock (_lockable)
+            {
             RasterDataConditioningValuesInternal marshalMeData = new RasterDataConditioningValuesInternal();
             marshalMeData.nConditionValues = ConditionValues.Count;
             marshalMeData.pConditionValues = IntPtr.Zero;
@@ -110,6 +112,7 @@ namespace TeltaTro.RasterEngine.Common
             if (ConditionValues.Count > 0)
             {
                 // For example, 4 values take 4 * 8 = 32 bytes.
+                FreeUnmanagedMemory();
                 _ConditionValuesPtr = Marshal.AllocHGlobal(ConditionValues.Count * Marshal.SizeOf(typeof(double)));
 
                 // Writes through a raw pointer, so the project must allow unsafe code.
@@ -123,6 +126,7 @@ namespace TeltaTro.RasterEngine.Common
             }
 
             return marshalMeData;
+            }
         }
     }
 }
