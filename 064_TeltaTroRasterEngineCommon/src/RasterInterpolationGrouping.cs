@@ -130,8 +130,9 @@ namespace TeltaTro.RasterEngine.Common
                 clip.vValue = new VariantArrayInternal();
                 // The engine expects exactly 256 slots; unused slots stay default.
                 clip.vValue.vVariant = new VariantInternal[256];
-                // The count is narrowed to a byte, so 256 items give a size of 0, and more than
-                // 256 items overflow the array inside the loop.
+                // The count is narrowed to a byte, so more than 255 items are refused.
+                if (values.Count > byte.MaxValue)
+                    throw new System.InvalidOperationException("Too many grouping values.");
                 clip.vValue.nSize = (byte)values.Count;
                 for (int i = 0; i < values.Count; i++)
                 {
@@ -143,6 +144,8 @@ namespace TeltaTro.RasterEngine.Common
                 clip.vRangeMin = new VariantArrayInternal();
                 clip.vRangeMin.vVariant = new VariantInternal[256];
                 // Same 256-slot layout and byte count as the values.
+                if (minimumValues.Count > byte.MaxValue)
+                    throw new System.InvalidOperationException("Too many grouping ranges.");
                 clip.vRangeMin.nSize = (byte)minimumValues.Count;
                 for (int i = 0; i < minimumValues.Count; i++)
                 {
@@ -154,6 +157,8 @@ namespace TeltaTro.RasterEngine.Common
                 clip.vRangeMax.vVariant = new VariantInternal[256];
                 // The maximum count is sent on its own, so a mismatch with the minimum count
                 // reaches the engine as it is.
+                if (maximumValues.Count > byte.MaxValue)
+                    throw new System.InvalidOperationException("Too many grouping ranges.");
                 clip.vRangeMax.nSize = (byte)maximumValues.Count;
                 for (int i = 0; i < maximumValues.Count; i++)
                 {
