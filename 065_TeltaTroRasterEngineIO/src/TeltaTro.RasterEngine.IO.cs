@@ -256,8 +256,8 @@ namespace TeltaTro.RasterEngine.IO
             _ItHandle = itHandle;
             this._XTilePosition = _XTileCoord * _XTileSize;
             this._YTilePosition = _YTileCoord * _YTileSize;
-            // Bands are cached by requested value type, so repeated GetBandData<T> calls with the
-            // same T return the first accessor created for that T.
+            // Bands are cached by requested value type, and a cached accessor is reused only when
+            // it belongs to the requested band.
             this._BandList = new Dictionary<Type, IBand>(bandInfo.Count);
             this._isDecimated = isDecimated;
             this._decimation = decimation;
@@ -338,9 +338,8 @@ namespace TeltaTro.RasterEngine.IO
         public ISeqBand<T> GetBandData<T>(uint bandIndex)
         {
             ISeqBand<T> Band;
-            // A cached accessor is reused here, so the native tile data is fetched only once for
-            // each value type.
-            if (this._BandList.ContainsKey(typeof(T)))
+            // A cached accessor is reused here when it was created for the same band index.
+            if (this._BandList.ContainsKey(typeof(T)) && ((RasterSeqTileBand<T>)this._BandList[typeof(T)]).BandIndex == bandIndex)
             {
                 Band = this._BandList[typeof(T)] as ISeqBand<T>;
             }
@@ -434,6 +433,14 @@ namespace TeltaTro.RasterEngine.IO
             get
             {
                 return this._rasterBandInfo;
+            }
+        }
+
+        internal uint BandIndex
+        {
+            get
+            {
+                return this._nBand;
             }
         }
 
