@@ -504,6 +504,7 @@ namespace TeltaTro.RasterEngine.UI
                         }
                         if (allSplits.Count() <= 1 || numOfColumns != allSplits.Count())
                         {
+                            selectedDelimiter = new KeyValuePair<string, char>();
                             break;
                         }
                         else
