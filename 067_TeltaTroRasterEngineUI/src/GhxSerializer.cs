@@ -101,10 +101,10 @@ namespace TeltaTro.RasterEngine.UI
             if (description != null)
             {
                 Transform = new RasterTransform();
-                // colorElm is dereferenced without a null check, so a file that has the named
-                // Transform but no Colour element throws here. A missing or unparsable version
+                // A file that has the named Transform but no Colour element leaves
+                // GhxColorVersion unset. A missing or unparsable version
                 // leaves GhxColorVersion unset or sets it to 0.
-                if (colorElm.HasAttributes && colorElm.Attribute("version") != null)
+                if (colorElm != null && colorElm.HasAttributes && colorElm.Attribute("version") != null)
                 {
                     int colorversion = 0;
                     Int32.TryParse(colorElm.Attribute("version").Value, out colorversion);
@@ -353,6 +353,25 @@ namespace TeltaTro.RasterEngine.UI
                     case GhxSaveMode.HillShade:
                         // In HillShade mode, WriteHillShading receives the first Description under
                         // Colour, whichever transform it belongs to.
+                        if (descElm == null)
+                        {
+                            var hsTransformsList = colorElm.Elements("TransformsList").FirstOrDefault();
+                            if (hsTransformsList == null)
+                            {
+                                hsTransformsList = new XElement("TransformsList");
+                                colorElm.Add(hsTransformsList);
+                            }
+                            var hsTransformElm = hsTransformsList.Elements("Transform").FirstOrDefault(elem => elem.Attribute("name").Value.Equals(TransformName));
+                            if (hsTransformElm == null)
+                            {
+                                hsTransformElm = new XElement("Transform");
+                                hsTransformElm.SetAttributeValue("name", TransformName);
+                                hsTransformElm.SetAttributeValue("UserDefinedMapping", Transform.IsUserDefinedMapping.ToString().ToLower());
+                                hsTransformsList.Add(hsTransformElm);
+                            }
+                            descElm = new XElement("Description");
+                            hsTransformElm.Add(descElm);
+                        }
                         WriteHillShading(descElm, Transform);
                         break;
 
