@@ -294,7 +294,8 @@ namespace TeltaTro.RasterEngine.UI.Helpers
                             if (bCellValid)
                             {
                                 description = outCellValue.ToString();//Bug 61447 //Bug 61866
-                                string label = ReadLabel(Grid, outCellValue.ToString(), (int)fieldIndex);
+                                int classRow;
+                                string label = int.TryParse(outCellValue.ToString(), out classRow) ? ReadLabel(Grid, outCellValue.ToString(), (int)fieldIndex) : string.Empty;
                                 if (!string.IsNullOrEmpty(label))
                                 {
                                     description = label;
