@@ -141,8 +141,10 @@ namespace TeltaTro.RasterEngine.UI.Helpers
                         break;
                 }
 
-                if (point != null)
+                if (point != null && !ApplyClipLimits)
                     return Math.Floor(((double)histogramBinPoints.IndexOf(point) / histogramBinPoints.Count) * Width);
+                else if (point != null)
+                    return Math.Floor(((double)(histogramBinPoints.IndexOf(point) - histogramBinPoints.IndexOf(MinLimit)) / (histogramBinPoints.IndexOf(MaxLimit) - histogramBinPoints.IndexOf(MinLimit))) * Width);
             }
             return 0;
         }
@@ -216,9 +218,9 @@ namespace TeltaTro.RasterEngine.UI.Helpers
         }
         public static double GetLogPoint(HistogramBinPoint binPoint)
         {
-            // Unlike GetLogDistValues, there is no +1 here. A range of 1 gives log10(1)=0 as the
-            // divisor.
-            double max = (Stats.Max - Stats.Min);
+            // As in GetLogDistValues, the +1 matches the numerator. When Max equals Min the
+            // divisor is log10(1)=0.
+            double max = (Stats.Max - Stats.Min) + 1;
             return ((Math.Log10((binPoint.TopValue + binPoint.Bottomvalue) / 2 - Stats.Min + 1)) / Math.Log10(max)) * 100.00;
         }
 
