@@ -520,7 +520,7 @@ namespace TeltaTro.RasterEngine.UI.Models
                         reclassInfo[counter].NewColor = System.Drawing.Color.FromArgb(dragAbleGrpItem.ColorValue.A, dragAbleGrpItem.ColorValue.R, dragAbleGrpItem.ColorValue.G, dragAbleGrpItem.ColorValue.B);
                         // Each group takes the smallest class value among its children as the new
                         // value, e.g. children 3, 7 and 5 all become 3.
-                        reclassInfo[counter].NewValue = dragAbleGrpItem.Childern.Min(v => uint.Parse(v.Class.ToString()));
+                        reclassInfo[counter].NewValue = dragAbleGrpItem.Childern.Select(v => { uint y; return v.Class != null && uint.TryParse(v.Class.ToString(), out y) ? (uint?)y : null; }).Min() ?? 0u;
                         reclassInfo[counter].SetNull = false;
                         counter++;
                     }
