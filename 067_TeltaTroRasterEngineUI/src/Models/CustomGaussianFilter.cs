@@ -45,12 +45,12 @@ namespace TeltaTro.RasterEngine.UI.Models
       double sum = 0;
       if (UseStandardDeviation)
       {
-        for (Int64 x = -1 * my; x <= my; x++)
+        for (Int64 x = -1 * my; x < Columns - my; x++)
         {
-          for (Int64 y = -1 * mx; y <= mx; y++)
+          for (Int64 y = -1 * mx; y < Rows - mx; y++)
           {
-            // Indexed with Rows as the stride, so it only stays in bounds when Rows equals
-            // Columns.
+            // Indexed with Rows as the stride, column by column, so the cells match the
+            // row-major FilterValues only when Rows equals Columns.
             FilterValues[(x + my) * Rows + (y + mx)] = (double)(Math.Exp((-(1 * (y * y + x * x) / two_sigma_squared))) / divisor);
             sum += FilterValues[(x + my) * Rows + (y + mx)];
           }
@@ -59,9 +59,9 @@ namespace TeltaTro.RasterEngine.UI.Models
         // Normalises the weights so they sum to 1.
         if (sum != 1)
         {
-          for (Int64 x = -1 * my; x <= my; x++)
+          for (Int64 x = -1 * my; x < Columns - my; x++)
           {
-            for (Int64 y = -1 * mx; y <= mx; y++)
+            for (Int64 y = -1 * mx; y < Rows - mx; y++)
             {
               FilterValues[(x + my) * Rows + (y + mx)] = FilterValues[(x + my) * Rows + (y + mx)] * ((double)1 / (double)sum);
             }
@@ -83,9 +83,9 @@ namespace TeltaTro.RasterEngine.UI.Models
             double value = (dalpha == 0) ? 1 : (epsilon == 0) ? 1 : Math.Pow(2.0, -1.0 * Math.Pow((double)Math.Abs(dradius / epsilon), 2));
             // Guards against indexes past the end, which even sizes can produce because the
             // offsets span size + 1 cells.
-            if ((int)((x + my) * Columns + (y + mx)) < FilterValues.Length)
+            if ((int)((y + mx) * Columns + (x + my)) < FilterValues.Length)
             {
-              FilterValues[(x + my) * Columns + (y + mx)] = value;
+              FilterValues[(y + mx) * Columns + (x + my)] = value;
             }
           }
         }
