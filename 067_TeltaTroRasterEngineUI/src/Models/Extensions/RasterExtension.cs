@@ -113,13 +113,14 @@ namespace TeltaTro.RasterEngine.UI.Models.Extensions
                     {
                         continue;
                     }
-                    // This strips ";.zip" from the stored Suffix itself, so later reads of
-                    // Filterlist or GetAllExtensions no longer show it.
-                    if (rasterExtension.Suffix.Contains(rasterSuffix))
+                    // This strips ";.zip" from a local copy only, so the stored Suffix and
+                    // later reads of Filterlist or GetAllExtensions keep it.
+                    var suffix = rasterExtension.Suffix;
+                    if (suffix.Contains(rasterSuffix))
                     {
-                        rasterExtension.Suffix = rasterExtension.Suffix.Replace(rasterSuffix, string.Empty);
+                        suffix = suffix.Replace(rasterSuffix, string.Empty);
                     }
-                    var fileSuffix = rasterExtension.Suffix.Replace(".", "*.");
+                    var fileSuffix = suffix.Replace(".", "*.");
                     var filter = $"{rasterExtension.Name} ({fileSuffix})|{fileSuffix}";
                     if (filterText != string.Empty)
                     {
