@@ -194,7 +194,7 @@ namespace TeltaTro.RasterEngine.UI.Models
         }
 
         var filerdesc = filecontents[2].Split('=');
-        string filerdesIntStr = filterName[1].Trim();
+        string filerdesIntStr = filerdesc[1].Trim();
 
         var resourceKeyDesc = "_" + filernamecpy.Replace(' ', '_') + "_Description";
         if (string.IsNullOrEmpty(Strings.ResourceManager.GetString(resourceKeyDesc)))
