@@ -56,8 +56,7 @@ namespace TeltaTro.RasterEngine.UI.Models
         }
         /// <summary>
         /// Only a path with a .tab extension (any case) is opened. Any failure, including a
-        /// raster-only table, is swallowed. The method then returns null, or the MiTable built
-        /// before the failure.
+        /// raster-only table, is swallowed. The method then returns null.
         /// </summary>
         public IMiTable OpenHiddenTable(string fullfilePath)
         {
@@ -97,6 +96,7 @@ namespace TeltaTro.RasterEngine.UI.Models
             }
             catch (Exception)
             {
+                miTable = null;
             }
             return miTable;
         }
@@ -271,7 +271,7 @@ namespace TeltaTro.RasterEngine.UI.Models
             {
                 // Zero means "not yet calculated", so reading this property can call into the
                 // table to compute the size.
-                if (_cellSize == 0.0)
+                if (_cellSize == 0.0 && SelectedVectorTable != null)
                 {
                     _cellSize = CalculateCellSize();
                     CalculateRowsAndColumns(_cellSize);
