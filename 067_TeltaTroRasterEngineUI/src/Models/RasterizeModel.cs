@@ -370,7 +370,7 @@ namespace TeltaTro.RasterEngine.UI.Models
             {
                 // A zero cell size acts as "not computed yet". It triggers a calculation from the
                 // table extents on the next read.
-                if (_cellSize == 0)
+                if (_cellSize == 0 && this.SelectedVectorTable != null)
                 {
                     _cellSize = CalculateCellSize();
                     this.CalculateRowsAndColumns(_cellSize);
@@ -474,6 +474,7 @@ namespace TeltaTro.RasterEngine.UI.Models
             }
             catch (Exception)
             {
+                tableopen = null;
             }
             return tableopen;
         }
