@@ -101,14 +101,15 @@ namespace TeltaTro.RasterEngine.UI
             }
 
             // Before the new name is written, the current modified name is saved in the Back slot
-            // so that Cancel can restore it. Each change overwrites the Back slot with the value
-            // just before it. Switching fields also passes through here, because
+            // so that Cancel can restore it. Only the first change fills the Back slot, so it
+            // keeps the original name. Switching fields also passes through here, because
             // FillFieldProperties assigns Field_Name.
             if (e.PropertyName == "Field_Name")
             {
-                this.SuggestedRaster_Info.FieldBandDT.FieldBandList.FirstOrDefault(v => v.FieldDTIndex == FieldList.SelectedIndex).FieldDTModifiedNameBack =
-                    this.SuggestedRaster_Info.FieldBandDT.FieldBandList.FirstOrDefault(v => v.FieldDTIndex == FieldList.SelectedIndex).FieldDTModifiedName;
-                this.SuggestedRaster_Info.FieldBandDT.FieldBandList.FirstOrDefault(v => v.FieldDTIndex == FieldList.SelectedIndex).FieldDTModifiedName = Field_Name;
+                FieldDT fieldEntry = this.SuggestedRaster_Info.FieldBandDT.FieldBandList.FirstOrDefault(v => v.FieldDTIndex == FieldList.SelectedIndex);
+                if (fieldEntry.FieldDTModifiedNameBack == null)
+                    fieldEntry.FieldDTModifiedNameBack = fieldEntry.FieldDTModifiedName;
+                fieldEntry.FieldDTModifiedName = Field_Name;
             }
 
             // This does the same for the band name. The band is found by BandDTIndex matching the
@@ -117,8 +118,9 @@ namespace TeltaTro.RasterEngine.UI
             {
                 FieldDT fieldDT = this.SuggestedRaster_Info.FieldBandDT.FieldBandList.FirstOrDefault(v => v.FieldDTIndex == FieldList.SelectedIndex);
 
-                fieldDT.Bandlist.FirstOrDefault(v => v.BandDTIndex == BandList.SelectedIndex).BandDTModifiedNameBack =
-                  fieldDT.Bandlist.FirstOrDefault(v => v.BandDTIndex == BandList.SelectedIndex).BandDTModifiedName;
+                if (fieldDT.Bandlist.FirstOrDefault(v => v.BandDTIndex == BandList.SelectedIndex).BandDTModifiedNameBack == null)
+                    fieldDT.Bandlist.FirstOrDefault(v => v.BandDTIndex == BandList.SelectedIndex).BandDTModifiedNameBack =
+                      fieldDT.Bandlist.FirstOrDefault(v => v.BandDTIndex == BandList.SelectedIndex).BandDTModifiedName;
                 fieldDT.Bandlist.FirstOrDefault(v => v.BandDTIndex == BandList.SelectedIndex).BandDTModifiedName = Band_Name;
             }
 
@@ -474,12 +476,13 @@ namespace TeltaTro.RasterEngine.UI
 
             rasterBandInfo = rasterFieldInfo.BandInfo[BandList.SelectedValue.Key];
 
-            // Dropdown entries are found by comparing the displayed text with the enum name of the
-            // band's current value. If nothing matches, FirstOrDefault yields a default pair whose
+            // The unit entry is found by its key, the unit's integer value. The other dropdown
+            // entries are found by comparing the displayed text with the enum name of the band's
+            // current value. If nothing matches, FirstOrDefault yields a default pair whose
             // key is 0 and whose text is null.
-            var unitcode = Band_UnitCode.ItemSource.FirstOrDefault(v => v.Value == rasterBandInfo.TeltaTroUnits.ToString());
+            var unitcode = Band_UnitCode.ItemSource.FirstOrDefault(v => v.Key == (int)rasterBandInfo.TeltaTroUnits);
             Band_UnitCode.SelectedValue = unitcode;
-            Band_UnitCode.SelectedIndex = unitcode.Key;
+            Band_UnitCode.SelectedIndex = Band_UnitCode.ItemSource.IndexOf(unitcode);
 
             var bdataType = Band_DataType.ItemSource.FirstOrDefault(v => v.Value == rasterBandInfo.DataType.ToString());
             Band_DataType.SelectedValue = bdataType;
@@ -544,6 +547,13 @@ namespace TeltaTro.RasterEngine.UI
                 SuggestedRaster_Info.Mod_Raster_Info = SuggestedRaster_Info.Raster_Info.Copy();
                 SuggestedRaster_Info.Raster_Info.Name = Raster_Name;
                 SuggestedRaster_Info.Raster_Info.CoordSysString = Raster_ProjectionSetting.CoOrdinateSystemString;
+                // The accepted names become the ones a later Cancel restores.
+                foreach (var field in SuggestedRaster_Info.FieldBandDT.FieldBandList)
+                {
+                    field.FieldDTModifiedNameBack = null;
+                    foreach (var band in field.Bandlist)
+                        band.BandDTModifiedNameBack = null;
+                }
 
             }
             catch (Exception)
