@@ -6,14 +6,14 @@ using System.Globalization;
 namespace TeltaTro.RasterEngine.UI.PropertyGrid
 {
     /// <summary>
-    /// Shows each coordinate's decimal Number. The value must be a FractionPoint, because it is
-    /// dereferenced without a check.
+    /// Shows each coordinate's decimal Number. A value that is not a FractionPoint is passed
+    /// to the base converter.
     /// </summary>
     internal class FractionPointConverter : TypeConverter
     {
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destType)
         {
-            if (destType == typeof(string))
+            if (destType == typeof(string) && value is FractionPoint)
             {
                 var point = value as FractionPoint;                
                 return string.Format("X: {0}, Y: {1}",
