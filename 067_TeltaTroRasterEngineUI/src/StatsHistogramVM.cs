@@ -254,7 +254,7 @@ namespace TeltaTro.RasterEngine.UI
 
         // Colour table and untransformed data take their colours from the palette; every other
         // method uses the user-defined gradient stops.
-        switch ((RasterDataTransformMethod)this.Transform.DataTransformMethod)
+        switch (this.Transform == null ? RasterDataTransformMethod.None : (RasterDataTransformMethod)this.Transform.DataTransformMethod)
         {
             case RasterDataTransformMethod.ColorTableInterpretation:
             case RasterDataTransformMethod.ColorTableLookup:
