@@ -274,13 +274,14 @@ namespace TeltaTro.RasterEngine.Models
         }
 
         /// <summary>
-        /// XmlSerializer needs a setter to read an attribute back, so this value is written out but
-        /// never restored from XML; BreakValue has to be set some other way.
+        /// XML form of BreakValue; it is written out and, when read back from XML, restores
+        /// BreakValue using the same en-US formatting.
         /// </summary>
         [XmlAttribute("value")]
         public string BreakXmlValue
         {
             get { return _breakXmlValue; }
+            set { _breakXmlValue = value; _breakValue = double.Parse(value, CultureInfo.GetCultureInfo("en-US")); }
         }
         private double _breakValue;
         [XmlIgnore]
