@@ -102,10 +102,9 @@ namespace TeltaTro.RasterEngine.Models
         public ProjectionInfo(string description, int type, int datum)
         {
             _description = description;
-            // Here the type and datum are stored as boxed ints, not strings. ParseParams then
-            // reads the unit from index 2, which does not exist in this two-element array, so this
-            // path throws for any type other than 0 or 1.
-            _projectionParams = new object[] { type, datum };
+            // Here the type and datum are stored as boxed ints, not strings. For an earth
+            // projection the current unit is stored at index 2, where ParseParams reads it.
+            _projectionParams = type == 0 || type == 1 ? new object[] { type, datum } : new object[] { type, datum, UnitCodeToUnitString(_unitCode, true) };
             ParseParams();
         }
 
@@ -1253,7 +1252,7 @@ namespace TeltaTro.RasterEngine.Models
             // The folder of the PROJ_FILE registry value (or of the default path when the value is
             // missing) is where the mapping file is looked for; only the directory part of that
             // value is used, and "EPSGtoERMapper.dat" is joined to it.
-            string mapFileName = Path.Combine(Path.GetDirectoryName((string)Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Galrono\\Common\\", "PROJ_FILE", @"c:\Program Files\Galrono\Common\Projections\file.prj")), "EPSGtoERMapper.dat");
+            string mapFileName = Path.Combine(Path.GetDirectoryName((string)Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Galrono\\Common\\", "PROJ_FILE", @"c:\Program Files\Galrono\Common\Projections\file.prj") ?? @"c:\Program Files\Galrono\Common\Projections\file.prj"), "EPSGtoERMapper.dat");
             // The EPSG number is parsed with en-US rules so the result does not depend on the
             // machine's culture settings.
             CultureInfo cultureinfo = US_CULTURE;
