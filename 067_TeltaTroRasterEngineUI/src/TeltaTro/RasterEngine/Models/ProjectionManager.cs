@@ -179,9 +179,9 @@ namespace TeltaTro.RasterEngine.Models
             int projNum = -1;
             if (File.Exists(projectionFile))
             {
-                // This reader uses the StreamReader default encoding, not the Encoding.Default
-                // used in LoadProjectionFile.
-                using (TextReader tr = new StreamReader(projectionFile))
+                // This reader uses the iso-latin encoding that CreateText writes with, not the
+                // Encoding.Default used in LoadProjectionFile.
+                using (TextReader tr = new StreamReader(projectionFile, Encoding.GetEncoding("iso-8859-1")))
                 {
                     string line;
                     while ((line = tr.ReadLine()) != null)
