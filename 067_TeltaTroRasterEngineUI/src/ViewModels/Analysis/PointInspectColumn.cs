@@ -539,8 +539,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
 
 
                     // A raster-only table is closed again and rejected. The exception thrown here
-                    // is swallowed by the catch below, but the table object was already made and
-                    // is still returned.
+                    // is swallowed by the catch below, and null is returned.
                     if (table.IsRasterImage && !table.IsVectorTable)
 
                     {
@@ -548,6 +547,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
                         string miTable1CloseTable = string.Format("Close Table {0}", table.TableAlias);
 
                         MiApplication.MiApp.RunMapBasicCommand(miTable1CloseTable, true);
+
+                        table = null;
 
 
 
