@@ -467,11 +467,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
                     _tabFileUpload.ItemSource.Insert(_tabFileUpload.ItemSource.Count, fileName);
                 }
 
-                // Always selects the last entry of the list. That entry is the chosen file only
-                // when it was just appended.
+                // Selects the list entry of the chosen file, whether it was just appended or was
+                // already in the list.
                 if (_tabFileUpload.ItemSource.Count > 0)
                 {
-                    _tabFileUpload.SelectedIndex = _tabFileUpload.ItemSource.Count - 1;
+                    _tabFileUpload.SelectedIndex = _tabFileUpload.ItemSource.IndexOf(fileName);
                 }
                 else
                 {
