@@ -92,8 +92,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         /// <summary>
         /// Handles nested property changes by path. Event processing is turned off around writes to
-        /// avoid re-entering this handler. Exceptions are swallowed, so a failure leaves the view
-        /// partly updated with no message.
+        /// avoid re-entering this handler. Exceptions are logged and turn event processing back on;
+        /// a failure leaves the view partly updated with no message.
         /// </summary>
         private void ChildChangeListener_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
@@ -161,7 +161,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     string error = ((IDataErrorInfo)this)[e.PropertyName];
                 }
             }
-            catch (Exception ){ }
+            catch (Exception ex)
+            {
+                EnablePropChangedEvent();
+                LogUtil.WriteLog(ex);
+            }
         }
 
         public void RecalculateLegends(string fileName)
@@ -268,7 +272,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         /// </summary>
         protected override bool CanApply()
         {
-            if (!_classifiedStatsVm.IsEdited)
+            if (_classifiedStatsVm == null || !_classifiedStatsVm.IsEdited)
             {
                 return false;
             }
@@ -313,12 +317,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             if (MessageBox.Show(Resources.Strings.ResourceManager.GetString("ConfirmClassifiedColorEdit"), Resources.Strings.ResourceManager.GetString("ConfirmClassifiedEditTitle"), MessageBoxButton.YesNo) == MessageBoxResult.Yes)
             {
                 SaveRenderStyle();
-                DisablePropChangedEvent();
                 string filename = SelectedRaster?.FileName;
                 // File names are compared without regard to case.
-                var miTable = MiUtility.Instance.TableList.Where(v => v.ImageFileName.ToLower().Equals(filename.ToLower())).FirstOrDefault();
+                var miTable = MiUtility.Instance.TableList.Where(v => string.Equals(v.ImageFileName, filename, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
                 string filepath = miTable.TableFileName;
                 string tempAlias = miTable.TableAlias;
+                DisablePropChangedEvent();
                 try
                 {
                     MiMapBasicUtility.ExecuteMapBasicCommand(String.Format("Close Table {0}", tempAlias));
