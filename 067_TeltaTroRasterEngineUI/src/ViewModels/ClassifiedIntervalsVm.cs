@@ -366,7 +366,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
             if (ClassificationData.SelectedMethod != InputClassIntervalsMethod.SelectedIndex)
             {
-                ClassificationData.SelectedMethod = 0;
+                ClassificationData.SelectedMethod = InputClassIntervalsMethod.SelectedIndex;
                 updateClassification = true;
             }
 
