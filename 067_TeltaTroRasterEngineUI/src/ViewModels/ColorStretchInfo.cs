@@ -93,18 +93,18 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 if(DataTransformType.Equals(DataTransformMethodType.Custom))
                 {
-                    // Throws when a Custom instance has a null UserDefinedBreakSubType.
-                    if(!UserDefinedBreakSubType.Equals("NaturalBreakN"))
+                    // A null UserDefinedBreakSubType is compared like any other value.
+                    if(!"NaturalBreakN".Equals(UserDefinedBreakSubType))
                     {
                         return UserDefinedBreakType.Equals(other.UserDefinedBreakType)
-                            && UserDefinedBreakSubType.Equals(other.UserDefinedBreakSubType);
+                            && string.Equals(UserDefinedBreakSubType, other.UserDefinedBreakSubType);
                     }
                     else
                     {
                         // Only the "NaturalBreakN" sub type also compares the interval count; for
                         // other sub types, BreakInterval is ignored.
                         return UserDefinedBreakType.Equals(other.UserDefinedBreakType)
-                            && UserDefinedBreakSubType.Equals(other.UserDefinedBreakSubType)
+                            && string.Equals(UserDefinedBreakSubType, other.UserDefinedBreakSubType)
                             && BreakInterval.Equals(other.BreakInterval);
                     }
                 }
@@ -161,10 +161,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
                 if (otherCSI.DataTransformType == DataTransformMethodType.Custom)
                 {
-                    // This replaces the object, which drops DataTransformType. It becomes the enum
-                    // default, so the Custom branch above only runs on this side if the default is
-                    // Custom.
+                    // This replaces the object, so the Custom type is set again on the new one.
                     otherCSI = new ColorStretchInfo();
+                    otherCSI.DataTransformType = DataTransformMethodType.Custom;
                     if(other.UserDefinedBreaks != null)
                     {
                         otherCSI.UserDefinedBreakType = other.UserDefinedBreaks.UserDefinedBreakType;
