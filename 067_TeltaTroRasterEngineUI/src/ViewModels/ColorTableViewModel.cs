@@ -288,8 +288,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     }
                 }
             }
-            catch(Exception)
+            catch(Exception err)
             {
+                // Both switches above turn off the same flag, so it is turned back on here.
+                EnablePropertyChngProcess = true;
+                LogUtil.WriteLog(err);
                 return;
             }
         }
@@ -944,8 +947,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 LoadHistogramSettings(fileName);
                 // Without a saved transform, the clip limits start at the band's full data range.
                 // The backing fields are set directly, so no change notifications are raised.
-                _bandpassCutOffLowerLimit = StatisticsInfo.Min;
-                _bandpassCutOffUpperLimit = StatisticsInfo.Max;
+                if (StatisticsInfo != null)
+                {
+                    _bandpassCutOffLowerLimit = StatisticsInfo.Min;
+                    _bandpassCutOffUpperLimit = StatisticsInfo.Max;
+                }
             }
             #endregion
 
@@ -1236,8 +1242,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             if (_bandPassCutoffType.SelectedValue.Value != 0)
             {
                 // The range check runs after the division by 100. For example, a shown 150 becomes
-                // 1.5, which passes.
-                if (lowerValue < 0 || lowerValue > 100)
+                // 1.5, which is reset.
+                if (lowerValue < 0 || lowerValue > 1)
                 {
                     lowerValue = 0.0;
                 }
@@ -1245,9 +1251,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             
             if (_bandPassCutoffType.SelectedValue.Value != 0)
             {
-                if (upperValue < 0 || upperValue > 100)
+                if (upperValue < 0 || upperValue > 1)
                 {
-                    upperValue = 100.0;
+                    upperValue = 1.0;
                 }
             }
             rasterHandler.ClipLimitsDefinedIn = (BreakType)_bandPassCutoffType.SelectedValue.Value;
