@@ -66,9 +66,19 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
         }
         private void AttachNotifications()
         {
-            // This subscribes to a static list, so the event keeps this instance alive after the
-            // dialog closes. Nothing shown here detaches the handler.
-            GlobalRasterContainer.GlobalRasterList.CollectionChanged += GlobalRasterList_CollectionChanged;
+            // The static list holds this instance only through a weak reference, so it does not keep
+            // it alive after the dialog closes; the handler detaches itself once the instance is gone.
+            var weakSelf = new WeakReference<InputSelector>(this);
+            NotifyCollectionChangedEventHandler globalHandler = null;
+            globalHandler = (sender, e) =>
+            {
+                InputSelector self;
+                if (weakSelf.TryGetTarget(out self))
+                    self.GlobalRasterList_CollectionChanged(sender, e);
+                else
+                    GlobalRasterContainer.GlobalRasterList.CollectionChanged -= globalHandler;
+            };
+            GlobalRasterContainer.GlobalRasterList.CollectionChanged += globalHandler;
             _localRasterContainer.LocalRasterList.CollectionChanged += LocalRasterList_CollectionChanged;
             _combinedRasterList.CollectionChanged += CombinedRasterList_CollectionChanged;
         }
@@ -124,7 +134,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                     return raster;
 
                 if (constraints.SupportedFieldTypes == null || constraints.SupportedFieldTypes.Length == 0)
-                    validRaster = raster;
+                    return raster;
                 //By default set the "FieldList" property riddled with all the RasterFieldViewModel
                 ObservableCollection<RasterFieldViewModel> filteredFiedList = new ObservableCollection<RasterFieldViewModel>();
                 // This keeps only fields whose type is in SupportedFieldTypes. For example,
@@ -266,9 +276,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                 if (item != null)
                 {
                     CombinedRasterList.Remove(item);
-                    // If the removed entry was the selected one, SelectedRaster is not cleared
-                    // here. So this fallback to the first entry only runs when nothing was
-                    // selected before.
+                    // If the removed entry was the selected one, SelectedRaster is cleared first,
+                    // so the fallback to the first entry also applies then.
+                    if (SelectedRaster == item)
+                        SelectedRaster = null;
                     if (CombinedRasterList.Count > 0 && SelectedRaster == null)
                         SelectedRaster = CombinedRasterList[0];
                 }
@@ -540,7 +551,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
             bool invalidFileBrowsed = false;
             var exts = new RasterExtensionList() as IList<RasterExtension>;
 
-            if (InputConstraints == null)
+            if (InputConstraints == null || InputConstraints.SupportedFieldTypes == null)
                 exts = RasterExtensionManager.GetReadExtensions();
 
             if (InputConstraints != null && InputConstraints.SupportedFieldTypes != null)
@@ -725,9 +736,17 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
         {
             if (!string.IsNullOrWhiteSpace(ghxPath) && File.Exists(ghxPath))
             {
-                // XDocument.Load throws on malformed XML, and nothing here catches it. The
-                // exception goes to the caller of IsValid.
-                var xdoc = System.Xml.Linq.XDocument.Load(ghxPath);
+                // XDocument.Load throws on malformed or unreadable files. Such a file is treated
+                // as having no raster handler.
+                System.Xml.Linq.XDocument xdoc;
+                try
+                {
+                    xdoc = System.Xml.Linq.XDocument.Load(ghxPath);
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
                 if (xdoc.Root.Name.LocalName.Equals("ghx"))
                 {
                     var rasterHandlerNode = xdoc.Descendants("RasterHandler").FirstOrDefault();
