@@ -86,11 +86,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                 {
                     return raster;
                 }
-                // This branch does not return, so with null supported types the loop below throws
-                // and the catch returns the raster unchanged.
+                // Without supported types there is nothing to filter by, so the raster is returned
+                // unchanged.
                 if (constraints.SupportedFieldTypes == null || constraints.SupportedFieldTypes.Length == 0)
                 {
-                    rasterViewModel = raster;
+                    return raster;
                 }
                 ObservableCollection<RasterFieldViewModel> fields = new ObservableCollection<RasterFieldViewModel>();
 
@@ -101,8 +101,6 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                         fields.Add(fi);
                     }
                 }
-                // With an empty supported-types array every field is filtered out and the raster
-                // ends up with an empty field list.
                 rasterViewModel.FieldList = fields;
             }
             catch (Exception)
@@ -177,10 +175,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
             }
             set
             {
-                // The backing field is never assigned, so SelectedIndex always reads as -1 and
-                // this only raises a notification.
+                // Stores the index and raises a notification only when it changes.
                 if (_selectedIndex != value)
+                {
+                    _selectedIndex = value;
                     NotifyPropertyChanged("SelectedIndex");
+                }
             }
         }
 
@@ -280,7 +280,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
             // Later assignments overwrite earlier ones, so when RestrictedExts is set it wins over
             // SupportedFieldTypes.
             IList<RasterExtension> rasterExtensionList =  new RasterExtensionList();
-            if (InputConstraints == null)
+            if (InputConstraints == null || InputConstraints.SupportedFieldTypes == null)
             {
                 rasterExtensionList = RasterExtensionManager.GetReadExtensions();
             }
@@ -339,28 +339,33 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
             if (_browseFileUtility.FilesBrowsedList != null && _browseFileUtility.FilesBrowsedList.Count > 0)
             {
                 var items = _selectedRasters.ToList();
-                items.AddRange(_browseFileUtility.FilesBrowsedList);
+                // Each newly browsed file is validated; the first valid one in an empty selection
+                // becomes SelectedRaster.
+                foreach (var file in _browseFileUtility.FilesBrowsedList.Except(items).ToList())
+                {
+                    var localRaster = new RasterViewModel(new TeltaTro.RasterEngine.UI.Models.Raster.Raster(file, true));
+                    if (IsValid(localRaster))
+                    {
+                        // A normal raster with no coordinate string needs a projection chosen before a
+                        // TAB file can be written for it.
+                        if (string.IsNullOrEmpty(localRaster.RasterCoordinateString) && localRaster.RasterImageType == Models.RasterItemType.TeltaTroNormal)
+                        {
+                            requireProjectionSelction.Add(localRaster.FileName);
+                        }
+                        if (items.Count == 0)
+                        {
+                            SelectedRaster = localRaster;
+                        }
+                        items.Add(file);
+                    }
+                    else
+                    {
+                        hasInvalidFile = true;
+                    }
+                }
                 // New picks are appended and duplicates dropped, so browsing again adds to the
                 // selection instead of replacing it.
                 SelectedRasters = new ObservableCollection<string>(items.Distinct());
-
-                // Only the first path in the whole selection is validated and used as
-                // SelectedRaster, not each newly browsed file.
-                var localRaster = new RasterViewModel(new TeltaTro.RasterEngine.UI.Models.Raster.Raster(_selectedRasters[0], true));
-                if (IsValid(localRaster))
-                {
-                    // A normal raster with no coordinate string needs a projection chosen before a
-                    // TAB file can be written for it.
-                    if (string.IsNullOrEmpty(localRaster.RasterCoordinateString) && localRaster.RasterImageType == Models.RasterItemType.TeltaTroNormal)
-                    {
-                        requireProjectionSelction.Add(localRaster.FileName);
-                    }
-                    SelectedRaster = localRaster;
-                }
-                else
-                {
-                    hasInvalidFile = true;
-                }
             }
             if (requireProjectionSelction.Count > 0)
             {
@@ -445,6 +450,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                 }
                 _selectedRasters = value;
                 NotifyPropertyChanged("SelectedRasters");
+                UpdateCaption();
                 NotifyPropertyChanged("Caption");
             }
         }
