@@ -417,9 +417,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
             }
             set
             {
-                // Replacing the constraints object does not move listeners, and the handler reads
-                // the new instance only on later notifications.
+                // Replacing the constraints object raises a change so listeners follow the new
+                // instance.
                 _outputConstraints = value;
+                NotifyPropertyChanged("OutputConstraints");
             }
         }
 
@@ -652,6 +653,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                 _fileBrowseEventArgs.InputFilterIndex = _browseFileUtility.SelectedFilterIndex;
             }
 
+            if (_browseFileUtility.SelectedFilterIndex <= 0)
+            {
+                return;
+            }
             // Converts the 1-based filter index back to its description element; for example index
             // 3 gives element 4.
             string selectdFilter = filterInputs[_browseFileUtility.SelectedFilterIndex * 2 - 2];
@@ -727,6 +732,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                 outputfileBrowseEventArgs.InputFilterIndex = _browseFileUtility.SelectedFilterIndex;
             }
 
+            if (_browseFileUtility.SelectedFilterIndex <= 0)
+            {
+                return;
+            }
             string selectdFilter = filterInputs[_browseFileUtility.SelectedFilterIndex * 2 - 2];
 
             //Check to see if the selectedFilter contains a Driver name
