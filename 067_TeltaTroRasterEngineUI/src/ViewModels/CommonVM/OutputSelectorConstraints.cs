@@ -90,7 +90,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                 if (SupportedExts != null && SupportedExts.Length > 0)
                 {
                     //check if the supported ext list contains the current ext.
-                    var founded = SupportedExts.Any(v => v.ToString() == outputExt);
+                    var founded = SupportedExts.Any(v => string.Equals(v.ToString(), outputExt, System.StringComparison.OrdinalIgnoreCase));
                     if (!founded)
                     {
                         //update the ext with the 1st ext
