@@ -264,7 +264,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         private void OnCompressionOptionsPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            IsCompressionLevelSupported = ((RasterCompressionType)compressionType.SelectedValue.Value).AreCompressionLevelsSupported();
+            RasterCompressionType selectedOption;
+            if (Enum.TryParse(CompressionOptions.SelectedValue.Key, out selectedOption))
+            {
+                IsCompressionLevelSupported = selectedOption.AreCompressionLevelsSupported();
+            }
         }
 
         internal void Reset()
