@@ -116,6 +116,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 {
                     inputFieldType = _gridFieldBandVm.FieldBandInfos.First().FieldType;
                 }
+                _inputFieldType = inputFieldType;
                 // "D" formats the enum as its numeric value, e.g. "3"; Enum.Parse in PopulateData
                 // accepts numeric strings as well as names.
                 PopulateData(inputFieldType.ToString("D"));
@@ -506,13 +507,13 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             // The input type is re-derived only when the field/band popup closes, so a single
             // update follows a series of changes.
-            if (e.PropertyName == "IsPopupOpen" && !_gridFieldBandVm.IsPopupOpen)
+            if (e.PropertyName == "IsPopupOpen" && !_gridFieldBandVm.IsPopupOpen && _gridFieldBandVm.FieldBandInfos != null)
             {
                 RasterFieldType fieldType = RasterFieldType.Real4;
                 if (((MultiFieldMultiBandSelectorVM)_gridFieldBandVm).IsAllFieldBandSelected)
                 {
                     // Both branches pick the first selected entry, or the first entry when none is
-                    // selected. A null list also reaches First() and throws.
+                    // selected. A null list is skipped by the check above.
                     fieldType =
                        _gridFieldBandVm.FieldBandInfos == null ||
                        _gridFieldBandVm.FieldBandInfos.Any(x => x.IsSelected == true) == false
