@@ -99,6 +99,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             AspectRatio.PropertyChanged += (sender, args) => InValidate();
             SourceViewPoint.PropertyChanged += (sender, args) => InValidate();
             DestinationViewPoint.PropertyChanged += (sender, args) => InValidate();
+            _showMarkerOnMap.PropertyChanged += (sender, args) => InValidate();
         }
 
         [System.ComponentModel.Browsable(false)]
@@ -797,9 +798,22 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
                 SourceViewPoint = new LineOfSightViewPoint(SourceViewPoint.OriginX, SourceViewPoint.OriginY, SourceViewPoint.Offset),
                 DestinationViewPoint = new LineOfSightViewPoint(DestinationViewPoint.OriginX, DestinationViewPoint.OriginY, DestinationViewPoint.Offset),
-                ParameterUnits = ParameterUnits,
-                RasterVerticalUnits = RasterVerticalUnits,
-                EarthCurvatureModel = EarthCurvatureModel,
+                ParameterUnits = new KeyValueSelectorVm<string, TeltaTroUnitCode>
+                {
+                    ItemSource = ParameterUnits.ItemSource,
+                    SelectedIndex = ParameterUnits.SelectedIndex,
+                },
+                RasterVerticalUnits = new KeyValueSelectorVm<string, TeltaTroUnitCode>
+                {
+                    ItemSource = RasterVerticalUnits.ItemSource,
+                    SelectedIndex = RasterVerticalUnits.SelectedIndex,
+                },
+                EarthCurvatureModel = new KeyValueSelectorVm<string, EarthCurvatureModel>
+                {
+                    ItemSource = EarthCurvatureModel.ItemSource,
+                    SelectedIndex = EarthCurvatureModel.SelectedIndex,
+                },
+                DisplayLineOfSightOptions = DisplayLineOfSightOptions,
                 LineOutput = LineOutput,
                 PlanOption = PlanOption
             };
