@@ -314,11 +314,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     DataSeries.StrokeThicknessProperty, strokeThicknessBinding);
 
                 // The pattern advances each time the palette wraps; with 8 brushes, series 8 to 15
-                // use the second pattern. The index goes past the end of LinePattern once the
+                // use the second pattern. The patterns start again from the first once the
                 // count reaches patterns × brushes.
                 newSeries.StrokePattern = Enum.GetValues(typeof(LinePattern))
                     .Cast<LinePattern>()
-                    .ToArray()[(DataSeriesCollection.Count / brushes.Length)];
+                    .ToArray()[(DataSeriesCollection.Count / brushes.Length) % Enum.GetValues(typeof(LinePattern)).Length];
 
                 newSeries.Symbol = SymbolType.None;
 
