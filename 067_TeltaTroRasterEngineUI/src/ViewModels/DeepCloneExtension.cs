@@ -1,11 +1,24 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 using TeltaTro.RasterEngine.UI.Helpers;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
     public static class DeepCloneExtension
     {
+        // Maps each source object to its clone during one DeepClone call.
+        [ThreadStatic]
+        private static Dictionary<object, object> _visited;
+
+        private sealed class ReferenceComparer : IEqualityComparer<object>
+        {
+            bool IEqualityComparer<object>.Equals(object x, object y) { return ReferenceEquals(x, y); }
+            int IEqualityComparer<object>.GetHashCode(object o) { return RuntimeHelpers.GetHashCode(o); }
+        }
+
         /// <summary>
         /// Deep Clone passed object
         /// </summary>
@@ -19,7 +32,15 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 throw new ArgumentNullException("Cannot DeepClone a null object");
             }
-            return (T)Process(obj);
+            _visited = new Dictionary<object, object>(new ReferenceComparer());
+            try
+            {
+                return (T)Process(obj);
+            }
+            finally
+            {
+                _visited = null;
+            }
         }
 
         /// <summary>
@@ -35,6 +56,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 if (obj == null)
                     return null;
 
+                object existing;
+                if (_visited.TryGetValue(obj, out existing))
+                    return existing;
+
                 Type objType = obj.GetType();
                 //string, value type
                 if (objType.IsValueType || objType == typeof(string))
@@ -43,18 +68,25 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 //array
                 if (objType.IsArray)
                 {
-                    // The element type comes from the type name with "[]" stripped, so
+                    // The element type comes from the array type itself, so
                     // "System.Double[]" gives System.Double.
-                    Type elementType = Type.GetType(
-                         objType.FullName.Replace("[]", string.Empty));
+                    Type elementType = objType.GetElementType();
                     Array array = obj as Array;
-                    // When the element type cannot be resolved, the code falls through and returns
-                    // the original array.
                     if (elementType != null && array != null)
                     {
-                        Array copied = Array.CreateInstance(elementType, array.Length);
+                        Array copied = (Array)array.Clone();
+                        _visited[obj] = copied;
+                        int[] indices = new int[array.Rank];
                         for (int i = 0; i < array.Length; i++)
-                            copied.SetValue(Process(array.GetValue(i)), i);
+                        {
+                            int rest = i;
+                            for (int d = array.Rank - 1; d >= 0; d--)
+                            {
+                                indices[d] = array.GetLowerBound(d) + rest % array.GetLength(d);
+                                rest /= array.GetLength(d);
+                            }
+                            copied.SetValue(Process(array.GetValue(indices)), indices);
+                        }
 
                         return Convert.ChangeType(copied, obj.GetType());
                     }
@@ -70,21 +102,25 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     }
                     catch (MissingMethodException)
                     {
-                        // Without such a constructor the source object itself receives the copied
-                        // fields, so the caller gets back the same reference.
-                        instance = obj;
+                        // Without such a constructor an uninitialized instance of the same type
+                        // receives the copied fields.
+                        instance = FormatterServices.GetUninitializedObject(obj.GetType());
                     }
-                    // Only fields declared on this type are listed; private fields of base classes
-                    // are not copied.
-                    FieldInfo[] fieldss = objType.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-                    foreach (FieldInfo field in fieldss)
+                    _visited[obj] = instance;
+                    // Fields are listed per type, walking up through the base classes so their
+                    // private fields are copied too.
+                    for (Type t = objType; t != null; t = t.BaseType)
                     {
-                        object sourceFieldValue = field.GetValue(obj);
-                        // Null fields are skipped, so a fresh instance keeps whatever its
-                        // constructor set for them.
-                        if (sourceFieldValue != null)
+                        FieldInfo[] fieldss = t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                        foreach (FieldInfo field in fieldss)
                         {
-                            field.SetValue(instance, Process(sourceFieldValue));
+                            object sourceFieldValue = field.GetValue(obj);
+                            // Null fields and event handlers are skipped, so a fresh instance keeps
+                            // whatever its constructor set for them and gets no listeners.
+                            if (sourceFieldValue != null && !(sourceFieldValue is Delegate))
+                            {
+                                field.SetValue(instance, Process(sourceFieldValue));
+                            }
                         }
                     }
                     return instance;
