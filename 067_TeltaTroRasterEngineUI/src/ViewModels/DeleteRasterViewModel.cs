@@ -85,17 +85,17 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     // not open skips this step.
                     RasterItem tableItem = RasterItems.FirstOrDefault(v => v.RasterItemFullName.Equals(rasterItem.RasterItem.RasterItemFullName, StringComparison.OrdinalIgnoreCase));
 
-                    if (tableItem != null)
+                    if (tableItem != null || fileList.Count == 1)
                     {
                         // A single file gets its write check before the question, so the user is
                         // never asked about a file that cannot be deleted.
                         if (fileList.Count == 1)
                         {
-                            if (!FileSystemUtils.HasWritePermission(tableItem.RasterItemFullName, true))
+                            if (!FileSystemUtils.HasWritePermission(rasterItem.RasterItem.RasterItemFullName, true))
                             {
                                 var confirmErrorMessage = new MessageUIEventArgs
                                 {
-                                    Message = tableItem.RasterItemFullName + "\n" + Strings.UnauthorizedDelete_Message,
+                                    Message = rasterItem.RasterItem.RasterItemFullName + "\n" + Strings.UnauthorizedDelete_Message,
                                     Image = MessageBoxUIImage.Error,
                                     Buttons = MessageUIButton.OK
                                 };
@@ -115,10 +115,13 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
                             if (confirmMessageArgs.Result == MessageUIEventResult.Yes)
                             {
-                                this.AutoClosedOperation = true;
-                                // Table names are put into the MapBasic command unquoted.
-                                string command = string.Format("Close Table {0} Interactive", rasterItem.RasterItem.TableName);
-                                this.ExecuteMapBasicCommand(command);
+                                if (tableItem != null)
+                                {
+                                    this.AutoClosedOperation = true;
+                                    // Table names are put into the MapBasic command unquoted.
+                                    string command = string.Format("Close Table {0} Interactive", rasterItem.RasterItem.TableName);
+                                    this.ExecuteMapBasicCommand(command);
+                                }
                             }
                             else
                             {
