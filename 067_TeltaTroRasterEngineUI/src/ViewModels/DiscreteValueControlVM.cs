@@ -50,9 +50,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         public DiscreteValueControlVM(string valueGridHeader, IEnumerable<InValidValueLine> coll = null)
         {
-            // The constructor copies the passed collection. The merged display list starts empty
-            // and is not filled from it.
+            // The constructor copies the passed collection and fills the merged display list
+            // from it.
             _inValidValueLines = coll == null ? new List<InValidValueLine>() : new List<InValidValueLine>(coll);
+            _inValidValueLines.ForEach(x => _mergedInValidValueLines.Add(string.Format(@"{0} ", x.InvalidValue)));
             ValueGridHeader = valueGridHeader;
 
         }
