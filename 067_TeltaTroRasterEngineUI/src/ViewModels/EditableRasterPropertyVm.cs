@@ -239,7 +239,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                         _rasterInfoVm.RecentInputFileUpload.SelectedRaster = _rasterInfoVm.RecentInputFileUpload.CombinedRasterList.First(x => x.FileName == _rasterFileName);
                     }
 
-                    _originalValue = m_propertyValue;
+                    if (isPropEdited)
+                    {
+                        _originalValue = propVal;
+                    }
                 }
 
                 // Covers an unchanged value, a refusal to close the open table and a failed write.
