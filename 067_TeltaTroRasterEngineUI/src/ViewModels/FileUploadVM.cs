@@ -165,6 +165,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                         // the full path.
                         _filePath = OutputFileName + OutputFileExtension;
 
+                        if (!string.IsNullOrWhiteSpace(OutputDirectory) && !string.IsNullOrWhiteSpace(OutputFileName) && !string.IsNullOrWhiteSpace(OutputFileExtension))
+                        {
+                            OutputFileCompletePath = Path.Combine(new[] { string.Format("{0}\\{1}{2}", OutputDirectory, OutputFileName, OutputFileExtension) });
+                        }
+
                     }
                     else
                     {
@@ -268,7 +273,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             get
             {
                 // The first composed path is cached. Later changes to OutputDirectory or
-                // OutputFileName do not refresh it, and only an extension change does. For
+                // OutputFileName alone do not refresh it; an extension change or a new FilePath does. For
                 // example, "C:\out", "dem" and ".tif" give "C:\out\dem.tif".
                 if (!string.IsNullOrWhiteSpace(_outputFileCompletePath))
                 {
