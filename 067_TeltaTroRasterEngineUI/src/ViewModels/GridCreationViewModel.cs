@@ -599,9 +599,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
               var index = _gGriddingSelectedFields.GriddingOutputFields.ItemSource.IndexOf(_groupSelectionVm.SelectedColumn.SelectedValue);
               if (_selectedGroup.Key > 0)
               {
-                // If the current group column sits at or after the new one, the new index moves up
+                // If the current group column sits at or before the new one, the new index moves up
                 // by 1, to allow for the column that will be put back first.
-                updatedIndex = _selectedGroup.Key >= index ? 1 + index : index;
+                updatedIndex = _selectedGroup.Key <= index ? 1 + index : index;
               }
               else
               {
