@@ -86,8 +86,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
 			}
 			if (_cachedGroups.ContainsKey(selectedColumn) && _parent.SelectedColumn.SelectedValue.Equals(selectedColumn))
 			{
-				// The cached collection itself is shown, so ClearSelection, which empties it, also
-				// empties the cache for that column.
+				// The cached collection itself is shown, so ClearSelection replaces it rather than
+				// emptying it, keeping the cache for that column intact.
 				AvailableGroups = _cachedGroups[selectedColumn] as ObservableCollection<string>;
 			}
 		}
@@ -95,7 +95,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
 		public override void ClearSelection()
 		{
 			SelectedGroups?.Clear();
-			_availableGroups?.Clear();
+			AvailableGroups = new ObservableCollection<string>();
 		}
 
 		public override void GetSelectedGroups(ref RasterInterpolationGrouping group)
@@ -103,9 +103,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
 			group.DataType = RasterBandDataType.RealDouble;
 			foreach (var item in SelectedGroups)
 			{
-				// Each entry must begin with a number followed by a space, for example "3 Forest"
-				// gives 3; an entry without a space makes IndexOf return -1 and Substring throw.
-				var grp = double.Parse(item.Substring(0, item.IndexOf(" ")));
+				// Each entry begins with a number, optionally followed by a space, for example "3 Forest"
+				// gives 3; an entry without a space, such as "3", is parsed whole.
+				var spaceIndex = item.IndexOf(" ");
+				var grp = double.Parse(spaceIndex < 0 ? item : item.Substring(0, spaceIndex));
 				group.AddValue(grp);
 			}
 		}
