@@ -342,7 +342,15 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
 			group.DateTimeFormat = formatString;
 			foreach (var grp in SelectedGroups)
 			{
-				group.AddValue(grp);
+				if (string.IsNullOrEmpty(_selectedFormat.Value) || _selectedFormat.Key == DateTimeRetrievalFormat.Unique || availableCollection == null)
+				{
+					group.AddValue(grp);
+					continue;
+				}
+				foreach (var dt in GetDateTimeValFromRetrievalFormat(availableCollection, _selectedFormat.Key, grp))
+				{
+					group.AddValue(dt.ToString(formatString, CultureInfo.CurrentCulture));
+				}
 			}
 		}
 
