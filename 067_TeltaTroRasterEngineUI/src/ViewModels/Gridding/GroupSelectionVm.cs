@@ -163,9 +163,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                     }
                 }
             }
-            // This reads this.SelectedColumn, not context.SelectedColumn, so when called from
-            // Clone the type is taken from this instance's column, which Clone has just copied
-            // into the clone.
+            // This reads this.SelectedColumn, not context.SelectedColumn; Clone calls it on the
+            // clone, so the type is taken from the column Clone has just copied into the clone.
             if (SelectedColumn.SelectedIndex > 0)
             {
                 // A column named Classification in a polygon table gets its own view whatever its
@@ -307,7 +306,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
             clonedObj.loadedTable = this.loadedTable;
             clonedObj.SelectedColumn = new SelectorVM<string>(SelectedColumn.ItemSource);
             clonedObj.SelectedColumn.SelectedIndex = SelectedColumn.SelectedIndex;
-            clonedObj.GroupingVm = this.CreateGroupingVieModel(clonedObj);
+            clonedObj.GroupingVm = clonedObj.CreateGroupingVieModel(clonedObj);
             if (!_selectedColumn.SelectedValue.Equals(TeltaTro.RasterEngine.UI.Resources.Strings.Gridding_Grouping_SelectColumn))
             {
                 // The clone is filled synchronously on the calling thread rather than through
