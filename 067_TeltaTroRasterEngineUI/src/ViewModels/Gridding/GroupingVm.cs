@@ -202,6 +202,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                 }
 
                 operationTracker = new RasterOperationTracker("GetGroups", "", "", _parent.LoadedTable.TableName);
+                RasterOperationTracker currentTracker = operationTracker;
                 IRasterProgressTracker progressTracker = RasterProgressFactory.Create(new ProgressCallback(operationTracker.BackgroundTask), false);
 
                 // Populate runs off the UI thread; Loaded is false for its whole duration. If
@@ -244,12 +245,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                            }
 
                            this.CleanUpAfterOperationError();
-                           this.operationTracker.TaskCompleted(false);
+                           currentTracker.TaskCompleted(false);
                        }
 
                        if (t.Status == System.Threading.Tasks.TaskStatus.RanToCompletion)
                        {
-                           this.operationTracker.TaskCompleted(true);
+                           currentTracker.TaskCompleted(true);
                        }
                    },
                    System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
