@@ -526,11 +526,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
         /// </summary>
         public void SuggestCellSize()
         {
-            RasterInterpolationOptions options = GetRasterInterpolationOptions();
-            // A failure in ComputeDefaults is shown in a message box rather than thrown, and the
-            // earlier cell size values are kept.
+            // A failure in building the options or in ComputeDefaults is shown in a message box
+            // rather than thrown, and the earlier cell size values are kept.
             try
             {
+                RasterInterpolationOptions options = GetRasterInterpolationOptions();
                 RasterInterpolationDefaults defaults = RasterInterpolation.ComputeDefaults(options, false, RasterInterpolationType.Density, null);
 
                 _griddingCellSizeVm.CellSize.EditableText = DoubleTypeConverter.GetDisplayDoubleValue(defaults.CellSize);
@@ -635,7 +635,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
         {
             // Apply needs an input file, a writable output folder, no validation errors and at
             // least one file in the first input group.
-            if (HasError || string.IsNullOrEmpty(_recentInputFileUpload.SelectedValue) || RasterOutputSelector.IsDirectoryReadOnly || !string.IsNullOrEmpty(Error))
+            if (HasError || string.IsNullOrEmpty(_recentInputFileUpload?.SelectedValue) || RasterOutputSelector.IsDirectoryReadOnly || !string.IsNullOrEmpty(Error))
             {
                 return false;
             }
