@@ -1152,7 +1152,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
             // The command stays disabled without an input file, a file in the first group, or a
             // writable output directory. For canopy analysis (value 13) it also stays disabled
             // when the class rule needs vegetation or ground classes and none are selected.
-            if (HasError || (string.IsNullOrEmpty(_recentInputFileUpload.SelectedValue)) ||
+            if (HasError || (string.IsNullOrEmpty(_recentInputFileUpload?.SelectedValue)) ||
               RasterOutputSelector.IsDirectoryReadOnly || (!string.IsNullOrEmpty(Error)) ||
               !(MultiInputFileUpload?.FileGroups?.FirstOrDefault()?.FilesInGroup?.Count > 0) ||
               (_lidarAnalysisMethods.SelectedValue.Value == 13 && ((LiDARCanopyOptions.ClassRules.SelectedValue.Value != 0 && (LiDARCanopyOptions.LidarVegetationClassRules.SelectedItems.Count() == 0 )) || (LiDARCanopyOptions.ClassRules.SelectedValue.Value != 1 && (LiDARCanopyOptions.LidarGroundClassRules.SelectedItems.Count() == 0)))))
