@@ -161,7 +161,14 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                         temp.FileType = RasterInterpolationInputFileType.TELTATRO_TAB;
                         files.Add(temp);
                     }
-                    UpdateGroupWithInputFiles(files, true);
+                    if (files.Count > 0)
+                    {
+                        UpdateGroupWithInputFiles(files, true);
+                    }
+                    else
+                    {
+                        FilesInGroup = files;
+                    }
                     NotifyPropertyChanged(() => FilesInGroup);
                     break;
             }
@@ -262,7 +269,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                 // picking "a.LAS" and "b.tab" gives "*.las" after ToLower, which matches the
                 // "*.las;*.laz" entry, so both files are typed LAS.
                 selectedExtn = "*" + Path.GetExtension(ofd.FileNames[0]);
-                FileTypeToExtension extensions = FileTypeToExtensionCollection.FirstOrDefault(x => x.FileExtension.Contains(selectedExtn.ToLower()));
+                string lookupExtn = selectedExtn.ToLower() == "*.txt" ? "*.asc" : selectedExtn.ToLower();
+                FileTypeToExtension extensions = FileTypeToExtensionCollection.FirstOrDefault(x => x.FileExtension.Contains(lookupExtn));
                 // An extension with no matching entry leaves the default enum value.
                 if (extensions != null)
                 {
@@ -417,9 +425,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
             IsGroupCreatedFromFolder = true;
             ObservableCollection<RasterInterpolationInputFileDetails> files = new ObservableCollection<RasterInterpolationInputFileDetails>();
             SearchOption searchTimeout = IncludeSubFolderInSearch ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
-            // A null pattern throws here. This can happen when the generic type is picked with no
+            // A null pattern finds no files. This can happen when the generic type is picked with no
             // SelectedFileExtension.
-            foreach (string token in fileExtension.Split(';'))
+            foreach (string token in (fileExtension ?? string.Empty).Split(';'))
             {
                 string ff = token;
                 // A bare extension such as "dat" becomes "*.dat"; patterns that already start with
