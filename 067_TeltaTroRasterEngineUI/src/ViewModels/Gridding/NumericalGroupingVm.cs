@@ -441,7 +441,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                 // empty list.
                 if (!_useAllValueAsGroup && selectedGroupingVm.intervals != null)
                 {
-                    this.intervals = new System.Collections.ObjectModel.ObservableCollection<NumericalRange>(selectedGroupingVm.intervals);
+                    this.intervals = new System.Collections.ObjectModel.ObservableCollection<NumericalRange>(selectedGroupingVm.intervals.Select(x => new NumericalRange { MinValue = x.MinValue, MaxValue = x.MaxValue, LowerLimit = x.LowerLimit, UpperLimit = x.UpperLimit }));
                 }
                 else
                 {
