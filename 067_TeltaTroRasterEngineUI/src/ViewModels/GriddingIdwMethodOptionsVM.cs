@@ -59,8 +59,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             _near.Increment = 1;
             _near.Minimum = 0;
 
-            // Every property change on either spin control recomputes HasError, so the last
-            // control to change decides the stored error flag.
+            // Every property change on either spin control recomputes HasError from the
+            // error state of both controls.
             _near.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(SpinControlValueChanged);
             _far = new SpinControlVM();
             _far.Value = 16;
@@ -109,12 +109,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         }
         /// <summary>
-        /// Takes the error state from the control that raised the event and raises a
+        /// Takes the combined error state of both spin controls and raises a
         /// pseudo-property name so listeners can revalidate.
         /// </summary>
         private void SpinControlValueChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            HasError = (sender as SpinControlVM).HasError;
+            HasError = _near.HasError || _far.HasError;
             NotifyPropertyChanged("SpinControlValueChanged");
         }
         [System.ComponentModel.Browsable(false)]
@@ -177,9 +177,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             get { return _nugget; }
             set
             {
-                // Clears the flag first so that a valid value resets an earlier failure; zero and
+                // Resets the flag to the spin controls' state first so that a valid value clears an
+                // earlier nugget failure; zero and
                 // negative values are rejected with the exception that the property grid reports.
-                HasError = false;
+                HasError = _near.HasError || _far.HasError;
                 if (value <= 0)
                 {
                     HasError = true;
