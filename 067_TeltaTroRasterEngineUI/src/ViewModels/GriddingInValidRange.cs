@@ -37,8 +37,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             _optionsModel = model ?? new GriddingOptionsModel();
             ValueGridHeader = valueGridHeader;
             RangeGridHeader = rangeGridHeader;
-            // The model's lines are appended to the existing collections, so calling this again
-            // after construction adds every line a second time.
+            // The collections are cleared and refilled from the model, so calling this again
+            // after construction shows each line once.
             UpdateValuesandRangesFromModel();
         }
 
@@ -46,6 +46,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             if (_optionsModel == null)
                 return;
+            _inValidValueLines.Clear();
+            _inValidRangeLines.Clear();
             // The same line objects are shared by the model and the grid, so an edit to a row's
             // fields changes the model directly.
             foreach (var item in _optionsModel.InValidValueLines)
@@ -178,9 +180,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             }
 
             // Inserting at Count appends, so this matches the empty-list branch above. The model
-            // index comes from the view model's count, which assumes both lists are the same
+            // index comes from the model's own count, so the two lists may differ in
             // length.
-            _optionsModel.InValidValueLines.Insert(InValidValueLines.Count, inValidValue);
+            _optionsModel.InValidValueLines.Insert(_optionsModel.InValidValueLines.Count, inValidValue);
             InValidValueLines.Insert(InValidValueLines.Count, inValidValue);
         }
 
