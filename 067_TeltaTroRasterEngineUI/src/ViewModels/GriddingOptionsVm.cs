@@ -140,7 +140,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 // the dot.
                 var partName = polyfile.Substring(0, polyfile.Length - 5);
                 // remove the previous derived polygon file
-                foreach (var v in PolygonTypesVm.ItemSource.Where(v => v.Key != null && v.Key.Contains(partName)).ToArray())
+                foreach (var v in PolygonTypesVm.ItemSource.Where(v => v.Key != null && v.Key != polyfile && v.Key.Contains(partName)).ToArray())
                 {
                     PolygonTypesVm.ItemSource.Remove(v);
                 }
