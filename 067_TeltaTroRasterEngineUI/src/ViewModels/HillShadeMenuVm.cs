@@ -147,6 +147,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             // Clears the previous file's settings first, so a file with no saved settings shows
             // nothing selected.
             _hillShadeInfo = null;
+            _originalHillShadeInfo = null;
             if (ActiveFileNameExtractor != null)
             {
                 _selectedFileName = ActiveFileNameExtractor();
@@ -248,7 +249,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         /// </summary>
         private void UpdateHillShadeSetting(int elevation = -1, int azimuth = -1)
         {
-            var hillShadeInfo = _hillShadeInfo ?? new HillShade();
+            var hillShadeInfo = _hillShadeInfo = _hillShadeInfo ?? new HillShade();
             hillShadeInfo.Intensity = 50;
             hillShadeInfo.Saturation = 50;
             hillShadeInfo.Shadow = 50;
@@ -305,6 +306,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             // Needs the menu to have been opened on a file with saved settings, so that a snapshot
             // exists.
+            if (_originalHillShadeInfo == null)
+                return;
             GhxHelper.SaveHillShadeSetting(_originalHillShadeInfo, _selectedFileName, 0, 0);
             // Works on a copy so later edits leave the saved snapshot as it is.
             _hillShadeInfo = _originalHillShadeInfo.DeepClone();
