@@ -434,7 +434,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             // The file name is compared case-insensitively against each open table's image file.
             // If no table matches, FirstOrDefault yields null.
             IMiTable table = MiUtility.Instance.TableList.Where(v => v.ImageFileName.ToLower().Equals(fileName.ToLower())).FirstOrDefault();
-            MiMapBasicUtility.ExecuteMapBasicCommand("Refresh Display Table " + table.TableAlias);
+            if (table != null)
+            {
+                MiMapBasicUtility.ExecuteMapBasicCommand("Refresh Display Table " + table.TableAlias);
+            }
         }
 
         public void UpdateHillSettingFromMenu(HillShade hillShadeInfo)
