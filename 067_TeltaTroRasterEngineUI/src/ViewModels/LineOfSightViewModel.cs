@@ -301,8 +301,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     series.DataPoints = new ReadOnlyPointCollection(points);
                     // The stroke pattern changes each time the brush palette has been cycled once;
                     // with 5 brushes, series 0 to 4 use the first pattern and 5 to 9 the second.
-                    // Enough series to run past the last pattern make GetValue throw.
-                    series.StrokePattern = (LinePattern)Enum.GetValues(typeof(LinePattern)).GetValue(this.DataSeriesCollection.Count / this.brushes.Length);
+                    // After the last pattern the sequence starts again from the first.
+                    Array linePatterns = Enum.GetValues(typeof(LinePattern));
+                    series.StrokePattern = (LinePattern)linePatterns.GetValue((this.DataSeriesCollection.Count / this.brushes.Length) % linePatterns.Length);
                     cSeries.StrokeThickness = this.Options.ProfileThickness;
 
                     //Set Binding
