@@ -37,8 +37,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             set
             {
                 this._isAllFieldBandSelected = value;
-                //set all fields and bands to true
+                //set all fields and bands to the flag value
                 SelectAllFieldBand();
+                this.NotifyPropertyChanged(() => this.IsAllFieldBandSelected);
+                this.NotifyPropertyChanged(() => this.SelectedFieldBand);
             }
         }
 
@@ -46,10 +48,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             foreach (var field in RasterVm.FieldList)
             {
-                field.IsSelected = true;
+                field.IsSelected = this._isAllFieldBandSelected;
                 foreach (var rasterBandViewModel in field.BandList)
                 {
-                    rasterBandViewModel.IsSelected = true;
+                    rasterBandViewModel.IsSelected = this._isAllFieldBandSelected;
                 }
             }
         }
