@@ -308,8 +308,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                         else if (fieldBandInfos.BandInfos.Count(x => x.IsChecked) > 1)
                         {
                             // A partial set of more than one checked band in a single field is
-                            // reported as MultiFieldSingleBand.
-                            fieldBandFilter.Mode = FieldBandFilterMode.MultiFieldSingleBand;
+                            // reported as SingleFieldMultiBand.
+                            fieldBandFilter.Mode = FieldBandFilterMode.SingleFieldMultiBand;
                         }
                         else
                         {
