@@ -226,9 +226,20 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         public void RemoveAllGridItems()
         {
-            // Raises Reset, not Remove, so removed grids are not deselected in the parent
-            // selector.
+            // Clear raises Reset, not Remove, so each grid is deselected in the parent selector
+            // here first.
+            foreach (var gridItem in _gridsToMerge.ToList())
+            {
+                if (gridItem.parentRaster != null)
+                {
+                    gridItem.parentRaster.IsSelected = false;
+                    if (ParentVm != null)
+                        ParentVm.SelectedRasters.Remove(gridItem.parentRaster);
+                }
+            }
             _gridsToMerge.Clear();
+            if (_parentVm != null)
+                _parentVm.Caption = string.Empty;
         }
 
         #endregion
