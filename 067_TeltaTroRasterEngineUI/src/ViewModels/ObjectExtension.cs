@@ -15,14 +15,28 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             //get the type of source object and create a new instance of that type
             Type typeSource = objSource.GetType();
-            // The source type needs a public parameterless constructor, or CreateInstance throws.
+            if (typeSource.IsArray)
+            {
+                Array arrayTarget = (Array)((Array)objSource).Clone();
+                if (arrayTarget.Rank == 1)
+                {
+                    for (int i = arrayTarget.GetLowerBound(0); i <= arrayTarget.GetUpperBound(0); i++)
+                    {
+                        object item = arrayTarget.GetValue(i);
+                        if (item != null && !item.GetType().IsValueType && !(item is string))
+                            arrayTarget.SetValue(item.CloneObject(), i);
+                    }
+                }
+                return arrayTarget;
+            }
+            // A non-array source type needs a public parameterless constructor, or CreateInstance throws.
             object objTarget = Activator.CreateInstance(typeSource);
             //Get all the properties of source object type
             PropertyInfo[] propertyInfo = typeSource.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (PropertyInfo property in propertyInfo)
             {
                 //Passed property is of the simple type?
-                if (property.CanWrite)
+                if (property.CanWrite && property.GetIndexParameters().Length == 0)
                 {
                     // Value types, enums and strings are copied as they are. Other types are
                     // cloned recursively, so an object graph that refers back to itself never
@@ -43,6 +57,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                         }
                     }
                 }
+            }
+            // A list's items sit behind its indexer, so they are copied here.
+            if (objSource is System.Collections.IList sourceList && objTarget is System.Collections.IList targetList)
+            {
+                foreach (object item in sourceList)
+                    targetList.Add(item == null || item.GetType().IsValueType || item is string ? item : item.CloneObject());
             }
             return objTarget;
         }
