@@ -52,7 +52,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
             var rasterPreferences = RasterConfig.GetUserPreferences();
             var preferences = PreferenceManager.GetPreferences();
 
-            rasterPreferences.Handler.ColorTable = _colorSelectorVm.SelectedValue.DisplayName;
+            rasterPreferences.Handler.ColorTable = _colorSelectorVm.SelectedValue?.DisplayName ?? rasterPreferences.Handler.ColorTable;
             // The selected position is cast straight to DisplayMode. The four strings in Populate
             // must stay in enum order, and Populate selects by the same cast in reverse.
             rasterPreferences.Handler.DisplayMode = (DisplayMode)_displayModeSelector.SelectedIndex;
