@@ -16,7 +16,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
     /// Properties are exposed through a custom descriptor so the compression level rows can be
     /// hidden when the chosen method has no level setting.
     /// </summary>
-    [TypeDescriptionProviderAttribute(typeof(OutputSettingsPreferencesTypeDescriptor))]
+    [TypeDescriptionProviderAttribute(typeof(OutputSettingsPreferencesTypeDescriptorProvider))]
 
     public class OutputSettingsPreferencesViewModel : BaseVm
     {
@@ -67,8 +67,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
             RasterPreferences rasterPrefs = RasterConfig.GetUserPreferences();
 
             // Default output
-            RasterDriver selectedOutput = _driverList.FirstOrDefault(v => _defaultOutputFormat.SelectedValue.Contains(v.Capabilities.Name));
-            preferences.RasterFiles.DefaultOutputFormat = selectedOutput.ID;
+            // With no format selected (the stored ID matched no driver) the stored ID is kept.
+            RasterDriver selectedOutput = _driverList.FirstOrDefault(v => _defaultOutputFormat.SelectedValue != null && _defaultOutputFormat.SelectedValue.Contains(v.Capabilities.Name));
+            if (selectedOutput != null)
+                preferences.RasterFiles.DefaultOutputFormat = selectedOutput.ID;
 
             // Mrr compression
             rasterPrefs.Processing.Creation.Continuous.CompressionType = _mrrCompressionMethodContinuous.SelectedValue.Key;
@@ -214,7 +216,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
             var output = _driverList.FirstOrDefault(v => v.ID == uiPrefs.RasterFiles.DefaultOutputFormat);
             // The stored default output ID picks a driver, and that driver's capability name picks
             // the label index. Both lookups depend on a match.
-            _defaultOutputFormat.SelectedIndex = Array.FindIndex(defaultOutputList.ToArray(), v => v.Contains(output.Capabilities.Name));
+            _defaultOutputFormat.SelectedIndex = Array.FindIndex(defaultOutputList.ToArray(), v => output != null && v.Contains(output.Capabilities.Name));
 
             // Mrr compression
             var mrrCompressionTypes = RasterCompressionTypeExtensions.GetMrrCompression().Where(type => // list only images support
@@ -412,10 +414,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
             {
                 if (property.Name == "MrrCompressionMethodContinuous")
                 {
-                    // The dropdown's SelectedIndex is shifted by one and cast to the enum. This
-                    // only matches the real method if list positions line up with the enum values
-                    // minus one.
-                    continuousType = (RasterCompressionType)((SelectorVM<string>)property.GetValue(_instance)).SelectedIndex - 1;
+                    // The method is read from the key of the dropdown's selected pair. With no
+                    // instance (properties asked by type) it stays Default.
+                    continuousType = ((DropDownVm<KeyValuePair<RasterCompressionType, string>>)property.GetValue(_instance))?.SelectedValue.Key ?? continuousType;
                     break;
                 }
             }
@@ -423,7 +424,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
             {
                 if (property.Name == "MrrCompressionMethodImagery")
                 {
-                    imageryType = (RasterCompressionType)((SelectorVM<string>)property.GetValue(_instance)).SelectedIndex - 1;
+                    imageryType = ((DropDownVm<KeyValuePair<RasterCompressionType, string>>)property.GetValue(_instance))?.SelectedValue.Key ?? imageryType;
                     break;
                 }
             }
