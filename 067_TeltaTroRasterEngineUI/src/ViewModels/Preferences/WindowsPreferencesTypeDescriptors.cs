@@ -47,7 +47,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
                 {
                     // The flag is read from the instance the descriptor was made for, so each view
                     // model is judged by its own setting.
-                    restrictDecimals = (bool)descriptor.GetValue(_instance);
+                    restrictDecimals = _instance != null && (bool)descriptor.GetValue(_instance);
                     break;
                 }
             }
