@@ -130,16 +130,17 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
                     RasterViewModel newItem = (RasterViewModel)e.NewItems[0];
                     if (newItem.RasterImageType == RasterItemType.Image && !IsMVRorMRD(newItem))
                     {
-                        IEnumerable<RasterFieldViewModel> fieldVms = newItem.FieldList.Where(x => _rasterFieldBandVm.SupportedFieldTypes.Contains(x.FieldType));
+                        RasterViewModel copy = new RasterViewModel(newItem.Raster);
+                        IEnumerable<RasterFieldViewModel> fieldVms = copy.FieldList.Where(x => _rasterFieldBandVm.SupportedFieldTypes.Contains(x.FieldType));
                         if (fieldVms.Any())
                         {
-                            newItem.FieldList = new ObservableCollection<RasterFieldViewModel>(fieldVms);
-                            if (newItem != null && newItem.FieldList.Count > 0)
+                            copy.FieldList = new ObservableCollection<RasterFieldViewModel>(fieldVms);
+                            if (copy != null && copy.FieldList.Count > 0)
                             {
                                 // A copy is stored so that selection state on this screen stays
-                                // apart from the global list's item. newItem's FieldList has
+                                // apart from the global list's item. The copy's FieldList has
                                 // already been narrowed to image fields.
-                                _rasterFieldBandVm.RasterList.Add(newItem.Copy());
+                                _rasterFieldBandVm.RasterList.Add(copy);
                             }
                         }
                     }
@@ -1050,7 +1051,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
                                 CombinedOutputStructureLineVm outputStructureLine =
                                     this.CreateOutputStructureLineVm(rasterFileName, fieldIndex, field.FieldName, rasterBand.BandIndex, rasterBand);
 
-                                CombinedStructureVm.CombinedOutputStructureLines.Add(outputStructureLine);
+                                if (!CombinedStructureVm.CombinedOutputStructureLines.Contains(outputStructureLine))
+                                {
+                                    CombinedStructureVm.CombinedOutputStructureLines.Add(outputStructureLine);
+                                }
                             }
                         }
                     }
@@ -1806,6 +1810,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
                 RasterCreationOptions rci = RasterOutputSelector.OutputSettings.GetRasterCreationInfo(string.Empty);
 
                 IList<RasterOutputFieldDetails> outputFieldDetails = new List<RasterOutputFieldDetails>();
+                int primaryLineIndex = 0;
+                primaryBandIndex = 0;
                 foreach (CombinedOutputStructureLineVm line in CombinedStructureVm.CombinedOutputStructureLines)
                 {
                     IList<RasterInputDetails> outputInputFields = new List<RasterInputDetails>();
@@ -1823,11 +1829,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
 
                         if(subline.IsPrimary == true)
                         {
-                            // This keeps the index of the primary subline within its own line. The
-                            // last line with a primary subline wins, and the value stays in the
-                            // field between runs. The same number is passed to CreateMVR and then
-                            // used as an index into the output field list.
+                            // This keeps the index of the primary subline within its own line and
+                            // the position of that line. The last line with a primary subline
+                            // wins. The subline index is passed to CreateMVR.
                             primaryBandIndex = line.CombinedOutputStructureSubLines.IndexOf(subline);
+                            primaryLineIndex = outputFieldDetails.Count;
                         }
                     }
 
@@ -1844,11 +1850,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
                 RasterProcessing.CreateMVR(
                     outputFieldDetails.ToArray(), primaryBandIndex, _operationMetaData.OperationOutputFileName, RecordRelativePaths, _operationMetaData.OperationDriverId);
 
-                // The output's coordinate system is read from the first band of the output field
-                // at primaryBandIndex. primaryBandIndex is a position within a line's sublines,
-                // not a line number, so it picks the first band of that field. With three lines
-                // and a primary subline at position 2, this reads line 2's first input.
-                using (RasterInfo rasterInfo = RasterInfo.GetRasterInfo(outputFieldDetails[primaryBandIndex].OutputRasterBandDetails[0].RasterInputDetails.RasterFilePath))
+                // The output's coordinate system is read from the primary band's input, found by
+                // its line and its position within that line.
+                using (RasterInfo rasterInfo = RasterInfo.GetRasterInfo(outputFieldDetails[primaryLineIndex].OutputRasterBandDetails[primaryBandIndex].RasterInputDetails.RasterFilePath))
                 {
                     if (rasterInfo != null && !string.IsNullOrEmpty(rasterInfo.CoordSysString))
                         RasterDatasetFactory.CreateTABFile(RasterOutputSelector.FileName.Replace(@":\\", @":\"), rasterInfo.CoordSysString, true);
@@ -1875,8 +1879,13 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
                     MessageBoxButton.OK,
                     MessageBoxImage.Error);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(
+                    ex.Message,
+                    Strings.ResourceManager.GetString("TeltaTro_Raster_Title"),
+                    MessageBoxButton.OK,
+                    MessageBoxImage.Error);
             }
         }
         #endregion
