@@ -159,10 +159,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
             var op = MiUtility.Instance.TableList.FirstOrDefault(v => v.TableFileName == SelectedRaster?.FileName);
             if (op != null)
             {
-                // ComputeDefaults reads HeatmapSettingsVM.SelectedSetting through
-                // GetRasterInterpolationOptions, so it sees the previously selected style, and on
-                // the first call no style exists yet.
-                defaults = RasterInterpolation.ComputeDefaults(GetRasterInterpolationOptions());
+                // The options come from GetRasterInterpolationOptions, with the cell size switched
+                // to Auto so the defaults are derived from the input rather than the previous style.
+                var defaultOptions = GetRasterInterpolationOptions();
+                defaultOptions.Geometry.CellSize.Auto = true;
+                defaults = RasterInterpolation.ComputeDefaults(defaultOptions);
             }
 
             if (HeatmapSettingsVM.Settings == null)
@@ -328,14 +329,14 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
 
             if (SelectedRaster != null)
             {
-                IEnumerable<string> cc=null;
+                IEnumerable<string> cc=Enumerable.Empty<string>();
                 var tt = MiUtility.Instance.TableList.FirstOrDefault(v => v.TableFileName == SelectedRaster.FileName);
 
                 if (tt != null)
                     cc = tt.Columns.Select(x=>x.Name);
                 
                 // "None" is prepended so that list index 0 means no value column, which
-                // GetRasterInterpolationOptions relies on. cc is still null here when the table is
+                // GetRasterInterpolationOptions relies on. cc is still empty here when the table is
                 // not in TableList.
                 cc = cc.Prepend(Strings.ResourceManager.GetString("Interp_None"));
 
