@@ -175,9 +175,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                             GreenChannelFieldBand.SelectedFieldVm = GreenChannelFieldBand.SelectedRasterVm.FieldList.FirstOrDefault(x => x.FieldIndex == GreenChannelFieldBand.SelectedFieldIndex);
                             BlueChannelFieldBand.SelectedFieldVm = BlueChannelFieldBand.SelectedRasterVm.FieldList.FirstOrDefault(x => x.FieldIndex == BlueChannelFieldBand.SelectedFieldIndex);
 
-                            RedChannelFieldBand.SelectedBandVm = RedChannelFieldBand.SelectedFieldVm.BandList.FirstOrDefault(x => x.BandIndex == RedChannelFieldBand.SelectedBandIndex);
-                            GreenChannelFieldBand.SelectedBandVm = GreenChannelFieldBand.SelectedFieldVm.BandList.FirstOrDefault(x => x.BandIndex == GreenChannelFieldBand.SelectedBandIndex);
-                            BlueChannelFieldBand.SelectedBandVm = BlueChannelFieldBand.SelectedFieldVm.BandList.FirstOrDefault(x => x.BandIndex == BlueChannelFieldBand.SelectedBandIndex);
+                            RedChannelFieldBand.SelectedBandVm = RedChannelFieldBand.SelectedFieldVm?.BandList.FirstOrDefault(x => x.BandIndex == RedChannelFieldBand.SelectedBandIndex);
+                            GreenChannelFieldBand.SelectedBandVm = GreenChannelFieldBand.SelectedFieldVm?.BandList.FirstOrDefault(x => x.BandIndex == GreenChannelFieldBand.SelectedBandIndex);
+                            BlueChannelFieldBand.SelectedBandVm = BlueChannelFieldBand.SelectedFieldVm?.BandList.FirstOrDefault(x => x.BandIndex == BlueChannelFieldBand.SelectedBandIndex);
 
                             EnablePropChangedEvent();
                         }
@@ -192,6 +192,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             }
             catch (Exception)
             {
+                EnablePropChangedEvent();
             }
         }
 
@@ -524,6 +525,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             RasterGhxOperation ghxOperation = new RasterGhxOperation();
             var info = ghxOperation.GetRenderStyle(fileName ?? _rasterInputSelector.SelectedRaster?.FileName);
+            if (info == null)
+                return;
             if (TransformSettingsType.SelectedIndex == (byte) RGBTransformSettingTypes.RGBIndividually)
             {
                 // Red channel
@@ -594,6 +597,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             RasterGhxOperation ghxOperation = new RasterGhxOperation();
             var info = ghxOperation.GetRenderStyle(fileName);
+            if (info == null)
+                return;
             if (info.RenderStyleDefinitionInfo.ContainsKey(RenderComponent.Red))
             {
                 _redChannelFieldBand.SelectedFieldIndex = (uint) info.RenderStyleDefinitionInfo[RenderComponent.Red].FieldId;
@@ -654,7 +659,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                         // the per-channel settings.
                         LoadStatistics(fileName);
 
-                        SetTransform(AllChannelTransformSettings, t);
+                        if (t != null)
+                            SetTransform(AllChannelTransformSettings, t);
                         // Band limits are reset to their defaults only when clipping is off, so
                         // stored clip values survive the load.
                         UpdateCommonTransformBandLimits(!_allChannelTransformSettings.IsBandPassApplied);
