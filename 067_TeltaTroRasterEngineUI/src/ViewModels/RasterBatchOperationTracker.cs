@@ -35,12 +35,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             double progress = processProgress.Progress / NumberOfFiles;
             var progressPercent = Math.Ceiling(progress * 100);
             TempProgress += progress;
-            // TempProgress is not reset here once it reaches 1, so each later report adds the
-            // whole running sum to CurrentProgress again.
+            // TempProgress is reset here once it reaches 1, so the running sum is added to
+            // CurrentProgress only once.
             if (TempProgress >= 1)
             {
                 CurrentProgress += (int)(TempProgress * 100);
-
+                TempProgress = 0;
             }
             if (processProgress.Message.Length > 0)
             {
