@@ -315,9 +315,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
             if (selectedraster != null && fieldVm != null && bandVm == null)
             {
-                // The field is looked up in the source raster's list, so IndexOf in the selected
-                // copy finds it only when both lists hold the same instance.
-                var selectedfield = raster.FieldList.FirstOrDefault(x => x.FieldIndex == fieldVm.FieldIndex);
+                // The field is looked up by FieldIndex in the selected copy's own list, because
+                // the selected copy holds clones.
+                var selectedfield = selectedraster.FieldList.FirstOrDefault(x => x.FieldIndex == fieldVm.FieldIndex);
                 if (selectedfield != null)
                 {
                     var fieldindex = -1;
