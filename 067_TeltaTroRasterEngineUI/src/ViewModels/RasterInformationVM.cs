@@ -149,6 +149,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         /// </summary>
         void _subProjectionModes_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            if (CurrentProjection == null)
+                return;
             string src = ProjectionManager.GetProjectionString(_projectionModes.SelectedValue, _subProjectionModes.SelectedValue);
             CurrentProjection.ProjectionCategory = _projectionModes.SelectedValue;
             CurrentProjection.ProjectionSubCategory = _subProjectionModes.SelectedValue;
@@ -203,7 +205,15 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             // IsInitializing is true only while change notification is raised for the new
             // selector, so a handler reacting to that notification can tell a real file change
             // apart from later edits.
-            set { _rasterInputSelector = value; IsInitializing = true; NotifyPropertyChanged("RecentInputFileUpload"); IsInitializing = false; }
+            set
+            {
+                if (_rasterInputSelector != null)
+                    _rasterInputSelector.PropertyChanged -= RecentInputFileUpload_PropertyChanged;
+                _rasterInputSelector = value;
+                if (_rasterInputSelector != null)
+                    _rasterInputSelector.PropertyChanged += RecentInputFileUpload_PropertyChanged;
+                IsInitializing = true; NotifyPropertyChanged("RecentInputFileUpload"); IsInitializing = false;
+            }
         }
 
         [Browsable(true)]
@@ -449,10 +459,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 xMaxTemp = _rasterInfo.FieldInfo[j].BoundingBox.XMax;
                 yMinTemp = _rasterInfo.FieldInfo[j].BoundingBox.YMin;
                 yMaxTemp = _rasterInfo.FieldInfo[j].BoundingBox.YMax;
-                // The branch depends on the band count rather than on the loop index. With two or
-                // more bands the minimums and maximums begin at 0, so 0 always stays inside the
-                // result. For example, bands spanning x 10..20 and 30..40 give x 0..40.
-                if (count == 1)
+                // The first band seeds the minimums and maximums; later bands widen them. For
+                // example, bands spanning x 10..20 and 30..40 give x 10..40.
+                if (j == 0)
                 {
                     xMin = xMinTemp;
                     xMax = xMaxTemp;
@@ -647,6 +656,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         /// </summary>
         public void ResetRasterInfoData()
         {
+            if (_projectionModes != null)
+                _projectionModes.PropertyChanged -= _projectionModes_PropertyChanged;
+            if (_subProjectionModes != null)
+                _subProjectionModes.PropertyChanged -= _subProjectionModes_PropertyChanged;
             _projectionModes = null;
             _subProjectionModes = null;
             _currentProjection = null;
