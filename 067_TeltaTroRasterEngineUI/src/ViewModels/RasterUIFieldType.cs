@@ -66,9 +66,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         void ClassifiedTable()
         {
-            // Writes the field directly, so no ShowTableUI change is raised. Only
-            // "ShowClassifiedTable" is notified.
+            // Writes the field directly, then raises the ShowTableUI change so bound views show the
+            // table, and "ShowClassifiedTable", which the owning view models forward.
             showTableUI = true;
+            NotifyPropertyChanged("ShowTableUI");
             NotifyPropertyChanged("ShowClassifiedTable");
         }
 
