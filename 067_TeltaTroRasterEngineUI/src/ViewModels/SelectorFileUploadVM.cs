@@ -135,16 +135,16 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
                     if (IsDefaultProjectionOnDisk)
                     {
-                        // Paths already browsed are skipped, so repeated picks never add
+                        // Paths already listed or selected are skipped, so repeated picks never add
                         // duplicates to ItemSource or SelectedItems.
                         _fileUiEventArgs.RequestedPaths.ToList().ForEach(x =>
                         {
                             if (!FilesBrowsedList.Contains(x))
-                            {
                                 FilesBrowsedList.Add(x);
+                            if (!ItemSource.Contains(x))
                                 ItemSource.Add(x);
+                            if (!SelectedItems.Contains(x))
                                 SelectedItems.Add(x);
-                            }
                         });
                         this.NotifyPropertyChanged(() => SelectedItems);
                     }
