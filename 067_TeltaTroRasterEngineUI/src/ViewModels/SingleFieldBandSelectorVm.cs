@@ -18,8 +18,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
     public class SingleFieldBandSelectorVm : NotifyPropertyBase
     {
         /// <summary>
-        /// Subclasses read this field directly, so it can be non-null while SelectedRasterVm has
-        /// not yet pushed supported band types onto its fields.
+        /// Subclasses read this field directly. It is set only through SelectedRasterVm, which
+        /// pushes supported band types onto its fields first.
         /// </summary>
         protected RasterViewModel RasterVm;
         private RasterFieldViewModel _selectedField;
@@ -42,7 +42,6 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         public SingleFieldBandSelectorVm(RasterViewModel raster = null, List<RasterBandType> supportedBandTypes = null)
         {
             _isMultiselect = false;
-            this.RasterVm = raster;
             // Starts in all-selected mode, so SelectedFieldBand gives the all-fields text until
             // the user narrows the choice.
             _isAllFieldBandSelected = true;
@@ -50,6 +49,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             // With no band types given, fields handed over later accept image bands only.
             if (_supportedBandTypes == null)
                 _supportedBandTypes = new List<RasterBandType> { RasterBandType.ImageBand };
+            this.SelectedRasterVm = raster;
         }
 
         /// <summary>
