@@ -30,11 +30,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         }
 
         /// <summary>
-        /// The counter is not reset before counting, so it keeps values from earlier calls and from
-        /// GetRunningTask.
+        /// The counter is reset before counting, so it holds only the jobs Running now.
         /// </summary>
         private void CheckAndStart()
         {
+            currentrunningcount = 0;
             foreach (var task in MiApplication.MiApp.BackgroundTasks)
             {
                 if (task.CurrentStatus == TaskStatus.Running)
