@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Xml.Schema;
@@ -1136,14 +1137,14 @@ namespace TeltaTro.TileServer
 
         protected void RemoveElement(XmlElement root, string sTag)
         {
-            // Matching runs over all descendants, but RemoveChild removes only nodes that are
-            // direct children of root.
+            // Matching runs over all descendants, and each match is removed from its own
+            // parent.
             XmlNodeList myNodeList = root.GetElementsByTagName(sTag);
             if (myNodeList.Count != 0)
             {
-                // The node list is live, so removing while iterating can skip matches.
-                foreach (XmlNode node in myNodeList)
-                    root.RemoveChild(node);
+                // The live node list is copied first, so removal does not disturb the iteration.
+                foreach (XmlNode node in myNodeList.Cast<XmlNode>().ToList())
+                    node.ParentNode.RemoveChild(node);
             }
         }
 
@@ -1227,7 +1228,7 @@ namespace TeltaTro.TileServer
             XmlNodeList myNodeList = root.GetElementsByTagName(sTag);
             if (myNodeList.Count != 0)
             {
-                foreach (XmlNode node in myNodeList)
+                foreach (XmlNode node in myNodeList.Cast<XmlNode>().ToList())
                 {
                     XmlAttributeCollection nodeCollection = node.Attributes;
                     if (nodeCollection != null && nodeCollection.Count > 0 &&
