@@ -349,6 +349,7 @@ namespace TeltaTro.TileServer
         public WmtsInfo(string cachename, string getTileURL)
             : base(cachename)
         {
+            TileServerUrl = getTileURL;
             UpdateCachePath(Path.Combine(TileServerManager.TileServerSetting.TempDirectory, cachename));
         }
 
