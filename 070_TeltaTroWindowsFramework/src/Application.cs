@@ -227,7 +227,7 @@ namespace TeltaTro.Windows.Framework
 					switch(controller.Head.UndoStatus)
 					{
 						case UndoStatus.Undoable:
-							_undoStack.AddUndoRecord(controller.UndoRecord);
+							_undoStack.AddUndoRecord(controller.Head.UndoRecord);
 							break;
 						case UndoStatus.NotUndoable:
 							_undoStack.ClearUndoStack();
