@@ -206,25 +206,30 @@ namespace TeltaTro.Windows.Framework
 						--nNewIndex;
 				}
 
-				// make sure the last fake separator remains at the
-				// very end.
-				if (_bLastSeparatorIsFake)
-				{
-					_bar.SeparatorIndices.Insert(_bar.SeparatorIndices.Count - 1, nNewIndex);
-				}
-				else
-				{
-					_bar.SeparatorIndices.Add(nNewIndex);
-				}
-				// subsequent items have moved
-				_bar.SeparatorIndices.Add(nNewIndex);
+				// The entry goes in item order, after the index - nNewIndex separators before it,
+				// so the last fake separator remains at the very end.
+				_bar.SeparatorIndices.Insert(index - nNewIndex, nNewIndex);
 
 			} 
 			else 
 			{
-				// Real items are inserted at the same index in both lists, so an index given with
-				// separators before it lands later among the real items.
-				_bar.Items.Insert(index, item.InternalItem);
+				// Convert the index into a position among real items; separators after the new
+				// item move on by one.
+				int nNewIndex = index;
+				for (int i = 0; i < index; ++i)
+				{
+					MenuItem nodeClicked = _items[i] as MenuItem;
+					if (IsSeparator(nodeClicked))
+						--nNewIndex;
+				}
+				_bar.Items.Insert(nNewIndex, item.InternalItem);
+				// subsequent items have moved
+				for (int i = index - nNewIndex; i < _bar.SeparatorIndices.Count; ++i)
+				{
+					int nSep = _bar.SeparatorIndices[i];
+					_bar.SeparatorIndices.RemoveAt(i);
+					_bar.SeparatorIndices.Insert(i, nSep + 1);
+				}
 			}
 			_items.Insert(index, item);
 		}
