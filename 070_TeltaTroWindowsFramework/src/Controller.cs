@@ -47,7 +47,7 @@ namespace TeltaTro.Windows.Framework
 			else
 			{
 				// NotifyListeners is read on the innermost controller only; setting it on an outer
-				// controller has no effect here.
+				// controller passes the value down to it.
 				if (NotifyListeners)
 				{
 					if (Initiate != null)
@@ -95,6 +95,10 @@ namespace TeltaTro.Windows.Framework
 			set
 			{
 				_notifyListeners=value;
+				if (_inner != null)
+				{
+					_inner.NotifyListeners = value;
+				}
 			}
 		}
 
