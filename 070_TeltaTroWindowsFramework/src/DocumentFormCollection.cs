@@ -123,8 +123,8 @@ namespace TeltaTro.Windows.Framework
 					DocumentForm ninc = FormByHwnd(allForms, hwndNext);
 					if (ninc != null)
 					{
-						// The array is sized to allForms.Count, so slots stay null if some forms
-						// are not found in the chain, and MoveNext still visits them.
+						// The array is sized to allForms.Count and trimmed after the walk to the
+						// forms found in the chain, so MoveNext visits only those.
 						_formsByZOrder[index++] = ninc;
 					}
 
@@ -134,6 +134,7 @@ namespace TeltaTro.Windows.Framework
 					hwndNext = GetWindow(hwndNext, GW_HWNDNEXT);
 				}
 				while (hwndNext != IntPtr.Zero);
+				Array.Resize(ref _formsByZOrder, index);
 			}
 		}
 		#endregion
