@@ -373,11 +373,17 @@ namespace TeltaTro.Windows.Framework
 		{
 			add
 			{
-				_item.PopupControlContainer.BeforePopup+=value;
+				if (_item.PopupControlContainer!=null)
+				{
+					_item.PopupControlContainer.BeforePopup+=value;
+				}
 			}
 			remove
 			{
-				_item.PopupControlContainer.BeforePopup-=value;
+				if (_item.PopupControlContainer!=null)
+				{
+					_item.PopupControlContainer.BeforePopup-=value;
+				}
 			}
 		}
 
