@@ -772,6 +772,7 @@ namespace TeltaTro.Windows.Framework
 				{
 					if (item.InternalItem == clickEventSource)
 						break;
+					item = null;
 				}
 			}
 			
