@@ -94,10 +94,9 @@ namespace TeltaTro.Windows.Framework {
         #region Properties
         public IBaseForm ActiveForm {
             get {
-                // Throws InvalidCastException when the active Windows Forms window does not
-                // implement IBaseForm, and returns null when no window of the application is
-                // active.
-                return (IBaseForm)Form.ActiveForm;
+                // Returns null when the active Windows Forms window does not implement
+                // IBaseForm, or when no window of the application is active.
+                return Form.ActiveForm as IBaseForm;
             }
         }
             
@@ -172,13 +171,13 @@ namespace TeltaTro.Windows.Framework {
         #region Public Methods
       
         /// <summary>
-        /// Walks document forms in z-order and returns the first form whose type can accept an
-        /// instance of t (the check runs from the form's type toward t), or null if none matches.
+        /// Walks document forms in z-order and returns the first form whose type is t or derives
+        /// from or implements t, or null if none matches.
         /// </summary>
         public IDocumentForm GetActiveDocumentForm(Type t) {
             IEnumerator forms = _documentForms.GetZOrderEnumerator();
             while (forms.MoveNext()) {
-                if (forms.Current.GetType().IsAssignableFrom(t)) {
+                if (t.IsAssignableFrom(forms.Current.GetType())) {
                     return forms.Current as IDocumentForm;
                 }
             }
@@ -207,8 +206,8 @@ namespace TeltaTro.Windows.Framework {
         }
 
         /// <summary>
-        /// Floating forms get no MdiParent and no event hooks here, so their closing and title
-        /// handlers are not attached by this method.
+        /// Floating forms get no MdiParent; their closing and title handlers are attached by this
+        /// method.
         /// </summary>
         public void RegisterFloatingForm(IFloatingForm floatingForm) {
 
@@ -217,6 +216,7 @@ namespace TeltaTro.Windows.Framework {
             }
 
             floatingForm.SetID(NextFormID);
+            AttachToEvents(floatingForm);
             floatingForm.DockProperties = new DockProperties(floatingForm.Control, _dockingManager);
             _forms.Add(floatingForm);
             _floatingForms.Add(floatingForm);
