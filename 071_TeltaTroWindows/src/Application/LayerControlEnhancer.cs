@@ -415,20 +415,25 @@ namespace TeltaTro.Windows.Application
 			// Insert cosmetic layer.
 			Table oCosmeticTable = null;
 			int nameSuffix = 1;
-			// Try name + 1, name + 2, ... until a table name does not clash; any TableException is
-			// swallowed and the next suffix is tried.
+			// Try name + 1, name + 2, ... until a table name does not clash; a TableException is
+			// swallowed and the next suffix is tried only when the name is already taken.
 			while (oCosmeticTable == null)
 			{
+				string sTableName = GetResources().GetString ("lc.cosmeticlayerdefaultname") + nameSuffix++;
 				try
 				{
 					oCosmeticTable = Session.Current.Catalog.CreateTable(
 						TableInfoFactory.CreateTemp(
-						GetResources().GetString ("lc.cosmeticlayerdefaultname") + nameSuffix++,
+						sTableName,
 						_lc.Map.GetDisplayCoordSys()),
 						new TableSessionInfo());
 				}
 				catch (TableException)
 				{
+					if (Session.Current.Catalog.GetTable(sTableName) == null)
+					{
+						throw;
+					}
 				}
 			}
 
