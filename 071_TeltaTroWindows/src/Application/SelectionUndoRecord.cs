@@ -233,7 +233,10 @@ namespace TeltaTro.Windows.Application
 			foreach (DictionaryEntry de in selectionList) 
 			{
 				Key[] keyList = (Key[])de.Value;
-				selectedFeatureString = de.Key + "." + keyList[0];
+				if (keyList.Length > 0)
+				{
+					selectedFeatureString = de.Key + "." + keyList[0];
+				}
 				if (keyList.Length > 1) 
 				{
 					selectedFeatureString = selectedFeatureString + _etAlii;
