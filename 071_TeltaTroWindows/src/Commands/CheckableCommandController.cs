@@ -11,7 +11,7 @@ namespace TeltaTro.Windows.Commands
 	{
 		#region Fields
 	
-		private string					_checkedPropertyName	=	"Checked";
+		private string					_checkedPropertyName	=	null;
 
 		#endregion
 
@@ -26,7 +26,7 @@ namespace TeltaTro.Windows.Commands
 		/// Thrown if command is null.
 		/// </exception>
 		public CheckableCommandController(ICheckableCommand command, object initiatingEventSource)
-			: this(command, initiatingEventSource, "Check")
+			: this(command, initiatingEventSource, "Checked")
 		{
 		}
 
@@ -44,7 +44,9 @@ namespace TeltaTro.Windows.Commands
 		public CheckableCommandController(ICheckableCommand command, object initiatingEventSource, string checkedPropertyName) : base(command, initiatingEventSource)
 		{
 			if(checkedPropertyName == null || checkedPropertyName == "")
-				initiatingEventSource = "Check";
+				checkedPropertyName = "Checked";
+			_checkedPropertyName = checkedPropertyName;
+			Refresh();
 		}
 		#endregion
 
@@ -107,8 +109,8 @@ namespace TeltaTro.Windows.Commands
 		public override void Refresh()
 		{
 			// The source is written only when it differs, so Refresh does not set the property
-			// again needlessly.
-			if (InitiatingEventSourceChecked != CheckableCommand.Checked)
+			// again needlessly. The base constructor refreshes before the name is stored.
+			if (CheckedPropertyName != null && InitiatingEventSourceChecked != CheckableCommand.Checked)
 				SetBoolProperty(InitiatingEventSource, CheckedPropertyName, CheckableCommand.Checked);
 			base.Refresh();
 		}
