@@ -108,7 +108,7 @@ namespace TeltaTro.Windows.Commands
 						SetIntProperty(Command, IntPropertyName, idx);
 					}
 					// Test stuff
-					MessageBox.Show("pretend we're assigning this int: " + idx);
+					System.Diagnostics.Debug.WriteLine("pretend we're assigning this int: " + idx);
 				}
 
 				// Text is applied after the index, so a command with both properties gets the
@@ -122,7 +122,7 @@ namespace TeltaTro.Windows.Commands
 						SetStringProperty(Command, TextPropertyName, text);
 					}
 					// Test stuff
-					MessageBox.Show("pretend we're assigning this text: " + text);
+					System.Diagnostics.Debug.WriteLine("pretend we're assigning this text: " + text);
 				}
 			}
 
