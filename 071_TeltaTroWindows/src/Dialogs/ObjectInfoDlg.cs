@@ -108,12 +108,6 @@ namespace TeltaTro.Windows.Dialogs
 			{
 				foreach(TeltaTro.Data.IResultSetFeatureCollection dataFeatCol in sel)
 				{
-					// The suffix trick drops the plural: Convert.ToByte(true) is 1, so
-					// "s".Substring(1) gives "" for one member, and Substring(0) keeps "s" for any
-					// other count, including 0.
-					TeltaTro.Windows.MessageBox.Show("This selection has " + sel.Count + 
-						" member" + "s".Substring(Convert.ToByte(sel.Count == 1)) + 
-						".\nThis collection has " + dataFeatCol.Count + " member" + "s".Substring(Convert.ToByte(dataFeatCol.Count == 1)) + ".");
 					if(dataFeatCol.Count > 0)
 					{
 						
@@ -190,9 +184,8 @@ namespace TeltaTro.Windows.Dialogs
 				TeltaTro.Geometry.FeatureGeometry geom = reader.GetFeatureGeometry(1);
 				if(geom == null)throw new System.InvalidProgramException("Null feature returned from selection");
 
-				// This sets the caption of whichever form is active at this moment, which need not
-				// be this dialog, since the dialog is still being constructed.
-				ActiveForm.Text = geom.TypeName;
+				// This sets the caption of this dialog to the geometry's type name.
+				this.Text = geom.TypeName;
 
 
 				DRect bounds = geom.Bounds;
