@@ -436,7 +436,11 @@ namespace TeltaTro.Persistence
                 }
             }
 
-            // If the browser form was not found, port is null here and reading Key throws.
+            // If the browser form was not found, port is null here and no feature is returned.
+            if (port == null)
+            {
+                return null;
+            }
             return new LayoutFeature(port.Key, _layout);
         }
 
