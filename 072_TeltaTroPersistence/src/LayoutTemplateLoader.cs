@@ -82,6 +82,7 @@ namespace TeltaTro.Persistence
 				ReplaceableText text = new ReplaceableText(rect, font, fontColor);
 				text.Text = base.NodeText(nodeRTextFrame, "Text");
 				port = text;
+				nodeLoadStyle = nodeRTextFrame;
 			}
 			else
 			{
