@@ -58,17 +58,16 @@ namespace TeltaTro.Layout.Windows
         {
             get 
             {
-                // Reads straight from the layout control rather than the base, so with no control
-                // this returns null even after a value was set.
-                return _layoutControl != null ? (_layoutControl.PrinterSettings as PrinterSettings) : null  ;
+                // Reads from the layout control when one is attached, else from the base.
+                return _layoutControl != null ? (_layoutControl.PrinterSettings as PrinterSettings) : base.PrinterSettings  ;
             }
 
             set 
             {
                 base.PrinterSettings = value;
-                // Throws NullReferenceException when no layout control is attached, after the base
-                // has already taken the value.
-                _layoutControl.PrinterSettings = base.PrinterSettings;
+                // Passed on to the layout control only when one is attached.
+                if (_layoutControl != null)
+                    _layoutControl.PrinterSettings = base.PrinterSettings;
             }
         }
 
