@@ -281,12 +281,16 @@ namespace TeltaTro.Windows.Commands
         }
 
         /// <summary>
-        /// Only the source collection is watched here; sources already present at subscribe time
-        /// get no modifier handlers, while sources added later do via LabelSources_Added.
+        /// The source collection is watched here; sources already present at subscribe time
+        /// get modifier handlers here, while sources added later get them via LabelSources_Added.
         /// </summary>
         private void SubscribeToLabelLayerEvents(LabelLayer labelLayer)
         {
             LabelSources sources = labelLayer.Sources;
+            foreach (LabelSource source in sources)
+            {
+                SubscribeToLabelSourceEvents(source);
+            }
             sources.Added += new CollectionEventHandler(this.LabelSources_Added);
             sources.Removed += new CollectionEventHandler(this.LabelSources_Removed);
             sources.RemovedAll += new CollectionEventHandler(this.LabelSources_RemovedAll);
