@@ -228,7 +228,8 @@ namespace TeltaTro.Windows.Commands
 						// side is skipped, which avoids dividing by zero and shrinking the bounds
 						// to nothing. For example, going from 10 to 15 points scales a 40 by 12
 						// box to 60 by 18, keeping the x1 and y1 corner fixed.
-						if(origFontSize != style.Size && origFontSize != 0.0 && style.Size != 0.0)
+						if((mixedAttributes & StyleAttributes.FontAttributes.Size) == 0
+							&& origFontSize != style.Size && origFontSize != 0.0 && style.Size != 0.0)
 						{
 							LegacyText text = feat.Geometry as LegacyText;
 
@@ -464,10 +465,6 @@ namespace TeltaTro.Windows.Commands
 						if (layoutFeatureKeys.IndexOf(f.Feature.Key.Value) >= 0)
 						{
 							LayoutPort currentPort = f.Port as LayoutPort;
-							// This is an empty AreaStyle, so the append below compares the
-							// aggregate against a style with no border or interior. It raises no
-							// flags.
-							newStyle = new AreaStyle();
 
 							if(aggStyleBorder == null)
 							{
@@ -480,6 +477,9 @@ namespace TeltaTro.Windows.Commands
 							}
 							else
 							{
+								// The port's border is paired with the aggregate interior, so the
+								// append below compares only the border.
+								newStyle = new AreaStyle(currentPort.BorderStyle, aggStyleInterior);
 								AppendStyleToAggregate(aggStyleBorder, aggStyleInterior, newStyle, mixedBorderAttributes
 									, mixedInteriorAttributes
 									, out mixedBorderAttributes, out mixedInteriorAttributes);
@@ -635,9 +635,11 @@ namespace TeltaTro.Windows.Commands
 							}
 							else
 							{
-								SimpleLineStyle simpleBorderStyle1 = f.Style as SimpleLineStyle;
+								LayoutPort port = f.Port as LayoutPort;
+								SimpleLineStyle simpleBorderStyle1 = port.BorderStyle as SimpleLineStyle;
 								
 								UpdateSimpleLineStyle(simpleBorderStyle1, simpleBorderStyle, mixedBorderAttributes);								
+								port.UpdateNow();
 							}
 						}
 					}
