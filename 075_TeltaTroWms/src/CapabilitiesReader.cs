@@ -541,9 +541,9 @@ namespace TeltaTro.Wms
 			ArrayList layers = new ArrayList();
 			bool foundBound = false;
 			bool foundGeographicBounds = false;
-			// Which attribute holds a bounding box's reference system; it becomes "CRS" once a CRS
-			// list applies to this version.
-			string srs = "SRS";
+			// Which attribute holds a bounding box's reference system; it is "CRS" from 1.3.0 on,
+			// also for layers that inherit their CRS list.
+			string srs = (Common.GetVersion(version) >= SupportedVersions.Version130) ? "CRS" : "SRS";
 
 			// Runs until the Layer end tag; a Layer start tag counts as content, since nested
 			// layers must be recursed into.
