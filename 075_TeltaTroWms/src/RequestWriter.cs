@@ -281,9 +281,8 @@ namespace TeltaTro.Wms
                 foreach (string param in userDefinedParameters)
                 {
                     // Keys starting with "authentication.", in any letter case, are held back and
-                    // never appear in the query string. The lowering relies on the current
-                    // culture.
-                    if (param.ToLower().StartsWith("authentication."))
+                    // never appear in the query string. The lowering uses invariant casing.
+                    if (param.ToLowerInvariant().StartsWith("authentication.", StringComparison.Ordinal))
                         continue;
                     sb.Append('&');
                     sb.Append(param);
