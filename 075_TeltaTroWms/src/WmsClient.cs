@@ -73,8 +73,7 @@ namespace TeltaTro.Wms
             reader.ReadStartElement(XmlTags.MI_WMS_MapDefinition);
             reader.MoveToContent();
             // The loop runs until the reader is back on the closing map-definition tag. Elements
-            // with names it does not know are left to MoveToContent, which only moves past
-            // whitespace and markup, so such elements are only gone once their end tag is reached.
+            // with names it does not know are skipped.
             while (!reader.LocalName.Equals(XmlTags.MI_WMS_MapDefinition))
             {
                 switch (reader.LocalName)
@@ -142,10 +141,13 @@ namespace TeltaTro.Wms
                                     break;
 
                                 case XmlTags.BoundingBox:
-                                    bbox.x1 = XmlConvert.ToDouble(reader.GetAttribute(XmlTags.minx));
-                                    bbox.y1 = XmlConvert.ToDouble(reader.GetAttribute(XmlTags.miny));
-                                    bbox.x2 = XmlConvert.ToDouble(reader.GetAttribute(XmlTags.maxx));
-                                    bbox.y2 = XmlConvert.ToDouble(reader.GetAttribute(XmlTags.maxy));
+                                    if (string.Compare(reader.GetAttribute(XmlTags.SRS), _srs, true) == 0)
+                                    {
+                                        bbox.x1 = XmlConvert.ToDouble(reader.GetAttribute(XmlTags.minx));
+                                        bbox.y1 = XmlConvert.ToDouble(reader.GetAttribute(XmlTags.miny));
+                                        bbox.x2 = XmlConvert.ToDouble(reader.GetAttribute(XmlTags.maxx));
+                                        bbox.y2 = XmlConvert.ToDouble(reader.GetAttribute(XmlTags.maxy));
+                                    }
                                     reader.Skip();
                                     break;
 
@@ -169,6 +171,7 @@ namespace TeltaTro.Wms
                         break;
 
                     default:
+                        reader.Skip();
                         break;
                 }
                 reader.MoveToContent();
@@ -194,11 +197,12 @@ namespace TeltaTro.Wms
         {
             Capabilities ourCapabilities = new Capabilities();
             // Reading the source's Capabilities property can fetch them from the server first.
-            // Only the version and the capabilities URL are copied, and _hasCapabilities stays
+            // Only the version and the capabilities and map URLs are copied, and _hasCapabilities stays
             // false, so the copy fetches its own capabilities the first time they are needed.
             ICapabilities srcCapabilities = wmsClient.Capabilities;
             ourCapabilities.Version = srcCapabilities.Version;
             ourCapabilities.CapabilitiesRequestUrl = srcCapabilities.CapabilitiesRequestUrl;
+            ourCapabilities.MapRequestUrl = srcCapabilities.MapRequestUrl;
 
             _capabilities = ourCapabilities;
 
@@ -290,9 +294,8 @@ namespace TeltaTro.Wms
         #region Save
         internal void Save(string fileName)
         {
-            // OpenOrCreate does not truncate. If the new XML is shorter than an existing file, the
-            // old bytes are left at its end.
-            FileStream fs = new FileStream(fileName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+            // Create truncates an existing file, so no old bytes are left at its end.
+            FileStream fs = new FileStream(fileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
             Save(fs);
             fs.Flush();
             fs.Close();
@@ -373,6 +376,7 @@ namespace TeltaTro.Wms
             }
             wr.WriteEndElement();
             wr.WriteEndDocument();
+            wr.Flush();
         }
         #endregion Save
 
@@ -544,15 +548,17 @@ namespace TeltaTro.Wms
         {
             get
             {
-                // Capabilities are fetched lazily, once. Credentials are not passed, but the
-                // user-defined parameters are.
+                // Capabilities are fetched lazily, once. Credentials and the
+                // user-defined parameters are passed.
                 if (!_hasCapabilities)
                 {
+                    WmsRequest wmsRequest = WmsClientUtilities.GetCapabilitiesRequest(
+                        _capabilities.Version,
+                        UserDefinedParameters);
+                    wmsRequest.Credentials = Credentials;
                     _capabilities = WmsClientUtilities.GetCapabilities(
                         _capabilities.CapabilitiesRequestUrl,
-                        _capabilities.Version,
-                        UserDefinedParameters,
-                        null);
+                        wmsRequest);
                     _hasCapabilities = true;
                 }
                 return _capabilities;
