@@ -93,7 +93,21 @@ namespace TeltaTro.Wms
 		/// <summary>
 		/// A special constructor from the <see cref="SerializationInfo"/> and <see cref="StreamingContext"/> required for serialization
 		/// </summary>
-		protected WmsException (SerializationInfo si, StreamingContext sc) : base (si, sc) { }
+		protected WmsException (SerializationInfo si, StreamingContext sc) : base (si, sc)
+		{
+			this._message = (string[]) si.GetValue("WmsMessages", typeof(string[]));
+			this._code = (ExceptionCode[]) si.GetValue("WmsCodes", typeof(ExceptionCode[]));
+		}
+
+		/// <summary>
+		/// Stores the codes and messages along with the base exception data for serialization
+		/// </summary>
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("WmsMessages", _message, typeof(string[]));
+			info.AddValue("WmsCodes", _code, typeof(ExceptionCode[]));
+		}
 
 		/// <summary>
 		/// Gets a description of the Exception
