@@ -297,7 +297,7 @@ namespace TeltaTro.Wmts
                 if (!string.IsNullOrWhiteSpace(candidateTemplateUrl) && !string.IsNullOrWhiteSpace(fullUrl))
                 {
                     // Each pass removes one placeholder, so the loop ends when no '{' is left in
-                    // the template.
+                    // the template, or at a '{' with no '}' after it.
                     while (!string.IsNullOrWhiteSpace(candidateTemplateUrl) && !string.IsNullOrWhiteSpace(fullUrl) && candidateTemplateUrl.IndexOf('{') != -1)
                     {
                         var start = candidateTemplateUrl.IndexOf('{');
@@ -323,6 +323,7 @@ namespace TeltaTro.Wmts
                                 if (fullUrl.Length > start) fullUrl = fullUrl.Remove(start);
                             }
                         }
+                        else break;
                     }
                     match = (candidateTemplateUrl == fullUrl);
                 }
