@@ -84,7 +84,23 @@ namespace TeltaTro.Wmts
         /// <param name="sc"></param>
         private WmtsException(System.Runtime.Serialization.SerializationInfo si, System.Runtime.Serialization.StreamingContext sc) : base(si, sc)
         {
+            _message = si.GetString("WmtsMessage");
+            _exceptionText = si.GetString("WmtsExceptionText");
+            _exceptionElement = new ExceptionElement((ExceptionCode)si.GetValue("WmtsExceptionCode", typeof(ExceptionCode)), si.GetString("WmtsExceptionLocator"));
+        }
 
+        /// <summary>
+        /// Stores the message, the exception code and locator and the exception text for serialization.
+        /// </summary>
+        /// <param name="info"></param>
+        /// <param name="context"></param>
+        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("WmtsMessage", _message);
+            info.AddValue("WmtsExceptionText", _exceptionText);
+            info.AddValue("WmtsExceptionCode", _exceptionElement.ExceptionCode, typeof(ExceptionCode));
+            info.AddValue("WmtsExceptionLocator", _exceptionElement.Locator);
         }
 
         /// <summary>
