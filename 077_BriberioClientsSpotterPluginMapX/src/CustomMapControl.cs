@@ -158,7 +158,7 @@ namespace Briberio.Clients.Spotter.Plugin.MapXtremeControl
                 {
                     this._isFirstClick = false;
                 }
-                else if (this._milliseconds < SystemInformation.DoubleClickTime / 2)
+                else if (this.doubleClickTimer.Enabled && this._milliseconds < SystemInformation.DoubleClickTime / 2)
                 {
                     this._isDoubleClick = true;
                 }
@@ -318,7 +318,7 @@ namespace Briberio.Clients.Spotter.Plugin.MapXtremeControl
                 // notified and the map is not redrawn.
                 if (currentZoom.Value != newZoomValue)
                 {
-                    this._host.ZoomChangedMouseWheel(this.Map.Zoom.Value);
+                    this._host.ZoomChangedMouseWheel(newZoomValue);
                     this.Map.Zoom = new Distance(newZoomValue, DistanceUnit.Kilometer);
                     this.Map.Invalidate();
                 }
