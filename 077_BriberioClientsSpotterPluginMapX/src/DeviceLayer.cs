@@ -599,8 +599,21 @@ namespace Briberio.Clients.Spotter.Plugin.MapXtremeControl
         {
           lock (_lock)
           {
+            // A device removed during this pass leaves the groups cleared, so the next pass regroups.
+            bool devicesRemoved = false;
+            foreach (Device copied in tempDevices)
+            {
+              if ( ! _devices.Contains(copied) )
+              {
+                devicesRemoved = true;
+                break;
+              }
+            }
             // The list is replaced, never edited, so readers holding a copy keep a consistent set.
-            _deviceGroups = new List<DeviceGroup>(deviceGroups.Values);
+            if ( ! devicesRemoved )
+            {
+              _deviceGroups = new List<DeviceGroup>(deviceGroups.Values);
+            }
           }
           Invalidate();
           _host.MapScrollCompleted();
