@@ -42,7 +42,7 @@ namespace Briberio.Clients.Spotter.Plugin.MapXtremeControl
                     Map.DisplayTransform.ToDisplay(Map.Center, out displayPoint);
 
                     DrawMapScaleKm(graphics, mapGeometry, displayPoint);
-                    DrawMapScaleMi(graphics, mapGeometry, displayPoint);
+                    DrawMapScaleMi(graphics, (FeatureGeometry)((Geometry)centerPoint).Copy(Map.GetDisplayCoordSys()), displayPoint);
                 }
             }
             catch
