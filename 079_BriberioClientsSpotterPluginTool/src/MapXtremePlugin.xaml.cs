@@ -147,6 +147,11 @@ namespace Briberio.Clients.Spotter.Plugin.ToolPluginMapXtreme
             // later updates are not missed.
             this.UpdateProfile(_info.Profile.CurrentProfile);
 
+            if (_videoContainer == null)
+            {
+                return;
+            }
+
             _videoContainer.Initialize(aVideoDrawCore, _info.Profile, aController, _host.GetLogger(typeof(IViewContainer2)), _host.Language, _host.PerformanceMonitor, _host.ProductService, _host.ViewHost, _info.Plugin.Key, _info.UserInfo);
             _videoContainer.Element.VerticalAlignment = VerticalAlignment.Center;
             _videoContainer.Element.HorizontalAlignment = HorizontalAlignment.Center;
@@ -194,7 +199,8 @@ namespace Briberio.Clients.Spotter.Plugin.ToolPluginMapXtreme
 
             _info.SettingsService.SettingsChanged -= this.OnSettingsChanged;
 
-            _videoContainer.ImageSizeChanged -= this.videoContainer_ImageSizeChanged;
+            if (_videoContainer != null)
+                _videoContainer.ImageSizeChanged -= this.videoContainer_ImageSizeChanged;
         }
 
         public void SetLicenseState(bool aIsValidLicense) { }
