@@ -80,7 +80,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
                 if (descriptor.Name == "EnableSunShade")
                 {
                     //Retrieve Sun Shading enable state
-                    sunShadeEnabled = (bool)descriptor.GetValue(_instance);
+                    sunShadeEnabled = _instance != null && (bool)descriptor.GetValue(_instance);
                     break;
                 }
             }
@@ -90,7 +90,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
                 if (descriptor.Name == "EnableSunHighlight")
                 {
                     //Retrieve Sun Highlighting enable state
-                    sunHighlightEnabled = (bool)descriptor.GetValue(_instance);
+                    sunHighlightEnabled = _instance != null && (bool)descriptor.GetValue(_instance);
                     break;
                 }
             }
@@ -113,7 +113,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
             {
                 if (descriptor.Name == "EnableBlockAccess")
                 {
-                    enableBlockAccess = (bool)descriptor.GetValue(_instance);
+                    enableBlockAccess = _instance != null && (bool)descriptor.GetValue(_instance);
                     break;
                 }
             }

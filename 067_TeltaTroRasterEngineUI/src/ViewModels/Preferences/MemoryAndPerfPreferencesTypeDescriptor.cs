@@ -106,7 +106,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Preferences
                 if (descriptor.Name == "SeparateDisplayCache")
                 {
                     // Defaults to false when the property is absent, which hides DisplayCacheSize.
-                    separateCacheEnabled = (bool) descriptor.GetValue(_instance);
+                    separateCacheEnabled = _instance != null && (bool) descriptor.GetValue(_instance);
                     break;
                 }
             }
