@@ -143,10 +143,10 @@ namespace TeltaTro.Wms
 
                 foreach (String key in _userDefinedParameters)
                 {
-                    if (key.ToLower().StartsWith("authentication."))
+                    if (key.ToLowerInvariant().StartsWith("authentication.", StringComparison.Ordinal))
                     {
                         // Only the text between the first and second dot is used as the subkey.
-                        string subkey = key.ToLower().Split('.')[1];
+                        string subkey = key.ToLowerInvariant().Split('.')[1];
                         if (!String.IsNullOrEmpty(subkey))
                         {
                             switch (subkey)
