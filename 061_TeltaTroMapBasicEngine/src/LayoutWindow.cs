@@ -53,10 +53,11 @@ namespace TeltaTro.MapBasic.Engine
 				}
 	    
 				// Only the far edges x2 and y2 are used, so the page grid is counted from the
-				// origin. Adding 0.5 before rounding gives at least one page, e.g. x2 of 12 over a
-				// page width of 8.5 is 1.41, plus 0.5 is 1.91, which rounds to 2 pages.
-				_form.LayoutControl.LayoutDoc.WidthInPages	= (int)Math.Round((rect.x2 / _form.LayoutControl.LayoutDoc.PageWidth + 0.5), 0, MidpointRounding.AwayFromZero);
-				_form.LayoutControl.LayoutDoc.HeightInPages	= (int)Math.Round((rect.y2 / _form.LayoutControl.LayoutDoc.PageHeight + 0.5), 0, MidpointRounding.AwayFromZero);
+				// origin. Adding 0.5 before rounding counts a part page as a page, e.g. x2 of 12 over
+				// a page width of 8.5 is 1.41, plus 0.5 is 1.91, which rounds to 2 pages; empty
+				// bounds still get one page.
+				_form.LayoutControl.LayoutDoc.WidthInPages	= Math.Max(1, (int)Math.Round((rect.x2 / _form.LayoutControl.LayoutDoc.PageWidth + 0.5), 0));
+				_form.LayoutControl.LayoutDoc.HeightInPages	= Math.Max(1, (int)Math.Round((rect.y2 / _form.LayoutControl.LayoutDoc.PageHeight + 0.5), 0));
 				LRect	r	= new LRect(0,0,_form.LayoutControl.Width,_form.LayoutControl.Height);
 
 				// Repaints the whole control area so the new page grid is shown.

@@ -111,8 +111,8 @@ namespace TeltaTro.RasterEngine.Common
             // Zero pointer.
             if (ConditionValues.Count > 0)
             {
-                // For example, 4 values take 4 * 8 = 32 bytes.
                 FreeUnmanagedMemory();
+                // For example, 4 values take 4 * 8 = 32 bytes.
                 _ConditionValuesPtr = Marshal.AllocHGlobal(ConditionValues.Count * Marshal.SizeOf(typeof(double)));
 
                 // Writes through a raw pointer, so the project must allow unsafe code.

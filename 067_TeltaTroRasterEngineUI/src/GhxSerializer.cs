@@ -352,7 +352,8 @@ namespace TeltaTro.RasterEngine.UI
                         break;
                     case GhxSaveMode.HillShade:
                         // In HillShade mode, WriteHillShading receives the first Description under
-                        // Colour, whichever transform it belongs to.
+                        // Colour, whichever transform it belongs to. Without one, a Description is
+                        // added under the named transform.
                         if (descElm == null)
                         {
                             var hsTransformsList = colorElm.Elements("TransformsList").FirstOrDefault();

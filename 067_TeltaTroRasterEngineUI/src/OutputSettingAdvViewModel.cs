@@ -118,10 +118,10 @@ namespace TeltaTro.RasterEngine.UI
             {
                 FieldDT fieldDT = this.SuggestedRaster_Info.FieldBandDT.FieldBandList.FirstOrDefault(v => v.FieldDTIndex == FieldList.SelectedIndex);
 
-                if (fieldDT.Bandlist.FirstOrDefault(v => v.BandDTIndex == BandList.SelectedIndex).BandDTModifiedNameBack == null)
-                    fieldDT.Bandlist.FirstOrDefault(v => v.BandDTIndex == BandList.SelectedIndex).BandDTModifiedNameBack =
-                      fieldDT.Bandlist.FirstOrDefault(v => v.BandDTIndex == BandList.SelectedIndex).BandDTModifiedName;
-                fieldDT.Bandlist.FirstOrDefault(v => v.BandDTIndex == BandList.SelectedIndex).BandDTModifiedName = Band_Name;
+                BandDT bandEntry = fieldDT.Bandlist.FirstOrDefault(v => v.BandDTIndex == BandList.SelectedIndex);
+                if (bandEntry.BandDTModifiedNameBack == null)
+                    bandEntry.BandDTModifiedNameBack = bandEntry.BandDTModifiedName;
+                bandEntry.BandDTModifiedName = Band_Name;
             }
 
             // Unit, data type and null type are written straight into Raster_Info as soon as they

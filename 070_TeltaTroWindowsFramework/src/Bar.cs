@@ -192,20 +192,20 @@ namespace TeltaTro.Windows.Framework
 		/// <param name="item"></param>
 		public void InsertItem(int index, MenuItem item) 
 		{
+			// Adjust the index... MenuItem's index is independent of separators
+			int nNewIndex = index;
+			// Converts a position in _items, which counts separators, into a position among
+			// real items only; for example, index 4 with one separator before it gives 3.
+			for (int i = 0; i < index; ++i)
+			{
+				MenuItem nodeClicked = _items[i] as MenuItem;
+				if (IsSeparator(nodeClicked))
+					--nNewIndex;
+			}
+
 			// Add to internal bar's collection and to the local cache.
 			if (IsSeparator(item)) 
 			{
-				// Adjust the index... MenuItem's index is independent of separators
-				int nNewIndex = index;
-				// Converts a position in _items, which counts separators, into a position among
-				// real items only; for example, index 4 with one separator before it gives 3.
-				for (int i = 0; i < index; ++i)
-				{
-					MenuItem nodeClicked = _items[i] as MenuItem;
-					if (IsSeparator(nodeClicked))
-						--nNewIndex;
-				}
-
 				// The entry goes in item order, after the index - nNewIndex separators before it,
 				// so the last fake separator remains at the very end.
 				_bar.SeparatorIndices.Insert(index - nNewIndex, nNewIndex);
@@ -213,15 +213,6 @@ namespace TeltaTro.Windows.Framework
 			} 
 			else 
 			{
-				// Convert the index into a position among real items; separators after the new
-				// item move on by one.
-				int nNewIndex = index;
-				for (int i = 0; i < index; ++i)
-				{
-					MenuItem nodeClicked = _items[i] as MenuItem;
-					if (IsSeparator(nodeClicked))
-						--nNewIndex;
-				}
 				_bar.Items.Insert(nNewIndex, item.InternalItem);
 				// subsequent items have moved
 				for (int i = index - nNewIndex; i < _bar.SeparatorIndices.Count; ++i)

@@ -624,23 +624,21 @@ namespace TeltaTro.Windows.Commands
 						// Does the feature key match one of our layout port keys?
 						if (layoutFeatureKeys.IndexOf(f.Feature.Key.Value) >= 0)
 						{
+							LayoutPort port = f.Port as LayoutPort;
 							if(mixedBorderAttributes == StyleAttributes.LineAttributes.None
 								&& mixedInteriorAttributes == StyleAttributes.InteriorAttributes.None)
 							{
-								LayoutPort port = f.Port as LayoutPort;
 								// The port gets the same border style object, so later edits to
 								// that object also reach the port.
 								port.BorderStyle = simpleBorderStyle;
-								port.UpdateNow();
 							}
 							else
 							{
-								LayoutPort port = f.Port as LayoutPort;
 								SimpleLineStyle simpleBorderStyle1 = port.BorderStyle as SimpleLineStyle;
 								
 								UpdateSimpleLineStyle(simpleBorderStyle1, simpleBorderStyle, mixedBorderAttributes);								
-								port.UpdateNow();
 							}
+							port.UpdateNow();
 						}
 					}
 				}

@@ -152,6 +152,7 @@ namespace TeltaTro.Wms
                                     break;
 
                                 default:
+                                    reader.Skip();
                                     break;
                             }
 
@@ -197,8 +198,8 @@ namespace TeltaTro.Wms
         {
             Capabilities ourCapabilities = new Capabilities();
             // Reading the source's Capabilities property can fetch them from the server first.
-            // Only the version and the capabilities and map URLs are copied, and _hasCapabilities stays
-            // false, so the copy fetches its own capabilities the first time they are needed.
+            // Only the version and the capabilities and map URLs are copied, and _hasCapabilities
+            // stays false, so the copy fetches its own capabilities the first time they are needed.
             ICapabilities srcCapabilities = wmsClient.Capabilities;
             ourCapabilities.Version = srcCapabilities.Version;
             ourCapabilities.CapabilitiesRequestUrl = srcCapabilities.CapabilitiesRequestUrl;
@@ -548,8 +549,8 @@ namespace TeltaTro.Wms
         {
             get
             {
-                // Capabilities are fetched lazily, once. Credentials and the
-                // user-defined parameters are passed.
+                // Capabilities are fetched lazily, once, with the credentials and the user-defined
+                // parameters.
                 if (!_hasCapabilities)
                 {
                     WmsRequest wmsRequest = WmsClientUtilities.GetCapabilitiesRequest(

@@ -134,6 +134,22 @@ namespace Framework.Tests
 		}
 
 		[Fact]
+		public void ClickOnASourceThatIsNoMenuItemLeavesTheMenuChecksAlone()
+		{
+			MenuItem select = AddItem("&Select");
+			MenuItem zoom = AddItem("&Zoom");
+			select.GroupNumber = zoom.GroupNumber = 3;
+			select.Checked = true;
+			CountingController controller = new CountingController(new Button());
+			_app.Register(controller);
+
+			controller.OnInitiate();
+
+			Assert.True(select.Checked);
+			Assert.False(zoom.Checked);
+		}
+
+		[Fact]
 		public void ToolBarButtonRunsTheMenuCommandAndFollowsItsEnabledState()
 		{
 			MenuItem open = AddItem("&Open");
@@ -156,6 +172,25 @@ namespace Framework.Tests
 
 			Assert.Equal(1, controller.Count);
 			Assert.False(toolBar.Items[0].Enabled);
+		}
+
+		[Fact]
+		public void ItemInsertedAfterASeparatorLandsAfterIt()
+		{
+			MenuItem a = AddItem("A"), separator = AddItem("-"), b = AddItem("B"), c = AddItem("C");
+			Bar bar = new Bar();
+			bar.AddRange(a, separator, b);
+			_app.MenuManager.AddBar(bar);
+			Form form = ShownForm();
+
+			bar.InsertItem(2, c);
+
+			string shown = "";
+			foreach (Control control in form.Controls)
+				if (control is ToolStrip && !(control is MenuStrip))
+					foreach (ToolStripItem view in ((ToolStrip)control).Items)
+						shown += view is ToolStripSeparator ? "-" : view.Text;
+			Assert.Equal("A-CB", shown);
 		}
 
 		[Fact]
@@ -296,6 +331,20 @@ namespace Framework.Tests
 			dock.Float(new Rectangle(100, 100, 200, 300));
 			Assert.True(dock.Floating);
 			Assert.True(layers.FindForm() != form);
+		}
+
+		[Fact]
+		public void ClosingAFloatingFormHidesIt()
+		{
+			ShownForm();
+			FloatingForm layers = new FloatingForm();
+			_app.WindowManager.RegisterFloatingForm(layers);
+			layers.Show();
+
+			layers.Close();
+
+			Assert.False(layers.IsDisposed);
+			Assert.False(layers.Visible);
 		}
 
 		private class Doc : DocumentForm

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using TeltaTro.Layout.Windows;
 using TeltaTro.Printing;
@@ -17,6 +18,18 @@ namespace Layout.Tests
 			LayoutPrinting printing = new LayoutPrinting();
 			Assert.Contains("LayoutPrintDocument: OnBeginPrint() _originalLayoutControl is null.",
 				Modals.Close(() => printing.PrintPreview(), typeof(PrintPreviewDialog)));
+		}
+
+		[Fact]
+		public void PrinterSettingsSetWithoutALayoutControlAreKept()
+		{
+			LayoutPrinting printing = new LayoutPrinting();
+			PrinterSettings settings = new PrinterSettings();
+			settings.Copies = 3;
+
+			printing.PrinterSettings = settings;
+
+			Assert.Equal(3, printing.PrinterSettings.Copies);
 		}
 
 		[Fact]

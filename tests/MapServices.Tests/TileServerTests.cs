@@ -80,6 +80,28 @@ namespace MapServices.Tests
         }
 
         [Fact]
+        public void MinLevelCanBeSetBackToItsDefault()
+        {
+            var info = (TileServerInfo)TileServerInfo.TileServerInfoFactoryByType("levelrowcolumn", null);
+            info.MinLevel = 3;
+
+            info.MinLevel = info.DefaultMinLevel;
+
+            Assert.Equal(info.DefaultMinLevel, info.MinLevel);
+        }
+
+        [Fact]
+        public void RequestTimeoutCanBeSetBackToItsDefault()
+        {
+            var info = (TileServerInfo)TileServerInfo.TileServerInfoFactoryByType("levelrowcolumn", null);
+            info.RequestTimeout = info.DefaultRequestTimeout + 5;
+
+            info.RequestTimeout = info.DefaultRequestTimeout;
+
+            Assert.Equal(info.DefaultRequestTimeout, info.RequestTimeout);
+        }
+
+        [Fact]
         public void QuadKeyOnVirtualEarthBecomesBing()
         {
             ITileServerInfo info = TileServerInfo.TileServerInfoFactory("cache", "quadkey", "http://ecn.t{SUBDOMAIN}.tiles.virtualearth.net/tiles/r{QUADKEY}.png?mkt={CULTURE}");

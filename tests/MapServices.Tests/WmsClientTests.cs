@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using TeltaTro.Geometry;
 using TeltaTro.Wms;
 using Xunit;
@@ -29,6 +30,24 @@ namespace MapServices.Tests
         public void Dispose()
         {
             _server.Dispose();
+        }
+
+        private WmsClient Load(string body)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            File.WriteAllText(file,
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><MI_WMS_MapDefinition version=\"1.0\" wms_version=\"1.1.1\">" +
+                "<HTTP GetCapabilities=\"" + _url + "\" GetMap=\"" + _url + "\" />" + body + "</MI_WMS_MapDefinition>");
+            try
+            {
+                Task<WmsClient> load = Task.Run(() => new WmsClient(new FileInfo(file)));
+                Assert.True(load.Wait(TimeSpan.FromSeconds(10)), "the definition file was not read to its end");
+                return load.Result;
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         [Theory]
@@ -83,30 +102,51 @@ namespace MapServices.Tests
         [Fact]
         public void LayerDefinitionFileFetchesCapabilitiesAndMap()
         {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
-            File.WriteAllText(file,
-                "<?xml version=\"1.0\" encoding=\"utf-8\"?><MI_WMS_MapDefinition version=\"1.0\" wms_version=\"1.1.1\">" +
-                "<HTTP GetCapabilities=\"" + _url + "\" GetMap=\"" + _url + "\" />" +
-                "<Exception format=\"application/vnd.ogc.se_xml\" /><SRS>EPSG:4326</SRS>" +
+            var client = Load("<Exception format=\"application/vnd.ogc.se_xml\" /><SRS>EPSG:4326</SRS>" +
                 "<Image bgcolor=\"-16777216\" transparent=\"false\" format=\"image/png\" />" +
-                "<Layer><Name>roads</Name><Style></Style><LatLonBoundingBox minx=\"-10\" miny=\"40\" maxx=\"0\" maxy=\"50\" /></Layer>" +
-                "</MI_WMS_MapDefinition>");
-            try
-            {
-                var client = new WmsClient(new FileInfo(file));
+                "<Layer><Name>roads</Name><Style></Style><LatLonBoundingBox minx=\"-10\" miny=\"40\" maxx=\"0\" maxy=\"50\" /></Layer>");
 
-                Assert.Equal(new[] { "roads" }, client.LayerNames);
-                Assert.Equal("Roads", client.Capabilities.GetLayer("roads").Title);
-                using (var image = new Bitmap(new MemoryStream(client.GetMap(new DRect(-10, 40, 10, 50), 20, 10))))
-                {
-                    Assert.Equal(Color.Black.ToArgb(), image.GetPixel(15, 5).ToArgb());
-                    Assert.Equal(Color.Red.ToArgb(), image.GetPixel(5, 5).ToArgb());
-                }
-            }
-            finally
+            Assert.Equal(new[] { "roads" }, client.LayerNames);
+            Assert.Equal("Roads", client.Capabilities.GetLayer("roads").Title);
+            using (var image = new Bitmap(new MemoryStream(client.GetMap(new DRect(-10, 40, 10, 50), 20, 10))))
             {
-                File.Delete(file);
+                Assert.Equal(Color.Black.ToArgb(), image.GetPixel(15, 5).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(5, 5).ToArgb());
             }
+        }
+
+        [Fact]
+        public void DefinitionFileWithAnElementTheReaderDoesNotKnowLoads()
+        {
+            WmsClient client = Load("<Note>saved by hand</Note><SRS>EPSG:4326</SRS>" +
+                "<Image bgcolor=\"-1\" transparent=\"false\" format=\"image/png\" />" +
+                "<Layer><Name>lakes</Name><Note>drawn in blue</Note><Style></Style><LatLonBoundingBox minx=\"0\" miny=\"40\" maxx=\"10\" maxy=\"50\" /></Layer>");
+
+            Assert.Equal(new[] { "lakes" }, client.LayerNames);
+        }
+
+        [Fact]
+        public void LayerTakesTheBoxOfTheClientSrs()
+        {
+            WmsClient client = Load("<SRS>EPSG:3857</SRS><Image bgcolor=\"-1\" transparent=\"false\" format=\"image/png\" />" +
+                "<Layer><Name>lakes</Name><Style></Style><LatLonBoundingBox minx=\"0\" miny=\"40\" maxx=\"10\" maxy=\"50\" />" +
+                "<BoundingBox SRS=\"EPSG:3857\" minx=\"0\" miny=\"4800000\" maxx=\"1100000\" maxy=\"6400000\" />" +
+                "<BoundingBox SRS=\"EPSG:4326\" minx=\"0\" miny=\"40\" maxx=\"10\" maxy=\"50\" /></Layer>");
+
+            Assert.Equal(new DRect(0, 4800000, 1100000, 6400000), client.BoundingBox);
+        }
+
+        [Fact]
+        public void CopyDrawsTheMapBeforeItFetchesCapabilities()
+        {
+            var client = new WmsClient(WmsClientUtilities.GetCapabilities(_url, "1.1.1"));
+            client.AddLayer("lakes");
+            client.Srs = "EPSG:4326";
+
+            WmsClient copy = client.Copy();
+
+            using (var image = new Bitmap(new MemoryStream(copy.GetMap(new DRect(-10, 40, 10, 50), 20, 10))))
+                Assert.Equal(new Size(20, 10), image.Size);
         }
 
         [Fact]

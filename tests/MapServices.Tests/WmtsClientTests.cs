@@ -81,5 +81,17 @@ namespace MapServices.Tests
 
             Assert.Contains("TileOutOfRange", ex.Message);
         }
+
+        [Fact]
+        public void WmtsExceptionKeepsItsCodeLocatorAndMessage()
+        {
+            var client = new WmtsClient(_url, "1.0.0");
+            var ex = Assert.Throws<WmtsException>(() => client.GetTile(new GetTileRequest("lakes", "default", "image/png", "WorldCRS84", "1", 5, 0)));
+
+            WmtsException copy = OgcExceptionSerializationTests.RoundTrip(ex);
+
+            Assert.Equal(ex.Message, copy.Message);
+            Assert.Equal(ex.Code.Locator, copy.Code.Locator);
+        }
     }
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.ViewModels.Preferences;
 using Xunit;
 
@@ -9,7 +8,7 @@ namespace Raster.Tests
 {
     /// <summary>
     /// View-model rules of the raster dialogs (067) that need neither WPF nor the engine: the rows
-    /// the preference pages list, and copying a view model by reflection.
+    /// the preference pages list.
     /// </summary>
     public class RasterSelectionAndPreferenceTests
     {
@@ -35,27 +34,6 @@ namespace Raster.Tests
             Assert.Contains("EnableSunShade", display);
             Assert.DoesNotContain("SunAngle", display);
             Assert.DoesNotContain("DisplayCacheSize", RowsOf(typeof(MemoryAndPerfPreferencesViewModel)));
-        }
-
-        public class Sheet
-        {
-            public string Name { get; set; }
-            public List<string> Rows { get; set; }
-            public int[] Widths { get; set; }
-        }
-
-        [Fact]
-        public void CloningCopiesListAndArrayProperties()
-        {
-            var sheet = new Sheet { Name = "dem", Rows = new List<string> { "a", "b" }, Widths = new[] { 3, 4 } };
-
-            var copy = (Sheet)sheet.CloneObject();
-
-            Assert.Equal("dem", copy.Name);
-            Assert.Equal(new[] { "a", "b" }, copy.Rows);
-            Assert.NotSame(sheet.Rows, copy.Rows);
-            Assert.Equal(new[] { 3, 4 }, copy.Widths);
-            Assert.NotSame(sheet.Widths, copy.Widths);
         }
     }
 }

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
+using TeltaTro.RasterEngine.UI.Common.Helpers;
 using TeltaTro.RasterEngine.UI.Helpers;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
@@ -12,12 +12,6 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         // Maps each source object to its clone during one DeepClone call.
         [ThreadStatic]
         private static Dictionary<object, object> _visited;
-
-        private sealed class ReferenceComparer : IEqualityComparer<object>
-        {
-            bool IEqualityComparer<object>.Equals(object x, object y) { return ReferenceEquals(x, y); }
-            int IEqualityComparer<object>.GetHashCode(object o) { return RuntimeHelpers.GetHashCode(o); }
-        }
 
         /// <summary>
         /// Deep Clone passed object
@@ -32,7 +26,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 throw new ArgumentNullException("Cannot DeepClone a null object");
             }
-            _visited = new Dictionary<object, object>(new ReferenceComparer());
+            _visited = new Dictionary<object, object>(ChangeListener.ReferenceComparer.Instance);
             try
             {
                 return (T)Process(obj);

@@ -178,8 +178,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             set
             {
                 // Resets the flag to the spin controls' state first so that a valid value clears an
-                // earlier nugget failure; zero and
-                // negative values are rejected with the exception that the property grid reports.
+                // earlier nugget failure; zero and negative values are rejected with the exception
+                // that the property grid reports.
                 HasError = _near.HasError || _far.HasError;
                 if (value <= 0)
                 {

@@ -180,8 +180,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             }
 
             // Inserting at Count appends, so this matches the empty-list branch above. The model
-            // index comes from the model's own count, so the two lists may differ in
-            // length.
+            // index comes from the model's own count, so the two lists may differ in length.
             _optionsModel.InValidValueLines.Insert(_optionsModel.InValidValueLines.Count, inValidValue);
             InValidValueLines.Insert(InValidValueLines.Count, inValidValue);
         }

@@ -299,16 +299,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                         // filter's default band list.
                         fieldBandFilter.BandIndices = fieldBandInfos.BandInfos.Where(x => x.IsChecked).Select(y => (uint)y.BandIndex).ToList();
 
-                        // All bands of a field checked, with more than one band, is treated as the
-                        // whole field.
-                        if (fieldBandInfos.BandInfos.All(x => x.IsChecked) && fieldBandInfos.BandInfos.Count > 1)
+                        // More than one checked band of a single field, all of its bands or some,
+                        // is reported as SingleFieldMultiBand.
+                        if (fieldBandInfos.BandInfos.Count(x => x.IsChecked) > 1)
                         {
-                            fieldBandFilter.Mode = FieldBandFilterMode.SingleFieldMultiBand;
-                        }
-                        else if (fieldBandInfos.BandInfos.Count(x => x.IsChecked) > 1)
-                        {
-                            // A partial set of more than one checked band in a single field is
-                            // reported as SingleFieldMultiBand.
                             fieldBandFilter.Mode = FieldBandFilterMode.SingleFieldMultiBand;
                         }
                         else

@@ -69,19 +69,23 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             if (e.Action == NotifyCollectionChangedAction.Remove)
             {
                 // Deselects each removed grid in the parent selector as well.
-                for (int i = 0; i < e.OldItems.Count; i++)
-                {
-                    var gridItem = (((MergeGridItem)e.OldItems[i]));
-                    if (gridItem.parentRaster != null)
-                    {
-                        gridItem.parentRaster.IsSelected = false;
-                        if (ParentVm != null)
-                            ParentVm.SelectedRasters.Remove(gridItem.parentRaster);
-                    }
-                }
+                DeselectInParent(e.OldItems);
                 // The caption shows the grid count, and it is empty when no grids remain.
                 if (_parentVm != null)
                     _parentVm.Caption = GridsToMerge.Count > 0 ? GridsToMerge.Count.ToString() : string.Empty;
+            }
+        }
+
+        private void DeselectInParent(System.Collections.IEnumerable gridItems)
+        {
+            foreach (MergeGridItem gridItem in gridItems)
+            {
+                if (gridItem.parentRaster != null)
+                {
+                    gridItem.parentRaster.IsSelected = false;
+                    if (ParentVm != null)
+                        ParentVm.SelectedRasters.Remove(gridItem.parentRaster);
+                }
             }
         }
         #endregion
@@ -228,15 +232,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             // Clear raises Reset, not Remove, so each grid is deselected in the parent selector
             // here first.
-            foreach (var gridItem in _gridsToMerge.ToList())
-            {
-                if (gridItem.parentRaster != null)
-                {
-                    gridItem.parentRaster.IsSelected = false;
-                    if (ParentVm != null)
-                        ParentVm.SelectedRasters.Remove(gridItem.parentRaster);
-                }
-            }
+            DeselectInParent(_gridsToMerge.ToList());
             _gridsToMerge.Clear();
             if (_parentVm != null)
                 _parentVm.Caption = string.Empty;

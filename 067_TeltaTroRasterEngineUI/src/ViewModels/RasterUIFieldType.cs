@@ -66,10 +66,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         void ClassifiedTable()
         {
-            // Writes the field directly, then raises the ShowTableUI change so bound views show the
-            // table, and "ShowClassifiedTable", which the owning view models forward.
-            showTableUI = true;
-            NotifyPropertyChanged("ShowTableUI");
+            // Goes through ShowTableUI so bound views show the table, and raises
+            // "ShowClassifiedTable", which the owning view models forward.
+            ShowTableUI = true;
             NotifyPropertyChanged("ShowClassifiedTable");
         }
 

@@ -107,8 +107,6 @@ namespace TeltaTro.Windows.Commands
 					{
 						SetIntProperty(Command, IntPropertyName, idx);
 					}
-					// Test stuff
-					System.Diagnostics.Debug.WriteLine("pretend we're assigning this int: " + idx);
 				}
 
 				// Text is applied after the index, so a command with both properties gets the
@@ -121,8 +119,6 @@ namespace TeltaTro.Windows.Commands
 					{
 						SetStringProperty(Command, TextPropertyName, text);
 					}
-					// Test stuff
-					System.Diagnostics.Debug.WriteLine("pretend we're assigning this text: " + text);
 				}
 			}
 

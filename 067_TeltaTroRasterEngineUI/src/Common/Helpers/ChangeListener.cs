@@ -110,7 +110,7 @@ namespace TeltaTro.RasterEngine.UI.Common.Helpers
             PropertyChanged?.Invoke(sender, new PropertyChangedEventArgs(_prefix + e.PropertyName));
         }
 
-        private sealed class ReferenceComparer : IEqualityComparer<object>
+        internal sealed class ReferenceComparer : IEqualityComparer<object>
         {
             public static readonly ReferenceComparer Instance = new ReferenceComparer();
 

@@ -647,16 +647,13 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                 FileName = selectedFile;
             }
 
-            if (_browseFileUtility.SelectedFilterIndex > 0)
-            {
-                // The chosen filter is remembered so the next browse opens on it.
-                _fileBrowseEventArgs.InputFilterIndex = _browseFileUtility.SelectedFilterIndex;
-            }
-
             if (_browseFileUtility.SelectedFilterIndex <= 0)
             {
                 return;
             }
+            // The chosen filter is remembered so the next browse opens on it.
+            _fileBrowseEventArgs.InputFilterIndex = _browseFileUtility.SelectedFilterIndex;
+
             // Converts the 1-based filter index back to its description element; for example index
             // 3 gives element 4.
             string selectdFilter = filterInputs[_browseFileUtility.SelectedFilterIndex * 2 - 2];
@@ -725,17 +722,14 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                 FileName = selectedFile;
             }
 
-            if (_browseFileUtility.SelectedFilterIndex > 0)
-            {
-                // Stored on the local args, so unlike single-file browsing the choice is not
-                // remembered for the next browse.
-                outputfileBrowseEventArgs.InputFilterIndex = _browseFileUtility.SelectedFilterIndex;
-            }
-
             if (_browseFileUtility.SelectedFilterIndex <= 0)
             {
                 return;
             }
+            // Stored on the local args, so unlike single-file browsing the choice is not
+            // remembered for the next browse.
+            outputfileBrowseEventArgs.InputFilterIndex = _browseFileUtility.SelectedFilterIndex;
+
             string selectdFilter = filterInputs[_browseFileUtility.SelectedFilterIndex * 2 - 2];
 
             //Check to see if the selectedFilter contains a Driver name

@@ -40,7 +40,6 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
         private bool recordRelativePaths;
         private OperationMetaData _operationMetaData;
         private RelayCommand _propertyWindowApplyCommand;
-        private int primaryBandIndex = 0;
 
         #endregion
 
@@ -1800,8 +1799,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
 
         private void CreateVRTFile()
         {
-            // The success text is prepared first and replaced by the exception message if the
-            // raster engine throws.
+            // The success text is prepared first and replaced by the exception message if
+            // building the output throws.
             string statusMessage = string.Format(Strings.ResourceManager.GetString("OutputSuccess_Message"));
 
             try
@@ -1811,7 +1810,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
 
                 IList<RasterOutputFieldDetails> outputFieldDetails = new List<RasterOutputFieldDetails>();
                 int primaryLineIndex = 0;
-                primaryBandIndex = 0;
+                int primaryBandIndex = 0;
                 foreach (CombinedOutputStructureLineVm line in CombinedStructureVm.CombinedOutputStructureLines)
                 {
                     IList<RasterInputDetails> outputInputFields = new List<RasterInputDetails>();
@@ -1870,19 +1869,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
                                            DisplayOperationOutput.DisplayFileInWindow;
                 if (displayFileInWindow) OnRequestNewWindow(_operationMetaData.OperationOutputFileName);
             }
-            catch (RasterException ex)
+            catch (Exception ex)
             {
                 statusMessage = ex.Message;
                 MessageBox.Show(
                     statusMessage,
-                    Strings.ResourceManager.GetString("TeltaTro_Raster_Title"),
-                    MessageBoxButton.OK,
-                    MessageBoxImage.Error);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(
-                    ex.Message,
                     Strings.ResourceManager.GetString("TeltaTro_Raster_Title"),
                     MessageBoxButton.OK,
                     MessageBoxImage.Error);
