@@ -2,8 +2,8 @@ internal partial class Module {
     public unsafe static sbyte* GetExceptionMessage(std.logic_error* error) {
         // The message holder sits 12 bytes into the logic_error object, which ties this to a
         // 32-bit layout.
-        void* ptr = (void*)((nint)error + 12);
-        return GetMessageHolderText((std.MessageHolder*)ptr);
+        void* messageHolder = (void*)((nint)error + 12);
+        return GetMessageHolderText((std.MessageHolder*)messageHolder);
     }
 
     public unsafe static cSymbol* GetPointStyleSymbol(TeltaTro.ToolsWrapper.MIAddToolDataPassThrough* passThrough)
@@ -79,11 +79,11 @@ internal partial class Module {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public unsafe static ToolDataHandle* AllocateToolDataHandle(ToolDataHandle* handle, TeltaTro.ToolsWrapper.IAddToolData t)
+    public unsafe static ToolDataHandle* AllocateToolDataHandle(ToolDataHandle* handle, TeltaTro.ToolsWrapper.IAddToolData target)
     {
         // A normal, unpinned handle keeps the object alive until FreeToolDataHandle runs. The
         // 32-bit truncation works only in a 32-bit process.
-        System.Runtime.InteropServices.GCHandle gCHandle = System.Runtime.InteropServices.GCHandle.Alloc((object)t);
+        System.Runtime.InteropServices.GCHandle gCHandle = System.Runtime.InteropServices.GCHandle.Alloc((object)target);
         *(int*)handle = ((System.IntPtr)gCHandle).ToInt32();
         return handle;
     }
@@ -129,15 +129,15 @@ internal partial class Module {
     {
         // The sentry's status flag is the byte at offset 4, and any non-zero value counts as
         // ready.
-        void* ptr = (void*)((nint)sentry + 4);
-        return *(byte*)ptr != 0;
+        void* status = (void*)((nint)sentry + 4);
+        return *(byte*)status != 0;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public unsafe static bool IsCmSentryReady(std.cm.sentry* sentry)
     {
-        void* ptr = (void*)((nint)sentry + 4);
-        return *(byte*)ptr != 0;
+        void* status = (void*)((nint)sentry + 4);
+        return *(byte*)status != 0;
     }
 
     public unsafe static char* GetStringChars(std.StringBase* text)
@@ -194,21 +194,21 @@ internal partial class Module {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public unsafe static bool IsCjSentryValid(std.cj.sentry* sentry)
     {
-        void* ptr = (void*)((nint)sentry + 4);
-        return *(byte*)ptr != 0;
+        void* status = (void*)((nint)sentry + 4);
+        return *(byte*)status != 0;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public unsafe static bool IsCkSentryActive(std.ck.sentry* sentry)
     {
-        void* ptr = (void*)((nint)sentry + 4);
-        return *(byte*)ptr != 0;
+        void* status = (void*)((nint)sentry + 4);
+        return *(byte*)status != 0;
     }
 
     public unsafe static uint GetStringLength(std.StringBase* text)
     {
-        void* ptr = (void*)((nint)text + 20);
-        return *(uint*)ptr;
+        void* length = (void*)((nint)text + 20);
+        return *(uint*)length;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -394,16 +394,16 @@ internal partial class Module {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public unsafe static bool IsStringEmpty(std.StringBase* text)
     {
-        void* ptr = (void*)((nint)text + 20);
-        return *(int*)ptr == 0;
+        void* length = (void*)((nint)text + 20);
+        return *(int*)length == 0;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public unsafe static DbmsEngineHandle* AllocateDbmsHandle(DbmsEngineHandle* handle, TeltaTro.DBMSWrapper.mDBMSEngine t)
+    public unsafe static DbmsEngineHandle* AllocateDbmsHandle(DbmsEngineHandle* handle, TeltaTro.DBMSWrapper.mDBMSEngine target)
     {
         // This works like AllocateToolDataHandle: the engine stays rooted until FreeDbmsHandle is
         // called.
-        System.Runtime.InteropServices.GCHandle gCHandle = System.Runtime.InteropServices.GCHandle.Alloc((object)t);
+        System.Runtime.InteropServices.GCHandle gCHandle = System.Runtime.InteropServices.GCHandle.Alloc((object)target);
         *(int*)handle = ((System.IntPtr)gCHandle).ToInt32();
         return handle;
     }
@@ -494,29 +494,29 @@ internal partial class Module {
     {
         // The critical section is at offset 4 of MIGuard. Enter and Leave have to be balanced on
         // the same thread.
-        void* ptr = (void*)((nint)guard + 4);
-        EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+        void* criticalSection = (void*)((nint)guard + 4);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)criticalSection);
     }
 
     public unsafe static void LeaveGuard(MIGuard* guard)
     {
-        void* ptr = (void*)((nint)guard + 4);
-        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+        void* criticalSection = (void*)((nint)guard + 4);
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)criticalSection);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public unsafe static UsingMIGuard* ConstructUsingGuard(UsingMIGuard* usingGuard, MIGuard* guard)
     {
         *(MIGuard**)usingGuard = guard;
-        void* ptr = (void*)((nint)guard + 4);
-        EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+        void* criticalSection = (void*)((nint)guard + 4);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)criticalSection);
         return usingGuard;
     }
 
     public unsafe static void ReleaseUsingGuard(UsingMIGuard* usingGuard)
     {
-        void* ptr = (void*)((nint)(*(MIGuard**)usingGuard) + 4);
-        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+        void* criticalSection = (void*)((nint)(*(MIGuard**)usingGuard) + 4);
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)criticalSection);
     }
 
     public unsafe static MIUnknown* QueryInterfaceNull(MIUnknown* unknown, _GUID* interfaceId)
@@ -552,8 +552,8 @@ internal partial class Module {
     public unsafe static bool IsComponentLocked(MIComponent* component)
     {
         // The locked flag is the byte at offset 8 of the component.
-        void* ptr = (void*)((nint)component + 8);
-        return *(byte*)ptr != 0;
+        void* lockedFlag = (void*)((nint)component + 8);
+        return *(byte*)lockedFlag != 0;
     }
 
     public unsafe static mtl.@string* AssignString(mtl.@string* text, char* _S)
@@ -789,9 +789,9 @@ internal partial class Module {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public unsafe static RunTargetHandle* AllocateRunTargetHandle(RunTargetHandle* handle, TeltaTro.MapBasic.IRunTarget t)
+    public unsafe static RunTargetHandle* AllocateRunTargetHandle(RunTargetHandle* handle, TeltaTro.MapBasic.IRunTarget target)
     {
-        System.Runtime.InteropServices.GCHandle gCHandle = System.Runtime.InteropServices.GCHandle.Alloc((object)t);
+        System.Runtime.InteropServices.GCHandle gCHandle = System.Runtime.InteropServices.GCHandle.Alloc((object)target);
         *(int*)handle = ((System.IntPtr)gCHandle).ToInt32();
         return handle;
     }
@@ -812,9 +812,9 @@ internal partial class Module {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public unsafe static ObjectHandle* AllocateObjectHandle(ObjectHandle* handle, object t)
+    public unsafe static ObjectHandle* AllocateObjectHandle(ObjectHandle* handle, object target)
     {
-        System.Runtime.InteropServices.GCHandle gCHandle = System.Runtime.InteropServices.GCHandle.Alloc(t);
+        System.Runtime.InteropServices.GCHandle gCHandle = System.Runtime.InteropServices.GCHandle.Alloc(target);
         *(int*)handle = ((System.IntPtr)gCHandle).ToInt32();
         return handle;
     }

@@ -1,7 +1,7 @@
 using System;
 
 partial class Module {
-#if DUPLICATE_COPY // repeat of the declaration kept in Module.5.cs
+#if DUPLICATE_COPY // repeat of the declaration kept in Module.RuntimeImportsAndAllTypeVector.cs
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig), System.Security.SuppressUnmanagedCodeSecurity()]
 public static extern unsafe void delete(void* pointer);
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig), System.Security.SuppressUnmanagedCodeSecurity()]
@@ -122,14 +122,14 @@ public static unsafe void AdviseSelectionSink(MIKeyListSetSelectionEventSink* se
 
 }
 [System.Runtime.CompilerServices.SpecialName()]
-public static unsafe SelectionHandle* CreateSelectionHandle(SelectionHandle* self, TeltaTro.SelectionWrapper.mKeyListSet t)
+public static unsafe SelectionHandle* CreateSelectionHandle(SelectionHandle* self, TeltaTro.SelectionWrapper.mKeyListSet target)
 {
 {
 // GCHandle.Alloc creates a normal (non-pinned) handle, so the target stays alive but may move;
 // native code keeps only the handle value, never an object address.
-System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(t);
-			IntPtr h = (IntPtr)(m_gch);
-			*(int*)self = h.ToInt32();
+System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(target);
+			IntPtr handleValue = (IntPtr)(m_gch);
+			*(int*)self = handleValue.ToInt32();
 return self;
 }
 
@@ -202,12 +202,12 @@ return ((TeltaTro.GeoObjectDocWrapper.IThemeLabelModifierCallback) (gcH.Target))
 
 }
 [System.Runtime.CompilerServices.SpecialName()]
-public static unsafe LabelModifierHandle* CreateLabelModifierHandle(LabelModifierHandle* self, TeltaTro.GeoObjectDocWrapper.IManagedLabelModifierCallback t)
+public static unsafe LabelModifierHandle* CreateLabelModifierHandle(LabelModifierHandle* self, TeltaTro.GeoObjectDocWrapper.IManagedLabelModifierCallback target)
 {
 {
-System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(t);
-			IntPtr h = (IntPtr)(m_gch);
-			*(int*)self = h.ToInt32();
+System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(target);
+			IntPtr handleValue = (IntPtr)(m_gch);
+			*(int*)self = handleValue.ToInt32();
 return self;
 }
 
@@ -221,14 +221,14 @@ System.Runtime.InteropServices.GCHandle gcH = (System.Runtime.InteropServices.GC
 *(int*)self = 0;
 
 }
-public static unsafe LabelModifierHandle* SetLabelModifierTarget(LabelModifierHandle* self, TeltaTro.GeoObjectDocWrapper.IManagedLabelModifierCallback t)
+public static unsafe LabelModifierHandle* SetLabelModifierTarget(LabelModifierHandle* self, TeltaTro.GeoObjectDocWrapper.IManagedLabelModifierCallback target)
 {
 IntPtr m_gch;
 m_gch = new IntPtr(*(int*)self);
 System.Runtime.InteropServices.GCHandle gcH = (System.Runtime.InteropServices.GCHandle) m_gch;
 // Retargets the existing handle instead of allocating a new one, so the native slot value stays
 // the same and no Free is needed.
-gcH.Target = t;
+gcH.Target = target;
 return self;
 }
 public static unsafe TeltaTro.GeoObjectDocWrapper.IManagedLabelModifierCallback GetLabelModifierTarget(LabelModifierHandle* self)
@@ -246,12 +246,12 @@ System.Runtime.InteropServices.GCHandle gcH = (System.Runtime.InteropServices.GC
 return ((TeltaTro.AllTypeWrapper.AllType[]) (gcH.Target));
 }
 [System.Runtime.CompilerServices.SpecialName()]
-public static unsafe ThemeModifierHandle* CreateThemeModifierHandle(ThemeModifierHandle* self, TeltaTro.GeoObjectDocWrapper.IThemeLabelModifierCallback t)
+public static unsafe ThemeModifierHandle* CreateThemeModifierHandle(ThemeModifierHandle* self, TeltaTro.GeoObjectDocWrapper.IThemeLabelModifierCallback target)
 {
 {
-System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(t);
-			IntPtr h = (IntPtr)(m_gch);
-			*(int*)self = h.ToInt32();
+System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(target);
+			IntPtr handleValue = (IntPtr)(m_gch);
+			*(int*)self = handleValue.ToInt32();
 return self;
 }
 
@@ -393,12 +393,12 @@ System.Runtime.InteropServices.GCHandle gcH = (System.Runtime.InteropServices.GC
 return ((TeltaTro.GeoObjectDocWrapper.ILabelSourceCallback) (gcH.Target)).AllowTableClose;
 }
 [System.Runtime.CompilerServices.SpecialName()]
-public static unsafe LabelSourceHandle* CreateLabelSourceHandle(LabelSourceHandle* self, TeltaTro.GeoObjectDocWrapper.ILabelSourceCallback t)
+public static unsafe LabelSourceHandle* CreateLabelSourceHandle(LabelSourceHandle* self, TeltaTro.GeoObjectDocWrapper.ILabelSourceCallback target)
 {
 {
-System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(t);
-			IntPtr h = (IntPtr)(m_gch);
-			*(int*)self = h.ToInt32();
+System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(target);
+			IntPtr handleValue = (IntPtr)(m_gch);
+			*(int*)self = handleValue.ToInt32();
 return self;
 }
 
@@ -482,12 +482,12 @@ System.Runtime.InteropServices.GCHandle gcH = (System.Runtime.InteropServices.GC
 
 }
 [System.Runtime.CompilerServices.SpecialName()]
-public static unsafe LayoutFeatureHandle* CreateLayoutFeatureHandle(LayoutFeatureHandle* self, TeltaTro.GeoObjectDocWrapper.IManagedLayoutFeatureProperties t)
+public static unsafe LayoutFeatureHandle* CreateLayoutFeatureHandle(LayoutFeatureHandle* self, TeltaTro.GeoObjectDocWrapper.IManagedLayoutFeatureProperties target)
 {
 {
-System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(t);
-			IntPtr h = (IntPtr)(m_gch);
-			*(int*)self = h.ToInt32();
+System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(target);
+			IntPtr handleValue = (IntPtr)(m_gch);
+			*(int*)self = handleValue.ToInt32();
 return self;
 }
 
@@ -508,12 +508,12 @@ System.Runtime.InteropServices.GCHandle gcH = (System.Runtime.InteropServices.GC
 return ((TeltaTro.GeoObjectDocWrapper.IManagedLayoutFeatureProperties) (gcH.Target));
 }
 [System.Runtime.CompilerServices.SpecialName()]
-public static unsafe GraphicsHandle* CreateGraphicsHandle(GraphicsHandle* self, System.Drawing.Graphics t)
+public static unsafe GraphicsHandle* CreateGraphicsHandle(GraphicsHandle* self, System.Drawing.Graphics target)
 {
 {
-System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(t);
-			IntPtr h = (IntPtr)(m_gch);
-			*(int*)self = h.ToInt32();
+System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(target);
+			IntPtr handleValue = (IntPtr)(m_gch);
+			*(int*)self = handleValue.ToInt32();
 return self;
 }
 
@@ -581,12 +581,12 @@ QueryTableMetadata(self);
 return *(Metadata**)((byte*)self + 16);
 }
 [System.Runtime.CompilerServices.SpecialName()]
-public static unsafe ParameterCollectionHandle* CreateParameterCollectionHandle(ParameterCollectionHandle* self, TeltaTro.DataAccessWrapper.mMIParameterCollection t)
+public static unsafe ParameterCollectionHandle* CreateParameterCollectionHandle(ParameterCollectionHandle* self, TeltaTro.DataAccessWrapper.mMIParameterCollection target)
 {
 {
-System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(t);
-			IntPtr h = (IntPtr)(m_gch);
-			*(int*)self = h.ToInt32();
+System.Runtime.InteropServices.GCHandle m_gch = System.Runtime.InteropServices.GCHandle.Alloc(target);
+			IntPtr handleValue = (IntPtr)(m_gch);
+			*(int*)self = handleValue.ToInt32();
 return self;
 }
 
@@ -599,12 +599,12 @@ System.Runtime.InteropServices.GCHandle gcH = (System.Runtime.InteropServices.GC
 			gcH.Free();
 *(int*)self = 0;
 }
-public static unsafe ParameterCollectionHandle* SetParameterCollectionTarget(ParameterCollectionHandle* self, TeltaTro.DataAccessWrapper.mMIParameterCollection t)
+public static unsafe ParameterCollectionHandle* SetParameterCollectionTarget(ParameterCollectionHandle* self, TeltaTro.DataAccessWrapper.mMIParameterCollection target)
 {
 IntPtr m_gch;
 m_gch = new IntPtr(*(int*)self);
 System.Runtime.InteropServices.GCHandle gcH = (System.Runtime.InteropServices.GCHandle) m_gch;
-gcH.Target = t;
+gcH.Target = target;
 return self;
 }
 public static unsafe TeltaTro.DataAccessWrapper.mMIParameterCollection GetParameterCollectionTarget(ParameterCollectionHandle* self)
@@ -616,9 +616,8 @@ return ((TeltaTro.DataAccessWrapper.mMIParameterCollection) (gcH.Target));
 }
 public static unsafe std._Scalar_ptr_iterator_tag MakeScalarIteratorTag(uint* first, uint* last)
 {
-std._Scalar_ptr_iterator_tag managedtag = new std._Scalar_ptr_iterator_tag();
 // The pointer arguments are not read; only the tag type matters to the caller.
-return managedtag;
+return new std._Scalar_ptr_iterator_tag();
 }
 public static unsafe MIAddColumnDef* CreateAddColumnDef()
 {

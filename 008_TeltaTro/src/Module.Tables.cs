@@ -910,12 +910,12 @@ internal partial class Module
         *(int*)handleSlot = 0;
     }
 
-    public static unsafe DataTableHandle* SetDataTableHandleTarget(DataTableHandle* handleSlot, DataTable t)
+    public static unsafe DataTableHandle* SetDataTableHandleTarget(DataTableHandle* handleSlot, DataTable target)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)handleSlot));
         // Setting Target on the existing handle swaps the referenced table without changing the
         // value native code holds in the slot.
-        handle.Target = t;
+        handle.Target = target;
         return handleSlot;
     }
 

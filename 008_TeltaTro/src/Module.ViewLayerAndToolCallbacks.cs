@@ -32,11 +32,11 @@ internal partial class Module
 		return (int)GetCallbackTarget(&__this->mCallback).BackingStoreState();
 	}
 
-	public static unsafe ViewLayerCallbackHandle* AllocCallbackHandle(ViewLayerCallbackHandle* __this, IViewLayerCallback t)
+	public static unsafe ViewLayerCallbackHandle* AllocCallbackHandle(ViewLayerCallbackHandle* __this, IViewLayerCallback target)
 	{
 		// The slot keeps the GCHandle value as a 32-bit int. The callback object stays reachable
 		// from native code until FreeCallbackHandle releases the handle.
-		GCHandle handle = GCHandle.Alloc(t);
+		GCHandle handle = GCHandle.Alloc(target);
 		*(int*)__this = GCHandle.ToIntPtr(handle).ToInt32();
 		return __this;
 	}
@@ -113,9 +113,9 @@ internal partial class Module
 		return result;
 	}
 
-	public static unsafe ViewLayerFilterHandle* AllocFilterHandle(ViewLayerFilterHandle* __this, IViewLayerFilter t)
+	public static unsafe ViewLayerFilterHandle* AllocFilterHandle(ViewLayerFilterHandle* __this, IViewLayerFilter target)
 	{
-		GCHandle handle = GCHandle.Alloc(t);
+		GCHandle handle = GCHandle.Alloc(target);
 		*(int*)__this = GCHandle.ToIntPtr(handle).ToInt32();
 		return __this;
 	}
@@ -254,9 +254,9 @@ internal partial class Module
 		return 1;
 	}
 
-	public static unsafe DataParameterHandle* AllocDataParameterHandle(DataParameterHandle* __this, IDataParameter t)
+	public static unsafe DataParameterHandle* AllocDataParameterHandle(DataParameterHandle* __this, IDataParameter target)
 	{
-		GCHandle handle = GCHandle.Alloc(t);
+		GCHandle handle = GCHandle.Alloc(target);
 		*(int*)__this = GCHandle.ToIntPtr(handle).ToInt32();
 		return __this;
 	}
@@ -273,9 +273,9 @@ internal partial class Module
 		return (IDataParameter)GCHandle.FromIntPtr(new IntPtr(*(int*)__this)).Target;
 	}
 
-	public static unsafe InternalObjectHandlerHandle* AllocInternalObjectHandle(InternalObjectHandlerHandle* __this, IInternalObjectHandler t)
+	public static unsafe InternalObjectHandlerHandle* AllocInternalObjectHandle(InternalObjectHandlerHandle* __this, IInternalObjectHandler target)
 	{
-		GCHandle handle = GCHandle.Alloc(t);
+		GCHandle handle = GCHandle.Alloc(target);
 		*(int*)__this = GCHandle.ToIntPtr(handle).ToInt32();
 		return __this;
 	}
@@ -359,9 +359,9 @@ internal partial class Module
 		handle.Target = pmObjWin;
 	}
 
-	public static unsafe ObjWinClassHandleSlot* AllocObjWinRecordHandle(ObjWinClassHandleSlot* __this, mOBJWINCLASSREC t)
+	public static unsafe ObjWinClassHandleSlot* AllocObjWinRecordHandle(ObjWinClassHandleSlot* __this, mOBJWINCLASSREC target)
 	{
-		GCHandle handle = GCHandle.Alloc(t);
+		GCHandle handle = GCHandle.Alloc(target);
 		*(int*)__this = GCHandle.ToIntPtr(handle).ToInt32();
 		return __this;
 	}
@@ -376,9 +376,9 @@ internal partial class Module
 		return (mOBJWINCLASSREC)GCHandle.FromIntPtr(new IntPtr(*(int*)__this)).Target;
 	}
 
-	public static unsafe SelectToolDataHandle* AllocSelectToolDataHandle(SelectToolDataHandle* __this, ISelectToolData t)
+	public static unsafe SelectToolDataHandle* AllocSelectToolDataHandle(SelectToolDataHandle* __this, ISelectToolData target)
 	{
-		GCHandle handle = GCHandle.Alloc(t);
+		GCHandle handle = GCHandle.Alloc(target);
 		*(int*)__this = GCHandle.ToIntPtr(handle).ToInt32();
 		return __this;
 	}
@@ -483,9 +483,9 @@ internal partial class Module
 		InitializeToolData(__this);
 	}
 
-	public static unsafe ToolDataHandle2* AllocToolDataHandle(ToolDataHandle2* __this, IToolData t)
+	public static unsafe ToolDataHandle2* AllocToolDataHandle(ToolDataHandle2* __this, IToolData target)
 	{
-		GCHandle handle = GCHandle.Alloc(t);
+		GCHandle handle = GCHandle.Alloc(target);
 		*(int*)__this = GCHandle.ToIntPtr(handle).ToInt32();
 		return __this;
 	}
@@ -507,9 +507,9 @@ internal partial class Module
 		return (IToolData)GCHandle.FromIntPtr(new IntPtr(*(int*)__this)).Target;
 	}
 
-	public static unsafe WindowHandle* AllocWindowHandle(WindowHandle* __this, mWindow t)
+	public static unsafe WindowHandle* AllocWindowHandle(WindowHandle* __this, mWindow target)
 	{
-		GCHandle handle = GCHandle.Alloc(t);
+		GCHandle handle = GCHandle.Alloc(target);
 		*(int*)__this = GCHandle.ToIntPtr(handle).ToInt32();
 		return __this;
 	}
@@ -521,10 +521,10 @@ internal partial class Module
 		*(int*)__this = 0;
 	}
 
-	public static unsafe WindowHandle* SetWindowHandleTarget(WindowHandle* __this, mWindow t)
+	public static unsafe WindowHandle* SetWindowHandleTarget(WindowHandle* __this, mWindow target)
 	{
 		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)__this));
-		handle.Target = t;
+		handle.Target = target;
 		return __this;
 	}
 

@@ -12,7 +12,7 @@ using AllType = TeltaTro.AllTypeWrapper.AllType;
 
 internal unsafe partial class Module
 {
-#if DUPLICATE_COPY // repeat of the declaration kept in Module.5.cs
+#if DUPLICATE_COPY // repeat of the declaration kept in Module.RuntimeImportsAndAllTypeVector.cs
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void delete(void* pointer);
@@ -731,10 +731,10 @@ internal unsafe partial class Module
         *(int*)slot = 0;
     }
 
-    public static FeatureHandleSlot* SetFeatureHandleTarget(FeatureHandleSlot* slot, IFeatureStyleModifierWrapper t)
+    public static FeatureHandleSlot* SetFeatureHandleTarget(FeatureHandleSlot* slot, IFeatureStyleModifierWrapper target)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)slot));
-        handle.Target = t;
+        handle.Target = target;
         return slot;
     }
 
@@ -758,10 +758,10 @@ internal unsafe partial class Module
         *(int*)slot = 0;
     }
 
-    public static AppHandleSlot* SetAppHandleTarget(AppHandleSlot* slot, mMIApp t)
+    public static AppHandleSlot* SetAppHandleTarget(AppHandleSlot* slot, mMIApp target)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)slot));
-        handle.Target = t;
+        handle.Target = target;
         return slot;
     }
 
@@ -784,10 +784,10 @@ internal unsafe partial class Module
         *(int*)slot = 0;
     }
 
-    public static StyleToolHandleSlot* SetStyleToolHandleTarget(StyleToolHandleSlot* slot, mStyleToolSettingsArray t)
+    public static StyleToolHandleSlot* SetStyleToolHandleTarget(StyleToolHandleSlot* slot, mStyleToolSettingsArray target)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)slot));
-        handle.Target = t;
+        handle.Target = target;
         return slot;
     }
 
@@ -816,10 +816,10 @@ internal unsafe partial class Module
         *(int*)slot = 0;
     }
 
-    public static AllStyleHandleSlot* SetAllStyleHandleTarget(AllStyleHandleSlot* slot, mAllStyle t)
+    public static AllStyleHandleSlot* SetAllStyleHandleTarget(AllStyleHandleSlot* slot, mAllStyle target)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)slot));
-        handle.Target = t;
+        handle.Target = target;
         return slot;
     }
 
@@ -848,10 +848,10 @@ internal unsafe partial class Module
         *(int*)slot = 0;
     }
 
-    public static AllTypeHandleSlot* SetAllTypeHandleTarget(AllTypeHandleSlot* slot, AllType t)
+    public static AllTypeHandleSlot* SetAllTypeHandleTarget(AllTypeHandleSlot* slot, AllType target)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)slot));
-        handle.Target = t;
+        handle.Target = target;
         return slot;
     }
 
@@ -868,10 +868,10 @@ internal unsafe partial class Module
         *(int*)slot = 0;
     }
 
-    public static DataTableHandleSlot* SetDataTableHandleTarget(DataTableHandleSlot* slot, mMITable t)
+    public static DataTableHandleSlot* SetDataTableHandleTarget(DataTableHandleSlot* slot, mMITable target)
     {
         GCHandle handle = GCHandle.FromIntPtr(new IntPtr(*(int*)slot));
-        handle.Target = t;
+        handle.Target = target;
         return slot;
     }
 

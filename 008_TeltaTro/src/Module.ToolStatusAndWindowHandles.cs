@@ -6,7 +6,7 @@ internal partial class Module {
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool FinishTool(TeltaTro.ToolsWrapper.MIToolStatusPassThrough* pPassThrough, MIKeyListSet* pKeyListSet, int eSelType)
     {
-		TeltaTro.SelectionWrapper.mKeyListSet mkeylistset;
+		TeltaTro.SelectionWrapper.mKeyListSet keyListSet;
 		bool returnVal;
 		nint pImplPointerForCallbacks;
 		pImplPointerForCallbacks = default(nint);
@@ -18,7 +18,7 @@ internal partial class Module {
 		gch = ((System.Runtime.InteropServices.GCHandle)pImplPointerForCallbacks);
 		// The key list set is built before the tool status is fetched because Finish receives it
 		// as its argument.
-		mkeylistset = new TeltaTro.SelectionWrapper.mKeyListSet(((TeltaTro.DataAccessWrapper.mMIDataAccessEngine)gch.Target), pKeyListSet);
+		keyListSet = new TeltaTro.SelectionWrapper.mKeyListSet(((TeltaTro.DataAccessWrapper.mMIDataAccessEngine)gch.Target), pKeyListSet);
 		pImplPointerForCallbacks = default(nint);
 		// The same local is reused for the second handle, so the engine handle read above is no
 		// longer held here.
@@ -26,10 +26,10 @@ internal partial class Module {
 		gch = ((System.Runtime.InteropServices.GCHandle)pImplPointerForCallbacks);
 		// The native selection type integer is cast straight to SelectionType, so both sides must
 		// keep the same numbering.
-		returnVal = ((TeltaTro.ToolsWrapper.IToolStatus)gch.Target).Finish(mkeylistset, ((TeltaTro.ToolsWrapper.SelectionType)(eSelType)));
+		returnVal = ((TeltaTro.ToolsWrapper.IToolStatus)gch.Target).Finish(keyListSet, ((TeltaTro.ToolsWrapper.SelectionType)(eSelType)));
 		// Keeps the wrapper alive until Finish returns, so it is not collected while native code
 		// still uses pKeyListSet.
-		System.GC.KeepAlive(((object)(mkeylistset)));
+		System.GC.KeepAlive(((object)(keyListSet)));
 		return returnVal;
 	}
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -83,13 +83,13 @@ internal partial class Module {
 	// oj
 	//================================================================
 	[System.Runtime.CompilerServices.SpecialName]
-    public static unsafe oj* ToolStatusToHandle(oj* pHandle, TeltaTro.ToolsWrapper.IToolStatus t)
+    public static unsafe oj* ToolStatusToHandle(oj* pHandle, TeltaTro.ToolsWrapper.IToolStatus target)
     {
 		System.Runtime.InteropServices.GCHandle gch;
-		// Alloc makes a normal handle that keeps t reachable until FreeToolStatusHandle is called;
+		// Alloc makes a normal handle that keeps target reachable until FreeToolStatusHandle is called;
 		// every handle made here must be freed exactly once.
-		System.Runtime.InteropServices.GCHandle gchTemp1 = System.Runtime.InteropServices.GCHandle.Alloc(((object)(t)));
-		gch = gchTemp1;
+		System.Runtime.InteropServices.GCHandle newHandle = System.Runtime.InteropServices.GCHandle.Alloc(((object)(target)));
+		gch = newHandle;
 		System.IntPtr pImplPointer = ((System.IntPtr)(gch));
 		*((int*)(pHandle)) = ((int)(pImplPointer.ToInt32()));
 		return pHandle;
@@ -101,10 +101,10 @@ internal partial class Module {
 		pImplPointerForCallbacks = default(nint);
 		pImplPointerForCallbacks = new System.IntPtr(((int)(*((int*)(pHandle)))));
 		gch = ((System.Runtime.InteropServices.GCHandle)pImplPointerForCallbacks);
-		System.Runtime.InteropServices.GCHandle t = gch;
+		System.Runtime.InteropServices.GCHandle handle = gch;
 		// The slot is zeroed after Free so the stale handle value is not left behind; freeing a
 		// slot that is already zero would be invalid.
-		t.Free();
+		handle.Free();
 		*((int*)(pHandle)) = ((int)(0));
 	}
 	public static unsafe TeltaTro.ToolsWrapper.IToolStatus GetToolStatusFromHandle(oj* pHandle)
@@ -121,13 +121,13 @@ internal partial class Module {
 	// ok
 	//================================================================
 	[System.Runtime.CompilerServices.SpecialName]
-    public static unsafe ok* DataAccessEngineToHandle(ok* pHandle, TeltaTro.DataAccessWrapper.mMIDataAccessEngine t)
+    public static unsafe ok* DataAccessEngineToHandle(ok* pHandle, TeltaTro.DataAccessWrapper.mMIDataAccessEngine target)
     {
 		System.Runtime.InteropServices.GCHandle gch;
 		// Same handle scheme as ToolStatusToHandle: the handle is stored in 4 bytes and must be
 		// paired with FreeDataAccessEngineHandle.
-		System.Runtime.InteropServices.GCHandle gchTemp1 = System.Runtime.InteropServices.GCHandle.Alloc(((object)(t)));
-		gch = gchTemp1;
+		System.Runtime.InteropServices.GCHandle newHandle = System.Runtime.InteropServices.GCHandle.Alloc(((object)(target)));
+		gch = newHandle;
 		System.IntPtr pImplPointer = ((System.IntPtr)(gch));
 		*((int*)(pHandle)) = ((int)(pImplPointer.ToInt32()));
 		return pHandle;
@@ -139,10 +139,10 @@ internal partial class Module {
 		pImplPointerForCallbacks = default(nint);
 		pImplPointerForCallbacks = new System.IntPtr(((int)(*((int*)(pHandle)))));
 		gch = ((System.Runtime.InteropServices.GCHandle)pImplPointerForCallbacks);
-		System.Runtime.InteropServices.GCHandle t = gch;
+		System.Runtime.InteropServices.GCHandle handle = gch;
 		// The slot is zeroed after Free, so the slot must not be passed to
 		// GetDataAccessEngineFromHandle afterwards.
-		t.Free();
+		handle.Free();
 		*((int*)(pHandle)) = ((int)(0));
 	}
 	public static unsafe TeltaTro.DataAccessWrapper.mMIDataAccessEngine GetDataAccessEngineFromHandle(ok* pHandle)
@@ -186,13 +186,13 @@ internal partial class Module {
 	// oo
 	//================================================================
 	[System.Runtime.CompilerServices.SpecialName]
-    public static unsafe oo* WindowCallbackToHandle(oo* pHandle, TeltaTro.WindowWrapper.IWindowCallbackWrapper t)
+    public static unsafe oo* WindowCallbackToHandle(oo* pHandle, TeltaTro.WindowWrapper.IWindowCallbackWrapper target)
     {
 		System.Runtime.InteropServices.GCHandle gch;
 		// Pins the callback object against collection until FreeWindowCallbackHandle, with the
 		// same 4-byte storage rule as the other handle helpers.
-		System.Runtime.InteropServices.GCHandle gchTemp1 = System.Runtime.InteropServices.GCHandle.Alloc(((object)(t)));
-		gch = gchTemp1;
+		System.Runtime.InteropServices.GCHandle newHandle = System.Runtime.InteropServices.GCHandle.Alloc(((object)(target)));
+		gch = newHandle;
 		System.IntPtr pImplPointer = ((System.IntPtr)(gch));
 		*((int*)(pHandle)) = ((int)(pImplPointer.ToInt32()));
 		return pHandle;
@@ -204,8 +204,8 @@ internal partial class Module {
 		pImplPointerForCallbacks = default(nint);
 		pImplPointerForCallbacks = new System.IntPtr(((int)(*((int*)(pHandle)))));
 		gch = ((System.Runtime.InteropServices.GCHandle)pImplPointerForCallbacks);
-		System.Runtime.InteropServices.GCHandle t = gch;
-		t.Free();
+		System.Runtime.InteropServices.GCHandle handle = gch;
+		handle.Free();
 		*((int*)(pHandle)) = ((int)(0));
 	}
 	public static unsafe TeltaTro.WindowWrapper.IWindowCallbackWrapper GetWindowCallbackFromHandle(oo* pHandle)
@@ -220,13 +220,13 @@ internal partial class Module {
 	// om
 	//================================================================
 	[System.Runtime.CompilerServices.SpecialName]
-    public static unsafe om* RegionToHandle(om* pHandle, System.Drawing.Region t)
+    public static unsafe om* RegionToHandle(om* pHandle, System.Drawing.Region target)
     {
 		System.Runtime.InteropServices.GCHandle gch;
 		// The Region is held through the handle, so it is not disposed or collected while the
 		// native side keeps the slot.
-		System.Runtime.InteropServices.GCHandle gchTemp1 = System.Runtime.InteropServices.GCHandle.Alloc(((object)(t)));
-		gch = gchTemp1;
+		System.Runtime.InteropServices.GCHandle newHandle = System.Runtime.InteropServices.GCHandle.Alloc(((object)(target)));
+		gch = newHandle;
 		System.IntPtr pImplPointer = ((System.IntPtr)(gch));
 		*((int*)(pHandle)) = ((int)(pImplPointer.ToInt32()));
 		return pHandle;
@@ -238,8 +238,8 @@ internal partial class Module {
 		pImplPointerForCallbacks = default(nint);
 		pImplPointerForCallbacks = new System.IntPtr(((int)(*((int*)(pHandle)))));
 		gch = ((System.Runtime.InteropServices.GCHandle)pImplPointerForCallbacks);
-		System.Runtime.InteropServices.GCHandle t = gch;
-		t.Free();
+		System.Runtime.InteropServices.GCHandle handle = gch;
+		handle.Free();
 		*((int*)(pHandle)) = ((int)(0));
 	}
 	public static unsafe System.Drawing.Region GetRegionFromHandle(om* pHandle)
