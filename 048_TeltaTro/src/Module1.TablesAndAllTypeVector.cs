@@ -391,7 +391,7 @@ internal partial class Module1
 
     internal static unsafe char* GetPropertyValue(Ixbemex.MITableMetadata* self, std.dw* strKey, char** Value) { return hqu(self, strKey, Value, default(Ixbemex.ais)); }
 
-#if DUPLICATE_COPY // repeat of Forward(std.fc*) in Module1.4.cs
+#if DUPLICATE_COPY // repeat of Forward(std.fc*) in Module1.ResolversLayerInfoAndTree.cs
     internal static unsafe std.fc* Forward(std.fc* _Val) { return _Val; }
 #endif
 

@@ -121,28 +121,28 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe Ixbemex.cPen* GetLineStyle(MIAddToolDataPassThrough* self) {
-		dq* ptr = (dq*)((uint)self + 4);
-		mPen pen = GetToolData(ptr).GetLineStyle();
+		dq* toolDataHandle = (dq*)((uint)self + 4);
+		mPen pen = GetToolData(toolDataHandle).GetLineStyle();
 		void* nativePen = pen.GetUnManagedcPenInternal();
 		GC.KeepAlive(pen);
-		GC.KeepAlive(GetToolDataConst(ptr));
+		GC.KeepAlive(GetToolDataConst(toolDataHandle));
 		return (Ixbemex.cPen*)nativePen;
 	}
 
 	internal static unsafe Ixbemex.cAreaStyle* GetAreaStyle(MIAddToolDataPassThrough* self) {
-		dq* ptr = (dq*)((uint)self + 4);
-		mAreaStyle areaStyle = GetToolData(ptr).GetAreaStyle();
+		dq* toolDataHandle = (dq*)((uint)self + 4);
+		mAreaStyle areaStyle = GetToolData(toolDataHandle).GetAreaStyle();
 		void* nativeAreaStyle = areaStyle.GetUnManagedcAreaStyleInternal();
-		GC.KeepAlive(GetToolDataConst(ptr));
+		GC.KeepAlive(GetToolDataConst(toolDataHandle));
 		GC.KeepAlive(areaStyle);
 		return (Ixbemex.cAreaStyle*)nativeAreaStyle;
 	}
 
 	internal static unsafe Ixbemex.cTextStyle* GetTextStyle(MIAddToolDataPassThrough* self) {
-		dq* ptr = (dq*)((uint)self + 4);
-		mTextStyle textStyle = GetToolData(ptr).GetTextStyle();
+		dq* toolDataHandle = (dq*)((uint)self + 4);
+		mTextStyle textStyle = GetToolData(toolDataHandle).GetTextStyle();
 		void* nativeTextStyle = textStyle.GetUnManagedcTextStyleInternal();
-		GC.KeepAlive(GetToolDataConst(ptr));
+		GC.KeepAlive(GetToolDataConst(toolDataHandle));
 		GC.KeepAlive(textStyle);
 		return (Ixbemex.cTextStyle*)nativeTextStyle;
 	}
@@ -168,8 +168,8 @@ internal partial class Module1 {
 	/// Each call allocates a fresh handle. Any handle already stored in the slot is overwritten
 	/// without being freed.
 	/// </summary>
-	internal static unsafe dq* AssignToolData(dq* self, IAddToolData t) {
-		IntPtr handle = (IntPtr)GCHandle.Alloc(t);
+	internal static unsafe dq* AssignToolData(dq* self, IAddToolData target) {
+		IntPtr handle = (IntPtr)GCHandle.Alloc(target);
 		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
@@ -195,10 +195,10 @@ internal partial class Module1 {
 	/// pointer.
 	/// </summary>
 	internal static unsafe sbyte* GetNarrowPointer(std.fd* self) {
-		ref sbyte* ptr = ref *(sbyte**)self;
+		ref sbyte* heapPointer = ref *(sbyte**)self;
 		sbyte* result = (sbyte*)self;
 		if ((uint)(*(int*)((uint)self + 20)) >= 16) {
-			result = ptr;
+			result = heapPointer;
 		}
 		return result;
 	}
@@ -286,10 +286,10 @@ internal partial class Module1 {
 	/// chars plus a terminator.
 	/// </summary>
 	internal static unsafe char* GetWidePointer(std.dw* self) {
-		ref char* ptr = ref *(char**)self;
+		ref char* heapPointer = ref *(char**)self;
 		char* result = (char*)self;
 		if ((uint)(*(int*)((uint)self + 20)) >= 8) {
-			result = ptr;
+			result = heapPointer;
 		}
 		return result;
 	}
@@ -307,10 +307,10 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe char* GetWideValPointer(std.fc* self) {
-		ref char* ptr = ref *(char**)self;
+		ref char* heapPointer = ref *(char**)self;
 		char* result = (char*)self;
 		if ((uint)(*(int*)((uint)self + 20)) >= 8) {
-			result = ptr;
+			result = heapPointer;
 		}
 		return result;
 	}
@@ -481,8 +481,8 @@ internal partial class Module1 {
 	/// As with AssignToolData, any handle already in the slot is overwritten without being freed.
 	/// Pair each call with FreeEngine.
 	/// </summary>
-	internal static unsafe qy* AssignEngine(qy* self, mDBMSEngine t) {
-		IntPtr handle = (IntPtr)GCHandle.Alloc(t);
+	internal static unsafe qy* AssignEngine(qy* self, mDBMSEngine target) {
+		IntPtr handle = (IntPtr)GCHandle.Alloc(target);
 		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
@@ -524,19 +524,19 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe int CompareWide(char* _First1, char* _First2, uint _Count) {
 		uint remaining = _Count;
-		char* ptr = _First2;
-		char* ptr2 = _First1;
+		char* right = _First2;
+		char* left = _First1;
 		if (_Count <= 0) {
 			return 0;
 		}
-		while (*(short*)ptr2 == *(short*)ptr) {
-			ptr2 += 2 / sizeof(char);
-			ptr += 2 / sizeof(char);
+		while (*(short*)left == *(short*)right) {
+			left += 2 / sizeof(char);
+			right += 2 / sizeof(char);
 			if (--remaining <= 0) {
 				return 0;
 			}
 		}
-		return (*(ushort*)ptr2 >= *(ushort*)ptr) ? 1 : (-1);
+		return (*(ushort*)left >= *(ushort*)right) ? 1 : (-1);
 	}
 
 	/// <summary>
@@ -544,14 +544,14 @@ internal partial class Module1 {
 	/// found by halving the byte distance.
 	/// </summary>
 	internal static unsafe uint GetWideTextLength(char* _First) {
-		char* ptr = _First;
+		char* end = _First;
 		if (*(short*)_First != 0) {
 			do {
-				ptr += 2 / sizeof(char);
+				end += 2 / sizeof(char);
 			}
-			while (*(short*)ptr != 0);
+			while (*(short*)end != 0);
 		}
-		return (uint)((int)((uint)ptr - (uint)_First) >> 1);
+		return (uint)((int)((uint)end - (uint)_First) >> 1);
 	}
 
 	internal static unsafe char* MoveWide(char* _First1, char* _First2, uint _Count) => (char*)memmove(_First1, _First2, _Count * 2);
@@ -652,10 +652,10 @@ internal partial class Module1 {
 	/// bounds check is done against the length.
 	/// </summary>
 	internal static unsafe char* GetWideCharAt(std.dw* self, uint _Off) {
-		ref char* ptr = ref *(char**)self;
+		ref char* heapPointer = ref *(char**)self;
 		char* result = (char*)self;
 		if ((uint)(*(int*)((uint)self + 20)) >= 8) {
-			result = ptr;
+			result = heapPointer;
 		}
 		return (char*)((_Off << 1) + (int)result);
 	}
@@ -666,10 +666,10 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe std.dw* AssignWideString(std.dw* self, std.dw* _Right) {
 		if (self != _Right) {
-			ref char* ptr = ref *(char**)_Right;
+			ref char* heapPointer = ref *(char**)_Right;
 			char* first = (char*)_Right;
 			if ((uint)(*(int*)((uint)_Right + 20)) >= 8) {
-				first = ptr;
+				first = heapPointer;
 			}
 			fto(self, first, (uint)(*(int*)((uint)_Right + 16)));
 		}
@@ -750,10 +750,10 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe char* GetWideValPointerConst(std.fc* self) {
-		ref char* ptr = ref *(char**)self;
+		ref char* heapPointer = ref *(char**)self;
 		char* result = (char*)self;
 		if ((uint)(*(int*)((uint)self + 20)) >= 8) {
-			result = ptr;
+			result = heapPointer;
 		}
 		return result;
 	}

@@ -235,8 +235,8 @@ internal partial class Module1
 	{
 		// The critical section lives 4 bytes into the guard. Lock and Unlock must use the same
 		// offset and must be paired on the same thread.
-		_RTL_CRITICAL_SECTION* ptr = (_RTL_CRITICAL_SECTION*)((int)pGuard + 4);
-		EnterCriticalSection(ptr);
+		_RTL_CRITICAL_SECTION* lpCriticalSection = (_RTL_CRITICAL_SECTION*)((int)pGuard + 4);
+		EnterCriticalSection(lpCriticalSection);
 	}
 
 	internal unsafe static void UnlockGuard(MIGuard* pGuard)
@@ -249,18 +249,18 @@ internal partial class Module1
 	{
 		// The reference count at offset 4 is only changed or read while holding the critical
 		// section at offset 16, so increments from different threads are not lost.
-		MIComponent* ptr = (MIComponent*)((int)self + 16);
-		EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+		MIComponent* lpCriticalSection = (MIComponent*)((int)self + 16);
+		EnterCriticalSection((_RTL_CRITICAL_SECTION*)lpCriticalSection);
 		*(int*)((int)self + 4) = *(int*)((int)self + 4) + 1;
-		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)lpCriticalSection);
 	}
 
 	internal unsafe static uint GetComponentRefCount(MIComponent* self)
 	{
-		MIComponent* ptr = (MIComponent*)((int)self + 16);
-		EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+		MIComponent* lpCriticalSection = (MIComponent*)((int)self + 16);
+		EnterCriticalSection((_RTL_CRITICAL_SECTION*)lpCriticalSection);
 		int result = *(int*)((int)self + 4);
-		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)lpCriticalSection);
 		// The count is stored as int and returned as uint, so a negative stored value would read
 		// back as a large number.
 		return (uint)result;
@@ -643,38 +643,38 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static NetObjectExprPacketItem* CreateNetObjectExprPacketItem(IDataParameter parameter, object InternalObject)
 	{
-		NetObjectManagedData* ptr2 = (NetObjectManagedData*)@new(8u);
+		NetObjectManagedData* pAllocatedData = (NetObjectManagedData*)@new(8u);
 		NetObjectManagedData* managedData;
-		bool flag = false;
+		bool dataConstructed = false;
 		try
 		{
 			// A null allocation yields a null managedData, which is still passed on to the item
 			// constructor below.
-			managedData = (ptr2 != null) ? isr(ptr2, parameter, InternalObject) : null;
-			flag = true;
+			managedData = (pAllocatedData != null) ? isr(pAllocatedData, parameter, InternalObject) : null;
+			dataConstructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!dataConstructed)
 			{
-				delete((void*)ptr2, 8u);
+				delete((void*)pAllocatedData, 8u);
 			}
 		}
 		// The item takes the managed data pointer, so from this point the returned item holds the
 		// 8-byte block and the caller owns both.
-		NetObjectExprPacketItemImpl* ptr = (NetObjectExprPacketItemImpl*)@new(56u);
+		NetObjectExprPacketItemImpl* pAllocatedItem = (NetObjectExprPacketItemImpl*)@new(56u);
 		NetObjectExprPacketItemImpl* item;
-		bool flag3 = false;
+		bool itemConstructed = false;
 		try
 		{
-			item = (ptr != null) ? iss(ptr, managedData) : null;
-			flag3 = true;
+			item = (pAllocatedItem != null) ? iss(pAllocatedItem, managedData) : null;
+			itemConstructed = true;
 		}
 		finally
 		{
-			if (!flag3)
+			if (!itemConstructed)
 			{
-				delete((void*)ptr, 56u);
+				delete((void*)pAllocatedItem, 56u);
 			}
 		}
 		return (NetObjectExprPacketItem*)item;

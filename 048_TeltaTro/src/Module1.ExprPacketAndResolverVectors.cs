@@ -79,22 +79,22 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// The target object is copied from r into this slot's own handle. The two slots keep separate
+	/// The target object is copied from source into this slot's own handle. The two slots keep separate
 	/// handles, and each one must be freed on its own.
 	/// </summary>
-	internal static aar* ggs(aar* self, aar* r)
+	internal static aar* ggs(aar* self, aar* source)
 	{
-		TeltaTro.AllTypeWrapper.AllType[] target = ggr(r);
+		TeltaTro.AllTypeWrapper.AllType[] target = ggr(source);
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		handle.Target = target;
 		return self;
 	}
 
 	[DebuggerStepThrough, SecurityCritical]
-	internal static aar* ggs(aar* self, TeltaTro.AllTypeWrapper.AllType[] t)
+	internal static aar* ggs(aar* self, TeltaTro.AllTypeWrapper.AllType[] target)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
-		handle.Target = t;
+		handle.Target = target;
 		return self;
 	}
 
@@ -108,22 +108,22 @@ internal unsafe partial class Module1
 		*(int*)self = 0;
 	}
 
-	internal static aar* ggu(aar* self, TeltaTro.AllTypeWrapper.AllType[] t)
+	internal static aar* ggu(aar* self, TeltaTro.AllTypeWrapper.AllType[] target)
 	{
-		IntPtr ptr;
-		ptr = (IntPtr)GCHandle.Alloc(t);
-		*(int*)self = (int)ptr.ToPointer();
+		IntPtr handle;
+		handle = (IntPtr)GCHandle.Alloc(target);
+		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
 
 	[DebuggerStepThrough, SecuritySafeCritical]
 	internal static aar* ggu(aar* self)
 	{
-		IntPtr ptr;
+		IntPtr handle;
 		// A handle with a null target is allocated so that later assignments to Target can reuse
 		// it without another Alloc.
-		ptr = (IntPtr)GCHandle.Alloc(null);
-		*(int*)self = (int)ptr.ToPointer();
+		handle = (IntPtr)GCHandle.Alloc(null);
+		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
 
@@ -134,10 +134,10 @@ internal unsafe partial class Module1
 	}
 
 	[DebuggerStepThrough, SecurityCritical]
-	internal static aas* ggw(aas* self, TeltaTro.DataAccessWrapper.mMITable t)
+	internal static aas* ggw(aas* self, TeltaTro.DataAccessWrapper.mMITable target)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
-		handle.Target = t;
+		handle.Target = target;
 		return self;
 	}
 
@@ -152,25 +152,25 @@ internal unsafe partial class Module1
 	[DebuggerStepThrough, SecuritySafeCritical]
 	internal static aas* ggy(aas* self)
 	{
-		IntPtr ptr;
-		ptr = (IntPtr)GCHandle.Alloc(null);
-		*(int*)self = (int)ptr.ToPointer();
+		IntPtr handle;
+		handle = (IntPtr)GCHandle.Alloc(null);
+		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
 
-	internal static aat* ggz(aat* self, aat* r)
+	internal static aat* ggz(aat* self, aat* source)
 	{
-		TeltaTro.AllTypeWrapper.AllType target = gii(r);
+		TeltaTro.AllTypeWrapper.AllType target = gii(source);
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		handle.Target = target;
 		return self;
 	}
 
 	[DebuggerStepThrough, SecurityCritical]
-	internal static aat* ggz(aat* self, TeltaTro.AllTypeWrapper.AllType t)
+	internal static aat* ggz(aat* self, TeltaTro.AllTypeWrapper.AllType target)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
-		handle.Target = t;
+		handle.Target = target;
 		return self;
 	}
 
@@ -182,20 +182,20 @@ internal unsafe partial class Module1
 		*(int*)self = 0;
 	}
 
-	internal static aat* ghb(aat* self, TeltaTro.AllTypeWrapper.AllType t)
+	internal static aat* ghb(aat* self, TeltaTro.AllTypeWrapper.AllType target)
 	{
-		IntPtr ptr;
-		ptr = (IntPtr)GCHandle.Alloc(t);
-		*(int*)self = (int)ptr.ToPointer();
+		IntPtr handle;
+		handle = (IntPtr)GCHandle.Alloc(target);
+		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
 
 	[DebuggerStepThrough, SecuritySafeCritical]
 	internal static aat* ghb(aat* self)
 	{
-		IntPtr ptr;
-		ptr = (IntPtr)GCHandle.Alloc(null);
-		*(int*)self = (int)ptr.ToPointer();
+		IntPtr handle;
+		handle = (IntPtr)GCHandle.Alloc(null);
+		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
 
@@ -212,10 +212,10 @@ internal unsafe partial class Module1
 	}
 
 	[SecurityCritical, DebuggerStepThrough]
-	internal static aau* ghe(aau* self, TeltaTro.StylesWrapper.mAllStyle t)
+	internal static aau* ghe(aau* self, TeltaTro.StylesWrapper.mAllStyle target)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
-		handle.Target = t;
+		handle.Target = target;
 		return self;
 	}
 
@@ -230,9 +230,9 @@ internal unsafe partial class Module1
 	[DebuggerStepThrough, SecuritySafeCritical]
 	internal static aau* ghg(aau* self)
 	{
-		IntPtr ptr;
-		ptr = (IntPtr)GCHandle.Alloc(null);
-		*(int*)self = (int)ptr.ToPointer();
+		IntPtr handle;
+		handle = (IntPtr)GCHandle.Alloc(null);
+		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
 
@@ -248,19 +248,19 @@ internal unsafe partial class Module1
 		return (TeltaTro.StylesWrapper.mStyleToolSettingsArray) ((GCHandle)new IntPtr(*(int*)self)).Target;
 	}
 
-	internal static aav* ghj(aav* self, aav* r)
+	internal static aav* ghj(aav* self, aav* source)
 	{
-		TeltaTro.StylesWrapper.mStyleToolSettingsArray target = ghi(r);
+		TeltaTro.StylesWrapper.mStyleToolSettingsArray target = ghi(source);
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		handle.Target = target;
 		return self;
 	}
 
 	[DebuggerStepThrough, SecurityCritical]
-	internal static aav* ghj(aav* self, TeltaTro.StylesWrapper.mStyleToolSettingsArray t)
+	internal static aav* ghj(aav* self, TeltaTro.StylesWrapper.mStyleToolSettingsArray target)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
-		handle.Target = t;
+		handle.Target = target;
 		return self;
 	}
 
@@ -272,20 +272,20 @@ internal unsafe partial class Module1
 		*(int*)self = 0;
 	}
 
-	internal static aav* ghl(aav* self, TeltaTro.StylesWrapper.mStyleToolSettingsArray t)
+	internal static aav* ghl(aav* self, TeltaTro.StylesWrapper.mStyleToolSettingsArray target)
 	{
-		IntPtr ptr;
-		ptr = (IntPtr)GCHandle.Alloc(t);
-		*(int*)self = (int)ptr.ToPointer();
+		IntPtr handle;
+		handle = (IntPtr)GCHandle.Alloc(target);
+		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
 
 	[DebuggerStepThrough, SecuritySafeCritical]
 	internal static aav* ghl(aav* self)
 	{
-		IntPtr ptr;
-		ptr = (IntPtr)GCHandle.Alloc(null);
-		*(int*)self = (int)ptr.ToPointer();
+		IntPtr handle;
+		handle = (IntPtr)GCHandle.Alloc(null);
+		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
 
@@ -296,10 +296,10 @@ internal unsafe partial class Module1
 	}
 
 	[SecurityCritical, DebuggerStepThrough]
-	internal static aaw* ghn(aaw* self, TeltaTro.ApplicationWrapper.mMIApp t)
+	internal static aaw* ghn(aaw* self, TeltaTro.ApplicationWrapper.mMIApp target)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
-		handle.Target = t;
+		handle.Target = target;
 		return self;
 	}
 
@@ -314,9 +314,9 @@ internal unsafe partial class Module1
 	[SecuritySafeCritical, DebuggerStepThrough]
 	internal static aaw* ghp(aaw* self)
 	{
-		IntPtr ptr;
-		ptr = (IntPtr)GCHandle.Alloc(null);
-		*(int*)self = (int)ptr.ToPointer();
+		IntPtr handle;
+		handle = (IntPtr)GCHandle.Alloc(null);
+		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
 
@@ -326,19 +326,19 @@ internal unsafe partial class Module1
 		return (TeltaTro.GeoObjectDocWrapper.IFeatureStyleModifierWrapper) ((GCHandle)new IntPtr(*(int*)self)).Target;
 	}
 
-	internal static aax* ghr(aax* self, aax* r)
+	internal static aax* ghr(aax* self, aax* source)
 	{
-		TeltaTro.GeoObjectDocWrapper.IFeatureStyleModifierWrapper target = gij(r);
+		TeltaTro.GeoObjectDocWrapper.IFeatureStyleModifierWrapper target = gij(source);
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
 		handle.Target = target;
 		return self;
 	}
 
 	[SecurityCritical, DebuggerStepThrough]
-	internal static aax* ghr(aax* self, TeltaTro.GeoObjectDocWrapper.IFeatureStyleModifierWrapper t)
+	internal static aax* ghr(aax* self, TeltaTro.GeoObjectDocWrapper.IFeatureStyleModifierWrapper target)
 	{
 		GCHandle handle = (GCHandle)new IntPtr(*(int*)self);
-		handle.Target = t;
+		handle.Target = target;
 		return self;
 	}
 
@@ -350,20 +350,20 @@ internal unsafe partial class Module1
 		*(int*)self = 0;
 	}
 
-	internal static aax* ght(aax* self, TeltaTro.GeoObjectDocWrapper.IFeatureStyleModifierWrapper t)
+	internal static aax* ght(aax* self, TeltaTro.GeoObjectDocWrapper.IFeatureStyleModifierWrapper target)
 	{
-		IntPtr ptr;
-		ptr = (IntPtr)GCHandle.Alloc(t);
-		*(int*)self = (int)ptr.ToPointer();
+		IntPtr handle;
+		handle = (IntPtr)GCHandle.Alloc(target);
+		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
 
 	[SecuritySafeCritical, DebuggerStepThrough]
 	internal static aax* ght(aax* self)
 	{
-		IntPtr ptr;
-		ptr = (IntPtr)GCHandle.Alloc(null);
-		*(int*)self = (int)ptr.ToPointer();
+		IntPtr handle;
+		handle = (IntPtr)GCHandle.Alloc(null);
+		*(int*)self = (int)handle.ToPointer();
 		return self;
 	}
 

@@ -75,9 +75,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe PacketIdentifierResolver** UninitializedMove(PacketIdentifierResolver** _First, PacketIdentifierResolver** _Last, PacketIdentifierResolver** _Dest, std.ff* _Al)
 	{
-		uint num = (uint)((long)_Last - (long)_First);
-		memmove(_Dest, _First, num);
-		return (PacketIdentifierResolver**)((long)num + (long)_Dest);
+		uint byteCount = (uint)((long)_Last - (long)_First);
+		memmove(_Dest, _First, byteCount);
+		return (PacketIdentifierResolver**)((long)byteCount + (long)_Dest);
 	}
 
 	internal static unsafe bool IteratorEquals(std.ga* self, std.ga* _Right)
@@ -177,10 +177,10 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void Tidy(std.dp* self)
 	{
-		uint num = (uint)(*(int*)self);
-		if (num != 0u)
+		uint begin = (uint)(*(int*)self);
+		if (begin != 0u)
 		{
-			eyt(num, (uint)((int)((*(int*)((long)self + 8L)) - num) >> 2), 4u);
+			eyt(begin, (uint)((int)((*(int*)((long)self + 8L)) - begin) >> 2), 4u);
 			*(int*)self = 0;
 			*(int*)((long)self + 4L) = 0;
 			*(int*)((long)self + 8L) = 0;
@@ -215,9 +215,9 @@ internal partial class Module1
 
 	internal static unsafe PacketIdentifierResolver** UninitializedMove(PacketIdentifierResolver** _First, PacketIdentifierResolver** _Last, PacketIdentifierResolver** _Dest, std.ff* allocator, std._Really_trivial_ptr_iterator_tag category, std.bp tag)
 	{
-		uint num = (uint)((long)_Last - (long)_First);
-		memmove(_Dest, _First, num);
-		return (PacketIdentifierResolver**)((long)num + (long)_Dest);
+		uint byteCount = (uint)((long)_Last - (long)_First);
+		memmove(_Dest, _First, byteCount);
+		return (PacketIdentifierResolver**)((long)byteCount + (long)_Dest);
 	}
 
 	internal static unsafe PacketIdentifierResolver*** AssignPointer(PacketIdentifierResolver*** _Dest, PacketIdentifierResolver** _Src)
@@ -254,9 +254,9 @@ internal partial class Module1
 
 	internal static unsafe PacketIdentifierResolver** MoveRange(PacketIdentifierResolver** _First, PacketIdentifierResolver** _Last, PacketIdentifierResolver** _Dest)
 	{
-		uint num = (uint)((long)_Last - (long)_First);
-		memmove(_Dest, _First, num);
-		return (PacketIdentifierResolver**)((long)num + (long)_Dest);
+		uint byteCount = (uint)((long)_Last - (long)_First);
+		memmove(_Dest, _First, byteCount);
+		return (PacketIdentifierResolver**)((long)byteCount + (long)_Dest);
 	}
 
 	internal static unsafe void SwapProxy(std._Container_base0* self, std._Container_base0* other)
@@ -269,12 +269,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe Ixbemex.GeopackageDatasource** At(std.acc* self, uint _Pos)
 	{
-		int num = *(int*)self;
-		if ((uint)(*(int*)((long)self + 4L) - num >> 2) <= _Pos)
+		int begin = *(int*)self;
+		if ((uint)(*(int*)((long)self + 4L) - begin >> 2) <= _Pos)
 		{
 			god();
 		}
-		return (Ixbemex.GeopackageDatasource**)(_Pos * 4L + num);
+		return (Ixbemex.GeopackageDatasource**)(_Pos * 4L + begin);
 	}
 
 	internal static unsafe uint GetCount(std.acc* self)
@@ -324,10 +324,10 @@ internal partial class Module1
 
 	internal static unsafe void Tidy(std.acc* self)
 	{
-		uint num = (uint)(*(int*)self);
-		if (num != 0u)
+		uint begin = (uint)(*(int*)self);
+		if (begin != 0u)
 		{
-			eyt(num, (uint)((int)((*(int*)((long)self + 8L)) - num) >> 2), 4u);
+			eyt(begin, (uint)((int)((*(int*)((long)self + 8L)) - begin) >> 2), 4u);
 			*(int*)self = 0;
 			*(int*)((long)self + 4L) = 0;
 			*(int*)((long)self + 8L) = 0;
@@ -473,12 +473,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.dw* At(std.ob* self, uint _Pos)
 	{
-		int num = *(int*)self;
-		if ((uint)((*(int*)((long)self + 4L) - num) / 24) <= _Pos)
+		int begin = *(int*)self;
+		if ((uint)((*(int*)((long)self + 4L) - begin) / 24) <= _Pos)
 		{
 			goz();
 		}
-		return (std.dw*)(_Pos * 24L + num);
+		return (std.dw*)(_Pos * 24L + begin);
 	}
 
 	internal static unsafe std.fr* Forward(std.fr* _Arg)
@@ -692,8 +692,7 @@ internal partial class Module1
 		}
 		if (teltaTroNativeContext != null)
 		{
-			Ixbemex.InstanceData* result = teltaTroNativeContext.Data();
-			return result;
+			return teltaTroNativeContext.Data();
 		}
 		return null;
 	}
@@ -1169,12 +1168,12 @@ internal partial class Module1
 		*(int*)self = 0;
 	}
 
-	internal static unsafe aew* InitHandle(aew* self, mKeyListSet t)
+	internal static unsafe aew* InitHandle(aew* self, mKeyListSet target)
 	{
 		// Allocates a normal (non-pinned) GCHandle so the managed object stays alive while native
 		// code holds it; the caller owns the handle and must release it with FreeHandle or it
 		// leaks.
-		IntPtr intPtr = (IntPtr)GCHandle.Alloc(t);
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(target);
 		*(int*)self = (int)intPtr.ToPointer();
 		return self;
 	}

@@ -18,22 +18,22 @@ internal partial class Module1
 	internal extern static unsafe void ReportError(global::Ixbemex.eErrorLevel errorLevel, char* resourceText, _GUID* componentGuid, int errorId, char* message0, char* message1);
 #endif
 
-	internal static unsafe global::Ixbemex.ALLTYPE_TYPE GetItemAllType(global::NetObjectExprPacketItemImpl* a, global::Ixbemex.ExprPacket* context)
+	internal static unsafe global::Ixbemex.ALLTYPE_TYPE GetItemAllType(global::NetObjectExprPacketItemImpl* self, global::Ixbemex.ExprPacket* context)
 	{
 		// The handler slot is read as a 32-bit value stored at offset 4 of the block whose address
 		// sits at offset 44 of the packet item; these offsets assume 32-bit pointers and must
 		// match the native layout exactly.
-		global::TeltaTro.DataAccessWrapper.IInternalObjectHandler b = GetInternalObjectHandler((global::arm*)(*(int*)((nint)a + 44) + 4));
+		global::TeltaTro.DataAccessWrapper.IInternalObjectHandler handler = GetInternalObjectHandler((global::arm*)(*(int*)((nint)self + 44) + 4));
 		// A cleared or missing handler yields type 0, the same value returned for coordinate
 		// systems and unmapped database types, so callers cannot tell these cases apart.
-		if (null == b)
+		if (null == handler)
 		{
 			return (global::Ixbemex.ALLTYPE_TYPE)0;
 		}
 
 		// Strings and keys both map to expression type 1, so a key field is handed to expressions
 		// as if it were a string.
-		switch (b.Get_MIDbType())
+		switch (handler.Get_MIDbType())
 		{
 		case global::TeltaTro.DataAccessWrapper.EmMIDbType.miDbTypeInt:
 			return (global::Ixbemex.ALLTYPE_TYPE)3;
@@ -81,67 +81,67 @@ internal partial class Module1
 	/// Every item is reported with expression type 1 regardless of the packet item or context
 	/// passed in.
 	/// </summary>
-	internal static unsafe global::Ixbemex.EXPRESSION_TYPE GetItemExpressionType(global::NetObjectExprPacketItemImpl* a, global::Ixbemex.ExprPacket* context)
+	internal static unsafe global::Ixbemex.EXPRESSION_TYPE GetItemExpressionType(global::NetObjectExprPacketItemImpl* self, global::Ixbemex.ExprPacket* context)
 	{
 		return (global::Ixbemex.EXPRESSION_TYPE)1;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.DataAccessWrapper.IInternalObjectHandler GetInternalObjectHandler(global::arm* a)
+	internal static unsafe global::TeltaTro.DataAccessWrapper.IInternalObjectHandler GetInternalObjectHandler(global::arm* self)
 	{
 		// Each slot holds a GCHandle converted to a 32-bit integer, so the slot must have been
 		// filled by the matching Init method and not yet freed; a zero or stale value makes
 		// FromIntPtr fail or return the wrong object.
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.DataAccessWrapper.IInternalObjectHandler)gCHandle.Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeInternalObjectHandler(global::arm* a)
+	internal static unsafe void FreeInternalObjectHandler(global::arm* self)
 	{
 		// Free must run exactly once per Init; freeing twice or after the slot is reused corrupts
 		// the handle table, and zeroing the slot afterwards marks it as empty.
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		gCHandle.Free();
-		*(int*)a = 0;
+		*(int*)self = 0;
 	}
 
-	internal static unsafe global::arm* InitInternalObjectHandler(global::arm* a, global::TeltaTro.DataAccessWrapper.IInternalObjectHandler t)
+	internal static unsafe global::arm* InitInternalObjectHandler(global::arm* self, global::TeltaTro.DataAccessWrapper.IInternalObjectHandler target)
 	{
 		// GCHandle.Alloc creates a normal handle, so the object stays alive and reachable from
 		// native code until the matching Free call; a slot that is never freed keeps its object
 		// alive for the whole process.
-		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(t));
-		*(int*)a = intPtr.ToInt32();
-		return a;
+		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(target));
+		*(int*)self = intPtr.ToInt32();
+		return self;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::System.Data.IDataParameter GetDataParameter(global::arn* a)
+	internal static unsafe global::System.Data.IDataParameter GetDataParameter(global::arn* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::System.Data.IDataParameter)gCHandle.Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeDataParameter(global::arn* a)
+	internal static unsafe void FreeDataParameter(global::arn* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		gCHandle.Free();
-		*(int*)a = 0;
+		*(int*)self = 0;
 	}
 
-	internal static unsafe global::arn* InitDataParameter(global::arn* a, global::System.Data.IDataParameter t)
+	internal static unsafe global::arn* InitDataParameter(global::arn* self, global::System.Data.IDataParameter target)
 	{
-		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(t));
-		*(int*)a = intPtr.ToInt32();
-		return a;
+		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(target));
+		*(int*)self = intPtr.ToInt32();
+		return self;
 	}
 
 	/// <summary>
@@ -150,18 +150,18 @@ internal partial class Module1
 	/// </summary>
 	internal static short ApplyPatternInterleave(short sPattern, [MarshalAs(UnmanagedType.U1)] bool bInterleaved)
 	{
-		int num;
+		int pattern;
 		if (bInterleaved)
 		{
 			// Any bits above 0x7F in the input are kept when setting the flag, but clearing it
 			// also drops them.
-			num = sPattern | 0x80;
+			pattern = sPattern | 0x80;
 		}
 		else
 		{
-			num = sPattern & 0x7F;
+			pattern = sPattern & 0x7F;
 		}
-		return (short)num;
+		return (short)pattern;
 	}
 
 	/// <summary>
@@ -174,292 +174,292 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool SelectToolGetDynamicSelectionMode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* a)
+	internal static unsafe bool SelectToolGetDynamicSelectionMode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* self)
 	{
 		// The select tool data handle sits at offset 4 of the pass-through block, and the object
 		// window handle sits at offset 8.
-		atv* ptr = (atv*)((nint)a + 4);
-		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(ptr);
+		atv* selectToolDataHandle = (atv*)((nint)self + 4);
+		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(selectToolDataHandle);
 		bool dynamicSelectionMode = iSelectToolData.GetDynamicSelectionMode();
 		// Keeps the handle target alive until after the managed call returns, so it cannot be
 		// collected while the native caller still expects the result.
-		GC.KeepAlive(SelectToolDataValue(ptr));
+		GC.KeepAlive(SelectToolDataValue(selectToolDataHandle));
 		return dynamicSelectionMode;
 	}
 
-	internal static unsafe global::RendererEditMode SelectToolGetEditMode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* a)
+	internal static unsafe global::RendererEditMode SelectToolGetEditMode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* self)
 	{
-		atv* ptr = (atv*)((nint)a + 4);
-		global::TeltaTro.ToolsWrapper.eEditMode editMode = SelectToolDataTarget(ptr).GetEditMode();
-		GC.KeepAlive(SelectToolDataValue(ptr));
+		atv* selectToolDataHandle = (atv*)((nint)self + 4);
+		global::TeltaTro.ToolsWrapper.eEditMode editMode = SelectToolDataTarget(selectToolDataHandle).GetEditMode();
+		GC.KeepAlive(SelectToolDataValue(selectToolDataHandle));
 		// The cast relies on both edit mode enums sharing the same numeric values.
 		return (global::RendererEditMode)editMode;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool SelectToolGetLabelsAreEditable(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* a)
+	internal static unsafe bool SelectToolGetLabelsAreEditable(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* self)
 	{
-		atv* ptr = (atv*)((nint)a + 4);
-		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(ptr);
+		atv* selectToolDataHandle = (atv*)((nint)self + 4);
+		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(selectToolDataHandle);
 		bool labelsAreEditable = iSelectToolData.GetLabelsAreEditable();
-		GC.KeepAlive(SelectToolDataValue(ptr));
+		GC.KeepAlive(SelectToolDataValue(selectToolDataHandle));
 		return labelsAreEditable;
 	}
 
-	internal static unsafe global::eDuplicateNodes SelectToolGetMoveDuplicateNodesMode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* a)
+	internal static unsafe global::eDuplicateNodes SelectToolGetMoveDuplicateNodesMode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* self)
 	{
-		atv* ptr = (atv*)((nint)a + 4);
-		global::TeltaTro.GeoObjectDocWrapper.eDuplicateNodes moveDuplicateNodesMode = SelectToolDataTarget(ptr).GetMoveDuplicateNodesMode();
-		GC.KeepAlive(SelectToolDataValue(ptr));
+		atv* selectToolDataHandle = (atv*)((nint)self + 4);
+		global::TeltaTro.GeoObjectDocWrapper.eDuplicateNodes moveDuplicateNodesMode = SelectToolDataTarget(selectToolDataHandle).GetMoveDuplicateNodesMode();
+		GC.KeepAlive(SelectToolDataValue(selectToolDataHandle));
 		return (global::eDuplicateNodes)moveDuplicateNodesMode;
 	}
 
-	internal static unsafe global::eDuplicateNodes SelectToolGetDeleteDuplicateNodesMode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* a)
+	internal static unsafe global::eDuplicateNodes SelectToolGetDeleteDuplicateNodesMode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* self)
 	{
-		atv* ptr = (atv*)((nint)a + 4);
-		global::TeltaTro.GeoObjectDocWrapper.eDuplicateNodes deleteDuplicateNodesMode = SelectToolDataTarget(ptr).GetDeleteDuplicateNodesMode();
-		GC.KeepAlive(SelectToolDataValue(ptr));
+		atv* selectToolDataHandle = (atv*)((nint)self + 4);
+		global::TeltaTro.GeoObjectDocWrapper.eDuplicateNodes deleteDuplicateNodesMode = SelectToolDataTarget(selectToolDataHandle).GetDeleteDuplicateNodesMode();
+		GC.KeepAlive(SelectToolDataValue(selectToolDataHandle));
 		return (global::eDuplicateNodes)deleteDuplicateNodesMode;
 	}
 
-	internal static unsafe void SelectToolSetSelectedNode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* a, double x, double y)
+	internal static unsafe void SelectToolSetSelectedNode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* self, double x, double y)
 	{
-		atv* ptr = (atv*)((nint)a + 4);
-		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(ptr);
+		atv* selectToolDataHandle = (atv*)((nint)self + 4);
+		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(selectToolDataHandle);
 		iSelectToolData.SetSelectedNode(x, y);
 	}
 
-	internal static unsafe void SelectToolSetObjWin(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* a, global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC pmObjWin)
+	internal static unsafe void SelectToolSetObjWin(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* self, global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC pmObjWin)
 	{
-		dr* pTheObjectInStringFormat = (dr*)((nint)a + 8);
+		dr* pTheObjectInStringFormat = (dr*)((nint)self + 8);
 		// Replaces the object held in the slot at offset 8 with the given window record.
 		idn(pTheObjectInStringFormat, pmObjWin);
 	}
 
-	internal static unsafe void SelectToolSetIsSelectedNode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* a, [MarshalAs(UnmanagedType.U1)] bool bIsSelectedNode)
+	internal static unsafe void SelectToolSetIsSelectedNode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* self, [MarshalAs(UnmanagedType.U1)] bool bIsSelectedNode)
 	{
-		atv* ptr = (atv*)((nint)a + 4);
-		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(ptr);
+		atv* selectToolDataHandle = (atv*)((nint)self + 4);
+		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(selectToolDataHandle);
 		iSelectToolData.SetIsSelectedNode(bIsSelectedNode);
 	}
 
-	internal static unsafe void SelectToolSetIsDeselectedAllNodes(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* a, [MarshalAs(UnmanagedType.U1)] bool bIsDeselectedAllNodes)
+	internal static unsafe void SelectToolSetIsDeselectedAllNodes(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* self, [MarshalAs(UnmanagedType.U1)] bool bIsDeselectedAllNodes)
 	{
-		atv* ptr = (atv*)((nint)a + 4);
-		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(ptr);
+		atv* selectToolDataHandle = (atv*)((nint)self + 4);
+		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(selectToolDataHandle);
 		iSelectToolData.SetIsDeselectedAllNodes(bIsDeselectedAllNodes);
 	}
 
-	internal static unsafe void SelectToolSetIsDeletedNode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* a, [MarshalAs(UnmanagedType.U1)] bool bIsDeletedNode)
+	internal static unsafe void SelectToolSetIsDeletedNode(global::TeltaTro.ToolsWrapper.MISelectToolDataPassThrough* self, [MarshalAs(UnmanagedType.U1)] bool bIsDeletedNode)
 	{
-		atv* ptr = (atv*)((nint)a + 4);
-		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(ptr);
+		atv* selectToolDataHandle = (atv*)((nint)self + 4);
+		global::TeltaTro.ToolsWrapper.ISelectToolData iSelectToolData = SelectToolDataTarget(selectToolDataHandle);
 		iSelectToolData.SetIsDeletedNode(bIsDeletedNode);
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.ToolsWrapper.ISelectToolData SelectToolDataTarget(atv* a)
+	internal static unsafe global::TeltaTro.ToolsWrapper.ISelectToolData SelectToolDataTarget(atv* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.ToolsWrapper.ISelectToolData)gCHandle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.ToolsWrapper.ISelectToolData SelectToolDataValue(atv* a)
+	internal static unsafe global::TeltaTro.ToolsWrapper.ISelectToolData SelectToolDataValue(atv* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.ToolsWrapper.ISelectToolData)gCHandle.Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeSelectToolData(atv* a)
+	internal static unsafe void FreeSelectToolData(atv* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		gCHandle.Free();
-		*(int*)a = 0;
+		*(int*)self = 0;
 	}
 
-	internal static unsafe atv* InitSelectToolData(atv* a, global::TeltaTro.ToolsWrapper.ISelectToolData t)
+	internal static unsafe atv* InitSelectToolData(atv* self, global::TeltaTro.ToolsWrapper.ISelectToolData target)
 	{
-		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(t));
-		*(int*)a = intPtr.ToInt32();
-		return a;
+		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(target));
+		*(int*)self = intPtr.ToInt32();
+		return self;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC ObjWinTarget(dr* a)
+	internal static unsafe global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC ObjWinTarget(dr* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)gCHandle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC ObjWinValue(dr* a)
+	internal static unsafe global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC ObjWinValue(dr* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)gCHandle.Target;
 	}
 
-	internal static unsafe dr* InitObjWin(dr* a, global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC t)
+	internal static unsafe dr* InitObjWin(dr* self, global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC target)
 	{
-		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(t));
-		*(int*)a = intPtr.ToInt32();
-		return a;
+		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(target));
+		*(int*)self = intPtr.ToInt32();
+		return self;
 	}
 
-	internal static unsafe global::Ixbemex.CXFORM* ToolGetTransform(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* a)
+	internal static unsafe global::Ixbemex.CXFORM* ToolGetTransform(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* self)
 	{
 		// The transform pointer at offset 20 is computed lazily; a zero value triggers jhi to fill
 		// it in before it is returned.
-		if (*(int*)((nint)a + 20) == 0)
+		if (*(int*)((nint)self + 20) == 0)
 		{
-			jhi(a);
+			jhi(self);
 		}
-		return (global::Ixbemex.CXFORM*)(*(int*)((nint)a + 20));
+		return (global::Ixbemex.CXFORM*)(*(int*)((nint)self + 20));
 	}
 
-	internal static unsafe global::GeoObjectHitTest* ToolGetHitTest(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* a)
+	internal static unsafe global::GeoObjectHitTest* ToolGetHitTest(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* self)
 	{
 		// The pass-through block is not used; the hit test comes only from jzt.
 		return jzt();
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ToolGetSnapMode(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* a)
+	internal static unsafe bool ToolGetSnapMode(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* self)
 	{
-		avh* ptr = (avh*)((nint)a + 4);
-		global::TeltaTro.ToolsWrapper.IToolData iToolData = ToolDataTarget(ptr);
+		avh* toolDataHandle = (avh*)((nint)self + 4);
+		global::TeltaTro.ToolsWrapper.IToolData iToolData = ToolDataTarget(toolDataHandle);
 		bool snapMode = iToolData.GetSnapMode();
-		GC.KeepAlive(ToolDataValue(ptr));
+		GC.KeepAlive(ToolDataValue(toolDataHandle));
 		return snapMode;
 	}
 
-	internal static unsafe short ToolGetSnapTolerance(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* a)
+	internal static unsafe short ToolGetSnapTolerance(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* self)
 	{
-		avh* ptr = (avh*)((nint)a + 4);
-		short snapTolerance = ToolDataTarget(ptr).GetSnapTolerance();
-		GC.KeepAlive(ToolDataValue(ptr));
+		avh* toolDataHandle = (avh*)((nint)self + 4);
+		short snapTolerance = ToolDataTarget(toolDataHandle).GetSnapTolerance();
+		GC.KeepAlive(ToolDataValue(toolDataHandle));
 		return snapTolerance;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ToolGetInfoTipMode(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* a)
+	internal static unsafe bool ToolGetInfoTipMode(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* self)
 	{
-		avh* ptr = (avh*)((nint)a + 4);
-		bool infoTipMode = ToolDataTarget(ptr).GetInfoTipMode();
-		GC.KeepAlive(ToolDataValue(ptr));
+		avh* toolDataHandle = (avh*)((nint)self + 4);
+		bool infoTipMode = ToolDataTarget(toolDataHandle).GetInfoTipMode();
+		GC.KeepAlive(ToolDataValue(toolDataHandle));
 		return infoTipMode;
 	}
 
-	internal static unsafe void ToolSetWindow(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* a, global::TeltaTro.WindowWrapper.mWindow pmWindow, int hwnd)
+	internal static unsafe void ToolSetWindow(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* self, global::TeltaTro.WindowWrapper.mWindow pmWindow, int hwnd)
 	{
 		// The window handle slot at offset 12 must already hold a live handle, because
 		// AssignWindow retargets it rather than allocating one; the raw window handle is stored
 		// separately at offset 16.
-		avg* pmWnd = (avg*)((nint)a + 12);
+		avg* pmWnd = (avg*)((nint)self + 12);
 		AssignWindow(pmWnd, pmWindow);
-		*(int*)((nint)a + 16) = hwnd;
+		*(int*)((nint)self + 16) = hwnd;
 	}
 
-	internal static unsafe void ToolSetObjWin(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* a, global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC pmObjWin)
+	internal static unsafe void ToolSetObjWin(global::TeltaTro.ToolsWrapper.MIToolDataPassThrough* self, global::TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC pmObjWin)
 	{
-		dr* pObjWin = (dr*)((nint)a + 8);
+		dr* pObjWin = (dr*)((nint)self + 8);
 		idn(pObjWin, pmObjWin);
 		// Calls jhi after the object window changes, so anything it derives from that window is
 		// refreshed before the next transform request.
-		jhi(a);
+		jhi(self);
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.WindowWrapper.mWindow WindowTarget(avg* a)
+	internal static unsafe global::TeltaTro.WindowWrapper.mWindow WindowTarget(avg* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.WindowWrapper.mWindow)gCHandle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.WindowWrapper.mWindow WindowValue(avg* a)
+	internal static unsafe global::TeltaTro.WindowWrapper.mWindow WindowValue(avg* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.WindowWrapper.mWindow)gCHandle.Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe avg* AssignWindow(avg* a, global::TeltaTro.WindowWrapper.mWindow t)
+	internal static unsafe avg* AssignWindow(avg* self, global::TeltaTro.WindowWrapper.mWindow target)
 	{
 		// Changes only the handle target; the handle keeps its identity, so native copies of the
 		// slot value stay valid.
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
-		gCHandle.Target = t;
-		return a;
+		gCHandle.Target = target;
+		return self;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeWindow(avg* a)
+	internal static unsafe void FreeWindow(avg* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		gCHandle.Free();
-		*(int*)a = 0;
+		*(int*)self = 0;
 	}
 
-	internal static unsafe avg* InitWindow(avg* a, global::TeltaTro.WindowWrapper.mWindow t)
+	internal static unsafe avg* InitWindow(avg* self, global::TeltaTro.WindowWrapper.mWindow target)
 	{
-		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(t));
-		*(int*)a = intPtr.ToInt32();
-		return a;
+		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(target));
+		*(int*)self = intPtr.ToInt32();
+		return self;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.ToolsWrapper.IToolData ToolDataTarget(avh* a)
+	internal static unsafe global::TeltaTro.ToolsWrapper.IToolData ToolDataTarget(avh* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.ToolsWrapper.IToolData)gCHandle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.ToolsWrapper.IToolData ToolDataValue(avh* a)
+	internal static unsafe global::TeltaTro.ToolsWrapper.IToolData ToolDataValue(avh* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.ToolsWrapper.IToolData)gCHandle.Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeToolData(avh* a)
+	internal static unsafe void FreeToolData(avh* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		gCHandle.Free();
-		*(int*)a = 0;
+		*(int*)self = 0;
 	}
 
-	internal static unsafe avh* InitToolData(avh* a, global::TeltaTro.ToolsWrapper.IToolData t)
+	internal static unsafe avh* InitToolData(avh* self, global::TeltaTro.ToolsWrapper.IToolData target)
 	{
-		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(t));
-		*(int*)a = intPtr.ToInt32();
-		return a;
+		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(target));
+		*(int*)self = intPtr.ToInt32();
+		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ToolStatusStart(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::Ixbemex.AllType* pAllType)
+	internal static unsafe bool ToolStatusStart(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* self, global::Ixbemex.AllType* pAllType)
 	{
 		// The status callback handle is at offset 4 of the status pass-through block, and the data
 		// access engine handle is at offset 8.
-		avy* pmCallbackClass = (avy*)((nint)a + 4);
+		avy* pmCallbackClass = (avy*)((nint)self + 4);
 		global::TeltaTro.ToolsWrapper.IToolStatus iToolStatus = ToolStatusTarget(pmCallbackClass);
 		global::TeltaTro.AllTypeWrapper.AllType allType = new global::TeltaTro.AllTypeWrapper.AllType();
 		// bAllowDelete is false because the native caller owns pAllType; the wrapper must never
@@ -473,9 +473,9 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ToolStatusInProgress(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::Ixbemex.AllType* pAllType)
+	internal static unsafe bool ToolStatusInProgress(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* self, global::Ixbemex.AllType* pAllType)
 	{
-		avy* pmCallbackClass = (avy*)((nint)a + 4);
+		avy* pmCallbackClass = (avy*)((nint)self + 4);
 		global::TeltaTro.ToolsWrapper.IToolStatus iToolStatus = ToolStatusTarget(pmCallbackClass);
 		global::TeltaTro.AllTypeWrapper.AllType allType = new global::TeltaTro.AllTypeWrapper.AllType();
 		allType.SetUnManagedInternal((void*)pAllType, bAllowDelete: false);
@@ -485,9 +485,9 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ToolStatusFinish(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::Ixbemex.AllType* pAllType)
+	internal static unsafe bool ToolStatusFinish(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* self, global::Ixbemex.AllType* pAllType)
 	{
-		avy* pmCallbackClass = (avy*)((nint)a + 4);
+		avy* pmCallbackClass = (avy*)((nint)self + 4);
 		global::TeltaTro.ToolsWrapper.IToolStatus iToolStatus = ToolStatusTarget(pmCallbackClass);
 		global::TeltaTro.AllTypeWrapper.AllType allType = new global::TeltaTro.AllTypeWrapper.AllType();
 		allType.SetUnManagedInternal((void*)pAllType, bAllowDelete: false);
@@ -497,9 +497,9 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ToolStatusFinish(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::MIToolStatus.OperationMode Mode)
+	internal static unsafe bool ToolStatusFinish(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* self, global::MIToolStatus.OperationMode Mode)
 	{
-		avy* pmCallbackClass = (avy*)((nint)a + 4);
+		avy* pmCallbackClass = (avy*)((nint)self + 4);
 		global::TeltaTro.ToolsWrapper.IToolStatus iToolStatus = ToolStatusTarget(pmCallbackClass);
 		// The cast relies on both operation mode enums sharing the same numeric values.
 		global::TeltaTro.ToolsWrapper.mOperationMode _mode = (global::TeltaTro.ToolsWrapper.mOperationMode)Mode;
@@ -507,11 +507,11 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ToolStatusFinish(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::Ixbemex.MIKeyListSet* pKeyListSet, global::Ixbemex.SelectionType eSelType)
+	internal static unsafe bool ToolStatusFinish(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* self, global::Ixbemex.MIKeyListSet* pKeyListSet, global::Ixbemex.SelectionType eSelType)
 	{
-		avy* pmCallbackClass = (avy*)((nint)a + 4);
-		avx* ptr = (avx*)((nint)a + 8);
-		global::TeltaTro.DataAccessWrapper.mMIDataAccessEngine mDataAccessEngine = DataAccessEngineTarget(ptr);
+		avy* pmCallbackClass = (avy*)((nint)self + 4);
+		avx* dataAccessEngineHandle = (avx*)((nint)self + 8);
+		global::TeltaTro.DataAccessWrapper.mMIDataAccessEngine mDataAccessEngine = DataAccessEngineTarget(dataAccessEngineHandle);
 		// The key list wrapper is built over the native set for this call only and is disposed as
 		// soon as the callback returns, so the callback must not keep a reference to it.
 		global::TeltaTro.SelectionWrapper.mKeyListSet mKeyListSet = new global::TeltaTro.SelectionWrapper.mKeyListSet(mDataAccessEngine, pKeyListSet);
@@ -527,9 +527,9 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ToolStatusComplete(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::Ixbemex.AllType* pAllType)
+	internal static unsafe bool ToolStatusComplete(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* self, global::Ixbemex.AllType* pAllType)
 	{
-		avy* pmCallbackClass = (avy*)((nint)a + 4);
+		avy* pmCallbackClass = (avy*)((nint)self + 4);
 		global::TeltaTro.ToolsWrapper.IToolStatus iToolStatus = ToolStatusTarget(pmCallbackClass);
 		global::TeltaTro.AllTypeWrapper.AllType allType = new global::TeltaTro.AllTypeWrapper.AllType();
 		allType.SetUnManagedInternal((void*)pAllType, bAllowDelete: false);
@@ -538,16 +538,16 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void ToolStatusSelectedNodeUpdated(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a)
+	internal static unsafe void ToolStatusSelectedNodeUpdated(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* self)
 	{
-		avy* pmCallbackClass = (avy*)((nint)a + 4);
+		avy* pmCallbackClass = (avy*)((nint)self + 4);
 		global::TeltaTro.ToolsWrapper.IToolStatus iToolStatus = ToolStatusTarget(pmCallbackClass);
 		iToolStatus.SelectedNodeUpdated();
 	}
 
-	internal static unsafe void ToolStatusCancel(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::Ixbemex.AllType* pAllType)
+	internal static unsafe void ToolStatusCancel(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* self, global::Ixbemex.AllType* pAllType)
 	{
-		avy* pmCallbackClass = (avy*)((nint)a + 4);
+		avy* pmCallbackClass = (avy*)((nint)self + 4);
 		global::TeltaTro.ToolsWrapper.IToolStatus iToolStatus = ToolStatusTarget(pmCallbackClass);
 		global::TeltaTro.AllTypeWrapper.AllType allType = new global::TeltaTro.AllTypeWrapper.AllType();
 		allType.SetUnManagedInternal((void*)pAllType, bAllowDelete: false);
@@ -555,9 +555,9 @@ internal partial class Module1
 		GC.KeepAlive(allType);
 	}
 
-	internal static unsafe void ToolStatusCurrentPosition(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::Ixbemex.AllType* pAllType, global::Ixbemex.LPNT* lpntClient, [MarshalAs(UnmanagedType.U1)] bool bShift, [MarshalAs(UnmanagedType.U1)] bool bCtrl)
+	internal static unsafe void ToolStatusCurrentPosition(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* self, global::Ixbemex.AllType* pAllType, global::Ixbemex.LPNT* lpntClient, [MarshalAs(UnmanagedType.U1)] bool bShift, [MarshalAs(UnmanagedType.U1)] bool bCtrl)
 	{
-		avy* pmCallbackClass = (avy*)((nint)a + 4);
+		avy* pmCallbackClass = (avy*)((nint)self + 4);
 		global::TeltaTro.ToolsWrapper.IToolStatus iToolStatus = ToolStatusTarget(pmCallbackClass);
 		global::TeltaTro.AllTypeWrapper.AllType allType = new global::TeltaTro.AllTypeWrapper.AllType();
 		allType.SetUnManagedInternal((void*)pAllType, bAllowDelete: false);
@@ -569,9 +569,9 @@ internal partial class Module1
 		GC.KeepAlive(allType);
 	}
 
-	internal static unsafe void ToolStatusSnappedToNodeStart(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::Ixbemex.AllType* pAllType, global::Ixbemex.LPNT* lpntClient, [MarshalAs(UnmanagedType.U1)] bool bShift, [MarshalAs(UnmanagedType.U1)] bool bCtrl)
+	internal static unsafe void ToolStatusSnappedToNodeStart(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* self, global::Ixbemex.AllType* pAllType, global::Ixbemex.LPNT* lpntClient, [MarshalAs(UnmanagedType.U1)] bool bShift, [MarshalAs(UnmanagedType.U1)] bool bCtrl)
 	{
-		avy* pmCallbackClass = (avy*)((nint)a + 4);
+		avy* pmCallbackClass = (avy*)((nint)self + 4);
 		global::TeltaTro.ToolsWrapper.IToolStatus iToolStatus = ToolStatusTarget(pmCallbackClass);
 		global::TeltaTro.AllTypeWrapper.AllType allType = new global::TeltaTro.AllTypeWrapper.AllType();
 		allType.SetUnManagedInternal((void*)pAllType, bAllowDelete: false);
@@ -580,9 +580,9 @@ internal partial class Module1
 		GC.KeepAlive(allType);
 	}
 
-	internal static unsafe void ToolStatusSnappedToNodeComplete(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* a, global::Ixbemex.AllType* pAllType, global::Ixbemex.LPNT* lpntClient, [MarshalAs(UnmanagedType.U1)] bool bShift, [MarshalAs(UnmanagedType.U1)] bool bCtrl)
+	internal static unsafe void ToolStatusSnappedToNodeComplete(global::TeltaTro.ToolsWrapper.MIToolStatusPassThrough* self, global::Ixbemex.AllType* pAllType, global::Ixbemex.LPNT* lpntClient, [MarshalAs(UnmanagedType.U1)] bool bShift, [MarshalAs(UnmanagedType.U1)] bool bCtrl)
 	{
-		avy* pmCallbackClass = (avy*)((nint)a + 4);
+		avy* pmCallbackClass = (avy*)((nint)self + 4);
 		global::TeltaTro.ToolsWrapper.IToolStatus iToolStatus = ToolStatusTarget(pmCallbackClass);
 		global::TeltaTro.AllTypeWrapper.AllType allType = new global::TeltaTro.AllTypeWrapper.AllType();
 		allType.SetUnManagedInternal((void*)pAllType, bAllowDelete: false);
@@ -592,111 +592,111 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.DataAccessWrapper.mMIDataAccessEngine DataAccessEngineTarget(avx* a)
+	internal static unsafe global::TeltaTro.DataAccessWrapper.mMIDataAccessEngine DataAccessEngineTarget(avx* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.DataAccessWrapper.mMIDataAccessEngine)gCHandle.Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeDataAccessEngine(avx* a)
+	internal static unsafe void FreeDataAccessEngine(avx* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		gCHandle.Free();
-		*(int*)a = 0;
+		*(int*)self = 0;
 	}
 
-	internal static unsafe avx* InitDataAccessEngine(avx* a, global::TeltaTro.DataAccessWrapper.mMIDataAccessEngine t)
+	internal static unsafe avx* InitDataAccessEngine(avx* self, global::TeltaTro.DataAccessWrapper.mMIDataAccessEngine target)
 	{
-		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(t));
-		*(int*)a = intPtr.ToInt32();
-		return a;
+		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(target));
+		*(int*)self = intPtr.ToInt32();
+		return self;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.ToolsWrapper.IToolStatus ToolStatusTarget(avy* a)
+	internal static unsafe global::TeltaTro.ToolsWrapper.IToolStatus ToolStatusTarget(avy* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.ToolsWrapper.IToolStatus)gCHandle.Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeToolStatus(avy* a)
+	internal static unsafe void FreeToolStatus(avy* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		gCHandle.Free();
-		*(int*)a = 0;
+		*(int*)self = 0;
 	}
 
-	internal static unsafe avy* InitToolStatus(avy* a, global::TeltaTro.ToolsWrapper.IToolStatus t)
+	internal static unsafe avy* InitToolStatus(avy* self, global::TeltaTro.ToolsWrapper.IToolStatus target)
 	{
-		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(t));
-		*(int*)a = intPtr.ToInt32();
-		return a;
+		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(target));
+		*(int*)self = intPtr.ToInt32();
+		return self;
 	}
 
 	/// <summary>
 	/// The offscreen bitmap callbacks supply fixed answers: no palette, creating and drawing always
 	/// allowed, and release, invalidate and draw do nothing.
 	/// </summary>
-	internal static unsafe global::HPALETTE__* OffscreenBitmapGetPalette(global::cbWrapOffscreenBitmap* a)
+	internal static unsafe global::HPALETTE__* OffscreenBitmapGetPalette(global::cbWrapOffscreenBitmap* self)
 	{
 		return null;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool OffscreenBitmapCanCreate(global::cbWrapOffscreenBitmap* a)
+	internal static unsafe bool OffscreenBitmapCanCreate(global::cbWrapOffscreenBitmap* self)
 	{
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool OffscreenBitmapCanDraw(global::cbWrapOffscreenBitmap* a)
+	internal static unsafe bool OffscreenBitmapCanDraw(global::cbWrapOffscreenBitmap* self)
 	{
 		return true;
 	}
 
-	internal static unsafe void OffscreenBitmapRelease(global::cbWrapOffscreenBitmap* a)
+	internal static unsafe void OffscreenBitmapRelease(global::cbWrapOffscreenBitmap* self)
 	{
 	}
 
-	internal static unsafe void OffscreenBitmapInvalidate(global::cbWrapOffscreenBitmap* a, global::Ixbemex.LRECT* pRct)
+	internal static unsafe void OffscreenBitmapInvalidate(global::cbWrapOffscreenBitmap* self, global::Ixbemex.LRECT* pRct)
 	{
 	}
 
-	internal static unsafe void OffscreenBitmapDraw(global::cbWrapOffscreenBitmap* a, global::Ixbemex.TeltaTroGraphics* pGraphics)
+	internal static unsafe void OffscreenBitmapDraw(global::cbWrapOffscreenBitmap* self, global::Ixbemex.TeltaTroGraphics* pGraphics)
 	{
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe global::TeltaTro.WindowWrapper.IWindowCallbackWrapper WindowCallbackTarget(axi* a)
+	internal static unsafe global::TeltaTro.WindowWrapper.IWindowCallbackWrapper WindowCallbackTarget(axi* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		return (global::TeltaTro.WindowWrapper.IWindowCallbackWrapper)gCHandle.Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeWindowCallback(axi* a)
+	internal static unsafe void FreeWindowCallback(axi* self)
 	{
-		nint intPtr = new IntPtr(*(int*)a);
+		nint intPtr = new IntPtr(*(int*)self);
 		global::System.Runtime.InteropServices.GCHandle gCHandle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
 		gCHandle.Free();
-		*(int*)a = 0;
+		*(int*)self = 0;
 	}
 
-	internal static unsafe axi* InitWindowCallback(axi* a, global::TeltaTro.WindowWrapper.IWindowCallbackWrapper t)
+	internal static unsafe axi* InitWindowCallback(axi* self, global::TeltaTro.WindowWrapper.IWindowCallbackWrapper target)
 	{
-		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(t));
-		*(int*)a = intPtr.ToInt32();
-		return a;
+		IntPtr intPtr = global::System.Runtime.InteropServices.GCHandle.ToIntPtr(global::System.Runtime.InteropServices.GCHandle.Alloc(target));
+		*(int*)self = intPtr.ToInt32();
+		return self;
 	}
 
 	/// <summary>
