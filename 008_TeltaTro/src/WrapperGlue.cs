@@ -29,10 +29,10 @@ namespace TeltaTro.DBMSWrapper
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
-        protected bool raise_OnConnectionLost(mMIConnectionLostEventData i1)
+        protected bool raise_OnConnectionLost(mMIConnectionLostEventData pData)
         {
             if (m_ConnectionLostHandler != null)
-                return m_ConnectionLostHandler(i1);
+                return m_ConnectionLostHandler(pData);
             return false;
         }
 
