@@ -201,11 +201,8 @@ namespace TeltaTro.DataAccessWrapper
 			{
 				// The result is the raw native table pointer, so it is zero whenever m_pTable is
 				// null.
-				System.IntPtr ret = new System.IntPtr();
-				
 				// To get the native C++ interface, convert the native pointer to an IntPtr
-				ret = new System.IntPtr(m_pTable);
-				return ret;
+				return new System.IntPtr(m_pTable);
 			}
 		}
 		//-----------------------------------------------------------------
@@ -375,31 +372,31 @@ namespace TeltaTro.DataAccessWrapper
 		}
 
 		public event TablePackedEventHandler OnTablePacked;
-		protected void raise_OnTablePacked(System.Boolean i1)
+		protected void raise_OnTablePacked(System.Boolean bKeysChanged)
 		{
 			if (null != OnTablePacked)
-		        OnTablePacked( i1 );
+		        OnTablePacked( bKeysChanged );
 		}
 
 		public event RowUpdatedEventHandler OnRowUpdated;
-		protected void raise_OnRowUpdated(TeltaTro.AllTypeWrapper.mMIDataKey i1, System.Collections.ArrayList i2, TeltaTro.GeoObjectWrapper.mGeoObject i3, TeltaTro.CoordSysWrapper.mCoordSys i4, TeltaTro.GeoObjectWrapper.mGeoObject i5)
+		protected void raise_OnRowUpdated(TeltaTro.AllTypeWrapper.mMIDataKey rKey, System.Collections.ArrayList rColumnIndexArray, TeltaTro.GeoObjectWrapper.mGeoObject pNewObj, TeltaTro.CoordSysWrapper.mCoordSys pNewObjCSys, TeltaTro.GeoObjectWrapper.mGeoObject pOldObj)
 		{
 			if (null != OnRowUpdated)
-		        OnRowUpdated( i1, i2, i3, i4, i5 );
+		        OnRowUpdated( rKey, rColumnIndexArray, pNewObj, pNewObjCSys, pOldObj );
 		}
 
 		public event RowInsertedEventHandler OnRowInserted;
-		protected void raise_OnRowInserted(TeltaTro.AllTypeWrapper.mMIDataKey i1, TeltaTro.GeoObjectWrapper.mGeoObject i2, TeltaTro.CoordSysWrapper.mCoordSys i3)
+		protected void raise_OnRowInserted(TeltaTro.AllTypeWrapper.mMIDataKey rKey, TeltaTro.GeoObjectWrapper.mGeoObject pNewObj, TeltaTro.CoordSysWrapper.mCoordSys pNewObjCSys)
 		{
 			if (null != OnRowInserted)
-		        OnRowInserted( i1, i2, i3 );
+		        OnRowInserted( rKey, pNewObj, pNewObjCSys );
 		}
 
 		public event RowDeletedEventHandler OnRowDeleted;
-		protected void raise_OnRowDeleted(TeltaTro.AllTypeWrapper.mMIDataKey i1, TeltaTro.GeoObjectWrapper.mGeoObject i2)
+		protected void raise_OnRowDeleted(TeltaTro.AllTypeWrapper.mMIDataKey rKey, TeltaTro.GeoObjectWrapper.mGeoObject pOldObj)
 		{
 			if (null != OnRowDeleted)
-		        OnRowDeleted( i1, i2 );
+		        OnRowDeleted( rKey, pOldObj );
 		}
 
 		public event RequestForInterestInGeographicUpdatesEventHandler OnRequestForInterestInGeographicUpdates;

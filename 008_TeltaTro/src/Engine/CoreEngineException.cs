@@ -760,11 +760,11 @@ namespace TeltaTro.DBMSWrapper
         /// cannot be detached while the delegate is being read.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		protected bool raise_OnConnectionFailed(mMIConnectionEventData i1)
+		protected bool raise_OnConnectionFailed(mMIConnectionEventData pData)
 		{
 			// With no subscribers a connection failure reports false.
 			if (m_ConnectionFailedHandler != null)
-				return m_ConnectionFailedHandler(i1);
+				return m_ConnectionFailedHandler(pData);
 			return false;
 		}
     }

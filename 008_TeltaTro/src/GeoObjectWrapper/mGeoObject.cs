@@ -106,28 +106,28 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:108
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:107
 		public static mGeoObject Create(eObjectType type, TeltaTro.Geometry.LRect MIRect, int OvalWidth, int OvalHeight)
 		{
 			return new mGeoObject(type, MIRect, OvalWidth, OvalHeight);
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:113
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:112
 		public static mGeoObject Create(eObjectType ot)
 		{
 			return new mGeoObject(ot);
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:118
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:117
 		public static mGeoObject Create(mGeoObject obj)
 		{
 			return new mGeoObject(obj);
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:123
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:122
 		public static mGeoObject Create()
 		{
 			mGeoObject retval = new mGeoObject();
@@ -135,14 +135,14 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:128
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:127
 		public static mGeoObject CreateArc(TeltaTro.Geometry.LRect Rect, Int16 beginAngle, Int16 endAngle)
 		{
 			return new mGeoObject(Rect, beginAngle, endAngle);
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:146
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:145
 		/// <summary>
 		/// The native call returns a new object that the result wrapper owns; pObj stays unchanged
 		/// and owned by its caller.
@@ -155,7 +155,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:160
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:159
 		/// <summary>
 		/// All overlay operations share this shape: read the native pointers, call the engine with
 		/// the fixed value 100, keep the arguments alive until the call returns, and wrap the
@@ -177,7 +177,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:175
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:174
 		unsafe public static mGeoObject IntersectObjects(mGeoObject pObj1, mGeoObject pObj2, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pObject1 = pObj1.GetUnManagedGeoObjectInternal();
@@ -192,7 +192,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:191
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:190
 		unsafe public static mGeoObject EraseObject(mGeoObject pTarget, mGeoObject pCutter, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pTargetObject = pTarget.GetUnManagedGeoObjectInternal();
@@ -207,7 +207,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:204
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:203
 		unsafe public static mGeoObject DifferenceObjects(mGeoObject pTarget, mGeoObject pCutter, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pTargetObject = pTarget.GetUnManagedGeoObjectInternal();
@@ -222,7 +222,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:217
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:216
 		unsafe public static mGeoObject SymmetricDifference(mGeoObject pTarget, mGeoObject pCutter, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pTargetObject = pTarget.GetUnManagedGeoObjectInternal();
@@ -237,7 +237,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:230
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:229
 		unsafe public static mGeoObject OverlayNodes(mGeoObject pTarget, mGeoObject pCutter, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pTargetObject = pTarget.GetUnManagedGeoObjectInternal();
@@ -252,7 +252,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:246
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:245
 		/// <summary>
 		/// inclParm is passed through to the engine unchanged, ahead of the same fixed value 100.
 		/// </summary>
@@ -270,7 +270,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:259
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:258
 		unsafe public static mGeoObject IntersectNodes2(mGeoObject pObj1, mGeoObject pObj2, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys, int inclParm)
 		{
 			GeoObject* pObject1 = pObj1.GetUnManagedGeoObjectInternal();
@@ -285,7 +285,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:281
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:280
 		unsafe public static mGeoObject SelfIntersectNodes(mGeoObject pObject, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			CSYS* pCsys = (CSYS*)pCoordSys.GetUnManagedInternal();
@@ -297,7 +297,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:297
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:296
 		unsafe public static mGeoObject AdjacentObjects(mGeoObject pObj1, mGeoObject pObj2, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pObject1 = pObj1.GetUnManagedGeoObjectInternal();
@@ -312,7 +312,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:310
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:309
 		unsafe public static mGeoObject CombineObjects(mGeoObject pObj1, mGeoObject pObj2, TeltaTro.CoordSysWrapper.mCoordSys pCoordSys)
 		{
 			GeoObject* pObject1 = pObj1.GetUnManagedGeoObjectInternal();
@@ -327,7 +327,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:327
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:326
 		[return: MarshalAs(UnmanagedType.U1)]
 		unsafe public static bool ObjBoundsIntersect(mGeoObject pObj1, mGeoObject pObj2)
 		{
@@ -339,7 +339,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:341
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:340
 		[return: MarshalAs(UnmanagedType.U1)]
 		unsafe public static bool ObjBoundsWithinObjBounds(mGeoObject pObj1, mGeoObject pObj2)
 		{
@@ -351,7 +351,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:355
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:354
 		/// <summary>
 		/// Returns false when exactly one side is null and true when both are; != below tests
 		/// reference identity instead, so a != b is not always !(a == b).
@@ -373,7 +373,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:371
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:370
 		/// <summary>
 		/// Compares references only, so two distinct wrappers with equal geometry count as unequal
 		/// here.
@@ -394,7 +394,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:386
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:385
 		/// <summary>
 		/// For callers that do not need the distance type actually used; that output is thrown
 		/// away.
@@ -406,7 +406,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:398
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:397
 		/// <summary>
 		/// A null transform means no coordinate conversion is supplied for the inserted polygon.
 		/// </summary>
@@ -417,7 +417,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:403
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:402
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool InsertPolyAndHoles(mGeoObject pGeoObject, int PolyInd)
 		{
@@ -426,7 +426,7 @@ namespace TeltaTro.GeoObjectWrapper
 		}
 #endif
 
-#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:408
+#if DUPLICATE_COPY // repeat of the member kept in mGeoObject.cs:407
 		/// <summary>
 		/// Returns the raw pointer; callers must keep this wrapper alive with GC.KeepAlive while
 		/// they use it.

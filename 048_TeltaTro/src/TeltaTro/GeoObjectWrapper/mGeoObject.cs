@@ -74,16 +74,16 @@ namespace TeltaTro.GeoObjectWrapper
         /// </summary>
         public unsafe bool IsValidObject()
         {
-            int num2;
+            int hasObject;
             if (this.m_pObj == null)
             {
-                num2 = 0;
+                hasObject = 0;
             }
             else
             {
-                num2 = 1;
+                hasObject = 1;
             }
-            return (num2 > 0);
+            return (hasObject > 0);
         }
 
         public unsafe void SetUnManagedInternal(void* pObj)
@@ -101,8 +101,7 @@ namespace TeltaTro.GeoObjectWrapper
         /// </summary>
         public virtual object Clone()
         {
-            mGeoObject obj = new mGeoObject(this);
-            return obj;
+            return new mGeoObject(this);
         }
 
         public static mGeoObject Create(eObjectType type, TeltaTro.Geometry.LRect MIRect, int OvalWidth, int OvalHeight)
@@ -145,10 +144,10 @@ namespace TeltaTro.GeoObjectWrapper
         /// </summary>
         public static unsafe mGeoObject CreateNodeObject(mGeoObject pObj, bool bRetRegion, int sSegments)
         {
-            Ixbemex.GeoObject* pObj2 = pObj.m_pObj;
-            Ixbemex.GeoObject* obj3 = Module1.jqc(pObj2, bRetRegion, sSegments);
+            Ixbemex.GeoObject* pNative = pObj.m_pObj;
+            Ixbemex.GeoObject* pResult = Module1.jqc(pNative, bRetRegion, sSegments);
             GC.KeepAlive(pObj);
-            return new mGeoObject(obj3, true);
+            return new mGeoObject(pResult, true);
         }
 
         /// <summary>
@@ -161,28 +160,28 @@ namespace TeltaTro.GeoObjectWrapper
         {
             Ixbemex.GeoObject* pObj = pObj1.m_pObj;
             Ixbemex.CSYS* psys;
-            Ixbemex.GeoObject* pObj5 = pObj2.m_pObj;
+            Ixbemex.GeoObject* pOtherObj = pObj2.m_pObj;
             psys = (Ixbemex.CSYS*) pCoordSys.GetUnManagedInternal();
-            Ixbemex.GeoObject* obj2 = Module1.juc(pObj, pObj5, psys, 100);
+            Ixbemex.GeoObject* pResult = Module1.juc(pObj, pOtherObj, psys, 100);
             // Without these the inputs could be finalized and their native objects freed while the
             // native call was still reading them.
             GC.KeepAlive(pObj1);
             GC.KeepAlive(pObj2);
             GC.KeepAlive(pCoordSys);
-            return new mGeoObject(obj2, true);
+            return new mGeoObject(pResult, true);
         }
 
         public static unsafe mGeoObject IntersectObjects(mGeoObject pObj1, mGeoObject pObj2, mCoordSys pCoordSys)
         {
             Ixbemex.GeoObject* pObj = pObj1.m_pObj;
             Ixbemex.CSYS* psys;
-            Ixbemex.GeoObject* pObj5 = pObj2.m_pObj;
+            Ixbemex.GeoObject* pOtherObj = pObj2.m_pObj;
             psys = (Ixbemex.CSYS*) pCoordSys.GetUnManagedInternal();
-            Ixbemex.GeoObject* obj2 = Module1.juf(pObj, pObj5, psys, 100);
+            Ixbemex.GeoObject* pResult = Module1.juf(pObj, pOtherObj, psys, 100);
             GC.KeepAlive(pObj1);
             GC.KeepAlive(pObj2);
             GC.KeepAlive(pCoordSys);
-            return new mGeoObject(obj2, true);
+            return new mGeoObject(pResult, true);
         }
 
         /// <summary>
@@ -192,52 +191,52 @@ namespace TeltaTro.GeoObjectWrapper
         {
             Ixbemex.GeoObject* pObj = pTarget.m_pObj;
             Ixbemex.CSYS* psys;
-            Ixbemex.GeoObject* pObj5 = pCutter.m_pObj;
+            Ixbemex.GeoObject* pOtherObj = pCutter.m_pObj;
             psys = (Ixbemex.CSYS*) pCoordSys.GetUnManagedInternal();
-            Ixbemex.GeoObject* obj2 = Module1.jun(pObj, pObj5, psys, 100);
+            Ixbemex.GeoObject* pResult = Module1.jun(pObj, pOtherObj, psys, 100);
             GC.KeepAlive(pTarget);
             GC.KeepAlive(pCutter);
             GC.KeepAlive(pCoordSys);
-            return new mGeoObject(obj2, true);
+            return new mGeoObject(pResult, true);
         }
 
         public static unsafe mGeoObject DifferenceObjects(mGeoObject pTarget, mGeoObject pCutter, mCoordSys pCoordSys)
         {
             Ixbemex.GeoObject* pObj = pTarget.m_pObj;
             Ixbemex.CSYS* psys;
-            Ixbemex.GeoObject* pObj5 = pCutter.m_pObj;
+            Ixbemex.GeoObject* pOtherObj = pCutter.m_pObj;
             psys = (Ixbemex.CSYS*) pCoordSys.GetUnManagedInternal();
-            Ixbemex.GeoObject* obj2 = Module1.juq(pObj, pObj5, psys, 100);
+            Ixbemex.GeoObject* pResult = Module1.juq(pObj, pOtherObj, psys, 100);
             GC.KeepAlive(pTarget);
             GC.KeepAlive(pCutter);
             GC.KeepAlive(pCoordSys);
-            return new mGeoObject(obj2, true);
+            return new mGeoObject(pResult, true);
         }
 
         public static unsafe mGeoObject SymmetricDifference(mGeoObject pTarget, mGeoObject pCutter, mCoordSys pCoordSys)
         {
             Ixbemex.GeoObject* pObj = pTarget.m_pObj;
             Ixbemex.CSYS* psys;
-            Ixbemex.GeoObject* pObj5 = pCutter.m_pObj;
+            Ixbemex.GeoObject* pOtherObj = pCutter.m_pObj;
             psys = (Ixbemex.CSYS*) pCoordSys.GetUnManagedInternal();
-            Ixbemex.GeoObject* obj2 = Module1.jui(pObj, pObj5, psys, 100);
+            Ixbemex.GeoObject* pResult = Module1.jui(pObj, pOtherObj, psys, 100);
             GC.KeepAlive(pTarget);
             GC.KeepAlive(pCutter);
             GC.KeepAlive(pCoordSys);
-            return new mGeoObject(obj2, true);
+            return new mGeoObject(pResult, true);
         }
 
         public static unsafe mGeoObject OverlayNodes(mGeoObject pTarget, mGeoObject pCutter, mCoordSys pCoordSys)
         {
             Ixbemex.GeoObject* pObj = pTarget.m_pObj;
             Ixbemex.CSYS* psys;
-            Ixbemex.GeoObject* pObj5 = pCutter.m_pObj;
+            Ixbemex.GeoObject* pOtherObj = pCutter.m_pObj;
             psys = (Ixbemex.CSYS*) pCoordSys.GetUnManagedInternal();
-            Ixbemex.GeoObject* obj2 = Module1.jur(pObj, pObj5, psys, 100);
+            Ixbemex.GeoObject* pResult = Module1.jur(pObj, pOtherObj, psys, 100);
             GC.KeepAlive(pTarget);
             GC.KeepAlive(pCutter);
             GC.KeepAlive(pCoordSys);
-            return new mGeoObject(obj2, true);
+            return new mGeoObject(pResult, true);
         }
 
         /// <summary>
@@ -247,26 +246,26 @@ namespace TeltaTro.GeoObjectWrapper
         {
             Ixbemex.GeoObject* pObj = pObj1.m_pObj;
             Ixbemex.CSYS* psys;
-            Ixbemex.GeoObject* pObj5 = pObj2.m_pObj;
+            Ixbemex.GeoObject* pOtherObj = pObj2.m_pObj;
             psys = (Ixbemex.CSYS*) pCoordSys.GetUnManagedInternal();
-            Ixbemex.GeoObject* obj2 = Module1.juj(pObj, pObj5, psys, inclParm, 100);
+            Ixbemex.GeoObject* pResult = Module1.juj(pObj, pOtherObj, psys, inclParm, 100);
             GC.KeepAlive(pObj1);
             GC.KeepAlive(pObj2);
             GC.KeepAlive(pCoordSys);
-            return new mGeoObject(obj2, true);
+            return new mGeoObject(pResult, true);
         }
 
         public static unsafe mGeoObject IntersectNodes2(mGeoObject pObj1, mGeoObject pObj2, mCoordSys pCoordSys, int inclParm)
         {
             Ixbemex.GeoObject* pObj = pObj1.m_pObj;
-            Ixbemex.GeoObject* pObj3;
+            Ixbemex.GeoObject* pResult;
             Ixbemex.CSYS* psys;
-            Ixbemex.GeoObject* pObj5 = pObj2.m_pObj;
+            Ixbemex.GeoObject* pOtherObj = pObj2.m_pObj;
             psys = (Ixbemex.CSYS*) pCoordSys.GetUnManagedInternal();
-            pObj3 = Module1.jup(pObj, pObj5, psys, inclParm, 100);
+            pResult = Module1.jup(pObj, pOtherObj, psys, inclParm, 100);
             // Unlike the other operations, a null native result gives null rather than a wrapper
             // around a null pointer.
-            if (pObj3 == null)
+            if (pResult == null)
             {
                 // Returning here skips the KeepAlive calls below, which is harmless since the
                 // native call has already finished.
@@ -275,49 +274,49 @@ namespace TeltaTro.GeoObjectWrapper
             GC.KeepAlive(pObj1);
             GC.KeepAlive(pObj2);
             GC.KeepAlive(pCoordSys);
-            return new mGeoObject(pObj3, true);
+            return new mGeoObject(pResult, true);
         }
 
         public static unsafe mGeoObject SelfIntersectNodes(mGeoObject pObject, mCoordSys pCoordSys)
         {
             Ixbemex.GeoObject* pObj = pObject.m_pObj;
-            Ixbemex.GeoObject* pObj3;
+            Ixbemex.GeoObject* pResult;
             Ixbemex.CSYS* psys = (Ixbemex.CSYS*) pCoordSys.GetUnManagedInternal();
-            pObj3 = Module1.juk(pObj, psys, 100);
+            pResult = Module1.juk(pObj, psys, 100);
             // A null native result gives null to the caller.
-            if (pObj3 == null)
+            if (pResult == null)
             {
                 return null;
             }
             GC.KeepAlive(pObject);
             GC.KeepAlive(pCoordSys);
-            return new mGeoObject(pObj3, true);
+            return new mGeoObject(pResult, true);
         }
 
         public static unsafe mGeoObject AdjacentObjects(mGeoObject pObj1, mGeoObject pObj2, mCoordSys pCoordSys)
         {
             Ixbemex.GeoObject* pObj = pObj1.m_pObj;
             Ixbemex.CSYS* psys;
-            Ixbemex.GeoObject* pObj5 = pObj2.m_pObj;
+            Ixbemex.GeoObject* pOtherObj = pObj2.m_pObj;
             psys = (Ixbemex.CSYS*) pCoordSys.GetUnManagedInternal();
-            Ixbemex.GeoObject* obj2 = Module1.juh(pObj, pObj5, psys, 100);
+            Ixbemex.GeoObject* pResult = Module1.juh(pObj, pOtherObj, psys, 100);
             GC.KeepAlive(pObj1);
             GC.KeepAlive(pObj2);
             GC.KeepAlive(pCoordSys);
-            return new mGeoObject(obj2, true);
+            return new mGeoObject(pResult, true);
         }
 
         public static unsafe mGeoObject CombineObjects(mGeoObject pObj1, mGeoObject pObj2, mCoordSys pCoordSys)
         {
             Ixbemex.GeoObject* pObj = pObj1.m_pObj;
             Ixbemex.CSYS* psys;
-            Ixbemex.GeoObject* pObj5 = pObj2.m_pObj;
+            Ixbemex.GeoObject* pOtherObj = pObj2.m_pObj;
             psys = (Ixbemex.CSYS*) pCoordSys.GetUnManagedInternal();
-            Ixbemex.GeoObject* obj2 = Module1.jul(pObj, pObj5, psys, 100);
+            Ixbemex.GeoObject* pResult = Module1.jul(pObj, pOtherObj, psys, 100);
             GC.KeepAlive(pObj1);
             GC.KeepAlive(pObj2);
             GC.KeepAlive(pCoordSys);
-            return new mGeoObject(obj2, true);
+            return new mGeoObject(pResult, true);
         }
 
         /// <summary>
@@ -327,12 +326,12 @@ namespace TeltaTro.GeoObjectWrapper
         public static unsafe bool ObjBoundsIntersect(mGeoObject pObj1, mGeoObject pObj2)
         {
             Ixbemex.GeoObject* pObj = pObj1.m_pObj;
-            bool flag;
-            Ixbemex.GeoObject* pObj4 = pObj2.m_pObj;
-            flag = Module1.juo(pObj, pObj4);
+            bool intersect;
+            Ixbemex.GeoObject* pOtherObj = pObj2.m_pObj;
+            intersect = Module1.juo(pObj, pOtherObj);
             GC.KeepAlive(pObj1);
             GC.KeepAlive(pObj2);
-            return flag;
+            return intersect;
         }
 
         /// <summary>
@@ -341,12 +340,12 @@ namespace TeltaTro.GeoObjectWrapper
         public static unsafe bool ObjBoundsWithinObjBounds(mGeoObject pObj1, mGeoObject pObj2)
         {
             Ixbemex.GeoObject* pObj = pObj1.m_pObj;
-            bool flag;
-            Ixbemex.GeoObject* pObj4 = pObj2.m_pObj;
-            flag = Module1.jum(pObj, pObj4);
+            bool within;
+            Ixbemex.GeoObject* pOtherObj = pObj2.m_pObj;
+            within = Module1.jum(pObj, pOtherObj);
             GC.KeepAlive(pObj1);
             GC.KeepAlive(pObj2);
-            return flag;
+            return within;
         }
 
         /// <summary>
@@ -360,27 +359,27 @@ namespace TeltaTro.GeoObjectWrapper
             }
             if (!object.Equals(lhs, null) && !object.Equals(rhs, null))
             {
-                bool flag = lhs.Equals(rhs);
+                bool equal = lhs.Equals(rhs);
                 GC.KeepAlive(lhs);
                 GC.KeepAlive(rhs);
-                return flag;
+                return equal;
             }
             return false;
         }
 
         public static bool operator !=(mGeoObject lhs, mGeoObject rhs)
         {
-            int num;
+            int notEqual;
             // Defined as the negation of ==, so the null rules stay consistent.
             if (!(lhs == rhs))
             {
-                num = 1;
+                notEqual = 1;
             }
             else
             {
-                num = 0;
+                notEqual = 0;
             }
-            return (num > 0);
+            return (notEqual > 0);
         }
 
         public TeltaTro.Geometry.DPoint PointAtDistance(int PolyIndex, mCoordSys pCoordSys, double Distance, TeltaTro.Geometry.DistanceUnit Units, TeltaTro.CoordSysWrapper.DistCalcType InputDistType)

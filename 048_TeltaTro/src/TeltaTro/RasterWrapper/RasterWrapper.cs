@@ -80,9 +80,9 @@ namespace TeltaTro.RasterWrapper
         /// </summary>
         public bool GetNullIsTransparent()
         {
-            bool flag = true;
+            bool nullIsTransparent = true;
             GC.KeepAlive(this);
-            return flag;
+            return nullIsTransparent;
         }
 
         public Color GetNullColor()
@@ -147,29 +147,29 @@ namespace TeltaTro.RasterWrapper
         {
             Ixbemex.WMSMapDefinition* pDef;
             // Raw 4-byte native allocation, initialised in place by the next call.
-            Ixbemex.WMSMapDefinition* mapDefinitionPtr2 = (Ixbemex.WMSMapDefinition*) Module1.@new(4);
-            bool flag = false;
+            Ixbemex.WMSMapDefinition* pAllocatedDefinition = (Ixbemex.WMSMapDefinition*) Module1.@new(4);
+            bool definitionConstructed = false;
             try
             {
                 // If the allocation failed, pDef stays null and that null is passed on.
-                if (mapDefinitionPtr2 != null)
+                if (pAllocatedDefinition != null)
                 {
-                    pDef = Module1.hvi(mapDefinitionPtr2);
-                    flag = true;
+                    pDef = Module1.hvi(pAllocatedDefinition);
+                    definitionConstructed = true;
                 }
                 else
                 {
                     pDef = null;
-                    flag = true;
+                    definitionConstructed = true;
                 }
             }
             finally
             {
                 // The block is only freed if initialisation threw, so a failed constructor leaks
                 // no memory.
-                if (!flag)
+                if (!definitionConstructed)
                 {
-                    Module1.delete(mapDefinitionPtr2, 4);
+                    Module1.delete(pAllocatedDefinition, 4);
                 }
             }
             Module1.hvn((alz*) pDef, pWmsClient);
