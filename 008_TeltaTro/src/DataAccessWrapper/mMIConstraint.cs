@@ -448,7 +448,7 @@ namespace TeltaTro.DataAccessWrapper
 #endif
 
 
-#if DUPLICATE_COPY // repeat of the member kept in mMITableSessionMetadata.cs:64
+#if DUPLICATE_COPY // repeat of the member kept in mMITableSessionMetadata.cs:63
         public virtual void Dispose()
         {
             __dtor();

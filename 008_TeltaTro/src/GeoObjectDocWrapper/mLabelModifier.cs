@@ -17,9 +17,7 @@ namespace TeltaTro.GeoObjectDocWrapper
 
         public unsafe IntPtr GetUnmanagedLabelModifierInternal()
         {
-            IntPtr objectReference = default(IntPtr);
-            objectReference = new IntPtr(m_pPassthrough);
-            return objectReference;
+            return new IntPtr(m_pPassthrough);
         }
 
         /// <summary>

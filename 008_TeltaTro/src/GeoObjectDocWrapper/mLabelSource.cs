@@ -90,16 +90,12 @@ namespace TeltaTro.GeoObjectDocWrapper
 
         public unsafe IntPtr GetUnManagedLabelSourceInternal()
         {
-            IntPtr objectReference = default(IntPtr);
-            objectReference = new IntPtr(m_pInternal);
-            return objectReference;
+            return new IntPtr(m_pInternal);
         }
 
         public unsafe IntPtr GetUnManagedLabelSourceCallbackPassThroughInternal()
         {
-            IntPtr objectReference = default(IntPtr);
-            objectReference = new IntPtr(m_pPassThrough);
-            return objectReference;
+            return new IntPtr(m_pPassThrough);
         }
         /// <summary>
         /// Restarts the enumeration of cached labels.

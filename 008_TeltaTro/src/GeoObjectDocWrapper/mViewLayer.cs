@@ -78,11 +78,8 @@ namespace TeltaTro.GeoObjectDocWrapper
 
 		public virtual unsafe nint GetUnManagedViewLayerInternal()
 		{
-			nint returnVal;
-			returnVal = default(nint);
 			// Returns zero when no view layer pointer is set.
-			returnVal = new System.IntPtr(((void*)(m_pVL)));
-			return returnVal;
+			return new System.IntPtr(((void*)(m_pVL)));
 		}
 		
 		private protected unsafe void SetUnManagedViewLayerInternal(ViewLayer* pVL)

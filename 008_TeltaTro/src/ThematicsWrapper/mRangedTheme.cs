@@ -2,7 +2,7 @@ namespace TeltaTro.ThematicsWrapper
 {
     internal partial class mRangedTheme : mModifierTheme
     {
-#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:43
+#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:42
         /// <summary>
         /// Ranges can be spread by color, by size, or not at all.
         /// </summary>
@@ -11,19 +11,19 @@ namespace TeltaTro.ThematicsWrapper
             None = 0, Color, Size
         }
 #endif
-#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:51
+#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:50
         public enum eColorSpreadMethod
         {
             rgb = 0, Hsv, individual
         }
 #endif
-#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:59
+#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:58
         public enum eSizeSpreadMethod
         {
             log = 0, Sqrt, constant
         }
 #endif
-#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:32
+#if DUPLICATE_COPY // repeat of the member kept in mRangedTheme.cs:31
         /// <summary>
         /// How the value range is split into ranges; custom ranges is zero.
         /// </summary>

@@ -31,8 +31,7 @@ namespace TeltaTro.DataAccessWrapper
     /// </summary>
     public unsafe void* GetInternal()
     {
-        void* pGeoDoc = m_pGeopackageDatasource;
-        return pGeoDoc;
+        return m_pGeopackageDatasource;
     }
 
     [HandleProcessCorruptedStateExceptions]

@@ -29,8 +29,7 @@ namespace TeltaTro.DataAccessWrapper
     /// </summary>
     public unsafe void* GetInternal()
     {
-        void* pGeoDoc = m_pGeopackageDatasourceDefinition;
-        return pGeoDoc;
+        return m_pGeopackageDatasourceDefinition;
     }
 
     [HandleProcessCorruptedStateExceptions]

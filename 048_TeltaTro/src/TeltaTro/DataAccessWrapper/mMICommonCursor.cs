@@ -48,8 +48,7 @@ public partial class mMICommonCursor : IDisposable
     /// </summary>
     public mAllTypeVector AllTypes()
     {
-      mAllTypeVector allTypes = m_pmAllTypeVec;
-      return allTypes;
+      return m_pmAllTypeVec;
     }
 
     [HandleProcessCorruptedStateExceptions]

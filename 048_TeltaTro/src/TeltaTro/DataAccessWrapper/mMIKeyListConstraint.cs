@@ -61,14 +61,12 @@ namespace TeltaTro.DataAccessWrapper
     /// </summary>
     public ArrayList GetConstraintKeyList()
     {
-      ArrayList keyList = m_pKeyList;
-      return keyList;
+      return m_pKeyList;
     }
 
     public override mMIConstraintType ConstraintType()
     {
-      mMIConstraintType constraintType = mMIConstraintType.miConstraintTypeKeyList;
-      return constraintType;
+      return mMIConstraintType.miConstraintTypeKeyList;
     }
 
     [HandleProcessCorruptedStateExceptions]

@@ -21,8 +21,7 @@ namespace TeltaTro.DataAccessWrapper
 
     public DRect GetConstraintMBR()
     {
-      DRect mbr = m_MBR;
-      return mbr;
+      return m_MBR;
     }
 
     public override mMIConstraintType ConstraintType() { return mMIConstraintType.miConstraintTypeMBR; }

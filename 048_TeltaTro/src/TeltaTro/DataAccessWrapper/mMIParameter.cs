@@ -32,14 +32,12 @@ namespace TeltaTro.DataAccessWrapper
     }
     public IDataParameter get_Parameter()
     {
-      IDataParameter parameter = m_Parameter;
-      return parameter;
+      return m_Parameter;
     }
 
     public IInternalObjectHandler get_InternalObject()
     {
-      IInternalObjectHandler internalObject = m_InternalObject;
-      return internalObject;
+      return m_InternalObject;
     }
 
     /// <summary>

@@ -67,14 +67,12 @@ namespace TeltaTro.DataAccessWrapper
     public int Add(IDataParameter parameter, IInternalObjectHandler internalObject)
     {
       mMIParameter newParameter = new mMIParameter(parameter, internalObject);
-      int index = m_List.Add(newParameter);
-      return index;
+      return m_List.Add(newParameter);
     }
 
     public mMIParameter get_Parameter(int i)
     {
-      mMIParameter parameter = (mMIParameter)m_List[i];
-      return parameter;
+      return (mMIParameter)m_List[i];
     }
 
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -34,8 +34,7 @@ namespace TeltaTro.DataAccessWrapper
     /// </summary>
     public unsafe Ixbemex.SQLSelectExprPacketItem* GetSQLSelectExprPacketItem()
     {
-      Ixbemex.SQLSelectExprPacketItem* pSqlSelectExprPacketItem = m_pSqlSelectItem;
-      return pSqlSelectExprPacketItem;
+      return m_pSqlSelectItem;
     }
 
     [HandleProcessCorruptedStateExceptions]

@@ -29,8 +29,7 @@ namespace TeltaTro.DataAccessWrapper
 
     internal unsafe MITableSessionMetadata* GetUnmanagedTableSessionMetadataInternal()
     {
-      MITableSessionMetadata* pMITableSessionMetadata = m_tmdSession;
-      return pMITableSessionMetadata;
+      return m_tmdSession;
     }
 
     /// <summary>

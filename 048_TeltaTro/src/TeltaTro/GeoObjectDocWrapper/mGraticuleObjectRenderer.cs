@@ -36,8 +36,7 @@ namespace TeltaTro.GeoObjectDocWrapper {
     bool InternalCreate(mOBJWINCLASSREC pObjWin)
     {
         m_pmObjWin = pObjWin;
-        bool fResult = true;
-        return fResult;
+        return true;
     }
 
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

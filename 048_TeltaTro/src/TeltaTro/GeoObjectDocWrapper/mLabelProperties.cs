@@ -30,8 +30,7 @@ namespace TeltaTro.GeoObjectDocWrapper
     /// </summary>
     internal unsafe void* GetUnManagedInternal()
     {
-        void* pLabelObject = m_pLabelObject;
-        return pLabelObject;
+        return m_pLabelObject;
     }
 
     [HandleProcessCorruptedStateExceptions]

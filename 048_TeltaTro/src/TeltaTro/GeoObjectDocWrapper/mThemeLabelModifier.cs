@@ -31,8 +31,7 @@ namespace TeltaTro.GeoObjectDocWrapper
         /// </summary>
         public unsafe virtual nint GetUnmanagedLabelModifierInternal()
         {
-            System.IntPtr vo = new System.IntPtr((void*)m_pPassthrough);
-            return vo;
+            return new System.IntPtr((void*)m_pPassthrough);
         }
 
         /// <summary>

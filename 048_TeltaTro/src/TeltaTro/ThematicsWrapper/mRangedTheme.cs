@@ -24,8 +24,7 @@ namespace TeltaTro.ThematicsWrapper
 
     internal unsafe Ixbemex.RangedTheme* GetRangedTheme()
     {
-      Ixbemex.RangedTheme* pRangedTheme = m_pTheme;
-      return pRangedTheme;
+      return m_pTheme;
     }
 
     // parameter = distribution method
