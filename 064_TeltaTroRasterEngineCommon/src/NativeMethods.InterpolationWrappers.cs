@@ -470,7 +470,7 @@ namespace TeltaTro.RasterEngine.Common
 
               // On a non-zero result columnInfo stays null and ptrColumnInfo is neither read nor
               // released.
-              if (nResult != 0)
+              if (nResult != (int)MIRasterResult.MIR_SUCCESS)
               {
                   return nResult;
               }
@@ -520,7 +520,7 @@ namespace TeltaTro.RasterEngine.Common
 
               // On failure the method returns early, fileNames stays null, and the native pointer
               // is not released.
-              if (nResult != 0)
+              if (nResult != (int)MIRasterResult.MIR_SUCCESS)
               {
                   return nResult;
               }
@@ -567,7 +567,7 @@ namespace TeltaTro.RasterEngine.Common
               // On a non-zero result the method returns before reading ptrGroups and before
               // releasing it, and groups stays null. totalGroupCount holds whatever the native
               // call wrote.
-              if (nResult != 0)
+              if (nResult != (int)MIRasterResult.MIR_SUCCESS)
               {
                   return nResult;
               }

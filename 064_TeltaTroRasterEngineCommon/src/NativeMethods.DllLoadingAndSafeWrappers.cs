@@ -585,7 +585,7 @@ namespace TeltaTro.RasterEngine.Common
 
             // The byte count is rounded up from the bit total. For example, 10 × 3 cells at 1 bit
             // give 30 bits; 30 / 8 = 3, and since 3 × 8 < 30 the result becomes 4 bytes.
-            UInt64 size = (UInt64)((nCols * nRows) * (UInt32)nDestDataTypeSize) / 8;
+            UInt64 size = ((nCols * nRows) * (UInt32)nDestDataTypeSize) / 8;
             //To avoid loss of data due to truncating the decimal
             if (size * 8 < (nCols * nRows) * (UInt32)nDestDataTypeSize)
                 size++;
@@ -703,7 +703,7 @@ namespace TeltaTro.RasterEngine.Common
             byte[] dataBytes = nDataType.TransformToBytes(objectData);
             IntPtr ptrBytes = Marshal.AllocHGlobal(dataBytes.Length);
             Marshal.Copy(dataBytes, 0, ptrBytes, dataBytes.Length);
-            int nBuffer = (int)dataBytes.Length;
+            int nBuffer = dataBytes.Length;
             int result = MIR_ClassTableSetRecord(nDatasetHandle, nFieldIndex, nTableField, nRecord, ptrBytes, nDataType, (uint)nBuffer);
             // The unmanaged copy is owned here and freed straight after the call. The native side
             // must copy what it needs.
@@ -770,7 +770,7 @@ namespace TeltaTro.RasterEngine.Common
 
             // columns * rows is multiplied as uint before it is widened, then scaled by the bit
             // width and rounded up to whole bytes, the same as in MIR_ReadGridBlock.
-            UInt64 size = (UInt64)((UInt64)(columns * rows) * (UInt32)nDestDataTypeSize) / 8;
+            UInt64 size = ((UInt64)(columns * rows) * (UInt32)nDestDataTypeSize) / 8;
             //To avoid loss of data due to truncating the decimal
             if (size * 8 < (UInt64)(columns * rows) * (UInt32)nDestDataTypeSize)
                 size++;
@@ -967,7 +967,7 @@ namespace TeltaTro.RasterEngine.Common
 
                     // Rounded up to whole bytes, as in MIR_ReadGridBlock, with nCols * nRows
                     // multiplied as uint before widening.
-                    UInt64 size = (UInt64)((UInt64)(nCols * nRows) * (UInt32)nDestDataTypeSize) / 8;
+                    UInt64 size = ((UInt64)(nCols * nRows) * (UInt32)nDestDataTypeSize) / 8;
                     //To avoid loss of data due to truncating the decimal
                     if (size * 8 < (UInt64)(nCols * nRows) * (UInt32)nDestDataTypeSize)
                         size++;
@@ -1067,7 +1067,7 @@ namespace TeltaTro.RasterEngine.Common
                 // The colour is packed with red in the low byte, then green and blue, and alpha in
                 // the top byte. For example, 0x80FF0000 gives alpha 128, red 0, green 0 and blue
                 // 255.
-                int alpha = (int)(((uint)(ip.colour) & 0xFF000000) >> 24);
+                int alpha = (int)((ip.colour & 0xFF000000) >> 24);
                 int red = (int)(ip.colour & 0x000000FF);
                 int green = (int)((ip.colour & 0x0000FF00) >> 8);
                 int blue = (int)((ip.colour & 0x00FF0000) >> 16);
