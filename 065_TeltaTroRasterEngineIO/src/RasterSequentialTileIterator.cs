@@ -57,7 +57,7 @@ namespace TeltaTro.RasterEngine.IO
             // second foreach continues from the current native position instead of starting over.
             if (_tileIterator == null)
                 Begin();
-            return _tileIterator as System.Collections.Generic.IEnumerator<RasterTile>;
+            return _tileIterator;
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace TeltaTro.RasterEngine.IO
 
             // On failure, the out value is set to null and the native code is returned unchanged,
             // so callers must check the return value before using statistics.
-            if (ret != 0)
+            if (ret != (int)MIRasterResult.MIR_SUCCESS)
             {
                 statistics = null;
                 return ret;
@@ -158,7 +158,7 @@ namespace TeltaTro.RasterEngine.IO
 
             // The native mode is stored as a number and cast straight to the enum, so the two
             // numbering schemes must stay in step.
-            StatsMode = (RasterStatisticsMode)aStats.nStatsMode;
+            StatsMode = aStats.nStatsMode;
         }
 
         public UInt64 SampleCount { get; private set; }
@@ -349,7 +349,7 @@ namespace TeltaTro.RasterEngine.IO
                 // must be a valid index into the band info list, otherwise the list indexer
                 // throws.
                 Band = new RasterSeqTileBand<T>(_ItHandle, bandIndex, _BandInfo[(int)bandIndex]);
-                this._BandList[typeof(T)] = (IBand)Band;
+                this._BandList[typeof(T)] = Band;
             }
             return Band;
         }

@@ -395,7 +395,7 @@ namespace TeltaTro.RasterEngine.Operations
 
             MIRasterError.VerifyRetValue(NativeMethods.MIR_WarpImage(inputFilePath, outputFilePath,
                 outputFileDriver, outputFileCoordSys,
-                (uint)nPoints, tmpImagePts, tmpWorldPts,
+                nPoints, tmpImagePts, tmpWorldPts,
                 transformType, bUsecontrolPts, affineParams,
                 senseTopDown,
                 bOutputCellSize, outputCellSize,
@@ -2421,7 +2421,7 @@ namespace TeltaTro.RasterEngine.Operations
                         creationOptions, finalizationOptions, progressTracker);
                     return;
                 }
-                Extract(inputRasterFilePath, fieldIndex, outputRasterDriverID, (string)null,
+                Extract(inputRasterFilePath, fieldIndex, outputRasterDriverID, null,
                     creationOptions, finalizationOptions, progressTracker);
                 return;
             }

@@ -281,7 +281,7 @@ namespace TeltaTro.RasterEngine.UI
                         }
                 };
 
-                ((IRasterGhxOperation)new RasterGhxOperation()).SaveRenderStyle(fileName, renderSetting);
+                new RasterGhxOperation().SaveRenderStyle(fileName, renderSetting);
 
                 // The menu command runs after the style is saved, and the mediator is notified
                 // last, so listeners get the setting that is already on disk.

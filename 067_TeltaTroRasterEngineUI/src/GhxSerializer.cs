@@ -498,14 +498,14 @@ namespace TeltaTro.RasterEngine.UI
                 // en-US formatting always uses "." as the decimal separator, so ReadXml's en-US
                 // parse gets the value back. For example, 12.5 is written as "12.5" even under a
                 // comma-decimal UI culture.
-                bptypeChild1.SetValue(((double)transformInfo.BP1).ToString(CultureInfo.GetCultureInfo("en-US")));
+                bptypeChild1.SetValue(transformInfo.BP1.ToString(CultureInfo.GetCultureInfo("en-US")));
                 var bptypeChild2 = bandPassNode.Descendants("BP2").FirstOrDefault();
                 if (bptypeChild2 == null)
                 {
                     bptypeChild2 = new XElement("BP2");
                     bandPassNode.Add(bptypeChild2);
                 }
-                bptypeChild2.SetValue(((double)transformInfo.BP2).ToString(CultureInfo.GetCultureInfo("en-US")));
+                bptypeChild2.SetValue(transformInfo.BP2.ToString(CultureInfo.GetCultureInfo("en-US")));
             }
             var paletteNameNode = transformElm.Descendants("PaletteName").FirstOrDefault();
             if (paletteNameNode == null && transformInfo.IsPaletteNameNotNull)
@@ -779,14 +779,14 @@ namespace TeltaTro.RasterEngine.UI
                                 bptypeChild1 = new XElement("BP1");
                                 bandPassNode.Add(bptypeChild1);
                             }
-                            bptypeChild1.SetValue(((double)Transform.BP1).ToString(CultureInfo.GetCultureInfo("en-US")));
+                            bptypeChild1.SetValue(Transform.BP1.ToString(CultureInfo.GetCultureInfo("en-US")));
                             var bptypeChild2 = bandPassNode.Descendants("BP2").FirstOrDefault();
                             if (bptypeChild2 == null)
                             {
                                 bptypeChild2 = new XElement("BP2");
                                 bandPassNode.Add(bptypeChild2);
                             }
-                            bptypeChild2.SetValue(((double)Transform.BP2).ToString(CultureInfo.GetCultureInfo("en-US")));
+                            bptypeChild2.SetValue(Transform.BP2.ToString(CultureInfo.GetCultureInfo("en-US")));
                         }
 
                         var paletteNameNode = transformElm.Descendants("PaletteName").FirstOrDefault();

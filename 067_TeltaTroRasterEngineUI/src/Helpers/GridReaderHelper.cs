@@ -214,8 +214,8 @@ namespace TeltaTro.RasterEngine.UI.Helpers
                 columnIndex = 0;//set the index to the class-value column (first column)
             }
 
-            // RecordFields is assumed to be an IList<object>; a null entry makes ToString throw.
-            return ((IList<object>)Grid.ClassTables[fieldIndex].TableRecords[rowIndex].RecordFields)[columnIndex].ToString();
+            // RecordFields is an IList<object>; a null entry makes ToString throw.
+            return Grid.ClassTables[fieldIndex].TableRecords[rowIndex].RecordFields[columnIndex].ToString();
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace TeltaTro.RasterEngine.UI.Helpers
                 columnIndex++;
             }
 
-            return ((IList<object>)Grid.ClassTables[fieldIndex].TableRecords[classificationTblRowIndex].RecordFields)[columnIndex].ToString();
+            return Grid.ClassTables[fieldIndex].TableRecords[classificationTblRowIndex].RecordFields[columnIndex].ToString();
         }
 
         /// <summary>

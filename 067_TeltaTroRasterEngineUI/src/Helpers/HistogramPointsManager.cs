@@ -281,7 +281,7 @@ namespace TeltaTro.RasterEngine.UI.Helpers
                     {
                         HistogramPointX = index,
                         DCount = (ulong)histogramBins[index].Count,
-                        CumDCount = (double)(sum) + histogramBins[index].Count,
+                        CumDCount = sum + histogramBins[index].Count,
                         Value = (histogramBins[index].BinTopValue + histogramBins[index].BinBottomValue) / 2,
                         TopValue = histogramBins[index].BinTopValue,
                         Bottomvalue = index == 0 ? histogramBins[0].BinBottomValue : histogramBins[prevIndex].BinTopValue,

@@ -51,7 +51,7 @@ namespace TeltaTro.RasterEngine.UI.Models
           {
             // Indexed with Rows as the stride, column by column, so the cells match the
             // row-major FilterValues only when Rows equals Columns.
-            FilterValues[(x + my) * Rows + (y + mx)] = (double)(Math.Exp((-(1 * (y * y + x * x) / two_sigma_squared))) / divisor);
+            FilterValues[(x + my) * Rows + (y + mx)] = Math.Exp((-(1 * (y * y + x * x) / two_sigma_squared))) / divisor;
             sum += FilterValues[(x + my) * Rows + (y + mx)];
           }
 
@@ -63,7 +63,7 @@ namespace TeltaTro.RasterEngine.UI.Models
           {
             for (Int64 y = -1 * mx; y < Rows - mx; y++)
             {
-              FilterValues[(x + my) * Rows + (y + mx)] = FilterValues[(x + my) * Rows + (y + mx)] * ((double)1 / (double)sum);
+              FilterValues[(x + my) * Rows + (y + mx)] = FilterValues[(x + my) * Rows + (y + mx)] * ((double)1 / sum);
             }
           }
         }
@@ -80,7 +80,7 @@ namespace TeltaTro.RasterEngine.UI.Models
           {
             double dradius = Math.Sqrt((double)(y * y + x * x));
             // Value is 2^-(r/epsilon)^2. It is 1 at the centre, and 0.5 where r equals epsilon.
-            double value = (dalpha == 0) ? 1 : (epsilon == 0) ? 1 : Math.Pow(2.0, -1.0 * Math.Pow((double)Math.Abs(dradius / epsilon), 2));
+            double value = (dalpha == 0) ? 1 : (epsilon == 0) ? 1 : Math.Pow(2.0, -1.0 * Math.Pow(Math.Abs(dradius / epsilon), 2));
             // Guards against indexes past the end, which even sizes can produce because the
             // offsets span size + 1 cells.
             if ((int)((y + mx) * Columns + (x + my)) < FilterValues.Length)

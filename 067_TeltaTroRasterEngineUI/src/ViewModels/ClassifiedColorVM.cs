@@ -56,7 +56,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             _classifiedStatsVm = new ClassifiedHistogramVM(SelectedRaster.FileName, (uint)_gridFieldBandVm.SelectedFieldVm.FieldIndex, (uint)_gridFieldBandVm.SelectedBandVm.BandIndex);
             RenderSettingInfo renderSettingInfo = null;
-            renderSettingInfo = ((IRasterGhxOperation)new RasterGhxOperation()).GetRenderStyle(SelectedRaster.FileName);
+            renderSettingInfo = new RasterGhxOperation().GetRenderStyle(SelectedRaster.FileName);
             if (renderSettingInfo != null)
             {
                 enableAlpha = !(renderSettingInfo.EnableAlpha);
@@ -296,7 +296,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         /// </summary>
         public void LoadGhxSettings(string fileName)
         {
-            var renderSetting = ((IRasterGhxOperation)new RasterGhxOperation()).GetRenderStyle(fileName);
+            var renderSetting = new RasterGhxOperation().GetRenderStyle(fileName);
             if (renderSetting != null)
             {
                 if (renderSetting.ActiveRenderStyleType.Equals(RenderStyleType.Pseudo))

@@ -1488,8 +1488,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                                     BreakCutOffType.SelectedIndex = BreakCutOffType.ItemSource.IndexOf(BreakCutOffType.ItemSource.Where(x => x.Value == (int)colorStretchInfo.CutoffType.Value).First());
                                     // Zero means absolute units. Other units arrive as fractions
                                     // and are shown as percents.
-                                    BandpassCutOffLowerLimit = ((int)colorStretchInfo.CutoffType.Value == 0) ? colorStretchInfo.LowerValue.Value : colorStretchInfo.LowerValue.Value * 100;
-                                    BandpassCutOffUpperLimit = ((int)colorStretchInfo.CutoffType.Value == 0) ? colorStretchInfo.UpperValue.Value : colorStretchInfo.UpperValue.Value * 100;
+                                    BandpassCutOffLowerLimit = (colorStretchInfo.CutoffType.Value == BreakType.Absolute) ? colorStretchInfo.LowerValue.Value : colorStretchInfo.LowerValue.Value * 100;
+                                    BandpassCutOffUpperLimit = (colorStretchInfo.CutoffType.Value == BreakType.Absolute) ? colorStretchInfo.UpperValue.Value : colorStretchInfo.UpperValue.Value * 100;
                                 }
                             }
 

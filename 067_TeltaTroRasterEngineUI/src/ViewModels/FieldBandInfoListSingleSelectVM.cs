@@ -179,7 +179,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         /// </summary>
         public void SetActiveFieldBand(string fileName, RenderStyleType renderStyleType)
         {
-            var renderSetting = ((IRasterGhxOperation)new RasterGhxOperation()).GetRenderStyle(fileName);
+            var renderSetting = new RasterGhxOperation().GetRenderStyle(fileName);
             if (renderSetting != null)
             {
                 if (renderSetting.ActiveRenderStyleType.Equals(RenderStyleType.Pseudo) && renderStyleType.Equals(RenderStyleType.Pseudo))

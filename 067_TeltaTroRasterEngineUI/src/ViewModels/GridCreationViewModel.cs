@@ -679,7 +679,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
           _griddingMethods = new KeyValueSelectorVm<string, byte>();
           GriddingOptionFilterHelper.GetGriddingGroupMethodTypes(SelectedGridCreationMethod).ToList().ForEach(e =>
-              _griddingMethods.AddValue(new KeyValuePair<string, byte>(EnumHelper.LocalizedEnumValue((GridCreationMethodTypes)e), Convert.ToByte(e))));
+              _griddingMethods.AddValue(new KeyValuePair<string, byte>(EnumHelper.LocalizedEnumValue(e), Convert.ToByte(e))));
           _griddingMethods.PropertyChanged += GriddingMethods_PropertyChanged;
         }
 

@@ -570,7 +570,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                     var ft = (int)extRasterfieldType;
                     // The values 4 and -1 are mapped to 0 before the cast, so InitCompressionType
                     // and the preference lookup receive that type instead.
-                    if (ft == 4 || ft == -1)
+                    if (ft == (int)ExtendedFieldType.All || ft == (int)ExtendedFieldType.None)
                     {
                         ft = 0;
                     }

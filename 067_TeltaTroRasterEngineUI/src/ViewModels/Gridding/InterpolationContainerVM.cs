@@ -258,7 +258,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
                             vmOld.Handover(vmNew);
                             // The new density model gets its background task hook here and keeps
                             // the task text of the model it replaces.
-                            InitializeTaskManager(vmNew as ViewModelBase, vmOld.TaskTile, vmOld.TaskDescription, vmOld.TaskImageName);
+                            InitializeTaskManager(vmNew, vmOld.TaskTile, vmOld.TaskDescription, vmOld.TaskImageName);
                             // Without a view the input control has not been built yet, so a layout
                             // pass is forced before rebinding.
                             if (vm.MultiInputFileUpload.MultiFileGriddingInputView == null)

@@ -44,8 +44,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
         {
             // Keeps only classification codes whose numeric value is below 19, so values 19 and up
             // are never offered.
-            var lst = Enum.GetValues(typeof(LidarClassificationCode)).Cast<Enum>().Where(e => (int)(LidarClassificationCode)e < 19).Select(e => (LidarClassificationCode)e).ToList();
-            return lst;
+            return Enum.GetValues(typeof(LidarClassificationCode)).Cast<Enum>().Where(e => (int)(LidarClassificationCode)e < (int)LidarClassificationCode.Reserved_ASPRS_Definition_19).Select(e => (LidarClassificationCode)e).ToList();
         }
 
         /// <summary>

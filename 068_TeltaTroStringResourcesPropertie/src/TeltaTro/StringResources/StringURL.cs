@@ -30,7 +30,7 @@ namespace TeltaTro.StringResources
 			try
 			{
                 // load from Teltatro String Resource Table
-                if (applicationTypeCompilerDef == 0)
+                if (applicationTypeCompilerDef == (int)ApplicationTypeCompilerDef.TeltaTroPro)
                 {
                     // Only 0 selects the desktop table; every other value, including negatives,
                     // takes the mobile path with its desktop fallback.
@@ -66,7 +66,7 @@ namespace TeltaTro.StringResources
         /// <returns>the string that the id points to</returns>
         public static String GetString(Int32 id)
         {
-            return GetString(id, 0);
+            return GetString(id, (int)ApplicationTypeCompilerDef.TeltaTroPro);
         }
 
         /// <summary>

@@ -142,10 +142,10 @@ namespace TeltaTro.RasterEngine.Models
                         _projectionParams = new string[6];
                         _projectionParams[0] = "0";
                         _projectionParams[1] = unitString;
-                        _projectionParams[2] = (string)stripbounds[1];
-                        _projectionParams[3] = (string)stripbounds[2];
-                        _projectionParams[4] = (string)stripbounds[4];
-                        _projectionParams[5] = (string)stripbounds[5];
+                        _projectionParams[2] = stripbounds[1];
+                        _projectionParams[3] = stripbounds[2];
+                        _projectionParams[4] = stripbounds[4];
+                        _projectionParams[5] = stripbounds[5];
                     }
                     else
                     {
