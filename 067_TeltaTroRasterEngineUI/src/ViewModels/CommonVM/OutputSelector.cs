@@ -105,7 +105,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                     DriverId = _outputConstraints.SuggestedDriverId;
                 }
 
-                //As part of fix for issue 1178221, we update the output extension based on its driver id.
+                //Update the output extension based on its driver id.
                 var driverIdExtList = GetOutputExtensions();
                 // The first listed suffix wins, for example "tif;tiff" gives Extension "tif", and
                 // ChangeExtension then rewrites "a.grd" to "a.tif".
@@ -136,7 +136,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                     DriverId = _outputConstraints.SuggestedDriverId;
                 }
 
-                //As part of fix for issue 1178221, we update the output extension based on its driver id.
+                //Update the output extension based on its driver id.
                 var driverIdExtList = GetOutputExtensions();
                 var driverExt = driverIdExtList.FirstOrDefault(v => v.DriverId == DriverId);
                 if (driverExt != null)
@@ -154,14 +154,14 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                 _outputSetting.Extension = Extension;
             }
 
-            //Fix for issue - 1364403: Image/Grid Rescale: The Output Settings dialog preselects wrong colour depth of the original raster
+            //The Output Settings dialog preselects the colour depth (field type) that the output supports.
             if ((e.PropertyName == "OutputConstraints.SupportedFieldTypes") && (_outputConstraints.SupportedFieldTypes != null && _outputConstraints.SupportedFieldTypes.Length > 0))
             {
                 // Only the first supported field type is preselected in the settings.
                 _outputSetting.RasterFieldType = _outputConstraints.SupportedFieldTypes[0];
             }
 
-            // Mantis - Issue 1584 - Updating 'Output Settings' RasterFieldType for Extended Raster.
+            // Updating 'Output Settings' RasterFieldType for Extended Raster.
             if ((e.PropertyName == "OutputConstraints.ExtFieldTypes")
                 && (_outputConstraints.ExtFieldTypes != null 
                 && _outputConstraints.ExtFieldTypes.Length > 0 
@@ -202,7 +202,6 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
 
         /// <summary>
         /// check if the selected filter is in batch mode
-        /// Mantis id 1332250 fixed using this flag
         /// </summary>
         public bool IsBatchMode
         {
@@ -481,7 +480,6 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
         ///    then 2nd checks for the support extensions list
         ///    then 3rd checks fro the support field type list
         ///         and finally return all the extensions those are supporting write operation.
-        /// Issue: 622277
         /// </summary>
         /// <returns></returns>
         private IList<RasterExtension> GetOutputExtensions()
@@ -510,7 +508,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
                     else if (_outputConstraints.ExtFieldTypes != null &&
                              _outputConstraints.ExtFieldTypes.Length > 0)
                     {
-                        //Mantis - Issue 1655: Raster Get Histogram: Writable extended type raster output file extensions show mrr type only (only mrr format supports extended band type)
+                        //Writable extended type raster output file extensions show mrr type only (only mrr format supports extended band type)
                         if (_outputConstraints.ExtFieldTypes.Length == 1
                             && _outputConstraints.ExtFieldTypes[0] == ExtendedFieldType.All
                             && _outputConstraints.RasterTypeByFieldBand == RasterTypeByFieldBand.All)
@@ -618,7 +616,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
             _fileBrowseEventArgs.InputFileExt = Extension;
             _fileBrowseEventArgs.Filters = ((RasterExtensionList)listofExt).ExtensionWriteFilter;
 
-            //Fix for issue - 1364403: Image/Grid Rescale: The Output Settings dialog preselects wrong colour depth of the original raster
+            //The file dialog preselects the filter of the suggested extension.
             string[] filterInputs = _fileBrowseEventArgs.Filters.Split('|');
             var filterInputsList = filterInputs.ToList();
             // Filters alternate description and pattern, so element index 2k or 2k+1 maps to the
@@ -696,7 +694,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
             outputfileBrowseEventArgs.InputFileExt = Extension;
             outputfileBrowseEventArgs.Filters = ((RasterExtensionList)listofExt).ExtensionWriteFilter;
 
-            //Fix for issue - 1364403: Image/Grid Rescale: The Output Settings dialog preselects wrong colour depth of the original raster
+            //The file dialog preselects the filter of the suggested extension.
             string[] filterInputs = outputfileBrowseEventArgs.Filters.Split('|');
             var filterInputsList = filterInputs.ToList();
             int filterIndex =
@@ -766,7 +764,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
             _fileBrowseEventArgs.InputFileExt = Extension;
             _fileBrowseEventArgs.Filters = ((RasterExtensionList)listofExt).ExtensionWriteFilter;
 
-            //Fix for issue - 1364403: Image/Grid Rescale: The Output Settings dialog preselects wrong colour depth of the original raster
+            //The file dialog preselects the filter of the suggested extension.
             string[] filterInputs = _fileBrowseEventArgs.Filters.Split('|');
             var filterInputsList = filterInputs.ToList();
             int filterIndex =
