@@ -122,12 +122,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             var items = temp.Trim().Split(listsep, StringSplitOptions.RemoveEmptyEntries).ToList();
             items.ForEach(x =>
             {
-                double vvv;
+                double parsedValue;
                 // Entries that do not parse are dropped, and the editable text is cleared anyway,
                 // so invalid input is not kept for the user to correct.
-                if (double.TryParse(x.Trim().Trim(), out vvv) == true)
+                if (double.TryParse(x.Trim().Trim(), out parsedValue) == true)
                 {
-                    sb.Append(string.Format(@"{0} ;&n", vvv));
+                    sb.Append(string.Format(@"{0} ;&n", parsedValue));
                 }
 
             });

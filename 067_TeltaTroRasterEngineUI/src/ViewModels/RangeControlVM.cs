@@ -178,12 +178,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 }
                 else
                 {
-                    double vvv;
-                    if (double.TryParse(x.Trim(), out vvv) == true)
+                    double parsedValue;
+                    if (double.TryParse(x.Trim(), out parsedValue) == true)
                     {
                         // ";&n" is a record marker that lets values and ranges go through one
                         // string before it is split back into entries.
-                        sb.Append(string.Format(@"{0} ;&n", vvv));
+                        sb.Append(string.Format(@"{0} ;&n", parsedValue));
                     }
                     else
                     {
@@ -294,11 +294,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             {
                 if (string.IsNullOrWhiteSpace(x) == false && x.Contains(Strings.RangeSeparator) == true)
                 {
-                    var tt = x.Split(rangesep, StringSplitOptions.RemoveEmptyEntries);
+                    var rangeLimits = x.Split(rangesep, StringSplitOptions.RemoveEmptyEntries);
                     double left, right;
                     // A range is kept only if it splits into exactly two parts that both parse and
                     // lower <= upper. Other entries are dropped without notice.
-                    if (tt.Count() == 2 && double.TryParse(tt[0].Trim(), out left) == true && double.TryParse(tt[1].Trim(), out right) && left <= right)
+                    if (rangeLimits.Count() == 2 && double.TryParse(rangeLimits[0].Trim(), out left) == true && double.TryParse(rangeLimits[1].Trim(), out right) && left <= right)
                     {
                         _inValidRangeLines.Add(new InValidRangeLine { LowerLimit = left, UpperLimit = right });
                     }

@@ -1497,18 +1497,18 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
                                     {
                                         field.IsSelected = false;
 
-                                        int indexx = raster.FieldList.IndexOf(field);
-                                        raster.FieldList.RemoveAt(indexx);
+                                        int fieldPosition = raster.FieldList.IndexOf(field);
+                                        raster.FieldList.RemoveAt(fieldPosition);
 
                                         // Remove raster
                                         if (raster.FieldList.Select(x => x != null && x.IsSelected).Any() == false)
                                         {
                                             raster.IsSelected = false;
 
-                                            int indexxx = _rasterFieldBandVm.SelectedRasterList.IndexOf(raster);
-                                            if (indexxx > -1)
+                                            int rasterPosition = _rasterFieldBandVm.SelectedRasterList.IndexOf(raster);
+                                            if (rasterPosition > -1)
                                             {
-                                                _rasterFieldBandVm.SelectedRasterList.RemoveAt(indexxx);
+                                                _rasterFieldBandVm.SelectedRasterList.RemoveAt(rasterPosition);
                                             }
                                         }
                                     }

@@ -329,18 +329,18 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
 
             if (SelectedRaster != null)
             {
-                IEnumerable<string> cc=Enumerable.Empty<string>();
-                var tt = MiUtility.Instance.TableList.FirstOrDefault(v => v.TableFileName == SelectedRaster.FileName);
+                IEnumerable<string> columnNames=Enumerable.Empty<string>();
+                var table = MiUtility.Instance.TableList.FirstOrDefault(v => v.TableFileName == SelectedRaster.FileName);
 
-                if (tt != null)
-                    cc = tt.Columns.Select(x=>x.Name);
+                if (table != null)
+                    columnNames = table.Columns.Select(x=>x.Name);
                 
                 // "None" is prepended so that list index 0 means no value column, which
-                // GetRasterInterpolationOptions relies on. cc is still empty here when the table is
+                // GetRasterInterpolationOptions relies on. columnNames is still empty here when the table is
                 // not in TableList.
-                cc = cc.Prepend(Strings.ResourceManager.GetString("Interp_None"));
+                columnNames = columnNames.Prepend(Strings.ResourceManager.GetString("Interp_None"));
 
-                GriddingSelectedFields.GriddingOutputFields.SetValue(cc);
+                GriddingSelectedFields.GriddingOutputFields.SetValue(columnNames);
             }
         }
         private SelectedFields _gGriddingSelectedFields;
@@ -612,8 +612,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
             // .tab, .dat, .id and .map set in the temp directory, named by a fresh GUID that is
             // stored in FinalizationParameters as [0] full .tab path and [1] GUID. The delegate
             // reads those entries back by position, so the Add order must stay as it is.
-            var tt = MiUtility.Instance.TableList.FirstOrDefault(v => v.TableFileName == SelectedRaster.FileName);
-            if ((tt!=null)&&(tt.TableDataFormat != TableDataFormat.Raster && tt.TableDataFormat != TableDataFormat.Mrr))
+            var table = MiUtility.Instance.TableList.FirstOrDefault(v => v.TableFileName == SelectedRaster.FileName);
+            if ((table!=null)&&(table.TableDataFormat != TableDataFormat.Raster && table.TableDataFormat != TableDataFormat.Mrr))
             {
                 var tempDirectory = RasterConfig.GetUserPreferences().Common.TempDirectory;
                 if (string.IsNullOrEmpty(tempDirectory))
