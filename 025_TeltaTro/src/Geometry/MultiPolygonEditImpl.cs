@@ -51,7 +51,7 @@ namespace TeltaTro.Geometry
 		{
 			get
 			{
-				return m_MultiPolygon as Geometry;
+				return m_MultiPolygon;
 			}
 		}
 
