@@ -28,16 +28,16 @@ namespace TeltaTro.Design
 				if (!_looked)
 				{
 					_looked = true;
-					string text = null;
+					string description = null;
 					try
 					{
-						text = new ResourceManager(_resourceTable, _type.Assembly).GetString(_resourceName);
+						description = new ResourceManager(_resourceTable, _type.Assembly).GetString(_resourceName);
 					}
 					catch (MissingManifestResourceException)
 					{
 					}
 					// A missing table or entry leaves the resource name as the description.
-					DescriptionValue = text ?? _resourceName;
+					DescriptionValue = description ?? _resourceName;
 				}
 				return DescriptionValue;
 			}

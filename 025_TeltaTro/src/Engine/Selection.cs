@@ -73,7 +73,7 @@ namespace TeltaTro.Engine
 			if (sender is Table table)
 			{
 				table.TableIsClosingEvent -= OnTableIsClosing;
-				((MultiFeatureCollection)this).Remove(this[table.Alias]);
+				this.Remove(this[table.Alias]);
 			}
 		}
 
@@ -364,9 +364,9 @@ namespace TeltaTro.Engine
 		/// </summary>
 		protected override void OnClear()
 		{
-			for (int num = Count; num > 0; num--)
+			for (int remaining = Count; remaining > 0; remaining--)
 			{
-				RemoveInternal(this[num - 1]);
+				RemoveInternal(this[remaining - 1]);
 			}
 		}
 
@@ -385,9 +385,9 @@ namespace TeltaTro.Engine
 		/// </summary>
 		internal void CloseEmptyTables()
 		{
-			for (int num = Count; num > 0; num--)
+			for (int remaining = Count; remaining > 0; remaining--)
 			{
-				IResultSetFeatureCollection resultSetFeatureCollection = this[num - 1];
+				IResultSetFeatureCollection resultSetFeatureCollection = this[remaining - 1];
 				if (resultSetFeatureCollection.Count == 0)
 				{
 					RemoveInternal(resultSetFeatureCollection);

@@ -31,26 +31,26 @@ namespace TeltaTro.Engine
 					return false;
 				}
 				Stream stream = null;
-				string text = null;
+				string streamId = null;
 				try
 				{
-					text = request["StreamID"];
-					string text2 = $"image/{request["Format"]}";
+					streamId = request[StreamIDParameter];
+					string contentType = $"image/{request[FormatParameter]}";
 					// A missing StreamID or an expired cache entry leaves stream null, and nothing
 					// is written.
-					stream = (cache[text] as Stream);
+					stream = (cache[streamId] as Stream);
 					if (stream != null)
 					{
 						// Rewinds the stream so the whole cached image is sent even if it was read
 						// before.
 						stream.Position = 0L;
 						BinaryReader binaryReader = new BinaryReader(stream);
-						int num = (int)stream.Length;
-						if (text2 != null)
+						int length = (int)stream.Length;
+						if (contentType != null)
 						{
-							response.ContentType = text2;
+							response.ContentType = contentType;
 						}
-						response.OutputStream.Write(binaryReader.ReadBytes(num), 0, num);
+						response.OutputStream.Write(binaryReader.ReadBytes(length), 0, length);
 					}
 				}
 				finally
@@ -60,7 +60,7 @@ namespace TeltaTro.Engine
 					if (stream != null)
 					{
 						stream.Close();
-						cache.Remove(text);
+						cache.Remove(streamId);
 					}
 				}
 				return true;

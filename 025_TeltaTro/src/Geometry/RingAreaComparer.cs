@@ -18,12 +18,12 @@ namespace TeltaTro.Geometry
                 return 0;
             
             // The unit only needs to be the same for both rings; equal areas compare as 0.
-            double a1 = ring1.Area(AreaUnit.SquareKilometer);
-            double a2 = ring2.Area(AreaUnit.SquareKilometer);
-            if (a1 > a2)
+            double area1 = ring1.Area(AreaUnit.SquareKilometer);
+            double area2 = ring2.Area(AreaUnit.SquareKilometer);
+            if (area1 > area2)
                 return -1;
             else
-            if (a1 < a2)
+            if (area1 < area2)
                 return 1;            
             else return 0;
         }
@@ -33,10 +33,10 @@ namespace TeltaTro.Geometry
         /// <summary>
         /// Comparer implementation of IComparer
         /// </summary>
-        public int Compare(Object obj1, Object obj2)
+        public int Compare(Object first, Object second)
         {
-            Ring ring1 = obj1 as Ring;
-            Ring ring2 = obj2 as Ring;
+            Ring ring1 = first as Ring;
+            Ring ring2 = second as Ring;
             // Nulls and non-Ring objects are rejected, so the comparer cannot sort mixed or null
             // elements.
             if ( ring1 == null || ring2 == null )

@@ -33,12 +33,12 @@ namespace TeltaTro.Geometry
             // Angles become tenths of a degree and are reduced by the C# remainder, which keeps
             // the sign: 370.5 gives 105 and -30 gives -300. FlipArcAngles later brings negatives
             // into range.
-            short num = (short)(beginAngle * 10.0 % 3600.0);
-            short num2 = (short)(endAngle * 10.0 % 3600.0);
+            short beginTenths = (short)(beginAngle * 10.0 % 3600.0);
+            short endTenths = (short)(endAngle * 10.0 % 3600.0);
             // Angles are corrected for axis flips between user and system coordinates before the
             // engine sees them, so the arc keeps its user-space orientation.
-            LegacyArc.GetAngles(ref num, ref num2, rectangle, coordSys);
-            TeltaTro.GeoObjectWrapper.mGeoObject mGeoObject = TeltaTro.GeoObjectWrapper.mGeoObject.CreateArc(lRect, num, num2);
+            LegacyArc.GetAngles(ref beginTenths, ref endTenths, rectangle, coordSys);
+            TeltaTro.GeoObjectWrapper.mGeoObject mGeoObject = TeltaTro.GeoObjectWrapper.mGeoObject.CreateArc(lRect, beginTenths, endTenths);
             this.SetInternal(mGeoObject);
         }
 
@@ -55,26 +55,26 @@ namespace TeltaTro.Geometry
             if (!System.Enum.IsDefined(typeof(DistanceUnit), unit))
                 throw new System.ArgumentOutOfRangeException(TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Geometry.InvalidDistanceUnit"));
             TeltaTro.CoordSysWrapper.mCoordSys internalSys = this.CoordSys.GetInternal();
-            DPoint dPoint = new DPoint(0.0, 0.0);
-            double num = 0.0;
+            DPoint radiusOffset = new DPoint(0.0, 0.0);
+            double unusedOffset = 0.0;
             // Each call converts one radius into coordinate offsets from the centre; only the x
             // offset of the first call and the y offset of the second are kept, and the other
-            // output is discarded through num.
-            internalSys.DistToXYFromPnt(ref center, xRadius, ref dPoint.x, ref num, unit, type);
-            internalSys.DistToXYFromPnt(ref center, yRadius, ref num, ref dPoint.y, unit, type);
+            // output is discarded through unusedOffset.
+            internalSys.DistToXYFromPnt(ref center, xRadius, ref radiusOffset.x, ref unusedOffset, unit, type);
+            internalSys.DistToXYFromPnt(ref center, yRadius, ref unusedOffset, ref radiusOffset.y, unit, type);
             // The bounding rectangle spans the centre plus or minus the offsets: centre (10,20)
             // with offsets (3,2) gives corners (7,18) and (13,22).
-            DPoint dPoint2 = new DPoint(center.x - dPoint.x, center.y - dPoint.y);
-            DPoint dPoint3 = new DPoint(center.x + dPoint.x, center.y + dPoint.y);
-            DRect rectangle = new DRect(dPoint2, dPoint3);
+            DPoint minCorner = new DPoint(center.x - radiusOffset.x, center.y - radiusOffset.y);
+            DPoint maxCorner = new DPoint(center.x + radiusOffset.x, center.y + radiusOffset.y);
+            DRect rectangle = new DRect(minCorner, maxCorner);
             LRect lRect = new LRect(0, 0, 0, 0);
             coordSys.GetInternal().UserToSysRect(ref rectangle, ref lRect);
             if ((lRect.x1 == lRect.x2 && lRect.y1 == lRect.y2))
                 throw new System.ArgumentException(TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Geometry.DegenDRect"));
-            short num2 = (short)(beginAngle * 10.0 % 3600.0);
-            short num3 = (short)(endAngle * 10.0 % 3600.0);
-            LegacyArc.GetAngles(ref num2, ref num3, rectangle, coordSys);
-            TeltaTro.GeoObjectWrapper.mGeoObject mGeoObject = TeltaTro.GeoObjectWrapper.mGeoObject.CreateArc(lRect, num2, num3);
+            short beginTenths = (short)(beginAngle * 10.0 % 3600.0);
+            short endTenths = (short)(endAngle * 10.0 % 3600.0);
+            LegacyArc.GetAngles(ref beginTenths, ref endTenths, rectangle, coordSys);
+            TeltaTro.GeoObjectWrapper.mGeoObject mGeoObject = TeltaTro.GeoObjectWrapper.mGeoObject.CreateArc(lRect, beginTenths, endTenths);
             this.SetInternal(mGeoObject);
         }
 
@@ -82,15 +82,15 @@ namespace TeltaTro.Geometry
         {
             // The source arc must be valid, because its engine object is read directly.
             if (!arc.IsValid) throw new System.ArgumentException((TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Geometry.Constructor", new object[] { TypeName }) + TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Geometry.InvalidGeometry", new object[] { arc.TypeName })));
-            TeltaTro.CoordSysWrapper.mCoordSys internalSys = arc.CoordSys.GetInternal();
-            TeltaTro.CoordSysWrapper.mCoordSys internalSys2 = coordSys.GetInternal();
+            TeltaTro.CoordSysWrapper.mCoordSys sourceSys = arc.CoordSys.GetInternal();
+            TeltaTro.CoordSysWrapper.mCoordSys targetSys = coordSys.GetInternal();
             // The engine object is copied before conversion so that the source arc is never
             // changed.
             TeltaTro.GeoObjectWrapper.mGeoObject mGeoObject = new TeltaTro.GeoObjectWrapper.mGeoObject(arc.GetInternal());
             // The conversion is done only when the two systems differ, which avoids rounding drift
             // when copying within the same system.
-            if (internalSys != internalSys2)
-                mGeoObject.Sys1ToSys2(internalSys, internalSys2);
+            if (sourceSys != targetSys)
+                mGeoObject.Sys1ToSys2(sourceSys, targetSys);
             LRect lRect = mGeoObject.MBR();
             // Conversion to another system can shrink the extent to a single point; such a copy is
             // refused.
@@ -170,9 +170,9 @@ namespace TeltaTro.Geometry
             if (!System.Enum.IsDefined(typeof(DistanceUnit), unit))
                 throw new System.ArgumentOutOfRangeException(TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Geometry.InvalidDistanceUnit"));
             DRect data = this.Data;
-            DPoint xy = data.Center();
-            DPoint x = new DPoint(data.x2, xy.y);
-            return this.CoordSys.Distance(type, unit, xy, x);
+            DPoint center = data.Center();
+            DPoint edgePoint = new DPoint(data.x2, center.y);
+            return this.CoordSys.Distance(type, unit, center, edgePoint);
         }
 
         /// <summary>
@@ -190,9 +190,9 @@ namespace TeltaTro.Geometry
             if (!System.Enum.IsDefined(typeof(DistanceUnit), unit))
                 throw new System.ArgumentOutOfRangeException(TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Geometry.InvalidDistanceUnit"));
             DRect data = this.Data;
-            DPoint xy = data.Center();
-            DPoint y = new DPoint(xy.x, data.y2);
-            return this.CoordSys.Distance(type, unit, xy, y);
+            DPoint center = data.Center();
+            DPoint edgePoint = new DPoint(center.x, data.y2);
+            return this.CoordSys.Distance(type, unit, center, edgePoint);
         }
 
         public double BeginAngle
@@ -200,12 +200,12 @@ namespace TeltaTro.Geometry
             get
             {
                 this.CheckValid();
-                short num = this.GetInternal().BegAngle();
-                short num2 = this.GetInternal().EndAngle();
-                LegacyArc.GetAngles(ref num, ref num2, this.Data, this.CoordSys);
+                short beginTenths = this.GetInternal().BegAngle();
+                short endTenths = this.GetInternal().EndAngle();
+                LegacyArc.GetAngles(ref beginTenths, ref endTenths, this.Data, this.CoordSys);
                 // The angle is in tenths of a degree and may exceed 3600 after normalisation, so
                 // the remainder brings it back below 360 degrees.
-                return (double)(num % 3600) / 10.0;
+                return (double)(beginTenths % 3600) / 10.0;
             }
         }
 
@@ -216,11 +216,11 @@ namespace TeltaTro.Geometry
         internal void SetBeginAngle(double angle)
         {
             this.CheckValid();
-            short num = (short)(angle * 10.0 % 3600.0);
-            short num2 = (short)(this.EndAngle * 10.0 % 3600.0);
-            LegacyArc.GetAngles(ref num, ref num2, this.Data, this.CoordSys);
-            this.GetInternal().BegAngle(num);
-            this.GetInternal().EndAngle(num2);
+            short beginTenths = (short)(angle * 10.0 % 3600.0);
+            short endTenths = (short)(this.EndAngle * 10.0 % 3600.0);
+            LegacyArc.GetAngles(ref beginTenths, ref endTenths, this.Data, this.CoordSys);
+            this.GetInternal().BegAngle(beginTenths);
+            this.GetInternal().EndAngle(endTenths);
             GeoObjectEditEventArgs e = new GeoObjectEditEventArgs(eEditReason.NodesEdited, 0, 0);
             this.EditsMade(this, e);
         }
@@ -230,11 +230,11 @@ namespace TeltaTro.Geometry
             this.CheckValid();
             // Reads the begin angle through the getter, which has already been flipped into user
             // orientation, before flipping the pair again.
-            short num = (short)(this.BeginAngle * 10.0 % 3600.0);
-            short num2 = (short)(angle * 10.0 % 3600.0);
-            LegacyArc.GetAngles(ref num, ref num2, this.Data, this.CoordSys);
-            this.GetInternal().BegAngle(num);
-            this.GetInternal().EndAngle(num2);
+            short beginTenths = (short)(this.BeginAngle * 10.0 % 3600.0);
+            short endTenths = (short)(angle * 10.0 % 3600.0);
+            LegacyArc.GetAngles(ref beginTenths, ref endTenths, this.Data, this.CoordSys);
+            this.GetInternal().BegAngle(beginTenths);
+            this.GetInternal().EndAngle(endTenths);
             GeoObjectEditEventArgs e = new GeoObjectEditEventArgs(eEditReason.NodesEdited, 0, 0);
             this.EditsMade(this, e);
         }
@@ -244,12 +244,12 @@ namespace TeltaTro.Geometry
             get
             {
                 this.CheckValid();
-                short num = this.GetInternal().BegAngle();
-                short num2 = this.GetInternal().EndAngle();
-                LegacyArc.GetAngles(ref num, ref num2, this.Data, this.CoordSys);
+                short beginTenths = this.GetInternal().BegAngle();
+                short endTenths = this.GetInternal().EndAngle();
+                LegacyArc.GetAngles(ref beginTenths, ref endTenths, this.Data, this.CoordSys);
                 // End angles can reach up to 7199 tenths after normalisation; the remainder maps
                 // 3700 to 10 degrees.
-                return (double)(num2 % 3600) / 10.0;
+                return (double)(endTenths % 3600) / 10.0;
             }
         }
 
@@ -262,11 +262,11 @@ namespace TeltaTro.Geometry
                 DPoint result = data.Center();
                 // The point is on the ellipse at the parametric angle, not the polar one: the
                 // half-widths scale cos and sin separately.
-                double num = TeltaTro.Engine.Angles.DegreesToRadians(this.BeginAngle);
-                double num2 = (data.x2 - data.x1) / 2.0;
-                double num3 = (data.y2 - data.y1) / 2.0;
-                result.x += num2 * System.Math.Cos(num);
-                result.y += num3 * System.Math.Sin(num);
+                double angleRadians = TeltaTro.Engine.Angles.DegreesToRadians(this.BeginAngle);
+                double halfWidth = (data.x2 - data.x1) / 2.0;
+                double halfHeight = (data.y2 - data.y1) / 2.0;
+                result.x += halfWidth * System.Math.Cos(angleRadians);
+                result.y += halfHeight * System.Math.Sin(angleRadians);
                 return result;
             }
         }
@@ -278,11 +278,11 @@ namespace TeltaTro.Geometry
                 this.CheckValid();
                 DRect data = this.Data;
                 DPoint result = data.Center();
-                double num = TeltaTro.Engine.Angles.DegreesToRadians(this.EndAngle);
-                double num2 = (data.x2 - data.x1) / 2.0;
-                double num3 = (data.y2 - data.y1) / 2.0;
-                result.x += num2 * System.Math.Cos(num);
-                result.y += num3 * System.Math.Sin(num);
+                double angleRadians = TeltaTro.Engine.Angles.DegreesToRadians(this.EndAngle);
+                double halfWidth = (data.x2 - data.x1) / 2.0;
+                double halfHeight = (data.y2 - data.y1) / 2.0;
+                result.x += halfWidth * System.Math.Cos(angleRadians);
+                result.y += halfHeight * System.Math.Sin(angleRadians);
                 return result;
             }
         }
@@ -298,14 +298,14 @@ namespace TeltaTro.Geometry
                 new DPoint(rectangle.x1, rectangle.y1),
                 new DPoint(rectangle.x2, rectangle.y2)
             };
-            LPoint[] array = new LPoint[2]
+            LPoint[] sysPoints = new LPoint[2]
             {
                 new LPoint(0, 0),
                 new LPoint(0, 0)
             };
-            coordSys.GetInternal().UserToSys(user, array, 2);
-            bool bFlipX = array[0].x > array[1].x;
-            bool bFlipY = array[0].y > array[1].y;
+            coordSys.GetInternal().UserToSys(user, sysPoints, 2);
+            bool bFlipX = sysPoints[0].x > sysPoints[1].x;
+            bool bFlipY = sysPoints[0].y > sysPoints[1].y;
             LegacyArc.FlipArcAngles(ref beginAngle, ref endAngle, bFlipX, bFlipY);
         }
 
@@ -331,9 +331,9 @@ namespace TeltaTro.Geometry
             // arc counter-clockwise; two mirrors cancel out.
             if (bFlipX != bFlipY)
             {
-                short num = begAngle;
+                short oldBegin = begAngle;
                 begAngle = endAngle;
-                endAngle = num;
+                endAngle = oldBegin;
             }
 
             while (begAngle < 0)

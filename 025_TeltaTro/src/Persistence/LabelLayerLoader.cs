@@ -79,10 +79,10 @@ namespace TeltaTro.Persistence
             {
                 // All three justification values set the same flag and record no direction, so
                 // only the presence of a justification is kept.
-                var text = GetAttribute(nodeLabelText, attrJustificationTextEffect, "none");
-                if (text == valLeft) properties.Attributes |= LabelAttribute.LayoutMultiLineJustification;
-                else if (text == valCenter) properties.Attributes |= LabelAttribute.LayoutMultiLineJustification;
-                else if (text == valRight) properties.Attributes |= LabelAttribute.LayoutMultiLineJustification;
+                var justification = GetAttribute(nodeLabelText, attrJustificationTextEffect, "none");
+                if (justification == valLeft) properties.Attributes |= LabelAttribute.LayoutMultiLineJustification;
+                else if (justification == valCenter) properties.Attributes |= LabelAttribute.LayoutMultiLineJustification;
+                else if (justification == valRight) properties.Attributes |= LabelAttribute.LayoutMultiLineJustification;
 
                 XmlNode nodeStyle = nodeLabelText[tagBaseLabelStyle, nsMXPString];
                 if (nodeStyle != null)
