@@ -143,8 +143,7 @@ namespace TeltaTro.Data
 		/// <returns></returns>
 		public MIParameter Clone()
 		{
-			MIParameter p = new MIParameter(this.ParameterName, this.MIDbType, this.Size, this.Direction, this.IsNullable, this.Precision, this.Scale, this.SourceColumn, this.SourceVersion, this.Value);
-			return p;
+			return new MIParameter(this.ParameterName, this.MIDbType, this.Size, this.Direction, this.IsNullable, this.Precision, this.Scale, this.SourceColumn, this.SourceVersion, this.Value);
 		}
 
 		object ICloneable.Clone()

@@ -14,8 +14,7 @@ namespace TeltaTro.Data
 		public static SearchInfo SearchAll()
 		{
             // A filter with a null expression gives no where clause, so every row is returned.
-            SearchInfo info = new SearchInfo(null, new QueryDefinition(new SqlExpressionFilter(null), new string[] { "MI_Geometry", "MI_Style", "MI_Key" }));
-			return info;
+            return new SearchInfo(null, new QueryDefinition(new SqlExpressionFilter(null), new string[] { "MI_Geometry", "MI_Style", "MI_Key" }));
 		}
 
 		/// <summary>

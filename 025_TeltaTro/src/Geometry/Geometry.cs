@@ -562,9 +562,7 @@ namespace TeltaTro.Geometry
 			
 			LPoint lpt = CoordSys.GetInternal().UserToSys(point);
 
-			Boolean result = thisGeomObj.IsPointInObject(ref lpt);
-
-			return result;
+			return thisGeomObj.IsPointInObject(ref lpt);
 		}
 
 

@@ -442,8 +442,7 @@ namespace TeltaTro.Geometry
       // built as non-transient.
       TeltaTro.GeoObjectWrapper.mGeoObject mgoCopy = new TeltaTro.GeoObjectWrapper.mGeoObject(GetInternal());
 
-      MultiPolygon mpCopy = new MultiPolygon(this.CoordSys, mgoCopy, false);
-      return mpCopy;
+      return new MultiPolygon(this.CoordSys, mgoCopy, false);
     }
 
     /// <summary>
@@ -473,8 +472,7 @@ namespace TeltaTro.Geometry
       TeltaTro.GeoObjectWrapper.mGeoObject mgoCopy = new TeltaTro.GeoObjectWrapper.mGeoObject(GetInternal());
       mgoCopy.Sys1ToSys2(fromSys, toSys);
 
-      MultiPolygon mpCopy = new MultiPolygon(coordSys, mgoCopy, false);
-      return mpCopy;
+      return new MultiPolygon(coordSys, mgoCopy, false);
     }
 
 

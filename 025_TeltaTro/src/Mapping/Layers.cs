@@ -721,8 +721,7 @@ namespace TeltaTro.Mapping
 
             bool IEnumerator.MoveNext()
             {                
-                bool moveNext = this._enum.MoveNext();             
-                return moveNext;
+                return this._enum.MoveNext();
 
             }
 

@@ -31,9 +31,8 @@ namespace TeltaTro.Mapping
                 displayCoordSys.OriginLatitude, displayCoordSys.StandardParallelOne, displayCoordSys.StandardParallelTwo,
                 displayCoordSys.Azimuth, displayCoordSys.ScaleFactor, displayCoordSys.FalseEasting, displayCoordSys.FalseNorthing,
                 displayCoordSys.Range, displayCoordSys.Bearing);
-            TeltaTro.Geometry.CoordSys csys = Session.Current.CoordSysFactory.CreateCoordSys(displayCoordSys.Type, 
+            return Session.Current.CoordSysFactory.CreateCoordSys(displayCoordSys.Type, 
                 displayCoordSys.Datum, displayCoordSys.Units, displayCoordSysParams, map.Layers.Bounds, displayCoordSys.AffineTransform);
-            return csys;
         }
 
         /// <summary>

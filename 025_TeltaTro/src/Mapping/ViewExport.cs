@@ -184,7 +184,7 @@ namespace TeltaTro.Mapping
 	 
 		internal bool IsLeadToolsFormat()
 		{
-			bool bRslt = (_format==ExportFormat.Bmp||
+			return (_format==ExportFormat.Bmp||
 						_format==ExportFormat.Wbmp||
 						_format==ExportFormat.Gif||
 						_format==ExportFormat.Jpeg||
@@ -194,8 +194,6 @@ namespace TeltaTro.Mapping
 						_format==ExportFormat.Tiff||
 						_format==ExportFormat.TiffCmyk||
 						_format==ExportFormat.TiffLzw);
-				
-			return bRslt;
 		}
 		
 				

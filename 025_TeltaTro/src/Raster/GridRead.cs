@@ -240,8 +240,7 @@ namespace TeltaTro.Raster
 		{
 			// Only the extension is swapped, so the file sits beside the grid. For example,
 			// "dem.grd" becomes "dem.mih". A name with no extension just gets ".mih" appended.
-			System.String retStr = Path.ChangeExtension(strGridFilename, ".mih");
-			return retStr; 
+			return Path.ChangeExtension(strGridFilename, ".mih");
 		}
 
 	}

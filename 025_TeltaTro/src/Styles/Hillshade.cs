@@ -175,8 +175,7 @@ namespace TeltaTro.Styles
 		/// <returns>A new <c>Hillshade</c> copy of this object.</returns>
 		public object Clone()
 		{
-			Hillshade newhillshade = new Hillshade(HorizontalAngle, VerticalAngle, VerticalScaleFactor);
-			return newhillshade;
+			return new Hillshade(HorizontalAngle, VerticalAngle, VerticalScaleFactor);
 		}
 		#endregion
 	}

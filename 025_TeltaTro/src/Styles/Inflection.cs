@@ -137,8 +137,7 @@ namespace TeltaTro.Styles
 		/// <returns></returns>
 		public object Clone()
 		{
-			Inflection newinflection = new Inflection(this.Value, this.Color);
-			return newinflection;
+			return new Inflection(this.Value, this.Color);
 		}
 		#endregion
 	}

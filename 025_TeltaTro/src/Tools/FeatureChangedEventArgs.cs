@@ -42,8 +42,7 @@ namespace TeltaTro.Tools
 		{
 			// The mode comes first so log lines group by change kind; the rest is whatever the
 			// base class reports.
-			string toolData=_featureChangeMode.ToString() + " " + base.ToString();
-			return toolData;
+			return _featureChangeMode.ToString() + " " + base.ToString();
 		}
 	}
 }

@@ -64,8 +64,7 @@ namespace TeltaTro.Tools
 		{
 				// Throws NullReferenceException when the feature is null, including after a
 				// handler sets Feature to null.
-				string toolData=_feature.ToString() + " " + base.ToString();
-				return toolData; 
+				return _feature.ToString() + " " + base.ToString();
 		}
 
 	}
@@ -118,8 +117,7 @@ namespace TeltaTro.Tools
 		public override string ToString()
 		{
 				// Throws NullReferenceException when the constructor was given a null feature.
-				string toolData=_feature.ToString() + " " + base.ToString();
-				return toolData; 
+				return _feature.ToString() + " " + base.ToString();
 		}
 
 	}

@@ -41,8 +41,7 @@ namespace TeltaTro.Tools
 		public override string ToString()
 		{
 			// The mode is placed before the base text, matching the other tool event arguments.
-			string toolData=_NodeChangeMode.ToString() + " " + base.ToString();
-			return toolData;
+			return _NodeChangeMode.ToString() + " " + base.ToString();
 		}
 	}
 }

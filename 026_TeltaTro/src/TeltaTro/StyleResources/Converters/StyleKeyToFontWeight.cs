@@ -55,8 +55,7 @@ namespace TeltaTro.StyleResources.Converters
                 {
                     // Accepts named weights like "Bold" or "SemiBold" as well as numeric weights
                     // like "600".
-                    FontWeight fw = (FontWeight)new System.Windows.FontWeightConverter().ConvertFromString(val);
-                    return fw;
+                    return (FontWeight)new System.Windows.FontWeightConverter().ConvertFromString(val);
                 }
                 catch { }
             }
