@@ -389,7 +389,7 @@ namespace TeltaTro.Data
 		/// </example>
 		public Table CreateTable(TableInfo tableInfo)
 		{
-			return CreateTable(tableInfo, (TableSessionInfo)null);
+			return CreateTable(tableInfo, null);
         }
 
         /// <summary>
@@ -507,7 +507,7 @@ namespace TeltaTro.Data
 		public TeltaTro.Data.Table OpenTable(TeltaTro.Data.Provider.ITableDefinition tableDef, string tableAlias)
 		{
 			TableDefinition td = new TableDefinition(tableDef, tableAlias);
-			return OpenTable(td, (TableSessionInfo)null);
+			return OpenTable(td, null);
 		}
 
 		/// <summary>
@@ -534,7 +534,7 @@ namespace TeltaTro.Data
 		/// </example>
 		public Table OpenTable(TableInfo tableInfo)
 		{
-			return OpenTable(tableInfo, (TableSessionInfo)null);
+			return OpenTable(tableInfo, null);
 		}
 
         TableInfo fixTableInfo(TableInfo tableInfo)
@@ -1377,8 +1377,7 @@ namespace TeltaTro.Data
 			GalveTec a = searchInfo.GetCommand(table.Alias);
 			a.UseTransients = useTransients;
 			
-			MIDataReader ret = a.ExecuteReader(CommandBehavior.CloseConnection);
-			return ret;
+			return a.ExecuteReader(CommandBehavior.CloseConnection);
 		}
 		/// <summary>
 		/// Returns a reader to traverse results of a search. Can be overriden with the Session config.
@@ -1616,9 +1615,9 @@ namespace TeltaTro.Data
 					foreach (Feature f in myResults)
 					{
 						if (mode == ResultSetCombineMode.AddTo || mode == ResultSetCombineMode.OR)
-                            ((ITableFeatureCollection)fc).Add(f.Key);
+                            fc.Add(f.Key);
 						else if (mode == (ResultSetCombineMode.RemoveFrom))
-                            ((ITableFeatureCollection)fc).Remove(f.Key);
+                            fc.Remove(f.Key);
 					}
 				}
 				finally
@@ -1649,9 +1648,9 @@ namespace TeltaTro.Data
 					while(dr.MoveNext())
 					{
 						if (mode == ResultSetCombineMode.AddTo || mode == ResultSetCombineMode.OR)
-							((ITableFeatureCollection)fc).Add(dr.GetKey());
+							fc.Add(dr.GetKey());
 						else if (mode == ResultSetCombineMode.RemoveFrom)
-							((ITableFeatureCollection)fc).Remove(dr.GetKey());					
+							fc.Remove(dr.GetKey());					
 					}
 				}
 				finally
@@ -1850,7 +1849,7 @@ namespace TeltaTro.Data
 							{
 								TeltaTro.Engine.Selection sel = mfc as TeltaTro.Engine.Selection;
 								if(mode != ResultSetCombineMode.RemoveFrom)
-									((MultiResultSetFeatureCollection)sel).Add(rsfc2);
+									sel.Add(rsfc2);
 								else
 									sel.RemoveKeysInternal(rsfc2);
 								rsfc2.Table.Close();
@@ -1954,12 +1953,12 @@ namespace TeltaTro.Data
 							mfc.Add(i);
 						else if (mode == ResultSetCombineMode.AddTo)
 						{
-							((IFeatureCollection)rsfc).Add((IFeatureCollection)i);
+							rsfc.Add(i);
 							i.Table.Close();
 						}
 						else if (rsfc != null)
 						{
-							((IFeatureCollection)rsfc).Remove((IFeatureCollection)i);
+							rsfc.Remove(i);
 							i.Table.Close();
 							try
 							{

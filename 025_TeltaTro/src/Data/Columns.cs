@@ -78,7 +78,7 @@ namespace TeltaTro.Data
 		internal void AddTemporaryColumn(Column column, SourceRows sourceRows)
 		{
 			Column c = column.Clone();
-			c.SetOrdinal((int)Count);
+			c.SetOrdinal(Count);
 			c.TableInfo = m_TableInfo;
 			c.m_SourceRows = sourceRows;
 			m_List.Add(c);
@@ -403,10 +403,10 @@ namespace TeltaTro.Data
 
 
 			int i1 = FindFirstTempColumnIndex(this);            
-			int nColumnsThis = (i1 == -1) ? (int)Count : i1;
+			int nColumnsThis = (i1 == -1) ? Count : i1;
 			
 			int i2 = FindFirstTempColumnIndex(columns);
-			int nColumnsColumns = i2 == -1?(int)columns.Count : i2;
+			int nColumnsColumns = i2 == -1?columns.Count : i2;
 
 			if(nColumnsThis != nColumnsColumns)
 				return false;

@@ -146,7 +146,7 @@ namespace TeltaTro.Data
 		#region IEnumerable
 
 		IEnumerator global::System.Collections.IEnumerable.GetEnumerator()
-		{ return (IEnumerator)this; }
+		{ return this; }
 
 		/// <summary>
 		/// Returns the <see cref="DbmsColumnDesc"/> enumerator.

@@ -103,7 +103,7 @@ mDBMSEngine.ConnectionLostEventHandler(OnConnectionLost);
 				bool foundIt = false;
 				for(int j = 0; j < _openConnections.Count; j++)
 				{
-					DbmsConnection dbmsConnection = (DbmsConnection)_openConnections.Values[j];
+					DbmsConnection dbmsConnection = _openConnections.Values[j];
 					if (mConnection.Handle() == dbmsConnection.Handle())
 						foundIt = true;
 				}

@@ -136,7 +136,7 @@ namespace TeltaTro.Data
         #region IEnumerable
 
         IEnumerator global::System.Collections.IEnumerable.GetEnumerator()
-        { return (IEnumerator)this; }
+        { return this; }
 
         /// <summary>
         /// Returns the owner desc enumerator

@@ -335,7 +335,7 @@ namespace TeltaTro.Data
       if (other.Table != null)
         _table = other.Table;
       if (other.Key != null)
-        _key = (Key)other.Key.Clone();
+        _key = other.Key.Clone();
       _loaded = other._loaded;
       _dirty = other._dirty;
       if (other._dirtyValues != null)
@@ -876,7 +876,7 @@ namespace TeltaTro.Data
       if (index < 0 || index >= Columns.Count)
         throw new IndexOutOfRangeException();
 
-      return AttributeUtils.AttributeAsObject((IAttributeValueExtended)_simpleFeature.Attributes[index]);
+      return AttributeUtils.AttributeAsObject(_simpleFeature.Attributes[index]);
     }
 
     /// <summary>
@@ -1380,12 +1380,12 @@ namespace TeltaTro.Data
     
     bool IFeatureCollection.Contains(Feature feature)
     {
-      return this.List.Contains((object)feature);
+      return this.List.Contains(feature);
     }
 
     void IFeatureCollection.Add(Feature feature)
     {
-      this.List.Add((object)feature);
+      this.List.Add(feature);
     }
     /// Adds the contents of another IFeatureCollection to the current IFeatureCollection.
     /// <param name="features">other feature collection</param>

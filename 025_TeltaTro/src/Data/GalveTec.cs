@@ -185,7 +185,7 @@ namespace TeltaTro.Data
 			if ((!m_IsPrepared) || (m_Stmt == null))
 				Prepare();
 		
-			int retValue = (int) m_Stmt.ExecuteNonQuery();
+			int retValue = m_Stmt.ExecuteNonQuery();
 		
 			// A negative count from the engine is treated as a failure, not as "rows unknown".
 			if (retValue < 0)

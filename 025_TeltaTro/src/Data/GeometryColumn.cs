@@ -162,7 +162,7 @@ namespace TeltaTro.Data
                 // are set, or both are cleared to null.
                 if (m_CSys != null)
                 {
-                    m_ci.pmCSYS = (CoordSysWrapper.mCoordSys)m_CSys.GetInternal();
+                    m_ci.pmCSYS = m_CSys.GetInternal();
                 }
                 else
                 {

@@ -79,8 +79,7 @@ namespace TeltaTro.Data
 		public Key Clone()
 		{
 			// Clone a de-serialized key
-			Key key = new Key( m_strKey );
-			return key;
+			return new Key( m_strKey );
 		}
 
 		/// <summary>
@@ -95,7 +94,7 @@ namespace TeltaTro.Data
 		/// </summary>
 		/// <returns></returns>
 		object ICloneable.Clone()
-		{ return ( object )this.Clone(); }
+		{ return this.Clone(); }
 
 		/// <summary>
 		/// Assigns one key to another.

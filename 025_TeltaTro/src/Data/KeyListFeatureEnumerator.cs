@@ -34,8 +34,7 @@ namespace TeltaTro.Data
 		{
 			get 
 			{
-                Feature retVal = new Feature(_table, _keyCurrent, _columns);
-                return retVal;
+                return new Feature(_table, _keyCurrent, _columns);
             }
 		}
 
@@ -47,8 +46,7 @@ namespace TeltaTro.Data
 		{
             get
             {
-                Feature retVal = new Feature(_table, _keyCurrent, _columns);
-                return retVal;
+                return new Feature(_table, _keyCurrent, _columns);
             }
 		}
 
@@ -95,7 +93,7 @@ namespace TeltaTro.Data
 		{
 			// The enumerator is its own enumerable, so enumerating it twice continues from
 			// wherever the cursor is unless Reset is called.
-			return (IEnumerator)this;
+			return this;
 		}
 
 		#endregion

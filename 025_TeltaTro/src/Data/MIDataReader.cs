@@ -112,7 +112,7 @@ namespace TeltaTro.Data
 		{
 			// Valid indexes run from 0 to column count minus one; a reader with no cursor rejects
 			// every index.
-			if ( m_DataAccessor == null || i < 0 || i >= (int)m_DataAccessor.GetColumnCount() )
+			if ( m_DataAccessor == null || i < 0 || i >= m_DataAccessor.GetColumnCount() )
 				throw new System.IndexOutOfRangeException(Session.Current.Resources.GetString("ArgumentOutOfRangeException", new object[] {"i", Convert.ToString(i, CultureInfo.InvariantCulture), "0", Convert.ToString(this.FieldCount, CultureInfo.InvariantCulture)} ) );
 		}
 		
@@ -1051,7 +1051,7 @@ namespace TeltaTro.Data
 			get
 			{
 				this.CheckIsOpen();
-				return (int)m_DataAccessor.GetColumnCount();
+				return m_DataAccessor.GetColumnCount();
 			}
 		}
 

@@ -24,7 +24,7 @@ namespace TeltaTro.Data
             {
                 m_DataAccessor = value;
                 m_ScrollableCursor = value;
-                m_AllTypeValues = ((TeltaTro.DataAccessWrapper.mMICommonCursor)value).AllTypes();
+                m_AllTypeValues = value.AllTypes();
             }
         }
 

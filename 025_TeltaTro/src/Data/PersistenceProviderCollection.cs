@@ -92,7 +92,7 @@ namespace TeltaTro.Data
     /// </summary>
     public IEnumerator<IPersistenceProvider> GetEnumerator()
     {
-      return (IEnumerator<IPersistenceProvider>)_providers.GetEnumerator();
+      return _providers.GetEnumerator();
     }
 
     #endregion
@@ -101,7 +101,7 @@ namespace TeltaTro.Data
 
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
     {
-      return (System.Collections.IEnumerator)_providers.GetEnumerator();
+      return _providers.GetEnumerator();
     }
 
     #endregion

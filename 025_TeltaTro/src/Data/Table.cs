@@ -1044,7 +1044,7 @@ namespace TeltaTro.Data
 		public Key CreateKey ()
 		{
 			// A null serialized key creates an empty Key.
-			return CreateKey ((String)null);
+			return CreateKey (null);
 		}
 		#endregion
 
@@ -1167,7 +1167,7 @@ namespace TeltaTro.Data
 		/// <returns>Equivalent MIDbType.</returns>
 		public MIDbType VerifyTableExpression (string expression)
 		{
-			return VerifyTableExpression(expression, (MIParameterCollection)null);
+			return VerifyTableExpression(expression, null);
 		}
 		
 		public MIDbType VerifyTableExpression (string expression, MIParameterCollection parameters)
@@ -1334,7 +1334,7 @@ namespace TeltaTro.Data
 						{ }
 						else // if those weren't detected already, then clone is legal.
 						{
-							Column clonedColumn = (Column)col.Clone();
+							Column clonedColumn = col.Clone();
 							// Each clone is made writable and unindexed with no index name, and
 							// its expression is the source alias. The engine then fills it from
 							// the source column of that name.

@@ -204,7 +204,7 @@ namespace TeltaTro.Data
         protected override void InternalTableIsClosing()
         {
             if (m_Constraint != null)
-                ((DataAccessWrapper.mMIConstraint)m_Constraint).Dispose();
+                m_Constraint.Dispose();
             m_Constraint = null;
         }
 
@@ -302,7 +302,7 @@ namespace TeltaTro.Data
             m_iKey.Dispose();
             m_iKey = null;
             
-            ((DataAccessWrapper.mMIConstraint)m_Constraint).Dispose();
+            m_Constraint.Dispose();
             
             m_Constraint = null;
 
@@ -345,7 +345,7 @@ namespace TeltaTro.Data
             {
                 // Enabled is read through the base constraint type. Enable and Disable are called
                 // directly.
-                return ((DataAccessWrapper.mMIConstraint)m_Constraint).Enabled();
+                return m_Constraint.Enabled();
             }
         }
 
@@ -371,7 +371,7 @@ namespace TeltaTro.Data
         /// </summary>
         protected override void InternalTableIsClosing()
         {
-            ((DataAccessWrapper.mMIConstraint)m_Constraint).Dispose();
+            m_Constraint.Dispose();
             m_Constraint = null;
         }
     }

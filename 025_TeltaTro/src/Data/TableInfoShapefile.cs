@@ -46,7 +46,7 @@ namespace TeltaTro.Data
                     // Runs before conversion so a locked definition throws without touching
                     // metadata.
                     CheckAllowSetOperation();
-                    TeltaTro.Styles.Style tempStyle = value as TeltaTro.Styles.Style;
+                    TeltaTro.Styles.Style tempStyle = value;
                     // TeltaTro.Styles.CompositeStyle is needed by mMITableMetadata below, so explicitly convert
                     // the default style to CompositeStyle
                     TeltaTro.Styles.CompositeStyle cs = null;

@@ -99,7 +99,7 @@ namespace TeltaTro.Data
 		/// <returns>Must return false to stop the processing.</returns>
 		public virtual bool ProcessRow(MIDataReader reader, IResultSetFeatureCollection features)
 		{
-			((ITableFeatureCollection)features).Add(reader.GetKey());
+			features.Add(reader.GetKey());
 			return true;
 		}
 

@@ -334,7 +334,7 @@ namespace TeltaTro.Engine
                 case ALLTYPE_TYPE.ALLTYPE_LPVOID:
                     // The first call, with a null buffer, asks for the size, and the second copies
                     // into a buffer of exactly that size.
-                    int numBytes = allt.AllTypeToBytes(0, (byte[])null, 0, 0);
+                    int numBytes = allt.AllTypeToBytes(0, null, 0, 0);
                     byte[] bytes1 = new byte[numBytes];
                     allt.AllTypeToBytes(0, bytes1, 0, numBytes);
 

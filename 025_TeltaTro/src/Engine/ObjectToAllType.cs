@@ -102,7 +102,7 @@ namespace TeltaTro.Engine
 			{
 				Int16 sb = (Int16)obj;
 				alltype = new AllType();
-				alltype.ResetAllType((short)sb);
+				alltype.ResetAllType(sb);
 			}
 			else if (t == typeof(UInt16))
 			{
@@ -134,7 +134,7 @@ namespace TeltaTro.Engine
 			{
 				Int64 i64 = (Int64)obj;
 				alltype = new AllType();
-				alltype.ResetAllType((Int64)i64);
+				alltype.ResetAllType(i64);
 			}
 			else if (t == typeof(UInt64))
 			{

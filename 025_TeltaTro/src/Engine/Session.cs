@@ -199,7 +199,7 @@ namespace TeltaTro.Engine {
           LoadCoordSysMappings();
 
           _tileServerSettings = new TileServerSettings();
-          ((TSSettings)TileServerManager.TileServerSetting).Session = this;
+          TileServerManager.TileServerSetting.Session = this;
           _pbAPI = new PBAPI();
           _styleRepository = new StyleRepository(_mmiapp, _resources);
           _customProperties = new CustomProperties();
@@ -305,7 +305,7 @@ namespace TeltaTro.Engine {
             // Passing this session lets the tile server skip cleanups of temporary files it has
             // already done for the same session.
             object sessionObject = this; // sessionObject is used to remove the duplication cleanups of temporary file during clean up.
-            ((TSSettings)TileServerManager.TileServerSetting).CleanUpTempDirectory(sessionObject);
+            TileServerManager.TileServerSetting.CleanUpTempDirectory(sessionObject);
           }
 
           CoreEngineException.SetIxbemexResMngr(null);
@@ -456,15 +456,15 @@ namespace TeltaTro.Engine {
           ((ISession)this).Clear();
 
         // update settings which the user may have changed since session created
-        ((TSSettings)TileServerManager.TileServerSetting).Session = this;
+        TileServerManager.TileServerSetting.Session = this;
         // Values equal to the invalid key sentinel, or not above the invalid timeout, leave the
         // current tile server setting unchanged.
         if (SessionSettings.TileServerKey != SessionSettings.kInvalidTileServerKey)
-          ((TSSettings)TileServerManager.TileServerSetting).Key = SessionSettings.TileServerKey;
+          TileServerManager.TileServerSetting.Key = SessionSettings.TileServerKey;
         if (SessionSettings.TileServerReadTimeOut > SessionSettings.kInvalidTimeOut)
-          ((TSSettings)TileServerManager.TileServerSetting).ReadTimeout = SessionSettings.TileServerReadTimeOut;
+          TileServerManager.TileServerSetting.ReadTimeout = SessionSettings.TileServerReadTimeOut;
         if (SessionSettings.TileServerRequestTimeOut > SessionSettings.kInvalidTimeOut)
-          ((TSSettings)TileServerManager.TileServerSetting).RequestTimeout = SessionSettings.TileServerRequestTimeOut;
+          TileServerManager.TileServerSetting.RequestTimeout = SessionSettings.TileServerRequestTimeOut;
 
         if (SessionSettings.Workspace != null) {
           ISession prevSession = Session.GetCurrent(false);
@@ -540,10 +540,10 @@ namespace TeltaTro.Engine {
           // right away into the shared tile server setting.
           if (value != null) {
             this._tileServerSettings = value;
-            ((TSSettings)TileServerManager.TileServerSetting).Session = this;
-            ((TSSettings)TileServerManager.TileServerSetting).Key = this._tileServerSettings.Key;
-            ((TSSettings)TileServerManager.TileServerSetting).ReadTimeout = this._tileServerSettings.ReadTimeout;
-            ((TSSettings)TileServerManager.TileServerSetting).RequestTimeout = this._tileServerSettings.RequestTimeout;
+            TileServerManager.TileServerSetting.Session = this;
+            TileServerManager.TileServerSetting.Key = this._tileServerSettings.Key;
+            TileServerManager.TileServerSetting.ReadTimeout = this._tileServerSettings.ReadTimeout;
+            TileServerManager.TileServerSetting.RequestTimeout = this._tileServerSettings.RequestTimeout;
           }
         }
       }
@@ -997,16 +997,16 @@ namespace TeltaTro.Engine {
 
       TileServerSettings ISession.TileServerSettings {
         get {
-          return ((ISession)_internal).TileServerSettings;
+          return _internal.TileServerSettings;
         }
         set {
-          ((ISession)_internal).TileServerSettings = value;
+          _internal.TileServerSettings = value;
         }
       }
 
       PBAPI ISession.PBAPI {
         get {
-          return ((ISession)_internal).PBAPI;
+          return _internal.PBAPI;
         }
       }
 
@@ -1039,28 +1039,28 @@ namespace TeltaTro.Engine {
 
       bool ISession.PartialWSLoadingEnabled {
         get {
-          return ((ISession)_internal).PartialWSLoadingEnabled;
+          return _internal.PartialWSLoadingEnabled;
         }
         set {
-          ((ISession)_internal).PartialWSLoadingEnabled = value;
+          _internal.PartialWSLoadingEnabled = value;
         }
       }
 
       bool ISession.ApplicationLogEnabled {
         get {
-          return ((ISession)_internal).ApplicationLogEnabled;
+          return _internal.ApplicationLogEnabled;
         }
         set {
-          ((ISession)_internal).ApplicationLogEnabled = value;
+          _internal.ApplicationLogEnabled = value;
         }
       }
 
       string ISession.ApplicationLogPath {
         get {
-          return ((ISession)_internal).ApplicationLogPath;
+          return _internal.ApplicationLogPath;
         }
         set {
-          ((ISession)_internal).ApplicationLogPath = value;
+          _internal.ApplicationLogPath = value;
         }
       }
 

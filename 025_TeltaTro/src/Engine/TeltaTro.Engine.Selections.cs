@@ -210,7 +210,7 @@ namespace TeltaTro.Engine
                 {
                     foreach (IResultSetFeatureCollection fc in mfc)
                     {
-                        ((MultiResultSetFeatureCollection)sel).Add(fc);
+                        sel.Add(fc);
                     }
                 }
                 

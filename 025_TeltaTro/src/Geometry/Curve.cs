@@ -54,7 +54,7 @@ namespace TeltaTro.Geometry
 
 			SetInternal( go );
 
-			CurveSegment section = new LineString( this as Geometry, 0, 0, points.Length, true );
+			CurveSegment section = new LineString( this, 0, 0, points.Length, true );
 
 			InitFromSegment( section, false, true );
 		}

@@ -49,7 +49,7 @@ namespace TeltaTro.Geometry
 		{
 			get
 			{
-				return m_Collection as Geometry;
+				return m_Collection;
 			}
 		}
 

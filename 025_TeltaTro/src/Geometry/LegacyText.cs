@@ -285,7 +285,7 @@ namespace TeltaTro.Geometry
 
             // Uses Equals rather than comparing the geometry, so the result depends on what Equals
             // decides for these objects.
-            return this.Equals((object)geometry);
+            return this.Equals(geometry);
         }
 
         /// <summary>
@@ -625,7 +625,7 @@ namespace TeltaTro.Geometry
             get
             {
                 CheckValid();
-                eTextJustify temp = (eTextJustify) GetInternal().TextJustify();
+                eTextJustify temp = GetInternal().TextJustify();
                 switch (temp)
                 {
                     case eTextJustify.TEXT_JUSTIFY_ENDPOINT:

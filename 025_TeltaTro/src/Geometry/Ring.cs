@@ -232,7 +232,7 @@ namespace TeltaTro.Geometry
             CheckValid();
             // The copy is built through the CurveSegmentList constructor, so segments are copied
             // rather than shared by reference.
-            return new Ring(this.CoordSys, (CurveSegmentList)this);
+            return new Ring(this.CoordSys, this);
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace TeltaTro.Geometry
         public Ring CopyRing(CoordSys coordSys)
         {
             CheckValid();
-            return new Ring(coordSys, (CurveSegmentList)this);
+            return new Ring(coordSys, this);
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace TeltaTro.Mapping
                 // The alias is checked against all layers of the map, not just this group. Setting
                 // the alias a layer already has also throws, because FindLayerByAlias finds that
                 // layer.
-                IMapLayer existingLayer = FindLayerByAlias((LayersBase)map.Layers, value);
+                IMapLayer existingLayer = FindLayerByAlias(map.Layers, value);
                 if (existingLayer != null)
                     throw new ArgumentException(Engine.Session.Current.Resources.GetString("TeltaTro.Mapping.Layer.AliasNotUnique"));
 
@@ -331,7 +331,7 @@ namespace TeltaTro.Mapping
             if (this._parent is GroupLayer)
                 info.AddValue("Parent", (this._parent as GroupLayer).Alias);
             else
-                info.AddValue ("Parent", (string)null);
+                info.AddValue ("Parent", null);
             info.AddValue("_enabled",  _enabled);
             info.AddValue("_visibleRange", _visibleRange);
             info.AddValue("_visibleRangeEnabled", _visibleRangeEnabled);

@@ -260,7 +260,7 @@ namespace TeltaTro.Mapping
 				if (!_mCachedLabel.Valid)
 					throw new InvalidOperationException(Session.Current.Resources.GetString("TeltaTro.Mapping.Label.Invalid"));
 
-				return (Alignment)((int)this._mCachedLabel.LabelProperties.Position);
+				return (Alignment)this._mCachedLabel.LabelProperties.Position;
 			}
 			set	{throw new NotSupportedException();}
 		}
@@ -422,7 +422,7 @@ namespace TeltaTro.Mapping
 				if (!_mCachedLabel.Valid)
 					throw new InvalidOperationException(Session.Current.Resources.GetString("TeltaTro.Mapping.Label.Invalid"));
 
-				return (RecalculateReferencePosition)RecalculateReferencePosition.OutOfView;
+				return RecalculateReferencePosition.OutOfView;
 			}
 			set { throw new NotSupportedException(); }
 		}

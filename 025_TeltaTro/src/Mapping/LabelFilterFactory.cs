@@ -15,7 +15,7 @@ namespace TeltaTro.Mapping
         /// <returns>A <see cref="ILabelFilter"/> object which representing the criteria</returns>
         public static ILabelFilter FilterSelected(bool selected)
 		{
-			return (ILabelFilter)new FilterSelectedImpl(selected);
+			return new FilterSelectedImpl(selected);
 		}
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace TeltaTro.Mapping
         /// <returns>A <see cref="ILabelFilter"/> object which representing the criteria</returns>
         public static ILabelFilter FilterAnd(params ILabelFilter[] filters)
 		{
-			return (ILabelFilter)new FilterAndImpl(filters);
+			return new FilterAndImpl(filters);
 		}
 
 		/// <summary>
@@ -35,7 +35,7 @@ namespace TeltaTro.Mapping
 		/// <returns>A <see cref="ILabelFilter"/> object which representing the criteria</returns>
 		public static ILabelFilter FilterOr(params ILabelFilter[] filters)
 		{
-			return (ILabelFilter)new FilterOrImpl(filters);
+			return new FilterOrImpl(filters);
 		}
 
 		/// <summary>
@@ -45,7 +45,7 @@ namespace TeltaTro.Mapping
 		/// <returns>A <see cref="ILabelFilter"/> object which representing the criteria</returns>
 		public static ILabelFilter FilterNot(ILabelFilter filter)
 		{
-			return (ILabelFilter)new FilterNotImpl(filter);
+			return new FilterNotImpl(filter);
 		}
 
 		private LabelFilterFactory()

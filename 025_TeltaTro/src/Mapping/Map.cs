@@ -104,7 +104,7 @@ namespace TeltaTro.Mapping
             base.ReleaseResources();
             if (_pViewDoc != null)
             {
-                ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).Dispose();
+                _pViewDoc.Dispose();
                 _pViewDoc = null;
             }
         }
@@ -129,11 +129,11 @@ namespace TeltaTro.Mapping
         {
             get
             {
-                return ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).GetScaleFactor();
+                return _pViewDoc.GetScaleFactor();
             }
             set
             {
-                ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).SetScaleFactor(Window, value);
+                _pViewDoc.SetScaleFactor(Window, value);
             }
         }
         #endregion
@@ -298,11 +298,11 @@ namespace TeltaTro.Mapping
                 // example, a width of 960 px at 96 dpi is 10 inches, which is about 0.000158
                 // miles. A 10-mile zoom then gives 10 / 0.000158, or a scale of about 63,360.
                 double psWidth = (double)this.Size.Width / dpiunit_x;
-                double scZoom = System.Math.Round(((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).ViewGetZoomLevel(), 6);
+                double scZoom = System.Math.Round(_pViewDoc.ViewGetZoomLevel(), 6);
 
                 // convert the screen width to the zoom units
                 TeltaTro.CoordSysWrapper.mCoordSys.ConvertUnits(ref psWidth,
-                    ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).GetDistanceUnit(), ref psWidth,
+                    _pViewDoc.GetDistanceUnit(), ref psWidth,
                     DistanceUnit.Inch);
 
                 // A zero width (no size yet) would divide by zero, so 0.0 is returned instead of a
@@ -332,13 +332,13 @@ namespace TeltaTro.Mapping
 
                 // convert the screen width to the zoom units
                 TeltaTro.CoordSysWrapper.mCoordSys.ConvertUnits(ref psWidth,
-                    ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).GetDistanceUnit(), ref psWidth,
+                    _pViewDoc.GetDistanceUnit(), ref psWidth,
                     DistanceUnit.Inch);
                 // The zoom is kept in the view's current distance unit, so this setter never
                 // changes the unit.
                 _zoom.Value = value * psWidth;
-                _zoom.Unit = ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).GetDistanceUnit();
-                ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).ViewSetWorldZoom(this.Window, _zoom.Value, _zoom.Unit);
+                _zoom.Unit = _pViewDoc.GetDistanceUnit();
+                _pViewDoc.ViewSetWorldZoom(this.Window, _zoom.Value, _zoom.Unit);
                 OnViewChanged(new ViewChangedEventArgs());
             }
         }
@@ -373,11 +373,11 @@ namespace TeltaTro.Mapping
         {
             get
             {
-                double zoom = ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).ViewGetZoomLevel();
+                double zoom = _pViewDoc.ViewGetZoomLevel();
                 // The getter overwrites and returns the same cached Distance instance each time,
                 // rounded to 6 decimal places. A caller that keeps the returned object sees it
                 // change on later reads.
-                _zoom.Unit = ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).GetDistanceUnit();
+                _zoom.Unit = _pViewDoc.GetDistanceUnit();
                 //round off the value to 6 decimal places
                 _zoom.Value = System.Math.Round(zoom, 6);
                 return _zoom;
@@ -387,8 +387,8 @@ namespace TeltaTro.Mapping
                 // The caller's Distance object is stored by reference and becomes the cached zoom
                 // instance. Its unit also becomes the view's distance unit.
                 _zoom = value;
-                ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).SetDistanceUnit(_zoom.Unit);
-                ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).ViewSetWorldZoom(this.Window, _zoom.Value, _zoom.Unit);
+                _pViewDoc.SetDistanceUnit(_zoom.Unit);
+                _pViewDoc.ViewSetWorldZoom(this.Window, _zoom.Value, _zoom.Unit);
                 OnViewChanged(new ViewChangedEventArgs());
             }
         }
@@ -494,7 +494,7 @@ namespace TeltaTro.Mapping
             {
                 throw new ArgumentNullException("features.Envelope");
             }
-            SetView((Geometry)features.Envelope);
+            SetView(features.Envelope);
         }
 
         /// <summary>
@@ -968,7 +968,7 @@ namespace TeltaTro.Mapping
                 LRect rect = new LRect(updateArea.Left, updateArea.Top, updateArea.Right, updateArea.Bottom);
                 // If DrawDocument returns false, the draw was cancelled. Adornments are then not
                 // drawn and DrawCancelled is raised instead of EndDraw.
-                if (((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).DrawDocument(mwin, graphics, rect, printing, this.DrawSelections))
+                if (_pViewDoc.DrawDocument(mwin, graphics, rect, printing, this.DrawSelections))
                 {
                     if (drawAdornments)
                     {
@@ -979,10 +979,10 @@ namespace TeltaTro.Mapping
                             // Adornment bounds are scaled from screen to device units for the
                             // target. The draw point passed alongside is left in screen units.
                             Rectangle rc = new Rectangle(
-                                (int)(adornment.Location.X * mwin.GetScreenToDevScaleFactorX()),
-                                (int)(adornment.Location.Y * mwin.GetScreenToDevScaleFactorY()),
-                                (int)(adornment.Size.Width * mwin.GetScreenToDevScaleFactorX()),
-                                (int)(adornment.Size.Height * mwin.GetScreenToDevScaleFactorY()));
+                                adornment.Location.X * mwin.GetScreenToDevScaleFactorX(),
+                                adornment.Location.Y * mwin.GetScreenToDevScaleFactorY(),
+                                adornment.Size.Width * mwin.GetScreenToDevScaleFactorX(),
+                                adornment.Size.Height * mwin.GetScreenToDevScaleFactorY());
                             Point pnt = new Point(adornment.Location.X, adornment.Location.Y);
 
                             // safe casting instead of Type comparison to Mapping.Legend derived types
@@ -1144,17 +1144,17 @@ namespace TeltaTro.Mapping
                 // center. The visible width in ground units stays the same and the scale changes.
                 if (_resizeMethod == TeltaTro.Mapping.ResizeMethod.PreserveZoom)
                 {
-                    double tempZoom = ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).ViewGetZoomLevel();
+                    double tempZoom = _pViewDoc.ViewGetZoomLevel();
                     DPoint center;
                     DRect curBounds;
                     curBounds = new DRect();
                     this._pViewDoc.NativeCurView(ref curBounds);
                     center = curBounds.Center();
-                    ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).ChangeViewWithZoom(this.Window, ref center, tempZoom, true, false);
+                    _pViewDoc.ChangeViewWithZoom(this.Window, ref center, tempZoom, true, false);
                 }
                 else if (_resizeMethod == TeltaTro.Mapping.ResizeMethod.PreserveScale)
                 {
-                    ((TeltaTro.GeoObjectDocWrapper.mOBJWINCLASSREC)_pViewDoc).ObjWinGetCurView(this.Window, false);
+                    _pViewDoc.ObjWinGetCurView(this.Window, false);
                     this._pViewDoc.ViewUpdateCoordSys(Window);
                 }
                 OnViewSizeChanged();

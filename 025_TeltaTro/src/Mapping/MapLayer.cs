@@ -201,7 +201,7 @@ namespace TeltaTro.Mapping
             // The layer answers for itself unless some GroupLayer ancestor has the property flag
             // set. The walk goes all the way to the top, so the topmost such ancestor wins over
             // nearer ones.
-            IMapLayer overridingLayer = (IMapLayer)this;
+            IMapLayer overridingLayer = this;
 
             object parentLayer = this.Parent;
             GroupLayer currentLayer = null;
@@ -216,7 +216,7 @@ namespace TeltaTro.Mapping
                 {
                     if ((currentLayer.OverriddenLayerProperties & property) != 0)
                     {
-                        overridingLayer = (IMapLayer)currentLayer;
+                        overridingLayer = currentLayer;
                     }
                 }
                 // The walk ends at the first parent that is not a GroupLayer.

@@ -632,7 +632,7 @@ namespace TeltaTro.Mapping
 			//fix order
 			for (int i = 0; i < iCount; i++)
 			{
-				int j = (int)IndexOf(maps[i]);
+				int j = IndexOf(maps[i]);
 				if ( j != i)
 					Move(j, i);	
 			}

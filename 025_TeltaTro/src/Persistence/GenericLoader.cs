@@ -96,19 +96,19 @@ namespace TeltaTro.Persistence
 
 		internal bool GetAttribute(XmlNode node, string name, bool defaultValue)
 		{
-			string value = GetAttribute(node, name, (string)null);
+			string value = GetAttribute(node, name, null);
 			return value == null ? defaultValue : XmlConvert.ToBoolean(value.Trim());
 		}
 
 		internal int GetAttribute(XmlNode node, string name, int defaultValue)
 		{
-			string value = GetAttribute(node, name, (string)null);
+			string value = GetAttribute(node, name, null);
 			return value == null ? defaultValue : XmlConvert.ToInt32(value.Trim());
 		}
 
 		internal double GetAttribute(XmlNode node, string name, double defaultValue)
 		{
-			string value = GetAttribute(node, name, (string)null);
+			string value = GetAttribute(node, name, null);
 			return value == null ? defaultValue : XmlConvert.ToDouble(value.Trim());
 		}
 
@@ -193,15 +193,15 @@ namespace TeltaTro.Persistence
 		/// <summary>The color in attribute 'name' of the node, or defaultColor when there is none.</summary>
 		internal Color ColorFromNode(XmlNode node, string name, Color defaultColor)
 		{
-			string value = GetAttribute(node, name, (string)null);
+			string value = GetAttribute(node, name, null);
 			return value == null ? defaultColor : ColorFromString(value);
 		}
 
 		/// <summary>The color of attribute colorName with the alpha of attribute opacityName (0 to 1).</summary>
 		private Color ColorWithOpacity(XmlNode node, string colorName, string opacityName)
 		{
-			Color color = ColorFromString(GetAttribute(node, colorName, (string)null));
-			string opacity = GetAttribute(node, opacityName, (string)null);
+			Color color = ColorFromString(GetAttribute(node, colorName, null));
+			string opacity = GetAttribute(node, opacityName, null);
 			if (opacity == null)
 				return color;
 			int alpha = (int)Math.Round(XmlConvert.ToDouble(opacity.Trim()) * 255.0);
@@ -281,12 +281,12 @@ namespace TeltaTro.Persistence
 				style.Pattern = pattern % 128;
 				attributes |= StyleAttributes.LineAttributes.Pattern | StyleAttributes.LineAttributes.Interleaved;
 			}
-			if (GetAttribute(node, attrStyleStroke, (string)null) != null)
+			if (GetAttribute(node, attrStyleStroke, null) != null)
 			{
 				style.Color = ColorWithOpacity(node, attrStyleStroke, attrStyleStrokeOpacity);
 				attributes |= StyleAttributes.LineAttributes.Color;
 			}
-			string width = GetAttribute(node, attrStyleWidth, (string)null);
+			string width = GetAttribute(node, attrStyleWidth, null);
 			if (width != null)
 			{
 				LineWidthUnit unit = GetAttribute(node, attrStyleWidthUnit, valPixelUnit) == valPointUnit ? LineWidthUnit.Point : LineWidthUnit.Pixel;
@@ -304,7 +304,7 @@ namespace TeltaTro.Persistence
 				return null;
 			SimpleInterior interior = new SimpleInterior();
 			StyleAttributes.InteriorAttributes attributes = StyleAttributes.InteriorAttributes.None;
-			string fillOpacity = GetAttribute(node, attrStyleFillOpacity, (string)null);
+			string fillOpacity = GetAttribute(node, attrStyleFillOpacity, null);
 			if (fillOpacity != null)
 			{
 				// 0 is written for a transparent background, 1 for an opaque one.
@@ -316,7 +316,7 @@ namespace TeltaTro.Persistence
 			XmlElement bitmap = pattern == null ? null : pattern[tagBitmap, nsMXPString];
 			if (bitmap != null)
 			{
-				string uri = GetAttribute(bitmap, attrURI, (string)null);
+				string uri = GetAttribute(bitmap, attrURI, null);
 				if (uri != null)
 				{
 					interior.Pattern = ResourceNumber(uri);
@@ -327,7 +327,7 @@ namespace TeltaTro.Persistence
 				{
 					foreach (XmlNode adjustment in adjustments.ChildNodes)
 					{
-						if (adjustment.LocalName != tagColorAdjustment || GetAttribute(adjustment, attrColor2, (string)null) == null)
+						if (adjustment.LocalName != tagColorAdjustment || GetAttribute(adjustment, attrColor2, null) == null)
 							continue;
 						Color color = ColorWithOpacity(adjustment, attrColor2, attrOpacity);
 						// The foreground adjusts the non-white pixels of the pattern, the background the white ones.
@@ -393,7 +393,7 @@ namespace TeltaTro.Persistence
 				SimpleVectorPointStyle vector = new SimpleVectorPointStyle();
 				StyleAttributes.PointAttributes attributes = StyleAttributes.PointAttributes.None;
 				attributes |= LoadPointSizeAndColor(symbol, vector);
-				string text = GetAttribute(symbol, attrText, (string)null);
+				string text = GetAttribute(symbol, attrText, null);
 				// A missing code means the default vector symbol 31.
 				vector.Code = (short)(text == null ? 31 : XmlConvert.ToChar(text));
 				attributes |= StyleAttributes.PointAttributes.VectorCode;
@@ -404,20 +404,20 @@ namespace TeltaTro.Persistence
 			{
 				FontPointStyle font = new FontPointStyle();
 				StyleAttributes.PointAttributes attributes = LoadPointSizeAndColor(symbol, font);
-				if (GetAttribute(symbol, attrStyleFontFamily, (string)null) != null)
+				if (GetAttribute(symbol, attrStyleFontFamily, null) != null)
 				{
 					TeltaTro.Styles.Font symbolFont = new TeltaTro.Styles.Font();
 					LoadCommonFontAttributes(symbol, symbolFont);
 					font.Font = symbolFont;
 					attributes |= StyleAttributes.PointAttributes.Font;
 				}
-				string angle = GetAttribute(symbol, attrAngle, (string)null);
+				string angle = GetAttribute(symbol, attrAngle, null);
 				if (angle != null)
 				{
 					font.Angle = XmlConvert.ToInt16(angle.Trim());
 					attributes |= StyleAttributes.PointAttributes.FontAngle;
 				}
-				string text = GetAttribute(symbol, attrText, (string)null);
+				string text = GetAttribute(symbol, attrText, null);
 				if (text != null)
 				{
 					font.Code = (short)XmlConvert.ToChar(text);
@@ -430,13 +430,13 @@ namespace TeltaTro.Persistence
 			{
 				BitmapPointStyle bitmapStyle = new BitmapPointStyle();
 				StyleAttributes.PointAttributes attributes = StyleAttributes.PointAttributes.None;
-				string uri = GetAttribute(bitmap, attrURI, (string)null);
+				string uri = GetAttribute(bitmap, attrURI, null);
 				if (uri != null)
 				{
 					bitmapStyle.Name = uri;
 					attributes |= StyleAttributes.PointAttributes.BitmapName;
 				}
-				string height = GetAttribute(bitmap, attrWidth, (string)null);
+				string height = GetAttribute(bitmap, attrWidth, null);
 				if (height == valNative)
 				{
 					bitmapStyle.NativeSize = true;
@@ -457,12 +457,12 @@ namespace TeltaTro.Persistence
 						double opacity = GetAttribute(adjustment, attrOpacity, 1.0);
 						if (GetAttribute(adjustment, attrColor1, "") == valNonWhite)
 						{
-							if (GetAttribute(adjustment, attrColor2, (string)null) != null)
+							if (GetAttribute(adjustment, attrColor2, null) != null)
 							{
 								bitmapStyle.Color = ColorWithOpacity(adjustment, attrColor2, attrOpacity);
 								attributes |= StyleAttributes.PointAttributes.Color;
 							}
-							if (GetAttribute(adjustment, attrOpacity, (string)null) != null)
+							if (GetAttribute(adjustment, attrOpacity, null) != null)
 							{
 								bitmapStyle.ApplyColor = opacity > 0;
 								attributes |= StyleAttributes.PointAttributes.BitmapApplyColor;
@@ -484,13 +484,13 @@ namespace TeltaTro.Persistence
 		private StyleAttributes.PointAttributes LoadPointSizeAndColor(XmlNode symbol, BasePointStyle style)
 		{
 			StyleAttributes.PointAttributes attributes = StyleAttributes.PointAttributes.None;
-			string size = GetAttribute(symbol, attrStyleFontSize, (string)null);
+			string size = GetAttribute(symbol, attrStyleFontSize, null);
 			if (size != null)
 			{
 				style.PointSize = XmlConvert.ToDouble(size.Trim());
 				attributes |= StyleAttributes.PointAttributes.Size;
 			}
-			if (GetAttribute(symbol, attrStyleStroke, (string)null) != null)
+			if (GetAttribute(symbol, attrStyleStroke, null) != null)
 			{
 				style.Color = ColorWithOpacity(symbol, attrStyleStroke, attrStyleStrokeOpacity);
 				attributes |= StyleAttributes.PointAttributes.Color;
@@ -502,36 +502,36 @@ namespace TeltaTro.Persistence
 		private StyleAttributes.FontAttributes LoadCommonFontAttributes(XmlNode node, TeltaTro.Styles.Font font)
 		{
 			StyleAttributes.FontAttributes attributes = StyleAttributes.FontAttributes.None;
-			string value = GetAttribute(node, attrStyleFontFamily, (string)null);
+			string value = GetAttribute(node, attrStyleFontFamily, null);
 			if (value != null)
 			{
 				font.Name = value;
 				attributes |= StyleAttributes.FontAttributes.Name;
 			}
-			value = GetAttribute(node, attrStyleFontStyle, (string)null);
+			value = GetAttribute(node, attrStyleFontStyle, null);
 			if (value != null)
 			{
 				font.FontFaceStyle = value == valItalic ? FontFaceStyle.Italic : FontFaceStyle.Normal;
 				attributes |= StyleAttributes.FontAttributes.FontFaceStyle;
 			}
-			if (GetAttribute(node, attrStyleFontEffect, (string)null) != null)
+			if (GetAttribute(node, attrStyleFontEffect, null) != null)
 			{
 				font.BackColor = ColorWithOpacity(node, attrStyleFontEffect, attrStyleFontEffectOpacity);
 				attributes |= StyleAttributes.FontAttributes.BackColor;
 			}
-			value = GetAttribute(node, attrStyleFontEffectType, (string)null);
+			value = GetAttribute(node, attrStyleFontEffectType, null);
 			if (value != null)
 			{
 				font.TextEffect = value == valTextEffectHalo ? TextEffect.Halo : value == valTextEffectBox ? TextEffect.Box : TextEffect.None;
 				attributes |= StyleAttributes.FontAttributes.TextEffect;
 			}
-			value = GetAttribute(node, attrStyleFontWeight, (string)null);
+			value = GetAttribute(node, attrStyleFontWeight, null);
 			if (value != null)
 			{
 				font.FontWeight = (FontWeight)Enum.Parse(typeof(FontWeight), value, true);
 				attributes |= StyleAttributes.FontAttributes.FontWeight;
 			}
-			value = GetAttribute(node, attrStyleFontDecoration, (string)null);
+			value = GetAttribute(node, attrStyleFontDecoration, null);
 			if (value != null)
 			{
 				TextDecoration decoration = TextDecoration.None;
@@ -542,19 +542,19 @@ namespace TeltaTro.Persistence
 				font.TextDecoration = decoration;
 				attributes |= StyleAttributes.FontAttributes.TextDecoration;
 			}
-			value = GetAttribute(node, attrStyleFontCase, (string)null);
+			value = GetAttribute(node, attrStyleFontCase, null);
 			if (value != null)
 			{
 				font.TextCase = value == valUppercase ? TextCase.AllCaps : TextCase.Default;
 				attributes |= StyleAttributes.FontAttributes.TextCase;
 			}
-			value = GetAttribute(node, attrStyleFontShadow, (string)null);
+			value = GetAttribute(node, attrStyleFontShadow, null);
 			if (value != null)
 			{
 				font.Shadow = XmlConvert.ToBoolean(value);
 				attributes |= StyleAttributes.FontAttributes.Shadow;
 			}
-			value = GetAttribute(node, attrStyleFontExpand, (string)null);
+			value = GetAttribute(node, attrStyleFontExpand, null);
 			if (value != null)
 			{
 				font.DblSpace = XmlConvert.ToBoolean(value);
@@ -570,13 +570,13 @@ namespace TeltaTro.Persistence
 				return null;
 			TeltaTro.Styles.Font font = new TeltaTro.Styles.Font();
 			StyleAttributes.FontAttributes attributes = LoadCommonFontAttributes(node, font);
-			string size = GetAttribute(node, attrStyleFontSize, (string)null);
+			string size = GetAttribute(node, attrStyleFontSize, null);
 			if (size != null)
 			{
 				font.Size = XmlConvert.ToDouble(size.Trim());
 				attributes |= StyleAttributes.FontAttributes.Size;
 			}
-			if (GetAttribute(node, attrStyleStroke, (string)null) != null)
+			if (GetAttribute(node, attrStyleStroke, null) != null)
 			{
 				font.ForeColor = ColorWithOpacity(node, attrStyleStroke, attrStyleStrokeOpacity);
 				attributes |= StyleAttributes.FontAttributes.ForeColor;
@@ -620,25 +620,25 @@ namespace TeltaTro.Persistence
 		private StyleAttributes.ImageAttributes LoadRasterAttributes(XmlNode node, RasterStyle style)
 		{
 			StyleAttributes.ImageAttributes attributes = StyleAttributes.ImageAttributes.None;
-			string value = GetAttribute(node, attrContrast, (string)null);
+			string value = GetAttribute(node, attrContrast, null);
 			if (value != null)
 			{
 				style.Contrast = (int)Math.Round(XmlConvert.ToDouble(value) * 100.0);
 				attributes |= StyleAttributes.ImageAttributes.Contrast;
 			}
-			value = GetAttribute(node, attrBrightness, (string)null);
+			value = GetAttribute(node, attrBrightness, null);
 			if (value != null)
 			{
 				style.Brightness = (int)Math.Round(XmlConvert.ToDouble(value) * 100.0);
 				attributes |= StyleAttributes.ImageAttributes.Brightness;
 			}
-			value = GetAttribute(node, attrOpacity, (string)null);
+			value = GetAttribute(node, attrOpacity, null);
 			if (value != null)
 			{
 				style.Alpha = (int)Math.Round(XmlConvert.ToDouble(value) * 255.0);
 				attributes |= StyleAttributes.ImageAttributes.Alpha;
 			}
-			value = GetAttribute(node, attrGrayscale, (string)null);
+			value = GetAttribute(node, attrGrayscale, null);
 			if (value != null)
 			{
 				style.Grayscale = XmlConvert.ToBoolean(value);
@@ -654,13 +654,13 @@ namespace TeltaTro.Persistence
 				return null;
 			RasterStyle style = new RasterStyle();
 			StyleAttributes.ImageAttributes attributes = LoadRasterAttributes(node, style);
-			string value = GetAttribute(node, attrTransparent, (string)null);
+			string value = GetAttribute(node, attrTransparent, null);
 			if (value != null)
 			{
 				style.Transparent = XmlConvert.ToBoolean(value);
 				attributes |= StyleAttributes.ImageAttributes.Transparent;
 			}
-			if (GetAttribute(node, attrTransparentColor, (string)null) != null)
+			if (GetAttribute(node, attrTransparentColor, null) != null)
 			{
 				style.TransparentColor = ColorFromNode(node, attrTransparentColor, Color.Empty);
 				attributes |= StyleAttributes.ImageAttributes.TransparentColor;
@@ -688,18 +688,18 @@ namespace TeltaTro.Persistence
 			StyleAttributes.ImageAttributes attributes = LoadRasterAttributes(node, style);
 			if (list != null)
 				attributes |= StyleAttributes.ImageAttributes.Inflections;
-			string value = GetAttribute(node, attrShowHillShade, (string)null);
+			string value = GetAttribute(node, attrShowHillShade, null);
 			if (value != null)
 			{
 				style.DisplayHillshade = XmlConvert.ToBoolean(value);
 				attributes |= StyleAttributes.ImageAttributes.Hillshade;
 			}
-			if (GetAttribute(node, attrNullColor, (string)null) != null)
+			if (GetAttribute(node, attrNullColor, null) != null)
 			{
 				style.NullColor = ColorFromNode(node, attrNullColor, Color.Empty);
 				attributes |= StyleAttributes.ImageAttributes.NullColor;
 			}
-			value = GetAttribute(node, attrNullTransparent, (string)null);
+			value = GetAttribute(node, attrNullTransparent, null);
 			if (value != null)
 			{
 				style.NullIsTransparent = XmlConvert.ToBoolean(value);
@@ -767,7 +767,7 @@ namespace TeltaTro.Persistence
 		internal string LoadTeltaTroExpression(XmlNode node, ref bool hasNumericNull, ref double nullValue)
 		{
 			XmlNode numeric = FindValueExpressionNode(node, tagNumericValueExpression);
-			string value = GetAttribute(numeric, attrNullValue, (string)null);
+			string value = GetAttribute(numeric, attrNullValue, null);
 			if (value != null)
 			{
 				hasNumericNull = true;

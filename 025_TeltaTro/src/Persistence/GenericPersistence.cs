@@ -105,7 +105,7 @@ namespace TeltaTro.Persistence
 			
 				// Only exact RGB matches are found; anything else yields null and the caller falls
 				// back to the rgb() form.
-				retVal = (string) _reverseColorDictionary[tmpColor];
+				retVal = _reverseColorDictionary[tmpColor];
 			}
 			return retVal;
 		}
@@ -218,8 +218,7 @@ namespace TeltaTro.Persistence
 
 			// Colors with no CSS name are written as "rgb(R,G,B)" with invariant integers, for
 			// example rgb(12,34,56); alpha is never part of this string.
-			string strColor = String.Format("rgb({0},{1},{2})", System.Xml.XmlConvert.ToString(R), System.Xml.XmlConvert.ToString(G), System.Xml.XmlConvert.ToString(B));
-			return strColor;
+			return String.Format("rgb({0},{1},{2})", System.Xml.XmlConvert.ToString(R), System.Xml.XmlConvert.ToString(G), System.Xml.XmlConvert.ToString(B));
 		}
 
 		internal string ColorToOpacityString(System.Drawing.Color color)
@@ -554,7 +553,7 @@ namespace TeltaTro.Persistence
 					if(xmlelBorder != null)
 						xmlElement.AppendChild(xmlelBorder);
 				}
-				XmlElement xmlelInterior = this.SaveInteriorStyle((IMxpPersistenceServices)services, brush);
+				XmlElement xmlelInterior = this.SaveInteriorStyle(services, brush);
 				if(xmlelInterior !=  null)
 					xmlElement.AppendChild(xmlelInterior);
 			}

@@ -408,7 +408,7 @@ namespace TeltaTro.Persistence
 					FeatureStyleModifiers parent = ((themeFrame.Theme as FeatureStyleModifier).Parent);
 					if (parent == null)
 						return false;
-					FeatureLayer layer = parent.Parent as FeatureLayer;
+					FeatureLayer layer = parent.Parent;
 					if (layer == null || layer.Parent == null)
                         return false;
                     if (layer.Map == null || layer.Map.Alias != map.Alias)

@@ -419,7 +419,7 @@ namespace TeltaTro.Persistence
 			if (_wsLoader != null && nodeTheme.Attributes["id"] != null)
 			{
 				string id = nodeTheme.Attributes["id"].Value;
-				_wsLoader.Dictionary.Add(id, (object)theme);
+				_wsLoader.Dictionary.Add(id, theme);
 			}
             if (theme != null)
 			   LoadRangedThemeSettings(nodeTheme, theme, false, bHasNumericNull, nullValue);
@@ -532,7 +532,7 @@ namespace TeltaTro.Persistence
 			if (_wsLoader != null && nodeTheme.Attributes["id"] != null)
 			{
 				string id = nodeTheme.Attributes["id"].Value;
-				_wsLoader.Dictionary.Add(id, (object)theme);
+				_wsLoader.Dictionary.Add(id, theme);
 			}
 			if (theme != null)
 			{
@@ -598,7 +598,7 @@ namespace TeltaTro.Persistence
 			if (_wsLoader != null && nodeTheme.Attributes["id"] != null)
 			{
 				string id = nodeTheme.Attributes["id"].Value;
-				_wsLoader.Dictionary.Add(id, (object)theme);
+				_wsLoader.Dictionary.Add(id, theme);
 			}
 			return theme;
 		}
@@ -676,7 +676,7 @@ namespace TeltaTro.Persistence
 
 				// Add the theme to the layer
 				if (modifier != null)
-				    baseLayer.Modifiers.Append((FeatureStyleModifier)modifier);
+				    baseLayer.Modifiers.Append(modifier);
 			}
 		}
         #endregion
@@ -779,7 +779,7 @@ namespace TeltaTro.Persistence
 				expressions[iDefn] = LoadTeltaTroExpression(nodeDefinition, ref bHasNumericNull, ref dblNull);
 
 				XmlNode nodeCat = GetStyleOrNamedStyleNode(nodeDefinition, tagAreaStyle, nsMXPString);
-				TeltaTro.Styles.AreaStyle style = (TeltaTro.Styles.AreaStyle)LoadAreaStyle(nodeCat);
+				TeltaTro.Styles.AreaStyle style = LoadAreaStyle(nodeCat);
 				interiors[iDefn] = style.Interior;
 				// Only one line style, taken from the first area node
 				if (iDefn == 0)

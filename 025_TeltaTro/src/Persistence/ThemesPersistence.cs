@@ -206,7 +206,7 @@ namespace TeltaTro.Persistence
 			else
 			{
 				// only one regular style for the base so create it here.
-				elBaseStyle.AppendChild(this.SaveCompositeStyle((IMxpPersistenceServices)_services, theme.ModelStyle, elBaseStyle) );
+				elBaseStyle.AppendChild(this.SaveCompositeStyle(_services, theme.ModelStyle, elBaseStyle) );
 			}
 
 			elTheme.AppendChild(elBaseStyle);
@@ -325,7 +325,7 @@ namespace TeltaTro.Persistence
 						elBin.AppendChild(elLabelStyle);
 				}
 				else
-					elBin.AppendChild(this.SaveCompositeStyle((IMxpPersistenceServices)_services, bin.Style, elBin));
+					elBin.AppendChild(this.SaveCompositeStyle(_services, bin.Style, elBin));
 
 				AttachLegendRowOverride(elBin, bin.LegendRow);
 
@@ -348,7 +348,7 @@ namespace TeltaTro.Persistence
 			else
 			{
 				elOthers = CreateElement(tagAllOthersBinStyle);
-				elOthers.AppendChild(this.SaveCompositeStyle((IMxpPersistenceServices)_services, theme.AllOthersBin.Style, elOthers));
+				elOthers.AppendChild(this.SaveCompositeStyle(_services, theme.AllOthersBin.Style, elOthers));
 			}
 
 			// The all-others style goes inside the bin set, after every regular bin.
@@ -626,7 +626,7 @@ namespace TeltaTro.Persistence
 						elBin.AppendChild(elLabelStyle);
 				}
 				else
-					elBin.AppendChild(this.SaveCompositeStyle((IMxpPersistenceServices)_services, bin.Style, elBin));
+					elBin.AppendChild(this.SaveCompositeStyle(_services, bin.Style, elBin));
 
 
 				AttachLegendRowOverride(elBin, bin.LegendRow);
@@ -647,7 +647,7 @@ namespace TeltaTro.Persistence
 			else
 			{
 				elOthers = CreateElement(tagAllOthersBinStyle);
-				elOthers.AppendChild(this.SaveCompositeStyle((IMxpPersistenceServices)_services, theme.AllOthersBin.Style, elOthers));
+				elOthers.AppendChild(this.SaveCompositeStyle(_services, theme.AllOthersBin.Style, elOthers));
 			}
 
 			elValue.AppendChild(elOthers);
@@ -734,7 +734,7 @@ namespace TeltaTro.Persistence
 			SetAttribute(elTheme, attrMergeStyle, modifier.OverrideType == OverrideStyleType.Apply, true);
 
 			// save the composite style
-			elTheme.AppendChild(this.SaveCompositeStyle((IMxpPersistenceServices)_services, modifier.Style, elTheme));
+			elTheme.AppendChild(this.SaveCompositeStyle(_services, modifier.Style, elTheme));
 			
 			return elTheme;
 		}
@@ -823,7 +823,7 @@ namespace TeltaTro.Persistence
 
 				AreaStyle style = new AreaStyle(theme.BorderLineStyle, theme.Categories[i].FillStyle);
 
-				elBarDefinition.AppendChild(this.SaveAreaStyle((IMxpPersistenceServices)_services, style, elBarDefinition));
+				elBarDefinition.AppendChild(this.SaveAreaStyle(_services, style, elBarDefinition));
 
 				AttachLegendRowOverride(elBarDefinition, theme.Categories[i].LegendRow);
 
@@ -1101,7 +1101,7 @@ namespace TeltaTro.Persistence
 			// restored later.
 			SetAttribute(elBarOutline, attrVisible, theme.Framed);
 
-			elBarOutline.AppendChild(this.SaveAreaStyle((IMxpPersistenceServices)_services, new AreaStyle(theme.BorderLineStyle, theme.FrameFillStyle), elBarOutline));
+			elBarOutline.AppendChild(this.SaveAreaStyle(_services, new AreaStyle(theme.BorderLineStyle, theme.FrameFillStyle), elBarOutline));
 
 			elBarTheme.AppendChild(elBarOutline);
 

@@ -468,7 +468,7 @@ namespace TeltaTro.Persistence
 					continue;
 				}
 				else if (tagResizeMethod.Equals(node.LocalName) && nsMXPString.Equals(node.NamespaceURI))
-					map.ResizeMethod = (ResizeMethod)(node.InnerText.Equals(valPreserveScale) ? ResizeMethod.PreserveScale : ResizeMethod.PreserveZoom);
+					map.ResizeMethod = node.InnerText.Equals(valPreserveScale) ? ResizeMethod.PreserveScale : ResizeMethod.PreserveZoom;
 				else if (tagMapRotation.Equals(node.LocalName) && nsMXPString.Equals(node.NamespaceURI))
 					map.Rotation = XmlConvert.ToDouble(node.InnerText);
 				else if (tagRasterConditions.Equals(node.LocalName) && nsMXPString.Equals(node.NamespaceURI))

@@ -434,7 +434,7 @@ namespace TeltaTro.Styles
 		/// </summary>		
 		protected override System.Xml.XmlElement StyleToXml()
 		{
-			return saver.SaveTextStyle((TextStyle)this);
+			return saver.SaveTextStyle(this);
 		}
 
 		/// <summary>
@@ -464,19 +464,19 @@ namespace TeltaTro.Styles
 		{
 			// Every field is stored with the prefix so a containing object can store more than one
 			// text style.
-			info.AddValue(prefix + "_lineStyle", (BaseLineStyle) _lineStyle);
-			info.AddValue(prefix + "FontAttributes", (StyleAttributes.FontAttributes) _font.Attributes);
-			info.AddValue(prefix + "FontBackColor", (Color) _font.BackColor);
+			info.AddValue(prefix + "_lineStyle", _lineStyle);
+			info.AddValue(prefix + "FontAttributes", _font.Attributes);
+			info.AddValue(prefix + "FontBackColor", _font.BackColor);
 			info.AddValue(prefix + "FontDblSpace", _font.DblSpace);
-			info.AddValue(prefix + "FontForeColor", (Color) _font.ForeColor);
-			info.AddValue(prefix + "FontFaceStyle", (FontFaceStyle) _font.FontFaceStyle);
-			info.AddValue(prefix + "FontWeight", (FontWeight) _font.FontWeight);
-			info.AddValue(prefix + "FontName", (System.String) _font.Name);
+			info.AddValue(prefix + "FontForeColor", _font.ForeColor);
+			info.AddValue(prefix + "FontFaceStyle", _font.FontFaceStyle);
+			info.AddValue(prefix + "FontWeight", _font.FontWeight);
+			info.AddValue(prefix + "FontName", _font.Name);
 			info.AddValue(prefix + "FontShadow", _font.Shadow);
 			info.AddValue(prefix + "FontSize", _font.Size);
-			info.AddValue(prefix + "FontTextCase", (TextCase) _font.TextCase);
-			info.AddValue(prefix + "FontTextDecoration", (TextDecoration) _font.TextDecoration);
-			info.AddValue(prefix + "FontTextEffect", (TextEffect) _font.TextEffect);
+			info.AddValue(prefix + "FontTextCase", _font.TextCase);
+			info.AddValue(prefix + "FontTextDecoration", _font.TextDecoration);
+			info.AddValue(prefix + "FontTextEffect", _font.TextEffect);
 		}
 
 		internal void SetSerialData(System.Runtime.Serialization.SerializationInfo info,
@@ -773,8 +773,8 @@ namespace TeltaTro.Styles
 		/// <returns></returns>
 		public override System.Int32 GetHashCode() 
 		{
-			return (System.Int32)(base.GetHashCode() ^ 
-				Code.GetHashCode() ^ Color.GetHashCode() ^ PointSize.GetHashCode());
+			return base.GetHashCode() ^ 
+				Code.GetHashCode() ^ Color.GetHashCode() ^ PointSize.GetHashCode();
 		}
 
         /// <summary>
@@ -892,7 +892,7 @@ namespace TeltaTro.Styles
 		/// </summary>		
 		protected override System.Xml.XmlElement StyleToXml()
 		{
-			return saver.SavePointStyle((BasePointStyle)this);
+			return saver.SavePointStyle(this);
 		}
 
 		/// <summary>

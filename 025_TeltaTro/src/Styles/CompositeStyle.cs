@@ -686,17 +686,17 @@ namespace TeltaTro.Styles
 					if (this._symStyle is BitmapPointStyle)
 					{
 						BitmapPointStyle temp=this._symStyle as BitmapPointStyle;
-						retVal=toolSettings.SymbolStyle((MStyles.ISymbol)temp.GetInternal());
+						retVal=toolSettings.SymbolStyle(temp.GetInternal());
 					}
 					else if (this._symStyle is FontPointStyle)
 					{
 						FontPointStyle temp=this._symStyle as FontPointStyle;
-						retVal=toolSettings.SymbolStyle((MStyles.ISymbol)temp.GetInternal());
+						retVal=toolSettings.SymbolStyle(temp.GetInternal());
 					}
 					else if (this._symStyle is SimpleVectorPointStyle)
 					{
 						SimpleVectorPointStyle temp=this._symStyle as SimpleVectorPointStyle;
-						retVal=toolSettings.SymbolStyle((MStyles.ISymbol)temp.GetInternal());
+						retVal=toolSettings.SymbolStyle(temp.GetInternal());
 					}
 					else
 						throw new ArgumentException(Session.Current.Resources.GetString("TeltaTro.Styles.Composite.UnknownSymbolType"));

@@ -113,7 +113,7 @@ namespace TeltaTro.Styles
 			// to the stored whole number, not to the double passed in.
 			short intPointSize = _fontConverter.DoubleToShort(pointSize);
 			if (!IsValidRange(intPointSize, MinFontSize, MaxFontSize))
-				throw new ArgumentOutOfRangeException("pointSize", (object)pointSize, null);
+				throw new ArgumentOutOfRangeException("pointSize", pointSize, null);
 
 			// Every enum is checked before any bits are packed, so an undefined value fails here
 			// instead of producing style bits the wrapper cannot read back.
@@ -139,7 +139,7 @@ namespace TeltaTro.Styles
 			// separately.
 			bool opaque = _fontConverter.TextEffectToOpqaue(texteffect);
 			_font = new MapWrap.mFont(name,
-									   (uint)StyleBits,
+									   StyleBits,
 									   intPointSize, // Point size
 									   stroke,		 // Color of text
 									   backcolor,   // Pen Color
@@ -219,7 +219,7 @@ namespace TeltaTro.Styles
 			set
 			{
 				if (!Enum.IsDefined(typeof(FontFaceStyle), value))
-					throw new ArgumentOutOfRangeException("FontFaceStyle", (object)value, null);
+					throw new ArgumentOutOfRangeException("FontFaceStyle", value, null);
 
 				// The current style word is passed in so the other packed settings survive the
 				// change.
@@ -243,7 +243,7 @@ namespace TeltaTro.Styles
 			set
 			{
 				if (!Enum.IsDefined(typeof(FontWeight), value))
-					throw new ArgumentOutOfRangeException("FontWeight", (object)value, null);
+					throw new ArgumentOutOfRangeException("FontWeight", value, null);
 
 				_font.Style(_fontConverter.FontWeightToCoreStyle(value, _font.Style()));
 				OnChanged();
@@ -267,7 +267,7 @@ namespace TeltaTro.Styles
 			set
 			{
 				if (!Enum.IsDefined(typeof(TextEffect), value))
-					throw new ArgumentOutOfRangeException("TextEffect", (object)value, null);
+					throw new ArgumentOutOfRangeException("TextEffect", value, null);
 
 				// The converter returns the opaque flag through the ref argument; it must be
 				// stored after the style bits so the two stay consistent.
@@ -293,7 +293,7 @@ namespace TeltaTro.Styles
 			set
 			{
 				if (!Enum.IsDefined(typeof(TextDecoration), value))
-					throw new ArgumentOutOfRangeException("TextDecoration", (object)value, null);
+					throw new ArgumentOutOfRangeException("TextDecoration", value, null);
 
 				_font.Style(_fontConverter.TextDecorationToCoreStyle(value, _font.Style()));
 				OnChanged();
@@ -315,7 +315,7 @@ namespace TeltaTro.Styles
 			set
 			{
 				if (!Enum.IsDefined(typeof(TextCase), value))
-					throw new ArgumentOutOfRangeException("TextCase", (object)value, null);
+					throw new ArgumentOutOfRangeException("TextCase", value, null);
 
 				_font.Style(_fontConverter.TextCaseToCoreStyle(value, _font.Style()));
 				OnChanged();
@@ -385,7 +385,7 @@ namespace TeltaTro.Styles
                 // 999 and is accepted.
                 short intPointSize = _fontConverter.DoubleToShort(value);
                 if (!IsValidRange(intPointSize, MinFontSize, MaxFontSize))
-					throw new ArgumentOutOfRangeException("Size", (object)value, null);
+					throw new ArgumentOutOfRangeException("Size", value, null);
 
                 _font.Size(intPointSize);
 				OnChanged();
@@ -464,7 +464,7 @@ namespace TeltaTro.Styles
 				// A negative value or any bit outside the known font attribute set is rejected;
 				// the same mask is used in CheckAttributes and both must change together.
 				if ((int)value < 0 || ((int)value & -147240) > 0)
-					throw new ArgumentOutOfRangeException("FontAttributes", (object)value, null);
+					throw new ArgumentOutOfRangeException("FontAttributes", value, null);
 				else
 					_sparseAttributes = value;
 			}
@@ -492,7 +492,7 @@ namespace TeltaTro.Styles
             // instead of quietly testing false.
             if ((int)attributes < 0 || ((int)attributes & -147240) > 0)
             {
-                throw new ArgumentOutOfRangeException("FontAttributes", (object)attributes, null);
+                throw new ArgumentOutOfRangeException("FontAttributes", attributes, null);
             }
 
             // With status true every requested bit must be on; with status false every requested

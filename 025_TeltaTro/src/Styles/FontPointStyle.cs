@@ -95,17 +95,17 @@ namespace TeltaTro.Styles
 			if (font == null)
 				throw new ArgumentNullException("font");
 			if (!IsValidRange(code, 0L, 32767L))
-				throw new ArgumentOutOfRangeException("code", (object)code, null);
+				throw new ArgumentOutOfRangeException("code", code, null);
 
 			// Rounded to a short first, so 240.4 passes as 240 and 0.4 fails as 0.
 			short intPointSize = ConvertDoubleToShort(pointSize);
 			if (!IsValidRange((long)intPointSize, 1L, 240L))
-				throw new ArgumentOutOfRangeException("pointSize", (object)pointSize, null);
+				throw new ArgumentOutOfRangeException("pointSize", pointSize, null);
 
 			// Angle is in tenths of a degree, so the allowed range covers ten turns each way: 3600
 			// is 360.0 degrees.
 			if (!IsValidRange(angle, -3600L, 3600L))
-				throw new ArgumentOutOfRangeException("angle", (object)angle, null);
+				throw new ArgumentOutOfRangeException("angle", angle, null);
 
 			_sym = new MapWrap.mFontSymbol(
 				code, //Character value	
@@ -190,7 +190,7 @@ namespace TeltaTro.Styles
 			{
 				short intPointSize = this.ConvertDoubleToShort(value);
 				if (!IsValidRange(intPointSize, 1L, 240L))
-					throw new ArgumentOutOfRangeException("PointSize", (object)value, null);
+					throw new ArgumentOutOfRangeException("PointSize", value, null);
 
 				_sym.PointSize(intPointSize);
 				OnChanged();
@@ -212,7 +212,7 @@ namespace TeltaTro.Styles
 			set
 			{
 				if ((int)value < 0 || ((int)value & -45060) > 0)
-					throw new ArgumentOutOfRangeException("PointAttributes", (object)value, null);
+					throw new ArgumentOutOfRangeException("PointAttributes", value, null);
 				else
 					base.Attributes = value;
 			}
@@ -230,7 +230,7 @@ namespace TeltaTro.Styles
         {
             if((int)attributes < 0 || ((int)attributes & -45060) > 0)
             {
-                throw new ArgumentOutOfRangeException("PointAttributes", (object)attributes, null);
+                throw new ArgumentOutOfRangeException("PointAttributes", attributes, null);
             }
             if (status)
                 return((Attributes & attributes) == attributes);
@@ -252,7 +252,7 @@ namespace TeltaTro.Styles
 			set
 			{
                 if (!IsValidRange((long)value, 0L, 32767L))
-					throw new ArgumentOutOfRangeException("Code", (object)value, null);
+					throw new ArgumentOutOfRangeException("Code", value, null);
 				_sym.Code(value);
 				OnChanged();
 			}
@@ -281,7 +281,7 @@ namespace TeltaTro.Styles
 			set
 			{
 				if (!IsValidRange((int)value, -3600L, 3600L))
-					throw new ArgumentOutOfRangeException("Angle", (object)value, null);
+					throw new ArgumentOutOfRangeException("Angle", value, null);
 				_sym.Angle(value);
 				OnChanged();
 			}

@@ -188,7 +188,7 @@ namespace TeltaTro.Styles
 				if (value == null) throw new System.ArgumentNullException();
 				// At most 255 inflections; an empty array is accepted.
 				if (value.Length > 255)
-					throw new ArgumentOutOfRangeException("Inflection", (object)value.Length, TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Styles.Grid.TooManyInflections"));
+					throw new ArgumentOutOfRangeException("Inflection", value.Length, TeltaTro.Engine.Session.Current.Resources.GetString("TeltaTro.Styles.Grid.TooManyInflections"));
                 // Copies the items so later edits to the caller's Inflection objects do not change
                 // this style.
                 CopyInflections(value);
@@ -273,7 +273,7 @@ namespace TeltaTro.Styles
                 // Rejects negatives, and values with bits outside both the grid mask and the low
                 // six raster bits; changing one mask needs the same change in CheckAttributes.
                 if (((int)value < 0) || ((((int)value & -3898) > 0) && (((int)value & -64) > 0)))
-					throw new ArgumentOutOfRangeException("ImageAttributes", (object)value, null);
+					throw new ArgumentOutOfRangeException("ImageAttributes", value, null);
 				sparseAttributes = value;
 			}
 		}
@@ -289,7 +289,7 @@ namespace TeltaTro.Styles
         public override bool CheckAttributes(StyleAttributes.ImageAttributes attributes, bool status)
         {
             if (((int)attributes < 0) || ((((int)attributes & -3898) > 0) && (((int)attributes & -64) > 0)))
-                throw new ArgumentOutOfRangeException("ImageAttributes", (object)attributes, null);
+                throw new ArgumentOutOfRangeException("ImageAttributes", attributes, null);
 
             // With status true every requested bit must be on; with status false every requested
             // bit must be off.

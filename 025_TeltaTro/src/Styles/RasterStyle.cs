@@ -321,7 +321,7 @@ namespace TeltaTro.Styles
         public bool ApplyStyle(RasterStyle style)
         {
             // The cast adds nothing; this is a plain null check.
-            if ((style as RasterStyle) == null)
+            if (style == null)
             {
                 throw new ArgumentNullException("style");
             }

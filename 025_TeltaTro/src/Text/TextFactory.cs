@@ -54,7 +54,7 @@ namespace TeltaTro.Text
             // The text is built against the view of the map that is passed in, so its size
             // reflects that map's current zoom.
             mGeoObject mtext = mGeoObject.CreateText(
-                (mOBJWINCLASSREC) map.ViewDoc,
+                map.ViewDoc,
                 map.Window,
                 font.GetInternal(),
                 ref anchorPoint,
@@ -97,7 +97,7 @@ namespace TeltaTro.Text
             // This overload uses an angle of 0 and eTHExact spacing. The anchor point and
             // alignment are still taken from the caller and not from the map.
             mGeoObject mtext = mGeoObject.CreateText(
-                (mOBJWINCLASSREC) map.ViewDoc,
+                map.ViewDoc,
                 map.Window,
                 font.GetInternal(),
                 ref anchorPoint,
@@ -158,7 +158,7 @@ namespace TeltaTro.Text
             short anglevalue = (short) ((angle * 10) % 3600);
 
             mGeoObject mtext = mGeoObject.CreateText(
-                (mOBJWINCLASSREC) map.ViewDoc,
+                map.ViewDoc,
                 map.Window,
                 font.GetInternal(),
                 ref anchorPoint,
@@ -211,7 +211,7 @@ namespace TeltaTro.Text
             map.SetView(anchorPoint, coordSys, scale);
 
             mGeoObject mtext = mGeoObject.CreateText(
-                (mOBJWINCLASSREC) map.ViewDoc,
+                map.ViewDoc,
                 map.Window,
                 font.GetInternal(),
                 ref anchorPoint,
@@ -268,7 +268,7 @@ namespace TeltaTro.Text
 
             // The text object is created only to be measured and is not returned.
             mGeoObject msgtext = mGeoObject.CreateText(
-                (mOBJWINCLASSREC) map.ViewDoc,
+                map.ViewDoc,
                 map.Window,
                 font.GetInternal(),
                 ref anchorPoint,
@@ -317,7 +317,7 @@ namespace TeltaTro.Text
             // The bounds are measured with an angle of 0 and eTHExact spacing, at the view of the
             // map that is passed in.
             mGeoObject msgtext = mGeoObject.CreateText(
-                (mOBJWINCLASSREC) map.ViewDoc,
+                map.ViewDoc,
                 map.Window,
                 font.GetInternal(),
                 ref anchorPoint,
@@ -378,7 +378,7 @@ namespace TeltaTro.Text
             short anglevalue = (short)((angle * 10) % 3600);
 
             mGeoObject msgtext = mGeoObject.CreateText(
-                (mOBJWINCLASSREC) map.ViewDoc,
+                map.ViewDoc,
                 map.Window,
                 font.GetInternal(),
                 ref anchorPoint,
@@ -430,7 +430,7 @@ namespace TeltaTro.Text
             map.SetView(anchorPoint, coordSys, scale);
 
             mGeoObject msgtext = mGeoObject.CreateText(
-                (mOBJWINCLASSREC) map.ViewDoc,
+                map.ViewDoc,
                 map.Window,
                 font.GetInternal(),
                 ref anchorPoint,

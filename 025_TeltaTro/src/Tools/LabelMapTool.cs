@@ -140,7 +140,7 @@ namespace TeltaTro.Tools
             if (GetHit(mea.X, mea.Y, ref feature, ref featureLayer))
             {
                 // If Finish returns false, the label is abandoned and Complete is skipped.
-                if (!_maptools.ToolStatus.Finish((TeltaTro.AllTypeWrapper.AllType)null))
+                if (!_maptools.ToolStatus.Finish(null))
                 {
                     abort = true;
                 }

@@ -369,7 +369,7 @@ namespace TeltaTro.Tools
 				// ArgumentNullException.
 				_activetool = this[value];
 				if (_activetool == null)
-					throw new ArgumentOutOfRangeException((string)value);
+					throw new ArgumentOutOfRangeException(value);
 
 				AddEventListeners();
 				_featureViewerControl.Cursor = _activetool.Cursor;
@@ -423,7 +423,7 @@ namespace TeltaTro.Tools
 					// and clears the left-button assignment.
 					leftTool = this[value];					
 					if (leftTool == null)
-						throw new ArgumentOutOfRangeException((string)value);
+						throw new ArgumentOutOfRangeException(value);
 				}
 
 				// If an Activating handler sets Cancel, nothing changes and Activated is not
@@ -431,7 +431,7 @@ namespace TeltaTro.Tools
 				bool fireActivatedEvent = true;
 				if (_toolActivatingEvent != null)
 				{
-					ToolActivatingEventArgs args = new ToolActivatingEventArgs((string)value, MouseButtons.Left);
+					ToolActivatingEventArgs args = new ToolActivatingEventArgs(value, MouseButtons.Left);
 					_toolActivatingEvent(this, args);
 					fireActivatedEvent = !args.Cancel;
 				}
@@ -458,7 +458,7 @@ namespace TeltaTro.Tools
 					AddCurrentSelectMapToolPropertiesChangedEventListeners();
 					if (_toolActivatedEvent != null)
 					{
-						ToolActivatedEventArgs args = new ToolActivatedEventArgs((string)value, MouseButtons.Left);
+						ToolActivatedEventArgs args = new ToolActivatedEventArgs(value, MouseButtons.Left);
 						_toolActivatedEvent(this, args);
 					}
 				}
@@ -477,14 +477,14 @@ namespace TeltaTro.Tools
 				//see if the key exists, if so put in the MapTool, throw an exception
 				//if it doesn't exist
 				if ((value != null) && (this[value] == null))
-					throw new ArgumentOutOfRangeException((string)value);
+					throw new ArgumentOutOfRangeException(value);
 
 				// Same check and event sequence as LeftButtonTool, but the cursor and listeners
 				// are left alone; this tool only takes over while its button is pressed.
 				bool fireActivatedEvent = true;
 				if (_toolActivatingEvent != null)
 				{
-					ToolActivatingEventArgs args = new ToolActivatingEventArgs((string)value, MouseButtons.Middle);
+					ToolActivatingEventArgs args = new ToolActivatingEventArgs(value, MouseButtons.Middle);
 					_toolActivatingEvent(this, args);
 					fireActivatedEvent = !args.Cancel;
 				}
@@ -494,7 +494,7 @@ namespace TeltaTro.Tools
 					_mbTool = value;
 					if (_toolActivatedEvent != null)
 					{
-						ToolActivatedEventArgs args = new ToolActivatedEventArgs((string)value, MouseButtons.Middle);
+						ToolActivatedEventArgs args = new ToolActivatedEventArgs(value, MouseButtons.Middle);
 						_toolActivatedEvent(this, args);
 					}
 				}
@@ -513,12 +513,12 @@ namespace TeltaTro.Tools
 				//see if the key exists, if so put in the MapTool, throw an exception
 				//if it doesn't exist
 				if ((value != null) && (this[value] == null))
-					throw new ArgumentOutOfRangeException((string)value);
+					throw new ArgumentOutOfRangeException(value);
 
 				bool fireActivatedEvent = true;
 				if (_toolActivatingEvent != null)
 				{
-					ToolActivatingEventArgs args = new ToolActivatingEventArgs((string)value, MouseButtons.Right);
+					ToolActivatingEventArgs args = new ToolActivatingEventArgs(value, MouseButtons.Right);
 					_toolActivatingEvent(this, args);
 					fireActivatedEvent = !args.Cancel;
 				}
@@ -528,7 +528,7 @@ namespace TeltaTro.Tools
 					_rbTool = value;
 					if (_toolActivatedEvent != null)
 					{
-						ToolActivatedEventArgs args = new ToolActivatedEventArgs((string)value, MouseButtons.Right);
+						ToolActivatedEventArgs args = new ToolActivatedEventArgs(value, MouseButtons.Right);
 						_toolActivatedEvent(this, args);
 					}
 				}
@@ -1061,7 +1061,7 @@ namespace TeltaTro.Tools
 					editableLayerFilter = tool.EditableLayerFilter;
 					itemsToProcess = new MapLayerFilterFactory.IxbemexViewLayerFilter(map, editableLayerFilter);
 					//clear current handles
-					map.mObjWin.DrawEditMode((TeltaTro.ToolsWrapper.eEditMode)userEditMode, (IViewLayerFilter)itemsToProcess);
+					map.mObjWin.DrawEditMode((TeltaTro.ToolsWrapper.eEditMode)userEditMode, itemsToProcess);
 				}
 
 				Selection selection = tool.Selection; //new selection
@@ -1072,7 +1072,7 @@ namespace TeltaTro.Tools
 
 					//turn on hanldes for active selection
 					if (map != null)
-						map.mObjWin.DrawEditMode((TeltaTro.ToolsWrapper.eEditMode)userEditMode, (IViewLayerFilter)itemsToProcess);
+						map.mObjWin.DrawEditMode((TeltaTro.ToolsWrapper.eEditMode)userEditMode, itemsToProcess);
 				}
 			}
 		}
@@ -1600,7 +1600,7 @@ namespace TeltaTro.Tools
 			public MapControlToolStatus(MapTools maptools, TeltaTro.DataAccessWrapper.mMIDataAccessEngine mDAE)
 			{
                 _mDAE           = mDAE;
-                _mtoolstatus    = new mToolStatus(this as IToolStatus, _mDAE);
+                _mtoolstatus    = new mToolStatus(this, _mDAE);
 				_maptools		= maptools;
 			}
 
@@ -1727,7 +1727,7 @@ namespace TeltaTro.Tools
 			{
 				if (_maptools._snappedToNodeEvent != null)
 				{
-					SnappedToNodeEventArgs args = new SnappedToNodeEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
+					SnappedToNodeEventArgs args = new SnappedToNodeEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
 					_maptools._snappedToNodeEvent(this, args);
 				}
 			}
@@ -1736,7 +1736,7 @@ namespace TeltaTro.Tools
 			{
 				if (_maptools._unsnappedFromNodeEvent != null)
 				{
-					UnsnappedFromNodeEventArgs args = new UnsnappedFromNodeEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
+					UnsnappedFromNodeEventArgs args = new UnsnappedFromNodeEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
 					_maptools._unsnappedFromNodeEvent(this, args);
 				}
 			}
@@ -1745,7 +1745,7 @@ namespace TeltaTro.Tools
 			{
 				if (_maptools._toolUsedEvent != null)
 				{
-						ToolUsedEventArgs args = new ToolUsedEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, TeltaTro.Tools.ToolStatus.Start, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
+						ToolUsedEventArgs args = new ToolUsedEventArgs(_maptools.Active, _maptools.ActiveButtonTool, TeltaTro.Tools.ToolStatus.Start, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
 						_maptools._toolUsedEvent(this, args);
 				}
 			}
@@ -1754,7 +1754,7 @@ namespace TeltaTro.Tools
 			{
 				if (_maptools._toolUsedEvent != null)
 				{	
-						ToolUsedEventArgs args = new ToolUsedEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, TeltaTro.Tools.ToolStatus.InProgress, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
+						ToolUsedEventArgs args = new ToolUsedEventArgs(_maptools.Active, _maptools.ActiveButtonTool, TeltaTro.Tools.ToolStatus.InProgress, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
 						_maptools._toolUsedEvent(this, args);
 				}
 			}
@@ -1765,7 +1765,7 @@ namespace TeltaTro.Tools
 
 				if (_maptools._toolEndingEvent != null)
 				{
-						ToolEndingEventArgs args = new ToolEndingEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
+						ToolEndingEventArgs args = new ToolEndingEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
 						_maptools._toolEndingEvent(this, args);
 
 						retValue = !args.Cancel;
@@ -1777,7 +1777,7 @@ namespace TeltaTro.Tools
 			{
 				if (_maptools._toolUsedEvent != null)
 				{
-						ToolUsedEventArgs args = new ToolUsedEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, TeltaTro.Tools.ToolStatus.End, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
+						ToolUsedEventArgs args = new ToolUsedEventArgs(_maptools.Active, _maptools.ActiveButtonTool, TeltaTro.Tools.ToolStatus.End, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
 						_maptools._toolUsedEvent(this, args);
 				}
 			}
@@ -1836,7 +1836,7 @@ namespace TeltaTro.Tools
 			{
 				if (_maptools._distanceComputedEvent != null)
 				{
-						DistanceToolEventArgs args = new DistanceToolEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, distanceType, distanceUnit, distance);
+						DistanceToolEventArgs args = new DistanceToolEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, distanceType, distanceUnit, distance);
 						_maptools._distanceComputedEvent(this, args);
 				}
 			}
@@ -1850,7 +1850,7 @@ namespace TeltaTro.Tools
 
 				if (_maptools._toolUsedEvent != null)
 				{
-						ToolUsedEventArgs args = new ToolUsedEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, TeltaTro.Tools.ToolStatus.Cancel, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
+						ToolUsedEventArgs args = new ToolUsedEventArgs(_maptools.Active, _maptools.ActiveButtonTool, TeltaTro.Tools.ToolStatus.Cancel, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey);
 						_maptools._toolUsedEvent(this, args);
 				}
 			}
@@ -1859,7 +1859,7 @@ namespace TeltaTro.Tools
 			{
 				if (_maptools._labelAddingEvent != null)
 				{
-						LabelAddingEventArgs args = new LabelAddingEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, feature, properties);
+						LabelAddingEventArgs args = new LabelAddingEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, feature, properties);
 						_maptools._labelAddingEvent(this, args);
 						// On Cancel this returns false and leaves feature and properties as passed
 						// in. Otherwise a handler's replacements flow back to the caller through
@@ -1877,7 +1877,7 @@ namespace TeltaTro.Tools
 			{
 				if (_maptools._labelAddedEvent != null)
 				{
-						LabelAddedEventArgs args = new LabelAddedEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, feature, properties);
+						LabelAddedEventArgs args = new LabelAddedEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, feature, properties);
 						_maptools._labelAddedEvent(this, args);
 				}
 			}
@@ -1936,7 +1936,7 @@ namespace TeltaTro.Tools
 					{
 						// Handlers get a clone of the tool's style, so editing it on the args does
 						// not touch the tool unless StyleAltered is set.
-						FeatureAddingEventArgs args = new FeatureAddingEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, mFeatureGeometry, (TeltaTro.Styles.CompositeStyle)addMapTool.CompositeStyle.Clone());						
+						FeatureAddingEventArgs args = new FeatureAddingEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, mFeatureGeometry, (TeltaTro.Styles.CompositeStyle)addMapTool.CompositeStyle.Clone());						
 						_maptools._featureAddingEvent(this, args);
 
 						retValue = !(args.Cancel);
@@ -1971,7 +1971,7 @@ namespace TeltaTro.Tools
 					{						
 						TeltaTro.Geometry.FeatureGeometry mFeatureGeometry =  TeltaTro.Engine.AllTypeToObject.GetFeatureGeometry(alltype);
 
-						FeatureAddedEventArgs args = new FeatureAddedEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, mFeatureGeometry, (TeltaTro.Styles.CompositeStyle)addMapTool.CompositeStyle.Clone());						
+						FeatureAddedEventArgs args = new FeatureAddedEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, mFeatureGeometry, (TeltaTro.Styles.CompositeStyle)addMapTool.CompositeStyle.Clone());						
 						_maptools._featureAddedEvent(this, args);
 						
 						_maptools._featureViewerControl.Invalidate();
@@ -2117,7 +2117,7 @@ namespace TeltaTro.Tools
 				// Selecting and selected events are raised only while a SelectMapTool is active.
 				if (_maptools._featureSelectingEvent != null  && (_maptools._activetool is SelectMapTool))
 				{					
-					 FeatureSelectingEventArgs args = new FeatureSelectingEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, _selection, _selectionMode);
+					 FeatureSelectingEventArgs args = new FeatureSelectingEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, _selection, _selectionMode);
 					_maptools._featureSelectingEvent(this, args);
 					retValue = !(args.Cancel);
 				}
@@ -2136,7 +2136,7 @@ namespace TeltaTro.Tools
 
 				if (_maptools._featureSelectedEvent != null  && (_maptools._activetool is SelectMapTool))
 				{
-					FeatureSelectedEventArgs args = new FeatureSelectedEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, _selection, _selectionMode);
+					FeatureSelectedEventArgs args = new FeatureSelectedEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, _selection, _selectionMode);
 					_maptools._featureSelectedEvent(this, args);
 				}
 			}
@@ -2148,7 +2148,7 @@ namespace TeltaTro.Tools
 
 				if (_maptools._featureChangingEvent != null)
 				{
-					FeatureChangingEventArgs args = new FeatureChangingEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, _featureChangeMode);
+					FeatureChangingEventArgs args = new FeatureChangingEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, _featureChangeMode);
 					_maptools._featureChangingEvent(this, args);
 					retValue = !(args.Cancel);
 				}
@@ -2159,7 +2159,7 @@ namespace TeltaTro.Tools
 			{
 				if (_maptools._featureChangedEvent != null)
 				{
-					FeatureChangedEventArgs args = new FeatureChangedEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, _featureChangeMode);
+					FeatureChangedEventArgs args = new FeatureChangedEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _shiftKey, _ctrlKey, _featureChangeMode);
 					_maptools._featureChangedEvent(this, args);
 				}
 			}
@@ -2192,7 +2192,7 @@ namespace TeltaTro.Tools
 				if (_maptools._nodeChangingEvent != null)
 				{
 					// Node events carry the tracked start nodes as well as the cursor position.
-					NodeChangingEventArgs args = new NodeChangingEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _startMapCoord, _startClientCoord, _shiftKey, _ctrlKey, _nodeChangeMode);
+					NodeChangingEventArgs args = new NodeChangingEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _startMapCoord, _startClientCoord, _shiftKey, _ctrlKey, _nodeChangeMode);
 					_maptools._nodeChangingEvent(this, args);
 					retValue = !(args.Cancel);
 				}
@@ -2203,7 +2203,7 @@ namespace TeltaTro.Tools
 			{
 				if (_maptools._nodeChangedEvent != null)
 				{
-					NodeChangedEventArgs args = new NodeChangedEventArgs((string)_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _startMapCoord, _startClientCoord, _shiftKey, _ctrlKey, _nodeChangeMode);
+					NodeChangedEventArgs args = new NodeChangedEventArgs(_maptools.Active, _maptools.ActiveButtonTool, _currentMapCoord, _currentClientCoord, _startMapCoord, _startClientCoord, _shiftKey, _ctrlKey, _nodeChangeMode);
 					_maptools._nodeChangedEvent(this, args);
 					UpdateMoveNodes();
 				}

@@ -33,7 +33,7 @@ namespace TeltaTro.Data.Common
 		/// <summary>
 		/// Gets the specified column.
 		/// </summary>
-		public TColumn this[int index] { get { return (TColumn)_columns[index]; } }
+		public TColumn this[int index] { get { return _columns[index]; } }
 		IColumn IColumns.this[int index] { get { return _columns[index];  } }
 
 		/// <summary>

@@ -29,7 +29,7 @@ namespace TeltaTro.Data.Common
                 get
                 {
                     this._key.IntValue = this._intEnumerator.Current;
-                    return (IKey)this._key.Clone();
+                    return this._key.Clone();
                 }
             }
 

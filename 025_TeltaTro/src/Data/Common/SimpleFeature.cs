@@ -46,7 +46,7 @@ namespace TeltaTro.Data.Common
 		/// <summary>
 		/// Construct with columns and null key for Create Table Feature
 		/// </summary>
-		public SimpleFeature(IColumns columns ) : this(new SimpleFeatureMetadata(columns), (IKey)null, false)
+		public SimpleFeature(IColumns columns ) : this(new SimpleFeatureMetadata(columns), null, false)
 		{
 		}
 

@@ -225,7 +225,7 @@ namespace TeltaTro.MapBasic.Targets
 		/// <param name="into">optional SQL into clause</param>
 		/// <param name="noSelect">If true, select the results into a memory table, otherwise the query is associated with a Map window</param>
 		public MbSelectExpression(TeltaTro.Data.Catalog catalog, MbExpression where, MbExpression into, bool noSelect): base(
-			(TeltaTro.ExprPacketWrapper.MbExprPacket)new TeltaTro.ExprPacketWrapper.MbSelectExprPacket(catalog.Engine, object.ReferenceEquals(where, null) ? null : where.Packet))
+			new TeltaTro.ExprPacketWrapper.MbSelectExprPacket(catalog.Engine, object.ReferenceEquals(where, null) ? null : where.Packet))
 		{
 		}
 

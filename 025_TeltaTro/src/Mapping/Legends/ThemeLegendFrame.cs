@@ -113,14 +113,14 @@ namespace TeltaTro.Mapping.Legends
                 RangedLabelTheme r = _theme as RangedLabelTheme;
                 // Label themes expose InternalTheme under a broader type, so it is cast to the
                 // concrete wrapper that this overload expects.
-                _pThemeLegend = new mThemeLegend(_pLegendDoc, _pViewDoc, (TeltaTro.ThematicsWrapper.mRangedTheme)r.InternalTheme);
+                _pThemeLegend = new mThemeLegend(_pLegendDoc, _pViewDoc, r.InternalTheme);
                 _AllOthersLegendRow = new AllOthersLegendFrameRow(_theme, this);
                 _mMasterLegend = r.InvisibleLegend;
             }
             else if (_theme is IndividualValueLabelTheme)
             {
                 IndividualValueLabelTheme r = _theme as IndividualValueLabelTheme;
-                _pThemeLegend = new mThemeLegend(_pLegendDoc, _pViewDoc, (TeltaTro.ThematicsWrapper.mIndValueTheme)r.InternalTheme);
+                _pThemeLegend = new mThemeLegend(_pLegendDoc, _pViewDoc, r.InternalTheme);
                 _AllOthersLegendRow = new AllOthersLegendFrameRow(_theme, this);
                 _mMasterLegend = r.InvisibleLegend;
             }

@@ -713,7 +713,7 @@ namespace TeltaTro.Mapping.Thematics
 					throw new SerializationException(Session.Current.Resources.GetString("TeltaTro.Serialization.IndividualValueLabelThemeLayerNotFound",
 						strAlias,strLayer));
 
-				source =  layer.Sources[strSource] as LabelSource;
+				source =  layer.Sources[strSource];
 				if(source==null)
 					throw new SerializationException(Session.Current.Resources.GetString("TeltaTro.Serialization.IndividualValueLabelThemeSourceNotFound",
 						"(collection)",strSource));

@@ -361,7 +361,7 @@ namespace TeltaTro.Mapping.Thematics
         /// <see cref="TeltaTro.Mapping.Thematics.IndividualValueThemeBin"/>
 		public IModifierThemeBins Bins
 		{
-			get { return (IModifierThemeBins)_Bins; }
+			get { return _Bins; }
 		}
 
         internal bool AllowBinRecordCounts

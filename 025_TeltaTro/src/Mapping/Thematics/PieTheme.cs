@@ -33,8 +33,8 @@ namespace TeltaTro.Mapping.Thematics
             TeltaTro.Geometry.DistanceUnit mapZoomUnits = map.Zoom.Unit;
             // Units per inch are narrowed to short because the native theme takes a short. A value
             // above 32767 would wrap.
-            short logUnitsPerInchV = (short)map.Window.GetLogUnitsPerInchV();
-            short logUnitsPerInchH = (short)map.Window.GetLogUnitsPerInchH();
+            short logUnitsPerInchV = map.Window.GetLogUnitsPerInchV();
+            short logUnitsPerInchH = map.Window.GetLogUnitsPerInchH();
             double mapWindowWidth = (double)map.Size.Width / (double)logUnitsPerInchH;
             double mMapScale = mapZoomValue / (mapWindowWidth * map.CanvasScaleFactor);
 
@@ -66,8 +66,8 @@ namespace TeltaTro.Mapping.Thematics
         {
             double mapZoomValue = map.Zoom.Value;
             TeltaTro.Geometry.DistanceUnit mapZoomUnits = map.Zoom.Unit;
-            short logUnitsPerInchV = (short)map.Window.GetLogUnitsPerInchV();
-            short logUnitsPerInchH = (short)map.Window.GetLogUnitsPerInchH();
+            short logUnitsPerInchV = map.Window.GetLogUnitsPerInchV();
+            short logUnitsPerInchH = map.Window.GetLogUnitsPerInchH();
             double mapWindowWidth = (double)map.Size.Width / (double)logUnitsPerInchH;
             double mMapScale = mapZoomValue / (mapWindowWidth * map.CanvasScaleFactor);
 

@@ -66,7 +66,7 @@ namespace TeltaTro.Mapping.Thematics
 
 		internal mRangedLabelTheme InternalTheme { get {return _theme;}}
 
-		internal LabelLayer Layer { get { return ((LabelLayer)((LabelSource)Parent).Parent);}}
+		internal LabelLayer Layer { get { return Parent.Parent;}}
 
 		internal event ThemeChangedEventHandler _themeChangedEvent;
 		internal event	ThemeRemovedEventHandler _themeRemovedEvent;
@@ -781,7 +781,7 @@ namespace TeltaTro.Mapping.Thematics
                     _theme.DistributeData();
                 }
             }
-            ((mInvisibleThemeLegend)this.InvisibleLegend).Recalc(false); // doen't hurt to call it again... (and allows to go from custom to quantile legend or vice versa)
+            this.InvisibleLegend.Recalc(false); // doen't hurt to call it again... (and allows to go from custom to quantile legend or vice versa)
             //Verify that the data and styles are consistent if not then recompute the style...
             int numBinStyles = _theme.GetNumStyles();
             int numBins = _theme.GetNumRanges();

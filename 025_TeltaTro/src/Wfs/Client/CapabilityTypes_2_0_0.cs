@@ -145,7 +145,7 @@ namespace TeltaTro.Wfs.Client
 			if( storedQueryId == null )
 				throw new ArgumentNullException("storedQueryId", 
 					TeltaTro.Engine.Session.Current.Resources.GetString(
-						"ArgumentNullException", (object)"storedQueryId", 0));
+						"ArgumentNullException", "storedQueryId", 0));
 
 			this._id = storedQueryId;
 			_titles = title;
@@ -217,12 +217,12 @@ namespace TeltaTro.Wfs.Client
 			if( parameterName == null )
 				throw new ArgumentNullException("parameterName", 
 					TeltaTro.Engine.Session.Current.Resources.GetString(
-						"ArgumentNullException", (object)"parameterName", 0));
+						"ArgumentNullException", "parameterName", 0));
 			
 			if( parameterType == null )
 				throw new ArgumentNullException("parameterType", 
 					TeltaTro.Engine.Session.Current.Resources.GetString(
-						"ArgumentNullException", (object)"parameterType", 0));
+						"ArgumentNullException", "parameterType", 0));
 			_name = parameterName;
 			_type = parameterType;
 		}
@@ -277,12 +277,12 @@ namespace TeltaTro.Wfs.Client
 			// message text differs from the other null checks.
 			if( language == null )
 				throw new ArgumentNullException("language", 
-					TeltaTro.Engine.Session.Current.Resources.GetString("language", (object)"name", 0));
+					TeltaTro.Engine.Session.Current.Resources.GetString("language", "name", 0));
 			
 			if( returnFeatureTypes == null )
 				throw new ArgumentNullException("returnFeatureTypes", 
 					TeltaTro.Engine.Session.Current.Resources.GetString("returnFeatureTypes", 
-						(object)"returnFeatureTypes", 0));
+						"returnFeatureTypes", 0));
 			// The value is false when the attribute is missing, so false cannot be told apart from
 			// an absent attribute.
 			_isPrivate = isPrivate;
@@ -513,7 +513,7 @@ namespace TeltaTro.Wfs.Client
 			if( storedQueryId == null )
 				throw new ArgumentNullException("storedQueryId",
 					TeltaTro.Engine.Session.Current.Resources.GetString(
-						"ArgumentNullException", (object)"storedQueryId"));
+						"ArgumentNullException", "storedQueryId"));
 			
 			this._id = storedQueryId;
 			_titles = title;

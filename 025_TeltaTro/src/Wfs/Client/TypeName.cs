@@ -22,10 +22,10 @@ namespace TeltaTro.Wfs.Client
 		{
 			if( Namespace == null )
 				throw new ArgumentNullException("namespace", 
-					TeltaTro.Engine.Session.Current.Resources.GetString("ArgumentNullException", (object)"Namespace"));
+					TeltaTro.Engine.Session.Current.Resources.GetString("ArgumentNullException", "Namespace"));
 			if( name == null )
 				throw new ArgumentNullException("name", 
-					TeltaTro.Engine.Session.Current.Resources.GetString("ArgumentNullException", (object)"name"));
+					TeltaTro.Engine.Session.Current.Resources.GetString("ArgumentNullException", "name"));
 			_name = name;
 			_namespace = Namespace;
 			_namespacePrefix = NamespacePrefix;

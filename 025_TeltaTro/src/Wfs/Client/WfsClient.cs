@@ -596,8 +596,7 @@ namespace TeltaTro.Wfs.Client
 				{
 					// The reader does not resolve external resources.
 					XmlReader r = CreateResponseReader(stream);
-					XmlSchema xmlSchema = HandleDescribeFeatureTypeResponse(url, r, versionWFS);
-					return xmlSchema;
+					return HandleDescribeFeatureTypeResponse(url, r, versionWFS);
 				}
 			}
 		}
@@ -1205,8 +1204,7 @@ namespace TeltaTro.Wfs.Client
 			Uri uri;
 			// Requires an absolute URI with scheme http or https. Relative paths and other schemes
 			// such as file or ftp return false.
-			bool result = Uri.TryCreate(serverUrl, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
-			return result;
+			return Uri.TryCreate(serverUrl, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
 		}
 
 
@@ -1910,7 +1908,7 @@ namespace TeltaTro.Wfs.Client
 							XElement c = XElement.Load(r);
 							// Only the first member element is read. That member must hold exactly
 							// one feature, and a second child throws.
-							XElement member = c.Element(c.Name.Namespace+"member") as XElement;
+							XElement member = c.Element(c.Name.Namespace+"member");
 							if (member == null)
 								return new MultiFeatureCollection();
 							foreach (XElement localNode in member.Elements())

@@ -287,9 +287,9 @@ namespace TeltaTro.Wfs.Client
 				capability,
 				featureTypeList,
 				filterCapabilities,
-				(ServiceIdentification)null,
-				(ServiceProvider)null,
-				(OperationsMetadata)null,
+				null,
+				null,
+				null,
 				"1.0.0");
 		}
 
