@@ -11,7 +11,7 @@ namespace TeltaTro.MapBasic
 		/// </summary>
 		void SetWindowCommand(out Statement statement) {
 			Expect(85);
-			Expression expression1 = null;
+			Expression windowId = null;
 			PositionClause pClause = null;
 			Expression width = null;
 			Expression height = null;
@@ -39,7 +39,7 @@ namespace TeltaTro.MapBasic
 			if (StartOf(75)) {
 				WindowName(out wname);
 			} else if (StartOf(7)) {
-				Expression(out expression1);
+				Expression(out windowId);
 			} else Error(720);
 			cmd = new SetWindowCommand();
 			// Only one of WindowName and WindowID is set. A recognised name takes precedence, and
@@ -47,7 +47,7 @@ namespace TeltaTro.MapBasic
 			if (wname != MIWindowName.None)
 			    cmd.WindowName = wname;
 			else
-			    cmd.WindowID = expression1;
+			    cmd.WindowID = windowId;
 			
 			while (StartOf(80)) {
 				switch (lookahead.kind) {

@@ -19,26 +19,26 @@ namespace TeltaTro.MapBasic
 			ic = new TeltaTro.MapBasic.Program.ImportCommand(tableName);
 			if (lookahead.kind == 12) {
 				Get();
-				TeltaTro.MapBasic.Program.Expression t1 = null; 
+				TeltaTro.MapBasic.Program.Expression format = null; 
 
-				Expression(out t1);
-				fileType = t1.Name.ToUpper();
+				Expression(out format);
+				fileType = format.Name.ToUpper();
 				// The type is compared in upper case, so any casing of a listed format is
 				// accepted. An unlisted type records a semantic error but parsing continues, and
 				// Format stays unset.
 				if ("MIF" == fileType || "DXF" == fileType || "PICT" == fileType || "MBI" == fileType || "MMI" == fileType || "IMG" == fileType || "GML" == fileType) {
-					ic.Format = t1;
+					ic.Format = format;
 				} else {
-					this.SemErr(t1.Name + " is not a valid type."); 
+					this.SemErr(format.Name + " is not a valid type."); 
 				}
 			}
 			// The layer-name clause is consumed only when the file type read above was GML; for
 			// any other type the token is left for the following checks to handle.
 			if (lookahead.kind == 113 && "GML" == fileType) {
-				TeltaTro.MapBasic.Program.Expression t1 = null;
+				TeltaTro.MapBasic.Program.Expression layerName = null;
 				Get();
-				StringExpression(out t1);
-				ic.LayerName = t1;
+				StringExpression(out layerName);
+				ic.LayerName = layerName;
 			}
 			if (lookahead.kind == 188) {
 				Get();
@@ -542,31 +542,31 @@ namespace TeltaTro.MapBasic
 			TeltaTro.MapBasic.Program.ReprojectCommand r = new TeltaTro.MapBasic.Program.ReprojectCommand();
 			statement = null;
 			TeltaTro.MapBasic.Program.Expression expr = null;
-			TeltaTro.MapBasic.Program.Expression expr2 = null;
-			TeltaTro.MapBasic.Program.Expression expr3 = null;
+			TeltaTro.MapBasic.Program.Expression alias = null;
+			TeltaTro.MapBasic.Program.Expression table = null;
 
 			Expression(out expr);
-			expr2 = null; 
+			alias = null; 
 			// Each column expression may be followed by an optional second expression. When there
 			// is none, null is passed, so every entry is added as a pair.
 			if (StartOf(7)) {
-				Expression(out expr2);
+				Expression(out alias);
 			}
-			// expr2 is reset before each optional parse so that a value from the previous column
+			// alias is reset before each optional parse so that a value from the previous column
 			// is never carried into the next pair.
-			r.AddColumnExpression(expr, expr2); 
+			r.AddColumnExpression(expr, alias); 
 			while (lookahead.kind == 11) {
 				Get();
 				Expression(out expr);
-				expr2 = null; 
+				alias = null; 
 				if (StartOf(7)) {
-					Expression(out expr2);
+					Expression(out alias);
 				}
-				r.AddColumnExpression(expr, expr2); 
+				r.AddColumnExpression(expr, alias); 
 			}
 			Expect(196);
-			IdentifierExpression(out expr3);
-			r.Table = expr3;
+			IdentifierExpression(out table);
+			r.Table = table;
 
 			statement = r;
 		}

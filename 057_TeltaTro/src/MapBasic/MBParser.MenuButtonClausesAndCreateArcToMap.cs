@@ -120,7 +120,7 @@ public partial class MBParser : TeltaTro.MapBasic.IParser {
 		}
 		// The caller passes the Custom flag seen before the frames. A Custom keyword placed after
 		// the first frame cannot be seen here.
-		if (custom && (object) frame.Position == null) {
+		if (custom && frame.Position == null) {
 			SemErr("A Position Clause must be specified.");
 		}
 		
@@ -313,13 +313,13 @@ public partial class MBParser : TeltaTro.MapBasic.IParser {
 				Get();
 				buttonDef = new ToolButtonDef();
 			}
-			 ((Separator)buttonDef).AddSeen = addSeen; 
+			 buttonDef.AddSeen = addSeen; 
 			// Button options may appear in any order and any number of times. A repeated option
 			// overwrites the earlier value.
 			while (StartOf(46)) {
 				switch (lookahead.kind) {
 				case 223: {
-					CallingClause(((MenuItemDef)buttonDef).CallingClause);
+					CallingClause(buttonDef.CallingClause);
 					break;
 				}
 				case 58: {
@@ -357,7 +357,7 @@ public partial class MBParser : TeltaTro.MapBasic.IParser {
 					Expression exp;
 					
 					Expression(out exp);
-					((MenuItemDef)buttonDef).HelpMsg = exp;
+					buttonDef.HelpMsg = exp;
 					break;
 				}
 				case 231: {

@@ -742,7 +742,7 @@ public partial class MBParser : IParser {
 
 	void ServerCreateTableCommand(out Statement statement ) {
 		Expect(84 /* "Table" */);
-		Expression table=null; Expression null1=null; DataType colType=null; CoordSysClause coordsys=null; 
+		Expression table=null; Expression columnName=null; DataType colType=null; CoordSysClause coordsys=null; 
 		ServerCreateTableCommand s=new ServerCreateTableCommand();
 		IdentifierExpression(out table);
 		s.TableName = table;
@@ -750,14 +750,14 @@ public partial class MBParser : IParser {
 		// At least one column definition is required; each is a name followed by its data type,
 		// and columns are added in source order.
 		Expect(9 /* "(" */);
-		IdentifierExpression(out null1);
+		IdentifierExpression(out columnName);
 		ColumnDataType(out colType);
-		s.AddColumn( null1, colType); 
+		s.AddColumn( columnName, colType); 
 		while (lookahead.kind == 11 /* "," */) {
 			Get();
-			IdentifierExpression(out null1);
+			IdentifierExpression(out columnName);
 			ColumnDataType(out colType);
-			s.AddColumn( null1, colType); 
+			s.AddColumn( columnName, colType); 
 		}
 		Expect(10 /* ")" */);
 		// The key, object and style column names and the coordinate system may come in any order
@@ -765,16 +765,16 @@ public partial class MBParser : IParser {
 		while (StartOf(79)) {
 			if (lookahead.kind == 478 /* "Key_column" */) {
 				Get();
-				IdentifierExpression(out null1);
-				s.KeyColumn=null1; 
+				IdentifierExpression(out columnName);
+				s.KeyColumn=columnName; 
 			} else if (lookahead.kind == 479 /* "Obj_column" */) {
 				Get();
-				IdentifierExpression(out null1);
-				s.ObjectColumn=null1; 
+				IdentifierExpression(out columnName);
+				s.ObjectColumn=columnName; 
 			} else if (lookahead.kind == 480 /* "Sty_column" */) {
 				Get();
-				IdentifierExpression(out null1);
-				s.StyleColumn=null1; 
+				IdentifierExpression(out columnName);
+				s.StyleColumn=columnName; 
 			} else {
 				CoordSysClause(out coordsys);
 				s.Csys=coordsys; 

@@ -624,14 +624,14 @@ public partial class MBParser : IParser {
   private void AddCartographicFrameCommand(out Statement statement) 
   {
     statement = null; 
-	Expression expr0 = null;
+	Expression windowId = null;
     Expect(198);
     Expect(195);
     TeltaTro.MapBasic.Program.AddCartographicFrameCommand addCartographicFrameCommand = new TeltaTro.MapBasic.Program.AddCartographicFrameCommand(); 
     if (lookahead.kind == 85) {
       Get();
-      IntegerExpression(out expr0 );
-      addCartographicFrameCommand.WindowId= expr0; 
+      IntegerExpression(out windowId );
+      addCartographicFrameCommand.WindowId= windowId; 
     }
     // Custom must be read before the frames, because every FrameFromLayer call is passed its
     // value.
@@ -979,17 +979,17 @@ public partial class MBParser : IParser {
     Expect(198);
     Expect(195);
     statement = null; 
-	Expression expr0 = null;
+	Expression windowId = null;
     if (lookahead.kind == 85) {
       Get();
-      Expression(out expr0);
+      Expression(out windowId);
     }
     // The frame id after token 58 is required, while the window id before it is optional and may
     // be null.
     Expect(58);
-    Expression expr1;
-    Expression(out expr1);
-    TeltaTro.MapBasic.Program.AlterCartographicFrameCommand alterCartographicFrameCommand = new TeltaTro.MapBasic.Program.AlterCartographicFrameCommand(expr0, expr1); 
+    Expression frameId;
+    Expression(out frameId);
+    TeltaTro.MapBasic.Program.AlterCartographicFrameCommand alterCartographicFrameCommand = new TeltaTro.MapBasic.Program.AlterCartographicFrameCommand(windowId, frameId); 
     while (StartOf(24)) {
       if (lookahead.kind == 130) {
         PositionClause vsPositionClause;
@@ -1007,9 +1007,9 @@ public partial class MBParser : IParser {
         alterCartographicFrameCommand.SubTitle = vsStringWithFont; 
       } else if (lookahead.kind == 146) {
         Get();
-        Expression expr2;
-        PenClause(out expr2);
-        alterCartographicFrameCommand.Border = expr2; 
+        Expression border;
+        PenClause(out border);
+        alterCartographicFrameCommand.Border = border; 
       } else {
         Get();
         alterCartographicFrameCommand.StyleSeen = true; 

@@ -515,15 +515,15 @@ public partial class MBParser: IParser {
 	/// </summary>
 	void DXFTransformClause(out Program.DXFTransformClause s) {
 		s = null; 
-		Program.CoordinateClause c1= null; Program.CoordinateClause c2 = null; 
-		Program.CoordinateClause c3= null; Program.CoordinateClause c4 = null; 
+		Program.CoordinateClause miBound1= null; Program.CoordinateClause miBound2 = null; 
+		Program.CoordinateClause dxfBound1= null; Program.CoordinateClause dxfBound2 = null; 
 		
 		Expect(396);
-		CoordinateClause(out c1);
-		CoordinateClause(out c2);
-		CoordinateClause(out c3);
-		CoordinateClause(out c4);
-		s = new Program.DXFTransformClause(c1, c2, c3, c4); 
+		CoordinateClause(out miBound1);
+		CoordinateClause(out miBound2);
+		CoordinateClause(out dxfBound1);
+		CoordinateClause(out dxfBound2);
+		s = new Program.DXFTransformClause(miBound1, miBound2, dxfBound1, dxfBound2); 
 	}
 
 	/// <summary>

@@ -12,7 +12,7 @@ public partial class MBParser: IParser {
 	private void LogicalExpression( out Expression expr) {
 		bool isNot = false; 
 		BinaryOp binOp = null;
-		Expression e2 = null;
+		Expression rhs = null;
 		if (lookahead.kind == 25) {
 			Get();
 			isNot = true; 
@@ -52,16 +52,16 @@ public partial class MBParser: IParser {
 			}
 			case 32: {
 				Get();
-				Expression e3 = null;
-				ArithmeticExpression( out e3);
+				Expression pattern = null;
+				ArithmeticExpression( out pattern);
 				if (lookahead.kind == 33) {
 					Get();
-					ArithmeticExpression( out e2);
+					ArithmeticExpression( out rhs);
 				}
 				// With no escape clause, the LikeOp gets an empty string constant. It never gets
 				// null.
-				if (e2 == null) e2 = new StringConst(""); 
-				expr = new LikeOp( expr, e3, e2); 
+				if (rhs == null) rhs = new StringConst(""); 
+				expr = new LikeOp( expr, pattern, rhs); 
 				break;
 			}
 			// Kind 25 is NOT here as well, so "x NOT IN (...)" reaches this case. Kind 34 must
@@ -79,11 +79,11 @@ public partial class MBParser: IParser {
 				inExpr = new InOp( expr); 
 				Expect(9);
 				Expression( out member );
-				((AnyOp)inExpr).AddOperand(member); 
+				inExpr.AddOperand(member); 
 				while (lookahead.kind == 11) {
 					Get();
 					Expression( out member );
-					((AnyOp)inExpr).AddOperand(member); 
+					inExpr.AddOperand(member); 
 				}
 				Expect(10);
 				if (isNotIn) {
@@ -101,13 +101,13 @@ public partial class MBParser: IParser {
 				}
 			}
 			}
-			// The right operand is parsed here only for plain comparisons. LIKE sets e2 to its
+			// The right operand is parsed here only for plain comparisons. LIKE sets rhs to its
 			// escape operand, so this is skipped and expr stays the LikeOp.
-			if (e2 == null) {
+			if (rhs == null) {
 				if (binOp != null) binOp.CheckLHS(this);
-				GeologicalExpression( out e2);
+				GeologicalExpression( out rhs);
 				if (binOp != null) {
-					binOp.RHS = e2;
+					binOp.RHS = rhs;
 					binOp.CheckRHS(this);
 				}
 				expr = binOp;
@@ -164,10 +164,10 @@ public partial class MBParser: IParser {
 					// discarded.
 					Error(559);
 				}
-				Expression e2;
-				ArithmeticExpression( out e2);
+				Expression rhs;
+				ArithmeticExpression( out rhs);
 				if (binOp != null) {
-					binOp.RHS = e2;
+					binOp.RHS = rhs;
 					binOp.CheckRHS(this);
 					expr = binOp;
 				}
@@ -176,11 +176,11 @@ public partial class MBParser: IParser {
 				// This branch is the BETWEEN form: "expr BETWEEN lo AND hi". Kind 24 must separate
 				// the two bounds.
 				Get();
-				Expression e2,e3;
-				ArithmeticExpression( out e2);
+				Expression low,high;
+				ArithmeticExpression( out low);
 				Expect(24);
-				ArithmeticExpression( out e3);
-				expr = new BetweenOp(expr, e2, e3);
+				ArithmeticExpression( out high);
+				expr = new BetweenOp(expr, low, high);
 			}
 		}
 	}
@@ -203,10 +203,10 @@ public partial class MBParser: IParser {
 				Get();
 				binOp = new ConcatOp( expr);
 			}
-			Expression e2;
-			Term( out e2);
+			Expression rhs;
+			Term( out rhs);
 			if (binOp != null) {
-				binOp.RHS = e2;
+				binOp.RHS = rhs;
 				binOp.CheckRHS(this);
 				expr = binOp;
 			}
@@ -235,10 +235,10 @@ public partial class MBParser: IParser {
 				binOp = new TeltaTro.MapBasic.Program.IntDivOp( expr); 
 			}
 			if (binOp != null) binOp.CheckLHS(this);
-			Expression e2;
-			Factor( out e2);
+			Expression rhs;
+			Factor( out rhs);
 			if (binOp != null) {
-				binOp.RHS = e2;
+				binOp.RHS = rhs;
 				binOp.CheckRHS(this);
 				expr = binOp;
 			}
@@ -310,9 +310,9 @@ public partial class MBParser: IParser {
 		}
 		if (lookahead.kind == 46) {
 			Get();
-			Expression f;
-			Factor( out f);
-			expr = new ExpOp(expr, f);
+			Expression exponent;
+			Factor( out exponent);
+			expr = new ExpOp(expr, exponent);
 		}
 		if (isNeg) expr = new NegOp(expr);
 		
@@ -395,14 +395,14 @@ public partial class MBParser: IParser {
 						expr = new ProportionDisaggregation(factor); return;
 				}
 			} else {                            // WtAvg()
-				Expression factor1 = null;
-				Expression factor2 = null;
+				Expression column = null;
+				Expression weightColumn = null;
 				Expect(9);
-				Expression(out factor1);
+				Expression(out column);
 				Expect(11);
-				Expression(out factor2);
+				Expression(out weightColumn);
 				Expect(10);
-				expr = new WtAvgAggregation(factor1, factor2);
+				expr = new WtAvgAggregation(column, weightColumn);
 			}
 		} else {
 			SemErr("Invalid Factor");
@@ -574,7 +574,7 @@ public partial class MBParser: IParser {
 			// An array must be indexed before the chain ends or continues. Using the whole array
 			// is rejected.
 			if (lastRef != null  &&   lastRef.IsAnArray  &&  !(lastRef is ElementRef)) {
-				SemErr(string.Format("{0} is an array and exactly one element must be given", ((Expression)lastRef).Name));
+				SemErr(string.Format("{0} is an array and exactly one element must be given", lastRef.Name));
 			}
 		}
 	}
@@ -587,10 +587,10 @@ public partial class MBParser: IParser {
 		// index.
 		indexSeen = false;
 		if (varref != null  &&   varref.IsUserDefined) {
-			UserType ut = (UserType) ((Expression)varref).Type;
+			UserType ut = (UserType) varref.Type;
 			TypeField field = ut.GetField(token.val);
 			if (field == null) {
-				SemErr(string.Format("{0} is not a field of {1}.", token.val, ((Expression)varref).Name));
+				SemErr(string.Format("{0} is not a field of {1}.", token.val, varref.Name));
 				// For an unknown field, the reference is pointed at the default variable so later
 				// checks still have a target.
 				varref.Variable = Variable.Default;
@@ -599,7 +599,7 @@ public partial class MBParser: IParser {
 				varref = varref.Qualifier;
 			}
 		} else {
-			SemErr(string.Format("{0} is not a user defined type.", (varref == null) ? "<UNKNOWN>" : ((Expression)varref).Name));
+			SemErr(string.Format("{0} is not a user defined type.", (varref == null) ? "<UNKNOWN>" : varref.Name));
 		}
 	}
 
@@ -607,7 +607,7 @@ public partial class MBParser: IParser {
 		Expression index;
 		Expect(9);
 		if (varref != null  &&   !varref.IsAnArray) {
-			SemErr(string.Format("{0} is not an array.", ((Expression)varref).Name));
+			SemErr(string.Format("{0} is not an array.", varref.Name));
 		}
 		if (indexSeen) {
 			SemErr(string.Format("Only one array index may be specified."));
@@ -778,21 +778,21 @@ public partial class MBParser: IParser {
 			VariableRef varRef = v.NewReference();
 			VariableExpression(varRef);
 			if (varRef.IsAnArray  &&   varRef.Qualifier == null) {
-				SemErr(string.Format("Cannot assign to array variable {0}.", ((Expression)varRef).Name));
+				SemErr(string.Format("Cannot assign to array variable {0}.", varRef.Name));
 			}
 			if (varRef.IsUserDefined  &&   varRef.Qualifier == null) {
-				SemErr(string.Format("Cannot assign to type variable {0}.", ((Expression)varRef).Name));
+				SemErr(string.Format("Cannot assign to type variable {0}.", varRef.Name));
 			}
-			Expression e2 = null;
+			Expression value = null;
 			Expect(26);
-			Expression( out e2 );
+			Expression( out value );
 			// The assignment is allowed if either the target accepts the value's type or the value
 			// can convert to the target type. Null types skip the check.
-			if (e2 != null  &&  e2.Type != null  &&  varRef != null   &&   ((Expression)varRef).Type != null  &&   ! ((Expression)varRef).Type.CanAccept( e2.Type )  &&   ! e2.Type.CanBecome(((Expression)varRef).Type))
+			if (value != null  &&  value.Type != null  &&  varRef != null   &&   varRef.Type != null  &&   ! varRef.Type.CanAccept( value.Type )  &&   ! value.Type.CanBecome(varRef.Type))
 			{
-				SemErr(string.Format("Cannot assign {0} to {1}.", e2.Type.Name, ((Expression)(varRef)).Type.Name));
+				SemErr(string.Format("Cannot assign {0} to {1}.", value.Type.Name, varRef.Type.Name));
 			}
-			statement = new Assignment( varRef, e2 );
+			statement = new Assignment( varRef, value );
 		} else {
 			Error(561);
 		}

@@ -499,12 +499,12 @@ public partial class MBParser : IParser {
 		statement = null; 
 		Expect(317);
 		CreateReportCommand create_report = null; 
-		Expression e = null; 
+		Expression table = null; 
 		
 		Expect(196);
 		Expect(84);
-		StringExpression(out e);
-		create_report = new CreateReportCommand(e); 
+		StringExpression(out table);
+		create_report = new CreateReportCommand(table); 
 		while (lookahead.kind == 188 || lookahead.kind == 250) {
 			if (lookahead.kind == 188) {
 				Get();
@@ -716,38 +716,38 @@ public partial class MBParser : IParser {
 				    // must follow it directly in the statement.
 				    if (strType == "NATIVE" || strType == "DBF")
 				    {
-				        TableTypeNativeOrDBFCommand s = null;
-				        TableTypeNativeOrDBFCommand(out s);
+				        TableTypeNativeOrDBFCommand tableType = null;
+				        TableTypeNativeOrDBFCommand(out tableType);
 				        // Type is set after the sub-parser returns because each TableType* method
 				        // creates its own object.
-				        createtable.Table = s; createtable.Table.Type = type;
+				        createtable.Table = tableType; createtable.Table.Type = type;
 				    }
 				    else if (strType == "ASCII")
 				    {
-				        TableTypeASCIICommand t1 = null;
-				        TableTypeASCIICommand(out t1);
-				        createtable.Table = t1;
+				        TableTypeASCIICommand tableType = null;
+				        TableTypeASCIICommand(out tableType);
+				        createtable.Table = tableType;
 				        createtable.Table.Type = type;
 				    }
 				    else if (strType == "WKS" || strType == "XLS")
 				    {
-				        TableTypeWKSOrXLSCommand u = null;
-				        TableTypeWKSOrXLSCommand(out u);
-				        createtable.Table = u;
+				        TableTypeWKSOrXLSCommand tableType = null;
+				        TableTypeWKSOrXLSCommand(out tableType);
+				        createtable.Table = tableType;
 				        createtable.Table.Type = type;
 				    }
 				    else if (strType == "ACCESS")
 				    {
-				        TableTypeAccessCommand v = null;
-				        TableTypeAccessCommand(out v);
-				        createtable.Table = v;
+				        TableTypeAccessCommand tableType = null;
+				        TableTypeAccessCommand(out tableType);
+				        createtable.Table = tableType;
 				        createtable.Table.Type = type;
 				    }
 				    else if (strType == "ODBC")
 				    {
-				        TableTypeODBCCommand w = null;
-				        TableTypeODBCCommand(out w);
-				        createtable.Table = w;
+				        TableTypeODBCCommand tableType = null;
+				        TableTypeODBCCommand(out tableType);
+				        createtable.Table = tableType;
 				        createtable.Table.Type = type;
 				    }
 				    
@@ -778,7 +778,7 @@ public partial class MBParser : IParser {
 		Expect(59);
 		CreateTextCommand createText = null; 
 		IntoWinOrVarClause iwov = null; 
-		Expression e = null; 
+		Expression text = null; 
 		CoordinateClause start = null;
 		CoordinateClause end = null; 
 		Expression font = null; 
@@ -786,10 +786,10 @@ public partial class MBParser : IParser {
 		if (lookahead.kind == 188) {
 			IntoWinOrVarClause(out iwov);
 		}
-		StringExpression(out e);
+		StringExpression(out text);
 		CoordinateClause(out start);
 		CoordinateClause(out end);
-		createText = new CreateTextCommand(e, iwov, start, end); 
+		createText = new CreateTextCommand(text, iwov, start, end); 
 		while (StartOf(57)) {
 			if (lookahead.kind == 57) {
 				FontClause(out font);

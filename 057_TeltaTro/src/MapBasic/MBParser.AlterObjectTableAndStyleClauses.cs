@@ -37,22 +37,22 @@ public partial class MBParser: IParser
 		switch (lookahead.kind) {
 		case 244: {
 			Get();
-			Expression id;
-			Expression(out id);
+			Expression infoCode;
+			Expression(out infoCode);
 			Expect(11);
-			Expression s;
-			Expression(out s);
-			statement = new AlterObjectInfoCommand(objectName, id, s); 
+			Expression newValue;
+			Expression(out newValue);
+			statement = new AlterObjectInfoCommand(objectName, infoCode, newValue); 
 			break;
 		}
 		case 245: {
 			Get();
-			Expression x;
-			Expression(out x);
+			Expression geoCode;
+			Expression(out geoCode);
 			Expect(11);
-			Expression y;
-			Expression(out y);
-			statement = new AlterObjectGeographyCommand(objectName, x, y); 
+			Expression newValue;
+			Expression(out newValue);
+			statement = new AlterObjectGeographyCommand(objectName, geoCode, newValue); 
 			break;
 		}
 		case 246: {
@@ -399,12 +399,12 @@ public partial class MBParser: IParser
 		} else Error(630);
 	}
 
-	void ColonPair(out Expression value1, out Expression value2) {
+	void ColonPair(out Expression first, out Expression second) {
 		// The two values are separated by a colon token; used for the inflection pairs.
-		value1 = value2 = null; 
-		Expression(out value1);
+		first = second = null; 
+		Expression(out first);
 		Expect(51);
-		Expression(out value2);
+		Expression(out second);
 	}
 
 	void LinePenClause(out Expression pen) {
@@ -583,30 +583,30 @@ public partial class MBParser: IParser
 		Expect(69);
 		Expression exp = null; 
 		clause = new AffineClause(); 
-		Expression n = null; 
+		Expression coefficient = null; 
 		Expect(70);
 		StringExpression(out exp);
 		clause.Unitname = exp; 
 		Expect(11);
 		// One variable is reused for all six coefficients; each value is stored before the next
 		// parse overwrites it.
-		NumericExpression(out n);
-		clause.A = n; 
+		NumericExpression(out coefficient);
+		clause.A = coefficient; 
 		Expect(11);
-		NumericExpression(out n);
-		clause.B = n; 
+		NumericExpression(out coefficient);
+		clause.B = coefficient; 
 		Expect(11);
-		NumericExpression(out n);
-		clause.C = n; 
+		NumericExpression(out coefficient);
+		clause.C = coefficient; 
 		Expect(11);
-		NumericExpression(out n);
-		clause.D = n; 
+		NumericExpression(out coefficient);
+		clause.D = coefficient; 
 		Expect(11);
-		NumericExpression(out n);
-		clause.E = n; 
+		NumericExpression(out coefficient);
+		clause.E = coefficient; 
 		Expect(11);
-		NumericExpression(out n);
-		clause.F = n; 
+		NumericExpression(out coefficient);
+		clause.F = coefficient; 
 	}
 
 	void BoundsClause(out BoundsClause clause) {
@@ -675,15 +675,15 @@ public partial class MBParser: IParser
 		Expect(79);
 		AffineClause affineClause = null; 
 		BoundsClause boundsClause = null; 
-		Expression valueExpr = null; 
+		Expression parameter = null; 
 		Expression strExpr = null; 
 		clause = new CoordSysClause(); 
 		
 		Expression strPaperUnitName = null; 
 		Expression strTableName = null; 
 		Expression strWindowID = null; 
-		Expression strProjectionType = null; 
-		Expression strSystemParameter = null; 
+		Expression projectionType = null; 
+		Expression datum = null; 
 		if (lookahead.kind == 80) {
 			Get();
 			clause.ClauseType = CoordSysClauseType.Earth; 
@@ -692,18 +692,18 @@ public partial class MBParser: IParser
 			if (lookahead.kind == 81) {
 				Get();
 				clause.Projection = true; 
-				IntegerExpression(out strProjectionType);
-				clause.Type = strProjectionType;						
+				IntegerExpression(out projectionType);
+				clause.Type = projectionType;						
 				Expect(11);
-				IntegerExpression(out strSystemParameter);
-				clause.Datum = strSystemParameter;
+				IntegerExpression(out datum);
+				clause.Datum = datum;
 				
 				// Any number of comma-separated extra parameters follow the type and datum, kept
 				// in the order given.
 				while (lookahead.kind == 11) {
 					Get();
-					ArithmeticExpression(out valueExpr);
-					clause.AddParameter(valueExpr); 
+					ArithmeticExpression(out parameter);
+					clause.AddParameter(parameter); 
 				}
 				if (lookahead.kind == 69) {
 					AffineClause(out affineClause);
@@ -774,9 +774,9 @@ public partial class MBParser: IParser
 			}
 			case 90: {
 				Get();
-				OnOffClause clausePart1; 
-				OnOffClause(out clausePart1);
-				clause.Inflect = clausePart1; 
+				OnOffClause inflect; 
+				OnOffClause(out inflect);
+				clause.Inflect = inflect; 
 				Expression pen; 
 				Expression line; 
 				Expression brush; 
@@ -826,18 +826,18 @@ public partial class MBParser: IParser
 	void InflectClause(out InflectClause clause) {
 		Expect(90);
 		clause = new InflectClause(); 
-		Expression value = null; 
-		Expression value1; 
-		Expression value2; 
-		Expression value3; 
-		Expression expr; 
+		Expression countConst = null; 
+		Expression color; 
+		Expression inflectionValue; 
+		Expression round; 
+		Expression command; 
 		Expect(2);
 		// The count must be a literal integer token, not an expression, because it fixes how many
 		// colon pairs are read below; for example "Inflect 3 ... At a:b c:d e:f" reads exactly
 		// three pairs. A count of zero or less reads no pairs.
 		int count = int.Parse(token.val); 
-		value = new IntegerConst( count ); 
-		clause.Count = value; 
+		countConst = new IntegerConst( count ); 
+		clause.Count = countConst; 
 		if (lookahead.kind == 92) {
 			Get();
 			Expect(95);
@@ -847,13 +847,13 @@ public partial class MBParser: IParser
 		// No separator is expected between pairs, so each pair must end where the next expression
 		// begins.
 		for( int i = 0; i < count; i++ ) {
-		ColonPair(out value1, out value2);
-		clause.AddInflection( value1, value2); 
+		ColonPair(out color, out inflectionValue);
+		clause.AddInflection( color, inflectionValue); 
 		}
 		if (lookahead.kind == 89) {
 			Get();
-			NumericExpression(out value3);
-			clause.Round = value3; 
+			NumericExpression(out round);
+			clause.Round = round; 
 		}
 		// The trailing command ends with a second instance of the same keyword that opened it;
 		// CommandEndSeen records whether that closing keyword was present, since it is optional
@@ -861,8 +861,8 @@ public partial class MBParser: IParser
 		if (lookahead.kind == 86) {
 			Get();
 			Expect(87);
-			Expression(out expr);
-			clause.Command = expr; 
+			Expression(out command);
+			clause.Command = command; 
 			if (lookahead.kind == 86) {
 				Get();
 				clause.CommandEndSeen = true; 

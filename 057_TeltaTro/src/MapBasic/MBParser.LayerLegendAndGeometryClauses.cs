@@ -123,14 +123,14 @@ public partial class MBParser : IParser {
 		LabelClause labelClause=null;
 		clause = new LayerClause();
 		OnOffClause onoffclause=null;
-		Expression expr1=null;
-		Expression expr2=null;
-		Expression expr3=null;
-		Expression expr4=null;
-		Expression expr5=null;
-		Expression expr6=null;
-		Expression expr7=null;
-		Expression expr8;
+		Expression minZoom=null;
+		Expression maxZoom=null;
+		Expression zoomUnits=null;
+		Expression contrast=null;
+		Expression brightness=null;
+		Expression alpha=null;
+		Expression translucency=null;
+		Expression globalPen;
 		
 		
 		LabelObjectClause labelObjectClause=null;
@@ -191,18 +191,18 @@ public partial class MBParser : IParser {
 			case 103: {
 				Get();
 				Expect(9);
-				NumericExpression(out expr1);
-				clause.MinZoom=expr1;
+				NumericExpression(out minZoom);
+				clause.MinZoom=minZoom;
 				Expect(11);
-				NumericExpression(out expr2);
-				clause.MaxZoom=expr2;
+				NumericExpression(out maxZoom);
+				clause.MaxZoom=maxZoom;
 				Expect(10);
 				// The units string is optional, but the on/off clause after the zoom range is
 				// always parsed.
 				if (lookahead.kind == 70) {
 					Get();
-					StringExpression(out expr3);
-					clause.ZoomUnits=expr3;
+					StringExpression(out zoomUnits);
+					clause.ZoomUnits=zoomUnits;
 				}
 				OnOffClause(out onoffclause);
 				clause.ZoomLayering=onoffclause;
@@ -220,26 +220,26 @@ public partial class MBParser : IParser {
 			}
 			case 122: {
 				Get();
-				Expression(out expr4);
-				clause.Contrast=expr4;
+				Expression(out contrast);
+				clause.Contrast=contrast;
 				break;
 			}
 			case 123: {
 				Get();
-				Expression(out expr5);
-				clause.Brightness=expr5;
+				Expression(out brightness);
+				clause.Brightness=brightness;
 				break;
 			}
 			case 124: {
 				Get();
-				Expression(out expr6);
-				clause.Alpha=expr6;
+				Expression(out alpha);
+				clause.Alpha=alpha;
 				break;
 			}
 			case 125: {
 				Get();
-				Expression(out expr7);
-				clause.Translucency=expr7;
+				Expression(out translucency);
+				clause.Translucency=translucency;
 				break;
 			}
 			case 126: {
@@ -300,8 +300,8 @@ public partial class MBParser : IParser {
 						break;
 					}
 					case 53: {
-						PenClause(out expr8);
-						clause.GlobalPen=expr8; 
+						PenClause(out globalPen);
+						clause.GlobalPen=globalPen; 
 						                 clause.GlobalForPenSeen = firstpass; firstpass=false;break;
 					}
 					case 54: {
@@ -828,8 +828,8 @@ public partial class MBParser : IParser {
 
 	void PrinterClause(out PrinterClause printer) {
 		Expect(176);
-		Expression exp1=null;
-		Expression exp2=null;
+		Expression printerName=null;
+		Expression copies=null;
 		printer = new PrinterClause();
 		Expression expr;
 		OnOffClause onoffexpr=null;
@@ -859,8 +859,8 @@ public partial class MBParser : IParser {
 				}
 				case 177: {
 					Get();
-					StringExpression(out exp1);
-					printer.PrinterName=exp1; 
+					StringExpression(out printerName);
+					printer.PrinterName=printerName; 
 					break;
 				}
 				case 146: {
@@ -877,8 +877,8 @@ public partial class MBParser : IParser {
 				}
 				case 180: {
 					Get();
-					NumericExpression(out exp2);
-					printer.Copies=exp2;
+					NumericExpression(out copies);
+					printer.Copies=copies;
 					break;
 				}
 				case 181: {
@@ -980,13 +980,13 @@ public partial class MBParser : IParser {
 		// replaces the earlier.
 		while (lookahead.kind == 53 || lookahead.kind == 55 || lookahead.kind == 142) {
 			if (lookahead.kind == 53) {
-				Expression exp1=null;
-				PenClause(out exp1);
-				clause.Pen=exp1;
+				Expression pen=null;
+				PenClause(out pen);
+				clause.Pen=pen;
 			} else if (lookahead.kind == 55) {
-				Expression exp2;
-				BrushClause(out exp2);
-				clause.Brush=exp2;
+				Expression brush;
+				BrushClause(out brush);
+				clause.Brush=brush;
 			} else {
 				CenterClause centerClause=null;
 				CenterClause(out centerClause);
