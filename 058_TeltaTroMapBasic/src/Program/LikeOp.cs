@@ -14,15 +14,15 @@ namespace TeltaTro.MapBasic.Program
 
     public override void CheckTypes(IParser parser)
     {
-      DataType t1 = (this.Operand1) == null ? null : this.Operand1.Type;
-      DataType t2 = (this.Operand2) == null ? null : this.Operand2.Type;
-      DataType t3 = (this.Operand3) == null ? null : this.Operand3.Type;
+      DataType type1 = (this.Operand1) == null ? null : this.Operand1.Type;
+      DataType type2 = (this.Operand2) == null ? null : this.Operand2.Type;
+      DataType type3 = (this.Operand3) == null ? null : this.Operand3.Type;
       // The check runs only when all three operand types are known, so a null escape operand skips
       // it entirely.
-      if (t1 != null && t2 != null && t3 != null)
+      if (type1 != null && type2 != null && type3 != null)
       {
-        if (!t1.CanBecome(StringType.Ref) || !t2.CanBecome(StringType.Ref) || !t3.CanBecome(StringType.Ref))
-          TypeError(parser, t1, t2, t3);
+        if (!type1.CanBecome(StringType.Ref) || !type2.CanBecome(StringType.Ref) || !type3.CanBecome(StringType.Ref))
+          TypeError(parser, type1, type2, type3);
       }
     }
 

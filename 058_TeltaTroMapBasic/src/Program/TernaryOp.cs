@@ -43,8 +43,8 @@ namespace TeltaTro.MapBasic.Program {
 		}
 		// Operations
 
-		public void  TypeError( IParser  parser, TeltaTro.MapBasic.Symbols.DataType  t1, TeltaTro.MapBasic.Symbols.DataType  t2, TeltaTro.MapBasic.Symbols.DataType  t3 ) {
-			parser.SemErr( string.Format( "The {0} operator cannot be used with a left operand of type {1}, a middle operand of type {2} and a right operand of type {3}.", Name, t1.Name, t2.Name, t3.Name ) );
+		public void  TypeError( IParser  parser, TeltaTro.MapBasic.Symbols.DataType  leftType, TeltaTro.MapBasic.Symbols.DataType  middleType, TeltaTro.MapBasic.Symbols.DataType  rightType ) {
+			parser.SemErr( string.Format( "The {0} operator cannot be used with a left operand of type {1}, a middle operand of type {2} and a right operand of type {3}.", Name, leftType.Name, middleType.Name, rightType.Name ) );
 		}
 
 		/// <summary>

@@ -103,8 +103,8 @@ namespace TeltaTro.MapBasic.Symbols {
 		/// Orders by name with the culture-aware, case-sensitive string comparison.
 		/// </summary>
 		public int  CompareTo( Object  obj ) {
-			string  name2 = ((ISymbol) obj).Name;
-			return  name.CompareTo( name2 );
+			string  otherName = ((ISymbol) obj).Name;
+			return  name.CompareTo( otherName );
 		}
 
 		// Operations

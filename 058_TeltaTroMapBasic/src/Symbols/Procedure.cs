@@ -42,21 +42,21 @@ namespace TeltaTro.MapBasic.Symbols
 		{
 			// Builds the argument list: parameters a and b give "P: Name(a, b)", and none gives
 			// "P: Name()".
-			StringBuilder s2 = new StringBuilder("");
+			StringBuilder parameterNames = new StringBuilder("");
 			Parameter param = FirstParameter;
 			if (param != null) 
 			{
-				s2.Append(param.Name);
+				parameterNames.Append(param.Name);
 				// Casting assumes every Next is a Parameter; anything else throws
 				// InvalidCastException.
 				param = (Parameter) param.Next;
 				while (param != null)
 				{
-					s2.Append(", " + param.Name);
+					parameterNames.Append(", " + param.Name);
 					param = (Parameter) param.Next;
 				}
 			}
-			StringBuilder s = new StringBuilder(String.Format("P: {0}({1})", Name, s2));
+			StringBuilder s = new StringBuilder(String.Format("P: {0}({1})", Name, parameterNames));
 
 			param = FirstParameter;
 			while (param!= null)

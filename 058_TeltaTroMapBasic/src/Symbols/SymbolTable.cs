@@ -12,7 +12,7 @@ namespace TeltaTro.MapBasic.Symbols
 	{
 		private string name;			// table (scope) name
 		private SymbolTable next;		// outer symbol table
-		private Hashtable ht = new Hashtable(53);
+		private Hashtable symbolsByName = new Hashtable(53);
 		private int varCount = 0;
 		private int callableCount = 0;
 		private int udtCount = 0;
@@ -93,10 +93,10 @@ namespace TeltaTro.MapBasic.Symbols
 			{
 				// When the table is empty, nothing is cached and a fresh empty array comes back on
 				// each call.
-				if (entries == null && ht != null && ht.Count > 0)
+				if (entries == null && symbolsByName != null && symbolsByName.Count > 0)
 				{
-					entries = new ISymbol[ht.Count];
-					ht.Values.CopyTo(entries, 0);
+					entries = new ISymbol[symbolsByName.Count];
+					symbolsByName.Values.CopyTo(entries, 0);
 					// Array.Sort relies on the symbols' own comparison, so every stored ISymbol
 					// must be comparable.
 					Array.Sort(entries);
@@ -151,7 +151,7 @@ namespace TeltaTro.MapBasic.Symbols
 
 		public ISymbol Search(string name)
 		{
-			return (ISymbol)ht[name.ToUpper()];
+			return (ISymbol)symbolsByName[name.ToUpper()];
 		}
 
 		public ISymbol SearchAll(string name)
@@ -165,7 +165,7 @@ namespace TeltaTro.MapBasic.Symbols
 		/// </summary>
 		protected ISymbol SearchAllUC(string name)
 		{
-            ISymbol sym = (ISymbol)ht[name];
+            ISymbol sym = (ISymbol)symbolsByName[name];
 
 			if (sym == null && next != null)
 			{
@@ -189,10 +189,10 @@ namespace TeltaTro.MapBasic.Symbols
                 return;
             }
 			string name = sym.Name.ToUpper();
-			ISymbol o = (ISymbol)ht[name];
+			ISymbol existing = (ISymbol)symbolsByName[name];
 			// A duplicate name in this scope is reported through the parser when one is given, and
 			// is otherwise dropped silently; the first symbol stays.
-			if (o != null) 
+			if (existing != null) 
 			{
 				if (parser != null)
 				{
@@ -201,7 +201,7 @@ namespace TeltaTro.MapBasic.Symbols
 			}
 			else 
 			{
-				ht.Add(name, sym);
+				symbolsByName.Add(name, sym);
 
 				if (sym is Variable)
                 {
@@ -239,8 +239,8 @@ namespace TeltaTro.MapBasic.Symbols
                 return;
             }
             string name = sym.Name.ToUpper();
-            ISymbol o = (ISymbol)ht[name];
-            if (o != null && sym == o)
+            ISymbol existing = (ISymbol)symbolsByName[name];
+            if (existing != null && sym == existing)
             {
                 if (sym is Variable)
                 {
@@ -248,7 +248,7 @@ namespace TeltaTro.MapBasic.Symbols
                     // here.
                     _removedVars.Enqueue(sym);
                 }
-                ht.Remove(name);
+                symbolsByName.Remove(name);
             }
         }
 
@@ -274,16 +274,16 @@ namespace TeltaTro.MapBasic.Symbols
 			StringBuilder buf = new StringBuilder("");
 
 			buf.Append(String.Format(Environment.NewLine + "-- {0} SYMBOL TABLE --" + Environment.NewLine, name));
-			if (ht.Count > 0)
+			if (symbolsByName.Count > 0)
 			{
-				string[] idents = new string[ht.Count];
-				ht.Keys.CopyTo(idents, 0);
+				string[] idents = new string[symbolsByName.Count];
+				symbolsByName.Keys.CopyTo(idents, 0);
 				// Keys are sorted as upper-cased strings, so the output does not depend on hash
 				// order.
 				Array.Sort(idents);
 				foreach (string ident in idents)
 				{
-					buf.Append(ht[ident].ToString());
+					buf.Append(symbolsByName[ident].ToString());
 					buf.Append(Environment.NewLine);
 				}
 			}
