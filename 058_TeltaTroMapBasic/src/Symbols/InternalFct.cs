@@ -178,38 +178,38 @@ namespace TeltaTro.MapBasic.Symbols
 			// Parameters are appended in declaration order, so the order of the NewParameter calls
 			// is the argument order at call sites. Almost every parameter passes true, false as
 			// its last two arguments; only UBound's array parameter passes false, true.
-			fct = NewBuiltIn("Abs", FloatType.Ref, (short) 0);
+			fct = NewBuiltIn("Abs", FloatType.Ref, 0);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
-			fct = NewBuiltIn("Acos", FloatType.Ref, (short) 4);
+			fct = NewBuiltIn("Acos", FloatType.Ref, 4);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
 
 			// A NewBuiltIn with no following NewParameter declares a function that takes no
 			// arguments.
-			fct = NewBuiltIn("ApplicationDirectory$", StringType.Ref, (short) 102);
+			fct = NewBuiltIn("ApplicationDirectory$", StringType.Ref, 102);
 
-			fct = NewBuiltIn("Area", FloatType.Ref, (short) 49);
+			fct = NewBuiltIn("Area", FloatType.Ref, 49);
 			fct.NewParameter("obj_expr", ObjectType.Ref, true, false);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("AreaOverlap", FloatType.Ref, (short) 128);
+			fct = NewBuiltIn("AreaOverlap", FloatType.Ref, 128);
 			fct.NewParameter("object1", ObjectType.Ref, true, false);
 			fct.NewParameter("object2", ObjectType.Ref, true, false);
 
-			fct = NewBuiltIn("Asc", IntegerType.Ref, (short) 46);
+			fct = NewBuiltIn("Asc", IntegerType.Ref, 46);
 			fct.NewParameter("str_expr", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Asin", FloatType.Ref, (short) 3);
+			fct = NewBuiltIn("Asin", FloatType.Ref, 3);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("Ask", LogicalType.Ref, (short) 95);
+			fct = NewBuiltIn("Ask", LogicalType.Ref, 95);
 			fct.NewParameter("prompt", StringType.Ref, true, false);
 			fct.NewParameter("ok_text", StringType.Ref, true, false);
 			fct.NewParameter("cancel_text", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Atn", FloatType.Ref, (short) 5);
+			fct = NewBuiltIn("Atn", FloatType.Ref, 5);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("Buffer", ObjectType.Ref, (short) 129);
+			fct = NewBuiltIn("Buffer", ObjectType.Ref, 129);
 			fct.NewParameter("inputobject", ObjectType.Ref, true, false);
 			fct.NewParameter("resolution", SmallIntType.Ref, true, false);
 			fct.NewParameter("width", FloatType.Ref, true, false);
@@ -217,21 +217,21 @@ namespace TeltaTro.MapBasic.Symbols
 
 			// Mixed return types such as FloIntStrType, LogSmlStrType and AnyType are used for
 			// functions whose result type changes with the attribute argument.
-			fct = NewBuiltIn("ButtonPadInfo", FloIntStrType.Ref, (short) 133);
+			fct = NewBuiltIn("ButtonPadInfo", FloIntStrType.Ref, 133);
 			fct.NewParameter("pad_name", StringType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("CartesianArea", FloatType.Ref, (short) 169);
+			fct = NewBuiltIn("CartesianArea", FloatType.Ref, 169);
 			fct.NewParameter("obj_expr", ObjectType.Ref, true, false);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("CartesianBuffer", ObjectType.Ref, (short) 177);
+			fct = NewBuiltIn("CartesianBuffer", ObjectType.Ref, 177);
 			fct.NewParameter("inputobject", ObjectType.Ref, true, false);
 			fct.NewParameter("resolution", SmallIntType.Ref, true, false);
 			fct.NewParameter("width", FloatType.Ref, true, false);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("CartesianDistance", FloatType.Ref, (short) 175);
+			fct = NewBuiltIn("CartesianDistance", FloatType.Ref, 175);
 			fct.NewParameter("x1", FloatType.Ref, true, false);
 			fct.NewParameter("y1", FloatType.Ref, true, false);
 			fct.NewParameter("x2", FloatType.Ref, true, false);
@@ -241,74 +241,74 @@ namespace TeltaTro.MapBasic.Symbols
 			// because it does not affect the parameter list.
 			fct.RequiresCoordSys = true;
 
-			fct = NewBuiltIn("CartesianObjectLen", FloatType.Ref, (short) 173);
+			fct = NewBuiltIn("CartesianObjectLen", FloatType.Ref, 173);
 			fct.NewParameter("expr", ObjectType.Ref, true, false);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("CartesianPerimeter", FloatType.Ref, (short) 171);
+			fct = NewBuiltIn("CartesianPerimeter", FloatType.Ref, 171);
 			fct.NewParameter("obj_expr", ObjectType.Ref, true, false);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Centroid", ObjectType.Ref, (short) 54);
+			fct = NewBuiltIn("Centroid", ObjectType.Ref, 54);
 			fct.NewParameter("obj_expr", ObjectType.Ref, true, false);
 			fct.RequiresCoordSys = true;
 
-			fct = NewBuiltIn("CentroidX", FloatType.Ref, (short) 52);
+			fct = NewBuiltIn("CentroidX", FloatType.Ref, 52);
 			fct.NewParameter("obj_expr", ObjectType.Ref, true, false);
 			fct.RequiresCoordSys = true;
 
-			fct = NewBuiltIn("CentroidY", FloatType.Ref, (short) 53);
+			fct = NewBuiltIn("CentroidY", FloatType.Ref, 53);
 			fct.NewParameter("obj_expr", ObjectType.Ref, true, false);
 			fct.RequiresCoordSys = true;
 
-			fct = NewBuiltIn("ChooseProjection$", StringType.Ref, (short) 164);
+			fct = NewBuiltIn("ChooseProjection$", StringType.Ref, 164);
 			fct.NewParameter("initial_coordsys", StringType.Ref, true, false);
 			fct.NewParameter("get_bounds", LogicalType.Ref, true, false);
 
-			fct = NewBuiltIn("Chr$", StringType.Ref, (short) 39);
+			fct = NewBuiltIn("Chr$", StringType.Ref, 39);
 			fct.NewParameter("num_expr", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("ColumnInfo", LogSmlStrType.Ref, (short) 63);
+			fct = NewBuiltIn("ColumnInfo", LogSmlStrType.Ref, 63);
 			fct.NewParameter("table", IntStrType.Ref, true, false);
 			fct.NewParameter("column", StringType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Combine", ObjectType.Ref, (short) 124);
+			fct = NewBuiltIn("Combine", ObjectType.Ref, 124);
 			fct.NewParameter("object1", ObjectType.Ref, true, false);
 			fct.NewParameter("object2", ObjectType.Ref, true, false);
 
-			fct = NewBuiltIn("CommandInfo", LogSmlStrType.Ref, (short) 20);
+			fct = NewBuiltIn("CommandInfo", LogSmlStrType.Ref, 20);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("ConvertToPline", ObjectType.Ref, (short) 126);
+			fct = NewBuiltIn("ConvertToPline", ObjectType.Ref, 126);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 
-			fct = NewBuiltIn("ConvertToRegion", ObjectType.Ref, (short) 125);
+			fct = NewBuiltIn("ConvertToRegion", ObjectType.Ref, 125);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 
-			fct = NewBuiltIn("ConvexHull", ObjectType.Ref, (short) 180);
+			fct = NewBuiltIn("ConvexHull", ObjectType.Ref, 180);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 
-			fct = NewBuiltIn("Cos", FloatType.Ref, (short) 2);
+			fct = NewBuiltIn("Cos", FloatType.Ref, 2);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("CreateCircle", ObjectType.Ref, (short) 86);
+			fct = NewBuiltIn("CreateCircle", ObjectType.Ref, 86);
 			fct.NewParameter("x", FloatType.Ref, true, false);
 			fct.NewParameter("y", FloatType.Ref, true, false);
 			fct.NewParameter("radius", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("CreateLine", ObjectType.Ref, (short) 87);
+			fct = NewBuiltIn("CreateLine", ObjectType.Ref, 87);
 			fct.NewParameter("x1", FloatType.Ref, true, false);
 			fct.NewParameter("y1", FloatType.Ref, true, false);
 			fct.NewParameter("x2", FloatType.Ref, true, false);
 			fct.NewParameter("y2", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("CreatePoint", ObjectType.Ref, (short) 85);
+			fct = NewBuiltIn("CreatePoint", ObjectType.Ref, 85);
 			fct.NewParameter("x", FloatType.Ref, true, false);
 			fct.NewParameter("y", FloatType.Ref, true, false);
 			fct.RequiresCoordSys = true;
 
-			fct = NewBuiltIn("CreateText", ObjectType.Ref, (short) 155);
+			fct = NewBuiltIn("CreateText", ObjectType.Ref, 155);
 			fct.NewParameter("window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("x", FloatType.Ref, true, false);
 			fct.NewParameter("y", FloatType.Ref, true, false);
@@ -317,38 +317,38 @@ namespace TeltaTro.MapBasic.Symbols
 			fct.NewParameter("anchor", IntegerType.Ref, true, false);
 			fct.NewParameter("offset", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("CurDate", DateType.Ref, (short) 29);
+			fct = NewBuiltIn("CurDate", DateType.Ref, 29);
 
-			fct = NewBuiltIn("CurrentBorderPen", PenType.Ref, (short) 187);
+			fct = NewBuiltIn("CurrentBorderPen", PenType.Ref, 187);
 
-			fct = NewBuiltIn("CurrentBrush", BrushType.Ref, (short) 77);
+			fct = NewBuiltIn("CurrentBrush", BrushType.Ref, 77);
 
-			fct = NewBuiltIn("CurrentFont", FontType.Ref, (short) 79);
+			fct = NewBuiltIn("CurrentFont", FontType.Ref, 79);
 
-			fct = NewBuiltIn("CurrentLinePen", PenType.Ref, (short) 188);
+			fct = NewBuiltIn("CurrentLinePen", PenType.Ref, 188);
 
-			fct = NewBuiltIn("CurrentPen", PenType.Ref, (short) 76);
+			fct = NewBuiltIn("CurrentPen", PenType.Ref, 76);
 
-			fct = NewBuiltIn("CurrentSymbol", SymbolType.Ref, (short) 78);
+			fct = NewBuiltIn("CurrentSymbol", SymbolType.Ref, 78);
 
-			fct = NewBuiltIn("DateWindow", SmallIntType.Ref, (short) 168);
+			fct = NewBuiltIn("DateWindow", SmallIntType.Ref, 168);
 			fct.NewParameter("context", SmallIntType.Ref, true, false);
 
-			fct = NewBuiltIn("Day", SmallIntType.Ref, (short) 30);
+			fct = NewBuiltIn("Day", SmallIntType.Ref, 30);
 			fct.NewParameter("date_expr", DateType.Ref, true, false);
 
-			fct = NewBuiltIn("DDEInitiate", IntegerType.Ref, (short) 68);
+			fct = NewBuiltIn("DDEInitiate", IntegerType.Ref, 68);
 			fct.NewParameter("appl_name", StringType.Ref, true, false);
 			fct.NewParameter("topic_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("DDERequest$", StringType.Ref, (short) 69);
+			fct = NewBuiltIn("DDERequest$", StringType.Ref, 69);
 			fct.NewParameter("channel", IntegerType.Ref, true, false);
 			fct.NewParameter("itemname", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("DeformatNumber$", StringType.Ref, (short) 140);
+			fct = NewBuiltIn("DeformatNumber$", StringType.Ref, 140);
 			fct.NewParameter("numeric_string", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Distance", FloatType.Ref, (short) 56);
+			fct = NewBuiltIn("Distance", FloatType.Ref, 56);
 			fct.NewParameter("x1", FloatType.Ref, true, false);
 			fct.NewParameter("y1", FloatType.Ref, true, false);
 			fct.NewParameter("x2", FloatType.Ref, true, false);
@@ -356,181 +356,181 @@ namespace TeltaTro.MapBasic.Symbols
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 			fct.RequiresCoordSys = true;
 
-			fct = NewBuiltIn("EOF", LogicalType.Ref, (short) 57);
+			fct = NewBuiltIn("EOF", LogicalType.Ref, 57);
 			fct.NewParameter("filenum", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("EOT", LogicalType.Ref, (short) 17);
+			fct = NewBuiltIn("EOT", LogicalType.Ref, 17);
 			// StrIdentType parameters take a table given either as a string or as a bare
 			// identifier.
 			fct.NewParameter("table", StrIdentType.Ref, true, false);
 
-			fct = NewBuiltIn("Erase", ObjectType.Ref, (short) 122);
+			fct = NewBuiltIn("Erase", ObjectType.Ref, 122);
 			fct.NewParameter("source_object", ObjectType.Ref, true, false);
 			fct.NewParameter("eraser_object", ObjectType.Ref, true, false);
 
-			fct = NewBuiltIn("Err", IntegerType.Ref, (short) 18);
+			fct = NewBuiltIn("Err", IntegerType.Ref, 18);
 
-			fct = NewBuiltIn("Error$", StringType.Ref, (short) 19);
+			fct = NewBuiltIn("Error$", StringType.Ref, 19);
 
-			fct = NewBuiltIn("Exp", FloatType.Ref, (short) 6);
+			fct = NewBuiltIn("Exp", FloatType.Ref, 6);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("ExtractNodes", ObjectType.Ref, (short) 123);
+			fct = NewBuiltIn("ExtractNodes", ObjectType.Ref, 123);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 			fct.NewParameter("polygon_index", SmallIntType.Ref, true, false);
 			fct.NewParameter("begin_node", SmallIntType.Ref, true, false);
 			fct.NewParameter("end_node", SmallIntType.Ref, true, false);
 			fct.NewParameter("b_region", LogicalType.Ref, true, false);
 
-			fct = NewBuiltIn("FileAttr", IntegerType.Ref, (short) 58);
+			fct = NewBuiltIn("FileAttr", IntegerType.Ref, 58);
 			fct.NewParameter("filenum", IntegerType.Ref, true, false);
 			fct.NewParameter("attrribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("FileExists", LogicalType.Ref, (short) 112);
+			fct = NewBuiltIn("FileExists", LogicalType.Ref, 112);
 			fct.NewParameter("filespec", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("FileOpenDlg", StringType.Ref, (short) 61);
+			fct = NewBuiltIn("FileOpenDlg", StringType.Ref, 61);
 			fct.NewParameter("path", StringType.Ref, true, false);
 			fct.NewParameter("filename", StringType.Ref, true, false);
 			fct.NewParameter("filetype", StringType.Ref, true, false);
 			fct.NewParameter("prompt", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("FileSaveAsDlg", StringType.Ref, (short) 62);
+			fct = NewBuiltIn("FileSaveAsDlg", StringType.Ref, 62);
 			fct.NewParameter("path", StringType.Ref, true, false);
 			fct.NewParameter("filename", StringType.Ref, true, false);
 			fct.NewParameter("filetype", StringType.Ref, true, false);
 			fct.NewParameter("prompt", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Fix", IntegerType.Ref, (short) 12);
+			fct = NewBuiltIn("Fix", IntegerType.Ref, 12);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("Format$", StringType.Ref, (short) 43);
+			fct = NewBuiltIn("Format$", StringType.Ref, 43);
 			fct.NewParameter("value", FloatType.Ref, true, false);
 			fct.NewParameter("pattern", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("FormatDate$", DatStrType.Ref, (short) 163);
+			fct = NewBuiltIn("FormatDate$", DatStrType.Ref, 163);
 			fct.NewParameter("value", IntStrType.Ref, true, false);
 
-			fct = NewBuiltIn("FormatNumber$", StringType.Ref, (short) 147);
+			fct = NewBuiltIn("FormatNumber$", StringType.Ref, 147);
 			fct.NewParameter("value", NumStrType.Ref, true, false);
 
-			fct = NewBuiltIn("FrontWindow", IntegerType.Ref, (short) 21);
+			fct = NewBuiltIn("FrontWindow", IntegerType.Ref, 21);
 
-			fct = NewBuiltIn("GetFolderPath$", StringType.Ref, (short) 182);
+			fct = NewBuiltIn("GetFolderPath$", StringType.Ref, 182);
 			fct.NewParameter("value", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("GetMetaData$", StringType.Ref, (short) 137);
+			fct = NewBuiltIn("GetMetaData$", StringType.Ref, 137);
 			fct.NewParameter("table_name", StrIdentType.Ref, true, false);
 			fct.NewParameter("key_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("GetSeamlessSheet", StringType.Ref, (short) 149);
+			fct = NewBuiltIn("GetSeamlessSheet", StringType.Ref, 149);
 			fct.NewParameter("table_name", StrIdentType.Ref, true, false);
 
-			fct = NewBuiltIn("HomeDirectory$", StringType.Ref, (short) 89);
+			fct = NewBuiltIn("HomeDirectory$", StringType.Ref, 89);
 
-			fct = NewBuiltIn("InStr", IntegerType.Ref, (short) 44);
+			fct = NewBuiltIn("InStr", IntegerType.Ref, 44);
 			fct.NewParameter("position", IntegerType.Ref, true, false);
 			fct.NewParameter("string", StringType.Ref, true, false);
 			fct.NewParameter("substring", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Int", IntegerType.Ref, (short) 13);
+			fct = NewBuiltIn("Int", IntegerType.Ref, 13);
 			fct.NewParameter("position", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("IntersectNodes", ObjectType.Ref, (short) 120);
+			fct = NewBuiltIn("IntersectNodes", ObjectType.Ref, 120);
 			fct.NewParameter("object1", ObjectType.Ref, true, false);
 			fct.NewParameter("object2", ObjectType.Ref, true, false);
 			fct.NewParameter("points_to_include", SmallIntType.Ref, true, false);
 
-			fct = NewBuiltIn("IsPenWidthPixels", LogicalType.Ref, (short) 162);
+			fct = NewBuiltIn("IsPenWidthPixels", LogicalType.Ref, 162);
 			fct.NewParameter("penwidth", SmallIntType.Ref, true, false);
 
-			fct = NewBuiltIn("LabelFindByID", LogicalType.Ref, (short) 153);
+			fct = NewBuiltIn("LabelFindByID", LogicalType.Ref, 153);
 			fct.NewParameter("map_window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("layer_number", IntegerType.Ref, true, false);
 			fct.NewParameter("row_id", IntegerType.Ref, true, false);
 			fct.NewParameter("table", StrIdentType.Ref, true, false);
 			fct.NewParameter("b_mapper", LogicalType.Ref, true, false);
 
-			fct = NewBuiltIn("LabelFindFirst", LogicalType.Ref, (short) 151);
+			fct = NewBuiltIn("LabelFindFirst", LogicalType.Ref, 151);
 			fct.NewParameter("map_window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("layer_number", IntegerType.Ref, true, false);
 			fct.NewParameter("b_mapper", LogicalType.Ref, true, false);
 
-			fct = NewBuiltIn("LabelFindNext", LogicalType.Ref, (short) 152);
+			fct = NewBuiltIn("LabelFindNext", LogicalType.Ref, 152);
 			fct.NewParameter("map_window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("layer_number", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("LabelInfo", AnyType.Ref, (short) 154);
-			fct.NewParameter("map_window_id", IntegerType.Ref, true, false);
-			fct.NewParameter("layer_number", IntegerType.Ref, true, false);
-			fct.NewParameter("attribute", IntegerType.Ref, true, false);
-
-			fct = NewBuiltIn("LayerInfo", AnyType.Ref, (short) 113);
+			fct = NewBuiltIn("LabelInfo", AnyType.Ref, 154);
 			fct.NewParameter("map_window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("layer_number", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("LCase$", StringType.Ref, (short) 35);
+			fct = NewBuiltIn("LayerInfo", AnyType.Ref, 113);
+			fct.NewParameter("map_window_id", IntegerType.Ref, true, false);
+			fct.NewParameter("layer_number", IntegerType.Ref, true, false);
+			fct.NewParameter("attribute", IntegerType.Ref, true, false);
+
+			fct = NewBuiltIn("LCase$", StringType.Ref, 35);
 			fct.NewParameter("string_expr", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Left$", StringType.Ref, (short) 40);
+			fct = NewBuiltIn("Left$", StringType.Ref, 40);
 			fct.NewParameter("string_expr", StringType.Ref, true, false);
 			fct.NewParameter("num_expr", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("LegendFrameInfo", AnyType.Ref, (short) 166);
+			fct = NewBuiltIn("LegendFrameInfo", AnyType.Ref, 166);
 			fct.NewParameter("window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("frame_id", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("LegendInfo", AnyType.Ref, (short) 165);
+			fct = NewBuiltIn("LegendInfo", AnyType.Ref, 165);
 			fct.NewParameter("window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("LegendStyleInfo", AnyType.Ref, (short) 167);
+			fct = NewBuiltIn("LegendStyleInfo", AnyType.Ref, 167);
 			fct.NewParameter("window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("frame_id", IntegerType.Ref, true, false);
 			fct.NewParameter("style_id", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Len", SmallIntType.Ref, (short) 97);
+			fct = NewBuiltIn("Len", SmallIntType.Ref, 97);
 			fct.NewParameter("expr", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Like", LogicalType.Ref, (short) 130);
+			fct = NewBuiltIn("Like", LogicalType.Ref, 130);
 			fct.NewParameter("string", StringType.Ref, true, false);
 			fct.NewParameter("pattern_string", StringType.Ref, true, false);
 			fct.NewParameter("escape_char", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("LocateFile$", StringType.Ref, (short) 183);
+			fct = NewBuiltIn("LocateFile$", StringType.Ref, 183);
 			fct.NewParameter("file_id", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("LOF", IntegerType.Ref, (short) 60);
+			fct = NewBuiltIn("LOF", IntegerType.Ref, 60);
 			fct.NewParameter("filenum", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Log", FloatType.Ref, (short) 7);
+			fct = NewBuiltIn("Log", FloatType.Ref, 7);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("LTrim$", StringType.Ref, (short) 36);
+			fct = NewBuiltIn("LTrim$", StringType.Ref, 36);
 			fct.NewParameter("string_expr", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("MakeBrush", BrushType.Ref, (short) 73);
+			fct = NewBuiltIn("MakeBrush", BrushType.Ref, 73);
 			fct.NewParameter("pattern", IntegerType.Ref, true, false);
 			fct.NewParameter("forecolor", IntegerType.Ref, true, false);
 			fct.NewParameter("backcolor", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("MakeCustomSymbol", SymbolType.Ref, (short) 148);
+			fct = NewBuiltIn("MakeCustomSymbol", SymbolType.Ref, 148);
 			fct.NewParameter("filename", StringType.Ref, true, false);
 			fct.NewParameter("color", IntegerType.Ref, true, false);
 			fct.NewParameter("size", IntegerType.Ref, true, false);
 			fct.NewParameter("customstyle", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("MakeFont", FontType.Ref, (short) 75);
+			fct = NewBuiltIn("MakeFont", FontType.Ref, 75);
 			fct.NewParameter("fontname", StringType.Ref, true, false);
 			fct.NewParameter("style", IntegerType.Ref, true, false);
 			fct.NewParameter("size", IntegerType.Ref, true, false);
 			fct.NewParameter("forecolor", IntegerType.Ref, true, false);
 			fct.NewParameter("backcolor", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("MakeFontSymbol", SymbolType.Ref, (short) 138);
+			fct = NewBuiltIn("MakeFontSymbol", SymbolType.Ref, 138);
 			fct.NewParameter("shape", IntegerType.Ref, true, false);
 			fct.NewParameter("color", IntegerType.Ref, true, false);
 			fct.NewParameter("size", IntegerType.Ref, true, false);
@@ -538,240 +538,240 @@ namespace TeltaTro.MapBasic.Symbols
 			fct.NewParameter("fontstyle", IntegerType.Ref, true, false);
 			fct.NewParameter("rotation", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("MakePen", PenType.Ref, (short) 72);
+			fct = NewBuiltIn("MakePen", PenType.Ref, 72);
 			fct.NewParameter("width", IntegerType.Ref, true, false);
 			fct.NewParameter("pattern", IntegerType.Ref, true, false);
 			fct.NewParameter("color", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("MakeSymbol", SymbolType.Ref, (short) 74);
+			fct = NewBuiltIn("MakeSymbol", SymbolType.Ref, 74);
 			fct.NewParameter("shape", IntegerType.Ref, true, false);
 			fct.NewParameter("color", IntegerType.Ref, true, false);
 			fct.NewParameter("size", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Map3dInfo", FloLogStrType.Ref, (short) 179);
+			fct = NewBuiltIn("Map3dInfo", FloLogStrType.Ref, 179);
 			fct.NewParameter("window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("MapperInfo", FloLogStrType.Ref, (short) 94);
+			fct = NewBuiltIn("MapperInfo", FloLogStrType.Ref, 94);
 			fct.NewParameter("window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Maximum", FloatType.Ref, (short) 15);
+			fct = NewBuiltIn("Maximum", FloatType.Ref, 15);
 			// Maximum, Minimum and Round take NumericType arguments but are declared to return
 			// FloatType.
 			fct.NewParameter("num_expr1", NumericType.Ref, true, false);
 			fct.NewParameter("num_expr2", NumericType.Ref, true, false);
 
-			fct = NewBuiltIn("MBR", ObjectType.Ref, (short) 55);
+			fct = NewBuiltIn("MBR", ObjectType.Ref, 55);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 			fct.RequiresCoordSys = true;
 
-			fct = NewBuiltIn("MenuItemInfoByHandler", IntLogStrType.Ref, (short) 141);
+			fct = NewBuiltIn("MenuItemInfoByHandler", IntLogStrType.Ref, 141);
 			fct.NewParameter("handler", IntStrType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("MenuItemInfoByID", IntLogStrType.Ref, (short) 142);
+			fct = NewBuiltIn("MenuItemInfoByID", IntLogStrType.Ref, 142);
 			fct.NewParameter("menuitem_id", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Mid$", StringType.Ref, (short) 41);
+			fct = NewBuiltIn("Mid$", StringType.Ref, 41);
 			fct.NewParameter("string_expr", StringType.Ref, true, false);
 			fct.NewParameter("position", IntegerType.Ref, true, false);
 			fct.NewParameter("length", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("MidByte$", StringType.Ref, (short) 114);
+			fct = NewBuiltIn("MidByte$", StringType.Ref, 114);
 			fct.NewParameter("string_expr", StringType.Ref, true, false);
 			fct.NewParameter("position", IntegerType.Ref, true, false);
 			fct.NewParameter("length", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Minimum", FloatType.Ref, (short) 14);
+			fct = NewBuiltIn("Minimum", FloatType.Ref, 14);
 			fct.NewParameter("num_expr1", NumericType.Ref, true, false);
 			fct.NewParameter("num_expr2", NumericType.Ref, true, false);
 
-			fct = NewBuiltIn("Month", SmallIntType.Ref, (short) 31);
+			fct = NewBuiltIn("Month", SmallIntType.Ref, 31);
 			fct.NewParameter("date_expr", DateType.Ref, true, false);
 
-			fct = NewBuiltIn("NumAllWindows", SmallIntType.Ref, (short) 143);
+			fct = NewBuiltIn("NumAllWindows", SmallIntType.Ref, 143);
 
-			fct = NewBuiltIn("NumberToDate", DateType.Ref, (short) 134);
+			fct = NewBuiltIn("NumberToDate", DateType.Ref, 134);
 			fct.NewParameter("numeric_date", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("NumCols", SmallIntType.Ref, (short) 22);
+			fct = NewBuiltIn("NumCols", SmallIntType.Ref, 22);
 			fct.NewParameter("table", StrIdentType.Ref, true, false);
 
-			fct = NewBuiltIn("NumTables", SmallIntType.Ref, (short) 23);
+			fct = NewBuiltIn("NumTables", SmallIntType.Ref, 23);
 
-			fct = NewBuiltIn("NumWindows", SmallIntType.Ref, (short) 65);
+			fct = NewBuiltIn("NumWindows", SmallIntType.Ref, 65);
 
-			fct = NewBuiltIn("ObjectGeography", FloatType.Ref, (short) 81);
+			fct = NewBuiltIn("ObjectGeography", FloatType.Ref, 81);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 			fct.RequiresCoordSys = true;
 
-			fct = NewBuiltIn("ObjectInfo", AnyType.Ref, (short) 80);
+			fct = NewBuiltIn("ObjectInfo", AnyType.Ref, 80);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("ObjectLen", FloatType.Ref, (short) 51);
+			fct = NewBuiltIn("ObjectLen", FloatType.Ref, 51);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
 
-			fct = NewBuiltIn("ObjectNodeX", FloatType.Ref, (short) 82);
+			fct = NewBuiltIn("ObjectNodeX", FloatType.Ref, 82);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 			fct.NewParameter("polygon_num", IntegerType.Ref, true, false);
 			fct.NewParameter("node_num", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("ObjectNodeY", FloatType.Ref, (short) 83);
+			fct = NewBuiltIn("ObjectNodeY", FloatType.Ref, 83);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 			fct.NewParameter("polygon_num", IntegerType.Ref, true, false);
 			fct.NewParameter("node_num", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Overlap", ObjectType.Ref, (short) 121);
+			fct = NewBuiltIn("Overlap", ObjectType.Ref, 121);
 			fct.NewParameter("object1", ObjectType.Ref, true, false);
 			fct.NewParameter("object2", ObjectType.Ref, true, false);
 
-			fct = NewBuiltIn("OverlayNodes", ObjectType.Ref, (short) 119);
+			fct = NewBuiltIn("OverlayNodes", ObjectType.Ref, 119);
 			fct.NewParameter("object1", ObjectType.Ref, true, false);
 			fct.NewParameter("object2", ObjectType.Ref, true, false);
 
-			fct = NewBuiltIn("PathToDirectory$", StringType.Ref, (short) 90);
+			fct = NewBuiltIn("PathToDirectory$", StringType.Ref, 90);
 			fct.NewParameter("filespec", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("PathToFileName$", StringType.Ref, (short) 91);
+			fct = NewBuiltIn("PathToFileName$", StringType.Ref, 91);
 			fct.NewParameter("filespec", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("PathToTableName$", StringType.Ref, (short) 92);
+			fct = NewBuiltIn("PathToTableName$", StringType.Ref, 92);
 			fct.NewParameter("filespec", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("PenWidthToPoints", FloatType.Ref, (short) 161);
+			fct = NewBuiltIn("PenWidthToPoints", FloatType.Ref, 161);
 			fct.NewParameter("filespec", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("PointsToPenWidth", SmallIntType.Ref, (short) 160);
+			fct = NewBuiltIn("PointsToPenWidth", SmallIntType.Ref, 160);
 			fct.NewParameter("filespec", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("Perimeter", FloatType.Ref, (short) 50);
+			fct = NewBuiltIn("Perimeter", FloatType.Ref, 50);
 			fct.NewParameter("obj_expr", ObjectType.Ref, true, false);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("PrismTeltaTro", FloLogStrType.Ref, (short) 181);
+			fct = NewBuiltIn("PrismTeltaTro", FloLogStrType.Ref, 181);
 			fct.NewParameter("window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("ProgramDirectory$", StringType.Ref, (short) 88);
+			fct = NewBuiltIn("ProgramDirectory$", StringType.Ref, 88);
 
-			fct = NewBuiltIn("Proper$", StringType.Ref, (short) 38);
+			fct = NewBuiltIn("Proper$", StringType.Ref, 38);
 			fct.NewParameter("string_expr", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("ProportionOverlap", FloatType.Ref, (short) 127);
+			fct = NewBuiltIn("ProportionOverlap", FloatType.Ref, 127);
 			fct.NewParameter("object1", ObjectType.Ref, true, false);
 			fct.NewParameter("object2", ObjectType.Ref, true, false);
 
-			fct = NewBuiltIn("ReadControlValue", AnyType.Ref, (short) 24);
+			fct = NewBuiltIn("ReadControlValue", AnyType.Ref, 24);
 			fct.NewParameter("id_num", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("RGB", IntegerType.Ref, (short) 26);
+			fct = NewBuiltIn("RGB", IntegerType.Ref, 26);
 			fct.NewParameter("red", IntegerType.Ref, true, false);
 			fct.NewParameter("green", IntegerType.Ref, true, false);
 			fct.NewParameter("blue", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Right$", StringType.Ref, (short) 42);
+			fct = NewBuiltIn("Right$", StringType.Ref, 42);
 			fct.NewParameter("string_expr", StringType.Ref, true, false);
 			fct.NewParameter("num_expr", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Rnd", FloatType.Ref, (short) 8);
+			fct = NewBuiltIn("Rnd", FloatType.Ref, 8);
 			fct.NewParameter("list_type", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Rotate", ObjectType.Ref, (short) 184);
+			fct = NewBuiltIn("Rotate", ObjectType.Ref, 184);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 			fct.NewParameter("angle", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("RotateAtPoint", ObjectType.Ref, (short) 185);
+			fct = NewBuiltIn("RotateAtPoint", ObjectType.Ref, 185);
 			fct.NewParameter("object", ObjectType.Ref, true, false);
 			fct.NewParameter("angle", FloatType.Ref, true, false);
 			fct.NewParameter("anchor_point_object", ObjectType.Ref, true, false);
 
-			fct = NewBuiltIn("Round", FloatType.Ref, (short) 16);
+			fct = NewBuiltIn("Round", FloatType.Ref, 16);
 			fct.NewParameter("num_expr", NumericType.Ref, true, false);
 			fct.NewParameter("round_to", NumericType.Ref, true, false);
 
-			fct = NewBuiltIn("RTrim$", StringType.Ref, (short) 37);
+			fct = NewBuiltIn("RTrim$", StringType.Ref, 37);
 			fct.NewParameter("string_expr", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("SearchInfo", IntStrType.Ref, (short) 146);
+			fct = NewBuiltIn("SearchInfo", IntStrType.Ref, 146);
 			fct.NewParameter("sequence_num", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("SearchPoint", IntegerType.Ref, (short) 144);
+			fct = NewBuiltIn("SearchPoint", IntegerType.Ref, 144);
 			fct.NewParameter("window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("x", FloatType.Ref, true, false);
 			fct.NewParameter("y", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("SearchRect", IntegerType.Ref, (short) 145);
+			fct = NewBuiltIn("SearchRect", IntegerType.Ref, 145);
 			fct.NewParameter("window_id", IntegerType.Ref, true, false);
 			fct.NewParameter("x1", FloatType.Ref, true, false);
 			fct.NewParameter("y1", FloatType.Ref, true, false);
 			fct.NewParameter("x2", FloatType.Ref, true, false);
 			fct.NewParameter("y2", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("Seek", IntegerType.Ref, (short) 59);
+			fct = NewBuiltIn("Seek", IntegerType.Ref, 59);
 			fct.NewParameter("filenum", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("SelectionInfo", IntStrType.Ref, (short) 71);
+			fct = NewBuiltIn("SelectionInfo", IntStrType.Ref, 71);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Server_ColumnInfo", AnyType.Ref, (short) 105);
+			fct = NewBuiltIn("Server_ColumnInfo", AnyType.Ref, 105);
 			fct.NewParameter("statement", IntegerType.Ref, true, false);
 			fct.NewParameter("column", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Server_Connect", IntegerType.Ref, (short) 107);
+			fct = NewBuiltIn("Server_Connect", IntegerType.Ref, 107);
 			fct.NewParameter("toolkit", StringType.Ref, true, false);
 			fct.NewParameter("connect_string", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Server_ConnectInfo", StringType.Ref, (short) 178);
+			fct = NewBuiltIn("Server_ConnectInfo", StringType.Ref, 178);
 			fct.NewParameter("connection", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Server_DriverInfo", StringType.Ref, (short) 110);
+			fct = NewBuiltIn("Server_DriverInfo", StringType.Ref, 110);
 			fct.NewParameter("driver", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Server_EOT", LogicalType.Ref, (short) 111);
+			fct = NewBuiltIn("Server_EOT", LogicalType.Ref, 111);
 			fct.NewParameter("statement", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Server_Execute", IntegerType.Ref, (short) 108);
+			fct = NewBuiltIn("Server_Execute", IntegerType.Ref, 108);
 			fct.NewParameter("connection", IntegerType.Ref, true, false);
 			fct.NewParameter("server_string", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Server_GetOdbcHConn", IntegerType.Ref, (short) 157);
+			fct = NewBuiltIn("Server_GetOdbcHConn", IntegerType.Ref, 157);
 			fct.NewParameter("connection", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Server_GetOdbcHStmt", IntegerType.Ref, (short) 158);
+			fct = NewBuiltIn("Server_GetOdbcHStmt", IntegerType.Ref, 158);
 			fct.NewParameter("connection", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Server_NumCols", IntegerType.Ref, (short) 106);
+			fct = NewBuiltIn("Server_NumCols", IntegerType.Ref, 106);
 			fct.NewParameter("statement", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Server_NumDrivers", IntegerType.Ref, (short) 109);
+			fct = NewBuiltIn("Server_NumDrivers", IntegerType.Ref, 109);
 
-			fct = NewBuiltIn("SessionInfo", StringType.Ref, (short) 186);
+			fct = NewBuiltIn("SessionInfo", StringType.Ref, 186);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Sgn", FloatType.Ref, (short) 11);
+			fct = NewBuiltIn("Sgn", FloatType.Ref, 11);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("Sin", FloatType.Ref, (short) 1);
+			fct = NewBuiltIn("Sin", FloatType.Ref, 1);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("Space$", StringType.Ref, (short) 48);
+			fct = NewBuiltIn("Space$", StringType.Ref, 48);
 			fct.NewParameter("num_expr", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("SphericalArea", FloatType.Ref, (short) 170);
+			fct = NewBuiltIn("SphericalArea", FloatType.Ref, 170);
 			fct.NewParameter("obj_expr", ObjectType.Ref, true, false);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("SphericalDistance", FloatType.Ref, (short) 176);
+			fct = NewBuiltIn("SphericalDistance", FloatType.Ref, 176);
 			fct.NewParameter("x1", FloatType.Ref, true, false);
 			fct.NewParameter("y1", FloatType.Ref, true, false);
 			fct.NewParameter("x2", FloatType.Ref, true, false);
@@ -779,96 +779,96 @@ namespace TeltaTro.MapBasic.Symbols
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 			fct.RequiresCoordSys = true;
 
-			fct = NewBuiltIn("SphericalObjectLen", FloatType.Ref, (short) 174);
+			fct = NewBuiltIn("SphericalObjectLen", FloatType.Ref, 174);
 			fct.NewParameter("obj_expr", ObjectType.Ref, true, false);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("SphericalPerimeter", FloatType.Ref, (short) 172);
+			fct = NewBuiltIn("SphericalPerimeter", FloatType.Ref, 172);
 			fct.NewParameter("obj_expr", ObjectType.Ref, true, false);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Sqr", FloatType.Ref, (short) 9);
+			fct = NewBuiltIn("Sqr", FloatType.Ref, 9);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("Str$", StringType.Ref, (short) 45);
+			fct = NewBuiltIn("Str$", StringType.Ref, 45);
 			fct.NewParameter("expr", AnyType.Ref, true, false);
 
-			fct = NewBuiltIn("String$", StringType.Ref, (short) 67);
+			fct = NewBuiltIn("String$", StringType.Ref, 67);
 			fct.NewParameter("num_expr", IntegerType.Ref, true, false);
 			fct.NewParameter("string_expr", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("StringCompare", SmallIntType.Ref, (short) 101);
+			fct = NewBuiltIn("StringCompare", SmallIntType.Ref, 101);
 			fct.NewParameter("string1", StringType.Ref, true, false);
 			fct.NewParameter("string2", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("StringCompareIntl", SmallIntType.Ref, (short) 104);
+			fct = NewBuiltIn("StringCompareIntl", SmallIntType.Ref, 104);
 			fct.NewParameter("string1", StringType.Ref, true, false);
 			fct.NewParameter("string2", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("StringToDate", DateType.Ref, (short) 96);
+			fct = NewBuiltIn("StringToDate", DateType.Ref, 96);
 			fct.NewParameter("datestring", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("StyleAttr", IntStrType.Ref, (short) 84);
+			fct = NewBuiltIn("StyleAttr", IntStrType.Ref, 84);
 			fct.NewParameter("style", ObjectType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("SystemInfo", LogSmlStrType.Ref, (short) 70);
+			fct = NewBuiltIn("SystemInfo", LogSmlStrType.Ref, 70);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("TableInfo", LogSmlStrType.Ref, (short) 64);
+			fct = NewBuiltIn("TableInfo", LogSmlStrType.Ref, 64);
 			fct.NewParameter("table_id", IntStrType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Tan", FloatType.Ref, (short) 10);
+			fct = NewBuiltIn("Tan", FloatType.Ref, 10);
 			fct.NewParameter("num_expr", FloatType.Ref, true, false);
 
-			fct = NewBuiltIn("TempFileName$", StringType.Ref, (short) 115);
+			fct = NewBuiltIn("TempFileName$", StringType.Ref, 115);
 			fct.NewParameter("dir", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("TextSize", FloatType.Ref, (short) 189);
+			fct = NewBuiltIn("TextSize", FloatType.Ref, 189);
 			fct.NewParameter("window_id", IntegerType.Ref, true, false);
 			// The trailing space is part of the parameter name as stored.
 			fct.NewParameter("text_obj ", ObjectType.Ref, true, false);
 
-			fct = NewBuiltIn("Time", StringType.Ref, (short) 156);
+			fct = NewBuiltIn("Time", StringType.Ref, 156);
 			fct.NewParameter("format", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Timer", IntegerType.Ref, (short) 27);
+			fct = NewBuiltIn("Timer", IntegerType.Ref, 27);
 
-			fct = NewBuiltIn("TriggerControl", IntegerType.Ref, (short) 25);
+			fct = NewBuiltIn("TriggerControl", IntegerType.Ref, 25);
 
-			fct = NewBuiltIn("TrueFileName$", StringType.Ref, (short) 103);
+			fct = NewBuiltIn("TrueFileName$", StringType.Ref, 103);
 			fct.NewParameter("file_spec", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("UBound", SmallIntType.Ref, (short) 28);
+			fct = NewBuiltIn("UBound", SmallIntType.Ref, 28);
 			// The only parameter registered with false, true instead of true, false, so the array
 			// parameter is passed by reference. This lets UBound take a whole array rather than an
 			// evaluated value.
 			fct.NewParameter("array", AnyType.Ref, false, true);
 
-			fct = NewBuiltIn("UCase$", StringType.Ref, (short) 34);
+			fct = NewBuiltIn("UCase$", StringType.Ref, 34);
 			fct.NewParameter("string_expr", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("UnitAbbr$", StringType.Ref, (short) 132);
+			fct = NewBuiltIn("UnitAbbr$", StringType.Ref, 132);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("UnitName$", StringType.Ref, (short) 131);
+			fct = NewBuiltIn("UnitName$", StringType.Ref, 131);
 			fct.NewParameter("unit_name", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("Val", FloatType.Ref, (short) 47);
+			fct = NewBuiltIn("Val", FloatType.Ref, 47);
 			fct.NewParameter("string", StringType.Ref, true, false);
 
-			fct = NewBuiltIn("WeekDay", SmallIntType.Ref, (short) 33);
+			fct = NewBuiltIn("WeekDay", SmallIntType.Ref, 33);
 			fct.NewParameter("date_expr", DateType.Ref, true, false);
 
-			fct = NewBuiltIn("WindowID", IntegerType.Ref, (short) 93);
+			fct = NewBuiltIn("WindowID", IntegerType.Ref, 93);
 			fct.NewParameter("window", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("WindowInfo", AnyType.Ref, (short) 66);
+			fct = NewBuiltIn("WindowInfo", AnyType.Ref, 66);
 			fct.NewParameter("window_spec", IntegerType.Ref, true, false);
 			fct.NewParameter("attribute", IntegerType.Ref, true, false);
 
-			fct = NewBuiltIn("Year", SmallIntType.Ref, (short) 32);
+			fct = NewBuiltIn("Year", SmallIntType.Ref, 32);
 			fct.NewParameter("date_expr", DateType.Ref, true, false);
 
 			// Aggregates go into the name table only. They are not InternalFct objects and have no
