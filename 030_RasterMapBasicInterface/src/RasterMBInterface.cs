@@ -10,9 +10,9 @@ namespace RasterMapBasicInterface
         /// </summary>
         public static void ClassifiedPolygonContour(string input, string output)
         {
-            // Zero interval and null style use the engine defaults; null tracker means no progress
-            // reporting.
-            RasterAnalysis.ClassifiedPolygonContour(input, output, 0u, (ClassifiedContourPolygonStyle)null, (IRasterProgressTracker)null);
+            // Classes come from field 0; a null style uses the engine defaults and a null tracker
+            // means no progress reporting.
+            RasterAnalysis.ClassifiedPolygonContour(input, output, 0u, null, null);
         }
     }
 }

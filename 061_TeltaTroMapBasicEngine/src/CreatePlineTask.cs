@@ -91,8 +91,7 @@ namespace TeltaTro.MapBasic.Engine
       {
         curves[i] = new Curve(FeatureContainer.FeatureCoordSys, CurveSegmentType.Linear, _plines[i] as DPoint[]);
       }
-      MultiCurve pline = new MultiCurve(FeatureContainer.FeatureCoordSys, curves);
-      return pline;
+      return new MultiCurve(FeatureContainer.FeatureCoordSys, curves);
     }
 
    override public Style CreateStyle()

@@ -39,14 +39,14 @@ namespace TeltaTro.MapBasic.Engine
 			{
 				// The first feature seeds the bounds and later ones are merged in; with no
 				// features the bounds stay at zero.
-				bool f = true;
+				bool isFirst = true;
 				DRect rect = new DRect(0, 0, 0, 0);
                 foreach (Feature feature in _form.LayoutControl.LayoutDoc.FeatureCollection)
                 {
-					if(f)
+					if(isFirst)
 					{
 						rect = feature.Geometry.Bounds;
-						f = false;
+						isFirst = false;
 						continue;
 					}
 					rect.MergeRects(feature.Geometry.Bounds);

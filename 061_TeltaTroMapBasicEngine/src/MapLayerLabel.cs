@@ -30,17 +30,17 @@ namespace TeltaTro.MapBasic.Engine
 			_key = new Data.Key(rowID.ToString());
 			
 			//Get a selection label modifier from the source
-			IEnumerator e2 = _source.Modifiers.GetEnumerator(
+			IEnumerator matchingModifiers = _source.Modifiers.GetEnumerator(
 				LabelModifierFilterFactory.FilterAnd(
 				LabelModifierFilterFactory.FilterVisible(true),
 				LabelModifierFilterFactory.FilterByType(typeof(SelectionLabelModifier))));
 
 			//Get the modifier, or add a new one
-			if (e2.MoveNext())
+			if (matchingModifiers.MoveNext())
 			{
 				// Only a visible SelectionLabelModifier is reused, so a hidden one is skipped and
 				// a new modifier gets appended.
-				_modifier = e2.Current as SelectionLabelModifier;
+				_modifier = matchingModifiers.Current as SelectionLabelModifier;
 			}
 			else
 			{

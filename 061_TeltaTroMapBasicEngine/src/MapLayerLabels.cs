@@ -35,14 +35,14 @@ namespace TeltaTro.MapBasic.Engine
 						MapLayerFilterFactory.FilterByType(typeof(TeltaTro.Mapping.LabelLayer)));
 				// Each label layer is checked in turn and a later match overwrites an earlier one,
 				// so the last matching source wins; labelLayer ends as the last label layer seen.
-				foreach (TeltaTro.Mapping.LabelLayer layer2 in (IEnumerable)layers)
+				foreach (TeltaTro.Mapping.LabelLayer candidateLayer in (IEnumerable)layers)
 				{
-					labelLayer = layer2;
-					IEnumerator e2 = labelLayer.Sources.GetEnumerator(
+					labelLayer = candidateLayer;
+					IEnumerator matchingSources = labelLayer.Sources.GetEnumerator(
 						 LabelSourceFilterFactory.FilterByTable(_layer.Table));
-					if (e2.MoveNext())
+					if (matchingSources.MoveNext())
 					{
-						_labelSourceToUse = e2.Current as LabelSource;
+						_labelSourceToUse = matchingSources.Current as LabelSource;
 					}
 
 				}			

@@ -46,12 +46,12 @@ namespace TeltaTro.MIx
         }
         public void RunWorkspace(string workspacePath)
         {
-            using (StreamReader steamReader = new StreamReader(workspacePath))
+            using (StreamReader streamReader = new StreamReader(workspacePath))
             {
                 // The preamble is parsed from the underlying stream first, so that only the text
                 // read afterwards is run as commands.
-                _mbParser.ParseWorPreamble(steamReader.BaseStream, workspacePath);
-                RunCommand(steamReader.ReadToEnd());
+                _mbParser.ParseWorPreamble(streamReader.BaseStream, workspacePath);
+                RunCommand(streamReader.ReadToEnd());
             }
         }
 

@@ -41,9 +41,9 @@ namespace TeltaTro.MapBasic
         /// Constructor for general (non-errorcode) errors with information about the error.
         /// </summary>
         /// <param name="message">English language reason for the error.</param>
-        /// <param name="obj">Information specific to the exception.</param>
-        public RunTimeException(string message, object obj)
-            : this(message, obj, "")
+        /// <param name="arg0">Information specific to the exception.</param>
+        public RunTimeException(string message, object arg0)
+            : this(message, arg0, "")
         {
         }
 
@@ -51,15 +51,15 @@ namespace TeltaTro.MapBasic
         /// Constructor for general (non-errorcode) errors with information about the error.
         /// </summary>
         /// <param name="message">English language reason for the error.</param>
-        /// <param name="obj1">Information specific to the exception.</param>
-        /// <param name="obj2">Information specific to the exception.</param>
-        public RunTimeException(string message, object obj1, object obj2)
+        /// <param name="arg0">Information specific to the exception.</param>
+        /// <param name="arg1">Information specific to the exception.</param>
+        public RunTimeException(string message, object arg0, object arg1)
         {
             // An error code of 0 marks a general error that has no resource entry behind it.
             _errorCode = 0;
             // The message is tried first as a resource key. If that fails, it is used directly as
             // a format string.
-            SetMessage(message, obj1, obj2);
+            SetMessage(message, arg0, arg1);
         }
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace TeltaTro.MapBasic
         /// RunTimeException constructor
         /// </summary>
         /// <param name="errorCode">A valid error code (is looked up in resources) with information.</param>
-        /// <param name="obj1">Information specific to the exception.</param>
-        public RunTimeException(int errorCode, object obj1)
-            : this(errorCode, obj1, "")
+        /// <param name="arg0">Information specific to the exception.</param>
+        public RunTimeException(int errorCode, object arg0)
+            : this(errorCode, arg0, "")
         {
         }
 
@@ -85,14 +85,14 @@ namespace TeltaTro.MapBasic
         /// RunTimeException constructor
         /// </summary>
         /// <param name="errorCode">A valid error code (is looked up in resources) with information.</param>
-        /// <param name="obj1">Information specific to the exception.</param>
-        /// <param name="obj2">Information specific to the exception.</param>
-        public RunTimeException(int errorCode, object obj1, object obj2)
+        /// <param name="arg0">Information specific to the exception.</param>
+        /// <param name="arg1">Information specific to the exception.</param>
+        public RunTimeException(int errorCode, object arg0, object arg1)
         {
             // The code is kept even when its resource entry is missing, so callers can still
             // branch on ErrorCode.
             _errorCode = errorCode;
-            SetMessage(errorCode, obj1, obj2);
+            SetMessage(errorCode, arg0, arg1);
         }
 
 		/// <summary>
@@ -110,8 +110,8 @@ namespace TeltaTro.MapBasic
 		/// </summary>
 		/// <param name="message">message of* message format to use with the overloaded information.</param>
 		/// <param name="errorCode">errorcode that is looked up for the original message.</param>
-		/// <param name="obj1">additional information</param>
-		public RunTimeException( string message, int errorCode, object obj1) : this(message, errorCode, obj1, "")
+		/// <param name="arg0">additional information</param>
+		public RunTimeException( string message, int errorCode, object arg0) : this(message, errorCode, arg0, "")
 		{
 		}
 
@@ -120,9 +120,9 @@ namespace TeltaTro.MapBasic
 		/// </summary>
 		/// <param name="message">message of* message format to use with the overloaded information</param>
 		/// <param name="errorCode">errorcode that is looked up for the original message</param>
-		/// <param name="obj1">additional information</param>
-		/// <param name="obj2">additional information</param>
-		public RunTimeException( string message, int errorCode, object obj1, object obj2)
+		/// <param name="arg0">additional information</param>
+		/// <param name="arg1">additional information</param>
+		public RunTimeException( string message, int errorCode, object arg0, object arg1)
         {
             // Only the numeric code is exposed through ErrorCode; the message part only selects
             // the resource text.
@@ -132,8 +132,8 @@ namespace TeltaTro.MapBasic
             // message text.
             SetMessage(
                 "RunTime." + errorCode.ToString() + "." + message,
-                obj1,
-                obj2);
+                arg0,
+                arg1);
         }
 
 		/// <summary>
@@ -162,34 +162,34 @@ namespace TeltaTro.MapBasic
         /// <summary>
         /// Any exception from the lookup or the first Format falls through to the catch block.
         /// </summary>
-        private void SetMessage(string msg, object obj1, object obj2)
+        private void SetMessage(string msg, object arg0, object arg1)
         {
             try
             {
-                _message = string.Format(((TeltaTro.L10N.Resources)_resources).GetString(msg), obj1, obj2);
+                _message = string.Format(((TeltaTro.L10N.Resources)_resources).GetString(msg), arg0, arg1);
             }
             catch
             {
-                // Fallback: msg itself is formatted with obj1 and obj2 in {0} and {1}.
-                _message = string.Format(msg, obj1, obj2);
+                // Fallback: msg itself is formatted with arg0 and arg1 in {0} and {1}.
+                _message = string.Format(msg, arg0, arg1);
             }
         }
 
-        private void SetMessage(int errorCode, object obj1, object obj2)
+        private void SetMessage(int errorCode, object arg0, object arg1)
         {
             try
             {
                 // Resource keys for coded errors have the form "RunTime.<code>", for example
                 // "RunTime.42".
-                String st = ((TeltaTro.L10N.Resources)_resources).GetString("RunTime." + errorCode.ToString());
-                _message = string.Format(st, obj1, obj2);
+                String format = ((TeltaTro.L10N.Resources)_resources).GetString("RunTime." + errorCode.ToString());
+                _message = string.Format(format, arg0, arg1);
             }
             catch
             {
                 // Fallback when the key cannot be looked up or formatted. For example, code 42
                 // with "x" and "" gives "MapBasic error # 42: x". The two values are joined with
                 // no separator.
-                _message = "MapBasic error # " + errorCode + ": " + obj1.ToString() + obj2.ToString();
+                _message = "MapBasic error # " + errorCode + ": " + arg0.ToString() + arg1.ToString();
             }
         }
     

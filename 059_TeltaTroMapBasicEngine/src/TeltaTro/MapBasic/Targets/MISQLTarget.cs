@@ -332,15 +332,15 @@ namespace TeltaTro.MapBasic.Targets {
           string sStart = _miSqlExpression;
           // The arguments are reordered from (first, second, third) to (second, third, first).
           // Example: InStr(a, b, c) becomes "InStr(b,c,a)".
-          StringBuilder sb1 = new StringBuilder(call.Name);
-          sb1.Append("(");
-          sb1.Append(sInPart);
-          sb1.Append(",");
-          sb1.Append(sStart);
-          sb1.Append(",");
-          sb1.Append(sSource);
-          sb1.Append(")");
-          _miSqlExpression = sb1.ToString();
+          StringBuilder reorderedCall = new StringBuilder(call.Name);
+          reorderedCall.Append("(");
+          reorderedCall.Append(sInPart);
+          reorderedCall.Append(",");
+          reorderedCall.Append(sStart);
+          reorderedCall.Append(",");
+          reorderedCall.Append(sSource);
+          reorderedCall.Append(")");
+          _miSqlExpression = reorderedCall.ToString();
 				 break;
 				case "Int":
 					// Int maps to Floor, which rounds toward negative infinity, while Fix above
@@ -2344,11 +2344,11 @@ namespace TeltaTro.MapBasic.Targets {
     public override void Gen(ModOp op) {
       // The operands are saved in order, because each Gen call overwrites the shared field.
       op.LHS.Gen(this);
-      String modArg1 = _miSqlExpression;
+      String dividend = _miSqlExpression;
       op.RHS.Gen(this);
-      String modArg2 = _miSqlExpression;
+      String divisor = _miSqlExpression;
       // Rendered as a function call, not an infix operator. Example: a Mod b gives "Mod(a,b)".
-      _miSqlExpression = "Mod("+modArg1+","+modArg2+")";
+      _miSqlExpression = "Mod("+dividend+","+divisor+")";
     }
 
     /// <summary>

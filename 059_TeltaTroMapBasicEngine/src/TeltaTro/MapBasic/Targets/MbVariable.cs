@@ -141,10 +141,10 @@ namespace TeltaTro.MapBasic.Targets {
 			for (int i = 0; i < ut.FieldCount; i++) {
 				// Fields are numbered from 1 in the user type, so list slot i holds field i + 1.
 				TypeField field = ut.GetField((short) (i + 1));
-				_varList[i] = new MbVariable((Variable) field, _target);
+				_varList[i] = new MbVariable(field, _target);
 				// Field names take the form TypeName.FieldName, using the type name rather than
 				// the variable name.
-				_varList[i]._name = ((DataType) ut).Name + "." + ((Variable) field).Name;
+				_varList[i]._name = ut.Name + "." + field.Name;
 			}
 		}
 

@@ -40,7 +40,7 @@ namespace TeltaTro.MapBasic.Targets
 
 		private TeltaTro.Windows.Application.Application _miPro = null;
 		private Catalog _catalog;
-		private TeltaTro.Data.Table _table0;
+		private TeltaTro.Data.Table _lastOpenedTable;
 		private IWindowTask _currentWindowTask;
 
 
@@ -244,7 +244,7 @@ namespace TeltaTro.MapBasic.Targets
 			}
 			// Call takes _newLocals as the entered frame, so the main sub's frame must be staged
 			// here first.
-			_newLocals = CreateFrame(((Callable)parseTree.MainSub).Symbols.VariableList);
+			_newLocals = CreateFrame(parseTree.MainSub.Symbols.VariableList);
 			Run(parseTree.MainSub);
 		}
 
@@ -284,7 +284,7 @@ namespace TeltaTro.MapBasic.Targets
             // The loop walks outward from the base variable to the outermost qualifier.
             while (varRef.Qualifier != null)
             {
-                ((Expression)varRef.Qualifier).Gen(this);
+                varRef.Qualifier.Gen(this);
                 varRef = varRef.Qualifier;
             }
             return _mbVariable;
@@ -391,7 +391,7 @@ namespace TeltaTro.MapBasic.Targets
 			if (targetTable.IsString)
 				table = _catalog.GetTable(targetTable.GetString());
 			else
-				table = _table0;
+				table = _lastOpenedTable;
 			if (table == null)
 				throw new RunTimeException(311, targetTable.GetString());
 
@@ -429,7 +429,7 @@ namespace TeltaTro.MapBasic.Targets
 				case 19:// function ErrMsg$()
 					_mbExpression = new MbExpression(_errorMsg); break;
 				case 21: // function FrontWindow()
-					_mbExpression = new MbExpression((double)((IntPtr)_engine.FrontWindow).ToInt32()); break;
+					_mbExpression = new MbExpression((double)_engine.FrontWindow.ToInt32()); break;
 				case 28: // function Ubound()
 					_mbExpression = UBound(actual.Expr); break;
 				case 57:// function Eof()  
@@ -457,7 +457,7 @@ namespace TeltaTro.MapBasic.Targets
 				case 93: // function WindowID()
 					try
 					{
-						_mbExpression = new MbExpression((double)((IntPtr)_engine.WindowID(EvalExpression(actual.Expr).GetInteger())).ToInt64());
+						_mbExpression = new MbExpression((double)_engine.WindowID(EvalExpression(actual.Expr).GetInteger()).ToInt64());
 					}
 					catch(InvalidWindowNumber ex)
 					{
@@ -1885,11 +1885,11 @@ namespace TeltaTro.MapBasic.Targets
 				{
 					string alias = EvalExpression(statement.Alias).GetString();
 					// The opened table becomes the default for TableInfo calls that pass no name.
-					_table0 = _catalog.OpenTable(tableSpec, alias); 
+					_lastOpenedTable = _catalog.OpenTable(tableSpec, alias); 
 				}
 				else
 				{
-					_table0 = _catalog.OpenTable(tableSpec);
+					_lastOpenedTable = _catalog.OpenTable(tableSpec);
 				}
 			}
 			catch (Exception ex)
