@@ -118,8 +118,7 @@ namespace com.teltatro.miaware.clientsdk.common
 		
 		public static WayPoint newInstance(WayPointType xlsWayPoint)
 		{
-			WayPoint wayPoint = new WayPoint(xlsWayPoint);
-			return wayPoint;
+			return new WayPoint(xlsWayPoint);
 		}
 
 		/// <summary>

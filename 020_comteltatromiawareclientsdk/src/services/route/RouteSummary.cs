@@ -241,8 +241,7 @@ namespace com.teltatro.miaware.clientsdk.services.route
             // Every part must be text that Int32.Parse accepts, so fractional seconds such as
             // "15.5" throw FormatException. Minutes or seconds above 59 roll over into the larger
             // units.
-            TimeSpan ts = new TimeSpan(Int32.Parse(hours), Int32.Parse(minutes), Int32.Parse(seconds));
-            return ts;
+            return new TimeSpan(Int32.Parse(hours), Int32.Parse(minutes), Int32.Parse(seconds));
         }
 
         /// <summary> Constructor taking a XLS RouteSummaryType instance.</summary>

@@ -227,8 +227,7 @@ namespace TeltaTro.VectorTile.Server
             // from the setup file.
             MXT_TileGenerator tileGenerator = new MXT_TileGenerator(tileSet, buffer, OutputFormat.MVT.ToString(), _Config.cacheDir, _Config.ConnectionSet);
             // The generator takes the column before the row.
-            byte[] response = tileGenerator.GetTile(level, col, row);
-            return response;
+            return tileGenerator.GetTile(level, col, row);
         }
     }
 }

@@ -1680,14 +1680,12 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 
 		private static Distance ToDistance( LengthType lt)
 		{
-			Distance d = new Distance(lt.Value,ToDistanceUnit(lt.uom)) ;
-			return d;
+			return new Distance(lt.Value,ToDistanceUnit(lt.uom)) ;
 		}
 
 		private static Distance ToDistance( double distance,DistanceUnitType du)
 		{
-			Distance d = new Distance(distance ,du );
-			return d;
+			return new Distance(distance ,du );
 		}
 
 		/*

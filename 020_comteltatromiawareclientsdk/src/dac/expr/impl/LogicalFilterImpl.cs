@@ -309,8 +309,7 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
         {
             // MemberwiseClone shares m_filters with the original, so adding or removing children
             // on either object changes both. Use the copy constructor for an independent tree.
-            LogicalFilterImpl retfilter = (LogicalFilterImpl)(this.MemberwiseClone());
-            return retfilter;
+            return this.MemberwiseClone();
         }
 
         //End public APIs defined in this class	
@@ -420,13 +419,11 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
             {
                 // A new array is built on each call, so callers may change the result without
                 // affecting the class.
-                LogicalFilterOperator[] supportedoperators
-                = new LogicalFilterOperator[]{
+                return new LogicalFilterOperator[]{
                      LogicalFilterOperator.AND
                     ,LogicalFilterOperator.OR
                     ,LogicalFilterOperator.NOT
                 };
-                return supportedoperators;
             }
         }
 

@@ -192,8 +192,7 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
         /// <returns>Object</returns>
         public object Clone()
         {
-            NearestFilterImpl retfilter = (NearestFilterImpl)(this.MemberwiseClone());
-            return retfilter;
+            return this.MemberwiseClone();
         }
         //End APIs defined in IFilter and overridden here
 

@@ -50,8 +50,7 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
         {
             // MemberwiseClone is shallow, so the copy shares the same Geometry object with the
             // original.
-            OverlapFilterImpl retfilter = (OverlapFilterImpl)(this.MemberwiseClone());
-            return retfilter;
+            return this.MemberwiseClone();
         }
 
         /// <summary>

@@ -45,8 +45,7 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 			get
 			{
 				// The third slot holds the enum's default value, not a named filter type.
-				FilterType[] ret = new FilterType[]{FilterType.CONTAINS_FILTER, FilterType.DISTANCE_FILTER, default(FilterType), FilterType.OVERLAP_FILTER};
-				return ret;
+				return new FilterType[]{FilterType.CONTAINS_FILTER, FilterType.DISTANCE_FILTER, default(FilterType), FilterType.OVERLAP_FILTER};
 			}
 		}//end of SupportedFilters property
 
