@@ -216,7 +216,7 @@ namespace ArcsForGISTeltaTrox64
             Double lon = Double.Parse(coordinates.Split(';')[0]);
             Double lat = Double.Parse(coordinates.Split(';')[1]);
 
-            baseObj.OpenChartsListDialog((double)lon, (double)lat, (int)ToolType.Point);
+            baseObj.OpenChartsListDialog(lon, lat, (int)ToolType.Point);
         }
 
         private void CaptureRectCoordinateWithinRect(object obj)

@@ -230,12 +230,12 @@ namespace com.teltatro.miaware.clientsdk.services.presentation
 
 			if(m_duplicate != null)
 			{
-				xLT.duplicate = (bool)m_duplicate;
+				xLT.duplicate = m_duplicate;
 			}
 
 			if(m_overlap != null)
 			{
-                xLT.overlap = (bool)m_overlap;
+                xLT.overlap = m_overlap;
 			}
 
 			if(m_intragroupPriority != null)

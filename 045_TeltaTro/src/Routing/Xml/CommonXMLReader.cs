@@ -46,7 +46,7 @@ namespace TeltaTro.Routing.Xml
 			reader.ReadStartElement();
 			TimeUnit timeUnit = CommonXMLReader.ReadTimeUnit(reader);
 			reader.ReadStartElement();
-			double timeValue = Convert.ToDouble((reader.ReadString()), (IFormatProvider)CultureInfo.InvariantCulture);
+			double timeValue = Convert.ToDouble((reader.ReadString()), CultureInfo.InvariantCulture);
 			reader.ReadEndElement();
 			reader.ReadEndElement();
 			// Only second, minute and hour are handled here; any other unit throws instead of
@@ -120,7 +120,7 @@ namespace TeltaTro.Routing.Xml
 			reader.ReadStartElement();
 			DistanceUnit distanceUnit = CommonXMLReader.ReadLinearUnit(reader);
 			reader.ReadStartElement();
-			double legLength = Convert.ToDouble((reader.ReadString()), (IFormatProvider)CultureInfo.InvariantCulture);
+			double legLength = Convert.ToDouble((reader.ReadString()), CultureInfo.InvariantCulture);
 			reader.ReadEndElement();
 			reader.ReadEndElement();
 			
@@ -602,8 +602,8 @@ namespace TeltaTro.Routing.Xml
 						
 			// Both values are parsed only after the coord end tag has been read, so a parse
 			// failure leaves the reader already past this coord.
-			double x = Convert.ToDouble(Longitude,(IFormatProvider)CultureInfo.InvariantCulture);
-			double y = Convert.ToDouble(Latitude,(IFormatProvider)CultureInfo.InvariantCulture);
+			double x = Convert.ToDouble(Longitude,CultureInfo.InvariantCulture);
+			double y = Convert.ToDouble(Latitude,CultureInfo.InvariantCulture);
 
 			//Return Point
 			return new DPoint(x,y);

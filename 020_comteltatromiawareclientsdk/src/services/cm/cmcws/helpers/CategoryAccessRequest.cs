@@ -59,7 +59,7 @@ namespace com.teltatro.miaware.clientsdk.services.cm.cmcws.helpers
 				// set or remove access rights
 				if (m_access != null)
 				{
-					accessRequest.accessPrivilege = ((CMCContentAccessWS)m_access).ToAccessPrivilegeType();
+					accessRequest.accessPrivilege = m_access.ToAccessPrivilegeType();
 				}
 				else if ((m_users != null) && (m_users.Length > 0))
 				{
