@@ -1012,7 +1012,7 @@ namespace TeltaTro.TileServer
                             coordSysBoundsInfo = layerInfo.Extent;
                         else if (layerInfo.WgsExtent != null)
                         {
-                            if (matrixSetInfo.EpsgCode.Equals((4326).ToString()))
+                            if (matrixSetInfo.EpsgCode.Equals(WmtsConstants.kEpsgCodeForWgs84.ToString()))
                             {
                                 coordSysBoundsInfo = layerInfo.WgsExtent;
                             }

@@ -27,7 +27,7 @@ namespace TeltaTro.Wmts
         /// <param name="preferredGetFeatureInfoServiceMode">Enumeration indicating the user's preferred service type for the GetFeature Method <see cref="WmtsServiceMode"/></param>        
         /// <returns>A WmtsCapabilities object containing information about the service's layers, tile matrix sets, styles and other service metadata.<see cref="IWmtsCapabilities"/></returns>
         internal static IWmtsCapabilities GetCapabilities(string url, WmtsOverrideCoordinateOrderSetting overrideCoordinateOrderSetting, string version = "1.0.0",
-            int serverTimeout = 5, WmtsServiceMode capabilitiesServiceMode = WmtsServiceMode.Kvp, WmtsServiceMode preferredGetTileServiceMode = WmtsServiceMode.Kvp, WmtsServiceMode preferredGetFeatureInfoServiceMode = WmtsServiceMode.Kvp)
+            int serverTimeout = WmtsConstants.kDefaultRequestTimeout, WmtsServiceMode capabilitiesServiceMode = WmtsServiceMode.Kvp, WmtsServiceMode preferredGetTileServiceMode = WmtsServiceMode.Kvp, WmtsServiceMode preferredGetFeatureInfoServiceMode = WmtsServiceMode.Kvp)
         {
             // The version check only affects the version stored on the capabilities; the
             // coordinate order override is applied afterwards to the loaded result, so it works on

@@ -129,9 +129,9 @@ namespace TeltaTro.Wmts
         /// <returns>The bool equivalent of the string value (true, false)</returns>
         public static bool GetBoolValue(this XElement element)
         {
-            var s = element.GetValue();
+            var value = element.GetValue();
             // Only "true" in any case or "1" count as true; a null element gives false.
-            return (!string.IsNullOrEmpty(s)) && (s.Equals("true", StringComparison.OrdinalIgnoreCase) || s == "1");
+            return (!string.IsNullOrEmpty(value)) && (value.Equals("true", StringComparison.OrdinalIgnoreCase) || value == "1");
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace TeltaTro.Wmts
                 }
                 else
                 {
-                    if (strEpsgCode.Trim().EndsWith(@"CRS84")) epsgCode = 4326;
+                    if (strEpsgCode.Trim().EndsWith(@"CRS84")) epsgCode = WmtsConstants.kEpsgCodeForWgs84;
                     
                 }
                 result = epsgCode.ToString(CultureInfo.InvariantCulture);

@@ -576,7 +576,7 @@ namespace Briberio.Clients.Spotter.Plugin.MapXtremeControl
                 // Row-major cell key, with a row stride of ConstLineGroupCount cells, so keys run
                 // 1..36. At latitude row 1 the longitude above gives key 0 * 6 + 3 = 3. Every
                 // device in the same cell joins one group.
-                int pos = (posY - 1) * 6 + posX;
+                int pos = (posY - 1) * ConstLineGroupCount + posX;
 
                 if (deviceGroups.ContainsKey(pos))
                 {

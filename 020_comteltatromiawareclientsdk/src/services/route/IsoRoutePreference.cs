@@ -217,7 +217,7 @@ namespace com.teltatro.miaware.clientsdk.services.route
 								ret = oSpeed;
 								found = true;
 							} 
-							else if (!(areaType != null && areaType.Type != 99)) {
+							else if (!(areaType != null && areaType.Type != AreaType.ALL)) {
 								ret = oSpeed;
 								found = true;
 							}								
@@ -253,7 +253,7 @@ namespace com.teltatro.miaware.clientsdk.services.route
 								ret = oValue;
 								found = true;
 							}
-							else if (!(areaType != null && areaType.Type != 99)) {
+							else if (!(areaType != null && areaType.Type != AreaType.ALL)) {
 								ret = oValue;
 								found = true;
 							}									
