@@ -16,7 +16,7 @@ namespace ArcsForGISTeltaTrox64
     public class frmChartInfo : Form
     {
         public List<DataTable> dtChartList;
-        string temp2;
+        string lastColumnName;
         public List<string> chartsdata;
         private DataGridView dgchartinfo;
         private Button btnback;
@@ -142,36 +142,36 @@ namespace ArcsForGISTeltaTrox64
                 {
                     DataTable temptbl = new DataTable();
                     string chartId = (this.chartsdata[c] ?? "").Replace("'", "''");
-                    string iii = arcsDALService.GetSQLQueryDataInJson("select * from tblarcschartsmetadata where chart_id = '" + chartId + "'", serviceUser, servicePass);
+                    string metadataJson = arcsDALService.GetSQLQueryDataInJson("select * from tblarcschartsmetadata where chart_id = '" + chartId + "'", serviceUser, servicePass);
 
-                    if (iii != null)
+                    if (metadataJson != null)
                     {
                         temptbl.Columns.Add("Field");
                         temptbl.Columns.Add("Value");
-                        JArray o4 = JArray.Parse(iii);
+                        JArray metadataRows = JArray.Parse(metadataJson);
                         for (int i = 0; i < temptbl.Columns.Count; i++)
                         {
-                            temp2 = temptbl.Columns[i].ColumnName.ToString();
+                            lastColumnName = temptbl.Columns[i].ColumnName.ToString();
                         }
 
-                        if (temp2 == "Value")
+                        if (lastColumnName == "Value")
                         {
                            
-                            for (int m = 0; m < o4.Count(); m++)
+                            for (int m = 0; m < metadataRows.Count(); m++)
                             {
                                 
-                                temptbl.Rows.Add("Chart_id", o4[m]["chart_id"].ToString());
-                                temptbl.Rows.Add("Name", o4[m]["name"].ToString());
-                                temptbl.Rows.Add("PanelName", o4[m]["panelname"].ToString());
-                                temptbl.Rows.Add("LatestNM", o4[m]["latestnm"].ToString());
-                                temptbl.Rows.Add("IssueDate", o4[m]["issuedate"].ToString());
-                                temptbl.Rows.Add("Scale", o4[m]["scale"].ToString());
-                                temptbl.Rows.Add("DepthUnits", o4[m]["depthunits"].ToString());
-                                temptbl.Rows.Add("HeightUnits", o4[m]["heightunits"].ToString());
-                                temptbl.Rows.Add("CountryOfOrigin", o4[m]["countryoforigin"].ToString());
+                                temptbl.Rows.Add("Chart_id", metadataRows[m]["chart_id"].ToString());
+                                temptbl.Rows.Add("Name", metadataRows[m]["name"].ToString());
+                                temptbl.Rows.Add("PanelName", metadataRows[m]["panelname"].ToString());
+                                temptbl.Rows.Add("LatestNM", metadataRows[m]["latestnm"].ToString());
+                                temptbl.Rows.Add("IssueDate", metadataRows[m]["issuedate"].ToString());
+                                temptbl.Rows.Add("Scale", metadataRows[m]["scale"].ToString());
+                                temptbl.Rows.Add("DepthUnits", metadataRows[m]["depthunits"].ToString());
+                                temptbl.Rows.Add("HeightUnits", metadataRows[m]["heightunits"].ToString());
+                                temptbl.Rows.Add("CountryOfOrigin", metadataRows[m]["countryoforigin"].ToString());
 
-                                temptbl.Rows.Add("Projection", o4[m]["projection"].ToString());
-                                temptbl.Rows.Add("Original Datum", o4[m]["originaldatum"].ToString());
+                                temptbl.Rows.Add("Projection", metadataRows[m]["projection"].ToString());
+                                temptbl.Rows.Add("Original Datum", metadataRows[m]["originaldatum"].ToString());
                                 
                                 
                             }

@@ -147,9 +147,9 @@ namespace Lanbevel.NOAAStormGenerator.Business
                 {
                     try
                     {
-                        List<double> test = LookupData._dStandardDurations.ToList<double>();
-                        double d = test.Where(x => x == durations[i]).First();
-                        index = test.IndexOf(d);
+                        List<double> standardDurations = LookupData._dStandardDurations.ToList<double>();
+                        double standardDuration = standardDurations.Where(x => x == durations[i]).First();
+                        index = standardDurations.IndexOf(standardDuration);
                         intPrecip.Add(precip[index]);
                     }
                     catch (Exception)
@@ -163,8 +163,8 @@ namespace Lanbevel.NOAAStormGenerator.Business
                             // The fraction is dt divided by the gap from the previous duration to
                             // the next standard duration, for example 5 over the gap from 15 to 30
                             // gives 1/3.
-                            var d = (1 / Distance(durations[i - 1], LookupData._dStandardDurations[index + 1], dt));
-                            intPrecip.Add(Lerp(intPrecip[i - 1], precip[index + 1], d));
+                            var fraction = (1 / Distance(durations[i - 1], LookupData._dStandardDurations[index + 1], dt));
+                            intPrecip.Add(Lerp(intPrecip[i - 1], precip[index + 1], fraction));
                         }
 
                     }

@@ -38,9 +38,9 @@ namespace TeltaTro.LinearReferencing
 		/// Inclusive comparison: with a tolerance of 0 it means exact equality, and any NaN
 		/// argument makes it false.
 		/// </summary>
-		private static bool IsEqual(double num1, double num2, double tolerance)
+		private static bool IsEqual(double first, double second, double tolerance)
 		{
-			return Math.Abs(num1 - num2) <= tolerance;
+			return Math.Abs(first - second) <= tolerance;
 		}
 
 		/// <summary>
@@ -902,8 +902,8 @@ namespace TeltaTro.LinearReferencing
 			(multiCurveEdit[curveIndices[0]][0] as ILineStringEdit).SetMValue(0, startMeasure);
 
 			ICurveEdit cEdit = multiCurveEdit[curveIndices[multiCurveEdit.CurveCount - 1]];
-			ILineStringEdit le = cEdit[cEdit.CurveSegmentCount - 1] as ILineStringEdit;
-			le.SetMValue(le.ControlPointCount - 1, endMeasure);
+			ILineStringEdit lastLineEdit = cEdit[cEdit.CurveSegmentCount - 1] as ILineStringEdit;
+			lastLineEdit.SetMValue(lastLineEdit.ControlPointCount - 1, endMeasure);
 
 			CalculateMissingMeasuresInternal(multiCurveEdit);
 			multiCurve.EditingComplete();
@@ -1458,9 +1458,9 @@ namespace TeltaTro.LinearReferencing
 
 				// Offsetting from each end toward the other with the side flipped gives the two
 				// ends of a parallel segment on the same side.
-				DPoint a = PerpendicularOffset(curve.CoordSys, first, second, distance, unit, left);
-				DPoint b = PerpendicularOffset(curve.CoordSys, second, first, distance, unit, !left);
-				segment = new LineString(curve.CoordSys, new DPoint[] { a, b }, null, tempM);
+				DPoint offsetStart = PerpendicularOffset(curve.CoordSys, first, second, distance, unit, left);
+				DPoint offsetEnd = PerpendicularOffset(curve.CoordSys, second, first, distance, unit, !left);
+				segment = new LineString(curve.CoordSys, new DPoint[] { offsetStart, offsetEnd }, null, tempM);
 
 				if (segments.Count == 0)
 					segments.Add(segment); 
@@ -1505,22 +1505,22 @@ namespace TeltaTro.LinearReferencing
 					else 
 					{
 						// Check if we have two spikes going in either the same or exactly opposite direction.
-						double p = ThreePointAngle(points[i - 1], first, second, left);
+						double vertexAngle = ThreePointAngle(points[i - 1], first, second, left);
 
                         // An angle over 180 on the offset side means the offset lines part at the
                         // vertex, so the gap is bridged with an arc of rotated steps.
-                        if (p > 180)
+                        if (vertexAngle > 180)
                         {
-							double q = ThreePointAngle(currentSegment.EndPoint, first, segment.StartPoint, left);
+							double turnAngle = ThreePointAngle(currentSegment.EndPoint, first, segment.StartPoint, left);
                             
-                            if(Math.Abs(q) >= XYTolerance && Math.Abs(q) < 180)
+                            if(Math.Abs(turnAngle) >= XYTolerance && Math.Abs(turnAngle) < 180)
                             {
-								q *= (left) ? -1 : 1;
+								turnAngle *= (left) ? -1 : 1;
 
 								// Fixed angle rotation caused by perpendicular lines from vertices going outwards.
-                                int division = (RotationAngle == 0.0) ? 1 : ((int)(Math.Abs(q) / RotationAngle) - 1);
+                                int division = (RotationAngle == 0.0) ? 1 : ((int)(Math.Abs(turnAngle) / RotationAngle) - 1);
                                 division = Math.Max(division, 1);
-								double angle = q / (division + 1);
+								double angle = turnAngle / (division + 1);
 
                                 // Cross spike - affix an extra line to the next point on the source line rotated by the
                                 // angle. A line is needed because it will be easier to rotate it later
@@ -1566,74 +1566,74 @@ namespace TeltaTro.LinearReferencing
                             // Check if the segments are intersecting, in some way by extending them line by line until they intersect
                             double cM = currentSegment.SampleMValue(1);
                             double sM = segment.SampleMValue(0);
-                            double m1 = double.NaN;
+                            double jointMeasure = double.NaN;
 
                             // Get length of segments. If we have to extend we extend the shortest line first
                             double segmentL = segment.Length(unit);
                             double currentL = currentSegment.Length(unit);
                             bool bFound = false;
 
-                            // Runs only once, with ii = 10, so each line is extended by ten times
+                            // Runs only once, with extensionFactor = 10, so each line is extended by ten times
                             // the offset distance at most.
-                            for (int ii = 10; !bFound && ii <= 10; ii++)
+                            for (int extensionFactor = 10; !bFound && extensionFactor <= 10; extensionFactor++)
                             {
                                 // Only the shorter segment is extended, and only when it is
                                 // shorter than the offset itself.
                                 if (currentL < segmentL && currentL < distance)
                                 {
                                     // Extend the current line, as it is smaller
-                                    LineString newSeg = ExtendLineStringToDistance(currentSegment.ReverseLineString(), currentL + (distance * ii), unit);
+                                    LineString newSeg = ExtendLineStringToDistance(currentSegment.ReverseLineString(), currentL + (distance * extensionFactor), unit);
                                     if (newSeg.Intersects(segment))
                                     {
                                         segments.RemoveAt(segments.Count - 1);
                                         DPoint pointAt = newSeg.Intersection(segment).Centroid;
                                         cM = currentSegment.SampleMValue(1);
                                         sM = segment.SampleMValue(0);
-                                        m1 = double.NaN;
+                                        jointMeasure = double.NaN;
                                         if (IsEqual(cM, sM, MeasureTolerance))
-                                            m1 = cM;
+                                            jointMeasure = cM;
 
                                         // Concatenate the new curve to the segments
-                                        segments.Add(new LineString(segment.CoordSys, new DPoint[] { currentSegment.StartPoint, pointAt }, null, new double[] { currentSegment.SampleMValue(0), m1 }));
-                                        segments.Add(new LineString(segment.CoordSys, new DPoint[] { pointAt, segment.EndPoint }, null, new double[] { m1, segment.SampleMValue(1) }));
+                                        segments.Add(new LineString(segment.CoordSys, new DPoint[] { currentSegment.StartPoint, pointAt }, null, new double[] { currentSegment.SampleMValue(0), jointMeasure }));
+                                        segments.Add(new LineString(segment.CoordSys, new DPoint[] { pointAt, segment.EndPoint }, null, new double[] { jointMeasure, segment.SampleMValue(1) }));
                                         bFound = true;
                                     }
                                 }
                                 else if (segmentL < currentL && segmentL < distance)
                                 {
                                     // Extend the new segment, as it is smaller
-                                    LineString newSeg = ExtendLineStringToDistance(segment, segmentL + (distance * ii), unit);
+                                    LineString newSeg = ExtendLineStringToDistance(segment, segmentL + (distance * extensionFactor), unit);
                                     if (newSeg.Intersects(currentSegment))
                                     {
                                         DPoint pointAt = newSeg.Intersection(currentSegment).Centroid;
                                         cM = currentSegment.SampleMValue(1);
                                         sM = segment.SampleMValue(0);
-                                        m1 = double.NaN;
+                                        jointMeasure = double.NaN;
                                         if (IsEqual(cM, sM, MeasureTolerance))
-                                            m1 = cM;
+                                            jointMeasure = cM;
 
-                                        segments[segments.Count - 1] = new LineString(currentSegment.CoordSys, new DPoint[] { currentSegment.StartPoint, pointAt }, null, new double[] { currentSegment.SampleMValue(0), m1 });
-                                        segments.Add(new LineString(segment.CoordSys, new DPoint[] { pointAt, segment.EndPoint }, null, new double[] { m1, segment.SampleMValue(1) }));
+                                        segments[segments.Count - 1] = new LineString(currentSegment.CoordSys, new DPoint[] { currentSegment.StartPoint, pointAt }, null, new double[] { currentSegment.SampleMValue(0), jointMeasure });
+                                        segments.Add(new LineString(segment.CoordSys, new DPoint[] { pointAt, segment.EndPoint }, null, new double[] { jointMeasure, segment.SampleMValue(1) }));
                                         bFound = true;
                                     }
                                 }
-                                else if (p > 90)
+                                else if (vertexAngle > 90)
                                 {
                                     // Extend both lines, as they may be intersecting
-                                    LineString newCurSeg = ExtendLineStringToDistance(currentSegment, currentL + (distance * ii), unit);
-                                    LineString newSegSeg = ExtendLineStringToDistance(segment.ReverseLineString(), segmentL + (distance * ii), unit);
+                                    LineString newCurSeg = ExtendLineStringToDistance(currentSegment, currentL + (distance * extensionFactor), unit);
+                                    LineString newSegSeg = ExtendLineStringToDistance(segment.ReverseLineString(), segmentL + (distance * extensionFactor), unit);
                                     if (newSegSeg.Intersects(newCurSeg))
                                     {
                                         DPoint pointAt = newSegSeg.Intersection(newCurSeg).Centroid;
                                         cM = currentSegment.SampleMValue(1);
                                         sM = segment.SampleMValue(0);
-                                        m1 = double.NaN;
+                                        jointMeasure = double.NaN;
                                         if (IsEqual(cM, sM, MeasureTolerance))
-                                            m1 = cM;
+                                            jointMeasure = cM;
 
                                         // Concatenate the new curve to the segments
-                                        segments[segments.Count - 1] = new LineString(currentSegment.CoordSys, new DPoint[] { currentSegment.StartPoint, pointAt }, null, new double[] { currentSegment.SampleMValue(0), m1 });
-                                        segments.Add(new LineString(segment.CoordSys, new DPoint[] { pointAt, segment.EndPoint }, null, new double[] { m1, segment.SampleMValue(1) }));
+                                        segments[segments.Count - 1] = new LineString(currentSegment.CoordSys, new DPoint[] { currentSegment.StartPoint, pointAt }, null, new double[] { currentSegment.SampleMValue(0), jointMeasure });
+                                        segments.Add(new LineString(segment.CoordSys, new DPoint[] { pointAt, segment.EndPoint }, null, new double[] { jointMeasure, segment.SampleMValue(1) }));
                                         bFound = true;
                                     }
                                 }

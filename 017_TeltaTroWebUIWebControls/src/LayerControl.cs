@@ -108,8 +108,8 @@ namespace TeltaTro.Web.UI.WebControls
 			output.WriteLine ("\nvar _map_" + this.ClientID +" = new TeltaTroWebMap();");
 			output.WriteLine ("_map_" + this.ClientID +".zoom = \""+((FeatureViewer)Map.MapExport.Map).Zoom.Value +"\";");
 
-			ArrayList alist1 = new ArrayList();
-			ArrayList alist2 = new ArrayList();
+			ArrayList layerIds = new ArrayList();
+			ArrayList groupAliases = new ArrayList();
 
 			foreach (IMapLayer layer in Map.MapExport.Map.Layers)
 			{
@@ -128,28 +128,28 @@ namespace TeltaTro.Web.UI.WebControls
 					output.WriteLine ("_layer.id = \"" + id + "\";");
 
 					output.WriteLine ("_layers_"+this.ClientID +".Layers[_layers_"+this.ClientID +".Layers.length] = _layer;");
-					alist1.Add (id);
+					layerIds.Add (id);
 					foreach (string modifierid in renderLabelLayer((LabelLayer)layer, output) )
-						alist1.Add (modifierid);
+						layerIds.Add (modifierid);
 				}
 				else if(layer is ObjectThemeLayer)
-					alist1.Add (renderObjectThemeLayer((ObjectThemeLayer)layer, output));
+					layerIds.Add (renderObjectThemeLayer((ObjectThemeLayer)layer, output));
 				else if (layer is FeatureLayer) 
 				{
 					foreach (string flayerid in renderFeatureLayer((FeatureLayer)layer, output) )
-						alist1.Add (flayerid);
+						layerIds.Add (flayerid);
 				}
 				else if (layer is GroupLayer ) 
 				{
-					alist2.Add (layer.Alias);
-					foreach (string glayerid in renderGroupLayer((GroupLayer)layer, output, alist2) )
-						alist1.Add (glayerid);
+					groupAliases.Add (layer.Alias);
+					foreach (string glayerid in renderGroupLayer((GroupLayer)layer, output, groupAliases) )
+						layerIds.Add (glayerid);
 				}
 			}
 			lock (_hshLayers.SyncRoot)
 			{
-				_hshLayers[this.ClientID] =  alist1;
-				_hshGroups[this.ClientID] = alist2;
+				_hshLayers[this.ClientID] =  layerIds;
+				_hshGroups[this.ClientID] = groupAliases;
 			}
 		}
 
@@ -295,36 +295,36 @@ namespace TeltaTro.Web.UI.WebControls
 			output.WriteLine ("_groups_" + this.ClientID  + ".Layers[_groups_" + this.ClientID + ".Layers.length] = _grplayer;");
 			ArrayList alist = new ArrayList();
 
-			foreach (IMapLayer l in glayer)
+			foreach (IMapLayer childLayer in glayer)
 			{
-				if (l is LabelLayer)
+				if (childLayer is LabelLayer)
 				{
 					output.WriteLine ("\nvar _layer = new TeltaTroWebMapLayer();");
-					output.WriteLine ("_layer.name = \"" + l.Name + "\";");
-					output.WriteLine ("_layer.visible = \"" + ((IVisibilityConstraint)l).Enabled + "\";");
-					output.WriteLine ("_layer.visiblerangeenabled =\"" +((IVisibilityConstraint)l).VisibleRangeEnabled+"\";");
-					output.WriteLine ("_layer.rangestart = \"" + ((IVisibilityConstraint)l).VisibleRange.RangeStart +"\";");
-					output.WriteLine ("_layer.rangeend = \"" + ((IVisibilityConstraint)l).VisibleRange.RangeEnd + "\";");
+					output.WriteLine ("_layer.name = \"" + childLayer.Name + "\";");
+					output.WriteLine ("_layer.visible = \"" + ((IVisibilityConstraint)childLayer).Enabled + "\";");
+					output.WriteLine ("_layer.visiblerangeenabled =\"" +((IVisibilityConstraint)childLayer).VisibleRangeEnabled+"\";");
+					output.WriteLine ("_layer.rangestart = \"" + ((IVisibilityConstraint)childLayer).VisibleRange.RangeStart +"\";");
+					output.WriteLine ("_layer.rangeend = \"" + ((IVisibilityConstraint)childLayer).VisibleRange.RangeEnd + "\";");
 					output.WriteLine ("_layer.selectable = \""+"&&&"+"\";");
 					output.WriteLine ("_layer.type = \""+"nonselectable"+"\";");
 					string id = null;
-					id = l.Alias + "_nonselectable_" + this.ClientID;
+					id = childLayer.Alias + "_nonselectable_" + this.ClientID;
 					output.WriteLine ("_layer.id = \"" + id + "\";");
 
 					output.WriteLine ("_layers_"+this.ClientID +".Layers[_layers_"+this.ClientID +".Layers.length] = _layer;");
 					alist.Add (id);
-					foreach (string modifierid in renderLabelLayer((LabelLayer)l, output) )
+					foreach (string modifierid in renderLabelLayer((LabelLayer)childLayer, output) )
 						alist.Add (modifierid);
 				}
-				else if (l is FeatureLayer)
+				else if (childLayer is FeatureLayer)
 				{
-					foreach (string flayerid in renderFeatureLayer((FeatureLayer)l, output) )
+					foreach (string flayerid in renderFeatureLayer((FeatureLayer)childLayer, output) )
 						alist.Add (flayerid);
 				}
-				else if (l is GroupLayer)
+				else if (childLayer is GroupLayer)
 				{
-					groups.Add (l.Alias);
-					foreach (string glayerid in renderGroupLayer((GroupLayer)l, output, groups) )
+					groups.Add (childLayer.Alias);
+					foreach (string glayerid in renderGroupLayer((GroupLayer)childLayer, output, groups) )
 						alist.Add (glayerid);
 				}
 			}
@@ -509,23 +509,23 @@ namespace TeltaTro.Web.UI.WebControls
         private void AddGroupLayerFolderState(HtmlTextWriter output, TeltaTro.Mapping.IMapLayer layer)
         {
             AddFolderState(output, layer.Alias);
-            foreach (TeltaTro.Mapping.IMapLayer ll in (GroupLayer)layer)
+            foreach (TeltaTro.Mapping.IMapLayer childLayer in (GroupLayer)layer)
             {
-                if (ll is LabelLayer)
+                if (childLayer is LabelLayer)
                 {
-                    AddFolderState(output, ll.Alias + "_nonselectable_" + this.ClientID);
-                    foreach (TeltaTro.Mapping.LabelSource source in ((LabelLayer)ll).Sources)
+                    AddFolderState(output, childLayer.Alias + "_nonselectable_" + this.ClientID);
+                    foreach (TeltaTro.Mapping.LabelSource source in ((LabelLayer)childLayer).Sources)
                     {
                         if (source.Modifiers.Count > 0)
-                            AddFolderState(output, ll.Alias + "_" + source.Alias + "_nonselectable_" + this.ClientID);
+                            AddFolderState(output, childLayer.Alias + "_" + source.Alias + "_nonselectable_" + this.ClientID);
                     }
                 }
-                else if (ll is GroupLayer)
-                    AddGroupLayerFolderState(output, ll);
-                else if (ll is FeatureLayer)
+                else if (childLayer is GroupLayer)
+                    AddGroupLayerFolderState(output, childLayer);
+                else if (childLayer is FeatureLayer)
                 {
-                    if (((FeatureLayer)ll).Modifiers.Count > 0)
-                        AddFolderState(output, ll.Alias + "_featurelayer_" + this.ClientID);
+                    if (((FeatureLayer)childLayer).Modifiers.Count > 0)
+                        AddFolderState(output, childLayer.Alias + "_featurelayer_" + this.ClientID);
 
                 }
             }
@@ -568,7 +568,7 @@ namespace TeltaTro.Web.UI.WebControls
                 }
             }
 
-            ArrayList list2 = null;
+            ArrayList groupAliases = null;
             lock (_hshLayers.SyncRoot)
             {
                 iter = _hshGroups.GetEnumerator();
@@ -576,11 +576,11 @@ namespace TeltaTro.Web.UI.WebControls
 				{
                     if ((string)iter.Key == this.ClientID)
 					{
-                        list2 = (ArrayList) iter.Value;
+                        groupAliases = (ArrayList) iter.Value;
                     }
                 }
             }
-			enumerator = list2.GetEnumerator();
+			enumerator = groupAliases.GetEnumerator();
 			groupinfo.Clear();
 			while (enumerator.MoveNext())
 			{
@@ -599,7 +599,7 @@ namespace TeltaTro.Web.UI.WebControls
 
         public void RaisePostDataChangedEvent()
         {
-            string layerinfo2 = null;
+            string layerValue = null;
             char[] token = "^".ToCharArray();
             string [] split = null;
             Hashtable layers = buildLayerHashtable();
@@ -607,10 +607,10 @@ namespace TeltaTro.Web.UI.WebControls
             IDictionaryEnumerator enumerator = layerinfo.GetEnumerator();
             while (enumerator.MoveNext())
             {
-                layerinfo2 = (string) enumerator.Value;
-                if (layerinfo2.Length > 0) 
+                layerValue = (string) enumerator.Value;
+                if (layerValue.Length > 0) 
 				{
-                    split = layerinfo2.Split(token);
+                    split = layerValue.Split(token);
 					string zoom = split[0];
 					Distance distance = ((FeatureViewer)Map.MapExport.Map).Zoom;
 					distance.Value = Convert.ToDouble(zoom);
@@ -683,10 +683,10 @@ namespace TeltaTro.Web.UI.WebControls
             char[] token = "^".ToCharArray();
 
             GroupLayer glayer = (GroupLayer)layer;
-            string groupinfo2 = (string) groupinfo[glayer.Alias];
-            if ( groupinfo2.Length > 0)
+            string groupValue = (string) groupinfo[glayer.Alias];
+            if ( groupValue.Length > 0)
             {
-                string[] split = groupinfo2.Split(token);
+                string[] split = groupValue.Split(token);
                 string overrideVisibility = split[1];
                 string enabled = split[2];
                 string overrideZoomRange = split[3];
@@ -711,10 +711,10 @@ namespace TeltaTro.Web.UI.WebControls
                 glayer.VisibleRange = vr;
 
             }
-            foreach (IMapLayer l in glayer)
+            foreach (IMapLayer childLayer in glayer)
             {
-                if (l is GroupLayer)
-                    updateGroupLayersFromClient(l);
+                if (childLayer is GroupLayer)
+                    updateGroupLayersFromClient(childLayer);
             }
         }
         #endregion

@@ -321,9 +321,9 @@ namespace TeltaTro.Wms
         while ("Format".Equals(_reader.LocalName))
         {
 
-          string tempString = _reader.ReadElementString("Format", "http://www.teltatro.com/mxp/wms");
+          string format = _reader.ReadElementString("Format", "http://www.teltatro.com/mxp/wms");
           
-          array.Add(tempString);
+          array.Add(format);
 
           _reader.MoveToContent();
         }
@@ -602,15 +602,15 @@ namespace TeltaTro.Wms
         List<Legends> legendList = new List<Legends>();
       while ("LegendURL".Equals(_reader.LocalName))
       {
-        Legends L = new Legends();
+        Legends legend = new Legends();
         
         string Width = _reader.GetAttribute("width");
         if (Width != null)
-           L.Width = XmlConvert.ToUInt32(Width);
+           legend.Width = XmlConvert.ToUInt32(Width);
         
         string Height = _reader.GetAttribute("height");
         if (Height != null)
-           L.Height = XmlConvert.ToUInt32(Height);
+           legend.Height = XmlConvert.ToUInt32(Height);
 
         _reader.ReadStartElement("LegendURL", "http://www.teltatro.com/mxp/wms");
         _reader.MoveToContent();
@@ -618,7 +618,7 @@ namespace TeltaTro.Wms
         if (_reader.IsStartElement("Format", "http://www.teltatro.com/mxp/wms"))
         {
           _reader.MoveToContent();
-          L.ImageFormat = _reader.ReadElementString("Format", "http://www.teltatro.com/mxp/wms");
+          legend.ImageFormat = _reader.ReadElementString("Format", "http://www.teltatro.com/mxp/wms");
         }
         if (_reader.IsStartElement("OnlineResource", "http://www.teltatro.com/mxp/wms"))
         {
@@ -626,14 +626,14 @@ namespace TeltaTro.Wms
 
           // The xlink attributes must be read while the reader sits on the OnlineResource start
           // tag. The following ReadEndElement expects OnlineResource to hold nothing.
-          L.OnlineResourceType = _reader.GetAttribute("type", "http://www.w3.org/1999/xlink");
-          L.LegendURL = _reader.GetAttribute("href", "http://www.w3.org/1999/xlink");
+          legend.OnlineResourceType = _reader.GetAttribute("type", "http://www.w3.org/1999/xlink");
+          legend.LegendURL = _reader.GetAttribute("href", "http://www.w3.org/1999/xlink");
 
           _reader.ReadStartElement("OnlineResource", "http://www.teltatro.com/mxp/wms");
           // This closes OnlineResource; the enclosing LegendURL end tag is not consumed here.
           _reader.ReadEndElement();
         }
-        legendList.Add(L);
+        legendList.Add(legend);
       }
       style.Legends = legendList.ToArray();
     }

@@ -127,11 +127,11 @@ namespace Briberio.Clients.Spotter.Plugin.MapXtremeControl
             // value returns count / 10 at once.
             while (true)
             {
-                var count2 = count * result;
+                var candidate = count * result;
 
-                if ((value / count2) < 1)
+                if ((value / candidate) < 1)
                 {
-                    return count2 / 10;
+                    return candidate / 10;
                 }
 
                 result *= 10;

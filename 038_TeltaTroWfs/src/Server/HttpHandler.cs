@@ -189,15 +189,15 @@ namespace TeltaTro.Wfs.Server
       			message = String.Format( message, urn);
 				throw new ApplicationException( message);
 			}
-			Assembly A = Assembly.GetExecutingAssembly();
-			Stream S = A.GetManifestResourceStream( resource);
-	    	if( S == null) {
+			Assembly assembly = Assembly.GetExecutingAssembly();
+			Stream schemaStream = assembly.GetManifestResourceStream( resource);
+	    	if( schemaStream == null) {
 				String message = WfsResourceManager.GetString( "TeltaTro.Wfs.Server.Handler.SchemaNotFound");
       			message = String.Format( message, resource);
 				throw new NullReferenceException( message);
 			}
 			XmlDocument Schema = new XmlDocument();
-			Schema.Load( S);
+			Schema.Load( schemaStream);
 			XmlNamespaceManager xnm = new XmlNamespaceManager( new NameTable());
 			xnm.AddNamespace( "xs", XS_NAMESPACE_URI);
 			XmlElement root = Schema.DocumentElement;
@@ -213,9 +213,9 @@ namespace TeltaTro.Wfs.Server
 				XmlAttribute schemaLocation = atts["schemaLocation"];
 				if (schemaLocation != null) {
 					String url = schemaLocation.InnerText;
-					int i = url.LastIndexOf( '\\');
-					if( i != -1){
-						url = url.Substring( i + 1);
+					int separatorIndex = url.LastIndexOf( '\\');
+					if( separatorIndex != -1){
+						url = url.Substring( separatorIndex + 1);
 					}
 					if(url.EndsWith(".xsd")){
 						url = url.Substring( 0, url.Length - 4);
@@ -846,13 +846,13 @@ namespace TeltaTro.Wfs.Server
 							switch(dbType) {
 							case DbType.Char :
 								if(columnName == "gml:boundedBy") {
-									Columns columns1 = feature.Columns;
-									Column column1 = columns1[column.Alias];
+									Columns featureColumns = feature.Columns;
+									Column boundedByColumn = featureColumns[column.Alias];
 									CoordSys csys = null;
 									if(FC.Envelope != null) {
 										csys = FC.Envelope.CoordSys;
 									}
-									DRect rect = ParseGmlBoundedByString((string)feature[column1.Alias], ref csys);
+									DRect rect = ParseGmlBoundedByString((string)feature[boundedByColumn.Alias], ref csys);
 									w.WriteStartElement( columnName);
 									Gml2Writer.PublishBox(w, rect, csys);
 									w.WriteEndElement();
@@ -882,9 +882,9 @@ namespace TeltaTro.Wfs.Server
 							case DbType.Geometry :
 								switch(feature.Geometry.Type) {
 								case GeometryType.Ellipse :
-									Ellipse e = (Ellipse) feature.Geometry;
+									Ellipse ellipse = (Ellipse) feature.Geometry;
 									w.WriteStartElement( columnName);
-									Gml2Writer.PublishMultiPolygon(w, e.CreateMultiPolygon(ELLIPSE_RESOLUTION));
+									Gml2Writer.PublishMultiPolygon(w, ellipse.CreateMultiPolygon(ELLIPSE_RESOLUTION));
 									w.WriteEndElement();
 									break;
 								case GeometryType.FeatureGeometryCollection :
@@ -894,11 +894,11 @@ namespace TeltaTro.Wfs.Server
 									break;
 								case GeometryType.MultiCurve :
 									w.WriteStartElement( columnName);
-									MultiCurve cu = (MultiCurve) feature.Geometry;
-									if( cu.CurveCount > 1 || columnName == "gml:multiLineStringProperty") {
-										Gml2Writer.PublishMultiLineString(w, cu);
+									MultiCurve multiCurve = (MultiCurve) feature.Geometry;
+									if( multiCurve.CurveCount > 1 || columnName == "gml:multiLineStringProperty") {
+										Gml2Writer.PublishMultiLineString(w, multiCurve);
 									} else {
-										Gml2Writer.PublishLineString(w, cu[0], true);
+										Gml2Writer.PublishLineString(w, multiCurve[0], true);
 									}
 									w.WriteEndElement();
 									break;
@@ -909,11 +909,11 @@ namespace TeltaTro.Wfs.Server
 									break;
 								case GeometryType.MultiPolygon :
 									w.WriteStartElement( columnName);
-									MultiPolygon p =  (MultiPolygon) feature.Geometry;
-									if( p.PolygonCount > 1  || columnName == "gml:multiPolygonProperty") {
-										Gml2Writer.PublishMultiPolygon(w, p);
+									MultiPolygon multiPolygon =  (MultiPolygon) feature.Geometry;
+									if( multiPolygon.PolygonCount > 1  || columnName == "gml:multiPolygonProperty") {
+										Gml2Writer.PublishMultiPolygon(w, multiPolygon);
 									} else {
-										Gml2Writer.PublishPolygon(w, p[0], true);
+										Gml2Writer.PublishPolygon(w, multiPolygon[0], true);
 									}
 									w.WriteEndElement();
 									break;
@@ -923,15 +923,15 @@ namespace TeltaTro.Wfs.Server
 									w.WriteEndElement();
 									break;
 								case GeometryType.Rectangle :
-									Rectangle r = (Rectangle) feature.Geometry;
+									Rectangle rectangle = (Rectangle) feature.Geometry;
 									w.WriteStartElement( columnName);
-									Gml2Writer.PublishMultiPolygon(w, r.CreateMultiPolygon());
+									Gml2Writer.PublishMultiPolygon(w, rectangle.CreateMultiPolygon());
 									w.WriteEndElement();
 									break;
 								case GeometryType.RoundedRectangle :
-									RoundedRectangle r2 = (RoundedRectangle) feature.Geometry;
+									RoundedRectangle roundedRectangle = (RoundedRectangle) feature.Geometry;
 									w.WriteStartElement( columnName);
-									Gml2Writer.PublishMultiPolygon(w, r2.CreateMultiPolygon());
+									Gml2Writer.PublishMultiPolygon(w, roundedRectangle.CreateMultiPolygon());
 									w.WriteEndElement();
 									break;
 								default:
@@ -978,10 +978,10 @@ namespace TeltaTro.Wfs.Server
 			double y2 = Double.Parse(split[3]);
 			if(csys == null) {
 				if( split.Length == 5) {
-					string tmp = split[4];
-					string[] split2 = tmp.Split(":".ToCharArray());
-					if(split2[0].ToUpper() == "EPSG") {
-						csys = Session.Current.CoordSysFactory.CreateCoordSys(split2[1], TeltaTro.Geometry.CodeSpace.Epsg);
+					string srsText = split[4];
+					string[] srsParts = srsText.Split(":".ToCharArray());
+					if(srsParts[0].ToUpper() == "EPSG") {
+						csys = Session.Current.CoordSysFactory.CreateCoordSys(srsParts[1], TeltaTro.Geometry.CodeSpace.Epsg);
 					}
 				}
 				if(csys == null) {
@@ -1027,35 +1027,35 @@ namespace TeltaTro.Wfs.Server
 							}
 						}
 						queryColumns = new string[numPropertyNames + numAutomatics];
-						int m = 0;
+						int columnIndex = 0;
 						foreach(TableColumn tc in wfsTable.Columns) {
 							if(tc.IsMandatory || query.PropertyNames.Contains(tc.PropertyName)) {
 								if(tc.QualifiedName != tc.ColumnName) {
-									queryColumns[m++] = "\"" + tc.ColumnName + "\" AS \"" + tc.QualifiedName + "\"";
+									queryColumns[columnIndex++] = "\"" + tc.ColumnName + "\" AS \"" + tc.QualifiedName + "\"";
 								}
 								else {
-									queryColumns[m++] = "\"" + tc.ColumnName + "\"";
+									queryColumns[columnIndex++] = "\"" + tc.ColumnName + "\"";
 								}
 							}	
 						}
 					} else {
 						queryColumns = new string[wfsTable.Columns.Count];
-						int m = 0;
+						int columnIndex = 0;
 						foreach(TableColumn tc in wfsTable.Columns) {
 							if(tc.QualifiedName != tc.ColumnName) {
-								queryColumns[m++] = "\"" + tc.ColumnName + "\" AS \"" + tc.QualifiedName + "\"";
+								queryColumns[columnIndex++] = "\"" + tc.ColumnName + "\" AS \"" + tc.QualifiedName + "\"";
 							} else {
-								queryColumns[m++] = "\"" + tc.ColumnName + "\"";
+								queryColumns[columnIndex++] = "\"" + tc.ColumnName + "\"";
 							}
 						}
 					}
 				} else if( query.PropertyNames != null && query.PropertyNames.Count > 0 ) {
 					queryColumns = new string[query.PropertyNames.Count];
-					int m = 0;
+					int columnIndex = 0;
 					foreach(TeltaTro.Wfs.Client.PropertyName pn in query.PropertyNames) {
 						string name = pn.Name;
 						Column column = dataSource.TableInfo.Columns[name];
-						queryColumns[m++] = "\"" + column.Alias + "\"";
+						queryColumns[columnIndex++] = "\"" + column.Alias + "\"";
 					}
 				}
 				SqlExpressionFilter2 expressionFilter  = new SqlExpressionFilter2(whereClause, Params.Values);
@@ -1243,101 +1243,101 @@ namespace TeltaTro.Wfs.Server
 			}
 			case TeltaTro.Wfs.Client.FilterType.BBOX :
 			{
-				Client.BBOX filter2 = (Client.BBOX) filter;
-				string param = Params.Add(new Rectangle( filter2.Geometry.CoordSys, filter2.Geometry.Bounds));
-				return "(" + CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable) + " intersects " + param + ")";
+				Client.BBOX typedFilter = (Client.BBOX) filter;
+				string param = Params.Add(new Rectangle( typedFilter.Geometry.CoordSys, typedFilter.Geometry.Bounds));
+				return "(" + CreateWhereClause(typedFilter.PropertyName, columns, Params, wfsTable) + " intersects " + param + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.Contains :
 			{
-				Client.Contains filter2 = (Client.Contains) filter;
-				string param = Params.Add( filter2.Geometry);
-				return "(" + CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable) + " contains " + param + ")";
+				Client.Contains typedFilter = (Client.Contains) filter;
+				string param = Params.Add( typedFilter.Geometry);
+				return "(" + CreateWhereClause(typedFilter.PropertyName, columns, Params, wfsTable) + " contains " + param + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.Disjoint :
 			{
-				Client.Disjoint filter2 = (Client.Disjoint) filter;
-				string param = Params.Add( filter2.Geometry);
-				return "(NOT (" + CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable) + " intersects " + param + "))";
+				Client.Disjoint typedFilter = (Client.Disjoint) filter;
+				string param = Params.Add( typedFilter.Geometry);
+				return "(NOT (" + CreateWhereClause(typedFilter.PropertyName, columns, Params, wfsTable) + " intersects " + param + "))";
 			}
 			case TeltaTro.Wfs.Client.FilterType.Equals :
 			{
-				Client.Equals filter2 = (Client.Equals) filter;
-				string param = Params.Add( filter2.Geometry);
-				string clause = CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable);
+				Client.Equals typedFilter = (Client.Equals) filter;
+				string param = Params.Add( typedFilter.Geometry);
+				string clause = CreateWhereClause(typedFilter.PropertyName, columns, Params, wfsTable);
 				return "(" + clause + " contains " + param + " and " + param + " contains " + clause + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.Intersects :
 			{
-				Client.Intersects filter2 = (Client.Intersects) filter;
-				string param = Params.Add( filter2.Geometry);
-				return "(" + CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable) + " intersects " + param + ")";
+				Client.Intersects typedFilter = (Client.Intersects) filter;
+				string param = Params.Add( typedFilter.Geometry);
+				return "(" + CreateWhereClause(typedFilter.PropertyName, columns, Params, wfsTable) + " intersects " + param + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.Within :
 			{
-				Client.Within filter2 = (Client.Within) filter;
-				string param = Params.Add( filter2.Geometry);
-				return "(" + CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable) + " within " + param + ")";
+				Client.Within typedFilter = (Client.Within) filter;
+				string param = Params.Add( typedFilter.Geometry);
+				return "(" + CreateWhereClause(typedFilter.PropertyName, columns, Params, wfsTable) + " within " + param + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.PropertyIsBetween :
 				throw new NotSupportedException(WfsResourceManager.GetString("TeltaTro.Wfs.Server.Handler.PropertyIsBetweenNotSupported"));
 			case TeltaTro.Wfs.Client.FilterType.PropertyIsEqualTo :
 			{
-				Client.PropertyIsEqualTo filter2 = (Client.PropertyIsEqualTo) filter;
+				Client.PropertyIsEqualTo typedFilter = (Client.PropertyIsEqualTo) filter;
 				String left;
 				String right;
-				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
+				GetWhereClause(typedFilter.Expression1, typedFilter.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " = " + right + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.PropertyIsGreaterThan :
 			{
-				Client.PropertyIsGreaterThan filter2 = (Client.PropertyIsGreaterThan) filter;
+				Client.PropertyIsGreaterThan typedFilter = (Client.PropertyIsGreaterThan) filter;
 				String left;
 				String right;
-				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
+				GetWhereClause(typedFilter.Expression1, typedFilter.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " > " + right + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.PropertyIsGreaterThanOrEqualTo :
 			{
-				Client.PropertyIsGreaterThanOrEqualTo filter2 = (Client.PropertyIsGreaterThanOrEqualTo) filter;
+				Client.PropertyIsGreaterThanOrEqualTo typedFilter = (Client.PropertyIsGreaterThanOrEqualTo) filter;
 				String left;
 				String right;
-				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
+				GetWhereClause(typedFilter.Expression1, typedFilter.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " >= " + right + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.PropertyIsLessThan :
 			{
-				Client.PropertyIsLessThan filter2 = (Client.PropertyIsLessThan) filter;
+				Client.PropertyIsLessThan typedFilter = (Client.PropertyIsLessThan) filter;
 				String left;
 				String right;
-				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
+				GetWhereClause(typedFilter.Expression1, typedFilter.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " < " + right + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.PropertyIsLessThanOrEqualTo :
 			{
-				Client.PropertyIsLessThanOrEqualTo filter2 = (Client.PropertyIsLessThanOrEqualTo) filter;
+				Client.PropertyIsLessThanOrEqualTo typedFilter = (Client.PropertyIsLessThanOrEqualTo) filter;
 				String left;
 				String right;
-				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
+				GetWhereClause(typedFilter.Expression1, typedFilter.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " <= " + right + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.PropertyIsNotEqualTo :
 			{
-				Client.PropertyIsNotEqualTo filter2 = (Client.PropertyIsNotEqualTo) filter;
+				Client.PropertyIsNotEqualTo typedFilter = (Client.PropertyIsNotEqualTo) filter;
 				String left;
 				String right;
-				GetWhereClause(filter2.Expression1, filter2.Expression2, columns, Params, out left, out right, wfsTable);
+				GetWhereClause(typedFilter.Expression1, typedFilter.Expression2, columns, Params, out left, out right, wfsTable);
 				return "(" + left + " <> " + right + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.PropertyIsNull :
 			{
-				Client.PropertyIsNull filter2 = (Client.PropertyIsNull) filter;
+				Client.PropertyIsNull typedFilter = (Client.PropertyIsNull) filter;
 				String left;
-				if (filter2.PropertyName != null)
+				if (typedFilter.PropertyName != null)
 				{
 					if(wfsTable != null) {
 						TableInfo tableInfo = Session.Current.Catalog[wfsTable.Name].TableInfo;
-						Columns columns2 = tableInfo.Columns;
-						string columnName = wfsTable.ColumnName( filter2.PropertyName);
+						Columns tableColumns = tableInfo.Columns;
+						string columnName = wfsTable.ColumnName( typedFilter.PropertyName);
 						try {
 							Column column = columns[columnName];
 						}
@@ -1345,16 +1345,16 @@ namespace TeltaTro.Wfs.Server
 							return "( 1 = 1 )";
 						}
 					}
-					left = CreateWhereClause(filter2.PropertyName, columns, Params, wfsTable);
+					left = CreateWhereClause(typedFilter.PropertyName, columns, Params, wfsTable);
 				}else{
-					left = CreateWhereClause(filter2.Literal, columns, Params, wfsTable);
+					left = CreateWhereClause(typedFilter.Literal, columns, Params, wfsTable);
 				}
 				return "(" + left + " is null)";
 			}
 			case TeltaTro.Wfs.Client.FilterType.And :
 			{
-				Client.And filter2 = (Client.And) filter;
-				IList operands = filter2.Operands;
+				Client.And typedFilter = (Client.And) filter;
+				IList operands = typedFilter.Operands;
 				String clause = "";
 				foreach(Client.IFilter nextFilter in operands)
 				{
@@ -1364,8 +1364,8 @@ namespace TeltaTro.Wfs.Server
 			}
 			case TeltaTro.Wfs.Client.FilterType.Or :
 			{
-				Client.Or filter2 = (Client.Or) filter;
-				IList operands = filter2.Operands;
+				Client.Or typedFilter = (Client.Or) filter;
+				IList operands = typedFilter.Operands;
 				String clause = "";
 				foreach(Client.IFilter nextFilter in operands)
 				{
@@ -1375,35 +1375,35 @@ namespace TeltaTro.Wfs.Server
 			}
 			case TeltaTro.Wfs.Client.FilterType.Not :
 			{
-				Client.Not filter2 = (Client.Not) filter;
-				return "(Not(" + CreateWhereClause(filter2.Operand, columns, Params, wfsTable) + "))";
+				Client.Not typedFilter = (Client.Not) filter;
+				return "(Not(" + CreateWhereClause(typedFilter.Operand, columns, Params, wfsTable) + "))";
 			}
 			case TeltaTro.Wfs.Client.FilterType.Add :
 			{
-				Client.Add filter2 = (Client.Add) filter;
-				String left = CreateWhereClause(filter2.Expression1, columns, Params, wfsTable);
-				String right = CreateWhereClause(filter2.Expression2, columns, Params, wfsTable);
+				Client.Add typedFilter = (Client.Add) filter;
+				String left = CreateWhereClause(typedFilter.Expression1, columns, Params, wfsTable);
+				String right = CreateWhereClause(typedFilter.Expression2, columns, Params, wfsTable);
 				return "(" + left + " + " + right + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.Sub :
 			{
-				Client.Sub filter2 = (Client.Sub) filter;
-				String left = CreateWhereClause(filter2.Expression1, columns, Params, wfsTable);
-				String right = CreateWhereClause(filter2.Expression2, columns, Params, wfsTable);
+				Client.Sub typedFilter = (Client.Sub) filter;
+				String left = CreateWhereClause(typedFilter.Expression1, columns, Params, wfsTable);
+				String right = CreateWhereClause(typedFilter.Expression2, columns, Params, wfsTable);
 				return "(" + left + " - " + right + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.Mul :
 			{
-				Client.Mul filter2 = (Client.Mul) filter;
-				String left = CreateWhereClause(filter2.Expression1, columns, Params, wfsTable);
-				String right = CreateWhereClause(filter2.Expression2, columns, Params, wfsTable);
+				Client.Mul typedFilter = (Client.Mul) filter;
+				String left = CreateWhereClause(typedFilter.Expression1, columns, Params, wfsTable);
+				String right = CreateWhereClause(typedFilter.Expression2, columns, Params, wfsTable);
 				return "(" + left + " * " + right + ")";
 			}
 			case TeltaTro.Wfs.Client.FilterType.Div :
 			{
-				Client.Div filter2 = (Client.Div) filter;
-				String left = CreateWhereClause(filter2.Expression1, columns, Params, wfsTable);
-				String right = CreateWhereClause(filter2.Expression2, columns, Params, wfsTable);
+				Client.Div typedFilter = (Client.Div) filter;
+				String left = CreateWhereClause(typedFilter.Expression1, columns, Params, wfsTable);
+				String right = CreateWhereClause(typedFilter.Expression2, columns, Params, wfsTable);
 				return "(" + left + " / " + right + ")";
 			}
 			}

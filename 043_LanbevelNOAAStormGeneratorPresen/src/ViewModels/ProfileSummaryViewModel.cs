@@ -309,7 +309,7 @@ namespace Lanbevel.NOAAStormGenerator.Presentation.ViewModels
             ss.Append(string.Format("Longitude\n{0}\n\n", _parent.NOAAData.RainfallData._longitude));
             ss.Append(string.Format("Temporal distribution method\n{0}\n\n", _parent.NOAAData.Method));
 
-            StringBuilder ss2 = new StringBuilder();
+            StringBuilder listBuilder = new StringBuilder();
 
             // The _method index picks the block: 0 quartiles, 1 NRCS, 2 Huff, 3 Bulletin 75, 4
             // alternating block. Any other method throws, which breaks every summary update.
@@ -317,23 +317,23 @@ namespace Lanbevel.NOAAStormGenerator.Presentation.ViewModels
             {
                 for (int i = 0; i < _parent.NOAAData.Quartiles.Count; i++)
                 {
-                    if (ss2.Length > 0)
+                    if (listBuilder.Length > 0)
                     {
-                        ss2.Append(", ");
+                        listBuilder.Append(", ");
                     }
-                    ss2.Append(_parent.NOAAData.Quartiles[i]);
+                    listBuilder.Append(_parent.NOAAData.Quartiles[i]);
                 }
-                ss.Append(string.Format("Quartiles\n{0}\n\n", ss2.ToString()));
-                ss2.Clear();
+                ss.Append(string.Format("Quartiles\n{0}\n\n", listBuilder.ToString()));
+                listBuilder.Clear();
                 for (int i = 0; i < _parent.NOAAData.PercentOfOccurrence.Count; i++)
                 {
-                    if (ss2.Length > 0)
+                    if (listBuilder.Length > 0)
                     {
-                        ss2.Append(", ");
+                        listBuilder.Append(", ");
                     }
-                    ss2.Append(_parent.NOAAData.PercentOfOccurrence[i]);
+                    listBuilder.Append(_parent.NOAAData.PercentOfOccurrence[i]);
                 }
-                ss.Append(string.Format("Percent of occurrence\n{0}\n\n", ss2.ToString()));
+                ss.Append(string.Format("Percent of occurrence\n{0}\n\n", listBuilder.ToString()));
             }
             else if (_parent.NOAAData.Method == LookupData._method[1])
             {
@@ -375,33 +375,33 @@ namespace Lanbevel.NOAAStormGenerator.Presentation.ViewModels
                 throw (new Exception("Unknown method"));
             }
 
-            ss2.Clear();
+            listBuilder.Clear();
             for (int i = 0; i < _ARI.Count; i++)
             {
                 if (_ARI[i].IsChecked == true)
                 {
-                    if (ss2.Length > 0)
+                    if (listBuilder.Length > 0)
                     {
-                        ss2.Append(", ");
+                        listBuilder.Append(", ");
                     }
-                    ss2.Append(_ARI[i].Content.ToString());
+                    listBuilder.Append(_ARI[i].Content.ToString());
                 }
             }
-            ss.Append(string.Format("ARI/AEP\n{0}\n\n", ss2.ToString()));
+            ss.Append(string.Format("ARI/AEP\n{0}\n\n", listBuilder.ToString()));
 
-            ss2.Clear();
+            listBuilder.Clear();
             for (int i = 0; i < _duration.Count; i++)
             {
                 if (_duration[i].IsChecked == true)
                 {
-                    if (ss2.Length > 0)
+                    if (listBuilder.Length > 0)
                     {
-                        ss2.Append(", ");
+                        listBuilder.Append(", ");
                     }
-                    ss2.Append(_duration[i].Content.ToString());
+                    listBuilder.Append(_duration[i].Content.ToString());
                 }
             }
-            ss.Append(string.Format("Duration\n{0}\n\n", ss2.ToString()));
+            ss.Append(string.Format("Duration\n{0}\n\n", listBuilder.ToString()));
 
             ss.Append(string.Format("Multipying factor\n{0}\n\n", _mFactor));
 

@@ -35,8 +35,8 @@ namespace TeltaTro.VectorTiling
                 case GeometryType.Arc:
 
                     geomType = Tile.Types.GeomType.Linestring;
-                    LegacyArc ellipse1 = (LegacyArc)geometry;
-                    write(featureBuilder, ellipse1.CreateMultiCurve(ELLIPSE_RESOLUTION));
+                    LegacyArc arc = (LegacyArc)geometry;
+                    write(featureBuilder, arc.CreateMultiCurve(ELLIPSE_RESOLUTION));
                     break;
                 case GeometryType.MultiCurve:
                 case GeometryType.Curve:
@@ -134,24 +134,24 @@ namespace TeltaTro.VectorTiling
             IRingEnumerator e = geometry.GetInteriorEnumerator();
             while (e.MoveNext())
             {
-                Ring geometry2 = e.Current;
+                Ring ring = e.Current;
                 // An interior ring wound the same way as the exterior is reversed, so holes are
                 // written with the opposite winding to the outer ring.
-                if (geometry2.IsClockwise == isClockwise)
+                if (ring.IsClockwise == isClockwise)
                 {
                     List<LineString> lsList = new List<LineString>();
-                    for (int i = geometry2.CurveSegmentCount - 1; i >= 0; i--)
+                    for (int i = ring.CurveSegmentCount - 1; i >= 0; i--)
                     {
-                        DPoint[] points = (geometry2[i] as LineString).GetControlPoints();
+                        DPoint[] points = (ring[i] as LineString).GetControlPoints();
                         if (points.Length > 1)
                         {
                             Array.Reverse(points);
-                            lsList.Add(new LineString(geometry2.CoordSys, points));
+                            lsList.Add(new LineString(ring.CoordSys, points));
                         }
                     }
-                    geometry2 = new Ring(geometry2.CoordSys, lsList.ToArray());
+                    ring = new Ring(ring.CoordSys, lsList.ToArray());
                 }
-                prevPoint = write(featureBuilder, prevPoint, geometry2);
+                prevPoint = write(featureBuilder, prevPoint, ring);
             }
             return prevPoint;
         }

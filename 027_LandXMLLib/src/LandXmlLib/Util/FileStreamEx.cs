@@ -12,11 +12,11 @@ namespace LandXmlLib.Util
         public FileStreamEx(string path, FileMode mode) : base(path, mode) { }
         public override int EndRead(IAsyncResult asyncResult)
         {
-            var c = base.EndRead(asyncResult);
+            var bytesRead = base.EndRead(asyncResult);
             // Raised only after the asynchronous read completes, so Position already includes the
             // bytes just read.
             OnPositionChanged();
-            return c;
+            return bytesRead;
         }
         public override void EndWrite(IAsyncResult asyncResult)
         {
@@ -25,23 +25,23 @@ namespace LandXmlLib.Util
         }
         public override long Seek(long offset, SeekOrigin origin)
         {
-            var c = base.Seek(offset, origin);
+            var newPosition = base.Seek(offset, origin);
             OnPositionChanged();
-            return c;
+            return newPosition;
         }
         public override int Read(byte[] buffer, int offset, int count)
         {
             // Raised even when Read returns 0 at end of file, so a handler can fire with no
             // movement.
-            var c = base.Read(buffer, offset, count);
+            var bytesRead = base.Read(buffer, offset, count);
             OnPositionChanged();
-            return c;
+            return bytesRead;
         }
         public override int ReadByte()
         {
-            var c = base.ReadByte();
+            var value = base.ReadByte();
             OnPositionChanged();
-            return c;
+            return value;
         }
         public override void Write(byte[] buffer, int offset, int count)
         {
