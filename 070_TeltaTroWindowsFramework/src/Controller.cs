@@ -249,9 +249,7 @@ namespace TeltaTro.Windows.Framework
 			// another type throws InvalidCastException on the unbox.
 			Type t = obj.GetType();  // Get the run-time type of the object
 			PropertyInfo p = t.GetProperty(property);
-            bool val = (bool)p.GetValue(obj, null);  // get the attribute property value
-
-			return val;
+            return (bool)p.GetValue(obj, null);  // get the attribute property value
 		}
 
 		public static void SetBoolProperty(object obj, string property, bool b) 
@@ -272,9 +270,7 @@ namespace TeltaTro.Windows.Framework
 		{
 			Type t = obj.GetType();  // Get the run-time type of the object
 			PropertyInfo p = t.GetProperty(property);
-            int val = (int)p.GetValue(obj, null);  // get the attribute property value
-
-			return val;
+            return (int)p.GetValue(obj, null);  // get the attribute property value
 		}
 
 		public static void SetIntProperty(object obj, string property, int i) 
@@ -295,9 +291,7 @@ namespace TeltaTro.Windows.Framework
 		{
 			Type t = obj.GetType();  // Get the run-time type of the object
 			PropertyInfo p = t.GetProperty(property);
-            string val = (string)p.GetValue(obj, null);
-
-			return val;
+            return (string)p.GetValue(obj, null);
 		}
 
 		public static void SetStringProperty(object obj, string property, string s) 
@@ -618,9 +612,7 @@ namespace TeltaTro.Windows.Framework
 		private EventInfo GetInitiatingEventSourceInfo()
 		{
 			Type t = InitiatingEventSource.GetType();
-			EventInfo info = t.GetEvent( InitiatingEventName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public );
-
-			return info;
+			return t.GetEvent( InitiatingEventName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public );
 		}
 	}
 

@@ -120,12 +120,12 @@ namespace TeltaTro.Windows.Framework
 				IntPtr hwndNext = hwnd;
 				do
 				{
-					DocumentForm ninc = FormByHwnd(allForms, hwndNext);
-					if (ninc != null)
+					DocumentForm form = FormByHwnd(allForms, hwndNext);
+					if (form != null)
 					{
 						// The array is sized to allForms.Count and trimmed after the walk to the
 						// forms found in the chain, so MoveNext visits only those.
-						_formsByZOrder[index++] = ninc;
+						_formsByZOrder[index++] = form;
 					}
 
 					// Get the window below in the z-order.  The bottommost window

@@ -148,44 +148,44 @@ namespace TeltaTro.Windows.Framework
             base.Invalidate();
         }
 
-        void IBaseForm.Invalidate(bool b)
+        void IBaseForm.Invalidate(bool invalidateChildren)
         {
-            base.Invalidate(b);
+            base.Invalidate(invalidateChildren);
         }
 
-        void IBaseForm.Invalidate(Rectangle b)
+        void IBaseForm.Invalidate(Rectangle rc)
         {
-            base.Invalidate(b);
+            base.Invalidate(rc);
         }
 
-        void IBaseForm.Invalidate(Region b)
+        void IBaseForm.Invalidate(Region region)
         {
-            base.Invalidate(b);
+            base.Invalidate(region);
         }
 
-        void IBaseForm.Invalidate(Rectangle b, bool c)
+        void IBaseForm.Invalidate(Rectangle rc, bool invalidateChildren)
         {
-            base.Invalidate(b, c);
+            base.Invalidate(rc, invalidateChildren);
         }
 
-        void IBaseForm.Invalidate(Region b, bool c)
+        void IBaseForm.Invalidate(Region region, bool invalidateChildren)
         {
-            base.Invalidate(b, c);
+            base.Invalidate(region, invalidateChildren);
         }
 
-        Point IBaseForm.PointToClient(Point b)
+        Point IBaseForm.PointToClient(Point p)
         {
-            return base.PointToClient(b);
+            return base.PointToClient(p);
         }
 
-        Point IBaseForm.PointToScreen(Point b)
+        Point IBaseForm.PointToScreen(Point p)
         {
-            return base.PointToScreen(b);
+            return base.PointToScreen(p);
         }
 
-        void IBaseForm.SetID(int b)
+        void IBaseForm.SetID(int id)
         {
-            base.SetID(b);
+            base.SetID(id);
         }
 
         void IBaseForm.Show()

@@ -246,19 +246,19 @@ namespace TeltaTro.Windows.Framework
         {
             get
             {
-                object com=null;
+                object match=null;
                 if (_list != null)
                 {
                     foreach (object o in _list)
                     {
                         if (o.ToString().Equals(CurrentText))
                         {
-                            com = o;
+                            match = o;
                             break;
                         }
                     }
                 }
-                return com;
+                return match;
             } // end of get CurrentObject
 		} // end of CurrentObject
 
@@ -269,13 +269,13 @@ namespace TeltaTro.Windows.Framework
         {
             get
             {
-                int num = -1;
+                int index = -1;
                 bool found=false;
                 if (_list != null)
                 {
                     foreach (object o in _list)
                     {
-                        num++;
+                        index++;
                         if (o.ToString().Equals(CurrentText))
                         {
                             found=true;
@@ -285,9 +285,9 @@ namespace TeltaTro.Windows.Framework
                 }
                 if( !found )
                 {
-                    num=-1;
+                    index=-1;
                 }
-                return num;
+                return index;
             }
         } // end SelectedIndex
 

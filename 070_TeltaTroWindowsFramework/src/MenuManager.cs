@@ -358,10 +358,10 @@ namespace TeltaTro.Windows.Framework
 		/// </summary>
 		public void SelectItem (object item)
 		{
-			MenuItem item1 = item as MenuItem;
-			if (item1 != null)
+			MenuItem menuItem = item as MenuItem;
+			if (menuItem != null)
 			{
-				SelectInternalItem (item1.InternalItem);
+				SelectInternalItem (menuItem.InternalItem);
 			}
 			else
 			{
@@ -392,10 +392,10 @@ namespace TeltaTro.Windows.Framework
 
 		private void BeforePopupHandler(object o, Syncfusion.Windows.Forms.CancelMouseEventArgs e)
 		{
-			Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu item = o as Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu;
+			Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu popup = o as Syncfusion.Windows.Forms.Tools.XPMenus.PopupMenu;
 			// Assumes the sender is a Syncfusion popup with a source control; a form is activated,
 			// other controls only get focus.
-			Control source = item.SourceControl;
+			Control source = popup.SourceControl;
 
 			Form frm = source as Form;
 			if (frm != null)
@@ -505,8 +505,8 @@ namespace TeltaTro.Windows.Framework
 		{
 			// Matching tries the exact text, then a trimmed lower-case compare, then the same with
 			// ampersands removed, so "&File" matches "file". A null name throws here.
-			string srt = name.Trim().ToLower();
-			string srtMenuText = null;
+			string wanted = name.Trim().ToLower();
+			string menuText = null;
 			for (int i = 0; i< _menus.Count; i ++)
 			{
 				// find the tool strip menu item that corresponds to the menu
@@ -516,14 +516,14 @@ namespace TeltaTro.Windows.Framework
 					if (menu.Text.Equals(name))					
 						return menu;
 					
-					srtMenuText = menu.Text.Trim().ToLower();
-					if(srtMenuText.Equals(srt))
+					menuText = menu.Text.Trim().ToLower();
+					if(menuText.Equals(wanted))
 						return menu;
 
-					if(srtMenuText.IndexOf("&")!=-1)
+					if(menuText.IndexOf("&")!=-1)
 					{
-						srtMenuText=srtMenuText.Replace("&","");
-						if(srtMenuText.Equals(srt))
+						menuText=menuText.Replace("&","");
+						if(menuText.Equals(wanted))
 							return menu;
 					}
 				}
@@ -652,7 +652,7 @@ namespace TeltaTro.Windows.Framework
 					{
 						//previous item may be invisible and may already have a separator
 						//in that case the item will be deleted
-						MenuItem prevItem = GetMenuItemAt (mnu,i - 1) as MenuItem;
+						MenuItem prevItem = GetMenuItemAt (mnu,i - 1);
 						// Assumes an item exists before the separator; a separator at index 0
 						// would make i - 1 negative.
 						prevItem.HiddenSeparator = RemoveMenuItemAt(mnu, i);						
@@ -674,7 +674,7 @@ namespace TeltaTro.Windows.Framework
 					{
 						//previous item may be invisible and may already have a separator
 						//in that case the item will be deleted
-						MenuItem prevItem = GetMenuItemAt (mnu,i -1 ) as MenuItem;
+						MenuItem prevItem = GetMenuItemAt (mnu,i -1 );
 						prevItem.HiddenSeparator = RemoveMenuItemAt(mnu, i);		
 						break;
 					}
@@ -697,7 +697,7 @@ namespace TeltaTro.Windows.Framework
 				// between them, is parked on the item before it.
 				if (itemIsSeparator!= false && activeSeparatorAvailable && i > 0)
 				{
-					MenuItem prevItem = GetMenuItemAt (mnu,i - 1) as MenuItem;
+					MenuItem prevItem = GetMenuItemAt (mnu,i - 1);
 					prevItem.HiddenSeparator = RemoveMenuItemAt(mnu, i);
 					activeSeparatorAvailable = true;
 				}
@@ -717,18 +717,18 @@ namespace TeltaTro.Windows.Framework
 			// owner follows a visible non-separator and is preceded by a visible item.
 			for (int i = GetMenuCount(mnu) - 1; i >= 0; i--)
 			{
-				MenuItem item1 = GetMenuItemAt (mnu, i);
+				MenuItem menuItem = GetMenuItemAt (mnu, i);
 				
-				if (lastWasntFirstSeparator && item1.HiddenSeparator != null)
+				if (lastWasntFirstSeparator && menuItem.HiddenSeparator != null)
 				{
 					//find first visible item in front of i
 					bool visibleItemAfterHiddenSeparator = false;
 					for (int j = i; j >= 0; j--)
 					{
-						MenuItem item2 = GetMenuItemAt (mnu, j);
-						if (item2.Visible == true)
+						MenuItem itemInFront = GetMenuItemAt (mnu, j);
+						if (itemInFront.Visible == true)
 						{
-							visibleItemAfterHiddenSeparator = !item2.Text.Equals("-");
+							visibleItemAfterHiddenSeparator = !itemInFront.Text.Equals("-");
 							break;
 						}
 					}
@@ -737,15 +737,15 @@ namespace TeltaTro.Windows.Framework
 					{
 						// The separator goes back right after the item that held it, then that
 						// item's slot is cleared.
-						InsertMenuItemAt(mnu, item1.HiddenSeparator, i + 1);
-						item1.HiddenSeparator = null;
+						InsertMenuItemAt(mnu, menuItem.HiddenSeparator, i + 1);
+						menuItem.HiddenSeparator = null;
 						break;
 					}
 				}
 
-				if (item1.Visible == true)
+				if (menuItem.Visible == true)
 				{
-					if (item1.Text.Equals("-"))
+					if (menuItem.Text.Equals("-"))
 						lastWasntFirstSeparator	= false;
 					else
 						lastWasntFirstSeparator	= true;

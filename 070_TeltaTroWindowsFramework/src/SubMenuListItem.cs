@@ -456,13 +456,13 @@ namespace TeltaTro.Windows.Framework
 			if (_registered)
 			{
 				// Remove the existing buttons (and their events)
-				while (((ParentBarItem)InternalItem).Items.Count > 0)
+				while (InternalItem.Items.Count > 0)
 				{
-					BarItem item = ((ParentBarItem)InternalItem).Items[0];
+					BarItem item = InternalItem.Items[0];
 					// The click handler is taken off before the item is removed, so a discarded
 					// entry cannot report an index.
 					item.Click-=new System.EventHandler(this._listItem_Click);
-					((ParentBarItem)InternalItem).Items.Remove (item);
+					InternalItem.Items.Remove (item);
 					// Each entry is added to both the manager and the sub menu, so it has to be
 					// removed from both to avoid leaving orphans in the manager.
 					InternalItem.Manager.Items.Remove(item);
@@ -481,7 +481,7 @@ namespace TeltaTro.Windows.Framework
 					barItem.Click += new EventHandler(this._listItem_Click);
 
 					InternalItem.Manager.Items.Add(barItem);
-					((ParentBarItem)InternalItem).Items.Add (barItem);
+					InternalItem.Items.Add (barItem);
 
 					i++;
 				}
