@@ -117,8 +117,7 @@ namespace TeltaTro.Persistence
 			foreach (XmlNode nodeWindow in nodelistWindows)
 			{
 				WindowLoader wl = new WindowLoader(base.WorkSpaceDoc, this);
-				// The cast throws if WindowLoader returns something that is not an IDocumentForm.
-				_documentForms.Add((IDocumentForm)wl.Load(nodeWindow));
+				_documentForms.Add(wl.Load(nodeWindow));
 			}
 		}
 

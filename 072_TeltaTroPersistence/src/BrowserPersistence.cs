@@ -35,7 +35,7 @@ namespace TeltaTro.Persistence
         {
             // Returns null when no "_table_" entry was registered for the alias, and the "ref"
             // attribute is then written from that null value.
-            return (_services.Dictionary["_table_" + tableAlias] as string);
+            return _services.Dictionary["_table_" + tableAlias];
         }
 
         /// <summary>

@@ -80,21 +80,19 @@ namespace TeltaTro.Persistence
             {
                 // The font size is taken as points and cast to float.
                 System.Drawing.Font font = new System.Drawing.Font(style.Name, (float)style.Size, GraphicsUnit.Point);
-                ReplaceableText text2 = new ReplaceableText(new System.Drawing.Point(0, 0), "", text, font, style.ForeColor); //arguments are Location,Mappoint,text,font,forecolor
+                ReplaceableText replaceableText = new ReplaceableText(new System.Drawing.Point(0, 0), "", text, font, style.ForeColor); //arguments are Location,Mappoint,text,font,forecolor
                 // The bounding box runs from the offset to offset plus size, so an offset of (1,2)
                 // and a size of 3x4 gives (1,2)-(4,6).
-                DRect layoutBoundingRect2 = new DRect(offsetX, offsetY, offsetX + width, offsetY + height);
-                layoutControl.Embed(text2, layoutBoundingRect2); //embed the textport directly
-                LayoutFeature LayoutFeature2 = new LayoutFeature(text2.Key, layoutControl.LayoutDoc);
-                return LayoutFeature2;
+                DRect layoutBoundingRect = new DRect(offsetX, offsetY, offsetX + width, offsetY + height);
+                layoutControl.Embed(replaceableText, layoutBoundingRect); //embed the textport directly
+                return new LayoutFeature(replaceableText.Key, layoutControl.LayoutDoc);
             }
 
             double angle;
             // The angle applies only to non-placeholder text.
             NodeDouble(nodeAdornmentLayout, "AdornmentAngle", out angle);
-            TeltaTro.Geometry.LegacyText text1 = TextFactory.CreateLayoutText(layoutControl.LayoutDoc, layoutControl.LayoutDoc.PaperScale, new DRect(offsetX, offsetY, offsetX + width, offsetY + height), text, angle, style);
-            LayoutFeature LayoutFeature1 = layoutControl.LayoutDoc.Features.Add(text1, new TeltaTro.Styles.TextStyle(style));
-            return LayoutFeature1; //return the layoutfeature (port) back to the caller
+            TeltaTro.Geometry.LegacyText layoutText = TextFactory.CreateLayoutText(layoutControl.LayoutDoc, layoutControl.LayoutDoc.PaperScale, new DRect(offsetX, offsetY, offsetX + width, offsetY + height), text, angle, style);
+            return layoutControl.LayoutDoc.Features.Add(layoutText, new TeltaTro.Styles.TextStyle(style)); //return the layoutfeature (port) back to the caller
         }
 
         /// <summary>

@@ -113,7 +113,7 @@ namespace TeltaTro.Persistence
 			XmlElement elLayoutFrame = this.CreateElement("LayoutFrame");
 			this.AttachLayoutFrameDimensions(elLayoutFrame, layoutPort);
 
-			System.Windows.Forms.Control layoutPortControl = (System.Windows.Forms.Control)layoutPort.Control;
+			System.Windows.Forms.Control layoutPortControl = layoutPort.Control;
 			if (layoutPortControl is MapControl)
 			{
 				MapControl mapControl = layoutPortControl as MapControl;

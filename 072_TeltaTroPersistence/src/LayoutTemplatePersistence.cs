@@ -90,7 +90,7 @@ namespace TeltaTro.Persistence
             // Save all placeholders
             LayoutTemplateDefinitionElement.AppendChild(SavePlaceholderList());
 
-            IMxpInternalPersistenceServices services = this as IMxpInternalPersistenceServices;
+            IMxpInternalPersistenceServices services = this;
             services.Document.AppendChild(LayoutTemplateDefinitionElement);
 
             return stream;
@@ -113,7 +113,7 @@ namespace TeltaTro.Persistence
                 {
                     // The whole services document is written, so anything appended to it before
                     // this call also lands in the file.
-                    iserv.Document.Save((Stream)stream);
+                    iserv.Document.Save(stream);
                     stream.Close();
                 }
             }
