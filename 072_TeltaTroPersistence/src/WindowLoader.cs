@@ -93,7 +93,7 @@ namespace TeltaTro.Persistence
 			printerSettings.PrinterName = printerName;
 			if (!printerSettings.IsValid)					// Make a new PrinterSettings for the default printer
 			{
-				printerSettings = new PrinterSettings();	// do not blindly store a PrinterSettings to member, bug: 5236
+				printerSettings = new PrinterSettings();	// do not blindly store a PrinterSettings to member
 				if (!printerSettings.IsValid)
 				{
 					printerSettings = null;
@@ -202,7 +202,7 @@ namespace TeltaTro.Persistence
 			double yOffset;
 			NodeDouble(nodeOffset, WindowElements.YOffset, out yOffset);
 
-			// bug 12775/12208 -> have to leave form in restore state when setting size, else it maximizes to the main window rect
+			// have to leave form in restore state when setting size, else it maximizes to the main window rect
 			// set offset first first, then size
 			// make psn and size in correct resolution
 
@@ -216,7 +216,7 @@ namespace TeltaTro.Persistence
 			// is shown.
 			form.StartPosition = FormStartPosition.Manual;
 
-			// set it as last step, bug 12208, 12176
+			// set it as last step
 			form.WindowState = GetFrameState(nodeFrame);
 		}
 
