@@ -33,7 +33,7 @@ namespace TeltaTro.Printing
         bool _bShowingPreview;
 
         public MapPrintDocument()
-            : this((Map)null)
+            : this(null)
         {
         }
 
@@ -76,8 +76,8 @@ namespace TeltaTro.Printing
                         // reflection. The handler is removed from the old map first so the old map
                         // stops updating this document.
                         System.Reflection.EventInfo drawingAttributesInfo = type.GetEvent("Changed", BindingFlags.NonPublic | BindingFlags.Instance);
-                        System.Reflection.MethodInfo addHandler = drawingAttributesInfo.GetRemoveMethod(true);
-                        addHandler.Invoke(_originalMap.DrawingAttributes, new object[] { new System.EventHandler(this.OnDrawAttributesChanged) });
+                        System.Reflection.MethodInfo removeHandler = drawingAttributesInfo.GetRemoveMethod(true);
+                        removeHandler.Invoke(_originalMap.DrawingAttributes, new object[] { new System.EventHandler(this.OnDrawAttributesChanged) });
                     }
 
                     // cache so we have access to this object only via accessors
@@ -181,7 +181,7 @@ namespace TeltaTro.Printing
             // Selections are not printed on the copy.
             _map.DrawSelections = false;
             
-            // MIPRO-45308
+            // The copy keeps its zoom when its size is changed for the page.
             _map.ResizeMethod = ResizeMethod.PreserveZoom; 
         }
 
@@ -233,11 +233,11 @@ namespace TeltaTro.Printing
                 else if (MapPrintSize == TeltaTro.Printing.MapPrintSize.FillPage)
                 {
                     //get MarginBounds from e, convert inches to displayinch;
-                    double displayInch = Convert.ToDouble(e.MarginBounds.Width)/100.0;
+                    double displayInchWidth = Convert.ToDouble(e.MarginBounds.Width)/100.0;
                     // MarginBounds is in hundredths of an inch, so 750 becomes 7.5 inches.
                     // FillPage does not keep the map's aspect ratio.
-                    double displayInch2 = Convert.ToDouble(e.MarginBounds.Height)/100.0;
-                    exportSize = new ExportSize(displayInch, displayInch2, (short)e.Graphics.DpiX); 
+                    double displayInchHeight = Convert.ToDouble(e.MarginBounds.Height)/100.0;
+                    exportSize = new ExportSize(displayInchWidth, displayInchHeight, (short)e.Graphics.DpiX); 
                 }
                 else if (MapPrintSize == MapPrintSize.FitPage)
                 {
@@ -284,7 +284,7 @@ namespace TeltaTro.Printing
             NeedToPrintInStrips(out bytesPerStrip);
 
             // Calc the total number of Bytes.
-            int totalBytes = (int)_map.Size.Width * _map.Size.Height;
+            int totalBytes = _map.Size.Width * _map.Size.Height;
 
             // Control the size of the strip.
             bytesPerStrip = System.Math.Min(bytesPerStrip, totalBytes);

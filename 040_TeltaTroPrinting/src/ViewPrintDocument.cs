@@ -141,13 +141,12 @@ namespace TeltaTro.Printing
             graphics.PageScale = 1;
             if (this.PrintMethod == PrintMethod.Direct)
             {
-                // The variable named top holds the left margin and left holds the top margin.
                 // TranslateTransform takes x then y, so the offset is (left margin, top margin). A
                 // 25 margin at 600 dpi gives 150 pixels.
-                float top = ((float)e.MarginBounds.Left);
-                float left = ((float)e.MarginBounds.Top);
+                float leftMargin = ((float)e.MarginBounds.Left);
+                float topMargin = ((float)e.MarginBounds.Top);
                 
-                graphics.TranslateTransform((float)((double)top / 100 * e.Graphics.DpiX), (float)((double)left / 100 * e.Graphics.DpiY));
+                graphics.TranslateTransform((float)((double)leftMargin / 100 * e.Graphics.DpiX), (float)((double)topMargin / 100 * e.Graphics.DpiY));
             }
 
             return graphics;
