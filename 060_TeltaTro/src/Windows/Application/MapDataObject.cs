@@ -163,8 +163,7 @@ namespace TeltaTro.Windows.Application
 
         private LayoutPort CreateLayoutPort()
         {
-            MapLayoutPort newMapLayoutPort = new MapLayoutPort((Map)_mapDocView.MapControl.Map.Clone());
-            return newMapLayoutPort;
+            return new MapLayoutPort((Map)_mapDocView.MapControl.Map.Clone());
         }
 
         private Bitmap CreateMapBitmap()
@@ -177,8 +176,7 @@ namespace TeltaTro.Windows.Application
             {
                 throw new FormatException();
             }
-            Bitmap returnBitmap = image as Bitmap;
-            return returnBitmap;
+            return image as Bitmap;
         }
     }
 }

@@ -33,7 +33,7 @@ namespace TeltaTro.Windows.Commands
 
 		private MapTools MapTools
 		{ 
-			get{ return (MapControl as FeatureViewerControl).Tools;}
+			get{ return MapControl.Tools;}
 		}
 
 		private Controller _currentController;

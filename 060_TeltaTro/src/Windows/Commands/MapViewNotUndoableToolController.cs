@@ -33,13 +33,13 @@ namespace TeltaTro.Windows.Commands
 		/// </summary>
 		public override void Start()
 		{
-			(MapView.MapControl as FeatureViewerControl).Tools.Used += new ToolUsedEventHandler(ToolUsedEventHandler);
+			MapView.MapControl.Tools.Used += new ToolUsedEventHandler(ToolUsedEventHandler);
 			base.Start ();
 		}
 
 		public override void Stop()
 		{
-			(MapView.MapControl as FeatureViewerControl).Tools.Used -= new ToolUsedEventHandler(ToolUsedEventHandler);
+			MapView.MapControl.Tools.Used -= new ToolUsedEventHandler(ToolUsedEventHandler);
 			base.Stop ();
 		}
 

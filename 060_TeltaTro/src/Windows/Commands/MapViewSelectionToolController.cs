@@ -30,7 +30,7 @@ namespace TeltaTro.Windows.Commands
 
 		private TeltaTro.Tools.MapTools MapTools
 		{ 
-			get {return (MapControl as FeatureViewerControl).Tools;}
+			get {return MapControl.Tools;}
 		}
 
 

@@ -375,7 +375,7 @@ namespace TeltaTro.Windows.Forms {
             // Table_CloseRequestHandler.
             if (layer != null && IsCosmeticTable(layer.Table)) {
                 SubscribeToTableEvents(layer.Table, false);
-                ((TeltaTro.Data.Table)layer.Table).Close();
+                layer.Table.Close();
             }
 
             // Close MapWindow, if there are no map layers left.
@@ -427,7 +427,7 @@ namespace TeltaTro.Windows.Forms {
 
                 if (_mapControl.Map.Layers.Count > 0)
                 {
-                    layer = _mapControl.Map.Layers[_mapControl.Map.Layers.Count-1] as TeltaTro.Mapping.IMapLayer;
+                    layer = _mapControl.Map.Layers[_mapControl.Map.Layers.Count-1];
 				    // An empty Name falls back to Alias. Assumes the top entry is an IMapLayer.
 				    topLayer = (layer.Name != null && layer.Name.Length >0) ? layer.Name : layer.Alias;
                 }
