@@ -79,7 +79,7 @@ namespace TeltaTro.Windows.Commands
 				// Only layout and map forms are closed; other document forms stay open.
 				if ((form as LayoutForm)!=null || (form as MapForm)!=null)
 				{
-					IBaseForm baseForm = (IBaseForm) form ;
+					IBaseForm baseForm = form ;
 					baseForm.Close() ;
 				}
 			}

@@ -28,7 +28,7 @@ namespace TeltaTro.Windows.Commands
 		{
 			// The main form is closed before the tables; if closing throws, the tables stay open.
 			ApplicationWindows application = ApplicationWindows.GetApplication() as ApplicationWindows ;
-			((IBaseForm) application.ApplicationForm).Close() ;						
+			application.ApplicationForm.Close() ;						
 			TableManager.CloseAll();
 		}
 	}

@@ -54,7 +54,7 @@ namespace TeltaTro.Windows.Commands
 
 		public override void Execute()
 		{
-			TeltaTro.Windows.Framework.IApplicationForm baseForm = this.WindowsApplication.ApplicationForm as TeltaTro.Windows.Framework.IApplicationForm ;
+			TeltaTro.Windows.Framework.IApplicationForm baseForm = this.WindowsApplication.ApplicationForm ;
 
 			SaveFileDialog dialog = new SaveFileDialog();
 			dialog.Filter = CommandUtilities.Resources.GetString("FileSaveWorkSpaceAsCommand.OpenFileDialogFilter");

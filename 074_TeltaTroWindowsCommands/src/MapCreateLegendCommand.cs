@@ -39,10 +39,10 @@ namespace TeltaTro.Windows.Commands
                 LegendForm legendDock = new LegendForm(mapCurrent);
                 // One 3-pixel width is shared by both border styles; only the colour differs.
                 TeltaTro.Styles.LineWidth lineWidth = new TeltaTro.Styles.LineWidth(3.0,TeltaTro.Styles.LineWidthUnit.Pixel);
-                TeltaTro.Styles.SimpleLineStyle lineStyle1 = new TeltaTro.Styles.SimpleLineStyle(lineWidth);
-                lineStyle1.Color = System.Drawing.Color.Red;
-                TeltaTro.Styles.SimpleLineStyle lineStyle2 = new TeltaTro.Styles.SimpleLineStyle(lineWidth);
-                lineStyle2.Color = System.Drawing.Color.Blue;
+                TeltaTro.Styles.SimpleLineStyle redBorderStyle = new TeltaTro.Styles.SimpleLineStyle(lineWidth);
+                redBorderStyle.Color = System.Drawing.Color.Red;
+                TeltaTro.Styles.SimpleLineStyle blueBorderStyle = new TeltaTro.Styles.SimpleLineStyle(lineWidth);
+                blueBorderStyle.Color = System.Drawing.Color.Blue;
                 
                 legendDock.Text = String.Format(CommandUtilities.Resources.GetString("Legend.DefaultTitle"), mapCurrent.Name);
 
@@ -77,11 +77,11 @@ namespace TeltaTro.Windows.Commands
                         // alternate the border colors between even and odd layers
                         if (i % 2 == 0)
                         {
-                            legendFrame.BorderLineStyle = lineStyle1;
+                            legendFrame.BorderLineStyle = redBorderStyle;
                         }
                         else
                         {
-                            legendFrame.BorderLineStyle = lineStyle2;
+                            legendFrame.BorderLineStyle = blueBorderStyle;
                         }
 
                         legendFrame.Border = LegendFrameBorder.On;

@@ -152,9 +152,9 @@ namespace TeltaTro.Windows.Commands
                     // Invalidate the map to refresh the style.
                     FeatureStyleModifier fsm = modifyPane as FeatureStyleModifier;
                     FeatureStyleModifiers modifiers = fsm.Parent;
-                    // Assumes the modifier collection belongs to a feature layer; the cast throws
+                    // Assumes the modifier collection belongs to a feature layer; Invalidate throws
                     // otherwise.
-                    FeatureLayer fl = (FeatureLayer) modifiers.Parent;
+                    FeatureLayer fl = modifiers.Parent;
                     fl.Invalidate();
                 }
                     

@@ -103,60 +103,60 @@ namespace TeltaTro.Windows.Commands
 				{
 					if((featureStyle = GetFeatureTextStyle(feat)) != null)
 					{
-						Font f1 =featureStyle.Font;
+						Font featureFont =featureStyle.Font;
 						
 						if(aggStyle == null)
 						{
-							aggStyle = f1;
+							aggStyle = featureFont;
 						}
-						else if(aggStyle != null && f1 != null)
+						else if(aggStyle != null && featureFont != null)
 						{
-							if(!aggStyle.BackColor.Equals(f1.BackColor))
+							if(!aggStyle.BackColor.Equals(featureFont.BackColor))
 							{
 								mixedAttributes |=StyleAttributes.FontAttributes.BackColor;
 							}
 
-							if(aggStyle.DblSpace != f1.DblSpace)
+							if(aggStyle.DblSpace != featureFont.DblSpace)
 							{
 								mixedAttributes |=StyleAttributes.FontAttributes.DblSpace;
 							}
 
-							if(aggStyle.FontFaceStyle != f1.FontFaceStyle)
+							if(aggStyle.FontFaceStyle != featureFont.FontFaceStyle)
 							{
 								mixedAttributes |=StyleAttributes.FontAttributes.FontFaceStyle;
 							}
 
-							if(aggStyle.FontWeight != f1.FontWeight)
+							if(aggStyle.FontWeight != featureFont.FontWeight)
 							{
 								mixedAttributes |=StyleAttributes.FontAttributes.FontWeight;
 							}
 
-							if(!aggStyle.ForeColor.Equals(f1.ForeColor))
+							if(!aggStyle.ForeColor.Equals(featureFont.ForeColor))
 							{
 								mixedAttributes |=StyleAttributes.FontAttributes.ForeColor;
 							}
 
-							if(aggStyle.Shadow != f1.Shadow)
+							if(aggStyle.Shadow != featureFont.Shadow)
 							{
 								mixedAttributes |=StyleAttributes.FontAttributes.Shadow;
 							}
 
-							if(aggStyle.Size != f1.Size)
+							if(aggStyle.Size != featureFont.Size)
 							{
 								mixedAttributes |=StyleAttributes.FontAttributes.Size;
 							}
 
-							if (aggStyle.TextCase != f1.TextCase)
+							if (aggStyle.TextCase != featureFont.TextCase)
 							{
 								mixedAttributes |=StyleAttributes.FontAttributes.TextCase;
 							}
 
-							if(aggStyle.TextDecoration != f1.TextDecoration)
+							if(aggStyle.TextDecoration != featureFont.TextDecoration)
 							{
 								mixedAttributes |=StyleAttributes.FontAttributes.TextDecoration;
 							}
 
-							if(aggStyle.TextEffect != f1.TextEffect)
+							if(aggStyle.TextEffect != featureFont.TextEffect)
 							{
 								mixedAttributes |=StyleAttributes.FontAttributes.TextEffect;
 							}
@@ -634,9 +634,9 @@ namespace TeltaTro.Windows.Commands
 							}
 							else
 							{
-								SimpleLineStyle simpleBorderStyle1 = port.BorderStyle as SimpleLineStyle;
+								SimpleLineStyle portBorderStyle = port.BorderStyle;
 								
-								UpdateSimpleLineStyle(simpleBorderStyle1, simpleBorderStyle, mixedBorderAttributes);								
+								UpdateSimpleLineStyle(portBorderStyle, simpleBorderStyle, mixedBorderAttributes);								
 							}
 							port.UpdateNow();
 						}

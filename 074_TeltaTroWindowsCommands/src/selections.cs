@@ -207,12 +207,12 @@ namespace TeltaTro.Windows.Commands
 					// selected.
 					_selectionUndoRecord.AddToUnselectedFeatures(rsfc);
 
-					IResultSetFeatureCollection rsfc2 = Session.Current.Catalog.Search(rsfc.BaseTable, si);
+					IResultSetFeatureCollection inverseFeatures = Session.Current.Catalog.Search(rsfc.BaseTable, si);
 					foreach(TeltaTro.Data.Feature f in rsfc)
 					{
-						rsfc2.Remove(f.Key);
+						inverseFeatures.Remove(f.Key);
 					}
-					_selectionUndoRecord.AddToSelectedFeatures(rsfc2);
+					_selectionUndoRecord.AddToSelectedFeatures(inverseFeatures);
 				}
 				
 				// The selection is changed only by replaying the record, so the command and its

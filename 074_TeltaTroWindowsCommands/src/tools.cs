@@ -616,7 +616,7 @@ namespace TeltaTro.Windows.Commands
 		}
 		public override void Execute()
 		{
-			StatisticsForm statisticsForm = this.WindowsApplication.StatisticsForm as StatisticsForm;
+			StatisticsForm statisticsForm = this.WindowsApplication.StatisticsForm;
 
 			if (statisticsForm != null)
 			{
@@ -647,7 +647,7 @@ namespace TeltaTro.Windows.Commands
 		}
 		public override void Execute()
 		{
-			LayerControlForm layerControlForm = this.WindowsApplication.LayerControlForm as LayerControlForm;
+			LayerControlForm layerControlForm = this.WindowsApplication.LayerControlForm;
 			if (layerControlForm != null)
 			{
 				if (!layerControlForm.DockProperties.Docked)
