@@ -274,14 +274,14 @@ namespace TeltaTro.GrandePreview
 			statusBar.SetPanels(typeof(TeltaTro.Layout.Windows.Application.LayoutForm), formControls);
 
 			//Sets panels for BrowserForm window
-			IList formControls2 = new System.Collections.ArrayList();
-			formControls2.Add(new BrowserViewStatusBarPanel(true));
-			formControls2.Add(new BrowserViewStatusBarPanel(false));
+			IList browserControls = new System.Collections.ArrayList();
+			browserControls.Add(new BrowserViewStatusBarPanel(true));
+			browserControls.Add(new BrowserViewStatusBarPanel(false));
 			// One list instance serves both browser forms and browser layout ports.
-			statusBar.SetPanels(typeof(TeltaTro.Windows.Forms.BrowserForm), formControls2);
+			statusBar.SetPanels(typeof(TeltaTro.Windows.Forms.BrowserForm), browserControls);
 
 			//Sets panels for Browser layout window
-			statusBar.SetPanels(typeof(TeltaTro.Layout.Windows.BrowserLayoutPort), formControls2);
+			statusBar.SetPanels(typeof(TeltaTro.Layout.Windows.BrowserLayoutPort), browserControls);
 		}
 		/// <summary>
 		/// Helper method to construct MenuItem objects

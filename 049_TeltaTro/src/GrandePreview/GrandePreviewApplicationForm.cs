@@ -100,7 +100,7 @@ namespace TeltaTro.GrandePreview
                 Cursor = Cursors.WaitCursor;
                 IMapDocumentView draggedView = (IMapDocumentView)dea.Data.GetData(typeof(IMapDocumentView).ToString());
                 // The map is cloned so the new window does not share state with the source view.
-                Map dragMap = ((Map)draggedView.MapControl.Map).Clone() as Map;
+                Map dragMap = draggedView.MapControl.Map.Clone() as Map;
                 // remove designable objects from DragMap
                 // the maptools add design nodes to maps for knowing
                 // the active object. we don't want it in the 
