@@ -284,7 +284,7 @@ namespace TeltaTro.Windows.Application
 			bool bFPM = false;
 
 			IResultSetFeatureCollection oFC =
-				session.Selections.DefaultSelection[oTable] as IResultSetFeatureCollection;
+				session.Selections.DefaultSelection[oTable];
 			// Empty or missing selection: only a message in verbose mode, and the method still
 			// returns null.
 			if (oFC == null || oFC.Count == 0)
@@ -361,7 +361,7 @@ namespace TeltaTro.Windows.Application
 					foreach (Feature f in oEnum)
 					{
 						LabelProperties props = oLS.DefaultLabelProperties.Clone() as LabelProperties;
-						props.Attributes = (LabelAttribute) 36;
+						props.Attributes = LabelAttribute.VisibilityEnabled | LabelAttribute.VisibilityAllowOverlap;
 						props.Visibility.AllowDuplicates = true;
 						props.Visibility.AllowOverlap = true;
 						props.Visibility.Enabled = true;

@@ -532,7 +532,7 @@ namespace TeltaTro.Windows.Application
             if(pref != null)
             {
                 // ToString converts any stored value; a null value throws.
-                return (string)(pref.Value.ToString());
+                return pref.Value.ToString();
             }
             else
             {
@@ -780,7 +780,7 @@ namespace TeltaTro.Windows.Application
                 Preference pref = (_prefTable[PREFERREDPRINTERNAME] as Preference);
                 if(pref != null)
                 {
-                    return (string)(pref.Value.ToString());
+                    return pref.Value.ToString();
                 }
                 else
                 {

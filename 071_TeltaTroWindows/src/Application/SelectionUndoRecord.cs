@@ -207,11 +207,11 @@ namespace TeltaTro.Windows.Application
 					}
 					if (select) 
 					{
-						((MultiResultSetFeatureCollection)Session.Current.Selections.DefaultSelection).Add(fc);
+						Session.Current.Selections.DefaultSelection.Add(fc);
 					} 
 					else 
 					{
-						((MultiResultSetFeatureCollection)Session.Current.Selections.DefaultSelection).Remove(fc);
+						Session.Current.Selections.DefaultSelection.Remove(fc);
 					}
 				}
 				finally

@@ -226,7 +226,7 @@ namespace TeltaTro.Windows.Dialogs
 			// If either one is missing, the dialog refuses to open. This check runs before
 			// InitializeComponent, so a failing construction never builds the control tree.
 			if (prefsReader == null || prefsWriter == null)
-				throw new ArgumentNullException("prefs", ((TeltaTro.L10N.Resources)base.Resources).GetString("PreferencesDlg.ArgumentNullException"));
+				throw new ArgumentNullException("prefs", base.Resources.GetString("PreferencesDlg.ArgumentNullException"));
 		
 			// The control fields are null until this call. Every assignment below depends on it
 			// running first.
