@@ -596,8 +596,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ipe(AdoNetDataset* self, MIAdoDotNetIDataReader* pReader)
     {
-        uint num = (uint)(*(int*)(void*)((byte*)self + 76));
-        if (num != 0U && pReader is not null && num == (nuint)pReader)
+        uint readerSlot = (uint)(*(int*)(void*)((byte*)self + 76));
+        if (readerSlot != 0U && pReader is not null && readerSlot == (nuint)pReader)
         {
             ipf(self);
         }
@@ -614,9 +614,9 @@ internal partial class Module1
         MIAdoDotNetIDataReader* refReader;
         // A zero slot or a handle whose target is null means no reader is held, and the method
         // does nothing.
-        uint num = (uint)(*(int*)(void*)((byte*)self + 76));
+        uint readerSlot = (uint)(*(int*)(void*)((byte*)self + 76));
         
-        if (num != 0U && ipl((afg*)(nint)num) is not null)
+        if (readerSlot != 0U && ipl((afg*)(nint)readerSlot) is not null)
         {
             ipk((afg*)(nint)(*(int*)(void*)((byte*)self + 76))).Close();
             refReader = (MIAdoDotNetIDataReader*)(nint)(*(int*)(void*)((byte*)self + 76));
@@ -1099,21 +1099,21 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint isn(std.aft* self, uint _Newsize)
     {
-        uint num = (uint)((*(int*)(void*)((byte*)self + 8) - *(int*)(void*)self) / 24);
-        uint num2;
-        uint num3 = num >> 1;
+        uint capacity = (uint)((*(int*)(void*)((byte*)self + 8) - *(int*)(void*)self) / 24);
+        uint grown;
+        uint half = capacity >> 1;
         
-        if (num <= 178956970 - num3)
+        if (capacity <= 178956970 - half)
         {
-            num2 = num3 + num;
-            num = ((num2 >= _Newsize) ? num2 : _Newsize);
+            grown = half + capacity;
+            capacity = ((grown >= _Newsize) ? grown : _Newsize);
         }
         else
         {
-            num = _Newsize;
+            capacity = _Newsize;
         }
         
-        return num;
+        return capacity;
     }
     
     internal static unsafe void iso(std.aft* self, std.dl* _First, std.dl* _Last, std.dl* _Dest)
@@ -1151,11 +1151,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void isu(std.afs* self)
     {
-        uint num = (uint)(*(int*)(void*)self);
+        uint first = (uint)(*(int*)(void*)self);
         
-        if (num != 0U)
+        if (first != 0U)
         {
-            egs((void*)num, ((uint)(*(int*)(void*)((byte*)self + 8)) - num) >> 2, 4U);
+            egs((void*)first, ((uint)(*(int*)(void*)((byte*)self + 8)) - first) >> 2, 4U);
             *(int*)(void*)self = 0;
             *(int*)(void*)((byte*)self + 4) = 0;
             *(int*)(void*)((byte*)self + 8) = 0;
@@ -1168,10 +1168,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void isv(std.afs* self, MIAdoDotNetKeyColData** _Newvec, uint _Newsize, uint _Newcapacity)
     {
-        uint num = (uint)(*(int*)(void*)self);
-        if (num != 0U)
+        uint first = (uint)(*(int*)(void*)self);
+        if (first != 0U)
         {
-            egs((void*)num, ((uint)(*(int*)(void*)((byte*)self + 8)) - num) >> 2, 4U);
+            egs((void*)first, ((uint)(*(int*)(void*)((byte*)self + 8)) - first) >> 2, 4U);
         }
         
         *(int*)(void*)self = (int)_Newvec;
@@ -1185,21 +1185,21 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint isw(std.afs* self, uint _Newsize)
     {
-        uint num = (uint)((*(int*)(void*)((byte*)self + 8) - *(int*)(void*)self) / (nint)4U);
-        uint num2;
-        uint num3 = num >> 1;
+        uint capacity = (uint)((*(int*)(void*)((byte*)self + 8) - *(int*)(void*)self) / (nint)4U);
+        uint grown;
+        uint half = capacity >> 1;
         
-        if (num <= 1073741823 - num3)
+        if (capacity <= 1073741823 - half)
         {
-            num2 = num3 + num;
-            num = ((num2 >= _Newsize) ? num2 : _Newsize);
+            grown = half + capacity;
+            capacity = ((grown >= _Newsize) ? grown : _Newsize);
         }
         else
         {
-            num = _Newsize;
+            capacity = _Newsize;
         }
         
-        return num;
+        return capacity;
     }
     
     internal static unsafe void isx(std.afs* self, MIAdoDotNetKeyColData** _First, MIAdoDotNetKeyColData** _Last, MIAdoDotNetKeyColData** _Dest)

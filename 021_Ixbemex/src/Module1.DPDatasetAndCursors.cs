@@ -383,8 +383,8 @@ internal partial class Module1
 		// The string object keeps its text inline while the capacity at offset 20 is below 8; from
 		// 8 up the first word holds a pointer to heap text, so the inline address is replaced by
 		// that pointer.
-		int num = ((8u <= (uint)(*(int*)((nint)dl + 20))) ? 1 : 0);
-		if ((byte)num != 0)
+		int onHeap = ((8u <= (uint)(*(int*)((nint)dl + 20))) ? 1 : 0);
+		if ((byte)onHeap != 0)
 		{
 			result = (char*)(*(int*)dl);
 		}
@@ -395,22 +395,22 @@ internal partial class Module1
 	{
 		// The second string sits 24 bytes after the first in the same block, so the same
 		// inline-or-heap rule applies with its capacity at offset 20 of that string.
-		std.dl* ptr = (std.dl*)(*(int*)((nint)b + 20) + 24);
-		char* result = (char*)ptr;
-		int num = ((8u <= (uint)(*(int*)((nint)ptr + 20))) ? 1 : 0);
-		if ((byte)num != 0)
+		std.dl* name = (std.dl*)(*(int*)((nint)b + 20) + 24);
+		char* result = (char*)name;
+		int onHeap = ((8u <= (uint)(*(int*)((nint)name + 20))) ? 1 : 0);
+		if ((byte)onHeap != 0)
 		{
-			result = (char*)(*(int*)ptr);
+			result = (char*)(*(int*)name);
 		}
 		return result;
 	}
 
 	internal unsafe static Ixbemex.Metadata* hib(DPDataset* b)
 	{
-		Ixbemex.MITableMetadata* ptr = (Ixbemex.MITableMetadata*)(*(int*)((nint)b + 16));
+		Ixbemex.MITableMetadata* metadata = (Ixbemex.MITableMetadata*)(*(int*)((nint)b + 16));
 		// Same ordering as the table metadata reader: fkn runs before offset 16 is read.
-		fkn(ptr);
-		return (Ixbemex.Metadata*)(*(int*)((nint)ptr + 16));
+		fkn(metadata);
+		return (Ixbemex.Metadata*)(*(int*)((nint)metadata + 16));
 	}
 
 	internal unsafe static char* hid(DPDataset* b)
@@ -432,12 +432,12 @@ internal partial class Module1
 	{
 		// This string sits at offset 72 of the table metadata object; its capacity at offset 20
 		// decides between inline and heap text, as in the other string readers.
-		std.dl* ptr = (std.dl*)(*(int*)((nint)b + 16) + 72);
-		char* result = (char*)ptr;
-		int num = ((8u <= (uint)(*(int*)((nint)ptr + 20))) ? 1 : 0);
-		if ((byte)num != 0)
+		std.dl* name = (std.dl*)(*(int*)((nint)b + 16) + 72);
+		char* result = (char*)name;
+		int onHeap = ((8u <= (uint)(*(int*)((nint)name + 20))) ? 1 : 0);
+		if ((byte)onHeap != 0)
 		{
-			result = (char*)(*(int*)ptr);
+			result = (char*)(*(int*)name);
 		}
 		return result;
 	}
@@ -693,13 +693,13 @@ internal partial class Module1
 	{
 		// A zero first word means no buffer was ever allocated, so nothing is freed and the three
 		// words are left as they are.
-		uint num = (uint)(*(int*)b);
-		if (num != 0)
+		uint first = (uint)(*(int*)b);
+		if (first != 0)
 		{
 			// The capacity in elements is the byte distance from the first word to the
 			// end-of-storage word divided by 4, for example 0x1000 to 0x1010 gives 4 elements; the
 			// mask keeps the shifted count within 30 bits.
-			egs(num, ((uint)(*(int*)((nint)b + 8) - num) >> 2) & 0x3FFFFFFF, 4u);
+			egs(first, ((uint)(*(int*)((nint)b + 8) - first) >> 2) & 0x3FFFFFFF, 4u);
 			*(int*)b = 0;
 			*(int*)((nint)b + 4) = 0;
 			*(int*)((nint)b + 8) = 0;
@@ -805,11 +805,11 @@ internal partial class Module1
 		}
 		// The key value lives at offset 8; it is zeroed first so a failed parse leaves 0 rather
 		// than an earlier value.
-		DSDatasetNumericKey* ptr = (DSDatasetNumericKey*)((nint)b + 8);
-		*(int*)ptr = 0;
+		DSDatasetNumericKey* keyValue = (DSDatasetNumericKey*)((nint)b + 8);
+		*(int*)keyValue = 0;
 		// Parsing uses base 10 into an unsigned 32-bit value; the result reflects only whether the
 		// parse succeeded.
-		return kxq(pSerializedKey, (uint*)ptr, 0, 10) ? true : false;
+		return kxq(pSerializedKey, (uint*)keyValue, 0, 10) ? true : false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -828,12 +828,12 @@ internal partial class Module1
 	{
 		// Unlike the deserializer, this setter clears the stored value before the null check, so a
 		// null input yields 0 and still reports success.
-		DSDatasetNumericKey* ptr = (DSDatasetNumericKey*)((nint)b + 8);
-		*(int*)ptr = 0;
+		DSDatasetNumericKey* keyValue = (DSDatasetNumericKey*)((nint)b + 8);
+		*(int*)keyValue = 0;
 		bool result;
 		if (pchValue != null)
 		{
-			result = kxq(pchValue, (uint*)ptr, 0, 10) ? true : false;
+			result = kxq(pchValue, (uint*)keyValue, 0, 10) ? true : false;
 		}
 		else
 		{

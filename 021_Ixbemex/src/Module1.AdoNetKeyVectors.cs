@@ -562,16 +562,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ixj(std.afe* self)
 	{
-		int num;
+		int hasRoom;
 		if (*(int*)((byte*)self + 8) == *(int*)((byte*)self + 4))
 		{
-			num = 0;
+			hasRoom = 0;
 		}
 		else
 		{
-			num = 1;
+			hasRoom = 1;
 		}
-		return (byte)num != 0;
+		return (byte)hasRoom != 0;
 	}
 
 	/// <summary>
@@ -1067,16 +1067,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool jax(std.aff* self)
 	{
-		int num;
+		int hasRoom;
 		if (*(int*)((byte*)self + 8) == *(int*)((byte*)self + 4))
 		{
-			num = 0;
+			hasRoom = 0;
 		}
 		else
 		{
-			num = 1;
+			hasRoom = 1;
 		}
-		return (byte)num != 0;
+		return (byte)hasRoom != 0;
 	}
 
 	/// <summary>
