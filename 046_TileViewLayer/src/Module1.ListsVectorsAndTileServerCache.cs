@@ -227,10 +227,10 @@ internal partial class Module1
 	internal static unsafe char* czj(eq* d)
 	{
 		char* result = (char*)d;
-		int num;
-		if (8U <= (uint)(*(int*)((byte*)d + 20))) num = 1;
-		else num = 0;
-		if ((byte)num != 0) result = *(char**)d;
+		int onHeap;
+		if (8U <= (uint)(*(int*)((byte*)d + 20))) onHeap = 1;
+		else onHeap = 0;
+		if ((byte)onHeap != 0) result = *(char**)d;
 		return result;
 	}
 
@@ -387,8 +387,8 @@ internal partial class Module1
 
 	internal static unsafe nr* brv(mk* d, nr* t, mm* _Val)
 	{
-		ng* ptr = bvw((ni*)d, _Val);
-		bvx((mr*)d, t, false, (mq*)((byte*)ptr + 16), ptr);
+		ng* node = bvw((ni*)d, _Val);
+		bvx((mr*)d, t, false, (mq*)((byte*)node + 16), node);
 		return t;
 	}
 
@@ -433,16 +433,16 @@ internal partial class Module1
 	internal static unsafe dk* bse(dk* _First, dk* _Last, dk* _Dest)
 	{
 		dk* dest = _Dest;
-		dk* ptr = _First;
-		if (ptr != _Last)
+		dk* source = _First;
+		if (source != _Last)
 		{
 			do
 			{
-				bqo((dk*)dest, (dk*)ptr);
+				bqo((dk*)dest, (dk*)source);
 				dest = (dk*)((byte*)dest + 24);
-				ptr = (dk*)((byte*)ptr + 24);
+				source = (dk*)((byte*)source + 24);
 			}
-			while (ptr != _Last);
+			while (source != _Last);
 		}
 		return dest;
 	}
@@ -613,14 +613,14 @@ internal partial class Module1
 	{
 		// Capacity comes from the end-of-storage pointer at offset 8 minus the start at offset 0,
 		// divided by the 24-byte element size.
-		uint num = (uint)((*(int*)((byte*)d + 8) - *(int*)d) / 24);
+		uint capacity = (uint)((*(int*)((byte*)d + 8) - *(int*)d) / 24);
 		// Growth is one and a half times the current capacity in 24-byte elements. The check keeps
-		// num + num/2 from going past 178956970, and when it would, the requested size is used as
+		// capacity + capacity/2 from going past 178956970, and when it would, the requested size is used as
 		// is. For example, capacity 10 with 12 requested gives 15; with 20 requested it gives 20.
-		if (num <= 178956970U - (num >> 1))
+		if (capacity <= 178956970U - (capacity >> 1))
 		{
-			uint num2 = (num >> 1) + num;
-			return (num2 >= _Newsize) ? num2 : _Newsize;
+			uint grown = (capacity >> 1) + capacity;
+			return (grown >= _Newsize) ? grown : _Newsize;
 		}
 		return _Newsize;
 	}
@@ -652,18 +652,18 @@ internal partial class Module1
 		// Both strings go through the same inline-or-heap test before comparing. Equal requires
 		// equal lengths (offset 16) and then bio returning 0 over that many characters, so the
 		// lengths are compared first and bio never reads past the shorter string.
-		char* ptr = (char*)_Right;
-		int num;
-		if (8U <= (uint)(*(int*)((byte*)_Right + 20))) num = 1;
-		else num = 0;
-		if ((byte)num != 0) ptr = *(char**)_Right;
-		char* ptr2 = (char*)d;
-		int num2;
-		if (8U <= (uint)(*(int*)((byte*)d + 20))) num2 = 1;
-		else num2 = 0;
-		if ((byte)num2 != 0) ptr2 = *(char**)d;
-		uint num3 = (uint)(*(int*)((byte*)d + 16));
-		return (num3 == (uint)(*(int*)((byte*)_Right + 16)) && bio(ptr2, ptr, num3) == 0) ? true : false;
+		char* rightChars = (char*)_Right;
+		int rightOnHeap;
+		if (8U <= (uint)(*(int*)((byte*)_Right + 20))) rightOnHeap = 1;
+		else rightOnHeap = 0;
+		if ((byte)rightOnHeap != 0) rightChars = *(char**)_Right;
+		char* leftChars = (char*)d;
+		int leftOnHeap;
+		if (8U <= (uint)(*(int*)((byte*)d + 20))) leftOnHeap = 1;
+		else leftOnHeap = 0;
+		if ((byte)leftOnHeap != 0) leftChars = *(char**)d;
+		uint length = (uint)(*(int*)((byte*)d + 16));
+		return (length == (uint)(*(int*)((byte*)_Right + 16)) && bio(leftChars, rightChars, length) == 0) ? true : false;
 	}
 
 	internal static unsafe ff* buj(ff* d)
@@ -728,8 +728,8 @@ internal partial class Module1
 
 	internal static unsafe nr* buq(mr* d, nr* t, mm* _Val)
 	{
-		ng* ptr = bvw((ni*)d, _Val);
-		bvx(d, t, false, (mq*)((byte*)ptr + 16), ptr);
+		ng* node = bvw((ni*)d, _Val);
+		bvx(d, t, false, (mq*)((byte*)node + 16), node);
 		return t;
 	}
 
@@ -780,19 +780,19 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe dk* bvb(dk* _First, dk* _Last, dk* _Dest)
 	{
-		dk* ptr = _Last;
-		dk* ptr2 = _Dest;
+		dk* source = _Last;
+		dk* dest = _Dest;
 		if (_First != _Last)
 		{
 			do
 			{
-				ptr = (dk*)((byte*)ptr - 24);
-				ptr2 = (dk*)((byte*)ptr2 - 24);
-				bqo((dk*)ptr2, (dk*)ptr);
+				source = (dk*)((byte*)source - 24);
+				dest = (dk*)((byte*)dest - 24);
+				bqo((dk*)dest, (dk*)source);
 			}
-			while (ptr != _First);
+			while (source != _First);
 		}
-		return ptr2;
+		return dest;
 	}
 
 	internal static unsafe ff* bvc(ff* _Arg)
@@ -903,8 +903,8 @@ internal partial class Module1
 
 	internal static unsafe lu* bwa(mp* d, lu* t, me _Where, piecewise_construct_t* _Args0, nx* _Args1, dd* _Args2)
 	{
-		nb* ptr = bwu((nd*)d, _Args0, _Args1, _Args2);
-		bwv(d, t, _Where, (mo*)((byte*)ptr + 16), ptr);
+		nb* node = bwu((nd*)d, _Args0, _Args1, _Args2);
+		bwv(d, t, _Where, (mo*)((byte*)node + 16), node);
 		return t;
 	}
 

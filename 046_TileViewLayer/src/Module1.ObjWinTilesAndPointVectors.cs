@@ -372,11 +372,11 @@ internal partial class Module1
     /// The bounds may come in either order. Example: Clamp(x, 10, 2) with value 15 gives 10, and
     /// with value -1 gives 2. self is not read.
     /// </summary>
-    internal static unsafe int Clamp(TileViewLayerImpl* self, int value, int val1, int val2)
+    internal static unsafe int Clamp(TileViewLayerImpl* self, int value, int bound1, int bound2)
     {
         int result;
-        int lower = ((val1 < val2) ? val1 : val2);
-        int upper = ((val1 > val2) ? val1 : val2);
+        int lower = ((bound1 < bound2) ? bound1 : bound2);
+        int upper = ((bound1 > bound2) ? bound1 : bound2);
         int atLeastLower = ((lower > value) ? lower : value);
         if (upper >= atLeastLower) {
             result = atLeastLower;
