@@ -7,7 +7,7 @@ using System.Windows;
 namespace TeltaTro.Types.Data
 {
     /// <summary>
-    /// The members of the ILayer half in ILayer.2.cs: read through LayerInfo, written through
+    /// The members of the ILayer half in ILayer.MapBasicLayer.cs: read through LayerInfo, written through
     /// Set Map Window commands, like the rest of this class.
     /// </summary>
     internal partial class Layer
