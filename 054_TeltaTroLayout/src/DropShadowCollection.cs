@@ -39,13 +39,13 @@ namespace TeltaTro.Layout
 
         internal void Remove(string keyString)
         {
-            DropShadowItem item = (DropShadowItem)this[keyString];
+            DropShadowItem item = this[keyString];
             if (item != null) List.Remove(item);
         }
 
         internal void Modify(string keyString, double xOffset, double yOffset, bool visible)
         {
-            DropShadowItem item = (DropShadowItem)this[keyString];
+            DropShadowItem item = this[keyString];
             if (item != null)
             {
                 item._xOffset = xOffset;
@@ -55,20 +55,20 @@ namespace TeltaTro.Layout
         }
         internal bool HasDropShadow(string keyString) 
         {
-            DropShadowItem item = (DropShadowItem)this[keyString];
+            DropShadowItem item = this[keyString];
             // An entry that exists but is hidden reports no drop shadow, though its offsets are
             // still returned.
             return (item != null && item._visible);
         }
         internal double HorizontalOffset(string keyString) 
         {
-            DropShadowItem item = (DropShadowItem)this[keyString];
+            DropShadowItem item = this[keyString];
             // A key with no entry yields 0, so reads never fail for unknown keys.
             return item != null ? item._xOffset : 0;
         }
         internal double VerticalOffset(string keyString) 
         {
-            DropShadowItem item = (DropShadowItem)this[keyString];
+            DropShadowItem item = this[keyString];
             return item != null ? item._yOffset : 0;
         }
         internal DropShadowItem this[string keyString]

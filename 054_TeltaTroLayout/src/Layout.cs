@@ -198,8 +198,7 @@ namespace TeltaTro.Layout
         {
             get
             {
-                DRect   docSize = new DRect( 0, 0, this.TotalWidth, this.TotalHeight );
-                return docSize;
+                return new DRect( 0, 0, this.TotalWidth, this.TotalHeight );
             }
         }
 

@@ -281,8 +281,7 @@ namespace TeltaTro.Layout
             TeltaTro.Geometry.Point whichPoint = new TeltaTro.Geometry.Point(_feature.Geometry.CoordSys, point.x, point.y);
             // The distance is Cartesian and in inches, measured from the point to this feature's
             // geometry in that geometry's coordinate system.
-            double distance = whichPoint.Distance(_feature.Geometry, DistanceUnit.Inch, DistanceType.Cartesian, true);
-            return distance;
+            return whichPoint.Distance(_feature.Geometry, DistanceUnit.Inch, DistanceType.Cartesian, true);
         }
 
         public double DistanceTo(System.Drawing.Point clientPoint)

@@ -104,8 +104,7 @@ namespace TeltaTro.Windows.Commands {
 		/// objects.
 		/// </summary>
 		private LayoutPort CreateLayoutPort() {
-			BrowserLayoutPort boundary = new BrowserLayoutPort(_browserDocView);
-			return boundary;
+			return new BrowserLayoutPort(_browserDocView);
 		}
 
 		private bool HasBrowserDataTable {

@@ -726,8 +726,7 @@ namespace TeltaTro.Layout.Windows
 				// Half the pen width on each side makes the selection area straddle the border
 				// line. For example, width 6 grows each side by 3.
 				rectSelectArea.Inflate(this._editHandleSize/2, this._editHandleSize/2);
-				TeltaTro.Geometry.LRect lrectActiveBounds = new TeltaTro.Geometry.LRect(rectSelectArea.Left, rectSelectArea.Top, rectSelectArea.Right, rectSelectArea.Bottom);
-				return lrectActiveBounds;
+				return new TeltaTro.Geometry.LRect(rectSelectArea.Left, rectSelectArea.Top, rectSelectArea.Right, rectSelectArea.Bottom);
 			}
 		}
 		

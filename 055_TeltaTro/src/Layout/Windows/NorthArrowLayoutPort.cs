@@ -140,13 +140,11 @@ namespace TeltaTro.Layout.Windows
                 {
                     // The style's character code is drawn as a single-character string; without a
                     // font style the letter N is used.
-                    string symbol = new string((char)(pointStyle.Code), 1);
-                    return symbol;
+                    return new string((char)(pointStyle.Code), 1);
                 }
                 else
                 {
-                    string symbol = new string('N', 1);
-                    return symbol;
+                    return new string('N', 1);
                 }
             }
         }

@@ -113,8 +113,7 @@ namespace TeltaTro.Layout.Windows {
                 // wide and an empty text 0.0 wide give a width of 41.
                 var width = (int)(System.Math.Ceiling(System.Math.Max(sizePlaceholderTag.Width, sizeText.Width)));
                 var height = (int)(System.Math.Ceiling(System.Math.Max(sizePlaceholderTag.Height, sizeText.Height)));
-                var bounds = new System.Drawing.Rectangle(startPoint, new System.Drawing.Size(width, height));
-                return bounds;
+                return new System.Drawing.Rectangle(startPoint, new System.Drawing.Size(width, height));
             }
         }
 

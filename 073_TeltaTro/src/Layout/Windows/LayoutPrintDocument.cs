@@ -227,8 +227,7 @@ namespace TeltaTro.Layout.Windows
         {
             // Throws when no print job is running, because the clone exists only between
             // OnBeginPrint and OnEndPrint.
-            string retVal = _layoutControl.ToString() + " " + base.ToString();
-            return retVal;
+            return _layoutControl.ToString() + " " + base.ToString();
         }
 
  
