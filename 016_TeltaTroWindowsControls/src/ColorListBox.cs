@@ -347,7 +347,7 @@ namespace TeltaTro.Windows.Controls
                 return -1;
 
             // The bytes are packed R low and B high, so red 255 gives 0x0000FF.
-            return (int) (c.R + (c.G * 0x100) + (c.B * 0x10000));
+            return c.R + (c.G * 0x100) + (c.B * 0x10000);
         }
 
         private int GetColorIndex (System.Drawing.Color c)
@@ -574,8 +574,8 @@ namespace TeltaTro.Windows.Controls
                 }
                 else
                 {
-                    _colorPanel.ForeColor = (System.Drawing.Color) _currentColor;
-                    _colorPanel.BackColor = (System.Drawing.Color) _currentColor;
+                    _colorPanel.ForeColor = _currentColor;
+                    _colorPanel.BackColor = _currentColor;
                     _colorPanel.Visible = true;
                 }
             }

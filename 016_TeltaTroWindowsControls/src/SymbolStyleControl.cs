@@ -1561,7 +1561,7 @@ namespace TeltaTro.Windows.Controls
                 this.CurrentSymbol.Symbol = (BasePointStyle)value.Clone();
                 // Must run before ApplyStyle, which reads this mask through the Apply...Attributes
                 // methods.
-                SetSymbolAttributes((BasePointStyle)value);
+                SetSymbolAttributes(value);
                 ApplyStyle(CurrentSymbol.Symbol);
             }
         }

@@ -664,12 +664,12 @@ namespace TeltaTro.Windows.Controls
 		private void SetupDistributionMethodControls()
 		{
 			comboBoxDistributionMethod.Items.Clear();
-			comboBoxDistributionMethod.Items.Add((string)_resources.GetString("ModifyThemeDialog.DistributionMethod.EqualCount"));
-			comboBoxDistributionMethod.Items.Add((string)_resources.GetString("ModifyThemeDialog.DistributionMethod.EqualRanges"));
-			comboBoxDistributionMethod.Items.Add((string)_resources.GetString("ModifyThemeDialog.DistributionMethod.NaturalBreak"));
-			comboBoxDistributionMethod.Items.Add((string)_resources.GetString("ModifyThemeDialog.DistributionMethod.StdDev"));
-			comboBoxDistributionMethod.Items.Add((string)_resources.GetString("ModifyThemeDialog.DistributionMethod.BiQuantile"));
-			comboBoxDistributionMethod.Items.Add((string)_resources.GetString("ModifyThemeDialog.DistributionMethod.CustomRanges"));
+			comboBoxDistributionMethod.Items.Add(_resources.GetString("ModifyThemeDialog.DistributionMethod.EqualCount"));
+			comboBoxDistributionMethod.Items.Add(_resources.GetString("ModifyThemeDialog.DistributionMethod.EqualRanges"));
+			comboBoxDistributionMethod.Items.Add(_resources.GetString("ModifyThemeDialog.DistributionMethod.NaturalBreak"));
+			comboBoxDistributionMethod.Items.Add(_resources.GetString("ModifyThemeDialog.DistributionMethod.StdDev"));
+			comboBoxDistributionMethod.Items.Add(_resources.GetString("ModifyThemeDialog.DistributionMethod.BiQuantile"));
+			comboBoxDistributionMethod.Items.Add(_resources.GetString("ModifyThemeDialog.DistributionMethod.CustomRanges"));
 			UpdateDistributionMethodControls();
 		}
 
@@ -687,7 +687,7 @@ namespace TeltaTro.Windows.Controls
 				else if (_theme is TeltaTro.Mapping.Thematics.RangedLabelTheme)
 					comboBoxQuantile.Items.Add(((RangedLabelTheme)_theme).Expression);
 			}
-			comboBoxQuantile.Items.Add((string) _resources.GetString("TableFieldSelector.Expression"));
+			comboBoxQuantile.Items.Add(_resources.GetString("TableFieldSelector.Expression"));
 			comboBoxQuantile.SelectedIndex = UpdateQuantileExpressionSelection();
 		}
 
@@ -966,7 +966,7 @@ namespace TeltaTro.Windows.Controls
 
 		private void numericTextBoxCustomRangeMin_ControlError(object sender, ControlErrorEventArgs e)
 		{
-            HandleControlError(sender, e, (string)_resources.GetString("ModifyThemeDialog.RangedTheme.CustomRangeMin"));
+            HandleControlError(sender, e, _resources.GetString("ModifyThemeDialog.RangedTheme.CustomRangeMin"));
 		}
 
 		private void numericTextBoxCustomRangeMax_Validated(object sender, System.EventArgs e)
@@ -994,7 +994,7 @@ namespace TeltaTro.Windows.Controls
 
 		private void numericTextBoxCustomRangeMax_ControlError(object sender, ControlErrorEventArgs e)
 		{
-			HandleControlError(sender, e, (string)_resources.GetString("ModifyThemeDialog.RangedTheme.CustomRangeMax"));
+			HandleControlError(sender, e, _resources.GetString("ModifyThemeDialog.RangedTheme.CustomRangeMax"));
 		}
 
 		private void HandleControlError(object sender, ControlErrorEventArgs e, string fieldName)
@@ -1002,27 +1002,27 @@ namespace TeltaTro.Windows.Controls
 			switch(e.ErrorType)
 			{
 				case TeltaTro.Windows.Controls.ControlErrorEventArgs.ControlErrorType.InvalidNumber:
-					e.ErrorText = string.Format((string)_resources.GetString("Dialog.FieldInvalidNumericFormat"), fieldName);
+					e.ErrorText = string.Format(_resources.GetString("Dialog.FieldInvalidNumericFormat"), fieldName);
 					break;
 
 				case TeltaTro.Windows.Controls.ControlErrorEventArgs.ControlErrorType.InvalidNumberZero:
-					e.ErrorText = string.Format((string)_resources.GetString("Dialog.FieldZero"), fieldName);
+					e.ErrorText = string.Format(_resources.GetString("Dialog.FieldZero"), fieldName);
 					break;
 
 				case TeltaTro.Windows.Controls.ControlErrorEventArgs.ControlErrorType.InvalidNumberNotNegative:
-					e.ErrorText = string.Format((string)_resources.GetString("Dialog.FieldNonNegative"), fieldName);
+					e.ErrorText = string.Format(_resources.GetString("Dialog.FieldNonNegative"), fieldName);
 					break;
 				
 				case TeltaTro.Windows.Controls.ControlErrorEventArgs.ControlErrorType.InvalidNumberOutOfRange:
 					if (sender is NumericTextBox)
 					{
 						NumericTextBox numericSender = (NumericTextBox)sender;
-						e.ErrorText = string.Format((string)_resources.GetString("Dialog.FieldOutOfRange"), fieldName, numericSender.MinValue, numericSender.MaxValue);
+						e.ErrorText = string.Format(_resources.GetString("Dialog.FieldOutOfRange"), fieldName, numericSender.MinValue, numericSender.MaxValue);
 					}
 					break;
 
 				case TeltaTro.Windows.Controls.ControlErrorEventArgs.ControlErrorType.InvalidBlank:
-					e.ErrorText = string.Format((string)_resources.GetString("Dialog.FieldRequired"), fieldName);
+					e.ErrorText = string.Format(_resources.GetString("Dialog.FieldRequired"), fieldName);
 					break;
 			}
 		}

@@ -706,7 +706,7 @@ namespace TeltaTro.Browser
             {
                 // A clone is returned so the result never shares an instance with the table's
                 // metadata.
-                column = (TeltaTro.Data.Column)column.Clone();
+                column = column.Clone();
             }
             else
             {

@@ -25,7 +25,7 @@ namespace TeltaTro.Browser.Windows
 		{
 			get
 			{
-				return GetControl(0,0) as InternalGridControl;
+				return GetControl(0,0);
 			}
 		}
 	}

@@ -35,7 +35,7 @@ namespace TeltaTro.Layout.Windows
 				// An inactive source control is drawn at paper scale, so its size is divided by
 				// PaperScale to get the unscaled browser size; an active one is already unscaled
 				// and is copied as is.
-				_layoutControl.Size = new Size((int)Utilities.Scale(sourceLayoutBrowser.Control.Size.Width, 1 / sourceLayoutBrowser.ParentControl.PaperScale), (int)Utilities.Scale(sourceLayoutBrowser.Control.Size.Height, 1 / sourceLayoutBrowser.ParentControl.PaperScale));
+				_layoutControl.Size = new Size(Utilities.Scale(sourceLayoutBrowser.Control.Size.Width, 1 / sourceLayoutBrowser.ParentControl.PaperScale), Utilities.Scale(sourceLayoutBrowser.Control.Size.Height, 1 / sourceLayoutBrowser.ParentControl.PaperScale));
 			}
 			else
 				_layoutControl.Size = browserDocumentView.BrowserControl.Size;

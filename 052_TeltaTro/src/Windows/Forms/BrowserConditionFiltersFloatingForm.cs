@@ -1048,7 +1048,7 @@ namespace TeltaTro.Windows.Forms
 		{
 			// The resource bitmap is cloned before MakeTransparent is called, so the shared
 			// resource image is not changed.
-			System.Drawing.Bitmap image = ((Bitmap) TeltaTro.Browser.Windows.Application.ResourceManager.Resources.GetBitmap("TBFilter")).Clone() as Bitmap;
+			System.Drawing.Bitmap image = TeltaTro.Browser.Windows.Application.ResourceManager.Resources.GetBitmap("TBFilter").Clone() as Bitmap;
 			image.MakeTransparent(); //Just to make sure we get a transparent mask. 
 			this.checkBoxToggleShowConditions.Image = image;
 			this.checkBoxToggleShowConditions.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;		

@@ -59,7 +59,7 @@ namespace TeltaTro.Layout.Windows
             get 
             {
                 // Reads from the layout control when one is attached, else from the base.
-                return _layoutControl != null ? (_layoutControl.PrinterSettings as PrinterSettings) : base.PrinterSettings  ;
+                return _layoutControl != null ? _layoutControl.PrinterSettings : base.PrinterSettings  ;
             }
 
             set 
