@@ -28,41 +28,41 @@ namespace TeltaTro.Browser
 
 		public static string GetDecimalFormat(int decimals)
 		{
-			StringBuilder num = new StringBuilder();
+			StringBuilder format = new StringBuilder();
 			// Builds the pattern from the right, one group size at a time; for sizes {3} with 2
 			// decimals this gives "#,##0.00".
 			for (int groupSizesNo = 0; groupSizesNo < CultureInfo.CurrentUICulture.NumberFormat.NumberGroupSizes.Length; groupSizesNo++)
 			{	
-				if (groupSizesNo > 0) num.Insert(0, ",");
+				if (groupSizesNo > 0) format.Insert(0, ",");
 				for (int group = 0; group < CultureInfo.CurrentUICulture.NumberFormat.NumberGroupSizes[groupSizesNo]; group++)
 				{
 					if (groupSizesNo == 0 && group == 0)
 					{
-						num.Insert(0, "0");
+						format.Insert(0, "0");
 					}
 					else
 					{
-						num.Insert(0, "#");
+						format.Insert(0, "#");
 					}
 				}
 			}
-			if (num.Length == 0)
+			if (format.Length == 0)
 			{
 				// A culture with no group sizes gets a plain pattern without grouping.
-				num.Append("#0");
+				format.Append("#0");
 			}
 			else
 			{
 				// The leading "#," makes the last group size repeat for the remaining digits.
-				num.Insert(0, "#,");
+				format.Insert(0, "#,");
 			}
 			for (int i = 0; i < decimals; i++)
 			{
-				if (i == 0) num.Append(".");
-				num.Append("0");
+				if (i == 0) format.Append(".");
+				format.Append("0");
 			}
 
-			return num.ToString();
+			return format.ToString();
 		}
 	}
 }
