@@ -721,12 +721,12 @@ internal partial class Module
 	{
 		// ge runs first, before the window at offset 28 is destroyed and cleared.
 		ge(r);
-		uint num = (uint)(*(int*)((long)r + 28L));
+		uint windowHandle = (uint)(*(int*)((long)r + 28L));
 		// A zero handle means no window was created, so DestroyWindow is skipped. The handle is
 		// cleared after destruction so a second call is harmless.
-		if (num != 0U)
+		if (windowHandle != 0U)
 		{
-			DestroyWindow((HWND__*)num);
+			DestroyWindow((HWND__*)windowHandle);
 			*(int*)((long)r + 28L) = 0;
 		}
 		*(int*)((long)r + 32L) = 0;
@@ -738,13 +738,13 @@ internal partial class Module
 		// The draw stage is read from offset 12 of the custom-draw header. Stage 1 is the
 		// pre-paint stage. Returning 32 (CDRF_NOTIFYITEMDRAW) asks for a notification for each
 		// item.
-		uint num = (uint)(*(int*)((long)lpTBCustDraw + 12L));
+		uint drawStage = (uint)(*(int*)((long)lpTBCustDraw + 12L));
 		int result;
-		if (num != 1U)
+		if (drawStage != 1U)
 		{
 			// 65537 is the item pre-paint stage. Any other stage returns 0 and keeps default
 			// drawing.
-			if (num != 65537U)
+			if (drawStage != 65537U)
 			{
 				result = 0;
 			}
@@ -915,11 +915,11 @@ internal partial class Module
 	{
 		// Index -21 is GWL_USERDATA, where the FileDialogs pointer is kept. Messages that arrive
 		// before it is stored read 0 and are reported as unhandled.
-		FileDialogs* ptr = (FileDialogs*)GetWindowLongW(hDlg, -21);
+		FileDialogs* dialogs = (FileDialogs*)GetWindowLongW(hDlg, -21);
 		uint result;
-		if (ptr != null)
+		if (dialogs != null)
 		{
-			result = ir(ptr, hDlg, msg, wParam, lParam);
+			result = ir(dialogs, hDlg, msg, wParam, lParam);
 		}
 		else
 		{
@@ -936,9 +936,9 @@ internal partial class Module
 	public unsafe static int FileDialogsIsComboEnabled(FileDialogs* r)
 	{
 		int result;
-		uint num = (uint)(*(int*)((long)r + 124L));
+		uint comboHandle = (uint)(*(int*)((long)r + 124L));
 		// A zero handle counts as disabled, so callers get 0 when combo 514 was never found.
-		if (0U != num && IsWindowEnabled((HWND__*)num) != 0)
+		if (0U != comboHandle && IsWindowEnabled((HWND__*)comboHandle) != 0)
 		{
 			result = 1;
 		}
@@ -951,12 +951,12 @@ internal partial class Module
 
 	public unsafe static void FileDialogsEnableCombo(FileDialogs* r, int bval)
 	{
-		uint num = (uint)(*(int*)((long)r + 124L));
+		uint comboHandle = (uint)(*(int*)((long)r + 124L));
 		// Skipped while the combo handle is zero, so this is harmless before
 		// FileDialogsGetControls runs.
-		if (0U != num)
+		if (0U != comboHandle)
 		{
-			EnableWindow((HWND__*)num, bval);
+			EnableWindow((HWND__*)comboHandle, bval);
 		}
 	}
 
@@ -964,11 +964,11 @@ internal partial class Module
 	{
 		// Same lookup as the outer hook, but for the template window. It returns 0 until the
 		// pointer is attached.
-		FileDialogs* ptr = (FileDialogs*)GetWindowLongW(hTmplDlg, -21);
+		FileDialogs* dialogs = (FileDialogs*)GetWindowLongW(hTmplDlg, -21);
 		uint result;
-		if (ptr != null)
+		if (dialogs != null)
 		{
-			result = ix(ptr, hTmplDlg, msg, wParam, lParam);
+			result = ix(dialogs, hTmplDlg, msg, wParam, lParam);
 		}
 		else
 		{
@@ -991,45 +991,45 @@ internal partial class Module
 		{
 			// 44 bytes is the size this code treats as one places bar, matching the offsets up to
 			// 40 used by PlacesBarInit.
-			PlacesBar* ptr = (PlacesBar*)@new(44U);
-			PlacesBar* ptr2;
-			bool flag = false;
+			PlacesBar* block = (PlacesBar*)@new(44U);
+			PlacesBar* placesBar;
+			bool constructed = false;
 			try
 			{
-				if (ptr != null)
+				if (block != null)
 				{
-					ptr2 = gn(ptr, (HWND__*)(*(int*)((long)r + 72L)), 521, *(int*)((long)r + 20L));
+					placesBar = gn(block, (HWND__*)(*(int*)((long)r + 72L)), 521, *(int*)((long)r + 20L));
 				}
 				else
 				{
-					ptr2 = null;
+					placesBar = null;
 				}
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
 				// If gn throws, the raw block is freed here so it does not leak. On normal exit
 				// the flag is set and ownership passes to the pointer stored at offset 32.
-				if (!flag)
+				if (!constructed)
 				{
-					delete((void*)ptr);
+					delete((void*)block);
 				}
 			}
-			*(int*)((long)r + 32L) = (int)ptr2;
+			*(int*)((long)r + 32L) = (int)placesBar;
 			// The bar is kept only when its valid byte at offset 40 is set. Its window handle is
 			// then copied to offset 136 so the show and hide logic can reach it.
-			if (ptr2 != null && *(byte*)((long)ptr2 + 40L) != 0)
+			if (placesBar != null && *(byte*)((long)placesBar + 40L) != 0)
 			{
-				*(int*)((long)r + 136L) = *(int*)((long)ptr2 + 28L);
+				*(int*)((long)r + 136L) = *(int*)((long)placesBar + 28L);
 			}
 			else
 			{
-				if (ptr2 != null)
+				if (placesBar != null)
 				{
 					// A bar that failed to initialise is torn down and freed, and the pointer at
 					// offset 32 is cleared. Later code treats a zero there as "no places bar".
-					PlacesBarDestroy(ptr2);
-					delete((void*)ptr2);
+					PlacesBarDestroy(placesBar);
+					delete((void*)placesBar);
 				}
 				*(int*)((long)r + 32L) = 0;
 			}
@@ -1054,38 +1054,38 @@ internal partial class Module
 		if (IsWinUI2000())
 		{
 			// The whole combo fill is skipped when no filter text pointer is stored at offset 44.
-			uint num = (uint)(*(int*)((long)r + 44L));
-			if (num != 0U)
+			uint filterText = (uint)(*(int*)((long)r + 44L));
+			if (filterText != 0U)
 			{
-				char* ptr4;
-				char* ptr3 = (char*)(ptr4 = (char*)(long)num);
+				char* filter;
+				char* filterList = (char*)(filter = (char*)(long)filterText);
 				// An empty first string means the filter list has no entries, so nothing is added
 				// to the combo. The selection is still applied below.
-				if (*(ushort*)ptr3 != 0)
+				if (*(ushort*)filterList != 0)
 				{
 					do
 					{
 						// Message 323 is CB_ADDSTRING. Each filter string is added, in order, to
 						// combo 514 of the outer dialog.
-						SendMessageW(GetDlgItem(GetParent((HWND__*)(*(int*)((long)r + 72L))), 514), 323U, 0U, (int)ptr4);
+						SendMessageW(GetDlgItem(GetParent((HWND__*)(*(int*)((long)r + 72L))), 514), 323U, 0U, (int)filter);
 						// The filter text is a run of null-terminated wide strings that ends with
 						// an empty one. This step moves past the current string plus its
 						// terminator: (length + 1) × 2 bytes. For "ab\0c\0\0", the first step
 						// moves 6 bytes to "c".
-						ptr4 = (char*)(long)((int)(wcslen(ptr4) * 2U) + (uint)ptr4 + 2U);
+						filter = (char*)(long)((int)(wcslen(filter) * 2U) + (uint)filter + 2U);
 					}
-					while (*(ushort*)ptr4 != 0);
+					while (*(ushort*)filter != 0);
 				}
 				// Message 334 is CB_SETCURSEL. It selects the stored filter index once every
 				// string is in place, because selecting earlier would point at items that are not
 				// there yet.
 				SendMessageW(GetDlgItem(GetParent((HWND__*)(*(int*)((long)r + 72L))), 514), 334U, (uint)(*(int*)((long)r + 56L)), 0);
-				uint num2 = (uint)(*(int*)((long)r + 52L));
-				if (num2 != 0U)
+				uint templateText = (uint)(*(int*)((long)r + 52L));
+				if (templateText != 0U)
 				{
 					// Template text is written to control 513 only when a pointer is stored. A
 					// null pointer leaves the control as the dialog made it.
-					SetWindowTextW(GetDlgItem(GetParent((HWND__*)(*(int*)((long)r + 72L))), 513), (char*)num2);
+					SetWindowTextW(GetDlgItem(GetParent((HWND__*)(*(int*)((long)r + 72L))), 513), (char*)templateText);
 				}
 			}
 		}
@@ -1193,13 +1193,13 @@ internal partial class Module
 
 	public unsafe static void TableListTidy(std.y* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		if (num != 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		if (first != 0U)
 		{
 			std._Nonscalar_ptr_iterator_tag _Al = default(std._Nonscalar_ptr_iterator_tag);
 			// Each entry's string is destroyed before the block is freed. After that, all three
 			// pointers are zeroed so the list reads as empty.
-			DestroyRange((TABLE_LIST_ITEM*)num, (TABLE_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bx*)r, _Al);
+			DestroyRange((TABLE_LIST_ITEM*)first, (TABLE_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bx*)r, _Al);
 			delete((void*)(*(int*)((long)r + 4L)));
 		}
 		*(int*)((long)r + 4L) = 0;
@@ -1210,9 +1210,9 @@ internal partial class Module
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static bool TableListEmpty(std.y* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
+		uint first = (uint)(*(int*)((long)r + 4L));
 		int _Count;
-		if (num == 0U)
+		if (first == 0U)
 		{
 			_Count = 0;
 		}
@@ -1221,18 +1221,18 @@ internal partial class Module
 			// Each table entry takes 28 bytes, so the count is the byte span from first to last
 			// divided by 28. For example, a span of 84 bytes gives 3 entries. A null first pointer
 			// means no storage was ever bought, so the count is 0.
-			_Count = (*(int*)((long)r + 8L) - (int)num) / 28;
+			_Count = (*(int*)((long)r + 8L) - (int)first) / 28;
 		}
 		return _Count == 0;
 	}
 
 	public unsafe static void TableListClear(std.y* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		if (num != 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		if (first != 0U)
 		{
 			std._Nonscalar_ptr_iterator_tag _Al = default(std._Nonscalar_ptr_iterator_tag);
-			DestroyRange((TABLE_LIST_ITEM*)num, (TABLE_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bx*)r, _Al);
+			DestroyRange((TABLE_LIST_ITEM*)first, (TABLE_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bx*)r, _Al);
 			delete((void*)(*(int*)((long)r + 4L)));
 		}
 		*(int*)((long)r + 4L) = 0;
@@ -1313,11 +1313,11 @@ internal partial class Module
 
 	public unsafe static void ConnListTidy(std.bq* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		if (num != 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		if (first != 0U)
 		{
 			std._Nonscalar_ptr_iterator_tag _Al = default(std._Nonscalar_ptr_iterator_tag);
-			DestroyRange((CONN_LIST_ITEM*)num, (CONN_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bz*)r, _Al);
+			DestroyRange((CONN_LIST_ITEM*)first, (CONN_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bz*)r, _Al);
 			delete((void*)(*(int*)((long)r + 4L)));
 		}
 		*(int*)((long)r + 4L) = 0;
@@ -1336,11 +1336,11 @@ internal partial class Module
 
 	public unsafe static void OwnerListTidy(std.br* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		if (num != 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		if (first != 0U)
 		{
 			std._Nonscalar_ptr_iterator_tag _Al = default(std._Nonscalar_ptr_iterator_tag);
-			DestroyRange((OWNER_LIST_ITEM*)num, (OWNER_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.ca*)r, _Al);
+			DestroyRange((OWNER_LIST_ITEM*)first, (OWNER_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.ca*)r, _Al);
 			delete((void*)(*(int*)((long)r + 4L)));
 		}
 		*(int*)((long)r + 4L) = 0;
@@ -1350,17 +1350,17 @@ internal partial class Module
 
 	public unsafe static uint TableListSize(std.y* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		int num2;
-		if (num == 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		int count;
+		if (first == 0U)
 		{
-			num2 = 0;
+			count = 0;
 		}
 		else
 		{
-			num2 = (*(int*)((long)r + 8L) - (int)num) / 28;
+			count = (*(int*)((long)r + 8L) - (int)first) / 28;
 		}
-		return (uint)num2;
+		return (uint)count;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1386,14 +1386,14 @@ internal partial class Module
 				ks(r);
 			}
 			// The multiply cannot overflow here because the capacity was capped just above.
-			uint num = _Capacity * 28U;
-			int num2;
+			uint byteSize = _Capacity * 28U;
+			int block;
 			// The first, last and end pointers all come from this one block. The last pointer
 			// starts equal to the first, so the list is empty but has room for _Capacity entries.
-			num2 = (int)@new(num);
-			*(int*)((long)r + 4L) = num2;
-			*(int*)((long)r + 8L) = num2;
-			*(int*)((long)r + 12L) = (int)num + num2;
+			block = (int)@new(byteSize);
+			*(int*)((long)r + 4L) = block;
+			*(int*)((long)r + 8L) = block;
+			*(int*)((long)r + 12L) = (int)byteSize + block;
 			result = true;
 		}
 		return result;
@@ -1401,11 +1401,11 @@ internal partial class Module
 
 	public unsafe static void TableListDestroy(std.y* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		if (num != 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		if (first != 0U)
 		{
 			std._Nonscalar_ptr_iterator_tag _Al = default(std._Nonscalar_ptr_iterator_tag);
-			DestroyRange((TABLE_LIST_ITEM*)num, (TABLE_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bx*)r, _Al);
+			DestroyRange((TABLE_LIST_ITEM*)first, (TABLE_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bx*)r, _Al);
 			delete((void*)(*(int*)((long)r + 4L)));
 		}
 		*(int*)((long)r + 4L) = 0;
@@ -1444,12 +1444,12 @@ internal partial class Module
 			{
 				kx(r);
 			}
-			uint num = _Capacity * 56U;
-			int num2;
-			num2 = (int)@new(num);
-			*(int*)((long)r + 4L) = num2;
-			*(int*)((long)r + 8L) = num2;
-			*(int*)((long)r + 12L) = (int)num + num2;
+			uint byteSize = _Capacity * 56U;
+			int block;
+			block = (int)@new(byteSize);
+			*(int*)((long)r + 4L) = block;
+			*(int*)((long)r + 8L) = block;
+			*(int*)((long)r + 12L) = (int)byteSize + block;
 			result = true;
 		}
 		return result;
@@ -1457,11 +1457,11 @@ internal partial class Module
 
 	public unsafe static void ConnListDestroy(std.bq* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		if (num != 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		if (first != 0U)
 		{
 			std._Nonscalar_ptr_iterator_tag _Al = default(std._Nonscalar_ptr_iterator_tag);
-			DestroyRange((CONN_LIST_ITEM*)num, (CONN_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bz*)r, _Al);
+			DestroyRange((CONN_LIST_ITEM*)first, (CONN_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bz*)r, _Al);
 			delete((void*)(*(int*)((long)r + 4L)));
 		}
 		*(int*)((long)r + 4L) = 0;
@@ -1501,12 +1501,12 @@ internal partial class Module
 				lc(r);
 			}
 			// Shifting left by 5 is the same as multiplying by the 32-byte owner entry size.
-			uint num = _Capacity << 5;
-			int num2;
-			num2 = (int)@new(num);
-			*(int*)((long)r + 4L) = num2;
-			*(int*)((long)r + 8L) = num2;
-			*(int*)((long)r + 12L) = (int)num + num2;
+			uint byteSize = _Capacity << 5;
+			int block;
+			block = (int)@new(byteSize);
+			*(int*)((long)r + 4L) = block;
+			*(int*)((long)r + 8L) = block;
+			*(int*)((long)r + 12L) = (int)byteSize + block;
 			result = true;
 		}
 		return result;
@@ -1514,11 +1514,11 @@ internal partial class Module
 
 	public unsafe static void OwnerListDestroy(std.br* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		if (num != 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		if (first != 0U)
 		{
 			std._Nonscalar_ptr_iterator_tag _Al = default(std._Nonscalar_ptr_iterator_tag);
-			DestroyRange((OWNER_LIST_ITEM*)num, (OWNER_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.ca*)r, _Al);
+			DestroyRange((OWNER_LIST_ITEM*)first, (OWNER_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.ca*)r, _Al);
 			delete((void*)(*(int*)((long)r + 4L)));
 		}
 		*(int*)((long)r + 4L) = 0;
@@ -1840,28 +1840,28 @@ internal partial class Module
 
 	public unsafe static void FileDialogsShowConnControls(FileDialogs* r, byte bShowConnCtrls)
 	{
-		int num;
+		int fileShowState;
 		// 0 is SW_HIDE and 5 is SW_SHOW. The connection controls get the opposite show state from
 		// the normal file controls, so exactly one group is visible.
 		if (bShowConnCtrls != 0)
 		{
-			num = 0;
+			fileShowState = 0;
 		}
 		else
 		{
-			num = 5;
+			fileShowState = 5;
 		}
-		int nCmdShow = num;
-		int num2;
+		int nCmdShow = fileShowState;
+		int connShowState;
 		if (bShowConnCtrls == 0)
 		{
-			num2 = 0;
+			connShowState = 0;
 		}
 		else
 		{
-			num2 = 5;
+			connShowState = 5;
 		}
-		int nCmdShow2 = num2;
+		int connCmdShow = connShowState;
 		// The connection controls are enabled before they are shown, and the normal controls are
 		// hidden before they are disabled. This way neither group is ever visible while in the
 		// wrong enabled state.
@@ -1871,12 +1871,12 @@ internal partial class Module
 		EnableWindow((HWND__*)(*(int*)((long)r + 464L)), (int)bShowConnCtrls);
 		EnableWindow((HWND__*)(*(int*)((long)r + 468L)), (int)bShowConnCtrls);
 		EnableWindow((HWND__*)(*(int*)((long)r + 452L)), (int)bShowConnCtrls);
-		ShowWindow((HWND__*)(*(int*)((long)r + 448L)), nCmdShow2);
-		ShowWindow((HWND__*)(*(int*)((long)r + 460L)), nCmdShow2);
-		ShowWindow((HWND__*)(*(int*)((long)r + 456L)), nCmdShow2);
-		ShowWindow((HWND__*)(*(int*)((long)r + 468L)), nCmdShow2);
-		ShowWindow((HWND__*)(*(int*)((long)r + 464L)), nCmdShow2);
-		ShowWindow((HWND__*)(*(int*)((long)r + 452L)), nCmdShow2);
+		ShowWindow((HWND__*)(*(int*)((long)r + 448L)), connCmdShow);
+		ShowWindow((HWND__*)(*(int*)((long)r + 460L)), connCmdShow);
+		ShowWindow((HWND__*)(*(int*)((long)r + 456L)), connCmdShow);
+		ShowWindow((HWND__*)(*(int*)((long)r + 468L)), connCmdShow);
+		ShowWindow((HWND__*)(*(int*)((long)r + 464L)), connCmdShow);
+		ShowWindow((HWND__*)(*(int*)((long)r + 452L)), connCmdShow);
 		ShowWindow((HWND__*)(*(int*)((long)r + 92L)), nCmdShow);
 		ShowWindow((HWND__*)(*(int*)((long)r + 88L)), nCmdShow);
 		ShowWindow((HWND__*)(*(int*)((long)r + 84L)), nCmdShow);
@@ -1886,16 +1886,16 @@ internal partial class Module
 		ShowWindow((HWND__*)(*(int*)((long)r + 144L)), nCmdShow);
 		ShowWindow((HWND__*)(*(int*)((long)r + 96L)), nCmdShow);
 		ShowWindow((HWND__*)(*(int*)((long)r + 120L)), nCmdShow);
-		int num3;
+		int fileEnableState;
 		if (bShowConnCtrls == 0)
 		{
-			num3 = 1;
+			fileEnableState = 1;
 		}
 		else
 		{
-			num3 = 0;
+			fileEnableState = 0;
 		}
-		int bVal = num3;
+		int bVal = fileEnableState;
 		EnableWindow((HWND__*)(*(int*)((long)r + 92L)), bVal);
 		EnableWindow((HWND__*)(*(int*)((long)r + 88L)), bVal);
 		EnableWindow((HWND__*)(*(int*)((long)r + 84L)), bVal);
@@ -1905,39 +1905,39 @@ internal partial class Module
 		EnableWindow((HWND__*)(*(int*)((long)r + 144L)), bVal);
 		EnableWindow((HWND__*)(*(int*)((long)r + 96L)), bVal);
 		EnableWindow((HWND__*)(*(int*)((long)r + 120L)), bVal);
-		uint num4 = (uint)(*(int*)((long)r + 136L));
-		uint num5;
+		uint placesBarHandle = (uint)(*(int*)((long)r + 136L));
+		uint toggledHandle;
 		// With both the places bar (offset 136) and the control at offset 116 present, the check
 		// state of button 522 decides which one to toggle. BM_GETCHECK (240) returning 1 picks the
 		// places bar.
-		if (num4 != 0U && *(int*)((long)r + 116L) != 0)
+		if (placesBarHandle != 0U && *(int*)((long)r + 116L) != 0)
 		{
 			if (SendMessageW((HWND__*)(*(int*)((long)r + 140L)), 240U, 0U, 0) == 1)
 			{
-				num5 = (uint)(*(int*)((long)r + 136L));
+				toggledHandle = (uint)(*(int*)((long)r + 136L));
 			}
 			else
 			{
-				num5 = (uint)(*(int*)((long)r + 116L));
+				toggledHandle = (uint)(*(int*)((long)r + 116L));
 			}
 		}
-		else if (num4 != 0U)
+		else if (placesBarHandle != 0U)
 		{
-			num5 = num4;
+			toggledHandle = placesBarHandle;
 		}
 		else
 		{
-			num5 = (uint)(*(int*)((long)r + 116L));
+			toggledHandle = (uint)(*(int*)((long)r + 116L));
 		}
-		if (num5 != 0U)
+		if (toggledHandle != 0U)
 		{
 			// When the chosen control is the places bar, gr must also be told the new state,
 			// besides the plain EnableWindow below.
-			if (num5 == (uint)(*(int*)((long)r + 136L)))
+			if (toggledHandle == (uint)(*(int*)((long)r + 136L)))
 			{
 				gr((PlacesBar*)(*(int*)((long)r + 32L)), bShowConnCtrls == 0);
 			}
-			EnableWindow((HWND__*)num5, bVal);
+			EnableWindow((HWND__*)toggledHandle, bVal);
 		}
 	}
 
@@ -2090,17 +2090,17 @@ internal partial class Module
 		WideStringRelease((std.x*)((long)r + 308L));
 		// The table list is embedded at offset 196. Its begin, end and capacity pointers sit at 4,
 		// 8 and 12 from there, the same as a standalone list.
-		FileDialogs* ptr = (FileDialogs*)((long)r + 196L);
-		uint num = (uint)(*(int*)((long)ptr + 4L));
-		if (num != 0U)
+		FileDialogs* tableList = (FileDialogs*)((long)r + 196L);
+		uint first = (uint)(*(int*)((long)tableList + 4L));
+		if (first != 0U)
 		{
 			std._Nonscalar_ptr_iterator_tag _Al = default(std._Nonscalar_ptr_iterator_tag);
-			DestroyRange((TABLE_LIST_ITEM*)num, (TABLE_LIST_ITEM*)(*(int*)((long)ptr + 8L)), (std.bx*)ptr, _Al);
-			delete((void*)(*(int*)((long)ptr + 4L)));
+			DestroyRange((TABLE_LIST_ITEM*)first, (TABLE_LIST_ITEM*)(*(int*)((long)tableList + 8L)), (std.bx*)tableList, _Al);
+			delete((void*)(*(int*)((long)tableList + 4L)));
 		}
-		*(int*)((long)ptr + 4L) = 0;
-		*(int*)((long)ptr + 8L) = 0;
-		*(int*)((long)ptr + 12L) = 0;
+		*(int*)((long)tableList + 4L) = 0;
+		*(int*)((long)tableList + 8L) = 0;
+		*(int*)((long)tableList + 12L) = 0;
 	}
 
 	public unsafe static std.y* TableListAssign(std.y* r, std.y* _Right)
@@ -2109,77 +2109,77 @@ internal partial class Module
 		// being read.
 		if (r != _Right)
 		{
-			uint num = (uint)(*(int*)((long)_Right + 4L));
-			int num2 = 0;
-			if (num != 0U)
+			uint rightFirst = (uint)(*(int*)((long)_Right + 4L));
+			int rightCount = 0;
+			if (rightFirst != 0U)
 			{
-				num2 = (*(int*)((long)_Right + 8L) - (int)num) / 28;
+				rightCount = (*(int*)((long)_Right + 8L) - (int)rightFirst) / 28;
 			}
 			// An empty source clears the target and frees its storage, rather than keeping the old
 			// capacity.
-			if (num2 == 0)
+			if (rightCount == 0)
 			{
 				TableListClear(r);
 			}
 			else
 			{
-				uint num3 = (uint)(*(int*)((long)r + 4L));
-				int num4;
-				if (num3 == 0U)
+				uint leftFirst = (uint)(*(int*)((long)r + 4L));
+				int leftCount;
+				if (leftFirst == 0U)
 				{
-					num4 = 0;
+					leftCount = 0;
 				}
 				else
 				{
-					num4 = (*(int*)((long)r + 8L) - (int)num3) / 28;
+					leftCount = (*(int*)((long)r + 8L) - (int)leftFirst) / 28;
 				}
 				std._Nonscalar_ptr_iterator_tag _Al = default(std._Nonscalar_ptr_iterator_tag);
 				// The source fits within the current size, so entries are assigned over the
 				// existing ones and the surplus tail is destroyed. The end pointer is then set to
 				// the source count × 28.
-				if ((uint)num2 <= (uint)num4)
+				if ((uint)rightCount <= (uint)leftCount)
 				{
-					TABLE_LIST_ITEM* first = CopyItems((TABLE_LIST_ITEM*)num, (TABLE_LIST_ITEM*)(*(int*)((long)_Right + 8L)), (TABLE_LIST_ITEM*)num3, _Al);
+					TABLE_LIST_ITEM* first = CopyItems((TABLE_LIST_ITEM*)rightFirst, (TABLE_LIST_ITEM*)(*(int*)((long)_Right + 8L)), (TABLE_LIST_ITEM*)leftFirst, _Al);
 					DestroyRange(first, (TABLE_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bx*)r, _Al);
-					uint num5 = (uint)(*(int*)((long)_Right + 4L));
-					int num7;
-					if (num5 == 0U)
+					uint rightFirstNow = (uint)(*(int*)((long)_Right + 4L));
+					int rightCountNow;
+					if (rightFirstNow == 0U)
 					{
-						num7 = 0;
+						rightCountNow = 0;
 					}
 					else
 					{
-						num7 = (*(int*)((long)_Right + 8L) - (int)num5) / 28;
+						rightCountNow = (*(int*)((long)_Right + 8L) - (int)rightFirstNow) / 28;
 					}
-					*(int*)((long)r + 8L) = num7 * 28 + *(int*)((long)r + 4L);
+					*(int*)((long)r + 8L) = rightCountNow * 28 + *(int*)((long)r + 4L);
 				}
 				else
 				{
-					int num6;
-					if (num3 == 0U)
+					int leftCapacity;
+					if (leftFirst == 0U)
 					{
-						num6 = 0;
+						leftCapacity = 0;
 					}
 					else
 					{
-						num6 = (*(int*)((long)r + 12L) - (int)num3) / 28;
+						leftCapacity = (*(int*)((long)r + 12L) - (int)leftFirst) / 28;
 					}
 					// The source fits the capacity but not the size. The first TableListSize(r)
 					// entries are assigned in place, and the rest are copy-constructed into raw
 					// space by oz.
-					if ((uint)num2 <= (uint)num6)
+					if ((uint)rightCount <= (uint)leftCapacity)
 					{
-						TABLE_LIST_ITEM* mid = (TABLE_LIST_ITEM*)(TableListSize(r) * 28U + num);
-						CopyItems((TABLE_LIST_ITEM*)num, mid, (TABLE_LIST_ITEM*)num3, _Al);
+						TABLE_LIST_ITEM* mid = (TABLE_LIST_ITEM*)(TableListSize(r) * 28U + rightFirst);
+						CopyItems((TABLE_LIST_ITEM*)rightFirst, mid, (TABLE_LIST_ITEM*)leftFirst, _Al);
 						*(int*)((long)r + 8L) = (int)oz(mid, (TABLE_LIST_ITEM*)(*(int*)((long)_Right + 8L)), (TABLE_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bx*)r, _Al);
 					}
 					else
 					{
 						// The source exceeds the capacity, so the old entries are destroyed and
 						// freed before TableListBuy allocates exactly the source count.
-						if (num3 != 0U)
+						if (leftFirst != 0U)
 						{
-							DestroyRange((TABLE_LIST_ITEM*)num3, (TABLE_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bx*)r, _Al);
+							DestroyRange((TABLE_LIST_ITEM*)leftFirst, (TABLE_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bx*)r, _Al);
 							delete((void*)(*(int*)((long)r + 4L)));
 						}
 						if (TableListBuy(r, TableListSize(_Right)))
@@ -2201,51 +2201,51 @@ internal partial class Module
 
 	public unsafe static uint ConnListSize(std.bq* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		int num2;
-		if (num == 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		int count;
+		if (first == 0U)
 		{
-			num2 = 0;
+			count = 0;
 		}
 		else
 		{
 			// Connection entries are 56 bytes each, made of two 28-byte wide strings at offsets 0
 			// and 28.
-			num2 = (*(int*)((long)r + 8L) - (int)num) / 56;
+			count = (*(int*)((long)r + 8L) - (int)first) / 56;
 		}
-		return (uint)num2;
+		return (uint)count;
 	}
 
 	public unsafe static uint OwnerListSize(std.br* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		int num2;
-		if (num == 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		int count;
+		if (first == 0U)
 		{
-			num2 = 0;
+			count = 0;
 		}
 		else
 		{
 			// Shifting right by 5 divides the byte span by the 32-byte entry size. For example, 96
 			// bytes gives 3 entries.
-			num2 = *(int*)((long)r + 8L) - (int)num >> 5;
+			count = *(int*)((long)r + 8L) - (int)first >> 5;
 		}
-		return (uint)num2;
+		return (uint)count;
 	}
 
 	public unsafe static uint TableListCapacity(std.y* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		int num2;
-		if (num == 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		int capacity;
+		if (first == 0U)
 		{
-			num2 = 0;
+			capacity = 0;
 		}
 		else
 		{
-			num2 = (*(int*)((long)r + 12L) - (int)num) / 28;
+			capacity = (*(int*)((long)r + 12L) - (int)first) / 28;
 		}
-		return (uint)num2;
+		return (uint)capacity;
 	}
 
 	public unsafe static std.y.iterator* TableListBegin(std.y* r, std.y.iterator* _D)
@@ -2470,27 +2470,27 @@ internal partial class Module
 
 	public unsafe static void ConstructItem(TABLE_LIST_ITEM* _Ptr, TABLE_LIST_ITEM* _Val)
 	{
-		TABLE_LIST_ITEM* ptr = _Ptr;
-		bool flag = false;
+		TABLE_LIST_ITEM* place = _Ptr;
+		bool constructed = false;
 		try
 		{
 			// A null destination constructs nothing. If the constructor throws, the placement
 			// delete in the finally block runs, and that delete is a no-op.
 			if (_Ptr == null)
 			{
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				WideStringConstruct((std.x*)_Ptr, (std.x*)_Val);
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete((void*)place, (void*)_Ptr);
 			}
 		}
 	}
@@ -2549,8 +2549,8 @@ internal partial class Module
 		gcHandle = (GCHandle)value;
 		// A new handle is allocated for the same target, so each root owns and frees its own
 		// handle.
-		GCHandle gcHandle2 = GCHandle.Alloc(gcHandle.Target);
-		IntPtr intPtr = (IntPtr)gcHandle2;
+		GCHandle copyHandle = GCHandle.Alloc(gcHandle.Target);
+		IntPtr intPtr = (IntPtr)copyHandle;
 		*(int*)r = intPtr.ToInt32();
 		return r;
 	}
@@ -2563,11 +2563,11 @@ internal partial class Module
 
 	public unsafe static void ConnListClear(std.bq* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		if (num != 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		if (first != 0U)
 		{
 			std._Nonscalar_ptr_iterator_tag _Al = default(std._Nonscalar_ptr_iterator_tag);
-			DestroyRange((CONN_LIST_ITEM*)num, (CONN_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bz*)r, _Al);
+			DestroyRange((CONN_LIST_ITEM*)first, (CONN_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.bz*)r, _Al);
 			delete((void*)(*(int*)((long)r + 4L)));
 		}
 		*(int*)((long)r + 4L) = 0;
@@ -2583,11 +2583,11 @@ internal partial class Module
 
 	public unsafe static void OwnerListClear(std.br* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		if (num != 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		if (first != 0U)
 		{
 			std._Nonscalar_ptr_iterator_tag _Al = default(std._Nonscalar_ptr_iterator_tag);
-			DestroyRange((OWNER_LIST_ITEM*)num, (OWNER_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.ca*)r, _Al);
+			DestroyRange((OWNER_LIST_ITEM*)first, (OWNER_LIST_ITEM*)(*(int*)((long)r + 8L)), (std.ca*)r, _Al);
 			delete((void*)(*(int*)((long)r + 4L)));
 		}
 		*(int*)((long)r + 4L) = 0;
@@ -2597,17 +2597,17 @@ internal partial class Module
 
 	public unsafe static uint ConnListCapacity(std.bq* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		int num2;
-		if (num == 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		int capacity;
+		if (first == 0U)
 		{
-			num2 = 0;
+			capacity = 0;
 		}
 		else
 		{
-			num2 = (*(int*)((long)r + 12L) - (int)num) / 56;
+			capacity = (*(int*)((long)r + 12L) - (int)first) / 56;
 		}
-		return (uint)num2;
+		return (uint)capacity;
 	}
 
 	public unsafe static CONN_LIST_ITEM* ConnListUninitFill(std.bq* r, CONN_LIST_ITEM* _Ptr, uint _Count, CONN_LIST_ITEM* _Val)
@@ -2619,17 +2619,17 @@ internal partial class Module
 
 	public unsafe static uint OwnerListCapacity(std.br* r)
 	{
-		uint num = (uint)(*(int*)((long)r + 4L));
-		int num2;
-		if (num == 0U)
+		uint first = (uint)(*(int*)((long)r + 4L));
+		int capacity;
+		if (first == 0U)
 		{
-			num2 = 0;
+			capacity = 0;
 		}
 		else
 		{
-			num2 = *(int*)((long)r + 12L) - (int)num >> 5;
+			capacity = *(int*)((long)r + 12L) - (int)first >> 5;
 		}
-		return (uint)num2;
+		return (uint)capacity;
 	}
 
 	public unsafe static OWNER_LIST_ITEM* OwnerListUninitFill(std.br* r, OWNER_LIST_ITEM* _Ptr, uint _Count, OWNER_LIST_ITEM* _Val)
@@ -2661,11 +2661,11 @@ internal partial class Module
 		{
 			// The second string of the value is looked up once. It is then assigned to offset 28
 			// of every connection entry.
-			CONN_LIST_ITEM* ptr = (CONN_LIST_ITEM*)((long)_Val + 28L);
+			CONN_LIST_ITEM* secondString = (CONN_LIST_ITEM*)((long)_Val + 28L);
 			do
 			{
 				WideStringAssign((std.x*)_First, (std.x*)_Val);
-				WideStringAssign((std.x*)((long)_First + 28L), (std.x*)ptr);
+				WideStringAssign((std.x*)((long)_First + 28L), (std.x*)secondString);
 				_First = (CONN_LIST_ITEM*)((long)_First + 56L);
 			}
 			while (_First != _Last);
@@ -2883,11 +2883,11 @@ internal partial class Module
 	{
 		// Each API result is masked and ANDed, so the function returns nonzero only if all three
 		// calls succeed.
-		int num = GetWindowRect(hWnd, pRct) & 1;
+		int succeeded = GetWindowRect(hWnd, pRct) & 1;
 		// The rectangle is converted as two points: top-left at offset 0 and bottom-right at
 		// offset 8.
-		num &= ScreenToClient(hParent, (tagPOINT*)pRct);
-		return ScreenToClient(hParent, (tagPOINT*)((long)pRct + 8L)) & num;
+		succeeded &= ScreenToClient(hParent, (tagPOINT*)pRct);
+		return ScreenToClient(hParent, (tagPOINT*)((long)pRct + 8L)) & succeeded;
 	}
 
 	public unsafe static HWND__* GetFileNameEditHWND(HWND__* hDlg)
