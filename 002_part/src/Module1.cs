@@ -48,9 +48,9 @@ internal partial class Module1
         // 0. For example, capacity 7 reads inline, while capacity 15 follows the pointer. The same
         // test repeats for each string below.
         std.ci* temp = (std.ci*)(*(int*)((byte*)b + 180));
-        bool flag = 8u <= *(uint*)((byte*)temp + 20);
+        bool onHeap = 8u <= *(uint*)((byte*)temp + 20);
         char* pchar;
-        if (flag)
+        if (onHeap)
         {
             pchar = (char*)(*(int*)temp);
         }
@@ -59,9 +59,9 @@ internal partial class Module1
             pchar = (char*)temp;
         }
         mtl.@string* temp2 = (mtl.@string*)((byte*)b + 136);
-        flag = 8u <= *(uint*)((byte*)temp2 + 20);
+        onHeap = 8u <= *(uint*)((byte*)temp2 + 20);
         char* pchar2;
-        if (flag)
+        if (onHeap)
         {
             pchar2 = (char*)(*(int*)temp2);
         }
@@ -69,9 +69,9 @@ internal partial class Module1
         {
             pchar2 = (char*)temp2;
         }
-        flag = 8u <= *(uint*)((byte*)pszTable + 20);
+        onHeap = 8u <= *(uint*)((byte*)pszTable + 20);
         char* pcharTable;
-        if (flag)
+        if (onHeap)
         {
             pcharTable = (char*)(*(int*)pszTable);
         }
@@ -80,9 +80,9 @@ internal partial class Module1
             pcharTable = (char*)pszTable;
         }
         std.ci* temp3 = (std.ci*)((byte*)b + 184);
-        flag = 8u <= *(uint*)((byte*)temp3 + 20);
+        onHeap = 8u <= *(uint*)((byte*)temp3 + 20);
         char* pchar3;
-        if (flag)
+        if (onHeap)
         {
             pchar3 = (char*)(*(int*)temp3);
         }
@@ -99,9 +99,9 @@ internal partial class Module1
     internal unsafe static bool ProcessCurrentTable(DSAccessTable* b)
     {
         var temp = (byte*)b + 60;
-        bool flag = 8u <= *(uint*)(temp + 20);
+        bool onHeap = 8u <= *(uint*)(temp + 20);
         char* pchar;
-        if (flag)
+        if (onHeap)
         {
             pchar = (char*)(*(int*)temp);
         }
@@ -271,13 +271,13 @@ internal partial class Module1
         stringBuilder.Remove(0, stringBuilder.Length);
         stringBuilder.Append(new string(zt));
         stringBuilder.Append(new string(pszTblName));
-        // new string on a null char* yields String.Empty, so text can be built before the null
+        // new string on a null char* yields String.Empty, so paramName can be built before the null
         // check. The parameter part is appended only when a name is given.
-        string text = new string(pszParamName);
+        string paramName = new string(pszParamName);
         if (pszParamName != null)
         {
             stringBuilder.Append(new string(zi));
-            stringBuilder.Append(text);
+            stringBuilder.Append(paramName);
             stringBuilder.Append(new string(zs));
             stringBuilder.Append(new string(yy));
         }
@@ -291,8 +291,8 @@ internal partial class Module1
             // The same name is used for the parameter and the lookup on the next line, so they
             // must match exactly. The uint value goes into a parameter declared as
             // OleDbType.Integer.
-            PeekOleDbCommand((it*)cmd).Parameters.Add(text, OleDbType.Integer);
-            PeekOleDbCommand((it*)cmd).Parameters[text].Value = val;
+            PeekOleDbCommand((it*)cmd).Parameters.Add(paramName, OleDbType.Integer);
+            PeekOleDbCommand((it*)cmd).Parameters[paramName].Value = val;
         }
         // The result is always true; failures surface only as exceptions.
         return true;
@@ -310,18 +310,18 @@ internal partial class Module1
         // This counts UTF-16 units up to the terminator, not including it. For example, "abc"
         // gives 3 and an empty string gives 0. _Ptr must not be null, because the first character
         // is read unconditionally.
-        char* ptr = _Ptr;
-        bool flag = *(short*)_Ptr != 0;
-        if (flag)
+        char* end = _Ptr;
+        bool notEmpty = *(short*)_Ptr != 0;
+        if (notEmpty)
         {
             do
             {
                 // This advances by one char, which is two bytes.
-                ptr += 2 / 2;
-            } while (*(short*)ptr != 0);
+                end += 2 / 2;
+            } while (*(short*)end != 0);
         }
-        uint num = (uint)(ptr - _Ptr);
-        return ajp(b, _Ptr, num);
+        uint length = (uint)(end - _Ptr);
+        return ajp(b, _Ptr, length);
     }
 
     internal unsafe static std.ci* AppendAssign(std.ci* b, std.ci* _Right)
@@ -331,17 +331,17 @@ internal partial class Module1
 
     internal unsafe static std.ci* AppendAssign(std.ci* b, char* _Ptr)
     {
-        char* ptr = _Ptr;
-        bool flag = *(short*)_Ptr != 0;
-        if (flag)
+        char* end = _Ptr;
+        bool notEmpty = *(short*)_Ptr != 0;
+        if (notEmpty)
         {
             do
             {
-                ptr += 2 / 2;
-            } while (*(short*)ptr != 0);
+                end += 2 / 2;
+            } while (*(short*)end != 0);
         }
-        uint num = (uint)(ptr - _Ptr);
-        return aqc(b, _Ptr, num);
+        uint length = (uint)(end - _Ptr);
+        return aqc(b, _Ptr, length);
     }
 
     internal unsafe static std.ci* AppendString(std.ci* b, std.ci* _Right)
@@ -351,17 +351,17 @@ internal partial class Module1
 
     internal unsafe static std.ci* AppendString(std.ci* b, char* _Ptr)
     {
-        char* ptr = _Ptr;
-        bool flag = *(short*)_Ptr != 0;
-        if (flag)
+        char* end = _Ptr;
+        bool notEmpty = *(short*)_Ptr != 0;
+        if (notEmpty)
         {
             do
             {
-                ptr += 2 / 2;
-            } while (*(short*)ptr != 0);
+                end += 2 / 2;
+            } while (*(short*)end != 0);
         }
-        uint num = (uint)(ptr - _Ptr);
-        return aqc(b, _Ptr, num);
+        uint length = (uint)(end - _Ptr);
+        return aqc(b, _Ptr, length);
     }
 
     internal unsafe static std.ci* AssignAll(std.ci* b, std.ci* _Right)
@@ -378,33 +378,33 @@ internal partial class Module1
 
     internal unsafe static uint FindString(std.ci* b, char* _Ptr, uint _Off)
     {
-        char* ptr = _Ptr;
-        bool flag = *(short*)_Ptr != 0;
-        if (flag)
+        char* end = _Ptr;
+        bool notEmpty = *(short*)_Ptr != 0;
+        if (notEmpty)
         {
             do
             {
-                ptr += 2 / 2;
-            } while (*(short*)ptr != 0);
+                end += 2 / 2;
+            } while (*(short*)end != 0);
         }
-        uint num = (uint)(ptr - _Ptr);
+        uint length = (uint)(end - _Ptr);
         // Searches for the whole of _Ptr starting at _Off.
-        return aqe(b, _Ptr, _Off, num);
+        return aqe(b, _Ptr, _Off, length);
     }
 
     internal unsafe static uint FindStringReverse(std.ci* b, char* _Ptr, uint _Off)
     {
-        char* ptr = _Ptr;
-        bool flag = *(short*)_Ptr != 0;
-        if (flag)
+        char* end = _Ptr;
+        bool notEmpty = *(short*)_Ptr != 0;
+        if (notEmpty)
         {
             do
             {
-                ptr += 2 / 2;
-            } while (*(short*)ptr != 0);
+                end += 2 / 2;
+            } while (*(short*)end != 0);
         }
-        uint num = (uint)(ptr - _Ptr);
-        return aju(b, _Ptr, _Off, num);
+        uint length = (uint)(end - _Ptr);
+        return aju(b, _Ptr, _Off, length);
     }
 
     [DebuggerStepThrough]

@@ -67,29 +67,29 @@ internal partial class Module1
             return (void*) 0;
           if (uint.MaxValue / _Sz < _Count)
             Module1.kve();
-          uint num1 = _Count * _Sz;
+          uint size = _Count * _Sz;
           // Blocks of 4096 bytes or more get 32-byte alignment: 35 extra bytes cover 31 for
           // alignment plus 4 to store the raw pointer just below the aligned address.
-          if (_Try_aligned_allocation && 4096U <= num1)
+          if (_Try_aligned_allocation && 4096U <= size)
           {
-            uint num3 = num1 + 35U;
-            // If adding 35 wraps past uint.MaxValue the sum is not larger than num1, so overflow
+            uint blockSize = size + 35U;
+            // If adding 35 wraps past uint.MaxValue the sum is not larger than size, so overflow
             // goes to kve.
-            if (num3 <= num1)
+            if (blockSize <= size)
               Module1.kve();
-            void* rawPtr = Module1.@new(num3);
+            void* rawPtr = Module1.@new(blockSize);
             if (rawPtr == null)
               Module1._invalid_parameter_noinfo_noreturn();
             // Rounds up to the next multiple of 32 while leaving at least 4 bytes before it, e.g.
             // raw 0x1008 gives 0x1020 with the raw pointer stored at 0x101C.
-            void* voidPtr = (void*) ((uint) rawPtr + 35U & 4294967264U);
-            *(int*) ((IntPtr) voidPtr - 4) = (int) rawPtr;
-            return voidPtr;
+            void* aligned = (void*) ((uint) rawPtr + 35U & 4294967264U);
+            *(int*) ((IntPtr) aligned - 4) = (int) rawPtr;
+            return aligned;
           }
-          void* voidPtr1 = Module1.@new(num1);
-          if (voidPtr1 == null)
+          void* block = Module1.@new(size);
+          if (block == null)
             Module1._invalid_parameter_noinfo_noreturn();
-          return voidPtr1;
+          return block;
         }
 
         /// <summary>
@@ -191,9 +191,9 @@ internal partial class Module1
           Module1.EnterCriticalSection(criticalSection);
           // Reads under the same lock as AddRef so a partly written count is never seen; the value
           // may change as soon as the lock is released.
-          int num = *(int*) ((IntPtr) b + 4);
+          int refCount = *(int*) ((IntPtr) b + 4);
           Module1.LeaveCriticalSection(criticalSection);
-          return (uint) num;
+          return (uint) refCount;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -263,13 +263,13 @@ internal partial class Module1
 
         internal static unsafe sbyte* GetCharPtr(std.er* b)
         {
-          sbyte* numPtr = (sbyte*) b;
+          sbyte* chars = (sbyte*) b;
           // Same capacity test as UsesHeapBuffer: inline buffer when the capacity is under 16,
           // heap pointer otherwise.
-          int num = (uint) *(int*) ((IntPtr) b + 20) >= 16U ? 1 : 0;
-          if (num != 0)
-            numPtr = (sbyte*) *(int*) b;
-          return numPtr;
+          int onHeap = (uint) *(int*) ((IntPtr) b + 20) >= 16U ? 1 : 0;
+          if (onHeap != 0)
+            chars = (sbyte*) *(int*) b;
+          return chars;
         }
 
         internal static unsafe std.ew* CopyAllocator(std.ew* b, std.ew* _Al)
@@ -307,10 +307,10 @@ internal partial class Module1
         /// </summary>
         internal static unsafe void Tidy(std.cz* b)
         {
-          uint num1 = (uint) *(int*) ((IntPtr) b + 20);
-          int num2 = num1 >= 16U ? 1 : 0;
-          if (num2 != 0)
-            Module1.Deallocate((void*) *(int*) b, num1 + 1U, 1U);
+          uint capacity = (uint) *(int*) ((IntPtr) b + 20);
+          int onHeap = capacity >= 16U ? 1 : 0;
+          if (onHeap != 0)
+            Module1.Deallocate((void*) *(int*) b, capacity + 1U, 1U);
           *(int*) ((IntPtr) b + 16) = 0;
           *(int*) ((IntPtr) b + 20) = 15;
           *(sbyte*) b = (sbyte) 0;
@@ -413,17 +413,17 @@ internal partial class Module1
         /// </summary>
         internal static unsafe uint WideStringLength(char* _First)
         {
-          char* ptr = _First;
+          char* end = _First;
           if ((int) *(short*) _First != 0)
           {
             do
             {
-              ptr = ptr + 1;
+              end = end + 1;
             }
-            while ((int) *(short*) ptr != 0);
+            while ((int) *(short*) end != 0);
           }
           // The byte distance is halved to give a count of two-byte characters.
-          return (uint) ((int) ptr - (int) _First >> 1);
+          return (uint) ((int) end - (int) _First >> 1);
         }
 
         internal static unsafe char* MoveWideChars(char* _First1, char* _First2, uint _Count)
@@ -511,13 +511,13 @@ internal partial class Module1
 
         internal static unsafe char* GetWideCharPtr(std.dl* b)
         {
-          char* ptr = (char*) b;
+          char* chars = (char*) b;
           // For the wide string the inline buffer holds 8 two-byte characters, so the heap
           // threshold is a capacity of 8, not 16.
-          int num = (uint) *(int*) ((IntPtr) b + 20) >= 8U ? 1 : 0;
-          if (num != 0)
-            ptr = (char*) *(int*) b;
-          return ptr;
+          int onHeap = (uint) *(int*) ((IntPtr) b + 20) >= 8U ? 1 : 0;
+          if (onHeap != 0)
+            chars = (char*) *(int*) b;
+          return chars;
         }
 
         internal static unsafe void Destroy(std.ei* b)
@@ -538,11 +538,11 @@ internal partial class Module1
 
         internal static unsafe char* GetWideCharPtr(std.eq* b)
         {
-          char* ptr = (char*) b;
-          int num = (uint) *(int*) ((IntPtr) b + 20) >= 8U ? 1 : 0;
-          if (num != 0)
-            ptr = (char*) *(int*) b;
-          return ptr;
+          char* chars = (char*) b;
+          int onHeap = (uint) *(int*) ((IntPtr) b + 20) >= 8U ? 1 : 0;
+          if (onHeap != 0)
+            chars = (char*) *(int*) b;
+          return chars;
         }
 
         internal static unsafe std.fb* CopyAllocator(std.fb* b, std.fb* _Al)
@@ -571,10 +571,10 @@ internal partial class Module1
         /// </summary>
         internal static unsafe void Tidy(std.dl* b)
         {
-          uint num1 = (uint) *(int*) ((IntPtr) b + 20);
-          int num2 = num1 >= 8U ? 1 : 0;
-          if (num2 != 0)
-            Module1.Deallocate((void*) *(int*) b, num1 + 1U, 2U);
+          uint capacity = (uint) *(int*) ((IntPtr) b + 20);
+          int onHeap = capacity >= 8U ? 1 : 0;
+          if (onHeap != 0)
+            Module1.Deallocate((void*) *(int*) b, capacity + 1U, 2U);
           *(int*) ((IntPtr) b + 16) = 0;
           *(int*) ((IntPtr) b + 20) = 7;
           *(short*) b = (short) 0;
@@ -614,11 +614,11 @@ internal partial class Module1
 
         internal static unsafe char* GetWideCharPtrConst(std.eq* b)
         {
-          char* ptr = (char*) b;
-          int num = (uint) *(int*) ((IntPtr) b + 20) >= 8U ? 1 : 0;
-          if (num != 0)
-            ptr = (char*) *(int*) b;
-          return ptr;
+          char* chars = (char*) b;
+          int onHeap = (uint) *(int*) ((IntPtr) b + 20) >= 8U ? 1 : 0;
+          if (onHeap != 0)
+            chars = (char*) *(int*) b;
+          return chars;
         }
 
         internal static unsafe std.eq* GetStringValueConst(std.ei* b)
@@ -763,51 +763,51 @@ internal partial class Module1
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsDefaultOrderBy(std.ki* pColList, uint* pGroupByColOrds, Ixbemex.MIOrderBy* pOrderColOrds)
         {
-          bool flag = true;
+          bool matches = true;
           if (pColList != null && pGroupByColOrds != null && pOrderColOrds != null)
           {
-            uint num2 = (uint) (*(int*) ((IntPtr) pColList + 4) - *(int*) pColList >> 2);
-            uint num1 = 0;
-            uint* numPtr = pGroupByColOrds;
+            uint columnCount = (uint) (*(int*) ((IntPtr) pColList + 4) - *(int*) pColList >> 2);
+            uint groupByCount = 0;
+            uint* groupByOrdinal = pGroupByColOrds;
             // The group-by array ends at the first value not below the column count, so it needs
             // such an end marker.
-            while (*numPtr < num2)
+            while (*groupByOrdinal < columnCount)
             {
-              ++num1;
-              numPtr = numPtr + 1;
+              ++groupByCount;
+              groupByOrdinal = groupByOrdinal + 1;
             }
-            uint num3 = 0;
+            uint orderByCount = 0;
             int* directionPtr = (int*) ((IntPtr) pOrderColOrds + 4);
             // Order-by entries are 8 bytes, an ordinal then a direction, and end at the first zero
             // direction; e.g. two entries followed by a zero direction give a count of 2.
             while (*directionPtr != 0)
             {
-              ++num3;
+              ++orderByCount;
               directionPtr = directionPtr + 2;
             }
-            if (num1 == num3)
+            if (groupByCount == orderByCount)
             {
               // Compares ordinals pair by pair and stops at the first mismatch.
-              for (uint num4 = 0; num4 < num3 && flag; ++num4)
-                flag = *(int*) ((IntPtr) pOrderColOrds + (int) (num4 * 8U)) == (int) pGroupByColOrds[num4];
+              for (uint index = 0; index < orderByCount && matches; ++index)
+                matches = *(int*) ((IntPtr) pOrderColOrds + (int) (index * 8U)) == (int) pGroupByColOrds[index];
             }
             else
-              flag = false;
+              matches = false;
           }
-          return flag;
+          return matches;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         internal static unsafe bool IsOderByDesc(Ixbemex.MIOrderBy* pOrderColOrds)
         {
-          uint num = 0;
-          int num1 = *(int*) ((IntPtr) pOrderColOrds + 4);
-          while (num1 != 0)
+          uint index = 0;
+          int direction = *(int*) ((IntPtr) pOrderColOrds + 4);
+          while (direction != 0)
           {
-            if (num1 == (int) Ixbemex.MIOrderBy.MIOrderByDirection.Descending)
+            if (direction == (int) Ixbemex.MIOrderBy.MIOrderByDirection.Descending)
               return true;
-            ++num;
-            num1 = *(int*) ((IntPtr) pOrderColOrds + (int) (num * 8U) + 4);
+            ++index;
+            direction = *(int*) ((IntPtr) pOrderColOrds + (int) (index * 8U) + 4);
           }
           return false;
         }
@@ -925,11 +925,11 @@ internal partial class Module1
 
         internal static unsafe char* GetWideCharPtrConst(std.dl* b)
         {
-          char* ptr = (char*) b;
-          int num = (uint) *(int*) ((IntPtr) b + 20) >= 8U ? 1 : 0;
-          if (num != 0)
-            ptr = (char*) *(int*) b;
-          return ptr;
+          char* chars = (char*) b;
+          int onHeap = (uint) *(int*) ((IntPtr) b + 20) >= 8U ? 1 : 0;
+          if (onHeap != 0)
+            chars = (char*) *(int*) b;
+          return chars;
         }
 
         internal static unsafe void Clear(std.dl* b)
@@ -1063,10 +1063,10 @@ internal partial class Module1
         /// </summary>
         internal static unsafe void Tidy(std.km* b)
         {
-          uint num = (uint) *(int*) b;
-          if (num <= 0U)
+          uint first = (uint) *(int*) b;
+          if (first <= 0U)
             return;
-          Module1.Deallocate((void*) num, (uint) ((int) ((uint) *(int*) ((IntPtr) b + 8) - num) >> 2), 4U);
+          Module1.Deallocate((void*) first, (uint) ((int) ((uint) *(int*) ((IntPtr) b + 8) - first) >> 2), 4U);
           *(int*) b = 0;
           *(int*) ((IntPtr) b + 4) = 0;
           *(int*) ((IntPtr) b + 8) = 0;
@@ -1082,9 +1082,9 @@ internal partial class Module1
           uint _Newsize,
           uint _Newcapacity)
         {
-          uint num = (uint) *(int*) b;
-          if (num > 0U)
-            Module1.Deallocate((void*) num, (uint) ((int) ((uint) *(int*) ((IntPtr) b + 8) - num) >> 2), 4U);
+          uint first = (uint) *(int*) b;
+          if (first > 0U)
+            Module1.Deallocate((void*) first, (uint) ((int) ((uint) *(int*) ((IntPtr) b + 8) - first) >> 2), 4U);
           *(Ixbemex.EXPRESSION_TYPE**) b = _Newvec;
           *(int*) ((IntPtr) b + 4) = (int) _Newsize * 4 + (int) _Newvec;
           *(int*) ((IntPtr) b + 8) = (int) _Newcapacity * 4 + (int) _Newvec;
@@ -1164,10 +1164,10 @@ internal partial class Module1
 
         internal static unsafe void Tidy(std.kj* b)
         {
-          uint num = (uint) *(int*) b;
-          if (num <= 0U)
+          uint first = (uint) *(int*) b;
+          if (first <= 0U)
             return;
-          Module1.Deallocate((void*) num, (uint) ((int) ((uint) *(int*) ((IntPtr) b + 8) - num) >> 2), 4U);
+          Module1.Deallocate((void*) first, (uint) ((int) ((uint) *(int*) ((IntPtr) b + 8) - first) >> 2), 4U);
           *(int*) b = 0;
           *(int*) ((IntPtr) b + 4) = 0;
           *(int*) ((IntPtr) b + 8) = 0;

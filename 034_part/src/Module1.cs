@@ -593,34 +593,34 @@ internal partial class Module1
             ahx();
         }
 
-        uint num = _Count * _Sz;
+        uint size = _Count * _Sz;
         void* result;
         // Blocks of at least 4096 bytes are over-allocated and aligned to 32 bytes.
         // DeallocateBlock relies on this exact layout to find the raw pointer again.
-        if (_Try_aligned_allocation && num >= 4096u)
+        if (_Try_aligned_allocation && size >= 4096u)
         {
             // The 35 extra bytes cover up to 31 bytes of alignment slack plus 4 bytes for the
             // stored raw pointer. The comparison catches the addition wrapping past uint.MaxValue.
-            uint num2 = num + 35;
-            if (num2 <= num)
+            uint blockSize = size + 35;
+            if (blockSize <= size)
             {
                 ahx();
             }
 
-            uint num3 = (uint)@new(num2);
-            if (num3 == 0)
+            uint block = (uint)@new(blockSize);
+            if (block == 0)
             {
                 _invalid_parameter_noinfo_noreturn();
             }
 
             // Example: a raw pointer of 0x1000 gives (0x1023 & ~0x1F) = 0x1020. The raw pointer is
             // then stored in the 4 bytes at 0x101C, just below the returned address.
-            result = (void*)((num3 + 35) & 0xFFFFFFE0u);
-            *(uint*)((nint)result - 4) = num3;
+            result = (void*)((block + 35) & 0xFFFFFFE0u);
+            *(uint*)((nint)result - 4) = block;
         }
         else
         {
-            result = @new(num);
+            result = @new(size);
             if (result == null)
             {
                 _invalid_parameter_noinfo_noreturn();
@@ -688,10 +688,10 @@ internal partial class Module1
     internal unsafe static void DestroyPlacesBar(PlacesBar* r)
     {
         qt(r);
-        uint num = (uint)(*(int*)((nint)r + 28));
-        if (num != 0)
+        uint windowHandle = (uint)(*(int*)((nint)r + 28));
+        if (windowHandle != 0)
         {
-            DestroyWindow((HWND__*)num);
+            DestroyWindow((HWND__*)windowHandle);
             *(int*)((nint)r + 28) = 0;
         }
 
@@ -704,8 +704,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int OnPlacesBarCustomDraw(PlacesBar* r, _NMTBCUSTOMDRAW* lpTBCustDraw)
     {
-        uint num = *(uint*)((nint)lpTBCustDraw + 12);
-        switch (num)
+        uint drawStage = *(uint*)((nint)lpTBCustDraw + 12);
+        switch (drawStage)
         {
             // CDDS_PREPAINT. Returning CDRF_NOTIFYITEMDRAW (32) asks the toolbar for a per-item
             // notification.
@@ -796,10 +796,10 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void TidyNarrowString(std.cp* r)
     {
-        uint num = *(uint*)((nint)r + 20);
-        if (num >= 16)
+        uint capacity = *(uint*)((nint)r + 20);
+        if (capacity >= 16)
         {
-            DeallocateBlock(*(void**)r, num + 1, 1u);
+            DeallocateBlock(*(void**)r, capacity + 1, 1u);
         }
 
         *(int*)((nint)r + 16) = 0;
@@ -993,10 +993,10 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void InvokeHelp(FileDialogs* r)
     {
-        FileDialogs* ptr = (FileDialogs*)((nint)r + 16);
-        if (GetCallbacks((hk*)ptr).helpProc != null)
+        FileDialogs* callbacks = (FileDialogs*)((nint)r + 16);
+        if (GetCallbacks((hk*)callbacks).helpProc != null)
         {
-            GetCallbacks((hk*)ptr).helpProc();
+            GetCallbacks((hk*)callbacks).helpProc();
         }
     }
 
@@ -1006,10 +1006,10 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint DialogHookProc(HWND__* hDlg, uint msg, uint wParam, int lParam)
     {
-        FileDialogs* ptr = (FileDialogs*)GetWindowLongW(hDlg, -21);
-        if (ptr != null)
+        FileDialogs* dialogs = (FileDialogs*)GetWindowLongW(hDlg, -21);
+        if (dialogs != null)
         {
-            return te(ptr, hDlg, msg, wParam, lParam);
+            return te(dialogs, hDlg, msg, wParam, lParam);
         }
 
         return 0u;
@@ -1041,10 +1041,10 @@ internal partial class Module1
 
     internal unsafe static uint TemplateHookProc(HWND__* hTmplDlg, uint msg, uint wParam, int lParam)
     {
-        FileDialogs* ptr = (FileDialogs*)GetWindowLongW(hTmplDlg, -21);
-        if (ptr != null)
+        FileDialogs* dialogs = (FileDialogs*)GetWindowLongW(hTmplDlg, -21);
+        if (dialogs != null)
         {
-            return tk(ptr, hTmplDlg, msg, wParam, lParam);
+            return tk(dialogs, hTmplDlg, msg, wParam, lParam);
         }
 
         return 0u;
@@ -1062,48 +1062,48 @@ internal partial class Module1
         *(int*)((nint)r + 24) = SetWindowLongW(*(HWND__**)((nint)r + 68), -4, (int)nr);
         *(int*)((nint)r + 28) = SetWindowLongW(*(HWND__**)((nint)r + 72), -4, (int)nq);
         tt(r);
-        PlacesBar* ptr2;
+        PlacesBar* placesBar;
         // A places bar is built only when the value at 20 is nonzero.
         if (*(int*)((nint)r + 20) != 0)
         {
             // The try/finally frees the raw 44-byte block if construction throws before the flag
             // is set.
-            PlacesBar* ptr3 = (PlacesBar*)@new(44u);
-            bool flag = false;
+            PlacesBar* block = (PlacesBar*)@new(44u);
+            bool constructed = false;
             try
             {
-                if (ptr3 != null)
+                if (block != null)
                 {
-                    ptr2 = rc(ptr3, *(HWND__**)((nint)r + 72), 521, *(int*)((nint)r + 20));
-                    flag = true;
+                    placesBar = rc(block, *(HWND__**)((nint)r + 72), 521, *(int*)((nint)r + 20));
+                    constructed = true;
                 }
                 else
                 {
-                    ptr2 = null;
-                    flag = true;
+                    placesBar = null;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
-                    delete((void*)ptr3, 44u);
+                    delete((void*)block, 44u);
                 }
             }
 
-            *(PlacesBar**)((nint)r + 32) = ptr2;
-            if (ptr2 != null)
+            *(PlacesBar**)((nint)r + 32) = placesBar;
+            if (placesBar != null)
             {
                 // Keeps the bar only if it reports that it was created. Otherwise it is destroyed
                 // and freed, and the slot is cleared, so later code sees no places bar.
-                if (*((sbyte*)ptr2 + 40) != 0)
+                if (*((sbyte*)placesBar + 40) != 0)
                 {
-                    *((HWND__**)r + 34) = *((HWND__**)ptr2 + 7);
+                    *((HWND__**)r + 34) = *((HWND__**)placesBar + 7);
                 }
                 else
                 {
-                    DestroyPlacesBar(ptr2);
-                    delete((void*)ptr2, 44u);
+                    DestroyPlacesBar(placesBar);
+                    delete((void*)placesBar, 44u);
                     *(HWND__**)((nint)r + 32) = (HWND__*)0;
                 }
             }
@@ -1121,8 +1121,8 @@ internal partial class Module1
             if (*(int*)((nint)r + 32) != 0)
             {
                 SendDlgItemMessageW(*(HWND__**)((nint)r + 72), 522, 241u, 1u, 0);
-                int num = (int)GetDlgItem(*(HWND__**)((nint)r + 72), 522);
-                SendMessageW(*(HWND__**)((nint)r + 72), 273u, 522u, num);
+                int checkBox = (int)GetDlgItem(*(HWND__**)((nint)r + 72), 522);
+                SendMessageW(*(HWND__**)((nint)r + 72), 273u, 522u, checkBox);
             }
             else
             {
@@ -1132,39 +1132,39 @@ internal partial class Module1
 
             // The value at 44 points to a list of strings, each ending in a zero, with an empty
             // string closing the list. Each string is added to combo 514 with CB_ADDSTRING.
-            uint num2 = *(uint*)((nint)r + 44);
-            if (num2 != 0)
+            uint filterText = *(uint*)((nint)r + 44);
+            if (filterText != 0)
             {
-                char* ptr4 = (char*)num2;
-                if (*(ushort*)ptr4 != 0)
+                char* filter = (char*)filterText;
+                if (*(ushort*)filter != 0)
                 {
                     do
                     {
-                        SendMessageW(GetDlgItem(GetParent(*(HWND__**)((nint)r + 72)), 514), 323u, 0u, (int)(nint)ptr4);
-                        char* ptr5 = ptr4;
-                        if (*(short*)ptr4 != 0)
+                        SendMessageW(GetDlgItem(GetParent(*(HWND__**)((nint)r + 72)), 514), 323u, 0u, (int)(nint)filter);
+                        char* end = filter;
+                        if (*(short*)filter != 0)
                         {
                             do
                             {
-                                ptr5++;
+                                end++;
                             }
-                            while (*(short*)ptr5 != 0);
+                            while (*(short*)end != 0);
                         }
 
                         // Steps past the current string and its terminator. For example, "ab"
                         // starting at p moves the pointer to p + 6 bytes.
-                        ptr4 = (char*)((long)((long)((nint)ptr5 - (nint)ptr4) >> 1) * 2L + (nint)ptr4 + 2);
+                        filter = (char*)((long)((long)((nint)end - (nint)filter) >> 1) * 2L + (nint)filter + 2);
                     }
-                    while (*(ushort*)ptr4 != 0);
+                    while (*(ushort*)filter != 0);
                 }
 
                 // Selects the stored index with CB_SETCURSEL once all entries have been added.
                 uint wParam = (uint)(*(int*)((nint)r + 56));
                 SendMessageW(GetDlgItem(GetParent(*(HWND__**)((nint)r + 72)), 514), 334u, wParam, 0);
-                uint num3 = (uint)(*(int*)((nint)r + 52));
-                if (num3 != 0)
+                uint templateText = (uint)(*(int*)((nint)r + 52));
+                if (templateText != 0)
                 {
-                    SetWindowTextW(GetDlgItem(GetParent(*(HWND__**)((nint)r + 72)), 513), (char*)num3);
+                    SetWindowTextW(GetDlgItem(GetParent(*(HWND__**)((nint)r + 72)), 513), (char*)templateText);
                 }
             }
         }
@@ -1224,10 +1224,10 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool InvokeFileOk(FileDialogs* r)
     {
-        FileDialogs* ptr = (FileDialogs*)((nint)r + 16);
-        if (GetCallbacks((hk*)ptr).fileOkProc != null)
+        FileDialogs* callbacks = (FileDialogs*)((nint)r + 16);
+        if (GetCallbacks((hk*)callbacks).fileOkProc != null)
         {
-            return GetCallbacks((hk*)ptr).fileOkProc();
+            return GetCallbacks((hk*)callbacks).fileOkProc();
         }
 
         return true;
@@ -1253,8 +1253,8 @@ internal partial class Module1
         GCHandle gCHandle = (GCHandle)intPtr;
         OpenFileCallbacks openFileCallbacks = (OpenFileCallbacks)gCHandle.Target;
         intPtr = (IntPtr)(*(int*)t);
-        GCHandle gCHandle2 = (GCHandle)intPtr;
-        gCHandle2.Target = openFileCallbacks;
+        GCHandle targetHandle = (GCHandle)intPtr;
+        targetHandle.Target = openFileCallbacks;
         return t;
     }
 
@@ -1486,10 +1486,10 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void TidyWideString(std.ax* r)
     {
-        uint num = *(uint*)((nint)r + 20);
-        if (num >= 8)
+        uint capacity = *(uint*)((nint)r + 20);
+        if (capacity >= 8)
         {
-            DeallocateBlock(*(void**)r, num + 1, 2u);
+            DeallocateBlock(*(void**)r, capacity + 1, 2u);
         }
 
         *(int*)((nint)r + 16) = 0;
@@ -1515,13 +1515,13 @@ internal partial class Module1
     internal unsafe static void SetWideSize(std.ax* r, uint _Newsize)
     {
         *(uint*)((nint)r + 16) = _Newsize;
-        char* ptr = (char*)r;
+        char* chars = (char*)r;
         if (*(uint*)((nint)r + 20) >= 8)
         {
-            ptr = *(char**)r;
+            chars = *(char**)r;
         }
 
-        *(short*)((nint)ptr + (nint)(_Newsize * 2)) = 0;
+        *(short*)((nint)chars + (nint)(_Newsize * 2)) = 0;
     }
 
     internal unsafe static uint WideSize(std.ax* r)
@@ -1948,13 +1948,13 @@ internal partial class Module1
 
             if (0 < _N)
             {
-                int num = -1;
+                int order = -1;
                 if (*(ushort*)_S1 >= *(ushort*)_S2)
                 {
-                    num = -num;
+                    order = -order;
                 }
 
-                return num;
+                return order;
             }
         }
 
@@ -1967,31 +1967,31 @@ internal partial class Module1
 
     internal unsafe static int CompareWide(char* _First1, char* _First2, uint _Count)
     {
-        char* ptr = _First2;
-        char* ptr2 = _First1;
-        uint num = _Count;
+        char* right = _First2;
+        char* left = _First1;
+        uint remaining = _Count;
         if (_Count > 0)
         {
-            while (*(short*)ptr2 == *(short*)ptr)
+            while (*(short*)left == *(short*)right)
             {
-                ptr2++;
-                ptr++;
-                num--;
-                if (0 >= num)
+                left++;
+                right++;
+                remaining--;
+                if (0 >= remaining)
                 {
                     break;
                 }
             }
 
-            if (0 < num)
+            if (0 < remaining)
             {
-                int num2 = -1;
-                if (*(ushort*)ptr2 >= *(ushort*)ptr)
+                int order = -1;
+                if (*(ushort*)left >= *(ushort*)right)
                 {
-                    num2 = -num2;
+                    order = -order;
                 }
 
-                return num2;
+                return order;
             }
         }
 
@@ -2032,29 +2032,29 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ShowConnectionControls(FileDialogs* r, byte bShowConnCtrls)
     {
-        int num = (bShowConnCtrls != 0) ? 0 : 5;
-        int num2 = (bShowConnCtrls != 0) ? 5 : 0;
+        int fileShowState = (bShowConnCtrls != 0) ? 0 : 5;
+        int connShowState = (bShowConnCtrls != 0) ? 5 : 0;
         EnableWindow(*((HWND__**)r + 101), bShowConnCtrls);
         EnableWindow(*((HWND__**)r + 104), bShowConnCtrls);
         EnableWindow(*((HWND__**)r + 103), bShowConnCtrls);
         EnableWindow(*((HWND__**)r + 105), bShowConnCtrls);
         EnableWindow(*((HWND__**)r + 106), bShowConnCtrls);
         EnableWindow(*((HWND__**)r + 102), bShowConnCtrls);
-        ShowWindow(*((HWND__**)r + 101), num2);
-        ShowWindow(*((HWND__**)r + 104), num2);
-        ShowWindow(*((HWND__**)r + 103), num2);
-        ShowWindow(*((HWND__**)r + 106), num2);
-        ShowWindow(*((HWND__**)r + 105), num2);
-        ShowWindow(*((HWND__**)r + 102), num2);
-        ShowWindow(*((HWND__**)r + 23), num);
-        ShowWindow(*((HWND__**)r + 22), num);
-        ShowWindow(*((HWND__**)r + 21), num);
-        ShowWindow(*((HWND__**)r + 27), num);
-        ShowWindow(*((HWND__**)r + 28), num);
-        ShowWindow(*((HWND__**)r + 35), num);
-        ShowWindow(*((HWND__**)r + 36), num);
-        ShowWindow(*((HWND__**)r + 24), num);
-        ShowWindow(*((HWND__**)r + 30), num);
+        ShowWindow(*((HWND__**)r + 101), connShowState);
+        ShowWindow(*((HWND__**)r + 104), connShowState);
+        ShowWindow(*((HWND__**)r + 103), connShowState);
+        ShowWindow(*((HWND__**)r + 106), connShowState);
+        ShowWindow(*((HWND__**)r + 105), connShowState);
+        ShowWindow(*((HWND__**)r + 102), connShowState);
+        ShowWindow(*((HWND__**)r + 23), fileShowState);
+        ShowWindow(*((HWND__**)r + 22), fileShowState);
+        ShowWindow(*((HWND__**)r + 21), fileShowState);
+        ShowWindow(*((HWND__**)r + 27), fileShowState);
+        ShowWindow(*((HWND__**)r + 28), fileShowState);
+        ShowWindow(*((HWND__**)r + 35), fileShowState);
+        ShowWindow(*((HWND__**)r + 36), fileShowState);
+        ShowWindow(*((HWND__**)r + 24), fileShowState);
+        ShowWindow(*((HWND__**)r + 30), fileShowState);
         EnableWindow(*((HWND__**)r + 23), (bShowConnCtrls == 0) ? 1 : 0);
         EnableWindow(*((HWND__**)r + 22), (bShowConnCtrls == 0) ? 1 : 0);
         EnableWindow(*((HWND__**)r + 21), (bShowConnCtrls == 0) ? 1 : 0);
@@ -2067,8 +2067,8 @@ internal partial class Module1
         HWND__* hWnd;
         // Picks which of two controls to enable. If both exist, BM_GETCHECK on the check box
         // decides between them.
-        uint num3 = (uint)(*(int*)((nint)r + 136));
-        if (num3 != 0 && *(int*)((nint)r + 116) != 0)
+        uint placesBarHandle = (uint)(*(int*)((nint)r + 136));
+        if (placesBarHandle != 0 && *(int*)((nint)r + 116) != 0)
         {
             if (SendMessageW((HWND__*)(int)*((uint*)r + 35), 240u, 0u, 0) == 1)
             {
@@ -2079,19 +2079,19 @@ internal partial class Module1
                 hWnd = *(HWND__**)((nint)r + 116);
             }
         }
-        else if (num3 != 0)
+        else if (placesBarHandle != 0)
         {
-            hWnd = (HWND__*)num3;
+            hWnd = (HWND__*)placesBarHandle;
         }
         else
         {
-            uint num5 = (uint)(*(int*)((nint)r + 116));
-            if (num5 == 0)
+            uint otherHandle = (uint)(*(int*)((nint)r + 116));
+            if (otherHandle == 0)
             {
                 return;
             }
 
-            hWnd = (HWND__*)num5;
+            hWnd = (HWND__*)otherHandle;
         }
 
         if (hWnd != null)
@@ -2130,10 +2130,10 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool InvokeFilterTableType(FileDialogs* r)
     {
-        FileDialogs* ptr = (FileDialogs*)((nint)r + 16);
-        if (GetCallbacks((hk*)ptr).filterTableTypeProc != null)
+        FileDialogs* callbacks = (FileDialogs*)((nint)r + 16);
+        if (GetCallbacks((hk*)callbacks).filterTableTypeProc != null)
         {
-            return GetCallbacks((hk*)ptr).filterTableTypeProc();
+            return GetCallbacks((hk*)callbacks).filterTableTypeProc();
         }
 
         return false;
@@ -2142,10 +2142,10 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool InvokeNewConnection(FileDialogs* r)
     {
-        FileDialogs* ptr = (FileDialogs*)((nint)r + 16);
-        if (GetCallbacks((hk*)ptr).newConnectionProc != null)
+        FileDialogs* callbacks = (FileDialogs*)((nint)r + 16);
+        if (GetCallbacks((hk*)callbacks).newConnectionProc != null)
         {
-            return GetCallbacks((hk*)ptr).newConnectionProc();
+            return GetCallbacks((hk*)callbacks).newConnectionProc();
         }
 
         return false;
@@ -2165,10 +2165,10 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool InvokeGetConnections(FileDialogs* r, std.av* connectionList)
     {
-        FileDialogs* ptr = (FileDialogs*)((nint)r + 16);
-        if (GetCallbacks((hk*)ptr).getConnectionsProc != null)
+        FileDialogs* callbacks = (FileDialogs*)((nint)r + 16);
+        if (GetCallbacks((hk*)callbacks).getConnectionsProc != null)
         {
-            return GetCallbacks((hk*)ptr).getConnectionsProc(connectionList);
+            return GetCallbacks((hk*)callbacks).getConnectionsProc(connectionList);
         }
 
         return false;
@@ -2355,18 +2355,18 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint TableListGrowTo(std.ay* r, uint _Newsize)
     {
-        uint num = (uint)((*(int*)((nint)r + 8) - *(int*)r) / 24);
-        uint num2 = num >> 1;
-        if (num > 178956970 - num2)
+        uint capacity = (uint)((*(int*)((nint)r + 8) - *(int*)r) / 24);
+        uint half = capacity >> 1;
+        if (capacity > 178956970 - half)
         {
             return _Newsize;
         }
 
-        uint num3 = num2 + num;
+        uint grown = half + capacity;
         uint result;
-        if (num3 >= _Newsize)
+        if (grown >= _Newsize)
         {
-            result = num3;
+            result = grown;
         }
         else
         {
@@ -2426,8 +2426,8 @@ internal partial class Module1
             _First = *(char**)r;
         }
 
-        uint num = *(uint*)((nint)r + 16);
-        return (int)num == *(int*)((nint)_Right + 16) && CompareWide(_First, _First1, num) == 0;
+        uint length = *(uint*)((nint)r + 16);
+        return (int)length == *(int*)((nint)_Right + 16) && CompareWide(_First, _First1, length) == 0;
     }
 
     internal unsafe static std.ir* AdvanceTableIterator(std.ir* r, int _Off)
@@ -2480,14 +2480,14 @@ internal partial class Module1
     /// </summary>
     internal unsafe static TABLE_LIST_ITEM* MoveTableItemsBackward(TABLE_LIST_ITEM* _First, TABLE_LIST_ITEM* _Last, TABLE_LIST_ITEM* _Dest)
     {
-        TABLE_LIST_ITEM* tABLE_LIST_ITEM = _Dest;
-        for (TABLE_LIST_ITEM* tABLE_LIST_ITEM2 = _Last; (nint)tABLE_LIST_ITEM2 != (nint)_First; aip((std.ax*)tABLE_LIST_ITEM, (std.ax*)tABLE_LIST_ITEM2))
+        TABLE_LIST_ITEM* dest = _Dest;
+        for (TABLE_LIST_ITEM* source = _Last; (nint)source != (nint)_First; aip((std.ax*)dest, (std.ax*)source))
         {
-            tABLE_LIST_ITEM2 = (TABLE_LIST_ITEM*)((nint)tABLE_LIST_ITEM2 - 24);
-            tABLE_LIST_ITEM = (TABLE_LIST_ITEM*)((nint)tABLE_LIST_ITEM - 24);
+            source = (TABLE_LIST_ITEM*)((nint)source - 24);
+            dest = (TABLE_LIST_ITEM*)((nint)dest - 24);
         }
 
-        return tABLE_LIST_ITEM;
+        return dest;
     }
 
     internal unsafe static void PropagateTableAllocator(std.hr* A_0, std.hr* A_1, std.hj A_2)
@@ -2530,10 +2530,10 @@ internal partial class Module1
             abg();
         }
 
-        void* ptr = AllocateBlock(_Newcapacity, 24u, _Try_aligned_allocation: true);
-        *(void**)r = ptr;
-        *(int*)((nint)r + 4) = (int)ptr;
-        *(int*)((nint)r + 8) = (int)((int)_Newcapacity * 24 + (nint)ptr);
+        void* block = AllocateBlock(_Newcapacity, 24u, _Try_aligned_allocation: true);
+        *(void**)r = block;
+        *(int*)((nint)r + 4) = (int)block;
+        *(int*)((nint)r + 8) = (int)((int)_Newcapacity * 24 + (nint)block);
         return true;
     }
 
@@ -2554,16 +2554,16 @@ internal partial class Module1
 
     internal unsafe static TABLE_LIST_ITEM* CopyTableItemsForward(TABLE_LIST_ITEM* _First, TABLE_LIST_ITEM* _Last, TABLE_LIST_ITEM* _Dest)
     {
-        TABLE_LIST_ITEM* tABLE_LIST_ITEM = _Dest;
-        TABLE_LIST_ITEM* tABLE_LIST_ITEM2 = _First;
-        while ((nint)tABLE_LIST_ITEM2 != (nint)_Last)
+        TABLE_LIST_ITEM* dest = _Dest;
+        TABLE_LIST_ITEM* source = _First;
+        while ((nint)source != (nint)_Last)
         {
-            WideAssign((std.ax*)tABLE_LIST_ITEM, (std.ax*)tABLE_LIST_ITEM2);
-            tABLE_LIST_ITEM = (TABLE_LIST_ITEM*)((nint)tABLE_LIST_ITEM + 24);
-            tABLE_LIST_ITEM2 = (TABLE_LIST_ITEM*)((nint)tABLE_LIST_ITEM2 + 24);
+            WideAssign((std.ax*)dest, (std.ax*)source);
+            dest = (TABLE_LIST_ITEM*)((nint)dest + 24);
+            source = (TABLE_LIST_ITEM*)((nint)source + 24);
         }
 
-        return tABLE_LIST_ITEM;
+        return dest;
     }
 
     internal unsafe static TABLE_LIST_ITEM* ForwardTableItemRef(TABLE_LIST_ITEM* _Arg)
@@ -2761,18 +2761,18 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint OwnerListGrowTo(std.aw* r, uint _Newsize)
     {
-        uint num = (uint)((*(int*)((nint)r + 8) - *(int*)r) / 28);
-        uint num2 = num >> 1;
-        if (num > 153391689 - num2)
+        uint capacity = (uint)((*(int*)((nint)r + 8) - *(int*)r) / 28);
+        uint half = capacity >> 1;
+        if (capacity > 153391689 - half)
         {
             return _Newsize;
         }
 
-        uint num3 = num2 + num;
+        uint grown = half + capacity;
         uint result;
-        if (num3 >= _Newsize)
+        if (grown >= _Newsize)
         {
-            result = num3;
+            result = grown;
         }
         else
         {
@@ -2824,18 +2824,18 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint ConnListGrowTo(std.av* r, uint _Newsize)
     {
-        uint num = (uint)((*(int*)((nint)r + 8) - *(int*)r) / 48);
-        uint num2 = num >> 1;
-        if (num > 89478485 - num2)
+        uint capacity = (uint)((*(int*)((nint)r + 8) - *(int*)r) / 48);
+        uint half = capacity >> 1;
+        if (capacity > 89478485 - half)
         {
             return _Newsize;
         }
 
-        uint num3 = num2 + num;
+        uint grown = half + capacity;
         uint result;
-        if (num3 >= _Newsize)
+        if (grown >= _Newsize)
         {
-            result = num3;
+            result = grown;
         }
         else
         {
@@ -2958,27 +2958,27 @@ internal partial class Module1
 
     internal unsafe static OWNER_LIST_ITEM* MoveOwnerItemsBackward(OWNER_LIST_ITEM* _First, OWNER_LIST_ITEM* _Last, OWNER_LIST_ITEM* _Dest)
     {
-        OWNER_LIST_ITEM* oWNER_LIST_ITEM = _Dest;
-        OWNER_LIST_ITEM* oWNER_LIST_ITEM2 = _Last;
+        OWNER_LIST_ITEM* dest = _Dest;
+        OWNER_LIST_ITEM* source = _Last;
         if ((nint)_First != (nint)_Last)
         {
-            // num is the fixed distance between the source and destination cursors. It is used to
+            // sourceOffset is the fixed distance between the source and destination cursors. It is used to
             // read the source's flag byte through the destination pointer.
-            long num = (nint)_Last - (nint)_Dest;
+            long sourceOffset = (nint)_Last - (nint)_Dest;
             while (true)
             {
-                oWNER_LIST_ITEM2 = (OWNER_LIST_ITEM*)((nint)oWNER_LIST_ITEM2 - 28);
-                oWNER_LIST_ITEM = (OWNER_LIST_ITEM*)((nint)oWNER_LIST_ITEM - 28);
-                aip((std.ax*)oWNER_LIST_ITEM, (std.ax*)oWNER_LIST_ITEM2);
-                *(sbyte*)((nint)oWNER_LIST_ITEM + 24) = *(sbyte*)((nint)oWNER_LIST_ITEM + num + 24);
-                if ((nint)oWNER_LIST_ITEM2 == (nint)_First)
+                source = (OWNER_LIST_ITEM*)((nint)source - 28);
+                dest = (OWNER_LIST_ITEM*)((nint)dest - 28);
+                aip((std.ax*)dest, (std.ax*)source);
+                *(sbyte*)((nint)dest + 24) = *(sbyte*)((nint)dest + sourceOffset + 24);
+                if ((nint)source == (nint)_First)
                 {
                     break;
                 }
             }
         }
 
-        return oWNER_LIST_ITEM;
+        return dest;
     }
 
     internal unsafe static CONN_LIST_ITEM* ForwardConnItem(CONN_LIST_ITEM* _Arg)
@@ -2988,18 +2988,18 @@ internal partial class Module1
 
     internal unsafe static void ConstructConnItemAt(std.hp* __unnamed000, CONN_LIST_ITEM* _Ptr, CONN_LIST_ITEM* r)
     {
-        CONN_LIST_ITEM* ptr = _Ptr;
-        bool flag = false;
+        CONN_LIST_ITEM* place = _Ptr;
+        bool constructed = false;
         try
         {
             zp(_Ptr, r);
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
-                delete((void*)ptr, (void*)_Ptr);
+                delete((void*)place, (void*)_Ptr);
             }
         }
     }
@@ -3010,19 +3010,19 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void PushBackConnItem(std.av* r, CONN_LIST_ITEM* _Val)
     {
-        CONN_LIST_ITEM* ptr = (CONN_LIST_ITEM*)(*(int*)((nint)r + 4));
-        CONN_LIST_ITEM* ptr2 = ptr;
-        bool flag = false;
+        CONN_LIST_ITEM* end = (CONN_LIST_ITEM*)(*(int*)((nint)r + 4));
+        CONN_LIST_ITEM* place = end;
+        bool constructed = false;
         try
         {
-            zp(ptr, _Val);
-            flag = true;
+            zp(end, _Val);
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
-                delete((void*)ptr2, (void*)ptr);
+                delete((void*)place, (void*)end);
             }
         }
 
@@ -3036,25 +3036,25 @@ internal partial class Module1
 
     internal unsafe static CONN_LIST_ITEM* MoveConnItemsBackward(CONN_LIST_ITEM* _First, CONN_LIST_ITEM* _Last, CONN_LIST_ITEM* _Dest)
     {
-        CONN_LIST_ITEM* cONN_LIST_ITEM = _Dest;
-        CONN_LIST_ITEM* cONN_LIST_ITEM2 = _Last;
+        CONN_LIST_ITEM* dest = _Dest;
+        CONN_LIST_ITEM* source = _Last;
         if ((nint)_First != (nint)_Last)
         {
-            long num = (nint)_Last - (nint)_Dest;
+            long sourceOffset = (nint)_Last - (nint)_Dest;
             while (true)
             {
-                cONN_LIST_ITEM2 = (CONN_LIST_ITEM*)((nint)cONN_LIST_ITEM2 - 48);
-                cONN_LIST_ITEM = (CONN_LIST_ITEM*)((nint)cONN_LIST_ITEM - 48);
-                aip((std.ax*)cONN_LIST_ITEM, (std.ax*)cONN_LIST_ITEM2);
-                aip((std.ax*)((nint)cONN_LIST_ITEM + 24), (std.ax*)((nint)cONN_LIST_ITEM + num + 24));
-                if ((nint)cONN_LIST_ITEM2 == (nint)_First)
+                source = (CONN_LIST_ITEM*)((nint)source - 48);
+                dest = (CONN_LIST_ITEM*)((nint)dest - 48);
+                aip((std.ax*)dest, (std.ax*)source);
+                aip((std.ax*)((nint)dest + 24), (std.ax*)((nint)dest + sourceOffset + 24));
+                if ((nint)source == (nint)_First)
                 {
                     break;
                 }
             }
         }
 
-        return cONN_LIST_ITEM;
+        return dest;
     }
 
     internal unsafe static OWNER_LIST_ITEM* ForwardOwnerItemRef(OWNER_LIST_ITEM* _Arg)
@@ -3239,9 +3239,9 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int GetWindowRectAsClient(HWND__* hWnd, HWND__* hParent, tagRECT* pRct)
     {
-        int num = GetWindowRect(hWnd, pRct) & 1;
-        num &= ScreenToClient(hParent, (tagPOINT*)pRct);
-        return ScreenToClient(hParent, (tagPOINT*)((nint)pRct + 8)) & num;
+        int succeeded = GetWindowRect(hWnd, pRct) & 1;
+        succeeded &= ScreenToClient(hParent, (tagPOINT*)pRct);
+        return ScreenToClient(hParent, (tagPOINT*)((nint)pRct + 8)) & succeeded;
     }
 
     internal unsafe static HWND__* GetFileNameEditHWND(HWND__* hDlg)
@@ -3427,8 +3427,8 @@ internal partial class Module1
     internal unsafe static void InitializeLanguageSupport(LanguageSupport* r)
     {
         // The increment runs in a finally block under a constrained region, so it cannot be
-        // interrupted. flag then tells the handlers whether Cleanup must undo it.
-        bool flag = false;
+        // interrupted. incremented then tells the handlers whether Cleanup must undo it.
+        bool incremented = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -3442,14 +3442,14 @@ internal partial class Module1
             finally
             {
                 Interlocked.Increment(ref ow);
-                flag = true;
+                incremented = true;
             }
 
             agt(r);
         }
         catch (Exception innerException)
         {
-            if (flag)
+            if (incremented)
             {
                 Cleanup(r, innerException);
             }
@@ -3458,7 +3458,7 @@ internal partial class Module1
         }
         catch
         {
-            if (flag)
+            if (incremented)
             {
                 Cleanup(r, null);
             }
@@ -3645,43 +3645,43 @@ internal partial class Module1
             {
                 try
                 {
-                    delegate*<void>* ptr = (delegate*<void>*)DecodePointer(*(void**)__ponexitbegin_e);
-                    delegate*<void>* ptr2 = (delegate*<void>*)DecodePointer(*(void**)__ponexitend_e);
-                    int num = (int)((nint)ptr2 - (nint)ptr);
+                    delegate*<void>* begin = (delegate*<void>*)DecodePointer(*(void**)__ponexitbegin_e);
+                    delegate*<void>* end = (delegate*<void>*)DecodePointer(*(void**)__ponexitend_e);
+                    int usedBytes = (int)((nint)end - (nint)begin);
                     // Grows the list when it is full. The entry count is the byte span divided by
                     // 4, so the code assumes 4-byte pointers.
-                    if (*__pexit_list_size - 1 < (uint)(num >> 2))
+                    if (*__pexit_list_size - 1 < (uint)(usedBytes >> 2))
                     {
                         try
                         {
                             // Growth doubles the block, but by no more than 2048 bytes, which is
                             // 512 entries. Example: 32 entries (128 bytes) become 256 bytes and a
                             // size of 64.
-                            uint num2 = *__pexit_list_size * 4;
-                            uint num3 = (num2 < 2048) ? num2 : 2048u;
-                            IntPtr intPtr = Marshal.ReAllocHGlobal(new IntPtr(ptr), new IntPtr((int)(num2 + num3)));
+                            uint oldBytes = *__pexit_list_size * 4;
+                            uint extraBytes = (oldBytes < 2048) ? oldBytes : 2048u;
+                            IntPtr newBlock = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(oldBytes + extraBytes)));
                             // The end pointer is rebased onto the new block, keeping the same byte
                             // offset.
-                            ptr2 = (delegate*<void>*)((nint)intPtr.ToPointer() + num);
-                            ptr = (delegate*<void>*)intPtr.ToPointer();
-                            uint num5 = *__pexit_list_size;
-                            uint num6 = (512 < num5) ? 512u : num5;
-                            *__pexit_list_size = num5 + num6;
+                            end = (delegate*<void>*)((nint)newBlock.ToPointer() + usedBytes);
+                            begin = (delegate*<void>*)newBlock.ToPointer();
+                            uint oldSize = *__pexit_list_size;
+                            uint extraSize = (512 < oldSize) ? 512u : oldSize;
+                            *__pexit_list_size = oldSize + extraSize;
                         }
                         catch (OutOfMemoryException)
                         {
-                            IntPtr intPtr = Marshal.ReAllocHGlobal(new IntPtr(ptr), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
-                            ptr2 = (delegate*<void>*)((nint)intPtr.ToPointer() - (nint)ptr + (nint)ptr2);
-                            ptr = (delegate*<void>*)intPtr.ToPointer();
+                            IntPtr newBlock = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+                            end = (delegate*<void>*)((nint)newBlock.ToPointer() - (nint)begin + (nint)end);
+                            begin = (delegate*<void>*)newBlock.ToPointer();
                             *__pexit_list_size += 2;
                         }
                     }
 
-                    *ptr2 = func;
-                    ptr2++;
+                    *end = func;
+                    end++;
                     registered = func;
-                    *(void**)__ponexitbegin_e = EncodePointer(ptr);
-                    *(void**)__ponexitend_e = EncodePointer(ptr2);
+                    *(void**)__ponexitbegin_e = EncodePointer(begin);
+                    *(void**)__ponexitend_e = EncodePointer(end);
                 }
                 catch (OutOfMemoryException)
                 {
@@ -3710,8 +3710,8 @@ internal partial class Module1
         {
             // The initial block is 128 bytes, which holds 32 entries. The begin and end pointers
             // start out equal, meaning the list is empty.
-            IntPtr intPtr = Marshal.AllocHGlobal(128);
-            ph = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            IntPtr block = Marshal.AllocHGlobal(128);
+            ph = (delegate*<void>*)EncodePointer(block.ToPointer());
             pl = ph;
             pi = 32u;
             result = 1;
@@ -3727,8 +3727,8 @@ internal partial class Module1
         // Always returns 1. The list is allocated only if the lock could be initialized.
         if (InitializeLock())
         {
-            IntPtr intPtr = Marshal.AllocHGlobal(128);
-            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            IntPtr block = Marshal.AllocHGlobal(128);
+            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(block.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32u;
         }

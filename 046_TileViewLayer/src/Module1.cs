@@ -312,16 +312,16 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe PacketIdentifierResolver** ben(PacketIdentifierResolver** _First, PacketIdentifierResolver** _Last, PacketIdentifierResolver** _Dest, std.jp* _Al)
 	{
-		uint num = (uint)((byte*)_Last - (byte*)_First);
-		Module1.memmove((void*)_Dest, (void*)_First, num);
-		return (PacketIdentifierResolver**)((byte*)_Dest + num);
+		uint byteCount = (uint)((byte*)_Last - (byte*)_First);
+		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+		return (PacketIdentifierResolver**)((byte*)_Dest + byteCount);
 	}
 
 	internal static unsafe Ixbemex.AllType** beo(Ixbemex.AllType** _First, Ixbemex.AllType** _Last, Ixbemex.AllType** _Dest, std.jm* _Al)
 	{
-		uint num = (uint)((byte*)_Last - (byte*)_First);
-		Module1.memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.AllType**)((byte*)_Dest + num);
+		uint byteCount = (uint)((byte*)_Last - (byte*)_First);
+		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.AllType**)((byte*)_Dest + byteCount);
 	}
 
 	internal static unsafe std.js* bep(std.js* d)
@@ -446,13 +446,13 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void bfh(std.jj* d)
 	{
-		uint num = *(uint*)d;
-		bool flag = num != 0U;
-		if (flag)
+		uint first = *(uint*)d;
+		bool allocated = first != 0U;
+		if (allocated)
 		{
 			// The signed shift keeps the count right for spans up to the 32-bit pointer range; a
 			// span of 40 bytes releases 10 slots.
-			Module1.arw((void*)num, (uint)((int)(*(uint*)((IntPtr)d + 8) - num) >> 2), 4U);
+			Module1.arw((void*)first, (uint)((int)(*(uint*)((IntPtr)d + 8) - first) >> 2), 4U);
 			*(int*)d = 0;
 			*(int*)((IntPtr)d + 4) = 0;
 			*(int*)((IntPtr)d + 8) = 0;
@@ -491,9 +491,9 @@ internal partial class Module1
 
 	internal static unsafe PacketIdentifierResolver** bfn(PacketIdentifierResolver** _First, PacketIdentifierResolver** _Last, PacketIdentifierResolver** _Dest, std.jp* __unnamed003, std._Really_trivial_ptr_iterator_tag __unnamed004, std.bi __unnamed005)
 	{
-		uint num = (uint)((byte*)_Last - (byte*)_First);
-		Module1.memmove((void*)_Dest, (void*)_First, num);
-		return (PacketIdentifierResolver**)((byte*)_Dest + num);
+		uint byteCount = (uint)((byte*)_Last - (byte*)_First);
+		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+		return (PacketIdentifierResolver**)((byte*)_Dest + byteCount);
 	}
 
 	internal static unsafe PacketIdentifierResolver*** bfo(PacketIdentifierResolver*** _Dest, PacketIdentifierResolver** _Src)
@@ -514,9 +514,9 @@ internal partial class Module1
 
 	internal static unsafe Ixbemex.AllType** bfr(Ixbemex.AllType** _First, Ixbemex.AllType** _Last, Ixbemex.AllType** _Dest, std.jm* __unnamed003, std._Really_trivial_ptr_iterator_tag __unnamed004, std.bi __unnamed005)
 	{
-		uint num = (uint)((byte*)_Last - (byte*)_First);
-		Module1.memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.AllType**)((byte*)_Dest + num);
+		uint byteCount = (uint)((byte*)_Last - (byte*)_First);
+		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.AllType**)((byte*)_Dest + byteCount);
 	}
 
 	internal static unsafe Ixbemex.AllType*** bfs(Ixbemex.AllType*** _Dest, Ixbemex.AllType** _Src)
@@ -553,16 +553,16 @@ internal partial class Module1
 
 	internal static unsafe PacketIdentifierResolver** bfx(PacketIdentifierResolver** _First, PacketIdentifierResolver** _Last, PacketIdentifierResolver** _Dest)
 	{
-		uint num = (uint)((byte*)_Last - (byte*)_First);
-		Module1.memmove((void*)_Dest, (void*)_First, num);
-		return (PacketIdentifierResolver**)((byte*)_Dest + num);
+		uint byteCount = (uint)((byte*)_Last - (byte*)_First);
+		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+		return (PacketIdentifierResolver**)((byte*)_Dest + byteCount);
 	}
 
 	internal static unsafe Ixbemex.AllType** bfy(Ixbemex.AllType** _First, Ixbemex.AllType** _Last, Ixbemex.AllType** _Dest)
 	{
-		uint num = (uint)((byte*)_Last - (byte*)_First);
-		Module1.memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.AllType**)((byte*)_Dest + num);
+		uint byteCount = (uint)((byte*)_Last - (byte*)_First);
+		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.AllType**)((byte*)_Dest + byteCount);
 	}
 
 	/// <summary>
@@ -572,14 +572,13 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int wmemcmp(char* _S1, char* _S2, uint _N)
 	{
-		bool flag = 0U < _N;
-		bool flag2 = flag;
-		if (flag2)
+		bool notEmpty = 0U < _N;
+		if (notEmpty)
 		{
 			do
 			{
-				bool flag3 = (uint)(*_S1) == (uint)(*_S2);
-				if (!flag3)
+				bool same = (uint)(*_S1) == (uint)(*_S2);
+				if (!same)
 				{
 					return (*_S1 < *_S2) ? (-1) : 1;
 				}
@@ -616,28 +615,27 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int bio(char* _First1, char* _First2, uint _Count)
 	{
-		char* ptr = _First1;
-		char* ptr2 = _First2;
-		uint num = _Count;
-		char* ptr3 = ptr2;
-		char* ptr4 = ptr;
-		bool flag = 0U < _Count;
-		bool flag2 = flag;
+		char* first1 = _First1;
+		char* first2 = _First2;
+		uint remaining = _Count;
+		char* right = first2;
+		char* left = first1;
+		bool notEmpty = 0U < _Count;
 		int result;
-		if (flag2)
+		if (notEmpty)
 		{
 			do
 			{
-				bool flag3 = (uint)(*ptr4) == (uint)(*ptr3);
-				if (!flag3)
+				bool same = (uint)(*left) == (uint)(*right);
+				if (!same)
 				{
-					return (*ptr4 < *ptr3) ? (-1) : 1;
+					return (*left < *right) ? (-1) : 1;
 				}
-				ptr4 += 2 / 2;
-				ptr3 += 2 / 2;
-				num -= 1U;
+				left += 2 / 2;
+				right += 2 / 2;
+				remaining -= 1U;
 			}
-			while (0U < num);
+			while (0U < remaining);
 			result = 0;
 		}
 		else
@@ -654,17 +652,17 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint bip(char* _First)
 	{
-		char* ptr = _First;
-		bool flag = *_First != '\0';
-		if (flag)
+		char* end = _First;
+		bool notEmpty = *_First != '\0';
+		if (notEmpty)
 		{
 			do
 			{
-				ptr += 2 / 2;
+				end += 2 / 2;
 			}
-			while (*ptr > '\0');
+			while (*end > '\0');
 		}
-		return (uint)(ptr - _First);
+		return (uint)(end - _First);
 	}
 
 	/// <summary>
@@ -851,11 +849,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void bmd(std.mt* d, uint _Newcapacity)
 	{
-		bool flag = _Newcapacity > (uint)((*(int*)((IntPtr)d + 8) - *(int*)d) / 24);
-		if (flag)
+		bool exceedsCapacity = _Newcapacity > (uint)((*(int*)((IntPtr)d + 8) - *(int*)d) / 24);
+		if (exceedsCapacity)
 		{
-			bool flag2 = _Newcapacity > 178956970U;
-			if (flag2)
+			bool exceedsMaxSize = _Newcapacity > 178956970U;
+			if (exceedsMaxSize)
 			{
 				Module1.boj();
 			}
@@ -885,8 +883,8 @@ internal partial class Module1
 	internal static unsafe char* bmh(std.dk* d)
 	{
 		char* result = (char*)d;
-		bool flag = 8U <= *(uint*)((IntPtr)d + 20);
-		if (flag)
+		bool onHeap = 8U <= *(uint*)((IntPtr)d + 20);
+		if (onHeap)
 		{
 			result = (char*)(*(int*)d);
 		}
@@ -1212,8 +1210,8 @@ internal partial class Module1
 	internal static unsafe char* bop(std.eq* d)
 	{
 		char* result = (char*)d;
-		bool flag = 8U <= *(uint*)((IntPtr)d + 20);
-		if (flag)
+		bool onHeap = 8U <= *(uint*)((IntPtr)d + 20);
+		if (onHeap)
 		{
 			result = (char*)(*(int*)d);
 		}
@@ -1242,12 +1240,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void bou(std.dk* d)
 	{
-		uint num = *(uint*)((IntPtr)d + 20);
-		bool flag = 8U <= num;
-		bool flag2 = flag;
-		if (flag2)
+		uint capacity = *(uint*)((IntPtr)d + 20);
+		bool onHeap = 8U <= capacity;
+		if (onHeap)
 		{
-			Module1.arw((void*)(*(int*)d), num + 1U, 2U);
+			Module1.arw((void*)(*(int*)d), capacity + 1U, 2U);
 		}
 		*(int*)((IntPtr)d + 16) = 0;
 		*(int*)((IntPtr)d + 20) = 7;

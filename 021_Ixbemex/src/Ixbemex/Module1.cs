@@ -17,10 +17,10 @@ internal partial class Module1
 
 	internal unsafe static void ColumnVectorChangeArray(std.kj* self, Ixbemex.DAColumn** newVector, uint newSize, uint newCapacity)
 	{
-		uint num = (uint)(*(int*)self);
-		if (num != 0)
+		uint first = (uint)(*(int*)self);
+		if (first != 0)
 		{
-			egs((void*)num, (uint)((*(int*)((IntPtr)self + 8) - (int)num) >> 2), 4u);
+			egs((void*)first, (uint)((*(int*)((IntPtr)self + 8) - (int)first) >> 2), 4u);
 		}
 		*(int*)self = (int)newVector;
 		*(int*)((IntPtr)self + 4) = (int)(newSize * 4 + (uint)newVector);
@@ -29,14 +29,14 @@ internal partial class Module1
 
 	internal unsafe static uint ColumnVectorCalculateGrowth(std.kj* self, uint newSize)
 	{
-		uint num = (uint)((*(int*)((IntPtr)self + 8) - *(int*)self) >> 2);
-		uint num3 = num >> 1;
-		if (num > 1073741823u - num3)
+		uint capacity = (uint)((*(int*)((IntPtr)self + 8) - *(int*)self) >> 2);
+		uint half = capacity >> 1;
+		if (capacity > 1073741823u - half)
 		{
 			return newSize;
 		}
-		uint num2 = num + num3;
-		return num2 >= newSize ? num2 : newSize;
+		uint grown = capacity + half;
+		return grown >= newSize ? grown : newSize;
 	}
 
 	internal unsafe static void ColumnVectorMoveRange(std.kj* self, Ixbemex.DAColumn** _First, Ixbemex.DAColumn** _Last, Ixbemex.DAColumn** _Dest)
@@ -47,16 +47,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ColumnVectorHasUnusedCapacity(std.kj* self)
 	{
-		int num;
+		int hasRoom;
 		if (*(int*)((IntPtr)self + 8) == *(int*)((IntPtr)self + 4))
 		{
-			num = 0;
+			hasRoom = 0;
 		}
 		else
 		{
-			num = 1;
+			hasRoom = 1;
 		}
-		return num != 0;
+		return hasRoom != 0;
 	}
 
 	internal unsafe static uint ColumnVectorMaxSize(std.kj* self)
@@ -76,10 +76,10 @@ internal partial class Module1
 
 	internal unsafe static void TypeVectorTidy(std.kq* self)
 	{
-		uint num = (uint)(*(int*)self);
-		if (num != 0)
+		uint first = (uint)(*(int*)self);
+		if (first != 0)
 		{
-			egs((void*)num, (uint)((*(int*)((IntPtr)self + 8) - (int)num) >> 2), 4u);
+			egs((void*)first, (uint)((*(int*)((IntPtr)self + 8) - (int)first) >> 2), 4u);
 			*(int*)self = 0;
 			*(int*)((IntPtr)self + 4) = 0;
 			*(int*)((IntPtr)self + 8) = 0;
@@ -88,10 +88,10 @@ internal partial class Module1
 
 	internal unsafe static void TypeVectorChangeArray(std.kq* self, Ixbemex.AllType** newVector, uint newSize, uint newCapacity)
 	{
-		uint num = (uint)(*(int*)self);
-		if (num != 0)
+		uint first = (uint)(*(int*)self);
+		if (first != 0)
 		{
-			egs((void*)num, (uint)((*(int*)((IntPtr)self + 8) - (int)num) >> 2), 4u);
+			egs((void*)first, (uint)((*(int*)((IntPtr)self + 8) - (int)first) >> 2), 4u);
 		}
 		*(int*)self = (int)newVector;
 		*(int*)((IntPtr)self + 4) = (int)(newSize * 4 + (uint)newVector);
@@ -100,14 +100,14 @@ internal partial class Module1
 
 	internal unsafe static uint TypeVectorCalculateGrowth(std.kq* self, uint newSize)
 	{
-		uint num = (uint)((*(int*)((IntPtr)self + 8) - *(int*)self) >> 2);
-		uint num3 = num >> 1;
-		if (num > 1073741823u - num3)
+		uint capacity = (uint)((*(int*)((IntPtr)self + 8) - *(int*)self) >> 2);
+		uint half = capacity >> 1;
+		if (capacity > 1073741823u - half)
 		{
 			return newSize;
 		}
-		uint num2 = num + num3;
-		return num2 >= newSize ? num2 : newSize;
+		uint grown = capacity + half;
+		return grown >= newSize ? grown : newSize;
 	}
 
 	internal unsafe static void TypeVectorMoveRange(std.kq* self, Ixbemex.AllType** _First, Ixbemex.AllType** _Last, Ixbemex.AllType** _Dest)
@@ -118,16 +118,16 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool TypeVectorHasUnusedCapacity(std.kq* self)
 	{
-		int num;
+		int hasRoom;
 		if (*(int*)((IntPtr)self + 8) == *(int*)((IntPtr)self + 4))
 		{
-			num = 0;
+			hasRoom = 0;
 		}
 		else
 		{
-			num = 1;
+			hasRoom = 1;
 		}
-		return num != 0;
+		return hasRoom != 0;
 	}
 
 	internal unsafe static uint TypeVectorMaxSize(std.kq* self)
@@ -153,22 +153,22 @@ internal partial class Module1
 	internal unsafe static void WideStringSetSize(std.dl* self, uint newSize)
 	{
 		*(int*)((IntPtr)self + 16) = (int)newSize;
-		void* ptr = self;
-		uint num = (uint)(*(int*)((IntPtr)self + 20));
-		int num2;
-		if (8 > num)
+		void* chars = self;
+		uint capacity = (uint)(*(int*)((IntPtr)self + 20));
+		int onHeap;
+		if (8 > capacity)
 		{
-			num2 = 0;
+			onHeap = 0;
 		}
 		else
 		{
-			num2 = 1;
+			onHeap = 1;
 		}
-		if (num2 != 0)
+		if (onHeap != 0)
 		{
-			ptr = (void*)(*(int*)self);
+			chars = (void*)(*(int*)self);
 		}
-		*(short*)((newSize * 2u + (uint)ptr)) = 0;
+		*(short*)((newSize * 2u + (uint)chars)) = 0;
 	}
 
 	internal unsafe static std.ks* ColumnVectorPairValuesOf(std.ld* self)
@@ -517,9 +517,9 @@ internal partial class Module1
 
 	internal unsafe static Ixbemex.EXPRESSION_TYPE* ExpressionUninitializedMove(Ixbemex.EXPRESSION_TYPE* _First, Ixbemex.EXPRESSION_TYPE* _Last, Ixbemex.EXPRESSION_TYPE* _Dest, std.kx* _Al)
 	{
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.EXPRESSION_TYPE*)((int)num + (int)_Dest);
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.EXPRESSION_TYPE*)((int)byteCount + (int)_Dest);
 	}
 
 	internal unsafe static void ColumnDestroyRange(Ixbemex.DAColumn** _First, Ixbemex.DAColumn** _Last, std.kt* _Al)
@@ -528,9 +528,9 @@ internal partial class Module1
 
 	internal unsafe static Ixbemex.DAColumn** ColumnUninitializedMove(Ixbemex.DAColumn** _First, Ixbemex.DAColumn** _Last, Ixbemex.DAColumn** _Dest, std.kt* _Al)
 	{
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.DAColumn**)((int)num + (int)_Dest);
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.DAColumn**)((int)byteCount + (int)_Dest);
 	}
 
 	internal unsafe static void TypeDestroyRange(Ixbemex.AllType** _First, Ixbemex.AllType** _Last, std.kv* _Al)
@@ -539,9 +539,9 @@ internal partial class Module1
 
 	internal unsafe static Ixbemex.AllType** TypeUninitializedMove(Ixbemex.AllType** _First, Ixbemex.AllType** _Last, Ixbemex.AllType** _Dest, std.kv* _Al)
 	{
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.AllType**)((int)num + (int)_Dest);
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.AllType**)((int)byteCount + (int)_Dest);
 	}
 
 	internal unsafe static std.ks* ColumnVectorValuesConstruct(std.ks* self)
@@ -611,9 +611,9 @@ internal partial class Module1
 
 	internal unsafe static Ixbemex.EXPRESSION_TYPE* ExpressionUninitializedCopyTagged(Ixbemex.EXPRESSION_TYPE* _First, Ixbemex.EXPRESSION_TYPE* _Last, Ixbemex.EXPRESSION_TYPE* _Dest, std.kx* allocator, std._Really_trivial_ptr_iterator_tag category, std.bi tag)
 	{
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.EXPRESSION_TYPE*)((int)num + (int)_Dest);
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.EXPRESSION_TYPE*)((int)byteCount + (int)_Dest);
 	}
 
 	internal unsafe static Ixbemex.EXPRESSION_TYPE** ExpressionSeekWrapped(Ixbemex.EXPRESSION_TYPE** _Dest, Ixbemex.EXPRESSION_TYPE* _Src)
@@ -638,9 +638,9 @@ internal partial class Module1
 
 	internal unsafe static Ixbemex.DAColumn** ColumnUninitializedCopyTagged(Ixbemex.DAColumn** _First, Ixbemex.DAColumn** _Last, Ixbemex.DAColumn** _Dest, std.kt* allocator, std._Really_trivial_ptr_iterator_tag category, std.bi tag)
 	{
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.DAColumn**)((int)num + (int)_Dest);
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.DAColumn**)((int)byteCount + (int)_Dest);
 	}
 
 	internal unsafe static Ixbemex.DAColumn*** ColumnSeekWrapped(Ixbemex.DAColumn*** _Dest, Ixbemex.DAColumn** _Src)
@@ -665,9 +665,9 @@ internal partial class Module1
 
 	internal unsafe static Ixbemex.AllType** TypeUninitializedCopyTagged(Ixbemex.AllType** _First, Ixbemex.AllType** _Last, Ixbemex.AllType** _Dest, std.kv* allocator, std._Really_trivial_ptr_iterator_tag category, std.bi tag)
 	{
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.AllType**)((int)num + (int)_Dest);
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.AllType**)((int)byteCount + (int)_Dest);
 	}
 
 	internal unsafe static Ixbemex.AllType*** TypeSeekWrapped(Ixbemex.AllType*** _Dest, Ixbemex.AllType** _Src)
@@ -678,23 +678,23 @@ internal partial class Module1
 
 	internal unsafe static Ixbemex.EXPRESSION_TYPE* ExpressionCopyMemmove(Ixbemex.EXPRESSION_TYPE* _First, Ixbemex.EXPRESSION_TYPE* _Last, Ixbemex.EXPRESSION_TYPE* _Dest)
 	{
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.EXPRESSION_TYPE*)((int)num + (int)_Dest);
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.EXPRESSION_TYPE*)((int)byteCount + (int)_Dest);
 	}
 
 	internal unsafe static Ixbemex.DAColumn** ColumnCopyMemmove(Ixbemex.DAColumn** _First, Ixbemex.DAColumn** _Last, Ixbemex.DAColumn** _Dest)
 	{
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.DAColumn**)((int)num + (int)_Dest);
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.DAColumn**)((int)byteCount + (int)_Dest);
 	}
 
 	internal unsafe static Ixbemex.AllType** TypeCopyMemmove(Ixbemex.AllType** _First, Ixbemex.AllType** _Last, Ixbemex.AllType** _Dest)
 	{
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return (Ixbemex.AllType**)((int)num + (int)_Dest);
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return (Ixbemex.AllType**)((int)byteCount + (int)_Dest);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -718,23 +718,23 @@ internal partial class Module1
 
 	internal unsafe static char* DatasourceGetName(Ixbemex.DADatasource* self)
 	{
-		std.dl* ptr = (std.dl*)((IntPtr)self + 32);
-		char* ptr2 = (char*)ptr;
-		uint num = (uint)(*(int*)((IntPtr)ptr + 20));
-		int num2;
-		if (8 > num)
+		std.dl* name = (std.dl*)((IntPtr)self + 32);
+		char* chars = (char*)name;
+		uint capacity = (uint)(*(int*)((IntPtr)name + 20));
+		int onHeap;
+		if (8 > capacity)
 		{
-			num2 = 0;
+			onHeap = 0;
 		}
 		else
 		{
-			num2 = 1;
+			onHeap = 1;
 		}
-		if (num2 != 0)
+		if (onHeap != 0)
 		{
-			ptr2 = (char*)(*(int*)ptr);
+			chars = (char*)(*(int*)name);
 		}
-		return ptr2;
+		return chars;
 	}
 
 	internal unsafe static void delete(void* memory, void* place)

@@ -139,13 +139,13 @@ namespace IxbemexExtensibleLayer
             {
                 glz();
             }
-            void* ptr;
+            void* block;
             // first and last both start at the block, and end sits _Newcapacity × 4 bytes further.
             // For example, 3 elements put end 12 bytes past first.
-            ptr = egr(_Newcapacity, 4, true);
-            *((int*)self) = ((int)ptr);
-            *((int*)(((byte*)(self)) + 4)) = ((int)ptr);
-            *((int*)(((byte*)(self)) + 8)) = ((int)((int)(((int)(_Newcapacity * 4)) + ((uint)ptr))));
+            block = egr(_Newcapacity, 4, true);
+            *((int*)self) = ((int)block);
+            *((int*)(((byte*)(self)) + 4)) = ((int)block);
+            *((int*)(((byte*)(self)) + 8)) = ((int)((int)(((int)(_Newcapacity * 4)) + ((uint)block))));
             return true;
         }
 
@@ -164,11 +164,11 @@ namespace IxbemexExtensibleLayer
             {
                 eqz();
             }
-            void* ptr;
-            ptr = egr(_Newcapacity, 4, true);
-            *((int*)self) = ((int)ptr);
-            *((int*)(((byte*)(self)) + 4)) = ((int)ptr);
-            *((int*)(((byte*)(self)) + 8)) = ((int)((int)(((int)(_Newcapacity * 4)) + ((uint)ptr))));
+            void* block;
+            block = egr(_Newcapacity, 4, true);
+            *((int*)self) = ((int)block);
+            *((int*)(((byte*)(self)) + 4)) = ((int)block);
+            *((int*)(((byte*)(self)) + 8)) = ((int)((int)(((int)(_Newcapacity * 4)) + ((uint)block))));
             return true;
         }
 
@@ -456,13 +456,13 @@ namespace IxbemexExtensibleLayer
         {
             if (self != rhs)
             {
-                IntPtr ptr;
+                IntPtr handleValue;
                 TeltaTro.Data.IKey _Val;
                 _Val = gle(((tv*)(((byte*)(rhs)) + 8)));
-                ptr = new IntPtr(*((int*)(((byte*)(self)) + 8)));
+                handleValue = new IntPtr(*((int*)(((byte*)(self)) + 8)));
                 // GCHandle is a struct, but setting Target on this local copy changes the shared
                 // handle slot, so the stored word stays valid unchanged.
-                GCHandle handle = (GCHandle)ptr;
+                GCHandle handle = (GCHandle)handleValue;
                 handle.Target = _Val;
             }
             return self;
@@ -475,9 +475,9 @@ namespace IxbemexExtensibleLayer
         [SecuritySafeCritical]
         internal static unsafe TeltaTro.Data.IKey gsa([In] tv* self)
         {
-            IntPtr ptr;
-            ptr = new IntPtr(*((int*)self));
-            return ((TeltaTro.Data.IKey)(((GCHandle)ptr).Target));
+            IntPtr handleValue;
+            handleValue = new IntPtr(*((int*)self));
+            return ((TeltaTro.Data.IKey)(((GCHandle)handleValue).Target));
         }
 
         /// <summary>
@@ -486,11 +486,11 @@ namespace IxbemexExtensibleLayer
         /// </summary>
         internal static unsafe tv* gsb([In] tv* self, [In] tv* _Right)
         {
-            IntPtr ptr;
+            IntPtr handleValue;
             TeltaTro.Data.IKey _Val;
             _Val = gle(_Right);
-            ptr = new IntPtr(*((int*)self));
-            GCHandle handle = (GCHandle)ptr;
+            handleValue = new IntPtr(*((int*)self));
+            GCHandle handle = (GCHandle)handleValue;
             handle.Target = _Val;
             return self;
         }
@@ -499,9 +499,9 @@ namespace IxbemexExtensibleLayer
         [SecurityCritical]
         internal static unsafe tv* gsb([In] tv* self, [In] TeltaTro.Data.IKey t)
         {
-            IntPtr ptr;
-            ptr = new IntPtr(*((int*)self));
-            GCHandle handle = (GCHandle)ptr;
+            IntPtr handleValue;
+            handleValue = new IntPtr(*((int*)self));
+            GCHandle handle = (GCHandle)handleValue;
             handle.Target = t;
             return self;
         }
@@ -514,9 +514,9 @@ namespace IxbemexExtensibleLayer
         [SecurityCritical]
         internal static unsafe void gsc([In] tv* self)
         {
-            IntPtr ptr;
-            ptr = new IntPtr(*((int*)self));
-            ((GCHandle)ptr).Free();
+            IntPtr handleValue;
+            handleValue = new IntPtr(*((int*)self));
+            ((GCHandle)handleValue).Free();
             *((int*)self) = 0;
             return;
         }
@@ -527,9 +527,9 @@ namespace IxbemexExtensibleLayer
         /// </summary>
         internal static unsafe tv* gsd([In] tv* self, [In] TeltaTro.Data.IKey t)
         {
-            IntPtr ptr;
-            ptr = GCHandle.ToIntPtr(GCHandle.Alloc(t));
-            *((int*)self) = ((int)ptr.ToPointer());
+            IntPtr handleValue;
+            handleValue = GCHandle.ToIntPtr(GCHandle.Alloc(t));
+            *((int*)self) = ((int)handleValue.ToPointer());
             return self;
         }
 
@@ -574,9 +574,9 @@ namespace IxbemexExtensibleLayer
         [SecuritySafeCritical]
         internal static unsafe TeltaTro.Data.IFeatureAccessor gtu([In] xo* self)
         {
-            IntPtr ptr;
-            ptr = new IntPtr(*((int*)self));
-            return ((TeltaTro.Data.IFeatureAccessor)(((GCHandle)ptr).Target));
+            IntPtr handleValue;
+            handleValue = new IntPtr(*((int*)self));
+            return ((TeltaTro.Data.IFeatureAccessor)(((GCHandle)handleValue).Target));
         }
 
         /// <summary>
@@ -585,9 +585,9 @@ namespace IxbemexExtensibleLayer
         [SecuritySafeCritical]
         internal static unsafe TeltaTro.Data.IFeatureAccessor gtv([In] xo* self)
         {
-            IntPtr ptr;
-            ptr = new IntPtr(*((int*)self));
-            return ((TeltaTro.Data.IFeatureAccessor)(((GCHandle)ptr).Target));
+            IntPtr handleValue;
+            handleValue = new IntPtr(*((int*)self));
+            return ((TeltaTro.Data.IFeatureAccessor)(((GCHandle)handleValue).Target));
         }
 
         /// <summary>
@@ -597,9 +597,9 @@ namespace IxbemexExtensibleLayer
         [SecurityCritical]
         internal static unsafe xo* gtw([In] xo* self, [In] TeltaTro.Data.IFeatureAccessor t)
         {
-            IntPtr ptr;
-            ptr = new IntPtr(*((int*)self));
-            GCHandle handle = (GCHandle)ptr;
+            IntPtr handleValue;
+            handleValue = new IntPtr(*((int*)self));
+            GCHandle handle = (GCHandle)handleValue;
             handle.Target = t;
             return self;
         }
@@ -608,9 +608,9 @@ namespace IxbemexExtensibleLayer
         [SecurityCritical]
         internal static unsafe void gtx([In] xo* self)
         {
-            IntPtr ptr;
-            ptr = new IntPtr(*((int*)self));
-            ((GCHandle)ptr).Free();
+            IntPtr handleValue;
+            handleValue = new IntPtr(*((int*)self));
+            ((GCHandle)handleValue).Free();
             *((int*)self) = 0;
             return;
         }
@@ -620,9 +620,9 @@ namespace IxbemexExtensibleLayer
         /// </summary>
         internal static unsafe xo* gty([In] xo* self, [In] TeltaTro.Data.IFeatureAccessor t)
         {
-            IntPtr ptr;
-            ptr = GCHandle.ToIntPtr(GCHandle.Alloc(t));
-            *((int*)self) = ((int)ptr.ToPointer());
+            IntPtr handleValue;
+            handleValue = GCHandle.ToIntPtr(GCHandle.Alloc(t));
+            *((int*)self) = ((int)handleValue.ToPointer());
             return self;
         }
 
@@ -1103,17 +1103,17 @@ namespace IxbemexExtensibleLayer
         [SecuritySafeCritical]
         internal static unsafe TeltaTro.Data.ICursor gzy([In] yf* self)
         {
-            IntPtr ptr;
-            ptr = new IntPtr(*((int*)self));
-            return ((TeltaTro.Data.ICursor)(((GCHandle)ptr).Target));
+            IntPtr handleValue;
+            handleValue = new IntPtr(*((int*)self));
+            return ((TeltaTro.Data.ICursor)(((GCHandle)handleValue).Target));
         }
 
         [SecuritySafeCritical]
         internal static unsafe TeltaTro.Data.ICursor gzz([In] yf* self)
         {
-            IntPtr ptr;
-            ptr = new IntPtr(*((int*)self));
-            return ((TeltaTro.Data.ICursor)(((GCHandle)ptr).Target));
+            IntPtr handleValue;
+            handleValue = new IntPtr(*((int*)self));
+            return ((TeltaTro.Data.ICursor)(((GCHandle)handleValue).Target));
         }
 
         /// <summary>
@@ -1123,9 +1123,9 @@ namespace IxbemexExtensibleLayer
         [SecurityCritical]
         internal static unsafe yf* haa([In] yf* self, [In] TeltaTro.Data.ICursor t)
         {
-            IntPtr ptr;
-            ptr = new IntPtr(*((int*)self));
-            GCHandle handle = (GCHandle)ptr;
+            IntPtr handleValue;
+            handleValue = new IntPtr(*((int*)self));
+            GCHandle handle = (GCHandle)handleValue;
             handle.Target = t;
             return self;
         }
@@ -1134,9 +1134,9 @@ namespace IxbemexExtensibleLayer
         [SecurityCritical]
         internal static unsafe void hab([In] yf* self)
         {
-            IntPtr ptr;
-            ptr = new IntPtr(*((int*)self));
-            ((GCHandle)ptr).Free();
+            IntPtr handleValue;
+            handleValue = new IntPtr(*((int*)self));
+            ((GCHandle)handleValue).Free();
             *((int*)self) = 0;
             return;
         }
@@ -1146,9 +1146,9 @@ namespace IxbemexExtensibleLayer
         /// </summary>
         internal static unsafe yf* hac([In] yf* self, [In] TeltaTro.Data.ICursor t)
         {
-            IntPtr ptr;
-            ptr = GCHandle.ToIntPtr(GCHandle.Alloc(t));
-            *((int*)self) = ((int)ptr.ToPointer());
+            IntPtr handleValue;
+            handleValue = GCHandle.ToIntPtr(GCHandle.Alloc(t));
+            *((int*)self) = ((int)handleValue.ToPointer());
             return self;
         }
 

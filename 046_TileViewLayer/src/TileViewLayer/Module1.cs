@@ -76,7 +76,7 @@ namespace TileViewLayer
                     csx();
                 }
                 uint size = _Count * _Sz;
-                void* ptr;
+                void* allocation;
                 if (_Try_aligned_allocation && size >= 4096u)
                 {
                     // The extra 35 bytes cover up to 31 bytes of alignment padding plus the 4-byte
@@ -95,18 +95,18 @@ namespace TileViewLayer
                     // Rounds block+35 down to a multiple of 32. For example, block 0x1004 gives
                     // 0x1027 & ~31 = 0x1020, which leaves 0x1C bytes in front, enough for the
                     // 4-byte back pointer.
-                    ptr = (void*)(block + 35u & 4294967264u);
-                    *((int*)((byte*)ptr - 4)) = (int)block;
+                    allocation = (void*)(block + 35u & 4294967264u);
+                    *((int*)((byte*)allocation - 4)) = (int)block;
                 }
                 else
                 {
-                    ptr = Module1.@new(size);
-                    if (ptr == null)
+                    allocation = Module1.@new(size);
+                    if (allocation == null)
                     {
                         _invalid_parameter_noinfo_noreturn();
                     }
                 }
-                result = ptr;
+                result = allocation;
             }
             return result;
         }
