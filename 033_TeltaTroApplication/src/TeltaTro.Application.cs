@@ -260,14 +260,14 @@ namespace TeltaTro.Application
                 };
                 variables.Add(variable);
 
-                var variable2 = new TeltaTroDictionary<string, object> {
+                var showAllOGRVariable = new TeltaTroDictionary<string, object> {
                     { "Name", "vShowAllOGRFormats" },
                     { "Prompt", TeltaTro.Application.Properties.Resources.ExportAsMultiTableDialog_ShowAllOGR_Label },
                     { "Type", "Logical" },
                     { "Value", (bool)dictionary["ShowAllOGR"] },
                     { "HelpText", TeltaTro.Application.Properties.Resources.ExportAsMultiTableDialog_ShowAllOGR_HelpText },
                 };
-                variables.Add(variable2);
+                variables.Add(showAllOGRVariable);
 
                 // Present the input dialog loop
                 while (Input(title, variables, gdict))
@@ -369,7 +369,7 @@ namespace TeltaTro.Application
                             dictionary["Format"] = index;
                             // These writes are inside the try block, so a bad cast here returns
                             // false even though the export options were accepted.
-                            dictionary["ShowAllOGR"] = (bool)variable2["Value"];
+                            dictionary["ShowAllOGR"] = (bool)showAllOGRVariable["Value"];
 
                         }
                         catch
@@ -440,13 +440,13 @@ namespace TeltaTro.Application
 
                 var variables = new List<TeltaTroDictionary<string, object>>();
 
-                var options1 = new TeltaTroDictionary<string, object>
+                var tableNamePatternGroup = new TeltaTroDictionary<string, object>
                 {
                     { "Name", "vTableNamePatternGroup" },
                     { "Type", "Group" },
                     { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_TableNamePatternGroup_Label },
                 };
-                var subitems1 = new List<TeltaTroDictionary<string, object>>();
+                var tableNamePatternItems = new List<TeltaTroDictionary<string, object>>();
 
                 var variable = new TeltaTroDictionary<string, object>
                 {
@@ -457,13 +457,13 @@ namespace TeltaTro.Application
                     { "HelpText", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_FolderPath_HelpText },
                     { "TextBox.TextWrapping", "Wrap" }
                 };
-                subitems1.Add(variable);
+                tableNamePatternItems.Add(variable);
 
                 // The pattern has the same shape as in the export dialog: a prefix, the tag in
                 // angle brackets, and a postfix.
                 string validationPattern = "^(.*)<" + placeholder + @">(.*)$";
 
-                var variable0 = new TeltaTroDictionary<string, object>
+                var tableNamePatternVariable = new TeltaTroDictionary<string, object>
                 {
                     { "Name", "vTableNamePattern" },
                     { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_TableNamePattern_Label },
@@ -473,7 +473,7 @@ namespace TeltaTro.Application
                     { "ValidationMessage", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_TableNamePattern_ValidationMessage},
                     { "HelpText", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_TableNamePattern_Help }
                 };
-                subitems1.Add(variable0);
+                tableNamePatternItems.Add(tableNamePatternVariable);
 
                 var bindingsPattern = new TeltaTroDictionary<string, TeltaTro.Controls.Models.InputDialogVariableBinding[]>
                 {
@@ -489,20 +489,20 @@ namespace TeltaTro.Application
                     } }
                 };
 
-                var variable1 = new TeltaTroDictionary<string, object> {
+                var sampleTableNamePatternVariable = new TeltaTroDictionary<string, object> {
                     { "Name", "vSampleTableNamePattern" },
                     { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_SampleTableNamePatternGroup_Label },
                     { "Type", "ReadOnly"},
                     { "FontStyle", "Italic"},
                     { "Bindings", bindingsPattern }
                 };
-                subitems1.Add(variable1);
+                tableNamePatternItems.Add(sampleTableNamePatternVariable);
 
-                options1.Add("Variables", subitems1);
+                tableNamePatternGroup.Add("Variables", tableNamePatternItems);
 
-                variables.Add(options1);
+                variables.Add(tableNamePatternGroup);
 
-                var variable2 = new TeltaTroDictionary<string, object> {
+                var formatListVariable = new TeltaTroDictionary<string, object> {
                     { "Name", "vFormatList" },
                     { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_Format_Label },
                     { "Type", "list"},
@@ -510,12 +510,12 @@ namespace TeltaTro.Application
                     { "Value", dictionary["Format"].ToString() },
                     { "HelpText", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_Format_HelpText }
                 };
-                variables.Add(variable2);
+                variables.Add(formatListVariable);
                 // startingCharset stays empty and is never given another value, so the match test
                 // below in practice only checks against the "same as source" entry.
                 string startingCharset = "";
 
-                TeltaTroDictionary<string, object> variable5 = null;
+                TeltaTroDictionary<string, object> charsetVariable = null;
 
                 if (dictionary.ContainsKey("Charset"))
                 {
@@ -535,7 +535,7 @@ namespace TeltaTro.Application
                         ValueConverter = new GenericToggleValueConverter<string[]> { TrueValue = CharsetList, FalseValue = CharsetListNonUTF },
                     };
 
-                    variable5 = new TeltaTroDictionary<string, object>
+                    charsetVariable = new TeltaTroDictionary<string, object>
                     {
                         { "Name", "vCharset" },
                         { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_Charset_Label },
@@ -549,24 +549,24 @@ namespace TeltaTro.Application
                         },
                         { "HelpText", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_Charset_HelpText }
                     };
-                    variables.Add(variable5);
+                    variables.Add(charsetVariable);
                 }
 
-                TeltaTroDictionary<string, object> variable8 = null;
-                TeltaTroDictionary<string, object> variable9 = null;
+                TeltaTroDictionary<string, object> coordSysVariable = null;
+                TeltaTroDictionary<string, object> overrideCoordSysVariable = null;
 
                 if (dictionary.ContainsKey("CoordSys"))
                 {
 
-                    var options3 = new TeltaTroDictionary<string, object>
+                    var coordSysGroup = new TeltaTroDictionary<string, object>
                     {
                         { "Name", "vCoordSysGroup" },
                         { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_CoordSys_Group_Label },
                         { "Type", "Group" },
                     };
-                    var subitems3 = new List<TeltaTroDictionary<string, object>>();
+                    var coordSysItems = new List<TeltaTroDictionary<string, object>>();
 
-                    variable9 = new TeltaTroDictionary<string, object>
+                    overrideCoordSysVariable = new TeltaTroDictionary<string, object>
                     {
                         { "Name", "vOverrideCoordsys" },
                         { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_OverrideCoordSys_Label },
@@ -574,7 +574,7 @@ namespace TeltaTro.Application
                         { "Value", false },
                         { "HelpText", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_OverrideCoordSys_HelpText },
                     };
-                    subitems3.Add(variable9);
+                    coordSysItems.Add(overrideCoordSysVariable);
 
                     // The projection picker is enabled only while Override is checked. When it is
                     // not checked, it is drawn at 0.25 opacity.
@@ -596,7 +596,7 @@ namespace TeltaTro.Application
 
                     string defaultCoordSysValueForCoordSysDialog = dictionary["CoordSys"].ToString();
 
-                    variable8 = new TeltaTroDictionary<string, object>
+                    coordSysVariable = new TeltaTroDictionary<string, object>
                     {
                         { "Name", "vCoordSys" },
                         { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_Projection_Label },
@@ -610,21 +610,21 @@ namespace TeltaTro.Application
                         },
                         { "HelpText", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_Projection_HelpText }
                     };
-                    subitems3.Add(variable8);
-                    options3.Add("Variables", subitems3);
-                    variables.Add(options3);
+                    coordSysItems.Add(coordSysVariable);
+                    coordSysGroup.Add("Variables", coordSysItems);
+                    variables.Add(coordSysGroup);
                 }
 
 
-                var options4 = new TeltaTroDictionary<string, object>
+                var openTableGroup = new TeltaTroDictionary<string, object>
                 {
                     {"Name", "vOpenTableGroup"},
                     { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_OpenTable_Group_Label },
                     { "Type", "Group" },
                 };
-                var subitems4 = new List<TeltaTroDictionary<string, object>>();
+                var openTableItems = new List<TeltaTroDictionary<string, object>>();
 
-                var variable10 = new TeltaTroDictionary<string, object>
+                var openTableVariable = new TeltaTroDictionary<string, object>
                 {
                     { "Name", "vOpenTable" },
                     { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_OpenTable_Label },
@@ -632,10 +632,10 @@ namespace TeltaTro.Application
                     { "Value", (bool)dictionary["OpenTable"] },
                     { "HelpText", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_OpenTable_HelpText }
                 };
-                subitems4.Add(variable10);
+                openTableItems.Add(openTableVariable);
 
                 // View list is enabled only when the table is opened
-                var isEnabled2 = new InputDialogVariableBinding
+                var viewListEnabled = new InputDialogVariableBinding
                 {
                     BindingMode = System.Windows.Data.BindingMode.OneWay,
                     PropertyPath = "Value",
@@ -643,7 +643,7 @@ namespace TeltaTro.Application
                 };
 
                 // Added support for transparent window enabled (Opacity).
-                var isOpaque2 = new InputDialogVariableBinding
+                var viewListOpacity = new InputDialogVariableBinding
                 {
                     BindingMode = System.Windows.Data.BindingMode.OneWay,
                     PropertyPath = "Value",
@@ -657,7 +657,7 @@ namespace TeltaTro.Application
                 int ViewIndex = (int)dictionary["View"];
                 var strViewList = dictionary["ViewList"].ToString().Split(';');
 
-                var variable11 = new TeltaTroDictionary<string, object> {
+                var viewListVariable = new TeltaTroDictionary<string, object> {
                     { "Name", "vViewList" },
                     { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_ViewAs_Label },
                     { "Type", "list"},
@@ -665,21 +665,21 @@ namespace TeltaTro.Application
                     { "Value", strViewList[ViewIndex] },
                     { "Bindings", new TeltaTroDictionary<string, InputDialogVariableBinding[]>
                         {
-                            { "IsEnabled", new InputDialogVariableBinding[] { isEnabled2 } },
-                            { "Opacity", new InputDialogVariableBinding[] { isOpaque2 } }
+                            { "IsEnabled", new InputDialogVariableBinding[] { viewListEnabled } },
+                            { "Opacity", new InputDialogVariableBinding[] { viewListOpacity } }
                         }
                     },
                     { "HelpText", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_ViewAs_HelpText }
                 };
-                subitems4.Add(variable11);
-                options4.Add("Variables", subitems4);
+                openTableItems.Add(viewListVariable);
+                openTableGroup.Add("Variables", openTableItems);
 
-                variables.Add(options4);
+                variables.Add(openTableGroup);
 
-                TeltaTroDictionary<string, object> variable12 = null;
+                TeltaTroDictionary<string, object> backgroundVariable = null;
                 if (dictionary.ContainsKey("Background"))
                 {
-                    variable12 = new TeltaTroDictionary<string, object>
+                    backgroundVariable = new TeltaTroDictionary<string, object>
                     {
                         { "Name", "vBackground" },
                         { "Prompt", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_Background_Label },
@@ -687,17 +687,17 @@ namespace TeltaTro.Application
                         { "Value", (bool)dictionary["Background"] },
                         { "HelpText", TeltaTro.Application.Properties.Resources.SaveCopyAsMultiTableDialog_Background_HelpText }
                     };
-                    variables.Add(variable12);
+                    variables.Add(backgroundVariable);
                 }
 
-                var variable13 = new TeltaTroDictionary<string, object> {
+                var supportMZListVariable = new TeltaTroDictionary<string, object> {
                     { "Name", "vSupportMZList" },
                     { "Prompt", TeltaTro.Application.Properties.Resources.PreserveZMValueIfPresent_Label },
                     { "Type", "list"},
                     { "Values", dictionary["SupportMZList"].ToString().Split(';') },
                     { "Value", dictionary["SUPPORTMZOPTION"].ToString() }
                 };
-                variables.Add(variable13);
+                variables.Add(supportMZListVariable);
 
 
                 gdict.Add("HelpButtonCommand", CommandAdapters.ViewToContractAdapter(new DelegateCommand(ContextHelpIDCommandExecuted)));
@@ -713,7 +713,7 @@ namespace TeltaTro.Application
                         folderPath += @"\";
                     }
 
-                    var match = System.Text.RegularExpressions.Regex.Match(variable0["Value"].ToString(), validationPattern);
+                    var match = System.Text.RegularExpressions.Regex.Match(tableNamePatternVariable["Value"].ToString(), validationPattern);
                     // If the pattern does not match, the prefix and postfix keys are left as the
                     // caller set them.
                     if (match.Success && match.Groups.Count == 3)
@@ -723,9 +723,9 @@ namespace TeltaTro.Application
                     }
 
                     dictionary["FolderPath"] = folderPath;
-                    dictionary["Format"] = variable2["Value"].ToString();
-                    dictionary["OpenTable"] = (bool)variable10["Value"];
-                    string vViewList = variable11["Value"].ToString();
+                    dictionary["Format"] = formatListVariable["Value"].ToString();
+                    dictionary["OpenTable"] = (bool)openTableVariable["Value"];
+                    string vViewList = viewListVariable["Value"].ToString();
                     // The chosen view text is stored as its index in the list. If nothing matches,
                     // View keeps its earlier value.
                     for (int i = 0; i < strViewList.Length; i++)
@@ -738,9 +738,9 @@ namespace TeltaTro.Application
                     }
 
                     string charset = null;
-                    if (variable5 != null)
+                    if (charsetVariable != null)
                     {
-                        charset = variable5["Value"].ToString();
+                        charset = charsetVariable["Value"].ToString();
                         // A null Charset tells the caller to keep the source charset.
                         if(charset.Equals(startingCharset, StringComparison.OrdinalIgnoreCase) ||
                             charset.Equals(TeltaTro.Application.Properties.Resources.Same_AsSource_Msg))
@@ -753,20 +753,20 @@ namespace TeltaTro.Application
                         }
                     }
 
-                    if (variable12 != null)
+                    if (backgroundVariable != null)
                     {
-                        dictionary["Background"] = (bool)variable12["Value"];
+                        dictionary["Background"] = (bool)backgroundVariable["Value"];
                     }
-                    dictionary["SUPPORTMZOPTION"] = variable13["Value"].ToString();
+                    dictionary["SUPPORTMZOPTION"] = supportMZListVariable["Value"].ToString();
 
-                    if (variable8 != null)
+                    if (coordSysVariable != null)
                     {
                         // A projection is passed on only when Override is checked and the text is
                         // not blank. In every other case CoordSys is set to null, so the caller's
                         // default is not used.
-                        if (variable9 != null && (bool)variable9["Value"])
+                        if (overrideCoordSysVariable != null && (bool)overrideCoordSysVariable["Value"])
                         {
-                            string coordsys = variable8["Value"].ToString();
+                            string coordsys = coordSysVariable["Value"].ToString();
                             if (string.IsNullOrWhiteSpace(coordsys))
                             {
                                 dictionary["CoordSys"] = null;

@@ -616,7 +616,7 @@ namespace TeltaTro.Application
 			}
 		}
 
-		private void SuspendUn(bool bSuspend)
+		private void SuspendLayerEvents(bool bSuspend)
 		{
 			if (bSuspend)
 			{

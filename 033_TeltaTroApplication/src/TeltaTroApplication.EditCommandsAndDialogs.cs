@@ -367,9 +367,9 @@ namespace TeltaTro.Application
             // Ids issued by the core are translated to the matching control id when a mapping
             // exists. Otherwise the id is used as given.
             if (TeltaTroExtensibility is TeltaTroExtensibilityImpl mii
-                && mii._coreIdToControlId.TryGetValue(id, out var id2))
+                && mii._coreIdToControlId.TryGetValue(id, out var controlId))
             {
-                id = id2;
+                id = controlId;
 
             }
 
@@ -521,17 +521,17 @@ namespace TeltaTro.Application
         /// </summary>
         public string GetWinMbxName(int windowId)
         {
-            var w = Windows.FromId(windowId) as WindowInfo;
-            if (w != null)
-                return w.MbxName;
+            var winInfo = Windows.FromId(windowId) as WindowInfo;
+            if (winInfo != null)
+                return winInfo.MbxName;
             return string.Empty;
         }
 
         public string GetWpfWinName(int windowId)
         {
-            var w = Windows.FromId(windowId) as WindowInfo;
-            if (w != null)
-                return w.Caption;
+            var winInfo = Windows.FromId(windowId) as WindowInfo;
+            if (winInfo != null)
+                return winInfo.Caption;
             return string.Empty;
         }
 
@@ -885,29 +885,29 @@ namespace TeltaTro.Application
         {
             try
             {
-                if (layoutWin is WindowInfo w1)
+                if (layoutWin is WindowInfo winInfo)
                 {
-                    if (w1.UserControl is DocumentWindowContainer dwc)
+                    if (winInfo.UserControl is DocumentWindowContainer dwc)
                     {
                         var layoutWindow = dwc.DocumentContent as LayoutControl;
                         if (layoutWindow?.CurrentPageCanvas is DesignerCanvas dc && dc.SelectedItems.Count > 0)
                         {
 
-                            var seldft = dc.SelectedItems.OfType<DesignerItem>().ToArray();
+                            var selectedItems = dc.SelectedItems.OfType<DesignerItem>().ToArray();
                             // Only proceed of there is just one selection and its a map
-                            if (seldft.Count() == 1)
+                            if (selectedItems.Count() == 1)
                             {
-                                foreach (var c in seldft)
+                                foreach (var item in selectedItems)
                                 {
 
                                     // The return value of GetItemNum is discarded.
-                                    layoutWindow.GetItemNum(c.Content as IFrame, layoutWindow.PageIndex);
+                                    layoutWindow.GetItemNum(item.Content as IFrame, layoutWindow.PageIndex);
 
-                                    if (c.Content is MapFrameControl mf && mf.FrameWin != IntPtr.Zero)
+                                    if (item.Content is MapFrameControl mf && mf.FrameWin != IntPtr.Zero)
                                     {
                                         var wId = InteropUtility.MapBasicWindowIDFromWindow((long)mf.FrameWin);
-                                        var m = TeltaTroApplication.Instance.Maps.GetMapByWindowId(wId);
-                                        if (m != null && m.TimePeriodCount > 0)
+                                        var map = TeltaTroApplication.Instance.Maps.GetMapByWindowId(wId);
+                                        if (map != null && map.TimePeriodCount > 0)
                                         {
                                             return wId;
                                         }
@@ -943,8 +943,8 @@ namespace TeltaTro.Application
                     if (frameId != -1)
                     {
                         // Does the map contains time series
-                        var m = TeltaTroApplication.Instance.Maps.GetMapByWindowId(frameId);
-                        if (m != null && m.TimePeriodCount > 0)
+                        var map = TeltaTroApplication.Instance.Maps.GetMapByWindowId(frameId);
+                        if (map != null && map.TimePeriodCount > 0)
                         {
                             mapWin = (IntPtr)InteropUtility.WindowIdFromMapBasicWindowId(frameId);
                         }

@@ -773,7 +773,7 @@ namespace TeltaTro.Application
 
         internal void EventBroker_LcStateChanged(object sender, bool state)
         {
-            SuspendUn(state);
+            SuspendLayerEvents(state);
         }
         #endregion
 

@@ -477,11 +477,11 @@ namespace TeltaTro.Application
             {
                 // An XML declaration is prepended to the fragment. If xmlIn already contains one,
                 // LoadXml fails and the method returns null.
-                string xmlIn2 = $@"<?xml version=""1.0"" encoding=""utf-8""?>
+                string wrappedXml = $@"<?xml version=""1.0"" encoding=""utf-8""?>
 " + xmlIn;
 
                 XmlDocument xml = new XmlDocument();
-                xml.LoadXml(xmlIn2);
+                xml.LoadXml(wrappedXml);
 
                 if (xml.DocumentElement?.ChildNodes != null)
                 {
@@ -678,11 +678,11 @@ namespace TeltaTro.Application
 
             try
             {
-                string xmlIn2 = $@"<?xml version=""1.0"" encoding=""utf-8""?>
+                string wrappedXml = $@"<?xml version=""1.0"" encoding=""utf-8""?>
 " + xmlIn;
 
                 XmlDocument xml = new XmlDocument();
-                xml.LoadXml(xmlIn2);
+                xml.LoadXml(wrappedXml);
 
                 if (xml.DocumentElement?.ChildNodes != null)
                 {

@@ -99,8 +99,8 @@ namespace TeltaTro.Application
                                     {
                                         if (variableValue is bool)
                                         {
-                                            var vv = (bool)variableValue;
-                                            variableValueString = vv ? "YES" : "NO";
+                                            var boolValue = (bool)variableValue;
+                                            variableValueString = boolValue ? "YES" : "NO";
                                         }
                                     }
                                     else
@@ -147,10 +147,10 @@ namespace TeltaTro.Application
         {
             if (param != null)
             {
-                var v = param.ToString();
+                var helpUrl = param.ToString();
                 try
                 {
-                    System.Diagnostics.Process.Start(v);
+                    System.Diagnostics.Process.Start(helpUrl);
                 }
                 catch
                 {
@@ -339,12 +339,12 @@ namespace TeltaTro.Application
                     string driver;
 
                     // Get the driver name from the selected format
-                    string val1 = formatDef["Value"].ToString();
+                    string formatText = formatDef["Value"].ToString();
                     // The driver name is taken from the text between the first '-' and the '('.
                     // For example, "Desc - GeoJSON (*.json)" gives "GeoJSON". An item without '('
                     // throws and yields false.
-                    string val2 = val1.Substring(val1.IndexOf('-') + 1);
-                    driver = val2.Substring(0, val2.IndexOf('(') - 1).Trim();
+                    string afterDash = formatText.Substring(formatText.IndexOf('-') + 1);
+                    driver = afterDash.Substring(0, afterDash.IndexOf('(') - 1).Trim();
 
                     OGRDriver ogrDriver;
                     // The dialog is reported as accepted only when the parsed name matches a

@@ -176,7 +176,7 @@ namespace TeltaTro.Application
                     {
                         firstTable.Close(true);
                     }
-                    var atSelect2 = script.ScriptText;
+                    var sqlText = script.ScriptText;
                     resultingTable = Catalog.Tables[selectionTable];
                     if (resultingTable != null && !bReplaceTable && !script.AppendRows)
                     {
@@ -185,26 +185,26 @@ namespace TeltaTro.Application
                         // digits starts at 1, so `Parcels` tries `Parcels1`. At most 100
                         // candidates are tried.
                         var rx = System.Text.RegularExpressions.Regex.Match(selectionTable, @"\d+$");
-                        var ich = 1;
+                        var firstNumber = 1;
                         if (rx.Success)
                         {
-                            ich = int.Parse(selectionTable.Substring(selectionTable.Length - rx.Length));
+                            firstNumber = int.Parse(selectionTable.Substring(selectionTable.Length - rx.Length));
                             selectionTable = selectionTable.Substring(0, selectionTable.Length - rx.Length);
                         }
                         int n;
                         for (n = 0; n < 100; n++)
                         {
-                            resultingTable = Catalog.Tables[string.Format("{0}{1}", selectionTable, ich + n)];
+                            resultingTable = Catalog.Tables[string.Format("{0}{1}", selectionTable, firstNumber + n)];
                             if (resultingTable == null)
                             {
-                                selectionTable = string.Format("{0}{1}", selectionTable, ich + n);
+                                selectionTable = string.Format("{0}{1}", selectionTable, firstNumber + n);
                                 break;
                             }
                         }
 
                         // The friendly name gets the same number, separated by a space, for
                         // example `Parcels 3`.
-                        outputFriendlyName = string.Format("{0} {1}", outputFriendlyName, ich + n);
+                        outputFriendlyName = string.Format("{0} {1}", outputFriendlyName, firstNumber + n);
                         script.OutputFriendlyName = outputFriendlyName;
                     }
                     foreach (var var in script.Variables)
@@ -245,19 +245,19 @@ namespace TeltaTro.Application
                         }
                         // This is a plain text replacement of every occurrence of the variable
                         // name. When `varValue` is null, `string.Replace` removes the name.
-                        atSelect2 = atSelect2.Replace(var.Name, varValue);
+                        sqlText = sqlText.Replace(var.Name, varValue);
                     }
                     // The SQL is embedded in a double-quoted string of the host command below.
                     // Line breaks are therefore flattened and every double quote, including those
                     // added above, is doubled again.
-                    atSelect2 = atSelect2.Replace("\r\n", " ").Replace("\"", "\"\"");
+                    sqlText = sqlText.Replace("\r\n", " ").Replace("\"", "\"\"");
                     var cxnNumber = script.ConnectionNumber;
-                    var bLimit = "";
+                    var limitClause = "";
                     if (script.LimitRows)
                     {
                         // Invariant culture keeps the row limit free of group separators, so 10000
                         // stays `10000`.
-                        bLimit = " LIMIT " + script.RowLimit.ToString("D", System.Globalization.CultureInfo.InvariantCulture);
+                        limitClause = " LIMIT " + script.RowLimit.ToString("D", System.Globalization.CultureInfo.InvariantCulture);
                     }
 
                     // There are four outputs. Linked creates a new linked table, Live registers a
@@ -269,11 +269,11 @@ namespace TeltaTro.Application
                             "GetPreferencePath$(PREFERENCE_PATH_REMOTETABLE)");
                         tableOutPath = System.IO.Path.Combine(tableOutPath, selectionTable + ".tab");
 
-                        var strCommand2 = String.Format(
+                        var serverCommand = String.Format(
                             @"server {0} link table ""{1}"" toolkit ""{2}"" into  ""{3}"" File ""{4}"" type NATIVEX charset ""UTF-8"" showmakemappabledlg off{5} friendlyname ""{6}""",
-                            cxnNumber, atSelect2, script.ToolKit, selectionTable, tableOutPath, bLimit,
+                            cxnNumber, sqlText, script.ToolKit, selectionTable, tableOutPath, limitClause,
                             outputFriendlyName);
-                        MapBasicCommand.CommandController.RunMapBasicCommand(strCommand2, false, true);
+                        MapBasicCommand.CommandController.RunMapBasicCommand(serverCommand, false, true);
                         script.LastAccessed = DateTime.Now;
                     }
                     else if (script.DMBSOutputType == "Live" && !script.AppendRows)
@@ -282,17 +282,17 @@ namespace TeltaTro.Application
                             "GetPreferencePath$(PREFERENCE_PATH_REMOTETABLE)");
                         tableOutPath = System.IO.Path.Combine(tableOutPath, selectionTable + ".tab");
 
-                        var strCommand2 = String.Format(
+                        var serverCommand = String.Format(
                             @"register table ""{0}"" type ODBC Connection Handle {1} toolkit ""{2}"" CACHE ON Behavior 1 {3} table ""{4}"" into  ""{5}"" showmakemappabledlg off  friendlyname ""{6}"" open table ""{7}""  ",
-                            selectionTable, cxnNumber, script.ToolKit, bLimit, atSelect2, tableOutPath,
+                            selectionTable, cxnNumber, script.ToolKit, limitClause, sqlText, tableOutPath,
                             outputFriendlyName, tableOutPath);
-                        MapBasicCommand.CommandController.RunMapBasicCommand(strCommand2, false, true);
+                        MapBasicCommand.CommandController.RunMapBasicCommand(serverCommand, false, true);
                         script.LastAccessed = DateTime.Now;
                     }
                     else if (script.DMBSOutputType == "Linked" && script.AppendRows)
                     {
-                        var strCommand2 = "server append " + selectionTable + " \"" + atSelect2 + "\"";
-                        MapBasicCommand.CommandController.RunMapBasicCommand(strCommand2, false, true);
+                        var serverCommand = "server append " + selectionTable + " \"" + sqlText + "\"";
+                        MapBasicCommand.CommandController.RunMapBasicCommand(serverCommand, false, true);
                         script.LastAccessed = DateTime.Now;
                     }
                     else
@@ -309,12 +309,12 @@ namespace TeltaTro.Application
                         // The fetch appends only when the table already existed before this run.
                         // Otherwise a new table is written.
                         var append = script.AppendRows && firstTable != null ? " append " : "";
-                        var strCommand2 =
+                        var serverCommand =
                             string.Format(
                                 "dim stmnt as integer\r\nstmnt = server_execute({0}, \"{1}\")\r\nserver stmnt fetch into \"{2}\" {3} FILE \"{4}\"{5}\r\nundim stmnt\r\n",
-                                cxnNumber, atSelect2, selectionTable, csys, tableOutPath, append
+                                cxnNumber, sqlText, selectionTable, csys, tableOutPath, append
                                 );
-                        MapBasicCommand.CommandController.RunMapBasicCommand(strCommand2, false, true);
+                        MapBasicCommand.CommandController.RunMapBasicCommand(serverCommand, false, true);
                         script.LastAccessed = DateTime.Now;
                     }
                 }
@@ -449,25 +449,25 @@ namespace TeltaTro.Application
                     var mapWindows = Windows.Where(w => w.WindowType == WindowType.ViewWindow)
                         .OrderBy(w => w.ActivatedTime).ToList();
 
-                    int n;
+                    int mapWindowId;
                     if (mapWindows.Count > 0)
                     {
                         // Uses the most recently activated map window, which is last after the
                         // ascending sort.
-                        n = mapWindows[mapWindows.Count - 1].WindowId;
-                        bTableOpenInMap = IsTableOpenInMapper(resultingTable.Alias, n, out var ln);
+                        mapWindowId = mapWindows[mapWindows.Count - 1].WindowId;
+                        bTableOpenInMap = IsTableOpenInMapper(resultingTable.Alias, mapWindowId, out var _);
                         // Select scripts always add the table as a new layer, even when it is
                         // already in the map. Other types only bring the map to the front when the
                         // table is present.
                         if (script.ScriptType == ScriptType.Select || !bTableOpenInMap)
                         {
                             MapBasicCommand.CommandController.RunMapBasicCommand(
-                                string.Format("Add Map Window {0} Auto Layer {1} Set Window {2} Front", n,
-                                    resultingTable.Alias, n), false, true);
+                                string.Format("Add Map Window {0} Auto Layer {1} Set Window {2} Front", mapWindowId,
+                                    resultingTable.Alias, mapWindowId), false, true);
                         }
                         else if (bTableOpenInMap)
                         {
-                            MapBasicCommand.CommandController.RunMapBasicCommand(string.Format("Set Window {0} Front", n), false,
+                            MapBasicCommand.CommandController.RunMapBasicCommand(string.Format("Set Window {0} Front", mapWindowId), false,
                                 true);
                         }
                     }
@@ -475,32 +475,32 @@ namespace TeltaTro.Application
                     {
                         MapBasicCommand.CommandController.RunMapBasicCommand("Map From " + resultingTable.Alias, false, true);
                         // A new map window's id is read from the front window. If that can't be
-                        // parsed, `n` is -1 and all the layer settings below are skipped.
-                        if (!int.TryParse(EvalMapBasicCommand("FrontWindow()"), out n))
+                        // parsed, `mapWindowId` is -1 and all the layer settings below are skipped.
+                        if (!int.TryParse(EvalMapBasicCommand("FrontWindow()"), out mapWindowId))
                         {
-                            n = -1;
+                            mapWindowId = -1;
                         }
                     }
-                    int ln2;
+                    int friendlyNameLayer;
                     // Each setting looks up the layer number again, and is skipped when the table
-                    // is not a layer of window `n`.
-                    if (!string.IsNullOrWhiteSpace(script.OutputFriendlyName) && n != -1 && IsTableOpenInMapper(resultingTable.Alias, n, out ln2))
+                    // is not a layer of window `mapWindowId`.
+                    if (!string.IsNullOrWhiteSpace(script.OutputFriendlyName) && mapWindowId != -1 && IsTableOpenInMapper(resultingTable.Alias, mapWindowId, out friendlyNameLayer))
                     {
-                        RunMapBasicCommand(string.Format("Set Map Window {0} Layer {1} FriendlyName \"{2}\"",  n, ln2, script.OutputFriendlyName), true, true);
+                        RunMapBasicCommand(string.Format("Set Map Window {0} Layer {1} FriendlyName \"{2}\"",  mapWindowId, friendlyNameLayer, script.OutputFriendlyName), true, true);
                     }
-                    int ln3;
+                    int styleLayer;
                     // Colour and labels are not reapplied to a layer that was already in the map
                     // for a "select update" script, which keeps that layer's existing style.
-                    if (ApplyColorOverride(script, scriptBindsToSelectionTable) && n != -1 && IsTableOpenInMapper(resultingTable.Alias, n, out ln3) && (!bTableOpenInMap || !scriptBindsToSelectionTable))
+                    if (ApplyColorOverride(script, scriptBindsToSelectionTable) && mapWindowId != -1 && IsTableOpenInMapper(resultingTable.Alias, mapWindowId, out styleLayer) && (!bTableOpenInMap || !scriptBindsToSelectionTable))
                     {
                         string styleColor = InteropUtility.StylesToMapBasicString((uint)script.StyleOverrideColor);
                         if (!string.IsNullOrEmpty(styleColor))
                         {
-                            this.RunMapBasicCommand(string.Format("Set Map Window {0} Layer {1} Display Global Global {2}", n, ln3, styleColor), true, true);
+                            this.RunMapBasicCommand(string.Format("Set Map Window {0} Layer {1} Display Global Global {2}", mapWindowId, styleLayer, styleColor), true, true);
                         }
                     }
-                    int ln4;
-                    if (script.AutoLabel && n != -1 && IsTableOpenInMapper(resultingTable.Alias, n, out ln4) && (!bTableOpenInMap || !scriptBindsToSelectionTable))
+                    int labelLayer;
+                    if (script.AutoLabel && mapWindowId != -1 && IsTableOpenInMapper(resultingTable.Alias, mapWindowId, out labelLayer) && (!bTableOpenInMap || !scriptBindsToSelectionTable))
                     {
                         string withColumn = "";
                         foreach (var col in resultingTable.Columns)
@@ -515,12 +515,12 @@ namespace TeltaTro.Application
                                 break;
                             }
                         }
-                        this.RunMapBasicCommand(string.Format("Set Map Window {0} Layer {1} Label Auto On Font (\"Arial\",257,9,0,16777215){2}", n, ln4, withColumn), true, true);
+                        this.RunMapBasicCommand(string.Format("Set Map Window {0} Layer {1} Label Auto On Font (\"Arial\",257,9,0,16777215){2}", mapWindowId, labelLayer, withColumn), true, true);
                     }
-                    int ln5;
-                    if (script.ScriptType == ScriptType.Table && script.FindOutput && n != -1 && IsTableOpenInMapper(resultingTable.Alias, n, out ln5))
+                    int zoomLayer;
+                    if (script.ScriptType == ScriptType.Table && script.FindOutput && mapWindowId != -1 && IsTableOpenInMapper(resultingTable.Alias, mapWindowId, out zoomLayer))
                     {
-                        this.RunMapBasicCommand(string.Format("Set Map Window {0} Zoom Entire Layer {1}", n, ln5), true, true);
+                        this.RunMapBasicCommand(string.Format("Set Map Window {0} Zoom Entire Layer {1}", mapWindowId, zoomLayer), true, true);
                     }
                 }
 

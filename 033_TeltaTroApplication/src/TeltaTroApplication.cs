@@ -193,8 +193,8 @@ namespace TeltaTro.Application
             // empty.
             try
             {
-                string p = EvalMapBasicCommand("GetPreferencePath$(PREFERENCE_PATH_MIQUERY)", false);
-                Scripts.Load(p, false, false);
+                string queryPath = EvalMapBasicCommand("GetPreferencePath$(PREFERENCE_PATH_MIQUERY)", false);
+                Scripts.Load(queryPath, false, false);
             }
             catch
             {

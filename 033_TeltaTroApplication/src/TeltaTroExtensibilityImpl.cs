@@ -837,10 +837,10 @@ namespace TeltaTro.Application
                     // 1517 for the key.
                     if (pi.CanWrite)
                     {
-                        var o = InputDialogModel.GetValue(pi.PropertyType, value);
-                        if (o != null)
+                        var converted = InputDialogModel.GetValue(pi.PropertyType, value);
+                        if (converted != null)
                         {
-                            pi.SetValue(el, o);
+                            pi.SetValue(el, converted);
                             return true;
                         }
                     }
@@ -1268,14 +1268,14 @@ namespace TeltaTro.Application
 
                     string name = controlDictionary["Name"].ToString();
                     var split = name.Split('.');
-                    object c = control;
+                    object target = control;
                     if (split.Length > 1)
                     {
                         // The first dotted segment names control itself and is dropped, and the
                         // rest is a property path from it. "X.Groups.Item[2]" reads control.Groups
                         // and then its indexer at 1.
                         string substr = string.Join(".", split, 1, split.Length - 1);
-                        if (!GetProperty(control.GetType(), control, substr, out c))
+                        if (!GetProperty(control.GetType(), control, substr, out target))
                         {
                             MICore.Instance.CoreController.SetError(ConstantsC.ERRLEVEL_SEVERE(), 1516,
                                 control.GetType().Name + "." + name, null);
@@ -1285,7 +1285,7 @@ namespace TeltaTro.Application
 
                     // ProcessControl's result is ignored. Once the target resolves, this returns
                     // true, and property failures are only reported through SetError.
-                    ProcessControl(controlMap, controlDictionary, c, handle, false);
+                    ProcessControl(controlMap, controlDictionary, target, handle, false);
                     return true;
                 }
                 catch (Exception e)
@@ -1533,18 +1533,18 @@ namespace TeltaTro.Application
                             // no Caption, its caption is null.
                             if (group == null)
                             {
-                                int index0 = -1;
+                                int groupIndex = -1;
                                 if (groupDef.ContainsKey("Index"))
                                 {
-                                    index0 = (int)groupDef["Index"];
+                                    groupIndex = (int)groupDef["Index"];
                                 }
 
                                 // Group Index is 1-based. Values 1 to Count insert at that
                                 // position (1 becomes first), and 0, a missing Index or a value
                                 // above Count append.
-                                if (index0 != -1 && index0 >= 1 && index0 <= rt.Groups.Count)
+                                if (groupIndex != -1 && groupIndex >= 1 && groupIndex <= rt.Groups.Count)
                                 {
-                                    group = rt.Groups.Insert(index0 - 1, groupName, groupCaption);
+                                    group = rt.Groups.Insert(groupIndex - 1, groupName, groupCaption);
                                 }
                                 else
                                 {
@@ -1719,14 +1719,14 @@ namespace TeltaTro.Application
         public bool GetTaskProperty(int taskId, string property, out object result)
         {
             result = null;
-            var obj = TeltaTroProApplication.Instance.BackgroundTasks.GetTaskById(taskId);
-            if (obj == null)
+            var task = TeltaTroProApplication.Instance.BackgroundTasks.GetTaskById(taskId);
+            if (task == null)
             {
                 MICore.Instance.CoreController.SetError(ConstantsC.ERRLEVEL_SEVERE(), 1543,
                     taskId.ToString(), null);
                 return false;
             }
-            return GetPropertyAndConvert(obj.GetType(), obj, property, out result);
+            return GetPropertyAndConvert(task.GetType(), task, property, out result);
         }
 
         public bool ExecuteRibbonControlHandler(object control, IDictionary<string, object> controlDictionary)
@@ -1737,11 +1737,11 @@ namespace TeltaTro.Application
                 {
                     string name = controlDictionary["Name"].ToString();
                     var split = name.Split('.');
-                    object c = control;
+                    object target = control;
                     if (split.Length > 1)
                     {
                         string substr = string.Join(".", split, 1, split.Length - 1);
-                        if (!GetProperty(control.GetType(), control, substr, out c))
+                        if (!GetProperty(control.GetType(), control, substr, out target))
                         {
                             MICore.Instance.CoreController.SetError(ConstantsC.ERRLEVEL_SEVERE(), 1516,
                                 control.GetType().Name + "." + name, null);
@@ -1750,9 +1750,9 @@ namespace TeltaTro.Application
                     }
                     // A target that is not an ICommandControl returns false without reporting an
                     // error.
-                    if (c is ICommandControl)
+                    if (target is ICommandControl)
                     {
-                        (c as ICommandControl).ExecuteCommand();
+                        (target as ICommandControl).ExecuteCommand();
                         return true;
                     }
                 }
@@ -1766,8 +1766,8 @@ namespace TeltaTro.Application
 
         public bool ExecuteTaskOperation(int taskId, string operation)
         {
-            var obj = TeltaTroProApplication.Instance.BackgroundTasks.GetTaskById(taskId);
-            if (obj == null)
+            var task = TeltaTroProApplication.Instance.BackgroundTasks.GetTaskById(taskId);
+            if (task == null)
             {
                 MICore.Instance.CoreController.SetError(ConstantsC.ERRLEVEL_SEVERE(), 1543,
                     taskId.ToString(), null);
@@ -1779,21 +1779,21 @@ namespace TeltaTro.Application
             // IsPauseSupported, cancel needs IsCancellationSupported, resume needs a Paused status
             // and restart needs IsReRunnable. Anything else, including a known name the task does
             // not allow, reports 1544 and returns false.
-            if (operation.Equals("pause", StringComparison.OrdinalIgnoreCase) && obj.IsPauseSupported)
+            if (operation.Equals("pause", StringComparison.OrdinalIgnoreCase) && task.IsPauseSupported)
             {
-                obj.PauseAsync();
+                task.PauseAsync();
             }
-            else if (operation.Equals("cancel", StringComparison.OrdinalIgnoreCase) && obj.IsCancellationSupported)
+            else if (operation.Equals("cancel", StringComparison.OrdinalIgnoreCase) && task.IsCancellationSupported)
             {
-                obj.CancelAsync();
+                task.CancelAsync();
             }
-            else if (operation.Equals("resume", StringComparison.OrdinalIgnoreCase) && obj.CurrentStatus == TaskStatus.Paused)
+            else if (operation.Equals("resume", StringComparison.OrdinalIgnoreCase) && task.CurrentStatus == TaskStatus.Paused)
             {
-                obj.ResumeAsync();
+                task.ResumeAsync();
             }
-            else if (operation.Equals("restart", StringComparison.OrdinalIgnoreCase) && obj.IsReRunnable)
+            else if (operation.Equals("restart", StringComparison.OrdinalIgnoreCase) && task.IsReRunnable)
             {
-                obj.Start(null);
+                task.Start(null);
             }
             else
             {
@@ -1833,18 +1833,18 @@ namespace TeltaTro.Application
                 // As in SetRibbonControl, the first segment of name is the control itself and only
                 // the rest is resolved.
                 var split = name.Split('.');
-                object c = control;
+                object target = control;
                 if (split.Length > 1)
                 {
-                    string property2 = string.Join(".", split, 1, split.Length - 1);
-                    if (!GetProperty(control.GetType(), control, property2, out c))
+                    string propertyPath = string.Join(".", split, 1, split.Length - 1);
+                    if (!GetProperty(control.GetType(), control, propertyPath, out target))
                     {
                         MICore.Instance.CoreController.SetError(ConstantsC.ERRLEVEL_SEVERE(), 1516,
                             control.GetType().Name + "." + name, null);
                         return false;
                     }
                 }
-                return GetPropertyAndConvert(c.GetType(), c, property, out result);
+                return GetPropertyAndConvert(target.GetType(), target, property, out result);
             }
             catch (Exception e)
             {
@@ -1970,14 +1970,14 @@ namespace TeltaTro.Application
                         if (ribbon != null)
                         {
                             object qualifierRoot = null;
-                            foreach (var r in ribbon.Tabs)
+                            foreach (var ribbonTab in ribbon.Tabs)
                             {
-                                if (parts[i].Equals(r.Name, StringComparison.OrdinalIgnoreCase))
+                                if (parts[i].Equals(ribbonTab.Name, StringComparison.OrdinalIgnoreCase))
                                 {
                                     // Normal tabs are searched before contextual groups, so a tab
                                     // and a contextual group with the same name resolve to the
                                     // tab.
-                                    qualifierRoot = r;
+                                    qualifierRoot = ribbonTab;
                                     break;
                                 }
                             }
@@ -2000,11 +2000,11 @@ namespace TeltaTro.Application
                             if (tab != null)
                             {
                                 currentContainer = null;
-                                foreach (var r in tab.Groups)
+                                foreach (var tabGroup in tab.Groups)
                                 {
-                                    if (parts[i].Equals(r.Name, StringComparison.OrdinalIgnoreCase))
+                                    if (parts[i].Equals(tabGroup.Name, StringComparison.OrdinalIgnoreCase))
                                     {
-                                        currentContainer = r;
+                                        currentContainer = tabGroup;
                                         break;
                                     }
                                 }
@@ -2015,11 +2015,11 @@ namespace TeltaTro.Application
                                 if (context != null)
                                 {
                                     currentContainer = null;
-                                    foreach (var r in context.Tabs)
+                                    foreach (var contextTab in context.Tabs)
                                     {
-                                        if (parts[i].Equals(r.Name, StringComparison.OrdinalIgnoreCase))
+                                        if (parts[i].Equals(contextTab.Name, StringComparison.OrdinalIgnoreCase))
                                         {
-                                            currentContainer = r;
+                                            currentContainer = contextTab;
                                             break;
                                         }
                                     }
@@ -2032,11 +2032,11 @@ namespace TeltaTro.Application
                                     if (ribbonGroup != null)
                                     {
                                         currentContainer = null;
-                                        foreach (var r in ribbonGroup.Controls)
+                                        foreach (var groupControl in ribbonGroup.Controls)
                                         {
-                                            if (parts[i].Equals(r.Name, StringComparison.OrdinalIgnoreCase))
+                                            if (parts[i].Equals(groupControl.Name, StringComparison.OrdinalIgnoreCase))
                                             {
-                                                currentContainer = r;
+                                                currentContainer = groupControl;
                                                 break;
                                             }
                                         }
@@ -2075,11 +2075,11 @@ namespace TeltaTro.Application
                                             if (controlGroup != null)
                                             {
                                                 currentContainer = null;
-                                                foreach (var r in controlGroup.Controls)
+                                                foreach (var groupControl in controlGroup.Controls)
                                                 {
-                                                    if (parts[i].Equals(r.Name, StringComparison.OrdinalIgnoreCase))
+                                                    if (parts[i].Equals(groupControl.Name, StringComparison.OrdinalIgnoreCase))
                                                     {
-                                                        currentContainer = r;
+                                                        currentContainer = groupControl;
                                                         break;
                                                     }
                                                 }
@@ -2163,17 +2163,17 @@ namespace TeltaTro.Application
             if (control.IsUserAdded)
                 return;
 
-            var map1 = controlMap as IDictionary<string, object>;
-            if (map1 != null)
+            var controlsByName = controlMap as IDictionary<string, object>;
+            if (controlsByName != null)
             {
-                AddControl(map1, control.Name, control);
+                AddControl(controlsByName, control.Name, control);
                 return;
             }
 
-            var map2 = controlMap as IDictionary<string, Tuple<object, object>>;
-            if (map2 != null)
+            var controlsWithParent = controlMap as IDictionary<string, Tuple<object, object>>;
+            if (controlsWithParent != null)
             {
-                AddControl(map2, control.Name, control, parent);
+                AddControl(controlsWithParent, control.Name, control, parent);
                 return;
             }
         }
@@ -2206,13 +2206,13 @@ namespace TeltaTro.Application
                 {
                     groups.Remove(cg);
                 }
-                else if (kvp.Item2 is ITeltaTroControlCollection controls && kvp.Item1 is ITeltaTroControl control2)
+                else if (kvp.Item2 is ITeltaTroControlCollection controls && kvp.Item1 is ITeltaTroControl collectionControl)
                 {
-                    controls.Remove(control2);
+                    controls.Remove(collectionControl);
                 }
-                else if (kvp.Item2 is IControlGroup parentGroup && kvp.Item1 is ITeltaTroControl control3)
+                else if (kvp.Item2 is IControlGroup parentGroup && kvp.Item1 is ITeltaTroControl groupControl)
                 {
-                    parentGroup.Controls.Remove(control3);
+                    parentGroup.Controls.Remove(groupControl);
                 }
                 else
                 {

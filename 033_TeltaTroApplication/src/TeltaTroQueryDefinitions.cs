@@ -81,12 +81,12 @@ namespace TeltaTro.Application
                 foreach (string sLine in File.ReadLines(file))
                 {
                     string[] strLineSplit = sLine.Split('{', '}');
-                    string sPart1;
+                    string key;
                     try
                     {
                         // A key with no brace value makes strLineSplit[1] throw; the catch below
                         // logs it and the line is skipped for that key.
-                        switch (sPart1 = strLineSplit[0].Trim()) 
+                        switch (key = strLineSplit[0].Trim()) 
                         {
                             // Section markers switch the parser state and are not themselves
                             // copied into the script text.
@@ -236,8 +236,8 @@ namespace TeltaTro.Application
                         if (nColIndex == -1)
                             continue;
 
-                        sPart1 = sLine.Substring(0, nColIndex).Trim();
-                        switch (sPart1)
+                        key = sLine.Substring(0, nColIndex).Trim();
+                        switch (key)
                         {
                             case "Name":
                                 // If a "Name:" style line appears before any Variable marker,
