@@ -412,8 +412,7 @@ namespace TeltaTro.Application
 					case "command":
 						try
 						{
-							var retVal = ProcessProCommand(cmdString);
-							return retVal;
+							return ProcessProCommand(cmdString);
 						}
 						catch (System.Exception ex)
 						{

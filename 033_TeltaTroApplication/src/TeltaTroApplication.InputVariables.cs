@@ -51,7 +51,7 @@ namespace TeltaTro.Application
                         if (!string.IsNullOrWhiteSpace(url) && (_mdalTeltaTroPro != null))
                         {
                             IMapBasicApplication mapBasicApplication;
-                            mapBasicApplication = (IMapBasicApplication)_mdalTeltaTroPro.MapBasicApplications.FirstOrDefault(x => x.MbxFileName.Equals("NRCreatorAddIn.mbx", StringComparison.OrdinalIgnoreCase));
+                            mapBasicApplication = _mdalTeltaTroPro.MapBasicApplications.FirstOrDefault(x => x.MbxFileName.Equals("NRCreatorAddIn.mbx", StringComparison.OrdinalIgnoreCase));
                             if (mapBasicApplication != null)
                             {
                                 // The "run uri" command makes the add-in write its answer into its
@@ -178,7 +178,7 @@ namespace TeltaTro.Application
                                     IMapBasicApplication callingMBApp = null;
                                     foreach (var mbApp in _mdalTeltaTroPro.MapBasicApplications)
                                     {
-                                        if ((UIntPtr)mbApp.Handle == callingMBSubHandle)
+                                        if (mbApp.Handle == callingMBSubHandle)
                                         {
                                             callingMBApp = mbApp;
                                             break;
@@ -394,7 +394,7 @@ namespace TeltaTro.Application
                            // MapBasic string literal.
                            Instance.RunMapBasicCommand($"run uri \"teltatropro://application:NRCreatorAddIn.mbx;{what}\\{f.Tag.ToString()?.Replace("\"", "\"\"")}\"", false, false);
                            IMapBasicApplication mapBasicApplication;
-                           mapBasicApplication = (IMapBasicApplication)Instance.MapBasicApplications.FirstOrDefault(x => x.MbxFileName.Equals("NRCreatorAddIn.mbx", StringComparison.OrdinalIgnoreCase));
+                           mapBasicApplication = Instance.MapBasicApplications.FirstOrDefault(x => x.MbxFileName.Equals("NRCreatorAddIn.mbx", StringComparison.OrdinalIgnoreCase));
                            if (mapBasicApplication != null)
                            {
                                string commandUriResult = mapBasicApplication.GetGlobalVariable("CommandUriResult").Value;
@@ -531,7 +531,7 @@ namespace TeltaTro.Application
                                             {
                                                 Instance.RunMapBasicCommand($"run uri \"teltatropro://application:NRCreatorAddIn.mbx;getConnectionConfig\"", false, false);
                                                 IMapBasicApplication mapBasicApplication;
-                                                mapBasicApplication = (IMapBasicApplication)Instance.MapBasicApplications.FirstOrDefault(x => x.MbxFileName.Equals("NRCreatorAddIn.mbx", StringComparison.OrdinalIgnoreCase));
+                                                mapBasicApplication = Instance.MapBasicApplications.FirstOrDefault(x => x.MbxFileName.Equals("NRCreatorAddIn.mbx", StringComparison.OrdinalIgnoreCase));
                                                 if (mapBasicApplication != null)
                                                 {
                                                     string commandUriResult = mapBasicApplication.GetGlobalVariable("CommandUriResult").Value;

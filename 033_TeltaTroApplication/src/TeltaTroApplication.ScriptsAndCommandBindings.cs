@@ -642,9 +642,7 @@ namespace TeltaTro.Application
 
         private bool IsTableOpenInBrowser(string alias, int windowId)
         {
-            var bRes = MICore.Instance.CoreController.IsWindowDependentOnTable(windowId, alias, out _);
-
-            return bRes;
+            return MICore.Instance.CoreController.IsWindowDependentOnTable(windowId, alias, out _);
         }
 
         public IList<IConnection> Connections { get; set; }

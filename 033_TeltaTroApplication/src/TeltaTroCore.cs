@@ -740,13 +740,13 @@ namespace TeltaTro.Application
             MICore.Instance.EventBroker.LayoutZoomChanged += TeltaTroApplication.Instance.EventBroker_LayoutZoomChanged;
             MICore.Instance.EventBroker.CommandExecuted += TeltaTroApplication.Instance.EventBroker_CommandExecuted;
 
-            ((IEventsCommon)TeltaTroApplication.Instance.Events).LayerSelectionChanged += LayerLabelCommands.Controller.LayerSelectionChanged;
-            ((IEventsCommon)TeltaTroApplication.Instance.Events).LayerUpdated += LayerLabelCommands.Controller.LayerUpdated;
+            TeltaTroApplication.Instance.Events.LayerSelectionChanged += LayerLabelCommands.Controller.LayerSelectionChanged;
+            TeltaTroApplication.Instance.Events.LayerUpdated += LayerLabelCommands.Controller.LayerUpdated;
             LayerLabelCommands.Controller.CoreController = MICore.Instance.CoreController;
 
             LayerPropsController.LayerController.CoreController = MICore.Instance.CoreController;
-            ((IEventsCommon)TeltaTroApplication.Instance.Events).LayerSelectionChanged += LayerPropsController.LayerController.LayerSelectionChanged;
-            ((IEventsCommon)TeltaTroApplication.Instance.Events).LayerUpdated += LayerPropsController.LayerController.LayerUpdated;
+            TeltaTroApplication.Instance.Events.LayerSelectionChanged += LayerPropsController.LayerController.LayerSelectionChanged;
+            TeltaTroApplication.Instance.Events.LayerUpdated += LayerPropsController.LayerController.LayerUpdated;
 
             MICore.Instance.EventBroker.PaperUnitChanged += TeltaTroApplication.Instance.EventBroker_PaperUnitChanged;
 
@@ -816,13 +816,13 @@ namespace TeltaTro.Application
             MICore.Instance.EventBroker.LayoutZoomChanged -= TeltaTroApplication.Instance.EventBroker_LayoutZoomChanged;
             MICore.Instance.EventBroker.CommandExecuted -= TeltaTroApplication.Instance.EventBroker_CommandExecuted;
 
-            ((IEventsCommon)TeltaTroApplication.Instance.Events).LayerSelectionChanged -= LayerLabelCommands.Controller.LayerSelectionChanged;
-            ((IEventsCommon)TeltaTroApplication.Instance.Events).LayerUpdated -= LayerLabelCommands.Controller.LayerUpdated;
+            TeltaTroApplication.Instance.Events.LayerSelectionChanged -= LayerLabelCommands.Controller.LayerSelectionChanged;
+            TeltaTroApplication.Instance.Events.LayerUpdated -= LayerLabelCommands.Controller.LayerUpdated;
             LayerLabelCommands.Controller.CoreController = MICore.Instance.CoreController;
 
             LayerPropsController.LayerController.CoreController = MICore.Instance.CoreController;
-            ((IEventsCommon)TeltaTroApplication.Instance.Events).LayerSelectionChanged -= LayerPropsController.LayerController.LayerSelectionChanged;
-            ((IEventsCommon)TeltaTroApplication.Instance.Events).LayerUpdated -= LayerPropsController.LayerController.LayerUpdated;
+            TeltaTroApplication.Instance.Events.LayerSelectionChanged -= LayerPropsController.LayerController.LayerSelectionChanged;
+            TeltaTroApplication.Instance.Events.LayerUpdated -= LayerPropsController.LayerController.LayerUpdated;
 
             MICore.Instance.EventBroker.PaperUnitChanged -= TeltaTroApplication.Instance.EventBroker_PaperUnitChanged;
 

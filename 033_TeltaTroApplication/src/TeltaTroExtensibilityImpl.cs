@@ -2839,7 +2839,7 @@ namespace TeltaTro.Application
                                 if (mode == (int)MapBasicMenuBarModes.MbProgram)
                                 {
                                     var handle = MICore.Instance.CoreController.GetCurrentMbProgramHandle();
-                                    var mapBasic = pro.MapBasicApplications.FirstOrDefault(x => (UIntPtr)x.Handle == handle);
+                                    var mapBasic = pro.MapBasicApplications.FirstOrDefault(x => x.Handle == handle);
                                     if (mapBasic == null)
                                     {
                                         return; // bail :(
@@ -2974,7 +2974,7 @@ namespace TeltaTro.Application
                                 if (mode == (int)MapBasicMenuBarModes.MbProgram)
                                 {
                                     var handle = MICore.Instance.CoreController.GetCurrentMbProgramHandle();
-                                    var mapBasic = pro.MapBasicApplications.FirstOrDefault(x => (UIntPtr)x.Handle == handle);
+                                    var mapBasic = pro.MapBasicApplications.FirstOrDefault(x => x.Handle == handle);
                                     if (mapBasic == null)
                                     {
                                         return false; // bail :(
@@ -3089,7 +3089,7 @@ namespace TeltaTro.Application
                                 if (mode == TeltaTroConstants.CommandModeProgram)
                                 {
                                     var handle = MICore.Instance.CoreController.GetCurrentMbProgramHandle();
-                                    var mapBasic = pro.MapBasicApplications.FirstOrDefault(x => (UIntPtr)x.Handle == handle);
+                                    var mapBasic = pro.MapBasicApplications.FirstOrDefault(x => x.Handle == handle);
                                     if (mapBasic == null)
                                     {
                                         return false; // bail :(
