@@ -127,10 +127,10 @@ namespace TeltaTro.Application
 
                         if (!string.IsNullOrWhiteSpace(newPath))
                         {
-                            if (prefView != -1)
+                            if (prefView != _noOpen)
                             {
                                 // The plain "open table" statement gets a view clause only for
-                                // _autoLoadBestFit, 2 (map) or 1 (browse). Any other value opens
+                                // _autoLoadBestFit, _openMapper or _openBrowser. Any other value opens
                                 // the table with no view here. TableInfo(0, ...) refers to the
                                 // table that was just opened, so this must run before any other
                                 // table is opened.
@@ -139,11 +139,11 @@ namespace TeltaTro.Application
                                 {
                                     mbStatement += " view automatic";
                                 }
-                                else if (prefView == 2)
+                                else if (prefView == _openMapper)
                                 {
                                     mbStatement += " map from TableInfo(0,TAB_INFO_NAME)";
                                 }
-                                else if (prefView == 1)
+                                else if (prefView == _openBrowser)
                                 {
                                     mbStatement += " browse * from TableInfo(0,TAB_INFO_NAME)";
                                 }

@@ -936,9 +936,9 @@ namespace TeltaTro.Application
         private static bool IsSystemEditCommand(MapBasicCommand mbCommand)
         {
             return mbCommand != null &&
-                (mbCommand.CommandId == 2917 ||
-                 mbCommand.CommandId == 2916 ||
-                (mbCommand.CommandId >= 201 && mbCommand.CommandId <= 204));
+                (mbCommand.CommandId == Commands.EditMenuCommandID.Redo ||
+                 mbCommand.CommandId == Commands.EditMenuCommandID.EditClear ||
+                (mbCommand.CommandId >= Commands.EditMenuCommandID.Undo && mbCommand.CommandId <= Commands.EditMenuCommandID.Paste));
         }
     }
 }

@@ -139,10 +139,10 @@ namespace TeltaTro.Application
 
             _runMenuCommands = new Dictionary<int, ICommand>();
 
-            RegisterMenuCommand(225, PreferenceCommands.WorkspacePreferences);
-            RegisterMenuCommand(228, PreferenceCommands.WindowStatePreferences);
-            RegisterMenuCommand(226, PreferenceCommands.MapBasicWindowPreferences);
-            RegisterMenuCommand(227, PreferenceCommands.ExplorerPreferences);
+            RegisterMenuCommand((int)PreferenceCommandID.WorkspacePreferences, PreferenceCommands.WorkspacePreferences);
+            RegisterMenuCommand((int)PreferenceCommandID.WindowStatesPreferences, PreferenceCommands.WindowStatePreferences);
+            RegisterMenuCommand((int)PreferenceCommandID.MapBasicWindowPreferences, PreferenceCommands.MapBasicWindowPreferences);
+            RegisterMenuCommand((int)PreferenceCommandID.ExplorerPreferences, PreferenceCommands.ExplorerPreferences);
 
             // Every window-list command id that maps to a command is registered. Ids for which
             // GetCommand returns null are skipped.
