@@ -897,7 +897,7 @@ namespace TeltaTro.Application
         /// Set the window property. The implementation of this method will first match the windowId with the list of Open windows.
         /// If a match is found then this method will use RequestedProperty enumerator and convert the string value to the required data type
         /// and set the value for this window. 
-        /// For the application window itself only the add to mapper property is passed on.
+        /// For the application window itself only the system-menu close property is passed on.
         /// </summary>
         /// <param name="windowId">The id of the window</param>
         /// <param name="property">The property to set</param>
@@ -905,9 +905,9 @@ namespace TeltaTro.Application
         public void SetWindowProperty(int windowId, int property, string value)
         {
             WindowInfo winInfo = null;
-            // For the application window itself, only the add-to-mapper property is passed on. In
+            // For the application window itself, only the system-menu close property is passed on. In
             // that case winInfo stays null and is handed to the mapping application as null.
-            if (windowId == ConstantsC.TeltaTroWindowId() && property != _addToMapper)
+            if (windowId == ConstantsC.TeltaTroWindowId() && property != (int)WindowProps.SysMenuClose)
             {
                 return;
             }
