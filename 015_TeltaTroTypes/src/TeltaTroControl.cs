@@ -391,11 +391,11 @@ namespace TeltaTro.Types
                         {
                             if (item is KeyBinding)
                             {
-                                var keyGesture2 = (item as KeyBinding).Gesture as KeyGesture;
+                                var registeredGesture = (item as KeyBinding).Gesture as KeyGesture;
                                 // Duplicates are found by comparing the display text for the UI
                                 // culture with the given string, ignoring case, e.g. "ctrl+s"
                                 // matches "Ctrl+S".
-                                if (keyGesture2 != null && string.Compare(keyGesture2.GetDisplayStringForCulture(CultureInfo.CurrentUICulture), gesture, StringComparison.OrdinalIgnoreCase) == 0)
+                                if (registeredGesture != null && string.Compare(registeredGesture.GetDisplayStringForCulture(CultureInfo.CurrentUICulture), gesture, StringComparison.OrdinalIgnoreCase) == 0)
                                 {
                                     // already registered, skip...
                                     return false;
@@ -405,11 +405,11 @@ namespace TeltaTro.Types
                         var localized = TeltaTroInternal.LocalizeKeyGesture(gesture, keyGesture);
                         // The localized gesture is preferred, and the parsed one is used when
                         // localization returns null.
-                        var command1 = new KeyBinding(command, localized ?? keyGesture);
-                        bindingCollection.Add(command1);
+                        var keyBinding = new KeyBinding(command, localized ?? keyGesture);
+                        bindingCollection.Add(keyBinding);
                         // The same binding goes in both the control's list and the main window, so
                         // the key works wherever focus is inside the window.
-                        TeltaTroProApplication.ApplicationInstance.MainWindow.InputBindings.Add(command1);
+                        TeltaTroProApplication.ApplicationInstance.MainWindow.InputBindings.Add(keyBinding);
                         return true;
                     }
                 }

@@ -103,9 +103,9 @@ namespace TeltaTro.MelsaNex.Base
 
     private static double ConvertToMintuesWithDecimal(double decimalDegrees)
     {
-      int Dd = ConvertToDegrees(decimalDegrees);
+      int degrees = ConvertToDegrees(decimalDegrees);
 
-      return (decimalDegrees - (double)Dd) * 60;
+      return (decimalDegrees - (double)degrees) * 60;
     }
 
     public static int ConvertToMinutes(double  decimalDegrees)
@@ -160,9 +160,7 @@ namespace TeltaTro.MelsaNex.Base
       double tempMinutes = ((double)minutes) / (double)MAX_MINUTES_AND_SECONDS;
       double tempSeconds = ((double)seconds) / (MAX_MINUTES_AND_SECONDS * MAX_MINUTES_AND_SECONDS);
 
-      var decimalDegrees = degrees + tempMinutes + tempSeconds;
-
-      return decimalDegrees;
+      return degrees + tempMinutes + tempSeconds;
     }
 
     /// <summary>

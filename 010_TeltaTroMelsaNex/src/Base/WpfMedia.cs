@@ -250,12 +250,12 @@ namespace TeltaTro.MelsaNex.Base
         public static Bitmap CopyBitmap(Bitmap originalBitmap, double maxWidth, double maxHeight)
         {
             Bitmap copiedBitmap;
-            var originalHeight = originalBitmap.Width;
-            var originalWidth = originalBitmap.Height;
-            if (originalHeight > maxWidth || originalWidth > maxHeight)
+            var originalWidth = originalBitmap.Width;
+            var originalHeight = originalBitmap.Height;
+            if (originalWidth > maxWidth || originalHeight > maxHeight)
             {
-                var width = Math.Min(originalHeight, maxWidth);
-                var height = Math.Min(originalWidth, maxHeight);
+                var width = Math.Min(originalWidth, maxWidth);
+                var height = Math.Min(originalHeight, maxHeight);
                 var widthScaleFactor = width / originalBitmap.Width;
                 var heightScaleFactor = height / originalBitmap.Height;
                 var scaleFactor = Math.Min(widthScaleFactor, heightScaleFactor);

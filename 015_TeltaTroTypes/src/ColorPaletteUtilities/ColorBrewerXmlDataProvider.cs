@@ -341,12 +341,12 @@ namespace TeltaTro.Types.ColorPaletteUtilities
 
                     // Defaults to true, so a missing or unparsable IsPixels treats the width as
                     // pixels for the 7.0 limit below.
-                    bool result2 = true;
+                    bool isPixels = true;
                     //pixels or points
                     if (!string.IsNullOrEmpty(borderWidthNode.Attributes["IsPixels"]?.Value) &&
-                        Boolean.TryParse(borderWidthNode.Attributes["IsPixels"].Value, out result2))
+                        Boolean.TryParse(borderWidthNode.Attributes["IsPixels"].Value, out isPixels))
                     {
-                        styleAttributes.IsBorderWidthInPixels = result2;
+                        styleAttributes.IsBorderWidthInPixels = isPixels;
                     }
 
                     double value;
@@ -356,7 +356,7 @@ namespace TeltaTro.Types.ColorPaletteUtilities
                     {
                         // Pixel widths above 7 are kept but disabled; point widths may go up to
                         // 203.7, for example 10 points stays applied while 10 pixels does not.
-                        if (result2 && value > 7.0)
+                        if (isPixels && value > 7.0)
                         {
                             styleAttributes.CanApplyBorderWidth = false;
                         }
@@ -386,11 +386,11 @@ namespace TeltaTro.Types.ColorPaletteUtilities
 
                     // Accepted style numbers are 1 to 118; anything else leaves BorderStyleNum
                     // unset and disables the border style.
-                    short result2 = 1;
+                    short styleNumber = 1;
                     if (!string.IsNullOrEmpty(borderStyleNode.Attributes["StyleNumber"]?.Value) &&
-                        Int16.TryParse(borderStyleNode.Attributes["StyleNumber"].Value, out result2) && result2 >= 1 && result2 <= 118)
+                        Int16.TryParse(borderStyleNode.Attributes["StyleNumber"].Value, out styleNumber) && styleNumber >= 1 && styleNumber <= 118)
                     {
-                        styleAttributes.BorderStyleNum = result2;
+                        styleAttributes.BorderStyleNum = styleNumber;
                     }
                     else
                     {
@@ -415,41 +415,41 @@ namespace TeltaTro.Types.ColorPaletteUtilities
                     }
 
                     // The first channel that is missing or unparsable stops reading the rest.
-                    bool exception = false;
-                    byte result2;
+                    bool readFailed = false;
+                    byte channel;
                     if (!string.IsNullOrEmpty(borderColorNode.Attributes["R"]?.Value) &&
-                        Byte.TryParse(borderColorNode.Attributes["R"].Value, out result2) && result2 <= 255)
+                        Byte.TryParse(borderColorNode.Attributes["R"].Value, out channel) && channel <= 255)
                     {
-                        color.R = result2;
+                        color.R = channel;
                     }
                     else
                     {
-                        exception = true;
+                        readFailed = true;
                     }
 
-                    if (!exception)
+                    if (!readFailed)
                     {
                         if (!string.IsNullOrEmpty(borderColorNode.Attributes["G"]?.Value) &&
-                            Byte.TryParse(borderColorNode.Attributes["G"].Value, out result2) && result2 <= 255)
+                            Byte.TryParse(borderColorNode.Attributes["G"].Value, out channel) && channel <= 255)
                         {
-                            color.G = result2;
+                            color.G = channel;
                         }
                         else
                         {
-                            exception = true;
+                            readFailed = true;
                         }
                     }
 
-                    if (!exception)
+                    if (!readFailed)
                     {
                         if (!string.IsNullOrEmpty(borderColorNode.Attributes["B"]?.Value) &&
-                            Byte.TryParse(borderColorNode.Attributes["B"].Value, out result2) && result2 <= 255)
+                            Byte.TryParse(borderColorNode.Attributes["B"].Value, out channel) && channel <= 255)
                         {
-                            color.B = result2;
+                            color.B = channel;
                         }
                         else
                         {
-                            exception = true;
+                            readFailed = true;
                         }
                     }
 
@@ -457,7 +457,7 @@ namespace TeltaTro.Types.ColorPaletteUtilities
                     // applicable.
                     styleAttributes.BorderColor = color;
 
-                    if (exception)
+                    if (readFailed)
                     {
                         styleAttributes.CanApplyBorderColor = false;
                     }

@@ -16,8 +16,7 @@ namespace TeltaTro.Types.Controls
                 var r = System.Convert.ToByte(values[0]);
                 var g = System.Convert.ToByte(values[1]);
                 var b = System.Convert.ToByte(values[2]);
-                var c = Color.FromRgb(r, g, b);
-                return c;
+                return Color.FromRgb(r, g, b);
             }
 
             return null;

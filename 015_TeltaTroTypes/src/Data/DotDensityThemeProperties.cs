@@ -89,7 +89,7 @@ namespace TeltaTro.Types.Data
             get
             {
                 CheckIfDisposed();
-                return (double)_dotDensityThemeModel.ValuePerDot;
+                return _dotDensityThemeModel.ValuePerDot;
             }
             set
             {
@@ -97,8 +97,8 @@ namespace TeltaTro.Types.Data
                 if (value != _dotDensityThemeModel.ValuePerDot)
                 {
                     _dotDensityThemeModel.ValuePerDot = value;
-                    // Size is cast to int here, while the Size setter sends the short.
-                    ApplyChanges(ThmController.ThemeDotDensitySetSizeAndValueAtMaxSize(_windowId, _layerId, (int)_dotDensityThemeModel.Size, value));
+                    // The model's Size is sent here, while the Size setter sends the short.
+                    ApplyChanges(ThmController.ThemeDotDensitySetSizeAndValueAtMaxSize(_windowId, _layerId, _dotDensityThemeModel.Size, value));
                 }
             }
         }
