@@ -984,17 +984,17 @@ namespace DriveTime
                         // empty for any other parameter type.
                         var type = taskInput.DriveTimeType;
                         var unit = string.Empty;
-                        var d = taskInput.ApiParam as DriveTimeByDistanceApiParam;
-                        if (d != null)
+                        var distanceParam = taskInput.ApiParam as DriveTimeByDistanceApiParam;
+                        if (distanceParam != null)
                         {
-                            unit = d.DistanceUnit.ToString();
+                            unit = distanceParam.DistanceUnit.ToString();
                         }
                         else
                         {
-                            var t = taskInput.ApiParam as DriveTimeByTimeApiParam;
-                            if (t != null)
+                            var timeParam = taskInput.ApiParam as DriveTimeByTimeApiParam;
+                            if (timeParam != null)
                             {
-                                unit = t.TimeUnit.ToString();
+                                unit = timeParam.TimeUnit.ToString();
                             }
                         }
 
@@ -1088,8 +1088,8 @@ namespace DriveTime
                                                 // get optional fields
                                                 foreach (var kvp in _optionalFields)
                                                 {
-                                                    var obj = row[kvp.Value];
-                                                    commandOut.Parameters["@" + kvp.Key].Value = obj;
+                                                    var fieldValue = row[kvp.Value];
+                                                    commandOut.Parameters["@" + kvp.Key].Value = fieldValue;
                                                 }
 
                                                 // Styles are matched to costs by position, so the

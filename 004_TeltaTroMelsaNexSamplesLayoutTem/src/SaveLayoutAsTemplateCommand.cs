@@ -1272,11 +1272,11 @@ namespace TeltaTro.MelsaNex.Samples.LayoutTemplate.Command
             var convertedItemHeight = LayoutHelper.StringToDouble(itemHeight);
             var rightBottomCoordinateX = convertedPageX + convertedItemWidth;
             var rightBottomCoordinateY = convertedPageY + convertedItemHeight;
-            string coordinate1 = LayoutHelper.DoubleToMbString(pageX, 4);
-            string coordinate2 = LayoutHelper.DoubleToMbString(pageY, 4);
-            string coordinate3 = LayoutHelper.DoubleToMbString(rightBottomCoordinateX, 4);
-            string coordinate4 = LayoutHelper.DoubleToMbString(rightBottomCoordinateY, 4);
-            return "(" + coordinate1 + "," + coordinate2 + ") (" + coordinate3 + ", " + coordinate4 + ")";
+            string left = LayoutHelper.DoubleToMbString(pageX, 4);
+            string top = LayoutHelper.DoubleToMbString(pageY, 4);
+            string right = LayoutHelper.DoubleToMbString(rightBottomCoordinateX, 4);
+            string bottom = LayoutHelper.DoubleToMbString(rightBottomCoordinateY, 4);
+            return "(" + left + "," + top + ") (" + right + ", " + bottom + ")";
         }
 
         /// <summary>

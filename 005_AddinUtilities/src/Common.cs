@@ -116,7 +116,7 @@ namespace AddinUtilities
 
     public static void ShowNotificationInPro(this ITeltaTroPro pro, string message, int duration = 10000)
     {
-      var not = new NotificationObject()
+      var notification = new NotificationObject()
       {
         Message = message,
         Title = "TeltaTro Marketplace",
@@ -124,7 +124,7 @@ namespace AddinUtilities
         Type = NotificationType.Info
       };
 
-      pro.ShowNotification(not);
+      pro.ShowNotification(notification);
     }
 
     public static string GetCurrentLanguage(this ITeltaTroPro pro)

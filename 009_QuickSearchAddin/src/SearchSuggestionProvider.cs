@@ -39,13 +39,13 @@ namespace QuickSearchAddin
 
                 // AsParallel does not preserve source order, so Take(5) may return any five of the
                 // matches.
-                var p1 = appSuggestions.AsParallel();
-                var p2 = backsageSuggestions.AsParallel().Take(5);
-                var p3 = mbAppSuggestions.AsParallel().Take(5);
+                var appResults = appSuggestions.AsParallel();
+                var backstageResults = backsageSuggestions.AsParallel().Take(5);
+                var mbAppResults = mbAppSuggestions.AsParallel().Take(5);
 
-                var finalList = p1.ToList();
-                finalList.AddRange(p2);
-                finalList.AddRange(p3);
+                var finalList = appResults.ToList();
+                finalList.AddRange(backstageResults);
+                finalList.AddRange(mbAppResults);
 
                 if (Settings.Default.Search_Marketplace)
                 {
@@ -55,8 +55,8 @@ namespace QuickSearchAddin
                                                 || cmd.AdditionalSearchText != null && cmd.AdditionalSearchText.ToUpperInvariant().Contains(filter.Trim().ToUpperInvariant())
                                                 select cmd;
 
-                    var p4 = marketplaceSuggestions.AsParallel().Take(25); //We can return only 25 marketplace results
-                    finalList.AddRange(p4);
+                    var marketplaceResults = marketplaceSuggestions.AsParallel().Take(25); //We can return only 25 marketplace results
+                    finalList.AddRange(marketplaceResults);
                 }
                 return finalList;
             }

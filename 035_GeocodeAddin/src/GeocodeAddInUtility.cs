@@ -972,7 +972,7 @@ namespace GeocodeAddin
                     GeocodeRequest[] geocodeRequests = new GeocodeRequest[batchSize];
                     int batchCount = 0;
                     int startsFromRecord = 0;
-                    bool flag = false;
+                    bool lastBatchSized = false;
                     // This is the number of batches. With 250 records and a batch size of 100 it
                     // is ceil(2.5) = 3.
                     int coeffRequests =
@@ -985,10 +985,10 @@ namespace GeocodeAddin
                         // When the last batch starts, the array is reallocated to hold only the
                         // remaining records, so no trailing slots are sent as null. In the 250/100
                         // example, at i = 200 the array becomes 50 long.
-                        if (coeffCount == coeffRequests && !flag)
+                        if (coeffCount == coeffRequests && !lastBatchSized)
                         {
                             geocodeRequests = new GeocodeRequest[featureCollection.Count - i];
-                            flag = true;
+                            lastBatchSized = true;
                         }
 
                         // Each request is built from the column mapping and one feature. Its
@@ -1139,12 +1139,12 @@ namespace GeocodeAddin
             GeocodeModesEnum geocodeMode = geocodingTaskParams.GeoCodeMode;
             bool createPoints = geocodingTaskParams.CreatePoints;
 
-            CoordSys mCoordSys1 = _defaultCoordSys;
+            CoordSys outputCoordSys = _defaultCoordSys;
             if (geocodingTaskParams.OutputTableCordSys != null)
             {
-                mCoordSys1 = Session.Current.CoordSysFactory.CreateFromMapBasicString(geocodingTaskParams.OutputTableCordSys);
+                outputCoordSys = Session.Current.CoordSysFactory.CreateFromMapBasicString(geocodingTaskParams.OutputTableCordSys);
             }
-            CoordinateTransform mCoordSysTransform = new CoordinateTransform(mCoordSys1, _defaultCoordSys);
+            CoordinateTransform mCoordSysTransform = new CoordinateTransform(outputCoordSys, _defaultCoordSys);
             _bAcceptFirst = geocodeMode == GeocodeModesEnum.AutomaticAcceptFirst;
             var numberRecordsInserted = 0;
             try
@@ -1285,7 +1285,7 @@ namespace GeocodeAddin
                                     // When the output uses the default system, the point keeps the
                                     // spatial reference reported by the response. Otherwise the
                                     // projected coordinates are used with the table's own system.
-                                    if (mCoordSys1 == _defaultCoordSys)
+                                    if (outputCoordSys == _defaultCoordSys)
                                     {
                                         Geometry.FeatureGeometry featureGeometry =
                                            new Geometry.Point(
@@ -1310,7 +1310,7 @@ namespace GeocodeAddin
                                     }
                                     else
                                     {
-                                        Geometry.FeatureGeometry featureGeometry = new Geometry.Point(mCoordSys1,
+                                        Geometry.FeatureGeometry featureGeometry = new Geometry.Point(outputCoordSys,
                                             projectedPoints);
                                         if (geocodingTaskParams.OverwritePoints)
                                         {
@@ -1405,12 +1405,12 @@ namespace GeocodeAddin
         {
             exceptionMessage = string.Empty;
 
-            CoordSys mCoordSys1 = _defaultCoordSys;
+            CoordSys outputCoordSys = _defaultCoordSys;
             if (geocodingTaskParams.OutputTableCordSys != null)
             {
-                mCoordSys1 = Session.Current.CoordSysFactory.CreateFromMapBasicString(geocodingTaskParams.OutputTableCordSys);
+                outputCoordSys = Session.Current.CoordSysFactory.CreateFromMapBasicString(geocodingTaskParams.OutputTableCordSys);
             }
-            CoordinateTransform mCoordSysTransform = new CoordinateTransform(mCoordSys1, _defaultCoordSys);
+            CoordinateTransform mCoordSysTransform = new CoordinateTransform(outputCoordSys, _defaultCoordSys);
             _bAcceptFirst = geocodingTaskParams.GeoCodeMode == Model.GeocodeModesEnum.AutomaticAcceptFirst;
             var numberRecordsInserted = 0;
             // The columns are cloned, so removing the geometry column below changes only the
@@ -1538,7 +1538,7 @@ namespace GeocodeAddin
                                     srsName = "EPSG:4326";
 
                                 StyleFactory sf = new StyleFactory();
-                                if (mCoordSys1 == _defaultCoordSys)
+                                if (outputCoordSys == _defaultCoordSys)
                                 {
                                     Geometry.FeatureGeometry featureGeometry =
                                        new Geometry.Point(
@@ -1549,7 +1549,7 @@ namespace GeocodeAddin
                                 }
                                 else
                                 {
-                                    Geometry.FeatureGeometry featureGeometry = new Geometry.Point(mCoordSys1,
+                                    Geometry.FeatureGeometry featureGeometry = new Geometry.Point(outputCoordSys,
                                             projectedPoints);
                                     feature["MI_STYLE"] = sf.FromMBString(Settings.Default.DT_SYMBOL);
                                     feature.Attributes[geoIndex].SetFeatureGeometry(featureGeometry);

@@ -197,10 +197,10 @@ namespace MarketplaceContentManagement
 
 	public class InstallProgressChangedEvent
 	{
-		public InstallProgressChangedEvent(string m, DateTime ts, int progress, TaskStatus status = TaskStatus.Running)
+		public InstallProgressChangedEvent(string message, DateTime timeStamp, int progress, TaskStatus status = TaskStatus.Running)
 		{
-			ProgressMessage = m;
-			TimeStamp = ts;
+			ProgressMessage = message;
+			TimeStamp = timeStamp;
 			ProgressAmount = progress;
 			CurrentStatus = status;
 		}

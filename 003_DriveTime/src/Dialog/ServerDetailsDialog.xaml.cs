@@ -300,8 +300,8 @@ namespace DriveTime.Dialog
                                             // goes in the walking list if any has another non-null
                                             // type, so it can appear in both. Databases with no
                                             // typed data set appear in neither.
-                                            var db0 = false;
-                                            var db1 = false;
+                                            var hasDrivingSet = false;
+                                            var hasWalkingSet = false;
                                             foreach (var t in item.DataSets)
                                             {
                                                 if (!(t is DataSet ds))
@@ -316,20 +316,20 @@ namespace DriveTime.Dialog
 
                                                 if (ds.Ext.Type.Equals("Driving", StringComparison.OrdinalIgnoreCase))
                                                 {
-                                                    db0 = true;
+                                                    hasDrivingSet = true;
                                                 }
                                                 else
                                                 {
-                                                    db1 = true;
+                                                    hasWalkingSet = true;
                                                 }
                                             }
 
-                                            if (db0)
+                                            if (hasDrivingSet)
                                             {
                                                 driveDbs.Add(item.Name);
                                             }
 
-                                            if (db1)
+                                            if (hasWalkingSet)
                                             {
                                                 walkingDbs.Add(item.Name);
                                             }

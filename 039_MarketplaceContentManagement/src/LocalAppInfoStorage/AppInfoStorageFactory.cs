@@ -40,8 +40,7 @@ namespace MarketplaceContentManagement.LocalAppInfoStorage
         static ILocalAppInfoStorage CreateInstance(StorageTypes storageType)
         {
             // The storage type argument is ignored; SQLite storage is always built.
-            ILocalAppInfoStorage storageInstance = new SqliteAppInfoStorage(LocalAppDataFolderMiPro, ToolFolder);
-            return storageInstance;
+            return new SqliteAppInfoStorage(LocalAppDataFolderMiPro, ToolFolder);
         }
     }
 }
