@@ -4,7 +4,13 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows.Markup;
+using System.Windows.Media;
 using System.Xml;
+using MiProAddInFontPicker;
+using TeltaTro.Types;
+using XamlLanguage = System.Xaml.XamlLanguage;
+using XamlNodeType = System.Xaml.XamlNodeType;
+using XamlXmlReader = System.Xaml.XamlXmlReader;
 
 namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
 {
@@ -75,7 +81,11 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
             {
                 using (TextReader textReader = File.OpenText(fileFullName))
                 {
-                    toReturn = (ScaleBarFrameControlInfo)XamlReader.Load(XmlReader.Create(new StringReader(textReader.ReadToEnd())));
+                    string xaml = textReader.ReadToEnd();
+                    if (HoldsOnlySavedTypes(xaml))
+                    {
+                        toReturn = (ScaleBarFrameControlInfo)XamlReader.Load(XmlReader.Create(new StringReader(xaml)));
+                    }
                 }
             }
             catch (Exception)
@@ -84,6 +94,36 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
             }
 
             return toReturn;
+        }
+
+        /// <summary>
+        /// The classes SerializeToXml writes, and x:Null. The brushes and fonts in them are WPF media
+        /// objects (PresentationCore).
+        /// </summary>
+        private static readonly Type[] SavedTypes = { typeof(ScaleBarFrameControlInfo), typeof(ScaleBarModelInfo), typeof(LayoutMapFrameInfo),
+            typeof(ScaleBarStyleInfo), typeof(DimensionedValue), typeof(FontInfo), typeof(NullExtension) };
+
+        /// <summary>
+        /// Whether the Xml makes only objects of the kinds SerializeToXml writes, so that loading it
+        /// creates nothing else.
+        /// </summary>
+        /// <param name="xaml">The file's Xml.</param>
+        /// <returns></returns>
+        private static bool HoldsOnlySavedTypes(string xaml)
+        {
+            using (var nodes = new XamlXmlReader(XmlReader.Create(new StringReader(xaml)), XamlReader.GetWpfSchemaContext()))
+            {
+                while (nodes.Read())
+                {
+                    if (nodes.NodeType == XamlNodeType.StartObject && Array.IndexOf(SavedTypes, nodes.Type.UnderlyingType) < 0
+                            && nodes.Type.UnderlyingType?.Assembly != typeof(SolidColorBrush).Assembly
+                        || nodes.NodeType == XamlNodeType.StartMember && nodes.Member == XamlLanguage.FactoryMethod)
+                    {
+                        return false;
+                    }
+                }
+            }
+            return true;
         }
     }
 }

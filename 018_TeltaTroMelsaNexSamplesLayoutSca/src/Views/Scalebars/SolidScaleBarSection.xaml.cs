@@ -7,8 +7,8 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn.Views.Scalebars
     public  class SolidScaleBarSection : Shape
     {
         /// <summary>
-        /// A default RectangleGeometry has an empty rect, so this shape draws nothing.
+        /// A rectangle over the whole size the section is laid out at.
         /// </summary>
-        protected override Geometry DefiningGeometry => new RectangleGeometry();
+        protected override Geometry DefiningGeometry => new RectangleGeometry(new Rect(RenderSize));
     }
 }
