@@ -626,9 +626,9 @@ namespace TeltaTro.Windows.Controls
 
         /// <summary>
         /// Parses both offset boxes and clamps each to the range LabelSource.OffsetMinValue to
-        /// LabelSource.OffsetMaxValue. For example, a typed value above OffsetMaxValue is kept as
-        /// OffsetMaxValue. Empty or non-numeric text raises FormatException, and then nothing is
-        /// stored.
+        /// LabelSource.OffsetMaxValue, and stores the one the user changed. For example, a typed
+        /// value above OffsetMaxValue is kept as OffsetMaxValue. Empty or non-numeric text raises
+        /// FormatException, and then nothing is stored.
         /// </summary>
         private void ApplyNewOffset()
         {
@@ -650,7 +650,9 @@ namespace TeltaTro.Windows.Controls
                 if (newOffsetY < LabelSource.OffsetMinValue)
                     newOffsetY = LabelSource.OffsetMinValue;
 
-                this._source.DefaultLabelProperties.Layout.Offset = newOffsetX;
+                // Both boxes show the one stored offset, so the box whose number differs from it is
+                // the one the user changed.
+                this._source.DefaultLabelProperties.Layout.Offset = newOffsetX != this._source.DefaultLabelProperties.Layout.Offset ? newOffsetX : newOffsetY;
             }
             catch (FormatException)
             {
