@@ -446,13 +446,14 @@ return ((TeltaTro.GeoObjectDocWrapper.IManagedLayoutFeatureProperties) (gcH.Targ
 public static unsafe void RepositionPort2(TeltaTro.GeoObjectDocWrapper.UnmanagedLayoutFeatureProperties* self, MIDataKey* dataKey, LRECT* lrectClient)
 {
 TeltaTro.Geometry.LRect managedRect;
-// Copies the four ints of the native LRECT into a managed LRect; changes made through ref are not
-// written back to lrectClient.
+// Copies the four ints of the native LRECT into a managed LRect; the callee's changes are copied back
+// to lrectClient after the call.
 managedRect = new TeltaTro.Geometry.LRect((*(int*)lrectClient), (*(int*)((byte*)lrectClient + 4)), (*(int*)((byte*)lrectClient + 8)), (*(int*)((byte*)lrectClient + 12)));
 IntPtr m_gch;
 m_gch = new IntPtr((*(int*)((byte*)self + 4)));
 System.Runtime.InteropServices.GCHandle gcH = (System.Runtime.InteropServices.GCHandle) m_gch;
 ((TeltaTro.GeoObjectDocWrapper.IManagedLayoutFeatureProperties) (gcH.Target)).RepositionPort(StringFromKey(dataKey), ref managedRect);
+*(TeltaTro.Geometry.LRect*)lrectClient = managedRect;
 }
 [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 public static unsafe bool GetPrinting(TeltaTro.GeoObjectDocWrapper.UnmanagedLayoutFeatureProperties* self)

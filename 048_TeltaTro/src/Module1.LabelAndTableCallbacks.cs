@@ -307,6 +307,7 @@ internal partial class Module1
         clientRect = new TeltaTro.Geometry.LRect(*(int*)lrectClient, *(int*)((byte*)lrectClient + 4), *(int*)((byte*)lrectClient + 8), *(int*)((byte*)lrectClient + 12));
         GetLayoutFeatureProperties((abp*)((byte*)properties + 4)).RepositionPort(StringFromKey(dataKey)
                                                                                  ,ref clientRect);
+        *(TeltaTro.Geometry.LRect*)lrectClient = clientRect;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

@@ -124,12 +124,11 @@ namespace TeltaTro.DataAccessWrapper
         }
 
         /// <summary>
-        /// The passed list is emptied before AddKeys runs, so this call always adds no keys and
-        /// leaves the caller's list empty.
+        /// Clears the stored key list before AddKeys adds the passed keys.
         /// </summary>
         public void SetConstraintKeyList(System.Collections.ArrayList pKeyList)
         {
-            pKeyList.RemoveRange(0, pKeyList.Count);
+            m_pKeyList.RemoveRange(0, m_pKeyList.Count);
 
             this.AddKeys(pKeyList);
 
