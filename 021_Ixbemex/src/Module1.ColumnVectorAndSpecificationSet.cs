@@ -561,7 +561,7 @@ internal unsafe partial class Module1
 
     internal static unsafe std.rl* SpecificationTreeBegin(std.rp* self, std.rl* result)
     {
-        *(int*)result = *(int*)self;
+        *(int*)result = (int)*SpecificationLeftmostRef(self);
         return result;
     }
 
