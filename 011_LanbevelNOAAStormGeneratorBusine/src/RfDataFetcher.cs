@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace Lanbevel.NOAAStormGenerator.Business
@@ -15,11 +16,11 @@ namespace Lanbevel.NOAAStormGenerator.Business
         /// </summary>
         public async Task<string> FetchRainfallData(double latitude, double longitude, PrecipType precipType, DataType dataType, TSType tSType, Unit unit)
         {
-            // The coordinates are formatted using the current culture, so a comma decimal
-            // separator would change the query.
+            // The coordinates are formatted in the invariant culture, so a comma decimal
+            // separator does not change the query.
             string parameters = Host + "/cgi-bin/hdsc/new/cgi_readH5.py?" +
-                    String.Format("lat={0}&", latitude) +
-                    String.Format("lon={0}&", longitude) +
+                    String.Format(CultureInfo.InvariantCulture, "lat={0}&", latitude) +
+                    String.Format(CultureInfo.InvariantCulture, "lon={0}&", longitude) +
                     "type=" + precipType.ToString().ToLower() + "&" +
                     "data=" + dataType.ToString().ToLower() + "&" +
                     "units=" + unit.ToString().ToLower() + "&" +
