@@ -67,13 +67,11 @@ namespace com.teltatro.miaware.clientsdk.stub {
         
         /// <summary>
         /// Lists of this form have no wrapper element, so the items are written as repeated sibling
-        /// elements and the order of the array is kept.
+        /// elements and the order of the array, dates and parameters together, is kept.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("DateValue")]
-        public string[] DateValue;
-        
-        [System.Xml.Serialization.XmlElementAttribute("DateValueParameter")]
-        public DateValueParameterType[] DateValueParameter;
+        [System.Xml.Serialization.XmlElementAttribute("DateValue", typeof(string))]
+        [System.Xml.Serialization.XmlElementAttribute("DateValueParameter", typeof(DateValueParameterType))]
+        public object[] Items;
         
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public bool minInclusive = false;

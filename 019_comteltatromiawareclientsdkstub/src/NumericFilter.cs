@@ -124,15 +124,12 @@ namespace com.teltatro.miaware.clientsdk.stub {
     public class NumericValueRangeType {
         
         /// <summary>
-        /// Items of the two kinds go out as unwrapped sibling elements; XmlSerializer writes all
-        /// values of one array before those of the next, so value and parameter items cannot be
-        /// interleaved.
+        /// Items of the two kinds go out as unwrapped sibling elements in one array, so a value
+        /// and a parameter keep their order as lower and upper bound.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("NumericValue")]
-        public NumericValueType[] NumericValue;
-        
-        [System.Xml.Serialization.XmlElementAttribute("NumericValueParameter")]
-        public NumericValueParameterType[] NumericValueParameter;
+        [System.Xml.Serialization.XmlElementAttribute("NumericValue", typeof(NumericValueType))]
+        [System.Xml.Serialization.XmlElementAttribute("NumericValueParameter", typeof(NumericValueParameterType))]
+        public object[] Items;
         
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string type;

@@ -46,17 +46,15 @@ namespace com.teltatro.miaware.clientsdk.stub {
     }
 
     /// <summary>
-    /// Values and parameters are written as bare sibling elements and the two arrays stay apart, so
-    /// one end cannot be given as a literal and the other as a parameter in a set order.
+    /// Values and parameters are written as bare sibling elements of one array, so one end can be
+    /// given as a literal and the other as a parameter in a set order.
     /// </summary>
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.teltatro.com/mxp")]
     public class StringValueRange {
         
-        [System.Xml.Serialization.XmlElementAttribute("StringValue")]
-        public string[] StringValue;
-        
-        [System.Xml.Serialization.XmlElementAttribute("StringValueParameter")]
-        public StringValueParameterType[] StringValueParameter;
+        [System.Xml.Serialization.XmlElementAttribute("StringValue", typeof(string))]
+        [System.Xml.Serialization.XmlElementAttribute("StringValueParameter", typeof(StringValueParameterType))]
+        public object[] Items;
         
         /// <summary>
         /// Both ends are exclusive by default.

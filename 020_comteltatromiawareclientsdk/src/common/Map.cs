@@ -340,9 +340,9 @@ namespace com.teltatro.miaware.clientsdk.common
         /// </returns>
         public MapType toXLS(MapType xlsMapType)
         {
-            if (scaleBarContent != null)
+            if (scaleBarContent != null && xlsMapType is MapTypeEx)
             {
-                xlsMapType.Content = scaleBarContent.toXLS();
+                ((MapTypeEx)xlsMapType).ScaleBarContent = scaleBarContent.toXLS();
             }
             // Center and bounding box are written independently, so both appear when both are set,
             // unlike the constructors, which keep only one.

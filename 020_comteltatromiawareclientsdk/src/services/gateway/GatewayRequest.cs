@@ -184,6 +184,10 @@ namespace com.teltatro.miaware.clientsdk.services.gateway
 			// gateway request		
 			// create XLS request type 
 			RequestType request = new RequestType();
+			request.methodName = MethodName;
+			request.requestID = RequestID;
+			request.version = Version;
+			request.maximumResponses = MaximumResponses;
 
 			SLIRType gwReq = new SLIRType();
 

@@ -100,9 +100,6 @@ namespace com.teltatro.miaware.clientsdk.services.route
             }
 
         }
-        /// <summary>
-        /// Not read by toXLSRequest, so setting it has no effect on the message that is built.
-        /// </summary>
         private RouteHandle m_routeHandle = null;
         private short m_routePreference = com.teltatro.miaware.clientsdk.common.RoutePreference.PREFERENCE_FASTEST;
         private IsoRoutePreference m_isoRoutePreference = null;
@@ -160,6 +157,10 @@ namespace com.teltatro.miaware.clientsdk.services.route
                     }
                 }
                 request.RouteMapRequest.Output = outPuts;
+            }
+            if (m_routeHandle != null)
+            {
+                request.RouteHandle = m_routeHandle.toXLS();
             }
             // Always written, so false is sent explicitly rather than being left out.
             request.provideRouteHandle = m_provideRouteHandle;

@@ -299,11 +299,9 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
                     StringValueRange svr = new StringValueRange();
 
                     System.Collections.ArrayList vp = new System.Collections.ArrayList();
-                    System.Collections.ArrayList sv  = new System.Collections.ArrayList();
                     // A range always reads exactly two operands, the lower and upper bound. They
-                    // are split by kind into separate arrays, so a parameter lower bound with a
-                    // literal upper bound gives one parameter entry and one value entry. The
-                    // pairing by position is not kept.
+                    // go into one array in that order, so a parameter lower bound with a literal
+                    // upper bound keeps its place.
                     for (int i=0; i<2;i++) 
                     {
                         if (af.GetRightOperand(i).AttributeValueType == AttributeValueTypes.SCALAR_PARAMETER) 
@@ -317,22 +315,12 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
                         {
                             String strv = new System.Text.StringBuilder().ToString();
                             strv = af.GetRightOperand(i).String;
-                            sv.Add( strv );
+                            vp.Add( strv );
                         }
 
                     }
 
-                    // An array is set only when non-empty, so a range with no parameters leaves
-                    // StringValueParameter null instead of an empty array.
-                    if (vp.Count != 0) 
-                    {
-                        svr.StringValueParameter = (StringValueParameterType[])vp.ToArray(typeof(StringValueParameterType));
-                    }
-
-                    if (sv.Count != 0) 
-                    {
-                        svr.StringValue = (String[])sv.ToArray(typeof(String));
-                    }
+                    svr.Items = vp.ToArray();
                     sft.StringValueRange = svr ;
                 } 
                 else if (af.Operator.OperatorType == SimpleAttributeOperatorType.NIARY) 
@@ -436,8 +424,9 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 				} else if (af.Operator.OperatorType == SimpleAttributeOperatorType.TERTIARY ) {
 					NumericValueRangeType nvr = new NumericValueRangeType();
 
+					// Lower and upper bound go into one array in that order, parameters and
+					// values alike.
 					System.Collections.ArrayList vp = new System.Collections.ArrayList();
-					System.Collections.ArrayList nv  = new System.Collections.ArrayList();
 
 					for (int i=0; i<2;i++) {
 						if (af.GetRightOperand(i).AttributeValueType == AttributeValueTypes.SCALAR_PARAMETER ) {
@@ -450,16 +439,12 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 							NumericValueType nvt = new NumericValueType();
 							nvt.type = ntype;
 							nvt.Value = af.GetRightOperand(i).Double ;
-							nv.Add( nvt );
+							vp.Add( nvt );
 						}
 					}
 
 					if (vp.Count != 0) {
-						nvr.NumericValueParameter = (NumericValueParameterType[])vp.ToArray(typeof(NumericValueParameterType));
-					}
-
-					if (nv.Count != 0) {
-						nvr.NumericValue = (NumericValueType[])nv.ToArray(typeof(NumericValueType));
+						nvr.Items = vp.ToArray();
 					}
 					nft.NumericValueRange = nvr;
 				} else if (af.Operator.OperatorType == SimpleAttributeOperatorType.NIARY ) {
@@ -536,8 +521,9 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 					// p is not used. A date range, like the other ranges, always reads exactly two
 					// operands.
 					int p = af.NumRightOperands;
+					// Lower and upper bound go into one array in that order, parameters and
+					// dates alike.
 					System.Collections.ArrayList vp = new System.Collections.ArrayList();
-					System.Collections.ArrayList dv  = new System.Collections.ArrayList();
 
 					DateValueRangeType dvr = new DateValueRangeType();
 					for (int i=0; i<2;i++) {
@@ -549,17 +535,13 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 						} else if (af.GetRightOperand(i).AttributeValueType == AttributeValueTypes.SCALAR_VALUE) {
 							// A ternary date operand that is neither parameter nor value, such as
 							// a null, is dropped, because ranges carry no null array.
-							dv.Add( af.GetRightOperand(i).DateTime );
+							// Dates are sent as date-only strings; see DateTimeToStringArray.
+							vp.Add( DateTimeToStringArray(new DateTime[] { af.GetRightOperand(i).DateTime })[0] );
 						}
 					}
 
 					if (vp.Count != 0) {
-						dvr.DateValueParameter = (DateValueParameterType[])vp.ToArray(typeof(DateValueParameterType));
-					}
-					if (dv.Count != 0) {
-						DateTime[] dts = (DateTime[])dv.ToArray(typeof(DateTime));
-						// Dates are sent as date-only strings; see DateTimeToStringArray.
-						dvr.DateValue = DateTimeToStringArray(dts);
+						dvr.Items = vp.ToArray();
 					}
 					dft.DateValueRange = dvr ;
 				} else if (af.Operator.OperatorType == SimpleAttributeOperatorType.NIARY ) {
@@ -1086,24 +1068,19 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 				{
 					// The 2 and the 5 below are only starting capacities. The lists grow to fit.
 					values = new System.Collections.ArrayList(2); 
-					string[] dvs = dft.DateValueRange.DateValue;
-					DateTime [] dts = StringToDateTimeArray(dvs);
-					
-					if (dts!=null) 
-					{
-						for (int i=0; i < dts.Length; i++)
-						{
-							sv = new ScalarAttributeValueImpl(dts[i]);
-							values.Add( sv );
-						}
-						sv = null;
-					}
-					DateValueParameterType[] p = dft.DateValueRange.DateValueParameter;
+					object[] p = dft.DateValueRange.Items;
 					if (p!=null) 
 					{
 						for (int i=0; i<p.Length ; i++) 
 						{
-							sv = new ScalarAttributeParameterImpl(p[i].name,ScalarAttributeType.DATE);
+							if (p[i] is DateValueParameterType)
+							{
+								sv = new ScalarAttributeParameterImpl(((DateValueParameterType)p[i]).name,ScalarAttributeType.DATE);
+							}
+							else
+							{
+								sv = new ScalarAttributeValueImpl(XmlConvert.ToDateTime((String)p[i]));
+							}
 							values.Add( sv );
 						}
 						sv = null;
@@ -1276,35 +1253,26 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 				{
 					values = new System.Collections.ArrayList(2); 
 					NumericValueRangeType nvr = nft.NumericValueRange;
-					if (nvr.NumericValue!=null && nvr.NumericValue.Length>0) 
+					if (nvr.Items!=null && nvr.Items.Length>0) 
 					{
-						NumericValueType [] nv = nvr.NumericValue;
-						type = ToAttributeType(nv[0].type);
-						if (nv!=null) 
+						object[] np = nvr.Items;
+						for (int i=0; i<np.Length ; i++)
 						{
-							for (int i=0; i < nv.Length; i++)
+							if (np[i] is NumericValueType)
 							{
+								type = ToAttributeType(((NumericValueType)np[i]).type);
 								// Range values use the raw double, unlike list values, which are
 								// re-rendered by type through ToNumericValue.
-								sv = new ScalarAttributeValueImpl(nv[i].Value);
-								values.Add( sv );
+								sv = new ScalarAttributeValueImpl(((NumericValueType)np[i]).Value);
 							}
-							sv = null;
-						}
-					}
-					if (nvr.NumericValueParameter!=null && nvr.NumericValueParameter.Length>0) 
-					{
-						NumericValueParameterType[] np = nvr.NumericValueParameter;
-						if (np!=null) 
-						{
-							for (int i=0; i<np.Length ; i++)
+							else
 							{
-								type = ToAttributeType(np[i].type);
-								sv = new ScalarAttributeParameterImpl(np[i].name,type);
-								values.Add( sv );
+								type = ToAttributeType(((NumericValueParameterType)np[i]).type);
+								sv = new ScalarAttributeParameterImpl(((NumericValueParameterType)np[i]).name,type);
 							}
-							sv = null;
+							values.Add( sv );
 						}
+						sv = null;
 					}
 				}
 				else if (nft.@null!= null) 
@@ -1409,37 +1377,21 @@ namespace com.teltatro.miaware.clientsdk.dac.expr.impl
 				
 				else if ( sft.StringValueRange != null ) 
 				{
-					if ( sft.StringValueRange.StringValue != null ||
-						sft.StringValueRange.StringValueParameter != null )
+					if ( sft.StringValueRange.Items != null )
 					{
 						values = new System.Collections.ArrayList(2);
-						StringValueRange svl = sft.StringValueRange;
-						if ( svl.StringValue != null ) 
+						object[] sp = sft.StringValueRange.Items;
+						for (int i=0; i<sp.Length ; i++)
 						{
-							String[] s = svl.StringValue;
-							if (s!=null) 
+							if (sp[i] is StringValueParameterType)
 							{
-								for (int i=0; i < s.Length; i++)
-								{
-									sa = new ScalarAttributeValueImpl(s[i]);
-									values.Add( sa );
-								}
-								sa = null;
+								sa = new ScalarAttributeParameterImpl(((StringValueParameterType)sp[i]).name,ScalarAttributeType.STRING);
 							}
-						}
-
-						if ( svl.StringValueParameter != null ) 
-						{
-							StringValueParameterType[] sp = svl.StringValueParameter;
-							if (sp!=null) 
+							else
 							{
-								for (int i=0; i<sp.Length ; i++)
-								{
-									sa = new ScalarAttributeParameterImpl(sp[i].name,ScalarAttributeType.STRING);
-									values.Add( sa );
-								}
-								sa = null;
+								sa = new ScalarAttributeValueImpl((String)sp[i]);
 							}
+							values.Add( sa );
 						}
 						sa = null;
 					} 

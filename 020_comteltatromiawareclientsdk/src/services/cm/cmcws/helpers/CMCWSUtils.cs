@@ -192,7 +192,7 @@ namespace com.teltatro.miaware.clientsdk.services.cm.cmcws.helpers
 			{
 				cconType = new FileConnectionType();
 				((FileConnectionType)cconType).fileType =
-					(FileTypeEnumType) Enum.ToObject(typeof(FileTypeEnumType), connection.Type);
+					(FileTypeEnumType) Enum.ToObject(typeof(FileTypeEnumType), ((IFileConnection)connection).FileType);
 				((FileConnectionType)cconType).URL = connection.Url;
 				
 			}
