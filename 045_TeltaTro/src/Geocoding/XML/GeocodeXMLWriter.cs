@@ -345,7 +345,7 @@ namespace TeltaTro.Geocoding.XML
             else
             {
                 validDistance.Unit = DistanceUnit.Meter;
-                validDistance.Value = CoordSys.ConvertDistanceUnits(distance.Unit, distance.Value, validDistance.Unit);
+                validDistance.Value = CoordSys.ConvertDistanceUnits(validDistance.Unit, distance.Value, distance.Unit);
                 return validDistance;
 
             }

@@ -172,8 +172,7 @@ namespace TeltaTro.Routing.Xml
 			writer.WriteEndElement();
 
 			writer.WriteStartElement("metresPerUnit");
-			// Converts 1 metre into the target unit. For km this gives 0.001, so despite its name
-			// the value holds units per metre.
+			// Converts 1 of the target unit into metres. For km this gives 1000, the metres per unit.
 			writer.WriteString(TeltaTro.Geometry.CoordSys.ConvertDistanceUnits(TeltaTro.Geometry.DistanceUnit.Meter, 1, du).ToString(CultureInfo.InvariantCulture));
 			writer.WriteEndElement();
 			
