@@ -301,7 +301,8 @@ namespace TeltaTro.Wms
             else
             {
                 XmlReader layerStringReader = new XmlTextReader(new StringReader(layer.LayerString));
-                while (layerStringReader.Read())
+                // Skip already moves to the node after the reference, so Read runs only otherwise.
+                while (!layerStringReader.EOF)
                 {
                     if (layerStringReader.IsStartElement("DataSourceRef", "http://www.teltatro.com/mxp"))
                     {
@@ -313,6 +314,8 @@ namespace TeltaTro.Wms
                             al.Add(dsAlias);
                         layerStringReader.Skip();
                     }
+                    else
+                        layerStringReader.Read();
                 }
                 layerStringReader.Close();
             }

@@ -336,10 +336,10 @@ namespace TeltaTro.Data
 						if ((0 > value) || (value > (double)Find.MaxInsetDistance))
 							throw new ArgumentOutOfRangeException();
 						_dInsetDistance = value;
-						// The native object has a single Inset value. Whichever of the distance or
-						// percentage setters runs last overwrites it.
-						UpdateInset();
 					}	
+					// The native object has a single Inset value. Whichever of the distance or
+					// percentage setters runs last overwrites it, so it is sent even when unchanged.
+					UpdateInset();
 					_bUseInsetAsPercentage = false;
 					UpdateUseInsetAsPercentage();
 				}			
@@ -373,10 +373,9 @@ namespace TeltaTro.Data
 						if ((0 > value) || (value > Find.MaxInsetPercentage))
 							throw new ArgumentOutOfRangeException();
 						_lInsetPercentage = value;
-						UpdateInsetPercentage();
 					}	
-					// Switching back to percentage when the value is unchanged does not resend it,
-					// so the native inset may still hold the last distance.
+					// Sent even when unchanged: the native inset may hold a distance set after it.
+					UpdateInsetPercentage();
 					_bUseInsetAsPercentage = true;
 					UpdateUseInsetAsPercentage();
 				}			

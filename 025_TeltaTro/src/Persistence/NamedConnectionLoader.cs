@@ -109,14 +109,14 @@ namespace TeltaTro.Persistence
         }
 
         /// <summary>
-        /// The name and both capability values are optional; a missing element leaves its value
+        /// The name and both request URLs are optional; a missing element leaves its value
         /// null, and the entry is added even when the name is null.
         /// </summary>
         private void LoadWMSConnection(XmlNode connectionNode)
         {
             string connectionName = null;
             string capabilitiesUrl = null;
-            string capabilitiesXml = null;
+            string mapUrl = null;
 
             XmlElement connectionNameNode = connectionNode[tagConnectionName, nsMXPString];
             if (connectionNameNode != null)
@@ -128,12 +128,12 @@ namespace TeltaTro.Persistence
             {
                 capabilitiesUrl = connectionNameNode.InnerText;
             }
-            connectionNameNode = connectionNode[tagWMSCapabilitiesURL, nsMXPString];
+            connectionNameNode = connectionNode[tagWMSMapURL, nsMXPString];
             if (connectionNameNode != null)
             {
-                capabilitiesXml = connectionNameNode.InnerText;
+                mapUrl = connectionNameNode.InnerText;
             }
-            _nameCollection.Add(connectionName, new NamedConnectionInfo(capabilitiesUrl, capabilitiesXml));
+            _nameCollection.Add(connectionName, new NamedConnectionInfo(capabilitiesUrl, mapUrl));
         }
         /// <summary>
         /// Defaults to ODBC with an empty name and connection; when several connection elements

@@ -158,13 +158,14 @@ namespace TeltaTro.Mapping.Legends
 		}
 
 		/// <summary>
-		/// A replacement is handled as a removal followed by an insert, so the old frame releases
-		/// its resources and the new one is checked and attached.
+		/// A replacement is handled as an insert followed by a removal, so the new frame is checked
+		/// and attached before the old one releases its resources; a refused frame leaves the old
+		/// one as it was.
 		/// </summary>
 		protected override void OnSet(int index, object oldValue, object newValue)
 		{
-			OnRemove(index, oldValue);
 			OnInsert(index, newValue);
+			OnRemove(index, oldValue);
 		}
 
 		protected override void OnSetComplete(int index, object oldValue, object newValue)

@@ -488,7 +488,7 @@ namespace TeltaTro.Mapping.Legends
             base.GetObjectData(info, context);
 
             // The layer alias and theme alias/type written here are what the deserializer uses to
-            // find the theme again. Pie, bar and graduated-symbol themes write no LayerAlias.
+            // find the theme again. Pie, bar and graduated-symbol themes are object themes.
             if (_theme is RangedTheme)
             {
                 RangedTheme r = _theme as RangedTheme;
