@@ -19,10 +19,11 @@ namespace MarketplaceClient.ViewModel
     {
         public readonly ITeltaTroPro Pro;
         /// <summary>
-        /// Shared by single installs and update-all. Posting and completion events fire only when
-        /// it drops back to zero.
+        /// Shared by single installs and update-all. Posting and InstallCompleted fire only when it
+        /// drops back to zero.
         /// </summary>
         private int _numberInstallTasksRunning;
+        private int _numberUpdateTasksRunning;
         private int _numSuccessfulUpdatesInstalled;
         private int _numFailedUpdatesInstalled;
         private IntPtr _parentWin = IntPtr.Zero;
@@ -43,6 +44,7 @@ namespace MarketplaceClient.ViewModel
             var task = new ProductInstallTask(productId, Pro, Dispatcher.CurrentDispatcher, loadAppAfterInstall);
             if (doingUpdateAll)
             {
+                _numberUpdateTasksRunning++;
                 task.TaskStatusChanged += UpdateAllInstallTask_TaskStatusChanged;
             }
             else
@@ -68,6 +70,10 @@ namespace MarketplaceClient.ViewModel
         {
             if (e == TaskStatus.Completed || e == TaskStatus.Failed || e == TaskStatus.Cancelled)
             {
+                // A failed or cancelled install reports its end more than once; only the first
+                // report is counted.
+                ((ProductInstallTask)sender).TaskStatusChanged -= InstallTask_TaskStatusChanged;
+                ((ProductInstallTask)sender).TaskStatusChanged -= UpdateAllInstallTask_TaskStatusChanged;
                 _numberInstallTasksRunning--;
                 // Clamped so that an extra terminal status cannot push the count below zero.
                 _numberInstallTasksRunning = Math.Max(_numberInstallTasksRunning, 0);
@@ -86,8 +92,8 @@ namespace MarketplaceClient.ViewModel
 
         private void UpdateAllInstallTask_TaskStatusChanged(object sender, TaskStatus e)
         {
-            // Shared handling runs first, so the running count is already decremented when
-            // completion is checked below.
+            // Shared handling runs first, so when this is the last running task the installed
+            // products are posted before the notifications below.
             InstallTask_TaskStatusChanged(sender, e);
 
             if (e == TaskStatus.Completed)
@@ -101,11 +107,12 @@ namespace MarketplaceClient.ViewModel
                 _numFailedUpdatesInstalled++;
             }
 
-            // A single install running alongside also delays this, because the counter is shared.
+            // Update tasks are counted apart, so a single install that ends later does not keep this
+            // from firing.
             var allUpdatesHaveCompleted = (e == TaskStatus.Completed
                                            || e == TaskStatus.Failed
                                            || e == TaskStatus.Cancelled)
-                                          && _numberInstallTasksRunning == 0;
+                                          && --_numberUpdateTasksRunning == 0;
 
             if (allUpdatesHaveCompleted)
             {
