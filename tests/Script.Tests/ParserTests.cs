@@ -128,6 +128,33 @@ namespace Script.Tests
             Assert.Contains("-- line 4 col 5: Print is a reserved word", ex.Message);
         }
 
+        [Fact]
+        public void AnExitDoAfterAnInnerConditionFirstLoopLeavesTheOuterLoop()
+        {
+            Block block = Parse(
+                "Dim n As Integer",
+                "Do",
+                "  Do While n < 10",
+                "    n = n + 1",
+                "  Loop",
+                "  Exit Do",
+                "Loop Until n > 5");
+
+            DoLoop outer = (DoLoop)block.Statements[1];
+            Assert.Equal(1, outer.ExitCount);
+            Assert.Equal(0, ((DoLoop)outer.Statements[0]).ExitCount);
+        }
+
+        [Fact]
+        public void TooManyArgumentsAreReportedAsAParseError()
+        {
+            ParseException ex = Assert.Throws<ParseException>(() => Parse(
+                "Dim s As String",
+                "s = Chr$(65, 66)"));
+
+            Assert.Contains("-- line 2 col 14: Actual parameter does not match", ex.Message);
+        }
+
         static MemoryStream Workspace(params string[] body)
         {
             string text = "!Workspace\r\n!Version 650\r\n!Charset WindowsLatin1\r\n" + string.Join("\r\n", body) + "\r\n";

@@ -504,12 +504,12 @@ public partial class MBParser: IParser {
 		ChangeKeywordToIdentifier(lookahead);
 		if (StartOf(7)) {
 			OneActualParameter(formal, out expr );
-			actuals.AddActual(expr, formal.IsByVal);
+			actuals.AddActual(expr, formal == null || formal.IsByVal);
 			while (lookahead.kind == 11) {
 				Get();
 				if (formal != null) formal = (Parameter)formal.Next;
 				OneActualParameter(formal, out expr );
-				actuals.AddActual(expr, formal.IsByVal);
+				actuals.AddActual(expr, formal == null || formal.IsByVal);
 			}
 		}
 	}
@@ -895,7 +895,6 @@ public partial class MBParser: IParser {
 			Expression( out expr );
 			RequireCondition(expr);
 			doLoop.Condition = expr;
-			oldLoop = _currentDoLoop;
 			_currentDoLoop = doLoop;
 			Block(doLoop);
 			_currentDoLoop = oldLoop;

@@ -49,6 +49,7 @@ namespace TeltaTro.MapBasic.Symbols
 		{
 			_width = width;
 			_places = places;
+			isNumeric = true;
 		}
 
 		/// <summary>
