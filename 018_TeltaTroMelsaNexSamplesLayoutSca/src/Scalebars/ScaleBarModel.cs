@@ -15,7 +15,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn
 
         public ScaleBarModel()
         {
-            ScaleBarViewModel = new ScaleBarViewModel();
+            ScaleBarViewModel = new ScaleBarViewModel { DisplayFontSize = FontSize };
             ScaleBarViewModel.SetDefaultStyle();
         }
 

@@ -35,8 +35,8 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn.ViewModels
         public ScaleBarViewModel(double barLength, double barHeight, double scale, double cartoScale, string groundUnitsString, string displayUnitsString,
             string paperUnitsString, double fontSize)
         {
-            SetDefaultStyle();
             Update(barLength, barHeight, scale, cartoScale, groundUnitsString, displayUnitsString, paperUnitsString, fontSize);
+            SetDefaultStyle();
         }
         #endregion
 

@@ -31,8 +31,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn.Views
 
         /// <summary>
         /// Edits go to DialogScaleBarModel; TempScaleBarModel keeps the opening settings so Cancel
-        /// can restore them. Any exception during setup is caught here, so the constructor always
-        /// returns.
+        /// can restore them. An exception during setup is passed on to the caller.
         /// </summary>
         public ScaleBarPropertiesDialog(IEnumerable<LayoutMapFrameInfo> mapList, ScaleBarModel sbvm, int selectedMapId, bool isEditMode)
         {
@@ -64,6 +63,7 @@ namespace TeltaTro.MelsaNex.Samples.LayoutScaleBarAddIn.Views
             }
             catch ( Exception )
             {
+                throw;
             }
         }
 

@@ -364,10 +364,9 @@ namespace com.teltatro.miaware.clientsdk.common {
             ///Iterate on the Place stub
             if (aT.Place != null && aT.Place.Length > 0) {
                 for (int i = 0; i < aT.Place.Length; i++) {
-                    // The place type is the key, so two places of the same type make Hashtable.Add
-                    // throw ArgumentException. A place of each type can appear only once in the
-                    // response.
-                    hashTable.Add(aT.Place[i].type, aT.Place[i].Value);
+                    // The place type is the key, so of two places of the same type the later one
+                    // is kept.
+                    hashTable[aT.Place[i].type] = aT.Place[i].Value;
                 }
             }
 

@@ -54,6 +54,10 @@ namespace com.teltatro.miaware.clientsdk.services.route
                     m_preferences = new IsoRoutePreference(response.Preferences);
 
                 }
+                if (response.RouteHandle != null)
+                {
+                    m_routeHandle = new RouteHandle(response.RouteHandle);
+                }
                 if (response.RouteMap != null && response.RouteMap.Length > 0)
                 {
                     m_routeMap = new RouteMap[response.RouteMap.Length];
@@ -72,7 +76,7 @@ namespace com.teltatro.miaware.clientsdk.services.route
 
 
         /// <summary>
-        /// Never assigned in this class, so it is always null.
+        /// The handle the service returned, or null when it sent none.
         /// </summary>
         public RouteHandle routeHandle
         {
