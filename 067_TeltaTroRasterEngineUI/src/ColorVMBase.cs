@@ -111,9 +111,8 @@ namespace TeltaTro.RasterEngine.UI
                 case RenderStyleType.Pseudo:
                 case RenderStyleType.RGB:
                     // Blob fields accept only Float bands and Int16 fields only Int bands. Band
-                    // lists are rebuilt from GetAllBands, so bands removed by an earlier pass can
-                    // come back.
-                    filteredFields = new System.Collections.ObjectModel.ObservableCollection<RasterFieldViewModel>(SelectedRaster.FieldList.Where(x => x.FieldType == RasterFieldType.Int16 || x.FieldType == RasterFieldType.Blob));
+                    // lists are rebuilt from GetAllBands.
+                    filteredFields = new System.Collections.ObjectModel.ObservableCollection<RasterFieldViewModel>(updatedRaster.FieldList.Where(x => x.FieldType == RasterFieldType.Int16 || x.FieldType == RasterFieldType.Blob));
                     foreach (var field in filteredFields)
                     {
                         if (field.FieldType == RasterFieldType.Blob)
@@ -137,7 +136,7 @@ namespace TeltaTro.RasterEngine.UI
                     }
                     break;
                 case RenderStyleType.Classified:
-                    filteredFields = new System.Collections.ObjectModel.ObservableCollection<RasterFieldViewModel>(SelectedRaster.FieldList.Where(x => x.FieldType == RasterFieldType.Byte || x.FieldType == RasterFieldType.Default));
+                    filteredFields = new System.Collections.ObjectModel.ObservableCollection<RasterFieldViewModel>(updatedRaster.FieldList.Where(x => x.FieldType == RasterFieldType.Byte || x.FieldType == RasterFieldType.Default));
                     foreach (var field in filteredFields)
                     {
                         field.SupportedBandTypes = new List<RasterBandType>() { RasterBandType.Int };

@@ -255,9 +255,9 @@ namespace TeltaTro.TileServer
                     else
                     {
                         // In params mode the stored value must parse as an integer above zero to
-                        // be used. A missing or non-numeric entry throws and is rethrown as a
-                        // WmtsException.
-                        if (int.Parse(_tileServerParams[_tagMaxlevel]) > 0)
+                        // be used. A missing entry falls back as in XML mode; a non-numeric one
+                        // throws and is rethrown as a WmtsException.
+                        if (_tileServerParams.ContainsKey(_tagMaxlevel) && int.Parse(_tileServerParams[_tagMaxlevel]) > 0)
                             filelevel = GetElementFromParams(_tagMaxlevel, true);
                     }
                     // The ceiling is the last matrix index, lowered to DefaultMaxLevel only when

@@ -1032,14 +1032,13 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
       get { return _maxSideLength; }
       set
       {
-        // The value is stored before the positive-value check.
-        _maxSideLength = value;
-
+        // The value is stored after the positive-value check.
         if (value <= 0)
         {
           throw new ArgumentException(Strings.ResourceManager.GetString("ValidationRules_Invalid_Value"));
         }
 
+        _maxSideLength = value;
         NotifyPropertyChanged("MaxSideLength");
       }
     }

@@ -148,6 +148,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
             }
             else if (e.PropertyName == "SelectedRaster")
             {
+                // This is assigned even when SelectedRaster is null, so the field/band list is
+                // cleared when the input is deselected.
+                _singleFieldBandSelector.SelectedRasterVm = SelectedRaster;
                 if (SelectedRaster != null)
                 {
                     // The output constraints come only from a raster chosen in the input selector.
@@ -161,9 +164,6 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Analysis
 
                     SetUnitsDropDowns();
                 }
-                // This is assigned even when SelectedRaster is null, so the field/band list is
-                // cleared when the input is deselected.
-                _singleFieldBandSelector.SelectedRasterVm = SelectedRaster;
             }
             else if (e.PropertyName == "VolumeMethods.SelectedIndex")
             {

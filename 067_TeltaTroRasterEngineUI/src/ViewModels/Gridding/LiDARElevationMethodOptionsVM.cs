@@ -66,14 +66,14 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
             get { return _maxSideLength; }
             set
             {
-                // The value is stored before the check, so a non-positive value is kept even
-                // though the setter throws and no change notification is raised.
-                _maxSideLength = value;
+                // The value is stored after the check, so a non-positive value throws and the
+                // stored value stays as it was.
                 if (value <= 0)
                 {
                     throw new ArgumentException(Strings.ResourceManager.GetString("ValidationRules_Invalid_Value"));
                 }
 
+                _maxSideLength = value;
                 NotifyPropertyChanged("MaxSideLength");
             }
         }
