@@ -248,8 +248,8 @@ namespace TeltaTro.Windows.Framework {
 
             try {
                 // Construction can fail with TypeInitializationException when a skin assembly it
-                // depends on cannot load. The exception is only logged and _dockingManager stays
-                // null, so the next line then throws.
+                // depends on cannot load. The exception is logged and rethrown, as nothing below
+                // can run without the docking manager.
                 _dockingManager = new DockingManager(); //indirectly referencing custom skin dll - which may or may not be there and if its not, it throws an exception
             }
             /*
@@ -259,6 +259,7 @@ namespace TeltaTro.Windows.Framework {
                 Exception e = tie.InnerException;
                 Debug.Write(e.Message);
                 Debug.Write(tie.Message);
+                throw;
             }
 
             // HostForm is assigned between BeginInit and EndInit so the settings are applied

@@ -21,7 +21,10 @@ namespace TeltaTro.Windows.Commands
 		private static int _nameCounter = 0;
 
 
-		private MapCreateThematicCommand() : base(false) {}
+		private MapCreateThematicCommand() : base(false)
+		{
+			SetUndoStatus(TeltaTro.Windows.Framework.UndoStatus.Undoable);
+		}
 
 		public override void Execute()
 		{
@@ -46,15 +49,17 @@ namespace TeltaTro.Windows.Commands
 					wizard.CreateTheme(name);
 
 					// The after-snapshot is taken only when CreateTheme returns normally, so an
-					// ApplicationException leaves the previous undo record in place.
+					// ApplicationException adds no undo record.
 					TeltaTro.Mapping.Map newMap = (TeltaTro.Mapping.Map) mapControl.Map.Clone();
 					newMap.CustomProperties.Add("TemporaryMap", true);
 
 					_undoRecord = new Windows.Commands.MapCommandUndoRecord(ActiveMapView,
 						oldMap, newMap);
+					SetUndoRecord(_undoRecord);
 				}
 				catch (ApplicationException ae)
 				{
+					SetUndoRecord(null);
 					MessageBox.Show(ae.Message);
 				}
 			}

@@ -22,7 +22,7 @@ namespace TeltaTro.Windows.Commands
 		/// Starts disabled and unchecked; the check state is set from the active view whenever it
 		/// changes.
 		/// </summary>
-		private MapScaleBarCommand() : base(false, false, UndoStatus.None)
+		private MapScaleBarCommand() : base(false, false, UndoStatus.Undoable)
 		{
 			Attach();
 		}
@@ -95,8 +95,8 @@ namespace TeltaTro.Windows.Commands
 					mapScaleBarUndoRecord.AfterView(mapDocView.MapControl.Map.Center, mapDocView.MapControl.Map.Zoom);
 					SetUndoRecord(mapScaleBarUndoRecord);
 				}
-				// Runs only for a map view; the base call is expected to toggle the checked state
-				// and register the undo record.
+				// Runs only for a map view; the base call toggles the checked state, and the
+				// application then puts the undo record on the undo stack.
 				base.Execute();
 			}
 		}
