@@ -25,13 +25,14 @@ namespace TeltaTro.Browser
 
 		public void Push(ITask task)
 		{
-			if (this.IsDisposed)
-			{
-				throw new ThreadStateException();
-			}
-
 			lock(_queue)
 			{
+				// Checked under the lock, so a task is never queued after the worker has flushed.
+				if (this.IsDisposed)
+				{
+					throw new ThreadStateException();
+				}
+
 				_queue.Enqueue(task);
 				_queueChanged.Set();
 			}

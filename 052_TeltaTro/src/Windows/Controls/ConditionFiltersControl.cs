@@ -701,6 +701,8 @@ namespace TeltaTro.Windows.Controls
                             this.SelectionStart = newSelectionStart;
                             this.SelectionLength = newSelectionLength;
                             e.Handled = true;
+                            // The replacement may equal the old text and raise no TextChanged.
+                            _validateTextOnTextChanged = true;
                         }
                     }
                 } 
@@ -725,6 +727,9 @@ namespace TeltaTro.Windows.Controls
                     }
                     else
                         base.Text = value;
+
+                    // Text equal to the old one raises no TextChanged, which would leave the flag cleared.
+                    _validateTextOnTextChanged = true;
                 }
                 
                 get
