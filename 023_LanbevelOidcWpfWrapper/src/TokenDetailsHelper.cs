@@ -104,9 +104,12 @@ namespace Lanbevel.Oidc.Wpf.Wrapper
             {
                 try
                 {
-                    using (FileStream objFileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    // While this process holds the file, no second open may share it: it is read
+                    // through the held stream, which is left open.
+                    using (FileStream objFileStream = hasTokenFileAccess ? null : new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
-                        using (StreamReader objReader = new StreamReader(objFileStream, Encoding.ASCII))
+                        if (hasTokenFileAccess) fileStream.Position = 0;
+                        using (StreamReader objReader = new StreamReader(objFileStream ?? fileStream, Encoding.ASCII, true, 1024, true))
                         {
                             while ((sLine = objReader.ReadLine()) != null)
                             {

@@ -420,7 +420,7 @@ mDBMSEngine.ConnectionLostEventHandler(OnConnectionLost);
 	/// </summary>
 	public class ConnectionFailedEventArgs : EventArgs
 	{
-		private bool					m_changed;
+		private protected bool			m_changed;
 		private mMIConnectionEventData  m_data;
 		private ServerToolkit			m_toolKit;
 
@@ -451,14 +451,14 @@ mDBMSEngine.ConnectionLostEventHandler(OnConnectionLost);
 		/// <summary>
 		/// To handle connection string properties
 		/// </summary>
-		public string ConnectionString
+		public virtual string ConnectionString
 		{
 			get
 			{
 				return m_data.GetConnString();
 			}
-			// This setter writes through to the native data and is the only place that sets the
-			// changed flag.
+			// This setter (and its lost-connection override) writes through to the native data and
+			// is the only place that sets the changed flag.
 			set
 			{
 				m_data.SetConnString(value);
@@ -499,6 +499,23 @@ mDBMSEngine.ConnectionLostEventHandler(OnConnectionLost);
 		internal ConnectionLostEventArgs(mMIConnectionLostEventData data) :base(data.GetToolkit().ToUpper(), false)
 		{
 			m_LEdata = data;
+		}
+
+		/// <summary>
+		/// The base's event data is not set by this constructor; the string is read and written
+		/// through the lost-connection data, which shares the native event data.
+		/// </summary>
+		public override string ConnectionString
+		{
+			get
+			{
+				return m_LEdata.GetConnString();
+			}
+			set
+			{
+				m_LEdata.SetConnString(value);
+				m_changed = true;
+			}
 		}
 	
 		/// <summary>

@@ -200,13 +200,15 @@ namespace TeltaTro.Mapping
             if (HasRasterLayers)
             {
                 // Re-applying the current display coordinate system makes the engine recompute the
-                // client bounds for reprojected rasters.
+                // client bounds for reprojected rasters. A read-only one, which SetDisplayCoordSys
+                // refuses, is left as it is.
                 if (this.RasterReprojectionMethod == ReprojectionMethod.Always
                     || this.RasterReprojectionMethod == ReprojectionMethod.Optimized)
                 {
                     //force the curClientBounds to recalculate
                     CoordSys csysDisplay = GetDisplayCoordSys();
-                    this.SetDisplayCoordSys(csysDisplay);
+                    if (!this.IsDisplayCoordSysReadOnly)
+                        this.SetDisplayCoordSys(csysDisplay);
                 }
             }
         }

@@ -81,9 +81,12 @@ namespace TeltaTro.Tools
 			set
 			{
 				_featureViewer = value;
+				AddMapToolProperties replaced = _addMapToolProperties as AddMapToolProperties;
 				// Changing the map swaps to that map's default properties, which discards any
 				// per-tool filter or style overrides.
 				this.AddMapToolProperties = new AddMapToolProperties(MapTools.GetAddMapToolProperties(value));
+				// The replaced copy is unhooked, else its default and filter keep it alive and relaying.
+				if(replaced != null) { replaced.RemoveInsertionLayerChangedEventHandler(); replaced.RemoveEventHandlers(); }
 			}
 			get
 			{

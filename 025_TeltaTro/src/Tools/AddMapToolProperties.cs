@@ -74,7 +74,7 @@ namespace TeltaTro.Tools
 				_defaultIAddMapToolProperties.CompositeStyleChanged += new EventHandler(DefaultCompositeStyleChanged);
 			}
 		}
-		private void RemoveEventHandlers()
+		internal void RemoveEventHandlers()
 		{
 			if(_defaultIAddMapToolProperties != null)
 			{
@@ -103,7 +103,7 @@ namespace TeltaTro.Tools
 				OnInsertionLayerFilterChanged(new MapLayerFilterChangedEventArgs(InsertionLayerFilter));
 			}
 		}
-		private void RemoveInsertionLayerChangedEventHandler()
+		internal void RemoveInsertionLayerChangedEventHandler()
 		{
 			if(_insertionLayerFilter != null)
 			{

@@ -105,9 +105,12 @@ namespace TeltaTro.Tools
       set
       {
         _map = value;
+        MapToolProperties replaced = _mapToolProperties as MapToolProperties;
         // Replacing the map also rebuilds the settings from that map's defaults. Any settings
         // assigned earlier through MapToolProperties are dropped.
         this.MapToolProperties = new MapToolProperties(MapTools.GetMapToolProperties(value));
+        // The replaced copy is unhooked, else its default and filters keep it alive and relaying.
+        if(replaced != null) { replaced.RemoveInfoTipLayerChangedEventHandler(); replaced.RemoveSnapLayerChangedEventHandler(); replaced.RemoveEventHandlers(); }
       }
     }
   }

@@ -120,7 +120,7 @@ namespace TeltaTro.Tools
       }
     }
 
-    void RemoveEventHandlers()
+    internal void RemoveEventHandlers()
     {
       // Unsubscribing works because delegates built from the same target and method compare equal.
       if(_defaultIMapToolProperties != null && _defaultIMapToolProperties != null)
@@ -166,7 +166,7 @@ namespace TeltaTro.Tools
     /// Only filters of type ToolFilter report internal changes. Any other IMapLayerFilter gets no
     /// subscription and can only be changed by assigning a new filter.
     /// </summary>
-    private void RemoveInfoTipLayerChangedEventHandler()
+    internal void RemoveInfoTipLayerChangedEventHandler()
     {
       if(_infoTipLayerFilter!=null)
       {
@@ -209,7 +209,7 @@ namespace TeltaTro.Tools
       }
     }
   
-    private void RemoveSnapLayerChangedEventHandler()
+    internal void RemoveSnapLayerChangedEventHandler()
     {
       if(_snapLayerFilter!=null)
       {

@@ -142,9 +142,12 @@ namespace TeltaTro.Tools
 			set 
 			{
 				_featureViewer = value;
+				SelectMapToolProperties replaced = _selectMapToolProperties as SelectMapToolProperties;
 				// Switching maps rebuilds the properties from that map's select tool defaults,
 				// discarding any local settings made for the previous map.
 				SelectMapToolProperties = new SelectMapToolProperties(MapTools.GetSelectMapToolProperties( value ));
+				// The replaced copy is unhooked, else its default and filters keep it alive and relaying.
+				if(replaced != null) { replaced.RemoveSelectableLayerChangedEventHandler(); replaced.RemoveEditableLayerChangedEventHandler(); replaced.RemoveEventHandlers(); }
 			}
 		}
 

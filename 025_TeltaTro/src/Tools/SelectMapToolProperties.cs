@@ -172,7 +172,7 @@ namespace TeltaTro.Tools
 		/// Removing with a new delegate works because delegate equality compares target and method,
 		/// not the delegate instance.
 		/// </summary>
-		private void RemoveEventHandlers()
+		internal void RemoveEventHandlers()
 		{
 			if(_defaultISelectMapToolProperties != null)
 			{
@@ -233,7 +233,7 @@ namespace TeltaTro.Tools
 		/// Only a ToolFilter exposes a Changed event here; other IMapLayerFilter implementations
 		/// are held without notification of changes inside them.
 		/// </summary>
-		private void RemoveSelectableLayerChangedEventHandler()
+		internal void RemoveSelectableLayerChangedEventHandler()
 		{
 			if(_selectableLayerFilter != null)
 			{
@@ -283,7 +283,7 @@ namespace TeltaTro.Tools
 			}
 		}
 		
-		private void RemoveEditableLayerChangedEventHandler()
+		internal void RemoveEditableLayerChangedEventHandler()
 		{
 			if(_editableLayerFilter != null)
 			{
