@@ -496,6 +496,8 @@ namespace TeltaTro.Data
                 VerifyFind();
                 
                 _mFindWrapper.ObjectToFind = locationToFind;
+                // A boundary left by an earlier refined search would still limit this one.
+                _mFindWrapper.BoundaryName = string.Empty;
                 _mFindWrapper.Find();
  
                 return new FindResult(this);
@@ -512,8 +514,7 @@ namespace TeltaTro.Data
                 VerifyFind();
 
                 _mFindWrapper.ObjectToFind = locationToFind;
-                // The boundary stays set on the native object, so a later call to the one-argument
-                // Search may still be limited by it.
+                // The boundary stays set on the native object; the unrefined searches clear it.
                 _mFindWrapper.BoundaryName = refiningBoundary;
                 _mFindWrapper.Find();
 				
@@ -527,6 +528,7 @@ namespace TeltaTro.Data
                 // Null arguments are not checked here; they concatenate as empty, for example " &&
                 // Main St".
                 _mFindWrapper.ObjectToFind = firstIntersection + " && " + secondIntersection;
+                _mFindWrapper.BoundaryName = string.Empty;
 
 				// rather than add support for an intersection find type, do an implied "object && object" search 
 				_mFindWrapper.Find();

@@ -310,8 +310,9 @@ namespace TeltaTro.Persistence
 
 		public static Rectangle ParseRectangle(XElement elm, CoordSys csys)
 		{
-			CoordSys csysFromGML = ParseSrsName(elm, csys);
-			DRect rect = ParseEnvelopeAsDRect(elm);
+			XElement envElm = elm.Element(XName.Get("Envelope", GmlUtilities.GML_NAMESPACE_URI));
+			CoordSys csysFromGML = ParseSrsName(envElm, csys);
+			DRect rect = ParseEnvelopeAsDRect(envElm);
 			return new Rectangle(csysFromGML, rect);
 		}
 
@@ -361,9 +362,10 @@ namespace TeltaTro.Persistence
 
 		public static RoundedRectangle ParseRoundedRect(XElement elm, CoordSys csys)
 		{
-			CoordSys csysFromGML = ParseSrsName(elm, csys);
-			DRect rect = ParseEnvelopeAsDRect(elm);
-			Distance distance = ParseLengthType(elm);
+			XElement envElm = elm.Element(XName.Get("Envelope", GmlUtilities.GML_NAMESPACE_URI));
+			CoordSys csysFromGML = ParseSrsName(envElm, csys);
+			DRect rect = ParseEnvelopeAsDRect(envElm);
+			Distance distance = ParseLengthType(elm.Element(elm.Name.Namespace + "CornerRadius"));
 			// Earth coordinate systems measure the corner radius spherically, and all others
 			// measure it cartesian.
 			DistanceType type = csysFromGML.Type != CoordSysType.Earth ? DistanceType.Cartesian : DistanceType.Spherical;
@@ -372,19 +374,20 @@ namespace TeltaTro.Persistence
 
 		public static Ellipse ParseEllipse(XElement elm, CoordSys csys)
 		{
-			CoordSys csysFromGML = ParseSrsName(elm, csys);
-			DRect dRect = ParseEnvelopeAsDRect(elm);
+			XElement envElm = elm.Element(XName.Get("Envelope", GmlUtilities.GML_NAMESPACE_URI));
+			CoordSys csysFromGML = ParseSrsName(envElm, csys);
+			DRect dRect = ParseEnvelopeAsDRect(envElm);
 			return new Ellipse(csysFromGML, dRect);
 		}
 
 		public static LegacyArc ParseArc(XElement elm, CoordSys csys)
 		{
-			CoordSys csysFromGML = ParseSrsName(elm, csys);
-			DRect dRect = ParseEnvelopeAsDRect(elm);
-			// Both angles are read from the whole element's text, so they always get the same
-			// value.
-			double beginAngle = ParseLengthTypeAsValue(elm);
-			double endAngle = ParseLengthTypeAsValue(elm);
+			XElement envElm = elm.Element(XName.Get("Envelope", GmlUtilities.GML_NAMESPACE_URI));
+			CoordSys csysFromGML = ParseSrsName(envElm, csys);
+			DRect dRect = ParseEnvelopeAsDRect(envElm);
+			// The angles are read from the StartAngle and EndAngle children.
+			double beginAngle = ParseLengthTypeAsValue(elm.Element(elm.Name.Namespace + "StartAngle"));
+			double endAngle = ParseLengthTypeAsValue(elm.Element(elm.Name.Namespace + "EndAngle"));
 			return new LegacyArc(csysFromGML, dRect, beginAngle, endAngle);
 		}
 

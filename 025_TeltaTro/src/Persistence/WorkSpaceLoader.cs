@@ -902,10 +902,9 @@ namespace TeltaTro.Persistence
 				if (attr != null)
 					mapTools.DynamicSelectionEnabled = XmlConvert.ToBoolean(attr.Value);
 
-				// The result is not checked for null before it is parsed, unlike the other filter
-				// lookups in this class.
 				element = FindMapLayerFilter(element);
-				MapLayerFilterPersistence.ParseMapToolFilter(element, _dictionary, map);
+				if (element != null)
+					mapTools.SelectableLayerFilter = MapLayerFilterPersistence.ParseMapToolFilter(element, _dictionary, map);
 			}
 
 			// the optional EditingProperties element
