@@ -121,6 +121,8 @@ namespace com.teltatro.miaware.clientsdk.services.webfeature {
               pps[j] = qas[i].Properties[j].Name;
             qts[i].PropertyName = pps;
           }
+          else if (qas[i].Columns != null && qas[i].Columns.Length > 0)
+            qts[i].PropertyName = qas[i].Columns;
 
           Filter filter = qas[i].Filter;
           if (filter != null) {

@@ -349,8 +349,8 @@ namespace TeltaTro.Geocoding.XML
 				_reader.ReadEndElement();
 			}	
 			
-			// Only the first RequestResult's status ends the read with an exception. The status
-			// and message of later results are read but not acted on.
+			// A positive status, here or in any later RequestResult, ends the read with an
+			// exception.
 			if (statusCode > 0) 
 			{
 				throw new GeocodingException(statusCode, message);
@@ -372,6 +372,8 @@ namespace TeltaTro.Geocoding.XML
 					message = _reader.ReadString();
 					_reader.ReadEndElement();
 				}	
+				if (statusCode > 0)
+					throw new GeocodingException(statusCode, message);
 
 				// The summary is not used and is skipped whole.
 				if (_reader.Name.Equals("GeocodeSummary"))

@@ -553,7 +553,7 @@ namespace TeltaTro.Routing.Translate
 
 		/// <summary>
 		/// Keeps the order of the via points. Stop time is cut to whole minutes, so 90 seconds
-		/// becomes 1 and anything under a minute becomes 0.
+		/// becomes 1 and anything under a minute becomes 0. Returns null for a null or empty list.
 		/// </summary>
 		internal static com.teltatro.miaware.clientsdk.common.WayPoint[] toEnvinsaWayPointArray(ViaPointList points)
 		{
@@ -562,14 +562,16 @@ namespace TeltaTro.Routing.Translate
 			{
 				int i = 0;
 				if (points != null && points.Count > 0)
-					envWayPointList = new com.teltatro.miaware.clientsdk.common.WayPoint[points.Count];
-				foreach(ViaPoint vp in points)
 				{
-					com.teltatro.miaware.clientsdk.common.WayPoint wp = toEnvinsaWayPoint(vp.Point);
-					wp.Stop = vp.Stop;
-					// The cast truncates: 2.9 minutes becomes 2.
-					wp.StopTime = (int)vp.StopTime.TotalMinutes;
-					envWayPointList[i++] = wp;
+					envWayPointList = new com.teltatro.miaware.clientsdk.common.WayPoint[points.Count];
+					foreach(ViaPoint vp in points)
+					{
+						com.teltatro.miaware.clientsdk.common.WayPoint wp = toEnvinsaWayPoint(vp.Point);
+						wp.Stop = vp.Stop;
+						// The cast truncates: 2.9 minutes becomes 2.
+						wp.StopTime = (int)vp.StopTime.TotalMinutes;
+						envWayPointList[i++] = wp;
+					}
 				}
 			}
 			catch (Exception e)

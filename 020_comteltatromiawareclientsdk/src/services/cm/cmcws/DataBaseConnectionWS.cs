@@ -156,14 +156,14 @@ namespace com.teltatro.miaware.clientsdk.services.cm.cmcws
     {
 
 			// Server "db1", port "1521", database "orcl" gives "jdbc:oracle:thin:@db1:1521:orcl"
-			// for ORACLE. SQLSERVER leaves out the database name, and ACCESS or any other type
-			// returns null.
+			// for ORACLE. SQLSERVER gives "jdbc:microsoft:sqlserver://db1:1521;DatabaseName=orcl",
+			// and ACCESS or any other type returns null.
 			switch (this.DataBaseType)
 			{
 				case DataBaseTypeConnection.ORACLE:
 					return string.Format(URL_ORACLE, ServerName, Port, DatabaseName);
 				case DataBaseTypeConnection.SQLSERVER:
-					return string.Format(URL_SQLSERVLER, ServerName, Port);
+					return string.Format(URL_SQLSERVLER, ServerName, Port, DatabaseName);
 				case DataBaseTypeConnection.ACCESS:
 				default:
 					return null;
@@ -183,7 +183,7 @@ namespace com.teltatro.miaware.clientsdk.services.cm.cmcws
     private string m_databaseName;
 
     private const string URL_ORACLE = "jdbc:oracle:thin:@{0}:{1}:{2}";
-    private const string URL_SQLSERVLER = "jdbc:microsoft:sqlserver://{0}:{1}";
+    private const string URL_SQLSERVLER = "jdbc:microsoft:sqlserver://{0}:{1};DatabaseName={2}";
     #endregion
   }
 }
