@@ -32,7 +32,7 @@ namespace TeltaTro.RasterEngine.UI
         /// <summary>
         /// Field to hold all Grid Classes
         /// </summary>
-        private List<ClassifiedGridLegend> _classifiedLegends;
+        private List<ClassifiedGridLegend> _classifiedLegends = new List<ClassifiedGridLegend>();
 
         private ListCollectionView _legendCollection;
 

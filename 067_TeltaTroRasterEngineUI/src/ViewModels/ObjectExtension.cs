@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
+using TeltaTro.RasterEngine.UI.Common.Helpers;
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
@@ -10,27 +12,33 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
     {
         /// <summary>
         /// Provides deep copy, creates a new instance of the type and copies all the properties.
+        /// An object met again in the graph gets the clone already made for it.
         /// </summary>
-        public static object CloneObject(this object objSource)
+        public static object CloneObject(this object objSource, Dictionary<object, object> visited = null)
         {
+            visited = visited ?? new Dictionary<object, object>(ChangeListener.ReferenceComparer.Instance);
+            if (visited.TryGetValue(objSource, out object done))
+                return done;
             //get the type of source object and create a new instance of that type
             Type typeSource = objSource.GetType();
             if (typeSource.IsArray)
             {
                 Array arrayTarget = (Array)((Array)objSource).Clone();
+                visited[objSource] = arrayTarget;
                 if (arrayTarget.Rank == 1)
                 {
                     for (int i = arrayTarget.GetLowerBound(0); i <= arrayTarget.GetUpperBound(0); i++)
                     {
                         object item = arrayTarget.GetValue(i);
                         if (item != null && !item.GetType().IsValueType && !(item is string))
-                            arrayTarget.SetValue(item.CloneObject(), i);
+                            arrayTarget.SetValue(item.CloneObject(visited), i);
                     }
                 }
                 return arrayTarget;
             }
             // A non-array source type needs a public parameterless constructor, or CreateInstance throws.
             object objTarget = Activator.CreateInstance(typeSource);
+            visited[objSource] = objTarget;
             //Get all the properties of source object type
             PropertyInfo[] propertyInfo = typeSource.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (PropertyInfo property in propertyInfo)
@@ -39,8 +47,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 if (property.CanWrite && property.GetIndexParameters().Length == 0)
                 {
                     // Value types, enums and strings are copied as they are. Other types are
-                    // cloned recursively, so an object graph that refers back to itself never
-                    // ends.
+                    // cloned recursively; an object that refers back to one already being cloned
+                    // gets that clone.
                     if (property.PropertyType.IsValueType || property.PropertyType.IsEnum || property.PropertyType.Equals(typeof(string)))
                         property.SetValue(objTarget, property.GetValue(objSource, null), null);
                     else
@@ -53,7 +61,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                         }
                         else
                         {
-                            property.SetValue(objTarget, objPropertyValue.CloneObject(), null);
+                            property.SetValue(objTarget, objPropertyValue.CloneObject(visited), null);
                         }
                     }
                 }
@@ -62,7 +70,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             if (objSource is System.Collections.IList sourceList && objTarget is System.Collections.IList targetList)
             {
                 foreach (object item in sourceList)
-                    targetList.Add(item == null || item.GetType().IsValueType || item is string ? item : item.CloneObject());
+                    targetList.Add(item == null || item.GetType().IsValueType || item is string ? item : item.CloneObject(visited));
             }
             return objTarget;
         }

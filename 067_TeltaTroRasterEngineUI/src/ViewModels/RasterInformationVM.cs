@@ -651,8 +651,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         }
 
         /// <summary>
-        /// Clears the panel. It needs a non-null _name, which the constructor supplies only when no
-        /// file names are given. The selectors are rebuilt by the next input change.
+        /// Clears the panel. Name and MetaData are cleared only when they exist; before any raster
+        /// is loaded with file names given, Name is still null. The selectors are rebuilt by the
+        /// next input change.
         /// </summary>
         public void ResetRasterInfoData()
         {
@@ -663,14 +664,16 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             _projectionModes = null;
             _subProjectionModes = null;
             _currentProjection = null;
-            _name.IsEditable = false;
+            if (_name != null)
+                _name.IsEditable = false;
             if(_metaData != null)
             {
                 _metaData.IsEditable = false;
                 _metaData.IsExtensiblyEditable = false;
                 _metaData.RasterPropertyValue = string.Empty;
             }
-            _name.RasterPropertyValue = string.Empty;
+            if (_name != null)
+                _name.RasterPropertyValue = string.Empty;
             allfields.Clear();
         }
 
