@@ -277,12 +277,12 @@ public partial class MBParser: IParser {
 		}
 		case 4: {
 			Get();
-			expr = new FloatConst(Double.Parse(token.val)); 
+			expr = new FloatConst(Double.Parse(token.val, CultureInfo.InvariantCulture)); 
 			break;
 		}
 		case 3: {
 			Get();
-			expr = new FloatConst(Double.Parse(token.val)); 
+			expr = new FloatConst(Double.Parse(token.val, CultureInfo.InvariantCulture)); 
 			break;
 		}
 		case 5: {
@@ -702,8 +702,8 @@ public partial class MBParser: IParser {
 		Type(out returnType);
 		if (newFunc != null) {
 			// The return type is compared by reference, so it must be the same type instance as
-			// the declared type.
-			if (returnType != newFunc.Type) {
+			// the declared type. A type that failed to parse was already reported and is not compared.
+			if (returnType != null  &&  newFunc.Type != null  &&  returnType != newFunc.Type) {
 				SemErr(string.Format("This return type, {0}, does not match the declared type of {1}.", returnType.Name, newFunc.Type.Name));
 			}
 			if (returnType != null  &&  returnType.IsUserDefined) {
