@@ -957,6 +957,16 @@ namespace TeltaTro.MapBasic.Targets
 			
 		}
 
+		/// <summary>
+		/// The map or layout window that an Into Window clause names; null for a handle of any
+		/// other window.
+		/// </summary>
+		private ICreateGeometryWindow GetCreateGeometryWindow(Expression windowId)
+		{
+			IntPtr handle = new IntPtr(EvalExpression(windowId).GetInteger());
+			return (ICreateGeometryWindow)_engine.GetMapWindow(handle) ?? _engine.GetLayoutWindow(handle);
+		}
+
 		public override void Gen(CreateArcCommand statement)
 		{
 			// if no windowid or variable has been passed, get the front window
@@ -972,6 +982,8 @@ namespace TeltaTro.MapBasic.Targets
 				if (createGeometryTarget == null)
 					throw new RunTimeException(458);
 			}
+			else if (statement.WindowId != null)
+				createGeometryTarget = GetCreateGeometryWindow(statement.WindowId);
 			
 			ICreateArcTask task = createGeometryTarget.CreateCreateArcTask();
 			task.Rectangle = new DRect(EvalExpression(statement.X1).GetDouble(),
@@ -1021,6 +1033,8 @@ namespace TeltaTro.MapBasic.Targets
 				if (createGeometryTarget == null)
 					throw new RunTimeException(458);
 			}
+			else if (statement.IntoWinOrVar.WindowId != null)
+				createGeometryTarget = GetCreateGeometryWindow(statement.IntoWinOrVar.WindowId);
 			
 			ICreateCollectionTask task = createGeometryTarget.CreateCreateCollectionTask();
 			
@@ -1064,6 +1078,8 @@ namespace TeltaTro.MapBasic.Targets
 				if (createGeometryTarget == null)
 					throw new RunTimeException(458);
 			}
+			else if (statement.IntoWinOrVar.WindowId != null)
+				createGeometryTarget = GetCreateGeometryWindow(statement.IntoWinOrVar.WindowId);
 			
 			ICreateEllipseTask task = createGeometryTarget.CreateCreateEllipseTask();
 			task.Bounds = new DRect(EvalExpression(statement.Point1.X).GetDouble(),
@@ -1148,6 +1164,8 @@ namespace TeltaTro.MapBasic.Targets
 				if (createGeometryTarget == null)
 					throw new RunTimeException(458);
 			}
+			else if (statement.Into.WindowId != null)
+				createGeometryTarget = GetCreateGeometryWindow(statement.Into.WindowId);
 			
 			ICreateLineTask task = createGeometryTarget.CreateCreateLineTask();
 			task.StartPoint = new DPoint(EvalExpression(statement.StartPoint.X).GetDouble(),
@@ -1196,6 +1214,8 @@ namespace TeltaTro.MapBasic.Targets
 				if (createGeometryTarget == null)
 					throw new RunTimeException(458);
 			}
+			else if (statement.Into.WindowId != null)
+				createGeometryTarget = GetCreateGeometryWindow(statement.Into.WindowId);
 			
 			ICreateMultiPointTask task = createGeometryTarget.CreateCreateMultiPointTask();
 			if (statement.Multipoint != null)
@@ -1226,6 +1246,8 @@ namespace TeltaTro.MapBasic.Targets
 				if (createGeometryTarget == null)
 					throw new RunTimeException(458);
 			}
+			else if (statement.Into.WindowId != null)
+				createGeometryTarget = GetCreateGeometryWindow(statement.Into.WindowId);
 			
 			ICreatePlineTask task = createGeometryTarget.CreateCreatePlineTask();
 			if (statement.Pline != null)
@@ -1250,6 +1272,8 @@ namespace TeltaTro.MapBasic.Targets
 				if (createGeometryTarget == null)
 					throw new RunTimeException(458);
 			}
+			else if (statement.Into.WindowId != null)
+				createGeometryTarget = GetCreateGeometryWindow(statement.Into.WindowId);
 			
 			ICreatePointTask task = createGeometryTarget.CreateCreatePointTask();
 			task.Position = new DPoint(EvalExpression(statement.Point.X).GetDouble(),
@@ -1287,6 +1311,8 @@ namespace TeltaTro.MapBasic.Targets
 				if (createGeometryTarget == null)
 					throw new RunTimeException(458);
 			}
+			else if (statement.Into.WindowId != null)
+				createGeometryTarget = GetCreateGeometryWindow(statement.Into.WindowId);
 			
 			ICreateRectTask task = createGeometryTarget.CreateCreateRectTask();
 			task.Bounds = new DRect(EvalExpression(statement.Start.X).GetDouble(),
@@ -1326,6 +1352,8 @@ namespace TeltaTro.MapBasic.Targets
 				if (createGeometryTarget == null)
 					throw new RunTimeException(458);
 			}
+			else if (statement.Into.WindowId != null)
+				createGeometryTarget = GetCreateGeometryWindow(statement.Into.WindowId);
 			
 			ICreateRegionTask task = createGeometryTarget.CreateCreateRegionTask();
 			if (statement.Region != null)
@@ -1355,6 +1383,8 @@ namespace TeltaTro.MapBasic.Targets
 				if (createGeometryTarget == null)
 					throw new RunTimeException(458);
 			}
+			else if (statement.Into.WindowId != null)
+				createGeometryTarget = GetCreateGeometryWindow(statement.Into.WindowId);
 			
 			ICreateRoundRectTask task = createGeometryTarget.CreateCreateRoundRectTask();
 			task.Bounds = new DRect(EvalExpression(statement.Start.X).GetDouble(),
@@ -1400,6 +1430,8 @@ namespace TeltaTro.MapBasic.Targets
 				if (createGeometryTarget == null)
 					throw new RunTimeException(458);
 			}
+			else if (statement.Into.WindowId != null)
+				createGeometryTarget = GetCreateGeometryWindow(statement.Into.WindowId);
 			
 			ICreateTextTask task = createGeometryTarget.CreateCreateTextTask();
 			task.Text = EvalExpression(statement.TextString).GetString();
@@ -4702,10 +4734,10 @@ namespace TeltaTro.MapBasic.Targets
             {
                 get
                 {
-                    // The position comes from the reader's or writer's private charPos field,
-                    // which counts characters in its buffer rather than bytes in the file. At EOF
-                    // the file length is used instead. The result is 1-based: charPos 0 with
-                    // record size 1 gives 1.
+                    // The position is the byte offset in the file. A reader buffers ahead, so what
+                    // it has not handed out yet is read, counted back from the file length, and the
+                    // reader is put back there. A writer is flushed first. At EOF the file length is
+                    // used. The result is 1-based: offset 0 with record size 1 gives 1.
                     int charPos;  // MapBasic doesn't have a low-level read with positioning ability
                     if (_reader != null)
                     {
@@ -4715,16 +4747,16 @@ namespace TeltaTro.MapBasic.Targets
                         }
                         else
                         {
-                            FieldInfo charPosField = typeof(StreamReader).GetField("charPos",
-                                BindingFlags.NonPublic | BindingFlags.Instance);
-                            charPos = (int)charPosField.GetValue(_reader); 
+                            string rest = _reader.ReadToEnd();
+                            charPos = Length - _reader.CurrentEncoding.GetByteCount(rest);
+                            _fs.Position = charPos;
+                            _reader.DiscardBufferedData();
                         }
                     }
                     else
                     {
-                        FieldInfo charPosField = typeof(StreamWriter).GetField("charPos",
-                            BindingFlags.NonPublic | BindingFlags.Instance);
-                        charPos = (int)charPosField.GetValue(_writer); 
+                        _writer.Flush();
+                        charPos = (int)_fs.Position;
                     }
                     return charPos / _recordSize + 1;
                 }
