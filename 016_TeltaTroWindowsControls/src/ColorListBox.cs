@@ -118,9 +118,10 @@ namespace TeltaTro.Windows.Controls
                     {
                         _colors.Add(System.Drawing.Color.White);
                     }
-                    // The last row of 16 is counted as non-fixed, so with custom colours on it
+                    // With custom colours on, the last row of 16 is counted as non-fixed: it
                     // holds 15 custom slots followed by the ellipsis at _fixedColorCount + 15.
-                    _fixedColorCount = _colors.Count - 16;
+                    // With them off, every colour of the list is fixed and shown.
+                    _fixedColorCount = _colors.Count - (_bIncludeCustomColors ? 16 : 0);
                 }
                 RefreshList();
             }
@@ -495,8 +496,8 @@ namespace TeltaTro.Windows.Controls
                 
             }
 
-            // Images are added only for the fixed cells here; for a list set through Colors, the
-            // padded last row is the custom area.
+            // Images are added only for the fixed cells here; for a list set through Colors with
+            // custom colours on, the padded last row is the custom area.
             for (int i = 0; i < _fixedColorCount; i++)
             {
                 this._colorImageList.Images.Add(CreateColorBitmap((System.Drawing.Color) _colors[i]));

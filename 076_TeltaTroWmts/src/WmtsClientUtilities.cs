@@ -312,8 +312,10 @@ namespace TeltaTro.Wmts
                                 candidateTemplateUrl = candidateTemplateUrl.Remove(start, end - start);
                                 // With template "a/{X}/b" and url "a/12/b", start is 2, the
                                 // delimiter is '/', and both become "a//b".
-                                var fend = fullUrl.IndexOf(nextchar, start);
-                                if (fullUrl.Length > start) fullUrl = fullUrl.Remove(start, fend - start);
+                                // A url that ends before the placeholder or lacks the delimiter does not match.
+                                var fend = fullUrl.Length > start ? fullUrl.IndexOf(nextchar, start) : -1;
+                                if (fend == -1) return false;
+                                fullUrl = fullUrl.Remove(start, fend - start);
                             }
                             else if (end == candidateTemplateUrl.Length - 1)
                             {
