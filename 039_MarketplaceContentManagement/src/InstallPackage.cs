@@ -269,6 +269,7 @@ namespace MarketplaceContentManagement
 		private EnumInstallResult TerminateAddInIfRunning(ITeltaTroPro teltaTro, Dispatcher uiDispatcher, IAppStoreItem addInItem)
 		{
 			EnumInstallResult result = EnumInstallResult.Successful;
+			bool running = false;
 
 			InvokeOnUiThread(uiDispatcher, () =>
 			{
@@ -281,16 +282,7 @@ namespace MarketplaceContentManagement
 						OnProgressChanged(new InstallProgressChangedEvent(Properties.Resources.ProgressMessage_TerminateRunningApp, DateTime.Now, _progressAmount_Terminate));
 
 						Common.TerminateMapBasicApplication(teltaTro, addInItem.MbxName);
-
-						int i = 0;
-						while (i < 5 && teltaTro.GetMapBasicApplication(addInItem.MbxName) != null)
-						{
-							i++;
-							Thread.SpinWait(1000);
-						}
-
-						if (teltaTro.GetMapBasicApplication(addInItem.MbxName) != null)
-							result = EnumInstallResult.Failed;
+						running = teltaTro.GetMapBasicApplication(addInItem.MbxName) != null;
 					}
 					else
 					{
@@ -299,6 +291,19 @@ namespace MarketplaceContentManagement
 					}
 				}
 			});
+
+			// The wait for the add-in to unload (up to 5 seconds) is made here, leaving the UI thread
+			// free to unload it; only each check is made there.
+			int i = 0;
+			while (i < 5 && running)
+			{
+				i++;
+				Thread.Sleep(new TimeSpan(0, 0, 1));
+				InvokeOnUiThread(uiDispatcher, () => running = teltaTro.GetMapBasicApplication(addInItem.MbxName) != null);
+			}
+
+			if (running)
+				result = EnumInstallResult.Failed;
 			return result;
 		}
 

@@ -6,8 +6,10 @@ using System.Printing.Interop;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Markup;
+using System.Windows.Media;
 using System.Windows.Xps;
 using System.Windows.Xps.Packaging;
 
@@ -205,8 +207,11 @@ namespace TeltaTro.MelsaNex.Base
       Size size = GetPageSize(pt, new Size(pt.PageMediaSize.Width.Value, pt.PageMediaSize.Height.Value));
       page.Width = size.Width;
       page.Height = size.Height;
-      // The element is added to the page and then measured and arranged so it renders at page
-      // size.
+      // The element is taken off the panel or earlier page that holds it (an element has one
+      // parent), added to the page and then measured and arranged so it renders at page size.
+      var parent = VisualTreeHelper.GetParent(uiElement);
+      (parent as Panel)?.Children.Remove(uiElement);
+      (parent as FixedPage)?.Children.Remove(uiElement);
       page.Children.Add(uiElement);
       page.Measure(size);
       page.Arrange(new Rect(new Point(0, 0), size));

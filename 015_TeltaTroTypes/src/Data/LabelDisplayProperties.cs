@@ -81,6 +81,8 @@ namespace TeltaTro.Types.Data
                         this.RunMapBasicCommand(string.Format("Set Map Window {0}  Layer {1} Label LabelAlpha {2} " +
                        "Set Window {3} Enhanced On", _windowId, _layerDefinition.Id, (Int16)val, _windowId));
                     }
+                    // The label settings keep the alpha sent, so the next set compares with it.
+                    (_lcLabelPropsInfo.TranslucencyFactor ??= new LcProperty<short>()).Value = (Int16)val;
                 }
             }
         }

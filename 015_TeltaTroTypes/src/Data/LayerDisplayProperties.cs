@@ -46,8 +46,8 @@ namespace TeltaTro.Types.Data
                 {
                     if (_layerDefinition.Type == LayerType.StyleOverride)
                     {
-                        // The command is only sent when the value differs; the comparison reads
-                        // the cached display props, which this setter does not update.
+                        // The command is only sent when the value differs from the cached display
+                        // props, which are brought up to date below.
                         if (Translucency != value)
                             RunMapBasicCommand(string.Format("Set Map Window {0} ", _windowId) +
                                                string.Format(" Layer {0} ", _layerDefinition.ParentLayer) +
@@ -62,6 +62,7 @@ namespace TeltaTro.Types.Data
                                                              "Set Window {3} Enhanced On", _windowId,
                                 _layerDefinition.Id, value, _windowId));
                     }
+                    (_lcDisplayPropsInfo.TranslucencyFactor ??= new LcProperty<short>()).Value = (short)Math.Round((1 - (value / 100.0)) * 255);
                 }
             }
         }
