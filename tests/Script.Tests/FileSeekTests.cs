@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using TeltaTro.MapBasic.Targets;
 using Xunit;
 
@@ -48,6 +49,30 @@ namespace Script.Tests
             writer.Write("X");
             Call(file, "Close");
             Assert.Equal("Xbc", System.IO.File.ReadAllText(path));
+        }
+
+        [Fact]
+        public void LocAfterManyLinesIsTheFilePosition()
+        {
+            string path = Path.GetTempFileName();
+            StringBuilder text = new StringBuilder();
+            for (int i = 0; i < 300; i++)
+                text.Append("line ").Append(i.ToString("000")).Append("\r\n");
+            System.IO.File.WriteAllText(path, text.ToString());
+
+            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+            StreamReader reader = new StreamReader(fs);
+            for (int i = 0; i < 200; i++)
+                reader.ReadLine();
+            Assert.Equal(200 * 10 + 1, (int)Call(OpenFile(9101, path, fs, reader), "get_Position"));
+            Assert.Equal("line 200", reader.ReadLine());
+            reader.Close();
+
+            fs = new FileStream(path, FileMode.Create, FileAccess.Write);
+            StreamWriter writer = new StreamWriter(fs);
+            writer.Write(text.ToString());
+            Assert.Equal(300 * 10 + 1, (int)Call(OpenFile(9102, path, fs, writer), "get_Position"));
+            writer.Close();
         }
     }
 }

@@ -1,7 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using TeltaTro.MapBasic;
 using TeltaTro.MapBasic.Program;
 using Xunit;
@@ -195,6 +197,41 @@ namespace Script.Tests
             MemoryStream notWorkspace = new MemoryStream(Encoding.ASCII.GetBytes("Open Table \"x\"\r\n"));
             ApplicationException refused = Assert.Throws<ApplicationException>(() => new MBParser().ParseWorPreamble(notWorkspace, "x.mb"));
             Assert.Contains("not a valid WOR workspace", refused.Message);
+        }
+
+        [Fact]
+        public void UndeclaredCallsAndReturnTypesAreReportedAsParseErrors()
+        {
+            ParseException ex = Assert.Throws<ParseException>(() => Parse(
+                "Call Nowhere(1, 2)",
+                "Declare Function F() As Integer",
+                "Function F() As Nothing",
+                "End Function",
+                "Declare Function G() As Missing",
+                "Function G() As Integer",
+                "End Function"));
+
+            Assert.Contains("Nowhere is not a declared subroutine (or anything else)", ex.Message);
+            Assert.Contains("Nothing has not been declared as a User Defined Type", ex.Message);
+            Assert.Contains("Missing has not been declared as a User Defined Type", ex.Message);
+        }
+
+        [Fact]
+        public void DecimalLiteralsReadTheSameInAnyCulture()
+        {
+            CultureInfo old = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Block block = Parse("Dim x As Float", "x = 1.5", "x = 2.5e3");
+                double[] values = block.Statements.OfType<Assignment>()
+                    .Select(a => ((FloatConst)a.RHS).Value).ToArray();
+                Assert.Equal(new[] { 1.5, 2500.0 }, values);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
     }
 }
