@@ -27,6 +27,5 @@ namespace Raster.Tests
             Assert.Equal("c", clone.Child.Label);
             Assert.Same(clone, clone.Child.Parent);
         }
-
     }
 }

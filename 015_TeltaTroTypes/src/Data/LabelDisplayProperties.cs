@@ -82,7 +82,9 @@ namespace TeltaTro.Types.Data
                        "Set Window {3} Enhanced On", _windowId, _layerDefinition.Id, (Int16)val, _windowId));
                     }
                     // The label settings keep the alpha sent, so the next set compares with it.
-                    (_lcLabelPropsInfo.TranslucencyFactor ??= new LcProperty<short>()).Value = (Int16)val;
+                    if (_lcLabelPropsInfo.TranslucencyFactor == null)
+                        _lcLabelPropsInfo.TranslucencyFactor = new LcProperty<short>();
+                    _lcLabelPropsInfo.TranslucencyFactor.Value = (Int16)val;
                 }
             }
         }

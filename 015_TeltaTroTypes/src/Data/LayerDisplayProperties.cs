@@ -62,7 +62,9 @@ namespace TeltaTro.Types.Data
                                                              "Set Window {3} Enhanced On", _windowId,
                                 _layerDefinition.Id, value, _windowId));
                     }
-                    (_lcDisplayPropsInfo.TranslucencyFactor ??= new LcProperty<short>()).Value = (short)Math.Round((1 - (value / 100.0)) * 255);
+                    if (_lcDisplayPropsInfo.TranslucencyFactor == null)
+                        _lcDisplayPropsInfo.TranslucencyFactor = new LcProperty<short>();
+                    _lcDisplayPropsInfo.TranslucencyFactor.Value = (short)Math.Round((1 - (value / 100.0)) * 255);
                 }
             }
         }
