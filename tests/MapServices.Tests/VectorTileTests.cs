@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using TeltaTro.Data;
 using TeltaTro.Geometry;
 using TeltaTro.VectorTile.Server;
 using TeltaTro.VectorTiling;
@@ -83,6 +84,17 @@ namespace MapServices.Tests
             Assert.Equal(new[] { "0,0", "0,5", "5,0", "5,5" },
                 clipped.Select(p => p.x + "," + p.y).Distinct().OrderBy(s => s).ToArray());
             Assert.Null(SutherlandHodgeman.clip(square, new DRect(20, 20, 30, 30)));
+        }
+
+        [Fact]
+        public void TheTileSearchKeepsFeaturesPartlyInTheTile()
+        {
+            // The generator's search: a feature that intersects the tile or lies partly within it.
+            var intersects = new IntersectFilter(null, IntersectType.Geometry);
+            var partly = new ContainsFilter(null, ContainsType.Partial);
+            string where = new LogicalFilter(LogicalOperation.Or, intersects, partly).GetSqlExpression();
+
+            Assert.Equal("(MI_Geometry intersects " + intersects.ParameterName + ") or (MI_Geometry Intersects " + partly.ParameterName + ")", where);
         }
     }
 }

@@ -40,8 +40,8 @@ namespace TeltaTro.Data
 		/// <returns>Returns the SQL expression to be used as part of a where clause.</returns>
 		public override string GetSqlExpression()
 		{
-			// Any search type other than All and Centroid yields null, which GetCommand treats as
-			// no where clause.
+			// Partial keeps a candidate that lies partly within the geometry, which the engine's
+			// SQL writes as Intersects.
 			switch (_searchType)
 			{
 				case ContainsType.Geometry:
@@ -51,6 +51,9 @@ namespace TeltaTro.Data
 
 				case ContainsType.Centroid:
 				return "MI_Geometry CentroidWithin " + paramName;
+
+				case ContainsType.Partial:
+				return "MI_Geometry Intersects " + paramName;
 			}
 			return null;
 		}
